@@ -1,0 +1,31 @@
+using System;
+using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Att;
+using RalteTec.GeoObjects.Display;
+using RalteTec.GeoObjects.Geom;
+using RalteTec.GeoObjects.Draw;
+using RalteTec.GeoObjects.Geodatabase;
+using RalteTec.GeoObjects.GeoDataBase;
+
+namespace RalteTec.GeoDataBase.Convert;
+using RalteTec;
+
+public class DataConvertCommonFun
+{
+	public static unsafe string GetFieldTypeName(FieldType fieldType)
+	{
+		string result;
+		// The field type is narrowed to short for the native lookup; a null result becomes a null
+		// string instead of an empty one.
+		sbyte* ptr = Module1._GetFieldTypeName((short)fieldType);
+		if (ptr != (sbyte*)0)
+		{
+			result = Module1.UnManagedString2ManagedStringA(ptr);
+		}
+		else
+		{
+			result = null;
+		}
+		return result;
+	}
+}

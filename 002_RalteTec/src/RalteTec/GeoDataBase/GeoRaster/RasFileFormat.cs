@@ -1,0 +1,61 @@
+namespace RalteTec.GeoDataBase.GeoRaster
+{
+	public enum RasFileFormat
+	{
+		/// <summary>
+		/// Numbering starts at 1, so a default-initialised value matches no format. Values run
+		/// without gaps up to 51.
+		/// </summary>
+		MAPGISMSI		= 1	,
+		RALTETEC7MSI		= 2	,
+		GTiff			= 3 ,
+		HFA				= 4 ,
+		PCIDSK			= 5 ,
+		ENVI			= 6 ,
+		EHdr			= 7 ,
+		BMP				= 8 ,
+		JPEG			= 9 ,
+		AIRSAR			= 10,
+		AAIGrid			= 11,
+		AIG				= 12,
+		GIO				= 13,
+		MFF2			= 14,
+		MFF				= 15,
+		BSB				= 16,
+		CEOS			= 17,
+		DODS			= 18,
+		Envisat			= 19,
+		FAST			= 20,
+		LAN				= 21,
+		DOQ1			= 22,
+		FIT				= 23,
+		GIF				= 24,
+		GRASS			= 25,
+		ILWIS			= 26,
+		IDA				= 27,
+		MEM				= 28,
+		JDEM			= 29,
+		BT				= 30,
+		XPM				= 31,
+		HDF5			= 32,
+		JPEG2000		= 33,
+		L1B				= 34,
+		MSG				= 35,
+		MrSID			= 36,
+		netCDF			= 37,
+		PNM				= 38,
+		DOQ2			= 39,
+		NITF			= 40,
+		NLAPSDataFormat	= 41,
+		OGDI			= 42,
+		PAux			= 43,
+		PCRaster		= 44,
+		PNG				= 45,
+		RS2				= 46,
+		SAR_CEOS		= 47,
+		RIK				= 48,
+		USGSDEM			= 49,
+		SDTS			= 50,
+		GSAG			= 51
+	};
+}

@@ -1,0 +1,12 @@
+namespace RalteTec.GeoDataBase.Net
+{
+    public partial class AddrBaseGrade 
+    {
+        /// <summary>
+        /// Hook run before the native record is freed on Dispose.
+        /// </summary>
+        public void DisposeGradeResources()
+        {
+        }
+    }
+}

@@ -1,0 +1,93 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using RalteTec.GeoObjects;
+
+internal class
+	  AggregateParamNative   : IDisposable
+{
+    private unsafe AggregateParam* _ptr = null;
+    private bool _bFree = true;
+
+    public unsafe AggregateParamNative()
+    {
+    }
+
+    private unsafe void ReleaseNative()
+    {
+        if (_bFree && _ptr != null)
+        {
+            {
+                NativeModule.delete(_ptr);
+                _ptr = null;
+            }
+        }
+    }
+
+    private void DestroyNative()
+    {
+        ReleaseNative();
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
+    {
+        if (a)
+            DestroyNative();
+        else
+            ReleaseNative();
+    }
+
+    [SpecialName]
+    public unsafe AggregateParamNative op_Assign(AggregateParam* t)
+    {
+        Attach(t);
+        return this;
+    }
+
+    [SpecialName]
+    public static unsafe AggregateParam* op_MemberSelection(AggregateParamNative an)
+    {
+        return an._ptr;
+    }
+
+    public static unsafe implicit operator AggregateParam* (AggregateParamNative an)
+    {
+        return an._ptr;
+    }
+
+    public unsafe AggregateParam* Detach()
+    {
+        var t = _ptr;
+        _ptr = null;
+        return t;
+    }
+
+    public unsafe void Attach(AggregateParam* t)
+    {
+        if (t != null)
+        {
+            if (_ptr != t)
+            {
+                {
+                    NativeModule.delete(_ptr);
+                    _ptr = t;
+                }
+            }
+        }
+        else
+        {
+            Detach();
+        }
+    }
+
+    public void SetFreeFlag([MarshalAs(UnmanagedType.U1)] bool bfree)
+    {
+        _bFree = bfree;
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+
+/// <summary>
+/// Owns one native GDistrNodeData pointer and frees it on Dispose only while the free flag is set,
+/// which is the default.
+/// </summary>
+internal unsafe class NativeDistrNodeData : IDisposable
+{
+
+    private bool _bFree;
+    private GDistrNodeData* _ptr;
+
+    public NativeDistrNodeData()
+    {
+        _ptr = (GDistrNodeData*)null;
+
+        _bFree = true;
+    }
+
+    private void Clean()
+    {
+        if (_bFree)
+        {
+            if (_ptr != null)
+            {
+                Module1.delete((void*)_ptr);
+                _ptr = null;
+            }
+        }
+    }
+
+    private void _Cleanup()
+    {
+        Clean();
+    }
+
+    public static implicit operator GDistrNodeData*(NativeDistrNodeData _this)
+    {
+        return _this._ptr;
+    }
+
+    public NativeDistrNodeData op_Assign(GDistrNodeData* t)
+    {
+        Attach(t);
+        return this;
+    }
+
+    public static GDistrNodeData* op_MemberSelection(NativeDistrNodeData _this)
+    {
+        return _this._ptr;
+    }
+
+    public GDistrNodeData* Detach()
+    {
+        GDistrNodeData* p = _ptr;
+
+        _ptr = null;
+
+        return p;
+    }
+
+    public void Attach(GDistrNodeData* t)
+    {
+        if (t != (GDistrNodeData*)null)
+        {
+            if (_ptr != t)
+            {
+                // The old pointer is deleted whatever _bFree says, so a borrowed pointer must be
+                // detached before a new one is attached.
+                Module1.delete((void*)_ptr);
+                _ptr = t;
+            }
+        }
+        else
+        {
+            // Attaching null detaches without freeing, leaving ownership with whoever holds the
+            // old pointer.
+            Detach();
+        }
+    }
+
+    public void SetFreeFlag(bool bfree)
+    {
+        _bFree = bfree;
+    }
+
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+    {
+        if (disposing)
+        {
+            _Cleanup();
+        }
+        else
+        {
+            Clean();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+
+}

@@ -1,0 +1,50 @@
+using System.Runtime.InteropServices;
+namespace RalteTec.GeoMap
+{
+    /// <summary>
+    /// 比例尺风格.
+    /// <para>目的是设置比例尺风格情况.。
+    /// </para> 
+    /// </summary>
+    public partial class ScaleBarStyle : Style
+    {
+        /// <summary>
+        /// Typed pointer to the native scale bar style.
+        /// </summary>
+        private unsafe CGScaleBarStyle* m_nativeex;
+
+        private void ReleaseResources()
+        {
+            free();
+        }
+        /// <summary>
+        /// Local cleanup runs first, and the finally block makes sure the base class disposal still
+        /// runs on both paths.
+        /// </summary>
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    ReleaseResources();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                try
+                {
+                    free();
+                }
+                finally
+                {
+                    base.Dispose(false);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,64 @@
+namespace RalteTec.Scene3D
+{
+	using System.Runtime.InteropServices;
+	
+	using RalteTec.GeoObjects.Geometry;
+	using RalteTec.GeoObjects.Carto3D;
+	using RalteTec.GeoMap;
+	using RalteTec.GeoDataBase;
+	using RalteTec.GeoObjects;
+	using RalteTec.Common;
+	using RalteTec.Scene3D.Common;
+	
+	public partial class CloudLayer : G3DLayer
+	{
+		private void _Destroy()
+		{
+			jeb();
+		}
+		
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool AttachData(RalteTec.GeoDataBase.IBasCls bascls)
+		{
+			// Cloud layers reject attached data and report none.
+			bool result = false;
+			return result;
+		}
+		
+		public override RalteTec.GeoDataBase.IBasCls GetData()
+		{
+			// Always null, because this layer holds no attachable data.
+			RalteTec.GeoDataBase.IBasCls result = null;
+			return result;
+		}
+		
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)]
+			bool disposing)
+		{
+			if (disposing)
+			{
+				// Dispose managed resources.
+				try
+				{
+					_Destroy();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					// The finalizer releases the same native part as dispose.
+					jeb();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}// Call Dispose in the base class.
+			}
+		}
+	}
+}

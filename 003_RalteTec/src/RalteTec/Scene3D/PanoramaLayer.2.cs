@@ -1,0 +1,56 @@
+namespace RalteTec.Scene3D
+{
+	using RalteTec.GeoDataBase;
+	using System.Runtime.CompilerServices;
+	using System.Runtime.InteropServices;
+
+	public partial class PanoramaLayer : G3DLayer
+	{
+		private void ReleaseManaged()
+		{
+			ReleaseNative();
+		}
+
+		/// <summary>
+		/// This layer never accepts data, and GetData always returns null.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public override bool AttachData(IBasCls bascls)
+		{
+			bool result = false;
+			return result;
+		}
+
+		public override IBasCls GetData()
+		{
+			IBasCls result = null;
+			return result;
+		}
+
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					ReleaseManaged();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					ReleaseNative();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,72 @@
+using System;
+using RalteTec.GeoObjects.Att;
+
+// 字段头结构指针的托管封装
+internal partial class FieldHandle : IDisposable
+{
+    private unsafe CFIELD_HEAD* _ptr;
+    /// <summary>
+    /// Starts true, meaning the handle owns its pointer; SetFreeFlag switches that off.
+    /// </summary>
+    private bool _bFree;
+
+    public unsafe FieldHandle()
+    {
+        _ptr = null;
+        _bFree = true;
+    }
+
+    private void OnDispose()
+    {
+        ReleasePointer();
+    }
+
+    public unsafe FieldHandle Assign(CFIELD_HEAD* t)
+    {
+        Attach(t);
+        return this;
+    }
+
+    public static unsafe CFIELD_HEAD* MemberSelection(FieldHandle handle)
+    {
+        return handle._ptr;
+    }
+
+    public static unsafe implicit operator CFIELD_HEAD*(FieldHandle handle)
+    {
+        return handle._ptr;
+    }
+
+    /// <summary>
+    /// Hands the pointer to the caller and clears it so this handle no longer releases it.
+    /// </summary>
+    public unsafe CFIELD_HEAD* Detach()
+    {
+        CFIELD_HEAD* ptr = _ptr;
+        _ptr = null;
+        return ptr;
+    }
+
+    public void SetFreeFlag(bool bfree)
+    {
+        _bFree = bfree;
+    }
+
+    protected virtual void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            OnDispose();
+        }
+        else
+        {
+            ReleasePointer();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}

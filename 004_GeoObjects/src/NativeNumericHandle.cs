@@ -1,0 +1,97 @@
+using System;
+
+/// <summary>
+/// Owns a native CNumeric pointer and deletes it on dispose while the free flag is set; the flag
+/// starts true.
+/// </summary>
+internal unsafe class NativeNumericHandle : IDisposable
+{
+    private CNumeric* _ptr;
+    private bool _bFree;
+
+    public NativeNumericHandle()
+    {
+        _ptr = null;
+        _bFree = true;
+    }
+
+    private void FreeNative()
+    {
+        // With the free flag cleared the pointer is kept and never deleted, so another owner must
+        // release it.
+        if (_bFree && _ptr != null)
+        {
+            Module1.DeleteNumeric(_ptr, 1u);
+            _ptr = null;
+        }
+    }
+
+    private void DisposeNative()
+    {
+        FreeNative();
+    }
+
+    public NativeNumericHandle op_Assign(CNumeric* t)
+    {
+        Attach(t);
+        return this;
+    }
+
+    public static CNumeric* op_MemberSelection(NativeNumericHandle an)
+    {
+        return an._ptr;
+    }
+
+    public static implicit operator CNumeric*(NativeNumericHandle an)
+    {
+        return an._ptr;
+    }
+
+    /// <summary>
+    /// Hands ownership to the caller; the handle forgets the pointer without deleting it.
+    /// </summary>
+    public CNumeric* Detach()
+    {
+        CNumeric* ptr = _ptr;
+        _ptr = null;
+        return ptr;
+    }
+
+    public void Attach(CNumeric* t)
+    {
+        // A null argument releases ownership without deleting the old object.
+        if (t == null)
+        {
+            Detach();
+            return;
+        }
+
+        // Reattaching the same pointer is a no-op, so it is never deleted while still held.
+        if (_ptr != t)
+        {
+            // This delete ignores the free flag.
+            if (_ptr != null)
+                Module1.DeleteNumeric(_ptr, 1u);
+            _ptr = t;
+        }
+    }
+
+    public void SetFreeFlag(bool bfree)
+    {
+        _bFree = bfree;
+    }
+
+    protected virtual void Dispose(bool disposing)
+    {
+        if (disposing)
+            DisposeNative();
+        else
+            FreeNative();
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}

@@ -1,0 +1,802 @@
+using System;
+using System.Runtime.InteropServices;
+using RalteTec.GeoObjects.Core;
+using RalteTec.GeoObjects.Utility;
+
+#pragma warning disable 1591
+
+namespace RalteTec.GeoObjects.Geometry
+{
+    /// <summary>
+    /// 线集合接口封装
+    /// </summary>
+    public class GeoLines : IGeometryExp, IDisposable
+    {
+        /// <summary>
+        /// Kept empty so Dispose(bool) has a managed-cleanup step to call before the native handle
+        /// is released.
+        /// </summary>
+        public void ReleaseManagedResources()
+        {
+        }
+
+        /// <summary>
+        /// 清理托管和非托管资源
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            // Only an explicit Dispose() passes true, so the native multi-line is released only
+            // then.
+            if (disposing)
+            {
+                // The finally ensures m_native is disposed even if managed cleanup throws.
+                try
+                {
+                    ReleaseManagedResources();
+                }
+                finally
+                {
+                    m_native.Dispose();
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // Finalization is skipped because Dispose(true) has already released the native
+            // handle.
+            GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <param name="tolerance"></param>
+        /// <returns>True包含,False不包含</returns>
+        unsafe public virtual bool Contains(IGeometry geom, double tolerance)
+        {
+            // A null native pointer or null argument reports false rather than reaching native
+            // code.
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            // The native call reports success only as exactly 1; any other value, including an
+            // error code, maps to false.
+            b = Module1._IsContains2((CGeomBase*)(CMultiLine*)m_native, l, tolerance);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <returns>True包含,False不包含</returns>
+        unsafe public virtual bool Contains(IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsContains((CGeomBase*)(CMultiLine*)m_native, l);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <param name="tolerance"></param>
+        /// <returns>True相交，False不相交</returns>
+        unsafe public virtual bool Intersects(IGeometry geom, double tolerance)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            // Intersects and Crosses both call the same native crossing test, so with equal
+            // arguments they give the same answer.
+            b = Module1._IsCrosses2((CGeomBase*)(CMultiLine*)m_native, l, tolerance);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <returns>True相交，False不相交</returns>
+        unsafe public virtual bool Intersects(IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            // This is the same native call as Crosses(IGeometry), so both overloads always agree.
+            b = Module1._IsCrosses((CGeomBase*)(CMultiLine*)m_native, l);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <param name="tolerance"></param>
+        /// <returns>True一个图形在另一个图形内部，False没有</returns>
+        unsafe public virtual bool Within(IGeometry geom, double tolerance)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsWithin2((CGeomBase*)(CMultiLine*)m_native, l, tolerance);
+            if (1 == b) return true;
+           return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <returns>True一个图形在另一个图形内部，False没有</returns>
+        unsafe public virtual bool Within(IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsWithin((CGeomBase*)(CMultiLine*)m_native, l);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <param name="tolerance"></param>
+        /// <returns>True两图形相等,Flase不相等</returns>
+        unsafe public virtual bool Equals(IGeometry geom, double tolerance)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsEquals2((CGeomBase*)(CMultiLine*)m_native, l, tolerance);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <returns>True两图形相等,Flase不相等</returns>
+        unsafe public virtual bool Equals(IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsEquals((CGeomBase*)(CMultiLine*)m_native, l);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <param name="tolerance"></param>
+        /// <returns>True交叉叠置,Flase不交叉叠置</returns>
+        unsafe public virtual bool Overlaps(IGeometry geom, double tolerance)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsOverlaps2((CGeomBase*)(CMultiLine*)m_native, l, tolerance);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <returns>True交叉叠置,Flase不交叉叠置</returns>
+        unsafe public virtual bool Overlaps(IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsOverlaps((CGeomBase*)(CMultiLine*)m_native, l);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <param name="tolerance"></param>
+        /// <returns>True相交，False不相交</returns>
+        unsafe public virtual bool Crosses(IGeometry geom, double tolerance)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsCrosses2((CGeomBase*)(CMultiLine*)m_native, l, tolerance);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <returns>True相交，False不相交</returns>
+        unsafe public virtual bool Crosses(IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsCrosses((CGeomBase*)(CMultiLine*)m_native, l);
+            if (1 == b) return true;
+
+           return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <param name="tolerance"></param>
+        /// <returns>True边界接触,Flase边界不接触</returns>
+        unsafe public virtual bool Touches(IGeometry geom, double tolerance)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsTouches2((CGeomBase*)(CMultiLine*)m_native, l, tolerance);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <returns>True边界接触,Flase边界不接触</returns>
+        unsafe public virtual bool Touches(IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsTouches((CGeomBase*)(CMultiLine*)m_native, l);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <param name="tolerance"></param>
+        /// <returns>True相离,Flase不相离</returns>
+        public virtual bool Disjoint(IGeometry geom, double tolerance)
+        {
+            //暂不支持此接口
+           return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <returns>True相离,Flase不相离</returns>
+        public virtual bool Disjoint(IGeometry geom)
+        {
+            //暂不支持此接口
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="desc">空间关系描述参考文档</param>
+        /// <param name="geom"></param>
+        /// <param name="tolerance"></param>
+        /// <returns>True空间关系满足描述,False空间关系不满足描述</returns>
+        unsafe public virtual bool Relation(string desc, IGeometry geom, double tolerance)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            // The managed string is converted to an unmanaged ANSI buffer that must be freed after
+            // the native call.
+            sbyte* s = Module1.ManagedString2UnmanagedStringA(desc);
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsRelation2((CGeomBase*)(CMultiLine*)m_native, l, s, tolerance);
+            // The buffer is freed before the result is examined, and the null check covers a
+            // failed conversion.
+            if (s != null) Module1.FreeUnmanagedBuffer(s);
+            if (1 == b) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="desc">空间关系描述参考文档</param>
+        /// <param name="geom"></param>
+        /// <returns>True空间关系满足描述,False空间关系不满足描述</returns>
+        unsafe public virtual bool Relation(string desc, IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return false;
+
+            // Each call allocates a fresh unmanaged copy of desc, which is released before
+            // returning.
+            sbyte* s= Module1.ManagedString2UnmanagedStringA(desc);
+            Int32 b = 0;
+            CGeomBase* l = Module1.gm_GetGeomBase(geom);
+            b = Module1._IsRelation((CGeomBase*)(CMultiLine*)m_native, l, s);
+            if (s != null) Module1.FreeUnmanagedBuffer(s);
+            if (1 == b) return true;
+
+            return false;
+        }
+
+        /// <summary>
+        /// 空间分析
+        /// </summary>
+        /// <param name="tolerance">空间容差</param>
+        /// <returns>成功返回IGeometry,失败返回null</returns>
+        public unsafe virtual IGeometry Simplify(double tolerance)
+        {
+            if ((CMultiLine*)m_native == null) return null;
+
+            IGeometry g = null;
+            // The result is assigned through the ref argument; g stays null when the native
+            // routine produces nothing.
+            Module1.gm_Simplify((CGeomBase*)(CMultiLine*)m_native, tolerance, ref g);
+            return g;
+        }
+
+        /// <summary>
+        /// 空间拓扑
+        /// </summary>
+        /// <returns>成功返回IGeometry,失败返回null</returns>
+        public unsafe virtual IGeometry Boundary()
+        {
+            if ((CMultiLine*)m_native == null) return null;
+
+            IGeometry g = null;
+            Module1.gm_GetBoundary((CGeomBase*)(CMultiLine*)m_native, ref g);
+            return g;
+        }
+
+        /// <summary>
+        /// 求凸包
+        /// </summary>
+        /// <returns>成功返回IGeometry,失败返回null</returns>
+        public unsafe virtual IGeometry ConvexHull()
+        {
+            if ((CMultiLine*)m_native == null) return null;
+
+            IGeometry g = null;
+            GeoPolygon geoPoly = null;
+            // The hull comes back as a GeoPolygon and is returned as IGeometry, or null if nothing
+            // was produced.
+            Module1.gm_ConvexHull((CGeomBase*)(CMultiLine*)m_native, ref geoPoly);
+            g = geoPoly;
+            return g;
+        }
+
+        /// <summary>
+        /// 缓冲
+        /// </summary>
+        /// <returns>成功返回IGeometry,失败返回null</returns>
+        public unsafe virtual IGeometry Buffer(double lDis, double rDis, int endCapStyle)
+        {
+            if ((CMultiLine*)m_native == null) return null;
+
+            IGeometry g = null;
+            GeoPolygon geoPoly = null;
+            // The int cap style is narrowed to short, so values outside short range wrap before
+            // reaching native code.
+            Module1.gm_Buffer((CGeomBase*)(CMultiLine*)m_native, lDis, rDis, (short)endCapStyle, ref geoPoly);
+            g = geoPoly;
+            return g;
+        }
+
+        /// <summary>
+        /// 缓冲
+        /// </summary>
+        /// <returns>成功返回IGeometry,失败返回null</returns>
+        public unsafe virtual IGeometry Buffer(double lDis, double rDis)
+        {
+            if ((CMultiLine*)m_native == null) return null;
+
+            IGeometry g = null;
+            GeoPolygon geoPoly = null;
+            // This overload always passes 0 as the cap style.
+            Module1.gm_Buffer((CGeomBase*)(CMultiLine*)m_native, lDis, rDis, 0, ref geoPoly);
+            g = geoPoly;
+            return g;
+        }
+
+        /// <summary>
+        /// 空间交集
+        /// </summary>
+        /// <returns>成功返回IGeometry,失败返回null</returns>
+        public unsafe virtual IGeometry Intersection(IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return null;
+
+            IGeometry g = null;
+            // Operation codes passed to gm_SpaOprator: 1 Difference, 2 Intersection, 3 Union, 4
+            // SymmetricDifference.
+            Module1.gm_SpaOprator(2, (CGeomBase*)(CMultiLine*)m_native, geom, ref g);
+            return g;
+        }
+
+        /// <summary>
+        /// 空间并集
+        /// </summary>
+        /// <returns>成功返回IGeometry,失败返回null</returns>
+        public unsafe virtual IGeometry Union(IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return null;
+
+            IGeometry g = null;
+            Module1.gm_SpaOprator(3, (CGeomBase*)(CMultiLine*)m_native, geom, ref g);
+            return g;
+        }
+
+        /// <summary>
+        /// 求差
+        /// </summary>
+        /// <returns>成功返回IGeometry,失败返回null</returns>
+        public unsafe virtual IGeometry Difference(IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return null;
+
+            IGeometry g = null;
+            Module1.gm_SpaOprator(1, (CGeomBase*)(CMultiLine*)m_native, geom, ref g);
+            return g;
+        }
+
+        /// <summary>
+        /// 求异或
+        /// </summary>
+        /// <returns>成功返回IGeometry,失败返回null</returns>
+        public unsafe virtual IGeometry SymmetricDifference(IGeometry geom)
+        {
+            if ((CMultiLine*)m_native == null || geom == null) return null;
+
+            IGeometry g = null;
+            Module1.gm_SpaOprator(4, (CGeomBase*)(CMultiLine*)m_native, geom, ref g);
+            return g;
+        }
+
+        /// <summary>
+        /// 线分裂
+        /// </summary>
+        /// <param name="line"></param>
+        /// <returns>成功返回IGeometry[],失败返回null</returns>
+        public unsafe virtual IGeometry[] Split(IGeoLine line)
+        {
+            if ((CMultiLine*)m_native == null || line == null) return null;
+
+            IGeometry leftPart = null,rightPart = null;
+            Module1.gm_Split((CGeomBase*)(CMultiLine*)m_native, line, ref leftPart, ref rightPart);
+
+            // The array always has two slots, left part at 0 and right part at 1, and either slot
+            // may be null.
+            IGeometry[] ret = new IGeometry[2];
+            ret[0] = leftPart;
+            ret[1] = rightPart;
+            return ret;
+        }
+
+        /// <summary>
+        /// 复制
+        /// </summary>
+        /// <returns>成功返回IGeometry,失败返回null</returns>
+        unsafe public virtual IGeometry Clone()
+        {
+            if ((CMultiLine*)m_native == null) return null;
+
+            GeoLines lines = null;
+            IGeometry g = null;
+            // The clone gets its own native multi-line, and the contents of this one are copied
+            // into it.
+            lines = new GeoLines();
+            Module1.CloneCMultiLine((CMultiLine*)lines.m_native, (CMultiLine*)m_native);
+            g = lines;
+            return g;
+        }
+
+        /// <summary>
+        /// 是否为空
+        /// </summary>
+        /// <returns>True空,False非空</returns>
+        unsafe public virtual bool IsEmpty
+        {
+            get
+            {
+                if ((CMultiLine*)m_native == null) return true;
+
+                // b is overwritten at once; any positive native result means empty.
+                Int32 b = -2;
+                b = Module1.gm_IsEmpty((CGeomBase*)(CMultiLine*)m_native);
+                if (b > 0) return true;
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// 取线个数
+        /// </summary>
+        unsafe public int Count
+        {
+            get
+            {
+                if ((CMultiLine*)m_native == null) return 0;
+
+                Int32 l = 0;
+                l = Module1.GetLineCount((CMultiLine*)m_native);
+                return l;
+            }
+        }
+
+        unsafe public int Append(IGeoLine line)
+        {
+            // Returns 0 for a null native pointer, a null line, or a line type not handled by the
+            // switch.
+            if ((CMultiLine*)m_native == null || line == null) return 0;
+
+            CAnyLine* a = null;
+            Int32 b = 0;
+            // Each case casts to its concrete type only to read Handle; every branch passes the
+            // same native pointer kind to AppendLine.
+            switch (line.Type)
+            {
+                case GeometryType.Cir:
+                    GeoCir cir = (GeoCir)line;
+                    a = (CAnyLine*)cir.Handle.ToPointer();
+                    b = Module1.AppendLine((CMultiLine*)m_native, (CGeomBase*)a);
+                    break;
+                case GeometryType.Cir3:
+                    GeoCir3 cir3 = (GeoCir3)line;
+                    a = (CAnyLine*)cir3.Handle.ToPointer();
+                    b = Module1.AppendLine((CMultiLine*)m_native, (CGeomBase*)a);
+                    break;
+                case GeometryType.Ellipse:
+                    GeoEllipse ellipse = (GeoEllipse)line;
+                    a = (CAnyLine*)ellipse.Handle.ToPointer();
+                    b = Module1.AppendLine((CMultiLine*)m_native, (CGeomBase*)a);
+                    break;
+                case GeometryType.Arc:
+                    GeoArc arc = (GeoArc)line;
+                    a = (CAnyLine*)arc.Handle.ToPointer();
+                    b = Module1.AppendLine((CMultiLine*)m_native, (CGeomBase*)a);
+                    break;
+                case GeometryType.Arc3:
+                    GeoArc3 arc3 = (GeoArc3)line;
+                    a = (CAnyLine*)arc3.Handle.ToPointer();
+                    b = Module1.AppendLine((CMultiLine*)m_native, (CGeomBase*)a);
+                    break;
+                case GeometryType.Rect:
+                    GeoRect rect = (GeoRect)line;
+                    a = (CAnyLine*)rect.Handle.ToPointer();
+                    b = Module1.AppendLine((CMultiLine*)m_native, (CGeomBase*)a);
+                    break;
+                case GeometryType.Rect1:
+                    GeoRect1 rect1 = (GeoRect1)line;
+                    a = (CAnyLine*)rect1.Handle.ToPointer();
+                    b = Module1.AppendLine((CMultiLine*)m_native, (CGeomBase*)a);
+                    break;
+                case GeometryType.Spline:
+                    GeoSpline spline = (GeoSpline)line;
+                    a = (CAnyLine*)spline.Handle.ToPointer();
+                    b = Module1.AppendLine((CMultiLine*)m_native, (CGeomBase*)a);
+                    break;
+                case GeometryType.Bezier:
+                    GeoBezier bezier = (GeoBezier)line;
+                    a = (CAnyLine*)bezier.Handle.ToPointer();
+                    b = Module1.AppendLine((CMultiLine*)m_native, (CGeomBase*)a);
+                    break;
+                case GeometryType.VarLine:
+                    GeoVarLine varLine = (GeoVarLine)line;
+                    a = (CAnyLine*)varLine.Handle.ToPointer();
+                    b = Module1.AppendLine((CMultiLine*)m_native, (CGeomBase*)a);
+                    break;
+            }
+            // b keeps the raw native return value; a type not listed in the switch leaves it 0.
+            return b;
+        }
+
+        /// <summary>
+        /// 删除几何对象
+        /// </summary>
+        /// <returns>True成功,False失败</returns>
+        unsafe public bool Delete(int index)
+        {
+            // The index is checked against the current native count, so valid values are 0 to
+            // Count - 1.
+            if ((CMultiLine*)m_native == null || index < 0 ||
+                index >= Module1.GetLineCount((CMultiLine*)m_native))
+                return false;
+
+            Int32 b = 0;
+            b = Module1.DeleteLine((CMultiLine*)m_native, index);
+            // Any positive native return value counts as success.
+            if (b > 0) return true;
+            else return false;
+        }
+
+        unsafe public bool Update(int index, IGeoLine line)
+        {
+            // Checking the index first means UpdateLine is only called for an existing position.
+            if ((CMultiLine*)m_native == null || line == null || index < 0 ||
+                index >= Module1.GetLineCount((CMultiLine*)m_native))
+                return false;
+
+            CAnyLine* a = null;
+            Int32 b = 0;
+            // Types not listed leave b at 0, so Update returns false without changing anything.
+            switch (line.Type)
+            {
+                case GeometryType.Cir:
+                    GeoCir cir = (GeoCir)line;
+                    a = (CAnyLine*)cir.Handle.ToPointer();
+                    b = Module1.UpdateLine((CMultiLine*)m_native, index, (CGeomBase*)a);
+                    break;
+                case GeometryType.Cir3:
+                    GeoCir3 cir3 = (GeoCir3)line;
+                    a = (CAnyLine*)cir3.Handle.ToPointer();
+                    b = Module1.UpdateLine((CMultiLine*)m_native, index, (CGeomBase*)a);
+                    break;
+                case GeometryType.Ellipse:
+                    GeoEllipse ellipse = (GeoEllipse)line;
+                    a = (CAnyLine*)ellipse.Handle.ToPointer();
+                    b = Module1.UpdateLine((CMultiLine*)m_native, index, (CGeomBase*)a);
+                    break;
+                case GeometryType.Arc:
+                    GeoArc arc = (GeoArc)line;
+                    a = (CAnyLine*)arc.Handle.ToPointer();
+                    b = Module1.UpdateLine((CMultiLine*)m_native, index, (CGeomBase*)a);
+                    break;
+                case GeometryType.Arc3:
+                    GeoArc3 arc3 = (GeoArc3)line;
+                    a = (CAnyLine*)arc3.Handle.ToPointer();
+                    b = Module1.UpdateLine((CMultiLine*)m_native, index, (CGeomBase*)a);
+                    break;
+                case GeometryType.Rect:
+                    GeoRect rect = (GeoRect)line;
+                    a = (CAnyLine*)rect.Handle.ToPointer();
+                    b = Module1.UpdateLine((CMultiLine*)m_native, index, (CGeomBase*)a);
+                    break;
+                case GeometryType.Rect1:
+                    GeoRect1 rect1 = (GeoRect1)line;
+                    a = (CAnyLine*)rect1.Handle.ToPointer();
+                    b = Module1.UpdateLine((CMultiLine*)m_native, index, (CGeomBase*)a);
+                    break;
+                case GeometryType.Spline:
+                    GeoSpline spline = (GeoSpline)line;
+                    a = (CAnyLine*)spline.Handle.ToPointer();
+                    b = Module1.UpdateLine((CMultiLine*)m_native, index, (CGeomBase*)a);
+                    break;
+                case GeometryType.Bezier:
+                    GeoBezier bezier = (GeoBezier)line;
+                    a = (CAnyLine*)bezier.Handle.ToPointer();
+                    b = Module1.UpdateLine((CMultiLine*)m_native, index, (CGeomBase*)a);
+                    break;
+                case GeometryType.VarLine:
+                    GeoVarLine varLine = (GeoVarLine)line;
+                    a = (CAnyLine*)varLine.Handle.ToPointer();
+                    b = Module1.UpdateLine((CMultiLine*)m_native, index, (CGeomBase*)a);
+                    break;
+            }
+            if (b > 0) return true;
+            else return false;
+        }
+
+        /// <summary>
+        /// 将图形的WKB信息加载到CGeomBase
+        /// </summary>
+        /// <param name="b">wkb</param>
+        /// <returns>成功返回true，失败返回false</returns>
+        unsafe public virtual bool LoadWKB(byte[] b)
+        {
+            if ((CMultiLine*)m_native == null || b == null) return false;
+
+            // The bytes are copied into native memory, because Load_WKB reads from an unmanaged
+            // buffer of exactly len bytes.
+            Int32 len = b.Length;
+            Byte* pB = (Byte*)Module1.AllocUnmanagedBuffer((UInt32)len);
+            // A failed allocation returns false before anything is copied.
+            if (pB == null) return false;
+            IntPtr ptr = new IntPtr(pB);
+            Marshal.Copy(b, 0, ptr, len);
+            Int32 ret = Module1.Load_WKB((CGeomBase*)(CMultiLine*)m_native, (SByte*)pB, len);
+            // The temporary buffer is freed whether or not parsing succeeded.
+            Module1.FreeUnmanagedBuffer(pB);
+            pB = null;
+            if (ret > 0) return true;
+            return false;
+        }
+
+        /// <summary>
+        /// 将几何图形的WKB导出存储到byte[]
+        /// </summary>
+        ///<returns>成功byte[],失败返回null</returns>
+        unsafe public virtual byte[] SaveWKB()
+        {
+            if ((CMultiLine*)m_native == null) return null;
+
+            // The length is queried first so that the buffer fits the whole WKB; a length below 1
+            // means there is nothing to export.
+            Int32 inBufferLen = Module1.GetWKBLength((CGeomBase*)(CMultiLine*)m_native);
+            if (inBufferLen < 1) return null;
+            Byte* pB = (Byte*)Module1.AllocUnmanagedBuffer((UInt32)inBufferLen);
+            if (pB == null) return null;
+            byte[] bytes = null;
+            Int32 ret = Module1.Save_WKB((CGeomBase*)(CMultiLine*)m_native, (SByte*)pB, inBufferLen);
+            bytes = null;
+            // Bytes are copied out only when Save_WKB reports a positive result; otherwise null is
+            // returned.
+            if (ret > 0)
+            {
+                bytes = new byte[inBufferLen];
+                Marshal.Copy(new IntPtr(pB), bytes, 0, inBufferLen);                
+            }
+            // The unmanaged buffer is freed on both the success path and the failure path.
+            Module1.FreeUnmanagedBuffer(pB);
+            pB = null;
+            return bytes;
+        }
+
+        /// <summary>
+        /// Holds the native multi-line; readonly, so its lifetime is tied to this instance and it
+        /// is released in Dispose.
+        /// </summary>
+        private readonly NativeMultiLine m_native;
+
+        #region LibMemoryManager
+
+        /// <summary>
+        /// 获取非托管资源指针地址
+        /// </summary>
+        public unsafe virtual System.IntPtr Handle
+        {
+            get
+            {
+                // A null native pointer gives IntPtr.Zero.
+                return new IntPtr((CMultiLine*)m_native);
+            }
+        }
+        #endregion
+
+        public virtual GeometryType Type
+        {
+            get
+            {
+                // Always Lines, whatever curves are contained.
+                return GeometryType.Lines;
+            }
+        }
+    }
+}

@@ -1,0 +1,821 @@
+using System;
+using System.Runtime.InteropServices;
+namespace RalteTec.GeoObjects.Geometry
+{
+	public partial class GeoPolygons : IGeometryExp, IDisposable
+	{
+		/// <summary>
+		/// Wrapper over a native multipolygon; every member below checks for a null native pointer
+		/// first and then returns an empty or false result instead of throwing.
+		/// </summary>
+		private readonly NativeMultiPolygon m_native;
+
+		public virtual unsafe IntPtr Handle
+		{
+			get
+			{
+				// Exposes the raw native address without transferring ownership, so the pointer
+				// stays valid only while this object is alive and has not been disposed.
+				IntPtr result = new IntPtr((void*)(CMultiPolygon*)m_native);
+				return result;
+			}
+		}
+
+		public virtual GeometryType Type
+		{
+			get
+			{
+				GeometryType result = GeometryType.Polygons;
+				return result;
+			}
+		}
+
+		public virtual unsafe IGeometry Boundary()
+		{
+			IGeometry result;
+			if ((CMultiPolygon*)m_native == null)
+			{
+				result = default(IGeometry);
+				return result;
+			}
+			IGeometry result2 = null;
+			// The native call fills result2 through the ref argument; it stays null when nothing
+			// is produced.
+			Module1.gm_GetBoundary((CGeomBase*)(CMultiPolygon*)m_native, ref result2);
+			result = result2;
+			return result;
+		}
+
+		/// <summary>
+		/// endCapStyle is narrowed to short before the native call, so values outside the short
+		/// range wrap around rather than raising an error.
+		/// </summary>
+		public virtual unsafe IGeometry Buffer(double lDis, double rDis, int endCapStyle)
+		{
+			IGeometry result;
+			if ((CMultiPolygon*)m_native == null)
+			{
+				result = default(IGeometry);
+				return result;
+			}
+			GeoPolygon geoPolygon = null;
+			IGeometry result2 = null;
+			// The native buffer writes a GeoPolygon, which is returned as IGeometry; this stays
+			// null if the engine produces no output.
+			Module1.gm_Buffer((CGeomBase*)(CMultiPolygon*)m_native, lDis, rDis, (short)endCapStyle, ref geoPolygon);
+			result2 = geoPolygon;
+			result = result2;
+			return result;
+		}
+
+		public virtual unsafe IGeometry Buffer(double lDis, double rDis)
+		{
+			IGeometry result;
+			if ((CMultiPolygon*)m_native == null)
+			{
+				result = default(IGeometry);
+				return result;
+			}
+			GeoPolygon geoPolygon = null;
+			IGeometry result2 = null;
+			// This overload passes 0 as the end cap style, so it matches Buffer(lDis, rDis, 0).
+			Module1.gm_Buffer((CGeomBase*)(CMultiPolygon*)m_native, lDis, rDis, 0, ref geoPolygon);
+			result2 = geoPolygon;
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Contains(IGeometry geom, double tolerance)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			// Only a native return of exactly 1 counts as true; every other code, including
+			// negative ones, maps to false.
+			num = Module1._IsContains2((CGeomBase*)(CMultiPolygon*)m_native, pcGeom, tolerance);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Contains(IGeometry geom)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsContains((CGeomBase*)(CMultiPolygon*)m_native, pcGeom);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		public virtual unsafe IGeometry ConvexHull()
+		{
+			IGeometry result;
+			if ((CMultiPolygon*)m_native == null)
+			{
+				result = default(IGeometry);
+				return result;
+			}
+			GeoPolygon geoPolygon = null;
+			result = null;
+			Module1.gm_ConvexHull((CGeomBase*)(CMultiPolygon*)m_native, ref geoPolygon);
+			result = geoPolygon;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Crosses(IGeometry geom, double tolerance)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsCrosses2((CGeomBase*)(CMultiPolygon*)m_native, pcGeom, tolerance);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Crosses(IGeometry geom)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsCrosses((CGeomBase*)(CMultiPolygon*)m_native, pcGeom);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		public virtual unsafe IGeometry Difference(IGeometry geom)
+		{
+			IGeometry result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = default(IGeometry);
+				return result;
+			}
+			IGeometry result2 = null;
+			// Overlay operation code 1 is used for difference; Intersection passes 2, Union 3 and
+			// SymmetricDifference 4.
+			Module1.gm_SpaOprator(1, (CGeomBase*)(CMultiPolygon*)m_native, geom, ref result2);
+			result = result2;
+			return result;
+		}
+
+		/// <summary>
+		/// Both Disjoint overloads always return false and never call the native engine.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Disjoint(IGeometry geom, double tolerance)
+		{
+			bool result = false;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool Disjoint(IGeometry geom)
+		{
+			bool result = false;
+			return result;
+		}
+
+		/// <summary>
+		/// This is an overload taking IGeometry and a tolerance, so it does not override
+		/// object.Equals(object).
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Equals(IGeometry geom, double tolerance)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsEquals2((CGeomBase*)(CMultiPolygon*)m_native, pcGeom, tolerance);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Equals(IGeometry geom)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsEquals((CGeomBase*)(CMultiPolygon*)m_native, pcGeom);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		public virtual unsafe IGeometry Intersection(IGeometry geom)
+		{
+			IGeometry result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = default(IGeometry);
+				return result;
+			}
+			IGeometry result2 = null;
+			Module1.gm_SpaOprator(2, (CGeomBase*)(CMultiPolygon*)m_native, geom, ref result2);
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Intersects(IGeometry geom, double tolerance)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			// Intersects calls the same native crosses test as Crosses, so the two methods always
+			// return the same answer for the same inputs.
+			num = Module1._IsCrosses2((CGeomBase*)(CMultiPolygon*)m_native, pcGeom, tolerance);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Intersects(IGeometry geom)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			// Like the tolerance overload, this reuses the crosses test.
+			num = Module1._IsCrosses((CGeomBase*)(CMultiPolygon*)m_native, pcGeom);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Overlaps(IGeometry geom, double tolerance)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsOverlaps2((CGeomBase*)(CMultiPolygon*)m_native, pcGeom, tolerance);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Overlaps(IGeometry geom)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsOverlaps((CGeomBase*)(CMultiPolygon*)m_native, pcGeom);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Relation(string desc, IGeometry geom, double tolerance)
+		{
+			sbyte* descPtr = null;
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			// The description string goes into an unmanaged ANSI buffer; it must outlive the
+			// native call and is freed right after it.
+			descPtr = Module1.ManagedString2UnmanagedStringA(desc);
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsRelation2((CGeomBase*)(CMultiPolygon*)m_native, pcGeom, descPtr, tolerance);
+			// Because the free comes after the native call with no finally block, an exception
+			// thrown by the native relation test would leak this buffer.
+			if (descPtr != null)
+			{
+				Module1.FreeUnmanagedBuffer(descPtr);
+			}
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Relation(string desc, IGeometry geom)
+		{
+			sbyte* descPtr = null;
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			descPtr = Module1.ManagedString2UnmanagedStringA(desc);
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsRelation((CGeomBase*)(CMultiPolygon*)m_native, pcGeom, descPtr);
+			if (descPtr != null)
+			{
+				Module1.FreeUnmanagedBuffer(descPtr);
+			}
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		public virtual unsafe IGeometry Simplify(double tolerance)
+		{
+			IGeometry result;
+			if ((CMultiPolygon*)m_native == null)
+			{
+				result = default(IGeometry);
+				return result;
+			}
+			IGeometry result2 = null;
+			Module1.gm_Simplify((CGeomBase*)(CMultiPolygon*)m_native, tolerance, ref result2);
+			result = result2;
+			return result;
+		}
+
+		public virtual unsafe IGeometry[] Split(IGeoLine line)
+		{
+			IGeometry[] result;
+			if ((CMultiPolygon*)m_native == null || line == null)
+			{
+				result = default(IGeometry[]);
+				return result;
+			}
+			IGeometry result2 = null;
+			IGeometry result3 = null;
+			// The native split fills both output slots; either one may be null.
+			Module1.gm_Split((CGeomBase*)(CMultiPolygon*)m_native, line, ref result2, ref result3);
+			// The result always has exactly two elements, even when the split yields nothing.
+			result = new IGeometry[2]
+			{
+				result2,
+				result3
+			};
+			return result;
+		}
+
+		public virtual unsafe IGeometry SymmetricDifference(IGeometry geom)
+		{
+			IGeometry result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = default(IGeometry);
+				return result;
+			}
+			IGeometry result2 = null;
+			Module1.gm_SpaOprator(4, (CGeomBase*)(CMultiPolygon*)m_native, geom, ref result2);
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Touches(IGeometry geom, double tolerance)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsTouches2((CGeomBase*)(CMultiPolygon*)m_native, pcGeom, tolerance);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Touches(IGeometry geom)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsTouches((CGeomBase*)(CMultiPolygon*)m_native, pcGeom);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		public virtual unsafe IGeometry Union(IGeometry geom)
+		{
+			IGeometry result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = default(IGeometry);
+				return result;
+			}
+			IGeometry result2 = null;
+			Module1.gm_SpaOprator(3, (CGeomBase*)(CMultiPolygon*)m_native, geom, ref result2);
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Within(IGeometry geom, double tolerance)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsWithin2((CGeomBase*)(CMultiPolygon*)m_native, pcGeom, tolerance);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool Within(IGeometry geom)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || geom == null)
+			{
+				result = false;
+				return result;
+			}
+			CGeomBase* pcGeom = null;
+			int num = 0;
+			pcGeom = Module1.gm_GetGeomBase(geom);
+			num = Module1._IsWithin((CGeomBase*)(CMultiPolygon*)m_native, pcGeom);
+			bool result2;
+			if (num == 1)
+			{
+				result2 = true;
+				result = result2;
+				return result;
+			}
+			result2 = false;
+			result = result2;
+			return result;
+		}
+
+		public virtual unsafe IGeometry Clone()
+		{
+			IGeometry result;
+			if ((CMultiPolygon*)m_native == null)
+			{
+				result = default(IGeometry);
+				return result;
+			}
+			GeoPolygons geoPolygons = null;
+			result = null;
+			geoPolygons = new GeoPolygons();
+			// Deep-copies the native contents from this instance into the fresh native object of
+			// the new wrapper.
+			Module1.awm((CMultiPolygon*)geoPolygons.m_native, (CMultiPolygon*)m_native);
+			result = geoPolygons;
+			return result;
+		}
+
+		public virtual unsafe bool IsEmpty
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				bool result;
+				if ((CMultiPolygon*)m_native == null)
+				{
+					result = true;
+					return result;
+				}
+				// A positive native result means empty; zero or a negative code reports not empty.
+				int num = -2;
+				num = Module1.gm_IsEmpty((CGeomBase*)(CMultiPolygon*)m_native);
+				result = num > 0;
+				return result;
+			}
+		}
+
+		public unsafe int Append(GeoPolygon poly)
+		{
+			int result;
+			if ((CMultiPolygon*)m_native == null || poly == null)
+			{
+				result = 0;
+				return result;
+			}
+			CAnyPolygon* poly2 = null;
+			result = 0;
+			IntPtr handle = poly.Handle;
+			poly2 = (CAnyPolygon*)handle.ToPointer();
+			// The polygon is passed as a native pointer, and the native append's return value is
+			// returned as-is.
+			return Module1.bbt(NativeMultiPolygon.op_MemberSelection(m_native), (CGeomBase*)poly2);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool Delete(int index)
+		{
+			// The count is read before m_native is checked for null, so a null native pointer
+			// reaches this native call before the guard ever runs.
+			int num = Module1.awz(NativeMultiPolygon.op_MemberSelection(m_native));
+			bool result;
+			if ((CMultiPolygon*)m_native == null || index < 0 || index >= num)
+			{
+				result = false;
+				return result;
+			}
+			int num2 = Module1.bbs(NativeMultiPolygon.op_MemberSelection(m_native), index);
+			result = num2 > 0;
+			return result;
+		}
+
+		public virtual unsafe int Count
+		{
+			get
+			{
+				int result;
+				if ((CMultiPolygon*)m_native == null)
+				{
+					result = 0;
+					return result;
+				}
+				result = 0;
+				result = Module1.awz(NativeMultiPolygon.op_MemberSelection(m_native));
+				return result;
+			}
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual unsafe bool LoadWKB(byte[] b)
+		{
+			bool result;
+			if ((CMultiPolygon*)m_native == null || b == null)
+			{
+				result = false;
+				return result;
+			}
+			int num = b.Length;
+			// The managed bytes are copied into an unmanaged buffer, because the native loader
+			// takes a raw pointer and length; an empty array still goes through this path with
+			// length 0.
+			sbyte* ptr = (sbyte*)Module1.AllocUnmanagedBuffer((uint)num);
+			if (ptr == null)
+			{
+				result = false;
+				return result;
+			}
+			IntPtr destination = new IntPtr(ptr);
+			Marshal.Copy(b, 0, destination, num);
+			int num2 = Module1.Load_WKB((CGeomBase*)(CMultiPolygon*)m_native, ptr, num);
+			Module1.FreeUnmanagedBuffer(ptr);
+			ptr = null;
+			result = num2 > 0;
+			return result;
+		}
+
+		public virtual unsafe byte[] SaveWKB()
+		{
+			byte[] result;
+			if ((CMultiPolygon*)m_native == null)
+			{
+				result = null;
+				return result;
+			}
+			// The native engine reports the required size first; a length below 1 means there is
+			// nothing to export.
+			int wKBLength = Module1.GetWKBLength((CGeomBase*)(CMultiPolygon*)m_native);
+			if (wKBLength < 1)
+			{
+				result = null;
+				return result;
+			}
+			sbyte* ptr = (sbyte*)Module1.AllocUnmanagedBuffer((uint)wKBLength);
+			if (ptr == null)
+			{
+				result = null;
+				return result;
+			}
+			int num = Module1.Save_WKB((CGeomBase*)(CMultiPolygon*)m_native, ptr, wKBLength);
+			byte[] array = null;
+			if (num > 0)
+			{
+				// The array is sized from the requested length, not from num, so it holds the
+				// whole buffer whenever the save succeeds.
+				array = new byte[wKBLength];
+				Marshal.Copy(new IntPtr(ptr), array, 0, wKBLength);
+			}
+			Module1.FreeUnmanagedBuffer(ptr);
+			ptr = null;
+			result = array;
+			return result;
+		}
+
+		public void ReleaseManagedGeometry()
+		{
+		}
+
+		/// <summary>
+		/// The native object is disposed in finally, so it is released even if
+		/// ReleaseManagedGeometry throws. When disposing is false, nothing happens, since no
+		/// finalizer is shown.
+		/// </summary>
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					ReleaseManagedGeometry();
+					return;
+				}
+				finally
+				{
+					((IDisposable)m_native).Dispose();
+				}
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(disposing: true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

@@ -1,0 +1,47 @@
+namespace RalteTec.GeoObjects.SpatialRef
+{
+    /// <summary>
+    /// Thin pass-throughs to native angle unit conversions; no range checks are made here.
+    /// </summary>
+    public class AngleConvert
+    {
+        public static double DMSToS(double dms)
+        {
+            double dangle = Geoprj._DMSToS(dms);
+            return dangle;
+        }
+
+        public static double SToDMS(double s)
+        {
+            double dangle = Geoprj._SToDMS(s);
+            return dangle;
+        }
+
+        public static double DMSToD(double dms)
+        {
+            double dangle = Geoprj._DMSToD(dms);
+            return dangle;
+        }
+
+        public static double DToDMS(double d)
+        {
+            double dangle = Geoprj._DToDMS(d);
+            return dangle;
+        }
+
+        public static double DToHuD(double d)
+        {
+            double dangle = Geoprj._DToHuD(d);
+            return dangle;
+        }
+
+        public static double HuDToD(double angle)
+        {
+            double dangle = Geoprj._HuDToD(angle);
+            return dangle;
+           
+        }
+
+ 
+    }
+}

@@ -1,0 +1,99 @@
+/// <summary>
+/// Owns a pointer to a native feature-class description and deletes it on release unless the free
+/// flag has been cleared.
+/// </summary>
+internal class SFClsDescHandle : System.IDisposable
+{
+  private unsafe CMDSFClsDesc* _ptr;
+  /// <summary>
+  /// When false, Release leaves the pointer alone so memory owned elsewhere is not freed.
+  /// </summary>
+  private bool _bFree;
+
+  public unsafe SFClsDescHandle()
+  {
+    this._ptr = null;
+    this._bFree = true;
+  }
+
+  /// <summary>
+  /// Frees the record once and nulls the pointer, so repeated calls do nothing.
+  /// </summary>
+  private unsafe void Release()
+  {
+    if (this._bFree && this._ptr != null)
+    {
+      Module1.anq(this._ptr, 1U);
+      this._ptr = null;
+    }
+  }
+
+  private void DisposeManaged()
+  {
+    this.Release();
+  }
+
+  public unsafe SFClsDescHandle op_Assign(CMDSFClsDesc* t)
+  {
+    this.Attach(t);
+    return this;
+  }
+
+  public static unsafe CMDSFClsDesc* op_MemberSelection(SFClsDescHandle handle)
+  {
+    return handle._ptr;
+  }
+
+  public static unsafe implicit operator CMDSFClsDesc*(SFClsDescHandle handle)
+  {
+    return handle._ptr;
+  }
+
+  /// <summary>
+  /// Gives up the pointer without freeing it; the caller takes over the record.
+  /// </summary>
+  public unsafe CMDSFClsDesc* Detach()
+  {
+    CMDSFClsDesc* ptr = this._ptr;
+    this._ptr = null;
+    return ptr;
+  }
+
+  /// <summary>
+  /// Null only detaches; a different pointer frees the old record first, regardless of the free
+  /// flag; the same pointer is kept.
+  /// </summary>
+  public unsafe void Attach(CMDSFClsDesc* t)
+  {
+    if (t == null)
+    {
+      this.Detach();
+      return;
+    }
+    if (this._ptr != t)
+    {
+      if (this._ptr != null)
+        Module1.anq(this._ptr, 1U);
+      this._ptr = t;
+    }
+  }
+
+  public void SetFreeFlag([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bfree)
+  {
+    this._bFree = bfree;
+  }
+
+  protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+  {
+    if (disposing)
+      this.DisposeManaged();
+    else
+      this.Release();
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    System.GC.SuppressFinalize((object)this);
+  }
+}

@@ -1,0 +1,6 @@
+using RalteTec.GeoDataBase;
+using RalteTec.GeoMap;
+
+namespace RalteTec.GISControl.IATool
+{
+}

@@ -1,0 +1,181 @@
+using System;
+using System.Runtime.InteropServices;
+namespace RalteTec.RasCommonObj
+{
+    /// <summary>
+    /// Wraps a native tracing-settings record: doubles at 0 and 8, int at 16, a char buffer from
+    /// 20, and an int at 276.
+    /// </summary>
+    public class TraceInfo_Stru : IDisposable
+    {
+        private readonly TraceInfoPointer m_native;
+        public IntPtr Handle
+        {
+            get
+            {
+                unsafe
+                {
+                    IntPtr ptrStrc = new IntPtr(TraceInfoPointer.op_MemberSelection(m_native));
+                    return ptrStrc;
+                }
+            }
+
+        }
+
+        public double MinValue
+        {
+            set
+            {
+                unsafe
+                {
+                    tagTraceInfoStrcT* t = TraceInfoPointer.op_MemberSelection(m_native);
+                    if (t == null)
+                        return;
+                    *(double*)t = value;
+                }
+            }
+            get
+            {
+                unsafe
+                {
+                    tagTraceInfoStrcT* t = TraceInfoPointer.op_MemberSelection(m_native);
+                    if (t == null)
+                        return 0;
+                    return *(double*)t;
+                }
+            }
+        }
+
+        public double MaxValue
+        {
+            set
+            {
+                unsafe
+                {
+                    tagTraceInfoStrcT* t = TraceInfoPointer.op_MemberSelection(m_native);
+                    if (t == null)
+                        return;
+                    *(double*)((byte*)t + 8) = value;
+                }
+            }
+            get
+            {
+                unsafe
+                {
+                    tagTraceInfoStrcT* t = TraceInfoPointer.op_MemberSelection(m_native);
+                    if (t == null)
+                        return 0;
+                    return *(double*)((byte*)t + 8);
+                }
+            }
+        }
+
+        public int Code
+        {
+            set
+            {
+                unsafe
+                {
+                    tagTraceInfoStrcT* t = TraceInfoPointer.op_MemberSelection(m_native);
+                    if (t == null)
+                        return;
+                    *(int*)((byte*)t + 16) = value;
+                }
+            }
+            get
+            {
+                unsafe
+                {
+                    tagTraceInfoStrcT* t = TraceInfoPointer.op_MemberSelection(m_native);
+                    if (t == null)
+                        return 0;
+                    return *(int*)((byte*)t + 16);
+                }
+            }
+        }
+
+        public string FieldSetName
+        {
+            set
+            {
+                unsafe
+                {
+                    tagTraceInfoStrcT* t = TraceInfoPointer.op_MemberSelection(m_native);
+                    if (t == null)
+                        return;
+                    // Converts the managed string to a native narrow string, which must be
+                    // released after copying.
+                    sbyte* ptr = Module1.ManagedString2UnmanagedStringA(value);
+                    // Copies with no length limit into the buffer at 20; the next field starts at
+                    // 276, so the text plus its terminator must fit in 256 bytes or it overwrites
+                    // lRegColorNo.
+                    Module1.strcpy((sbyte*)((byte*)t + 20), ptr);
+                    // The converted copy is freed only when conversion produced one.
+                    if (ptr != null)
+                        Module1.bvf(ptr);
+                }
+            }
+            get
+            {
+                unsafe
+                {
+                    tagTraceInfoStrcT* t = TraceInfoPointer.op_MemberSelection(m_native);
+                    if (t == null)
+                        return null;
+                    string str = null;
+                    // Reads up to the first zero byte, so the buffer must stay zero-terminated.
+                    str = new String((sbyte*)((byte*)t + 20));
+                    return str;
+                }
+            }
+        }
+
+        public int lRegColorNo
+        {
+            set
+            {
+                unsafe
+                {
+                    tagTraceInfoStrcT* t = TraceInfoPointer.op_MemberSelection(m_native);
+                    if (t == null)
+                        return;
+                    *(int*)((byte*)t + 276) = value;
+                }
+            }
+            get
+            {
+                unsafe
+                {
+                    tagTraceInfoStrcT* t = TraceInfoPointer.op_MemberSelection(m_native);
+                    if (t == null)
+                        return 0;
+                    return *(int*)((byte*)t + 276);
+                }
+            }
+        }
+
+        public void ReleaseTraceInfo()
+		{
+		}
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.ReleaseTraceInfo();
+				}
+				finally
+				{
+					// Frees the native record even if the release step throws.
+					this.m_native.Dispose();
+				}
+			}
+		}
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

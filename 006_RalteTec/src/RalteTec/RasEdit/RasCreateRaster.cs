@@ -1,0 +1,7 @@
+namespace RalteTec.RasEdit {
+  /// <summary>
+  /// No members are declared.
+  /// </summary>
+  public class RasCreateRaster {
+  }
+}
