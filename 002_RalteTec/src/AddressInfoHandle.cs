@@ -9,7 +9,7 @@ class AddressInfoHandle : IDisposable
 	{
 		if (_bFree && _ptr != default(AddressBase_InfoStru*))
 		{
-			RalteTec.GeoDataBase.Module1.@delete(_ptr);
+			Module1.@delete(_ptr);
 			_ptr = default(AddressBase_InfoStru*);
 		}
 	}
@@ -75,7 +75,7 @@ class AddressInfoHandle : IDisposable
 		{
 			if (_ptr != t)
 			{
-				RalteTec.GeoDataBase.Module1.@delete(_ptr); _ptr = t;
+				Module1.@delete(_ptr); _ptr = t;
 			}
 		}
 		else

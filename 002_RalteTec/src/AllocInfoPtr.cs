@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// Owns a native ALLOC_INFstruct pointer; unlike the other holders it releases through GDB.ctv with
-/// 1u instead of GDB.delete.
+/// Owns a native ALLOC_INFstruct pointer; unlike the other holders it releases through Module1.ctv with
+/// 1u instead of Module1.delete.
 /// </summary>
 internal class AllocInfoPtr : IDisposable
 {
@@ -19,7 +19,7 @@ internal class AllocInfoPtr : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            GDB.ctv(_ptr, 1u);
+            Module1.ctv(_ptr, 1u);
             _ptr = null;
         }
     }
@@ -58,7 +58,7 @@ internal class AllocInfoPtr : IDisposable
             if (_ptr != t)
             {
                 if (_ptr != null)
-                    GDB.ctv(_ptr, 1u);
+                    Module1.ctv(_ptr, 1u);
                 _ptr = t;
             }
         }

@@ -87,4 +87,29 @@ internal partial class CadClsPtr : IDisposable
         this._ptr = t;
         this._bFree = true;
     }
+
+    private unsafe void ReleaseNative()
+    {
+        if (this._bFree && this._ptr != null)
+        {
+            Module1.delete((void*)this._ptr);
+            this._ptr = null;
+        }
+    }
+
+    public unsafe void Attach(NativeCadCls* t)
+    {
+        if (t != null)
+        {
+            if (this._ptr != t)
+            {
+                this.ReleaseNative();
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this.Detach();
+        }
+    }
 }

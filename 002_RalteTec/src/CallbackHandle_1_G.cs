@@ -3,11 +3,6 @@ using System.Runtime.InteropServices;
 using RalteTec;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Display;
-using RalteTec.GeoObjects.Geom;
-using RalteTec.GeoObjects.Draw;
-using RalteTec.GeoObjects.Geodatabase;
-using RalteTec.GeoObjects.GeoDataBase;
 
 internal partial class CallbackHandle : IDisposable
 {
@@ -79,5 +74,30 @@ internal partial class CallbackHandle : IDisposable
 	{
 		Dispose(b: true);
 		GC.SuppressFinalize(this);
+	}
+
+	private unsafe void ReleasePointer()
+	{
+		if (this._bFree && this._ptr != null)
+		{
+			Module1.delete((void*)this._ptr);
+			this._ptr = null;
+		}
+	}
+
+	public unsafe void Attach(MPDCallbackNative* t)
+	{
+		if (t != null)
+		{
+			if (this._ptr != t)
+			{
+				this.ReleasePointer();
+				this._ptr = t;
+			}
+		}
+		else
+		{
+			this.Detach();
+		}
 	}
 }

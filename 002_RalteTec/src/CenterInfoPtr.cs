@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Owns a native ResCenterInf_stru pointer and frees it with GDB.delete on dispose while the free
+/// Owns a native ResCenterInf_stru pointer and frees it with Module1.delete on dispose while the free
 /// flag is set; Detach hands ownership back without freeing.
 /// </summary>
 internal class CenterInfoPtr : IDisposable
@@ -19,7 +19,7 @@ internal class CenterInfoPtr : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            GDB.delete((void*)_ptr);
+            Module1.delete((void*)_ptr);
             _ptr = null;
         }
     }
@@ -62,7 +62,7 @@ internal class CenterInfoPtr : IDisposable
         {
             if (_ptr != t)
             {
-                GDB.delete((void*)_ptr);
+                Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }

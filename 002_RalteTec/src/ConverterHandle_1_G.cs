@@ -3,11 +3,6 @@ using System.Runtime.InteropServices;
 using RalteTec;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Display;
-using RalteTec.GeoObjects.Geom;
-using RalteTec.GeoObjects.Draw;
-using RalteTec.GeoObjects.Geodatabase;
-using RalteTec.GeoObjects.GeoDataBase;
 
 internal partial class ConverterHandle : IDisposable
 {

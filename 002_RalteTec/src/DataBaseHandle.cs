@@ -111,4 +111,28 @@ internal partial class DataBaseHandle : IDisposable
         GC.SuppressFinalize(this);
     }
 
+    private unsafe void ReleasePointer()
+    {
+        if (this._bFree && this._ptr != null)
+        {
+            Module1.delete((void*)this._ptr);
+            this._ptr = null;
+        }
+    }
+
+    public unsafe void Attach(CGDataBase* t)
+    {
+        if (t != null)
+        {
+            if (this._ptr != t)
+            {
+                this.ReleasePointer();
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this.Detach();
+        }
+    }
 }

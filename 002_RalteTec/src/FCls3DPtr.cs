@@ -50,4 +50,33 @@ internal class FCls3DPtr : IDisposable
 		this.Dispose(true);
 		GC.SuppressFinalize(this);
 	}
+
+	public unsafe FCls3DPtr op_Assign(X_CLS_3DFCLS* t)
+	{
+		this.Attach(t);
+		return this;
+	}
+
+	public unsafe X_CLS_3DFCLS* Detach()
+	{
+		X_CLS_3DFCLS* ptr = this._ptr;
+		this._ptr = null;
+		return ptr;
+	}
+
+	public unsafe void Attach(X_CLS_3DFCLS* t)
+	{
+		if (t != null)
+		{
+			if (this._ptr != t)
+			{
+				this.FreePointer();
+				this._ptr = t;
+			}
+		}
+		else
+		{
+			this.Detach();
+		}
+	}
 }

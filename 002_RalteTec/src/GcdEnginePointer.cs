@@ -26,7 +26,7 @@ internal unsafe class GcdEnginePointer : IDisposable
       // Nulling the pointer after delete makes a second Dispose, or the finalizer, harmless.
       if (_bFree && _ptr != null)
       {
-         NativeMethods.delete(_ptr);
+         Module1.delete(_ptr);
          _ptr = null;
       }
    }
@@ -76,7 +76,7 @@ internal unsafe class GcdEnginePointer : IDisposable
          if ((IntPtr)_ptr != (IntPtr)t)
          {
             // The old pointer is deleted here even when _bFree is false.
-            NativeMethods.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = t;
          }
       }

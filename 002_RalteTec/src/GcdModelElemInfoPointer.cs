@@ -25,7 +25,7 @@ internal unsafe class GcdModelElemInfoPointer : IDisposable
       // The free flag lets a borrowed pointer be wrapped without this object deleting it.
       if (_bFree && _ptr != null)
       {
-         NativeMethods.delete(_ptr);
+         Module1.delete(_ptr);
          _ptr = null;
       }
    }
@@ -74,7 +74,7 @@ internal unsafe class GcdModelElemInfoPointer : IDisposable
          if ((IntPtr)_ptr != (IntPtr)t)
          {
             // Any previous pointer is deleted regardless of _bFree.
-            NativeMethods.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = t;
          }
       }

@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Owns a native ResLineInf_stru pointer and frees it with GDB.delete on dispose while the free
+/// Owns a native ResLineInf_stru pointer and frees it with Module1.delete on dispose while the free
 /// flag is set; Detach hands ownership back without freeing.
 /// </summary>
 internal class LineInfoPtr : IDisposable
@@ -21,7 +21,7 @@ internal class LineInfoPtr : IDisposable
         // elsewhere.
         if (_bFree && _ptr != null)
         {
-            GDB.delete((void*)_ptr);
+            Module1.delete((void*)_ptr);
             _ptr = null;
         }
     }
@@ -64,7 +64,7 @@ internal class LineInfoPtr : IDisposable
         {
             if (_ptr != t)
             {
-                GDB.delete((void*)_ptr);
+                Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }

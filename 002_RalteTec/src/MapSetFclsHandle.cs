@@ -23,7 +23,7 @@ internal class MapSetFclsHandle : IDisposable
       bool flag = this._bFree && this._ptr != null;
       if (flag)
       {
-         RalteTec.GeoDataBase.Module1.delete(this._ptr);
+         Module1.delete(this._ptr);
          this._ptr = null;
       }
    }
@@ -72,7 +72,7 @@ internal class MapSetFclsHandle : IDisposable
          bool flag2 = this._ptr != t;
          if (flag2)
          {
-               RalteTec.GeoDataBase.Module1.delete(this._ptr);
+               Module1.delete(this._ptr);
                this._ptr = t;
          }
       }

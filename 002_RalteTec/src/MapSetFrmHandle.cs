@@ -61,7 +61,7 @@ internal class MapSetFrmHandle : IDisposable
          bool flag2 = this._ptr != t;
          if (flag2)
          {
-               RalteTec.GeoDataBase.Module1.delete(this._ptr);
+               Module1.delete(this._ptr);
                this._ptr = t;
          }
       }
@@ -101,7 +101,7 @@ internal class MapSetFrmHandle : IDisposable
       bool flag = this._bFree && this._ptr != null;
       if (flag)
       {
-         RalteTec.GeoDataBase.Module1.delete(this._ptr);
+         Module1.delete(this._ptr);
          this._ptr = null;
       }
    }

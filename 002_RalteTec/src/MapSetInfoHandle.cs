@@ -9,7 +9,7 @@ class MapSetInfoHandle : IDisposable
     {
         if (_bFree && _ptr != default(MAPSET_INFO*))
         {
-            RalteTec.GeoDataBase.Module1.@delete(_ptr);
+            Module1.@delete(_ptr);
             _ptr = default(MAPSET_INFO*);
         }
     }
@@ -47,7 +47,7 @@ class MapSetInfoHandle : IDisposable
     public unsafe void Attach(MAPSET_INFO* t)
     {
         if (t != default(MAPSET_INFO*))
-        { if (_ptr != t) { RalteTec.GeoDataBase.Module1.@delete(_ptr); _ptr = t; } }
+        { if (_ptr != t) { Module1.@delete(_ptr); _ptr = t; } }
         else
         { Detach(); }
     }

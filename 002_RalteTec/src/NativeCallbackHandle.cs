@@ -1,6 +1,5 @@
 using System;
 
-using RalteTec.GeoDataBase.GEODATABASE;
 
 /// <summary>
 /// 封装回调对象，实现自动内存回收
@@ -51,7 +50,7 @@ internal class NativeCallbackHandle : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            RalteTec.GeoDataBase.Module1.bwo(_ptr, 1u);
+            Module1.bwo(_ptr, 1u);
             _ptr = null;
         }
     }
@@ -94,7 +93,7 @@ internal class NativeCallbackHandle : IDisposable
             if (this._ptr != t)
             {
                 if (this._ptr != null)
-                    RalteTec.GeoDataBase.Module1.bwo(this._ptr, 1u);
+                    Module1.bwo(this._ptr, 1u);
                 this._ptr = t;
             }
         }

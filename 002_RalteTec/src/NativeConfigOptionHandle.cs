@@ -1,12 +1,4 @@
 using System;
-using RalteTec.GeoDataBase.GEODATABASE;
-using RalteTec.GeoDataBase.INDEXDATA;
-using RalteTec.GeoDataBase.FEATDATA;
-using RalteTec.GeoDataBase.ATTDATA;
-using RalteTec.GeoDataBase.GRIDDATA;
-using RalteTec.GeoDataBase.TQUERY;
-using RalteTec.GeoDataBase.SMLDATA;
-using RalteTec.GeoDataBase.RASDATA;
 
 internal class NativeConfigOptionHandle:IDisposable
 {
@@ -56,7 +48,7 @@ internal class NativeConfigOptionHandle:IDisposable
         if (_bFree && _ptr != null)
         {
             // Nulling after delete makes repeated Dispose calls harmless.
-            RalteTec.GeoDataBase.Module1.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -83,7 +75,7 @@ internal class NativeConfigOptionHandle:IDisposable
             {
                 // Replacing the pointer deletes the previous one even when _bFree is false or it
                 // is null.
-                RalteTec.GeoDataBase.Module1.delete(this._ptr);
+                Module1.delete(this._ptr);
                 this._ptr = t;
             }
         }

@@ -80,4 +80,29 @@ internal partial class NativeDataStoreHandle : IDisposable
 		this.Dispose (true);
 		GC.SuppressFinalize (this);
 	}
+
+	private unsafe void ReleaseNative()
+	{
+		if (this._bFree && this._ptr != null)
+		{
+			Module1.delete((void*)this._ptr);
+			this._ptr = null;
+		}
+	}
+
+	public unsafe void Attach(CDataStore* t)
+	{
+		if (t != null)
+		{
+			if (this._ptr != t)
+			{
+				this.ReleaseNative();
+				this._ptr = t;
+			}
+		}
+		else
+		{
+			this.Detach();
+		}
+	}
 }

@@ -1,14 +1,6 @@
 using System;
 
 
-using RalteTec.GeoDataBase.GEODATABASE;
-using RalteTec.GeoDataBase.INDEXDATA;
-using RalteTec.GeoDataBase.FEATDATA;
-using RalteTec.GeoDataBase.ATTDATA;
-using RalteTec.GeoDataBase.GRIDDATA;
-using RalteTec.GeoDataBase.TQUERY;
-using RalteTec.GeoDataBase.SMLDATA;
-using RalteTec.GeoDataBase.RASDATA;
 internal class NativeGisEnvHandle : IDisposable
 {
     private unsafe GISENV* _ptr;
@@ -56,7 +48,7 @@ internal class NativeGisEnvHandle : IDisposable
         if (_bFree && _ptr != null)
         {
             // Freed with delete only while this handle owns the pointer.
-            RalteTec.GeoDataBase.Module1.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -83,7 +75,7 @@ internal class NativeGisEnvHandle : IDisposable
             {
                 // The old pointer is deleted whether or not _bFree is set, and even when it is
                 // null.
-                RalteTec.GeoDataBase.Module1.delete(this._ptr);
+                Module1.delete(this._ptr);
                 this._ptr = t;
             }
         }

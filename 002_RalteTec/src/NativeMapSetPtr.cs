@@ -73,4 +73,29 @@ partial class NativeMapSetPtr : IDisposable
         Dispose(true);
         GC.SuppressFinalize(this);
     }
+
+    private unsafe void FreePointer()
+    {
+        if (this._bFree && this._ptr != null)
+        {
+            Module1.delete((void*)this._ptr);
+            this._ptr = null;
+        }
+    }
+
+    public unsafe void Attach(CMapSet* t)
+    {
+        if (t != null)
+        {
+            if (this._ptr != t)
+            {
+                this.FreePointer();
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this.Detach();
+        }
+    }
 }

@@ -1,13 +1,5 @@
 using System;
 
-using RalteTec.GeoDataBase.GEODATABASE;
-using RalteTec.GeoDataBase.INDEXDATA;
-using RalteTec.GeoDataBase.FEATDATA;
-using RalteTec.GeoDataBase.ATTDATA;
-using RalteTec.GeoDataBase.GRIDDATA;
-using RalteTec.GeoDataBase.TQUERY;
-using RalteTec.GeoDataBase.SMLDATA;
-using RalteTec.GeoDataBase.RASDATA;
 
 
 internal partial class NativeSqlSvrInfoHandle : IDisposable
@@ -81,5 +73,30 @@ internal partial class NativeSqlSvrInfoHandle : IDisposable
         this._ptr = null;
         ptr = ptr2;
         return ptr;
+    }
+
+    private unsafe void fsa()
+    {
+        if (this._bFree && this._ptr != null)
+        {
+            Module1.delete((void*)this._ptr);
+            this._ptr = null;
+        }
+    }
+
+    public unsafe void Attach(CSQLSvrInfo* t)
+    {
+        if (t != null)
+        {
+            if (this._ptr != t)
+            {
+                this.fsa();
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this.Detach();
+        }
     }
 }

@@ -48,7 +48,7 @@ internal class NativeStringHandle : IDisposable
     {
         if (m_ptr != null)
         {
-            RalteTec.GeoDataBase.Module1.dyb(m_ptr);
+            Module1.dyb(m_ptr);
             // Clearing the pointer makes a second release a no-op.
             m_ptr = null;
         }
@@ -67,7 +67,7 @@ internal class NativeStringHandle : IDisposable
     {
         if (m_ptr != null)
         {
-            RalteTec.GeoDataBase.Module1.dyb(m_ptr);
+            Module1.dyb(m_ptr);
             m_ptr = null;
         }
         m_ptr = P;

@@ -1,13 +1,5 @@
 using System;
 
-using RalteTec.GeoDataBase.GEODATABASE;
-using RalteTec.GeoDataBase.INDEXDATA;
-using RalteTec.GeoDataBase.FEATDATA;
-using RalteTec.GeoDataBase.ATTDATA;
-using RalteTec.GeoDataBase.GRIDDATA;
-using RalteTec.GeoDataBase.TQUERY;
-using RalteTec.GeoDataBase.SMLDATA;
-using RalteTec.GeoDataBase.RASDATA;
 
 
 internal partial class NativeTnsInfoHandle : IDisposable
@@ -82,5 +74,30 @@ internal partial class NativeTnsInfoHandle : IDisposable
     {
         CTNSInfo* t = an._ptr;
         return t;
+    }
+
+    private unsafe void frv()
+    {
+        if (this._bFree && this._ptr != null)
+        {
+            Module1.delete((void*)this._ptr);
+            this._ptr = null;
+        }
+    }
+
+    public unsafe void Attach(CTNSInfo* t)
+    {
+        if (t != null)
+        {
+            if (this._ptr != t)
+            {
+                this.frv();
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this.Detach();
+        }
     }
 }

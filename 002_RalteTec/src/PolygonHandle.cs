@@ -64,4 +64,29 @@ internal partial class PolygonHandle : IDisposable
         result = ptr;
         return result;
     }
+
+    private unsafe void ReleasePointer()
+    {
+        if (this._bFree && this._ptr != null)
+        {
+            Module1.delete((void*)this._ptr);
+            this._ptr = null;
+        }
+    }
+
+    public unsafe void Attach(CPolygon* t)
+    {
+        if (t != null)
+        {
+            if (this._ptr != t)
+            {
+                this.ReleasePointer();
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this.Detach();
+        }
+    }
 }

@@ -80,4 +80,29 @@ internal partial class QueryDefHandle : IDisposable
         result = ptr;
         return result;
     }
+
+    private unsafe void ReleasePointer()
+    {
+        if (this._bFree && this._ptr != null)
+        {
+            Module1.delete((void*)this._ptr);
+            this._ptr = null;
+        }
+    }
+
+    public unsafe void Attach(CGisQueryDef* t)
+    {
+        if (t != null)
+        {
+            if (this._ptr != t)
+            {
+                this.ReleasePointer();
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this.Detach();
+        }
+    }
 }

@@ -13,7 +13,7 @@ class RdsNativeHandle : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            Utilit.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -82,7 +82,7 @@ class RdsNativeHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Utilit.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }

@@ -3,11 +3,6 @@ using System.Runtime.InteropServices;
 using RalteTec;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Display;
-using RalteTec.GeoObjects.Geom;
-using RalteTec.GeoObjects.Draw;
-using RalteTec.GeoObjects.Geodatabase;
-using RalteTec.GeoObjects.GeoDataBase;
 
 internal partial class RelationClsHandle : IDisposable
 {
@@ -87,5 +82,30 @@ internal partial class RelationClsHandle : IDisposable
 	public void SetFreeFlag([MarshalAs(UnmanagedType.U1)] bool bfree)
 	{
 		_bFree = bfree;
+	}
+
+	private unsafe void ReleasePointer()
+	{
+		if (this._bFree && this._ptr != null)
+		{
+			Module1.delete((void*)this._ptr);
+			this._ptr = null;
+		}
+	}
+
+	public unsafe void Attach(CRelationCls* t)
+	{
+		if (t != null)
+		{
+			if (this._ptr != t)
+			{
+				this.ReleasePointer();
+				this._ptr = t;
+			}
+		}
+		else
+		{
+			this.Detach();
+		}
 	}
 }

@@ -84,4 +84,29 @@ internal unsafe partial class SelectToClsHandle : IDisposable
         _ptr = null;
         return red;
     }
+
+    private unsafe void ftb()
+    {
+        if (this._bFree && this._ptr != null)
+        {
+            Module1.delete((void*)this._ptr);
+            this._ptr = null;
+        }
+    }
+
+    public unsafe void Attach(CSelectToCls* t)
+    {
+        if (t != null)
+        {
+            if (this._ptr != t)
+            {
+                this.ftb();
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this.Detach();
+        }
+    }
 }

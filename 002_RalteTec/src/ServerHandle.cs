@@ -76,4 +76,29 @@ internal unsafe partial class ServerHandle : IDisposable
         _ptr = null;
         return ptr;
     }
+
+    private unsafe void FreeNative()
+    {
+        if (this._bFree && this._ptr != null)
+        {
+            Module1.delete((void*)this._ptr);
+            this._ptr = null;
+        }
+    }
+
+    public unsafe void Attach(CGDBServer* t)
+    {
+        if (t != null)
+        {
+            if (this._ptr != t)
+            {
+                this.FreeNative();
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this.Detach();
+        }
+    }
 }

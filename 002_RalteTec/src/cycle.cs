@@ -86,7 +86,7 @@ unsafe internal class NativeAddrBaseGradePtr : IDisposable
         // valid pointer.
         if (_bFree && _ptr != null)
         {
-            Common.delete((void*)_ptr);
+            Module1.delete((void*)_ptr);
             // Cleared after delete so a second Dispose does nothing.
             _ptr = (AddrBase_Grade*)IntPtr.Zero;
         }
@@ -133,7 +133,7 @@ unsafe internal class NativeAddrBaseGradePtr : IDisposable
         {
             if (_ptr != t)
             {
-                Common.delete((void*)_ptr);
+                Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
@@ -186,7 +186,7 @@ unsafe internal class NativeAddrBaseXClsPtr : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            Common.delete((void*)_ptr);
+            Module1.delete((void*)_ptr);
             _ptr = (AddrBase_XCls*)IntPtr.Zero;
         }
     }
@@ -228,7 +228,7 @@ unsafe internal class NativeAddrBaseXClsPtr : IDisposable
         {
             if (_ptr != t)
             {
-                Common.delete((void*)_ptr);
+                Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }

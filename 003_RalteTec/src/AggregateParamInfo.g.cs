@@ -18,7 +18,7 @@ internal class
         if (_bFree && _ptr != null)
         {
             {
-                NativeModule.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = null;
             }
         }
@@ -69,7 +69,7 @@ internal class
             if (_ptr != t)
             {
                 {
-                    NativeModule.delete(_ptr);
+                    Module1.delete(_ptr);
                     _ptr = t;
                 }
             }

@@ -17,7 +17,7 @@ internal class
         if (_bFree && _ptr != null)
         {
             var t = _ptr;
-            if (t!=null) NativeModule.DeletingDestructor(t, 1);
+            if (t!=null) Module1.DeletingDestructor(t, 1);
             _ptr = null;
         }
     }
@@ -68,7 +68,7 @@ internal class
             {
                 var temp = _ptr;
                 if (temp != null)
-                    NativeModule.DeletingDestructor(temp, 1);
+                    Module1.DeletingDestructor(temp, 1);
                 _ptr = t;
             }
         }

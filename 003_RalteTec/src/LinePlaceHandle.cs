@@ -18,7 +18,7 @@ internal class LinePlaceHandle : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            Globals.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -90,7 +90,7 @@ internal class LinePlaceHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Globals.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }

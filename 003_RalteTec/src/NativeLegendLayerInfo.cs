@@ -19,7 +19,7 @@ internal unsafe class NativeLegendLayerInfo : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            RalteTec.GeoMap.CommFunc.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -54,7 +54,7 @@ internal unsafe class NativeLegendLayerInfo : IDisposable
             // current one to be deleted regardless of the flag.
             if (_ptr != t)
             {
-                RalteTec.GeoMap.CommFunc.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }

@@ -26,7 +26,7 @@ internal unsafe class NativeLegendPatchComm : IDisposable
         // disposal is harmless.
         if (_bFree && _ptr != null)
         {
-            MapSDK.delete((void*)_ptr);
+            Module1.delete((void*)_ptr);
             _ptr = null;
         }
     }
@@ -70,7 +70,7 @@ internal unsafe class NativeLegendPatchComm : IDisposable
         {
             if (_ptr != t)
             {
-                MapSDK.delete((void*)_ptr);
+                Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }

@@ -18,7 +18,7 @@ internal class PointPlaceHandle : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            Globals.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -91,7 +91,7 @@ internal class PointPlaceHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Globals.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }

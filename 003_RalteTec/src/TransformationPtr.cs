@@ -28,7 +28,7 @@ internal class TransformationPtr
     // no-op.
     if (_bFree && _ptr != null)
     {
-      NativeMethods.DeleteTransformation(_ptr, 1u);
+      Module1.DeleteTransformation(_ptr, 1u);
       _ptr = null;
     }
   }
@@ -70,7 +70,7 @@ internal class TransformationPtr
         if (_ptr != null)
         {
           // The previous pointer is deleted even when the free flag is false.
-          NativeMethods.DeleteTransformation(_ptr, 1u);
+          Module1.DeleteTransformation(_ptr, 1u);
         }
         _ptr = t;
       }

@@ -27,7 +27,7 @@ internal class DistributionHandle : IDisposable
 				CMDDistribution* temp = _ptr;
 				if (temp != null)
 				{
-					NativeMethods.DeleteDistribution(temp, 1u);
+					Module1.DeleteDistribution(temp, 1u);
 				}
 				_ptr = null;
 			}
@@ -77,7 +77,7 @@ internal class DistributionHandle : IDisposable
 				CMDDistribution* temp = this._ptr;
 				if (temp != null)
 				{
-					NativeMethods.DeleteDistribution(temp, 1u);
+					Module1.DeleteDistribution(temp, 1u);
 				}
 				this._ptr = t;
 			}

@@ -27,7 +27,7 @@ internal class DistributorHandle : IDisposable
 				CMDDistributor* temp = _ptr;
 				if (temp != null)
 				{
-					NativeMethods.DeleteDistributor(temp, 1u);
+					Module1.DeleteDistributor(temp, 1u);
 				}
 				_ptr = null;
 			}
@@ -78,7 +78,7 @@ internal class DistributorHandle : IDisposable
 				CMDDistributor* temp = this._ptr;
 				if (temp != null)
 				{
-					NativeMethods.DeleteDistributor(temp, 1u);
+					Module1.DeleteDistributor(temp, 1u);
 				}
 				this._ptr = t;
 			}

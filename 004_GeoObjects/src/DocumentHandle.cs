@@ -24,7 +24,7 @@ internal class DocumentHandle : IDisposable
 				CMDDocument* temp = _ptr;
 				if (temp != null)
 				{
-					NativeMethods.DeleteDocument(temp, 1u);
+					Module1.DeleteDocument(temp, 1u);
 				}
 				_ptr = null;
 			}
@@ -74,7 +74,7 @@ internal class DocumentHandle : IDisposable
 				CMDDocument* temp = this._ptr;
 				if (temp != null)
 				{
-					NativeMethods.DeleteDocument(temp, 1u);
+					Module1.DeleteDocument(temp, 1u);
 				}
 				this._ptr = t;
 			}

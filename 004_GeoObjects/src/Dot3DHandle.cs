@@ -18,7 +18,7 @@ internal class Dot3DHandle : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            Geoprj.delete((void*)_ptr);
+            Module1.delete((void*)_ptr);
             _ptr = null;
         }
     }
@@ -60,7 +60,7 @@ internal class Dot3DHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Geoprj.delete((void*)_ptr);
+                Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }

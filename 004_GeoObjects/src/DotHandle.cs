@@ -18,7 +18,7 @@ internal class DotHandle : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            Geoprj.delete((void*)_ptr);
+            Module1.delete((void*)_ptr);
             _ptr = null;
         }
     }
@@ -65,7 +65,7 @@ internal class DotHandle : IDisposable
             if (_ptr != t)
             {
                 // Delete is called even when _ptr is null.
-                Geoprj.delete((void*)_ptr);
+                Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }

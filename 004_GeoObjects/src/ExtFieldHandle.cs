@@ -16,6 +16,16 @@ internal partial class ExtFieldHandle : IDisposable
         _bFree = true;
     }
 
+    private unsafe void ReleasePointer()
+    {
+        // With the free flag cleared the pointer belongs to another owner and is never deleted here.
+        if (_bFree && _ptr != null)
+        {
+            Module1.DeleteExtField(_ptr, 1u);
+            _ptr = null;
+        }
+    }
+
     private void OnDispose()
     {
         ReleasePointer();
@@ -45,6 +55,24 @@ internal partial class ExtFieldHandle : IDisposable
         CExtFIELD_HEAD* ptr = _ptr;
         _ptr = null;
         return ptr;
+    }
+
+    public unsafe void Attach(CExtFIELD_HEAD* t)
+    {
+        // A null argument releases ownership without deleting the old object.
+        if (t == null)
+        {
+            Detach();
+            return;
+        }
+
+        // Reattaching the same pointer is a no-op, so it is never deleted while still held.
+        if (_ptr != t)
+        {
+            if (_ptr != null)
+                Module1.DeleteExtField(_ptr, 1u);
+            _ptr = t;
+        }
     }
 
     public void SetFreeFlag(bool bfree)

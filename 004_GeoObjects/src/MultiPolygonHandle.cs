@@ -147,4 +147,36 @@ internal partial class MultiPolygonHandle : IDisposable
     } 
 
     #endregion
+
+    /// <summary>
+    /// Frees the native polygon set while this handle owns it; the pointer is nulled so a second
+    /// release does nothing.
+    /// </summary>
+    private unsafe void ReleasePointer()
+    {
+        if (_bFree && _ptr != null)
+        {
+            Module1.DeleteMultiPolygon(_ptr);
+            _ptr = null;
+        }
+    }
+
+    /// <summary>
+    /// A different non-null pointer deletes the current one first; null only detaches.
+    /// </summary>
+    public unsafe void Attach(CMultiPolygon* t)
+    {
+        if (t != null)
+        {
+            if (_ptr != t)
+            {
+                Module1.DeleteMultiPolygon(_ptr);
+                _ptr = t;
+            }
+        }
+        else
+        {
+            Detach();
+        }
+    }
 }

@@ -69,4 +69,40 @@ internal partial class NativeAnyEntityHandle : global::System.IDisposable
 		this.Dispose(true);
 		global::System.GC.SuppressFinalize(this);
 	}
+
+	/// <summary>
+	/// Deletes the native object, with everything it holds, only when this handle owns it; the
+	/// pointer is cleared so a second call does nothing.
+	/// </summary>
+	private unsafe void FreeNative()
+	{
+		if (this._bFree && this._ptr != null)
+		{
+			Module1.AnyEntity_Delete(this._ptr);
+			this._ptr = null;
+		}
+	}
+
+	/// <summary>
+	/// Takes t, deleting a different object held before even when the free flag is off; attaching
+	/// the held pointer again does nothing, and null detaches without deleting.
+	/// </summary>
+	public unsafe void Attach(CAnyEntity* t)
+	{
+		if (t != null)
+		{
+			if (this._ptr != t)
+			{
+				if (this._ptr != null)
+				{
+					Module1.AnyEntity_Delete(this._ptr);
+				}
+				this._ptr = t;
+			}
+		}
+		else
+		{
+			this.Detach();
+		}
+	}
 }

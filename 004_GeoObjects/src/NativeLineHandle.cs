@@ -52,6 +52,12 @@ internal partial class NativeLineHandle : IDisposable
 		return this;
 	}
 
+	// the same native line seen as the common geometry base
+	public static unsafe implicit operator CGeomBase *(NativeLineHandle an)
+	{
+		return (CGeomBase*)an._ptr;
+	}
+
 	// encapsulate member selection
 	public static unsafe CAnyLine * op_MemberSelection(NativeLineHandle an)
 	{
@@ -70,5 +76,37 @@ internal partial class NativeLineHandle : IDisposable
 	public void SetFreeFlag(bool bfree)
 	{
 		_bFree=bfree;
+	}
+
+	/// <summary>
+	/// Frees the native line while this handle owns it; the pointer is nulled so a second
+	/// release does nothing.
+	/// </summary>
+	private unsafe void FreeNative()
+	{
+		if (_bFree && _ptr != null)
+		{
+			Module1.DeleteAnyLine(_ptr);
+			_ptr = null;
+		}
+	}
+
+	/// <summary>
+	/// A different non-null pointer deletes the current one first; null only detaches.
+	/// </summary>
+	public unsafe void Attach(CAnyLine* t)
+	{
+		if (t != null)
+		{
+			if (_ptr != t)
+			{
+				Module1.DeleteAnyLine(_ptr);
+				_ptr = t;
+			}
+		}
+		else
+		{
+			Detach();
+		}
 	}
 };

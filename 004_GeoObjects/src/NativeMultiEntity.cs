@@ -79,4 +79,40 @@ internal partial class NativeMultiEntity : IDisposable
 		this.Dispose(true);
 		GC.SuppressFinalize(this);
 	}
+
+	/// <summary>
+	/// Deletes the native object, with everything it holds, only when this handle owns it; the
+	/// pointer is cleared so a second call does nothing.
+	/// </summary>
+	private unsafe void bta()
+	{
+		if (this._bFree && this._ptr != null)
+		{
+			Module1.MultiEntity_Delete(this._ptr);
+			this._ptr = null;
+		}
+	}
+
+	/// <summary>
+	/// Takes t, deleting a different object held before even when the free flag is off; attaching
+	/// the held pointer again does nothing, and null detaches without deleting.
+	/// </summary>
+	public unsafe void Attach(CMultiEntity* t)
+	{
+		if (t != null)
+		{
+			if (this._ptr != t)
+			{
+				if (this._ptr != null)
+				{
+					Module1.MultiEntity_Delete(this._ptr);
+				}
+				this._ptr = t;
+			}
+		}
+		else
+		{
+			this.Detach();
+		}
+	}
 }

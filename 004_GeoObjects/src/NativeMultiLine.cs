@@ -66,4 +66,36 @@ internal unsafe partial class NativeMultiLine : IDisposable
     {
         _bFree = bfree;
     }
+
+    /// <summary>
+    /// Frees the native line set while this handle owns it; the pointer is nulled so a second
+    /// release does nothing.
+    /// </summary>
+    private unsafe void ReleasePointer()
+    {
+        if (_bFree && _ptr != null)
+        {
+            Module1.DeleteMultiLine(_ptr);
+            _ptr = null;
+        }
+    }
+
+    /// <summary>
+    /// A different non-null pointer deletes the current one first; null only detaches.
+    /// </summary>
+    public unsafe void Attach(CMultiLine* t)
+    {
+        if (t != null)
+        {
+            if (_ptr != t)
+            {
+                Module1.DeleteMultiLine(_ptr);
+                _ptr = t;
+            }
+        }
+        else
+        {
+            Detach();
+        }
+    }
 }

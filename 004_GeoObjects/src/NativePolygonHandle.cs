@@ -83,4 +83,36 @@ internal partial class NativePolygonHandle : IDisposable
 	{
 		_bFree = bfree;
 	}
+
+	/// <summary>
+	/// Frees the native polygon while this handle owns it; the pointer is nulled so a second
+	/// release does nothing.
+	/// </summary>
+	private unsafe void brw()
+	{
+		if (_bFree && _ptr != null)
+		{
+			Module1.DeleteAnyPolygon(_ptr);
+			_ptr = null;
+		}
+	}
+
+	/// <summary>
+	/// A different non-null pointer deletes the current one first; null only detaches.
+	/// </summary>
+	public unsafe void Attach(CAnyPolygon* t)
+	{
+		if (t != null)
+		{
+			if (_ptr != t)
+			{
+				Module1.DeleteAnyPolygon(_ptr);
+				_ptr = t;
+			}
+		}
+		else
+		{
+			Detach();
+		}
+	}
 }

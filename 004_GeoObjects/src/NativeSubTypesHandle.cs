@@ -15,6 +15,17 @@ internal unsafe partial class NativeSubTypesHandle : IDisposable
         _bFree = true;
     }
 
+    private void FreeNative()
+    {
+        // With the free flag cleared the pointer is kept and never deleted, so another owner must
+        // release it.
+        if (_bFree && _ptr != null)
+        {
+            Module1.DeleteSubTypes(_ptr, 1u);
+            _ptr = null;
+        }
+    }
+
     private void DisposeNative()
     {
         FreeNative();
@@ -44,6 +55,24 @@ internal unsafe partial class NativeSubTypesHandle : IDisposable
         CSubTypes* ptr = _ptr;
         _ptr = null;
         return ptr;
+    }
+
+    public void Attach(CSubTypes* t)
+    {
+        // A null argument releases ownership without deleting the old object.
+        if (t == null)
+        {
+            Detach();
+            return;
+        }
+
+        // Reattaching the same pointer is a no-op, so it is never deleted while still held.
+        if (_ptr != t)
+        {
+            if (_ptr != null)
+                Module1.DeleteSubTypes(_ptr, 1u);
+            _ptr = t;
+        }
     }
 
     public void SetFreeFlag(bool bfree)

@@ -1,5 +1,4 @@
 using System;
-using RalteTec.GeoObjects.Utility;
 
 #pragma warning disable 0169
 #pragma warning disable 1591
@@ -65,5 +64,37 @@ partial class PointsHandle : IDisposable
     unsafe public void SetFreeFlag(bool bfree)
     {
         _bFree = bfree;
+    }
+
+    /// <summary>
+    /// Frees the native point set while this handle owns it; the pointer is nulled so a second
+    /// release does nothing.
+    /// </summary>
+    private unsafe void FreeMemory()
+    {
+        if (_bFree && _ptr != null)
+        {
+            Module1.DeletePoints(_ptr);
+            _ptr = null;
+        }
+    }
+
+    /// <summary>
+    /// A different non-null pointer deletes the current one first; null only detaches.
+    /// </summary>
+    public unsafe void Attach(CPoints* t)
+    {
+        if (t != null)
+        {
+            if (_ptr != t)
+            {
+                Module1.DeletePoints(_ptr);
+                _ptr = t;
+            }
+        }
+        else
+        {
+            Detach();
+        }
     }
 }

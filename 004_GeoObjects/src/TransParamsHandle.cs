@@ -21,7 +21,7 @@ internal class TransParamsHandle : IDisposable
         {
             CTRAN_PAR* ptr = _ptr;
             if (ptr != null)
-                Geoprj.CTransParam_Delete(ptr, 1u);
+                Module1.CTransParam_Delete(ptr, 1u);
             _ptr = null;
         }
     }
@@ -86,7 +86,7 @@ internal class TransParamsHandle : IDisposable
             {
                 CTRAN_PAR* ptr = _ptr;
                 if (ptr != null)
-                    Geoprj.CTransParam_Delete(ptr, 1u);
+                    Module1.CTransParam_Delete(ptr, 1u);
                 _ptr = t;
             }
         }

@@ -47,6 +47,12 @@ internal class UnmanagedString : IDisposable
         return this;
     }
 
+    public unsafe UnmanagedString op_Assign(sbyte* ptr)
+    {
+        Set(ptr);
+        return this;
+    }
+
     public static unsafe implicit operator sbyte*(UnmanagedString str)
     {
         return str.m_ptr;

@@ -30,6 +30,8 @@ internal partial class VarLineHandle : IDisposable
         return handle._ptr;
     }
 
+    public static unsafe CVarLine* op_MemberSelection(VarLineHandle handle) => MemberSelection(handle);
+
     public static unsafe implicit operator CVarLine*(VarLineHandle handle)
     {
         return handle._ptr;
@@ -65,5 +67,37 @@ internal partial class VarLineHandle : IDisposable
     {
         Dispose(true);
         GC.SuppressFinalize(this);
+    }
+
+    /// <summary>
+    /// Frees the native dot list while this handle owns it; the pointer is nulled so a second
+    /// release does nothing.
+    /// </summary>
+    private unsafe void ReleaseNative()
+    {
+        if (_bFree && _ptr != null)
+        {
+            Module1.DeleteVarLine(_ptr);
+            _ptr = null;
+        }
+    }
+
+    /// <summary>
+    /// A different non-null pointer deletes the current one first; null only detaches.
+    /// </summary>
+    public unsafe void Attach(CVarLine* t)
+    {
+        if (t != null)
+        {
+            if (_ptr != t)
+            {
+                Module1.DeleteVarLine(_ptr);
+                _ptr = t;
+            }
+        }
+        else
+        {
+            Detach();
+        }
     }
 }

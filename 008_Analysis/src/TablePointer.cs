@@ -31,7 +31,7 @@ internal class TablePointer : IDisposable
             void* freed;
             if (ptr != null)
             {
-                freed = MapGISCOMAPI.ReleaseStatTable(ptr, 1u);
+                freed = Module1.ReleaseStatTable(ptr, 1u);
             }
             else
             {
@@ -90,7 +90,7 @@ internal class TablePointer : IDisposable
                 void* freed;
                 if (ptr != null)
                 {
-                    freed = MapGISCOMAPI.ReleaseStatTable(ptr, 1u);
+                    freed = Module1.ReleaseStatTable(ptr, 1u);
                 }
                 else
                 {

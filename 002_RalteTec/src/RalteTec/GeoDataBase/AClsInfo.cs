@@ -521,5 +521,14 @@ namespace RalteTec.GeoDataBase
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// A new AClsInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe AClsInfo()
+        {
+            this.m_native = new NativeClsAclsHandle();
+            this.m_native.op_Assign(Module1.gdb_New<X_CLS_ACLS>());
+        }
     }
 }

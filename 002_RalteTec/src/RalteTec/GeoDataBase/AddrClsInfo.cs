@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using RalteTec.GeoCom.Model;
 
 namespace RalteTec.GeoDataBase
 {
@@ -86,17 +85,17 @@ namespace RalteTec.GeoDataBase
 				{
 					return;
 				}
-				szValue = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+				szValue = Module1.ManagedString2UnmanagedStringA(value);
 				if (szValue == default(sbyte*))
 				{
 					return;
 				}
 
-				RalteTec.GeoDataBase.Module1.strncpy((sbyte*)(&(*AddressInfoHandle.op_MemberSelection(m_native)).name), szValue, 128);
+				Module1.strncpy((sbyte*)(&(*AddressInfoHandle.op_MemberSelection(m_native)).name), szValue, 128);
 
 				if (szValue != default(sbyte*))
 				{
-					RalteTec.GeoDataBase.Module1.@delete(szValue);
+					Module1.@delete(szValue);
 					szValue = default(sbyte*);
 				}
 			}
@@ -140,16 +139,16 @@ namespace RalteTec.GeoDataBase
 					return;
 				}
 
-				szValue = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+				szValue = Module1.ManagedString2UnmanagedStringA(value);
 				if (szValue == default(sbyte*))
 				{
 					return;
 				}
 
-				RalteTec.GeoDataBase.Module1.strncpy((sbyte*)(&(*AddressInfoHandle.op_MemberSelection(m_native)).owner), szValue, 30);
+				Module1.strncpy((sbyte*)(&(*AddressInfoHandle.op_MemberSelection(m_native)).owner), szValue, 30);
 				if (szValue != default(sbyte*))
 				{
-					RalteTec.GeoDataBase.Module1.@delete(szValue);
+					Module1.@delete(szValue);
 					szValue = default(sbyte*);
 				}
 
@@ -196,7 +195,7 @@ namespace RalteTec.GeoDataBase
 					return bRet;
 				}
 
-				pTemp = (sbyte*)RalteTec.GeoDataBase.Module1.Malloc((uint)nLen);
+				pTemp = (sbyte*)Module1.Malloc((uint)nLen);
 
 				if (pTemp == default(sbyte*))
 				{
@@ -206,8 +205,8 @@ namespace RalteTec.GeoDataBase
 
 				IntPtr intPtr = new IntPtr(pTemp);
 				Marshal.Copy(b, 0, intPtr, nLen);
-				RalteTec.GeoDataBase.Module1.memcpy((AddressBase_InfoStru*)m_native, pTemp, 240);
-				RalteTec.GeoDataBase.Module1.Free(pTemp);
+				Module1.memcpy((AddressBase_InfoStru*)m_native, pTemp, 240);
+				Module1.Free(pTemp);
 				pTemp = default(sbyte*);
 				bRet = true;
 
@@ -237,14 +236,14 @@ namespace RalteTec.GeoDataBase
 			try
 			{
 				nLen = 240;
-				pTemp = (sbyte*)RalteTec.GeoDataBase.Module1.Malloc((uint)nLen);
+				pTemp = (sbyte*)Module1.Malloc((uint)nLen);
 
 				if (pTemp == default(sbyte*))
 				{
 					return null;
 				}
 
-				RalteTec.GeoDataBase.Module1.memcpy(pTemp, (AddressBase_InfoStru*)m_native, (uint)nLen);
+				Module1.memcpy(pTemp, (AddressBase_InfoStru*)m_native, (uint)nLen);
 				b = new byte[nLen];
 
 				if (b != null)
@@ -253,7 +252,7 @@ namespace RalteTec.GeoDataBase
 					Marshal.Copy(intPtr, b, 0, nLen);
 				}
 
-				RalteTec.GeoDataBase.Module1.Free(pTemp);
+				Module1.Free(pTemp);
 				pTemp = default(sbyte*);
 			}
 			catch (System.Exception)
@@ -463,5 +462,14 @@ namespace RalteTec.GeoDataBase
 		}
 
 		#endregion
+
+        /// <summary>
+        /// A new AddrClsInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe AddrClsInfo()
+        {
+            this.m_native = new AddressInfoHandle();
+            this.m_native.op_Assign(Module1.gdb_New<AddressBase_InfoStru>());
+        }
 	}
 }

@@ -169,5 +169,14 @@ namespace RalteTec.GeoDataBase
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+        /// <summary>
+        /// A new AttRule with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe AttRule()
+        {
+            this.m_native = new AttRuleNative();
+            this.m_native.op_Assign(Module1.gdb_New<CAttRule>());
+        }
 	}
 }

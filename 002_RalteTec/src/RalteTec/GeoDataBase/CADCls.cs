@@ -5,6 +5,7 @@ namespace RalteTec.GeoDataBase
     using RalteTec.GeoObjects.Geometry;
     using RalteTec.GeoObjects.Info;
     using System;
+    using System.Collections.Generic;
     using System.Runtime.InteropServices;
 
     public partial class CADCls : IVectorCls, IDisposable
@@ -35,7 +36,7 @@ namespace RalteTec.GeoDataBase
             {
                 return 0L;
             }
-            if ((geom.Type == GeometryType.GeoAnno) && (this.m_ptAcls != null))
+            if ((geom.Type == GeometryType.Anno) && (this.m_ptAcls != null))
             {
                 return this.m_ptAcls.Append(geom, rcd, info);
             }
@@ -115,7 +116,7 @@ namespace RalteTec.GeoDataBase
             {
                 return false;
             }
-            if ((geom.Type == GeometryType.GeoAnno) && (this.m_ptAcls != null))
+            if ((geom.Type == GeometryType.Anno) && (this.m_ptAcls != null))
             {
                 return this.m_ptAcls.Update(oid, geom, rcd, info);
             }
@@ -141,6 +142,756 @@ namespace RalteTec.GeoDataBase
             {
                 return XClsType.CADCls;
             }
+        }
+
+        /// <summary>
+        /// A new, unopened CAD class of the given database; its native object is created here and
+        /// freed with this object.
+        /// </summary>
+        public unsafe CADCls(DataBase gdb)
+        {
+            this.m_gdb = (gdb == null) ? null : (CGDataBase*) gdb.Handle.ToPointer();
+            this.m_native = new CadClsPtr(Module1.gdb_New<NativeCadCls>());
+        }
+
+        private unsafe CAttributeSpace* AttSpace
+        {
+            get { return (CAttributeSpace*) (void*) (NativeCadCls*) this.m_native; }
+        }
+
+        public virtual unsafe DataBase GDataBase
+        {
+            get
+            {
+                if (this.m_gdb == null)
+                {
+                    return null;
+                }
+                // The returned DataBase holds its own copy of the native database.
+                DataBase db = new DataBase();
+                Module1.X_GDataBase_Copy((CGDataBase*) db.Handle.ToPointer(), this.m_gdb);
+                return db;
+            }
+        }
+
+        public virtual int ClsID
+        {
+            get
+            {
+                IXClsInfo info = this.ClsInfo;
+                return (info == null) ? 0 : info.ID;
+            }
+        }
+
+        public virtual unsafe string URL
+        {
+            get
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return string.Empty;
+                }
+                sbyte* text = Module1.gdb_NewText();
+                Module1.cadcls_GetURL((NativeCadCls*) this.m_native, text, Module1.GDB_TEXT_LEN);
+                return Module1.gdb_TakeText(text);
+            }
+        }
+
+        public virtual string ClsName
+        {
+            get
+            {
+                IXClsInfo info = this.ClsInfo;
+                return (info == null) ? string.Empty : info.Name;
+            }
+            set
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                if (info == null || string.IsNullOrEmpty(value))
+                {
+                    return;
+                }
+                info.Name = value;
+                this.UpdateClsInfo(info);
+            }
+        }
+
+        /// <summary>
+        /// The class's record as the database holds it, read anew on each call; null while the class
+        /// is not open.
+        /// </summary>
+        public virtual unsafe IXClsInfo ClsInfo
+        {
+            get
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                CADClsInfo info = new CADClsInfo();
+                if (Module1.cadcls_GetClsInfo((NativeCadCls*) this.m_native, (CadClsStruct*) info.Handle.ToPointer()) <= 0)
+                {
+                    info.Dispose();
+                    return null;
+                }
+                return info;
+            }
+        }
+
+        /// <summary>
+        /// Writes a changed class record back to the database; the setters below go through it.
+        /// </summary>
+        private unsafe bool UpdateClsInfo(CADClsInfo info)
+        {
+            if ((NativeCadCls*) this.m_native == null || info == null)
+            {
+                return false;
+            }
+            return Module1.cadcls_UpdateClsInfo((NativeCadCls*) this.m_native, (CadClsStruct*) info.Handle.ToPointer()) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool Open(string url)
+        {
+            if (string.IsNullOrEmpty(url))
+            {
+                return false;
+            }
+            sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA(url);
+            if (c == null)
+            {
+                return false;
+            }
+            NativeCadCls* p = (NativeCadCls*) Module1.ObjectPool_Open(c, 0);
+            Module1.dyb((void*) c);
+            if (p == null)
+            {
+                return false;
+            }
+            // The pool owns the opened class: the holder stops freeing it, and Dispose hands it back.
+            this.m_native.Attach(p);
+            this.m_native.SetFreeFlag(false);
+            this.m_isOpeByUrl = true;
+            this.m_gdb = Module1.cadcls_GetGDataBase(p);
+            this.AttachParts();
+            return true;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool Open(int id, int verID)
+        {
+            if ((this.m_gdb == null) || ((NativeCadCls*) this.m_native == null) || (id <= 0))
+            {
+                return false;
+            }
+            if (verID < 1)
+            {
+                verID = 1;
+            }
+            if (Module1.cadcls_Open((NativeCadCls*) this.m_native, this.m_gdb, id, verID) <= 0)
+            {
+                return false;
+            }
+            this.AttachParts();
+            return true;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool HasOpen()
+        {
+            if ((this.m_gdb == null) || ((NativeCadCls*) this.m_native == null))
+            {
+                return false;
+            }
+            return Module1.cadcls_HasOpen((NativeCadCls*) this.m_native) == 1;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool Close()
+        {
+            if (!this.HasOpen())
+            {
+                return false;
+            }
+            int num;
+            if (this.m_isOpeByUrl)
+            {
+                // A class from the pool goes back to the pool, and the holder drops the pointer.
+                num = Module1.ObjectPool_Close((void*) (NativeCadCls*) this.m_native, true);
+                this.m_isOpeByUrl = false;
+                this.m_native.Detach();
+            }
+            else
+            {
+                num = Module1.cadcls_Close((NativeCadCls*) this.m_native);
+            }
+            this.DetachParts();
+            return num > 0;
+        }
+
+        public virtual int DsID
+        {
+            get
+            {
+                IXClsInfo info = this.ClsInfo;
+                return (info == null) ? 0 : info.DsID;
+            }
+            set
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                if (info == null || value < 0)
+                {
+                    return;
+                }
+                info.DsID = value;
+                this.UpdateClsInfo(info);
+            }
+        }
+
+        public virtual string AliasName
+        {
+            get
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                return (info == null) ? string.Empty : info.AliasName;
+            }
+            set
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                if (info == null || value == null)
+                {
+                    return;
+                }
+                info.AliasName = value;
+                this.UpdateClsInfo(info);
+            }
+        }
+
+        public virtual string ModelName
+        {
+            get
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                return (info == null) ? string.Empty : info.ModelName;
+            }
+            set
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                if (info == null || value == null)
+                {
+                    return;
+                }
+                info.ModelName = value;
+                this.UpdateClsInfo(info);
+            }
+        }
+
+        public virtual int SrID
+        {
+            get
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                return (info == null) ? 0 : info.SrID;
+            }
+            set
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                if (info == null)
+                {
+                    return;
+                }
+                info.SrID = value;
+                this.UpdateClsInfo(info);
+            }
+        }
+
+        public virtual double ScaleX
+        {
+            get
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                return (info == null) ? 0.0 : info.XScale;
+            }
+            set
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                if (info == null)
+                {
+                    return;
+                }
+                info.XScale = value;
+                this.UpdateClsInfo(info);
+            }
+        }
+
+        public virtual double ScaleY
+        {
+            get
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                return (info == null) ? 0.0 : info.YScale;
+            }
+            set
+            {
+                CADClsInfo info = this.ClsInfo as CADClsInfo;
+                if (info == null)
+                {
+                    return;
+                }
+                info.YScale = value;
+                this.UpdateClsInfo(info);
+            }
+        }
+
+        public virtual unsafe Rect Range
+        {
+            get
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                Rect rc = new Rect();
+                if (Module1.cadcls_GetRange((NativeCadCls*) this.m_native, (D_RECT*) rc.Handle.ToPointer()) <= 0)
+                {
+                    rc.Dispose();
+                    return null;
+                }
+                return rc;
+            }
+        }
+
+        public virtual unsafe int Count
+        {
+            get
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return 0;
+                }
+                return Module1.cls_GetObjCount(this.AttSpace);
+            }
+        }
+
+        public virtual unsafe Fields Fields
+        {
+            get
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                return Module1.gdb_GetFields(this.AttSpace);
+            }
+            set
+            {
+                if ((NativeCadCls*) this.m_native == null || value == null)
+                {
+                    return;
+                }
+                Module1.cls_SetAttStru(this.AttSpace, (CATT_STRU*) value.Handle.ToPointer());
+            }
+        }
+
+        public virtual unsafe List<AttIndexInfo> AttIndexList
+        {
+            get
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                return Module1.gdb_AttIndexList(this.AttSpace);
+            }
+        }
+
+        public virtual unsafe bool HasSubType
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                return ((NativeCadCls*) this.m_native != null) && Module1.cls_HasSubType(this.AttSpace) > 0;
+            }
+        }
+
+        public virtual unsafe string SubTypeFieldName
+        {
+            get
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                return Module1.gdb_SubTypeFieldName(this.AttSpace);
+            }
+            set
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return;
+                }
+                Module1.gdb_SetSubTypeFieldName(this.AttSpace, value);
+            }
+        }
+
+        public virtual unsafe int SubTypeFieldIndex
+        {
+            get
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return -1;
+                }
+                return Module1.cls_GetSubTypeFldIndex(this.AttSpace);
+            }
+        }
+
+        public virtual unsafe SubTypes SubTypes
+        {
+            get
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                return Module1.gdb_GetSubTypes(this.AttSpace);
+            }
+        }
+
+        public virtual unsafe int DefaultSubTypeCode
+        {
+            get
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return -1;
+                }
+                return Module1.cls_GetDefSubTypeCode(this.AttSpace);
+            }
+            set
+            {
+                if ((NativeCadCls*) this.m_native != null)
+                {
+                    Module1.cls_SetDefSubTypeCode(this.AttSpace, value);
+                }
+            }
+        }
+
+        public virtual unsafe List<int> Relations
+        {
+            get
+            {
+                if ((NativeCadCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                return Module1.gdb_Relations(this.AttSpace);
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool Clear()
+        {
+            if ((NativeCadCls*) this.m_native == null)
+            {
+                return false;
+            }
+            return Module1.cls_Clear(this.AttSpace) > 0;
+        }
+
+        public virtual unsafe RecordSet Select(QueryDef def)
+        {
+            if ((NativeCadCls*) this.m_native == null)
+            {
+                return null;
+            }
+            return Module1.gdb_Select(this.AttSpace, def, XClsType.CADCls);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool UpdateAtt(long oid, Record rcd)
+        {
+            if (((NativeCadCls*) this.m_native == null) || (oid < 1L) || ((object) rcd == null))
+            {
+                return false;
+            }
+            return Module1.cls_UpdateAtt(this.AttSpace, oid, Module1.gdb_RecordHandle(rcd)) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool Delete(long oid)
+        {
+            if (((NativeCadCls*) this.m_native == null) || (oid < 1L))
+            {
+                return false;
+            }
+            return Module1.cls_Delete(this.AttSpace, oid) > 0;
+        }
+
+        public virtual unsafe Record GetAtt(long oid)
+        {
+            if (((NativeCadCls*) this.m_native == null) || (oid < 1L))
+            {
+                return null;
+            }
+            return Module1.gdb_GetAtt(this.AttSpace, oid);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool CopySet(RecordSet xset)
+        {
+            if (((NativeCadCls*) this.m_native == null) || (xset == null))
+            {
+                return false;
+            }
+            return Module1.cls_CopySet(this.AttSpace, Module1.gdb_SetHandle(xset)) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool AddSet(RecordSet xset)
+        {
+            if (((NativeCadCls*) this.m_native == null) || (xset == null))
+            {
+                return false;
+            }
+            return Module1.cls_AddSet(this.AttSpace, Module1.gdb_SetHandle(xset)) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool SubSet(RecordSet xset)
+        {
+            if (((NativeCadCls*) this.m_native == null) || (xset == null))
+            {
+                return false;
+            }
+            return Module1.cls_SubSet(this.AttSpace, Module1.gdb_SetHandle(xset)) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool CreateAttIndex(string indexName, List<string> indexFieldList, AttIndexType indexType, [MarshalAs(UnmanagedType.U1)] bool isClustered, [MarshalAs(UnmanagedType.U1)] bool isPad, int fillFactor, out string error)
+        {
+            if ((NativeCadCls*) this.m_native == null)
+            {
+                error = null;
+                return false;
+            }
+            return Module1.gdb_CreateAttIndex(this.AttSpace, indexName, indexFieldList, indexType, isClustered, isPad, fillFactor, out error);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool CreateAttIndex(List<string> fldNames, [MarshalAs(UnmanagedType.U1)] bool isUnique, [MarshalAs(UnmanagedType.U1)] bool isClustered)
+        {
+            if ((NativeCadCls*) this.m_native == null)
+            {
+                return false;
+            }
+            return Module1.gdb_CreateAttIndex(this.AttSpace, fldNames, isUnique, isClustered);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool DropAttIndex(string indexName, out string error)
+        {
+            if ((NativeCadCls*) this.m_native == null)
+            {
+                error = null;
+                return false;
+            }
+            return Module1.gdb_DropAttIndex(this.AttSpace, indexName, out error);
+        }
+
+        public virtual unsafe string GetSubTypeName(int code)
+        {
+            if ((NativeCadCls*) this.m_native == null)
+            {
+                return null;
+            }
+            return Module1.gdb_GetSubTypeName(this.AttSpace, code);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool AppendSubType(SubType item)
+        {
+            if (((NativeCadCls*) this.m_native == null) || (item == null))
+            {
+                return false;
+            }
+            return Module1.gdb_AppendSubType(this.AttSpace, item);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool DelSubType(int code)
+        {
+            if ((NativeCadCls*) this.m_native == null)
+            {
+                return false;
+            }
+            return Module1.cls_DelSubType(this.AttSpace, code) > 0;
+        }
+
+        public virtual unsafe object GetDefValBySubType(int code, string fldName)
+        {
+            if (((NativeCadCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
+            {
+                return null;
+            }
+            return Module1.gdb_GetDefValBySubType(this.AttSpace, code, fldName);
+        }
+
+        public virtual unsafe int GetDmnBySubType(int code, string fldName)
+        {
+            if (((NativeCadCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
+            {
+                return -1;
+            }
+            return Module1.gdb_GetDmnBySubType(this.AttSpace, code, fldName);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool SetDefValBySubType(int code, string fldName, object obj)
+        {
+            if (((NativeCadCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
+            {
+                return false;
+            }
+            return Module1.gdb_SetDefValBySubType(this.AttSpace, code, fldName, obj);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool SetDmnBySubType(int code, string fldName, int dmnID)
+        {
+            if (((NativeCadCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
+            {
+                return false;
+            }
+            return Module1.gdb_SetDmnBySubType(this.AttSpace, code, fldName, dmnID);
+        }
+
+        public virtual unsafe List<RuleError> ValidateRule(int ruleID)
+        {
+            if ((NativeCadCls*) this.m_native == null)
+            {
+                return null;
+            }
+            return Module1.gdb_ValidateRule(this.AttSpace, ruleID);
+        }
+
+
+        /// <summary>
+        /// Wraps the feature and annotation classes inside the opened CAD class; the CAD class owns
+        /// them, so the wrappers never free them.
+        /// </summary>
+        private unsafe void AttachParts()
+        {
+            this.DetachParts();
+            CSFeatureCls* sfcls = Module1.cadcls_GetSFCls((NativeCadCls*) this.m_native);
+            if (sfcls != null)
+            {
+                this.m_ptSFcls = new SFeatureCls(new IntPtr((void*) sfcls));
+            }
+            CAnnotationCls* acls = Module1.cadcls_GetACls((NativeCadCls*) this.m_native);
+            if (acls != null)
+            {
+                this.m_ptAcls = new AnnotationCls(new IntPtr((void*) acls));
+            }
+        }
+
+        private void DetachParts()
+        {
+            if (this.m_ptSFcls != null)
+            {
+                this.m_ptSFcls.Dispose();
+                this.m_ptSFcls = null;
+            }
+            if (this.m_ptAcls != null)
+            {
+                this.m_ptAcls.Dispose();
+                this.m_ptAcls = null;
+            }
+        }
+
+        /// <summary>
+        /// An object is looked up in the feature part first, then in the annotation part.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool Get(long oid, out IGeometry geom, out Record rcd, out GeomInfo info)
+        {
+            geom = null;
+            rcd = null;
+            info = null;
+            if (((NativeCadCls*) this.m_native == null) || (this.m_gdb == null) || (oid < 1L))
+            {
+                return false;
+            }
+            if ((this.m_ptSFcls != null) && this.m_ptSFcls.Get(oid, out geom, out rcd, out info))
+            {
+                return true;
+            }
+            if ((this.m_ptAcls != null) && this.m_ptAcls.Get(oid, out geom, out rcd, out info))
+            {
+                return true;
+            }
+            geom = null;
+            rcd = null;
+            info = null;
+            return false;
+        }
+
+        public virtual GeomInfo GetInfo(long oid)
+        {
+            IGeometry geometry = null;
+            Record rcd = null;
+            GeomInfo info = null;
+            if (!this.Get(oid, out geometry, out rcd, out info))
+            {
+                return null;
+            }
+            return info;
+        }
+
+        public virtual Rect GetRect(long oid)
+        {
+            Rect rc = null;
+            if (this.m_ptSFcls != null)
+            {
+                rc = this.m_ptSFcls.GetRect(oid);
+            }
+            if ((rc == null) && (this.m_ptAcls != null))
+            {
+                rc = this.m_ptAcls.GetRect(oid);
+            }
+            return rc;
+        }
+
+        /// <summary>
+        /// Annotation info goes to the annotation part, any other info to the feature part.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool UpdateInfo(long oid, GeomInfo inf)
+        {
+            if ((object) inf == null)
+            {
+                return false;
+            }
+            if ((inf is AnnInfo) && (this.m_ptAcls != null))
+            {
+                return this.m_ptAcls.UpdateInfo(oid, inf);
+            }
+            if (this.m_ptSFcls != null)
+            {
+                return this.m_ptSFcls.UpdateInfo(oid, inf);
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Recalculates the range of both parts; true when either part succeeded.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool CalRange()
+        {
+            bool sf = (this.m_ptSFcls != null) && this.m_ptSFcls.CalRange();
+            bool an = (this.m_ptAcls != null) && this.m_ptAcls.CalRange();
+            return sf || an;
         }
     }
 }

@@ -65,16 +65,16 @@ namespace RalteTec.GeoDataBase
                     if ((CadClsStruct*)m_native == null || String.IsNullOrEmpty(value))
                         return;
                     // The converted buffer is allocated natively and must be released with
-                    // Utilit.free after the copy. Each early return happens before the allocation,
+                    // Module1.free after the copy. Each early return happens before the allocation,
                     // so nothing is left to free on that path.
-                    sbyte* retVal = Utilit.ManagedString2UnmanagedString(value);
+                    sbyte* retVal = Module1.ManagedString2UnmanagedString(value);
                     if (retVal == null)
                         return;
                     CadClsStruct* pTemp = m_native;
                     // The copy length is the source length plus its terminator. For "abc" that is
                     // 4 bytes, so the terminator is copied along with the text.
-                    Utilit.lstrcpyn(pTemp->m_chClsName, retVal, (int)(Utilit.strlen(retVal) + 1));
-                    Utilit.free(retVal);
+                    Module1.lstrcpyn(pTemp->m_chClsName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.free(retVal);
                 }
             }
         }
@@ -100,12 +100,12 @@ namespace RalteTec.GeoDataBase
                     // Unlike Name, an empty owner is accepted and stored as an empty string.
                     if ((CadClsStruct*)m_native == null || value == null)
                         return;
-                    sbyte* retVal = Utilit.ManagedString2UnmanagedString(value);
+                    sbyte* retVal = Module1.ManagedString2UnmanagedString(value);
                     if (retVal == null)
                         return;
                     CadClsStruct* pTemp = m_native;
-                    Utilit.lstrcpyn(pTemp->m_chUserName, retVal, (int)(Utilit.strlen(retVal) + 1));
-                    Utilit.free(retVal);
+                    Module1.lstrcpyn(pTemp->m_chUserName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.free(retVal);
                 }
             }
         }
@@ -153,15 +153,15 @@ namespace RalteTec.GeoDataBase
                     int size = bytes.Length;
                     if (size < 487)
                         return false;
-                    b2 = (sbyte*)Utilit.malloc((UInt32)size);
+                    b2 = (sbyte*)Module1.malloc((UInt32)size);
                     if (b2 == null)
                         return false;
                     IntPtr tempPtr = (IntPtr)b2;
                     Marshal.Copy(bytes, 0, tempPtr, size);
                     // 487 is the descriptor size that Load and Save share. Both must change
                     // together, or saved bytes will no longer load.
-                    Utilit.memcpy((CadClsStruct*)m_native, b2, 487u);
-                    Utilit.free(b2);
+                    Module1.memcpy((CadClsStruct*)m_native, b2, 487u);
+                    Module1.free(b2);
                     b2 = null;
                     bret = true;
                 }
@@ -188,10 +188,10 @@ namespace RalteTec.GeoDataBase
                 try
                 {
                     int t_cbSize = 487;
-                    sbyte* t_pNeedStructSrc = (sbyte*)Utilit.malloc((UInt32)t_cbSize);
+                    sbyte* t_pNeedStructSrc = (sbyte*)Module1.malloc((UInt32)t_cbSize);
                     if (t_pNeedStructSrc == null)
                         return null;
-                    Utilit.memcpy(t_pNeedStructSrc, (CadClsStruct*)m_native, (UInt32)t_cbSize);
+                    Module1.memcpy(t_pNeedStructSrc, (CadClsStruct*)m_native, (UInt32)t_cbSize);
                     // The array is allocated before the native copy into it, so a failure between
                     // these steps still returns null rather than a partly filled array.
                     bysTempStream = new byte[t_cbSize];
@@ -200,7 +200,7 @@ namespace RalteTec.GeoDataBase
                         IntPtr temp_p = new IntPtr(t_pNeedStructSrc);
                         Marshal.Copy(temp_p, bysTempStream, 0, t_cbSize);
                     }
-                    Utilit.free(t_pNeedStructSrc);
+                    Module1.free(t_pNeedStructSrc);
                     t_pNeedStructSrc = null;
                 }
                 catch (Exception)
@@ -254,12 +254,12 @@ namespace RalteTec.GeoDataBase
                 {
                     if ((CadClsStruct*)m_native == null || value == null)
                         return;
-                    sbyte* retVal = Utilit.ManagedString2UnmanagedString(value);
+                    sbyte* retVal = Module1.ManagedString2UnmanagedString(value);
                     if (retVal == null)
                         return;
                     CadClsStruct* pTemp = m_native;
-                    Utilit.lstrcpyn(pTemp->m_chAliasName, retVal, (int)(Utilit.strlen(retVal) + 1));
-                    Utilit.free(retVal);
+                    Module1.lstrcpyn(pTemp->m_chAliasName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.free(retVal);
                 }
             }
         }
@@ -285,12 +285,12 @@ namespace RalteTec.GeoDataBase
                 {
                     if ((CadClsStruct*)m_native == null || value == null)
                         return;
-                    sbyte* retVal = Utilit.ManagedString2UnmanagedString(value);
+                    sbyte* retVal = Module1.ManagedString2UnmanagedString(value);
                     if (retVal == null)
                         return;
                     CadClsStruct* pTemp = m_native;
-                    Utilit.lstrcpyn(pTemp->m_chModelName, retVal, (int)(Utilit.strlen(retVal) + 1));
-                    Utilit.free(retVal);
+                    Module1.lstrcpyn(pTemp->m_chModelName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.free(retVal);
                 }
             }
         }
@@ -428,12 +428,12 @@ namespace RalteTec.GeoDataBase
                 {
                     if ((CadClsStruct*)m_native == null || value == null)
                         return;
-                    sbyte* retVal = Utilit.ManagedString2UnmanagedString(value);
+                    sbyte* retVal = Module1.ManagedString2UnmanagedString(value);
                     if (retVal == null)
                         return;
                     CadClsStruct* pTemp = m_native;
-                    Utilit.lstrcpyn(pTemp->m_chSubTypeField, retVal, (int)(Utilit.strlen(retVal) + 1));
-                    Utilit.free(retVal);
+                    Module1.lstrcpyn(pTemp->m_chSubTypeField, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.free(retVal);
                 }
             }
         }
@@ -467,6 +467,15 @@ namespace RalteTec.GeoDataBase
         {
             Dispose(true);//托管和非托管资源都释放
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// A new CADClsInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe CADClsInfo()
+        {
+            this.m_native = new NativeDrsHandle();
+            this.m_native.op_Assign(Module1.gdb_New<CadClsStruct>());
         }
     }
 }

@@ -683,5 +683,23 @@ namespace RalteTec.GeoDataBase
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// 构造一个未打开的DataBase，其原生对象在此创建并随本对象释放
+        /// </summary>
+        public unsafe DataBase()
+        {
+            this.m_native = new DataBaseHandle(Module1.gdb_New<CGDataBase>());
+        }
+
+        /// <summary>
+        /// 包装一个别处拥有的原生数据库（对象池、临时库、服务器）；释放本对象时不删除它
+        /// </summary>
+        /// <param name="handle">CGDataBase原生指针</param>
+        public unsafe DataBase(IntPtr handle)
+        {
+            this.m_native = new DataBaseHandle((CGDataBase*)handle.ToPointer());
+            this.m_native.SetFreeFlag(false);
+        }
     }
 }

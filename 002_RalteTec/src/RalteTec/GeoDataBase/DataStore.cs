@@ -191,5 +191,14 @@ namespace RalteTec.GeoDataBase
 
 
 		#endregion
+
+        /// <summary>
+        /// A new DataStore with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe DataStore()
+        {
+            this.m_native = new NativeDataStoreHandle();
+            this.m_native.op_Assign(Module1.gdb_New<CDataStore>());
+        }
 	}
 }

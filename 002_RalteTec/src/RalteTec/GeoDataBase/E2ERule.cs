@@ -245,5 +245,14 @@ namespace RalteTec.GeoDataBase
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+        /// <summary>
+        /// A new E2ERule with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe E2ERule()
+        {
+            this.m_native = new E2ERuleNative();
+            this.m_native.op_Assign(Module1.gdb_New<CE2eRule>());
+        }
 	}
 }

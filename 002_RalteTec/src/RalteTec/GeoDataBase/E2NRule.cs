@@ -285,5 +285,14 @@ namespace RalteTec.GeoDataBase
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+        /// <summary>
+        /// A new E2NRule with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe E2NRule()
+        {
+            this.m_native = new E2NRuleNative();
+            this.m_native.op_Assign(Module1.gdb_New<CE2jRule>());
+        }
 	}
 }

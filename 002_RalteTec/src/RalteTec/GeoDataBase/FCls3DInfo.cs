@@ -192,5 +192,14 @@ namespace RalteTec.GeoDataBase
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+        /// <summary>
+        /// A new FCls3DInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe FCls3DInfo()
+        {
+            this.m_native = new FCls3DPtr();
+            this.m_native.op_Assign(Module1.gdb_New<X_CLS_3DFCLS>());
+        }
 	}
 }

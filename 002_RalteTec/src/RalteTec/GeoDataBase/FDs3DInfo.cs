@@ -192,5 +192,14 @@ namespace RalteTec.GeoDataBase
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+        /// <summary>
+        /// A new FDs3DInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe FDs3DInfo()
+        {
+            this.m_native = new FDs3DPtr();
+            this.m_native.op_Assign(Module1.gdb_New<X_CLS_3DFDS>());
+        }
 	}
 }

@@ -202,5 +202,14 @@ namespace RalteTec.GeoDataBase
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+        /// <summary>
+        /// A new FDsInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe FDsInfo()
+        {
+            this.m_native = new FDsPtr();
+            this.m_native.op_Assign(Module1.gdb_New<X_CLS_FDS>());
+        }
 	}
 }

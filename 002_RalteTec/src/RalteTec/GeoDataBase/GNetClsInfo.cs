@@ -14,7 +14,7 @@ class GNetNativeHandle : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            Utilit.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -96,7 +96,7 @@ class GNetNativeHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Utilit.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }
@@ -159,12 +159,12 @@ namespace RalteTec.GeoDataBase
                     // Unlike the drawing and raster wrappers, this setter accepts an empty name.
                     if ((X_CLS_GNET*)m_native == null || value == null)
                         return;
-                    sbyte* retVal = Utilit.ManagedString2UnmanagedString(value);
+                    sbyte* retVal = Module1.ManagedString2UnmanagedString(value);
                     if (retVal == null)
                         return;
                     X_CLS_GNET* pTemp = m_native;
-                    Utilit.lstrcpyn(pTemp->m_chClsName, retVal, (int)(Utilit.strlen(retVal) + 1));
-                    Utilit.free(retVal);
+                    Module1.lstrcpyn(pTemp->m_chClsName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.free(retVal);
                 }
             }
         }
@@ -189,12 +189,12 @@ namespace RalteTec.GeoDataBase
                 {
                     if ((X_CLS_GNET*)m_native == null || value == null)
                         return;
-                    sbyte* retVal = Utilit.ManagedString2UnmanagedString(value);
+                    sbyte* retVal = Module1.ManagedString2UnmanagedString(value);
                     if (retVal == null)
                         return;
                     X_CLS_GNET* pTemp = m_native;
-                    Utilit.lstrcpyn(pTemp->m_chUserName, retVal, (int)(Utilit.strlen(retVal) + 1));
-                    Utilit.free(retVal);
+                    Module1.lstrcpyn(pTemp->m_chUserName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.free(retVal);
                 }
             }
         }
@@ -239,14 +239,14 @@ namespace RalteTec.GeoDataBase
                     int size = bytes.Length;
                     if (size < 184)
                         return false;
-                    b2 = (sbyte*)Utilit.malloc((UInt32)size);
+                    b2 = (sbyte*)Module1.malloc((UInt32)size);
                     if (b2 == null)
                         return false;
                     IntPtr tempPtr = (IntPtr)b2;
                     Marshal.Copy(bytes, 0, tempPtr, size);
                     // 184 must stay equal to the size used by Save.
-                    Utilit.memcpy((X_CLS_GNET*)m_native, b2, 184u);
-                    Utilit.free(b2);
+                    Module1.memcpy((X_CLS_GNET*)m_native, b2, 184u);
+                    Module1.free(b2);
                     b2 = null;
                     bret = true;
                 }
@@ -272,17 +272,17 @@ namespace RalteTec.GeoDataBase
                 try
                 {
                     int t_cbSize = 184;
-                    sbyte* t_pNeedStructSrc = (sbyte*)Utilit.malloc((UInt32)t_cbSize);
+                    sbyte* t_pNeedStructSrc = (sbyte*)Module1.malloc((UInt32)t_cbSize);
                     if (t_pNeedStructSrc == null)
                         return null;
-                    Utilit.memcpy(t_pNeedStructSrc, (X_CLS_GNET*)m_native, (UInt32)t_cbSize);
+                    Module1.memcpy(t_pNeedStructSrc, (X_CLS_GNET*)m_native, (UInt32)t_cbSize);
                     bysTempStream = new byte[t_cbSize];
                     if (bysTempStream != null)
                     {
                         IntPtr temp_p = new IntPtr(t_pNeedStructSrc);
                         Marshal.Copy(temp_p, bysTempStream, 0, t_cbSize);
                     }
-                    Utilit.free(t_pNeedStructSrc);
+                    Module1.free(t_pNeedStructSrc);
                     t_pNeedStructSrc = null;
                 }
                 catch (Exception)
@@ -392,6 +392,15 @@ namespace RalteTec.GeoDataBase
         {
             Dispose(true);//托管和非托管资源都释放
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// A new GNetClsInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe GNetClsInfo()
+        {
+            this.m_native = new GNetNativeHandle();
+            this.m_native.op_Assign(Module1.gdb_New<X_CLS_GNET>());
         }
     }
 }

@@ -483,6 +483,53 @@ namespace RalteTec.GeoDataBase
 			GC.SuppressFinalize(this);
 		}
 		#endregion
+
+		/// <summary>
+		/// An image file of the given data store; its native object is created here and freed with
+		/// this object. The store is not freed with it.
+		/// </summary>
+		public unsafe ImgFile(DataStore store)
+		{
+			m_native = new NativeImgFileHandle(Module1.gdb_New<CImgFile>());
+			m_pStore = (store == null) ? null : (CDataStore*)store.Handle.ToPointer();
+			BFID_TBALE = new List<long>();
+			normalSquareTable = new List<long>();
+		}
+
+		/// <summary>
+		/// Reads the tile head and the grid of each level from the file; both stay null when the file
+		/// holds no tile head.
+		/// </summary>
+		private unsafe void GetTileHeadInfo()
+		{
+			if ((CImgFile*)m_native == null)
+				return;
+			int tileWidth = 0, tileHeight = 0, groupSize = 0, levelCount = 0;
+			if (Module1.CImgFile_GetTileHead(m_native, &tileWidth, &tileHeight, &groupSize, &levelCount) <= 0 || levelCount < 0)
+				return;
+			TileHeadInfo head = new TileHeadInfo();
+			head.lTileWidth = tileWidth;
+			head.lTileHeight = tileHeight;
+			head.groupSize = groupSize;
+			LevelGridInfo[] levels = new LevelGridInfo[levelCount];
+			for (int i = 0; i < levelCount; i++)
+			{
+				long baseIndex = 0;
+				int row = 0, col = 0, offsetRow = 0, offsetCol = 0;
+				if (Module1.CImgFile_GetLevelGrid(m_native, i, &baseIndex, &row, &col, &offsetRow, &offsetCol) > 0)
+				{
+					LevelGridInfo level = new LevelGridInfo();
+					level.baseIndex = baseIndex;
+					level.row = row;
+					level.col = col;
+					level.offsetRow = offsetRow;
+					level.offsetCol = offsetCol;
+					levels[i] = level;
+				}
+			}
+			m_TileHeadInfo = head;
+			m_LevelGridInfo = levels;
+		}
 	}
 	public class ImageInfo
 	{

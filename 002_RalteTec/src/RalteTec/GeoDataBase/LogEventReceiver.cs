@@ -3,11 +3,7 @@ namespace RalteTec.GeoDataBase
 	using System;
 	using System.Runtime.InteropServices;
 
-	using RalteTec.Util;
 	using RalteTec.GeoDataBase.Config;
-	using RalteTec.GeoDataBase.GEODATABASE;
-	using RalteTec.GeoDataBase.FEATDATA;
-	using RalteTec.GeoDataBase.RASDATA;
 
 	using RalteTec.GeoObjects;
 
@@ -182,6 +178,48 @@ namespace RalteTec.GeoDataBase
         }
         #endregion
 
+		// Native shapes of the three callbacks the engine calls on the callback object.
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		private unsafe delegate void NativeStepStart(sbyte* stepName);
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		private unsafe delegate void NativeStepMessage(sbyte* message);
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		private unsafe delegate void NativeStepEnd(int status, double progress, sbyte* stepName, int hasChildStep);
+
+		/// <summary>
+		/// Creates the native callback object and hands it the three callbacks; the delegates are held
+		/// by GCHandles until Dispose, so the engine never calls a collected delegate.
+		/// </summary>
+		public unsafe LogEventReceiver()
+		{
+			m_native = new NativeCallbackHandle();
+			m_native.op_Assign(Module1.gdb_New<CBaseCallbackNative>());
+			NativeStepStart start = new NativeStepStart(this.StepStartThunk);
+			NativeStepMessage msg = new NativeStepMessage(this.StepMessageThunk);
+			NativeStepEnd end = new NativeStepEnd(this.StepEndThunk);
+			m_deleStartHandle = GCHandle.Alloc(start);
+			m_deleMsgHandle = GCHandle.Alloc(msg);
+			m_deleEndHandle = GCHandle.Alloc(end);
+			Module1.CallbackNative_SetFunctions((CBaseCallbackNative*)m_native,
+				Marshal.GetFunctionPointerForDelegate(start).ToPointer(),
+				Marshal.GetFunctionPointerForDelegate(msg).ToPointer(),
+				Marshal.GetFunctionPointerForDelegate(end).ToPointer());
+		}
+
+		private unsafe void StepStartThunk(sbyte* stepName)
+		{
+			OnStepStart(Module1.gdb_String(stepName));
+		}
+
+		private unsafe void StepMessageThunk(sbyte* message)
+		{
+			OnStepMessage(Module1.gdb_String(message));
+		}
+
+		private unsafe void StepEndThunk(int status, double progress, sbyte* stepName, int hasChildStep)
+		{
+			OnStepEnd((ProgressStatus)status, progress, Module1.gdb_String(stepName), hasChildStep != 0);
+		}
 	};
 
 }

@@ -93,7 +93,7 @@ namespace RalteTec.GeoDataBase
                 return false;
             // The native call takes a narrow char buffer. The buffer is freed right after the
             // call, whatever the result.
-            pstr = FuncTools.ManagedString2UnmanagedStringA(url);
+            pstr = Module1.ManagedString2UnmanagedStringA(url);
             if (pstr == null)
                 return false;
 
@@ -129,13 +129,13 @@ namespace RalteTec.GeoDataBase
             pstr = null;
             pMapSet = null;
 
-            pstr = FuncTools.ManagedString2UnmanagedStringA(url);
+            pstr = Module1.ManagedString2UnmanagedStringA(url);
             if (pstr == null)
                 return 0;
 
             // The pool creates the map set and hands back its pointer. The two zero arguments are
             // passed through unchanged.
-            pMapSet = (CMapSet*)CGeoFactory.ObjectPool_Create(pstr, 0, 0);
+            pMapSet = (CMapSet*)Module1.ObjectPool_Create(pstr, 0, 0);
             // pstr is never null at this point, so the buffer is always freed before the result is
             // checked.
             if (pstr != null)
@@ -192,7 +192,7 @@ namespace RalteTec.GeoDataBase
                 // Pool-backed map sets are returned to the pool. The wrapper then drops both the
                 // flag and the pointer, so later calls see a null native object until Create runs
                 // again.
-                iret = CGeoFactory.ObjectPool_Close((CMapSet*)m_native, true);
+                iret = Module1.ObjectPool_Close((CMapSet*)m_native, true);
                 m_isOpenByUrl = false;
                 m_native.op_Assign(null);
             }
@@ -224,19 +224,19 @@ namespace RalteTec.GeoDataBase
             pDestUrl = null;
             iRet = 0;
 
-            pSrcurl = FuncTools.ManagedString2UnmanagedStringA(srcUrl);
+            pSrcurl = Module1.ManagedString2UnmanagedStringA(srcUrl);
             if (pSrcurl == null)
                 return false;
             // If the second conversion fails, the first buffer is freed before returning, so
             // neither path leaks it.
-            if ((pDestUrl = FuncTools.ManagedString2UnmanagedStringA(desUrl)) == null)
+            if ((pDestUrl = Module1.ManagedString2UnmanagedStringA(desUrl)) == null)
             {
                 MapTools.deallocate(pSrcurl);
 
                 return false;
             }
             // The bool is passed to native code as one signed byte: 1 for true and 0 for false.
-            iRet = CGeoFactory.MapSet_Copy(pSrcurl, pDestUrl, (sbyte)(copydata ? 1 : 0));
+            iRet = Module1.MapSet_Copy(pSrcurl, pDestUrl, (sbyte)(copydata ? 1 : 0));
             // Both buffers are released after the copy, whether it succeeded or failed.
             MapTools.deallocate(pSrcurl);
             pSrcurl = null;
@@ -289,7 +289,7 @@ namespace RalteTec.GeoDataBase
             if ((CMapSet*)m_native == null || name == null)
                 return false;
 
-            pstr = FuncTools.ManagedString2UnmanagedStringA(name);
+            pstr = Module1.ManagedString2UnmanagedStringA(name);
             if (pstr == null)
                 return false;
 
@@ -315,7 +315,7 @@ namespace RalteTec.GeoDataBase
             if (name == null || (CMapSet*)m_native == null)
                 return 0;
 
-            str = FuncTools.ManagedString2UnmanagedStringA(name);
+            str = Module1.ManagedString2UnmanagedStringA(name);
             if (str == null)
                 return 0;
 
@@ -346,7 +346,7 @@ namespace RalteTec.GeoDataBase
             {
                 // A URL that cannot be converted stops the loop. URLs already handled stay
                 // updated, so a false result can mean partial work.
-                sbyte* str = FuncTools.ManagedString2UnmanagedStringA(clsUrlLst[i]);
+                sbyte* str = Module1.ManagedString2UnmanagedStringA(clsUrlLst[i]);
                 if (str == null)
                     return false;
                 ((CMapSet*)m_native)->UpdateAssociate2Frm(frmID, str);
@@ -442,7 +442,7 @@ namespace RalteTec.GeoDataBase
             // Layer ids must be positive, unlike ReNameFrm, which passes any sheet id through.
             if ((CMapSet*)m_native == null || layID <= 0 || name == null)
                 return false;
-            pstr = FuncTools.ManagedString2UnmanagedStringA(name);
+            pstr = Module1.ManagedString2UnmanagedStringA(name);
             if (pstr == null)
                 return false;
 
@@ -547,7 +547,7 @@ namespace RalteTec.GeoDataBase
             if ((CMapSet*)m_native == null || desurl == null)
                 return false;
 
-            pstr = FuncTools.ManagedString2UnmanagedStringA(desurl);
+            pstr = Module1.ManagedString2UnmanagedStringA(desurl);
             if (pstr == null)
                 return false;
 
@@ -653,6 +653,72 @@ namespace RalteTec.GeoDataBase
         }
 
         #endregion
+
+        public virtual int ClsID
+        {
+            get
+            {
+                IXClsInfo info = this.ClsInfo;
+                return (info == null) ? 0 : info.ID;
+            }
+        }
+
+        /// <summary>
+        /// 只读属性，地图集的描述信息，每次读取时重新取得；地图集未打开时为 null。
+        /// </summary>
+        public virtual unsafe IXClsInfo ClsInfo
+        {
+            get
+            {
+                if ((CMapSet*)m_native == null)
+                    return null;
+                MapSetInfo info = new MapSetInfo();
+                if (((CMapSet*)m_native)->GetInfo((MAPSET_INFO*)info.Handle.ToPointer()) <= 0)
+                {
+                    info.Dispose();
+                    return null;
+                }
+                return info;
+            }
+        }
+
+        public virtual unsafe string ClsName
+        {
+            get
+            {
+                IXClsInfo info = this.ClsInfo;
+                return (info == null) ? string.Empty : info.Name;
+            }
+            set
+            {
+                MapSetInfo info = this.ClsInfo as MapSetInfo;
+                if (info == null || String.IsNullOrEmpty(value))
+                    return;
+                info.Name = value;
+                ((CMapSet*)m_native)->UpdateInfo((MAPSET_INFO*)info.Handle.ToPointer());
+            }
+        }
+
+        public virtual unsafe string URL
+        {
+            get
+            {
+                if ((CMapSet*)m_native == null)
+                    return string.Empty;
+                sbyte* text = Module1.gdb_NewText();
+                ((CMapSet*)m_native)->GetURL(text, Module1.GDB_TEXT_LEN);
+                return Module1.gdb_TakeText(text);
+            }
+        }
+
+        /// <summary>
+        /// 构造一个未打开的地图集，其原生对象在此创建并随本对象释放。
+        /// </summary>
+        public unsafe MapSet()
+        {
+            m_native = new NativeMapSetPtr();
+            m_native.op_Assign(Module1.gdb_New<CMapSet>());
+        }
     }
 
     /// <summary>

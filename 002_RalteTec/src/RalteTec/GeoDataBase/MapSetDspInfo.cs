@@ -387,5 +387,14 @@ namespace RalteTec.GeoDataBase
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// A new MapSetDspInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe MapSetDspInfo()
+        {
+            this.m_native = new NativeDspInfoPtr();
+            this.m_native.op_Assign(Module1.gdb_New<tagMS_DISP>());
+        }
     }
 }

@@ -184,5 +184,13 @@ namespace RalteTec.GeoDataBase
             GC.SuppressFinalize(this);
         }
 
+        /// <summary>
+        /// A new MapSetFrmInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe MapSetFrmInfo()
+        {
+            this.m_native = new MapSetFrmHandle();
+            this.m_native.op_Assign(Module1.gdb_New<tagMAPSET_FRM_INFO>());
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using RalteTec.GeoCom.Model;
 
 namespace RalteTec.GeoDataBase
 {
@@ -71,12 +70,12 @@ namespace RalteTec.GeoDataBase
 
 				if ((MAPSET_INFO*)m_native != default(MAPSET_INFO*))
 				{
-					sbyte* szValue = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+					sbyte* szValue = Module1.ManagedString2UnmanagedStringA(value);
 
 					if (szValue != default(sbyte*))
 					{
-						RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(&(*MapSetInfoHandle.op_MemberSelection(m_native)).name), szValue, (int)RalteTec.GeoDataBase.Module1.strlen(szValue) + 1);
-						RalteTec.GeoDataBase.Module1.Free(szValue);
+						Module1.lstrcpynA((sbyte*)(&(*MapSetInfoHandle.op_MemberSelection(m_native)).name), szValue, (int)Module1.strlen(szValue) + 1);
+						Module1.Free(szValue);
 					}
 				}
 			}
@@ -143,7 +142,7 @@ namespace RalteTec.GeoDataBase
 					return bRet;
 				}
 
-				pTemp = (sbyte*)RalteTec.GeoDataBase.Module1.Malloc((uint)nLen);
+				pTemp = (sbyte*)Module1.Malloc((uint)nLen);
 
 				if (pTemp == default(sbyte*))
 				{
@@ -153,8 +152,8 @@ namespace RalteTec.GeoDataBase
 				IntPtr intPtr = new IntPtr(pTemp);
 				Marshal.Copy(b, 0, intPtr, nLen);
 
-				RalteTec.GeoDataBase.Module1.memcpy((MAPSET_INFO*)m_native, pTemp, 294);
-				RalteTec.GeoDataBase.Module1.Free(pTemp);
+				Module1.memcpy((MAPSET_INFO*)m_native, pTemp, 294);
+				Module1.Free(pTemp);
 				pTemp = default(sbyte*);
 				bRet = true;
 
@@ -186,14 +185,14 @@ namespace RalteTec.GeoDataBase
 			try
 			{
 				nLen = 294;
-				pTemp = (sbyte*)RalteTec.GeoDataBase.Module1.Malloc((uint)nLen);
+				pTemp = (sbyte*)Module1.Malloc((uint)nLen);
 
 				if (pTemp == default(sbyte*))
 				{
 					return null;
 				}
 
-				RalteTec.GeoDataBase.Module1.memcpy(pTemp, (MAPSET_INFO*)m_native, (uint)nLen);
+				Module1.memcpy(pTemp, (MAPSET_INFO*)m_native, (uint)nLen);
 
 				b = new byte[nLen];
 				if (b != null)
@@ -202,7 +201,7 @@ namespace RalteTec.GeoDataBase
 					Marshal.Copy(intPtr, b, 0, nLen);
 				}
 
-				RalteTec.GeoDataBase.Module1.Free(pTemp);
+				Module1.Free(pTemp);
 				pTemp = default(sbyte*);
 			}
 			catch (System.Exception)
@@ -263,12 +262,12 @@ namespace RalteTec.GeoDataBase
 				if ((MAPSET_INFO*)m_native != default(MAPSET_INFO*))
 				{
 
-					sbyte* szValue = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+					sbyte* szValue = Module1.ManagedString2UnmanagedStringA(value);
 
 					if (szValue != default(sbyte*))
 					{
-						RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(&(*MapSetInfoHandle.op_MemberSelection(m_native)).desc), szValue, (int)RalteTec.GeoDataBase.Module1.strlen(szValue) + 1);
-						RalteTec.GeoDataBase.Module1.Free(szValue);
+						Module1.lstrcpynA((sbyte*)(&(*MapSetInfoHandle.op_MemberSelection(m_native)).desc), szValue, (int)Module1.strlen(szValue) + 1);
+						Module1.Free(szValue);
 					}
 				}
 			}
@@ -320,5 +319,13 @@ namespace RalteTec.GeoDataBase
 
 		#endregion
 
+        /// <summary>
+        /// A new MapSetInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe MapSetInfo()
+        {
+            this.m_native = new MapSetInfoHandle();
+            this.m_native.op_Assign(Module1.gdb_New<MAPSET_INFO>());
+        }
 	}
 }

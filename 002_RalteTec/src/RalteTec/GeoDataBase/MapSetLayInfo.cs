@@ -452,6 +452,15 @@ namespace RalteTec.GeoDataBase
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// A new MapSetLayInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe MapSetLayInfo()
+        {
+            this.m_native = new MapSetFclsHandle();
+            this.m_native.op_Assign(Module1.gdb_New<tagMAPSET_FCLS_INFO>());
+        }
     }
 
 

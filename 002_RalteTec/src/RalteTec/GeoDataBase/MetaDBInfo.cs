@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using RalteTec.GeoCom.Model;
 
 namespace RalteTec.GeoDataBase
 {
@@ -131,7 +130,7 @@ namespace RalteTec.GeoDataBase
 					return false;
 				}
 
-				pTemp = (sbyte*)RalteTec.GeoDataBase.Module1.Malloc((uint)nLen);
+				pTemp = (sbyte*)Module1.Malloc((uint)nLen);
 
 				if (pTemp == default(sbyte*))
 				{
@@ -141,9 +140,9 @@ namespace RalteTec.GeoDataBase
 				IntPtr intPtr = new IntPtr(pTemp);
 				Marshal.Copy(b, 0, intPtr, nLen);
 
-				RalteTec.GeoDataBase.Module1.memcpy((X_CLS_METALIB*)m_native, pTemp, 166);
+				Module1.memcpy((X_CLS_METALIB*)m_native, pTemp, 166);
 
-				RalteTec.GeoDataBase.Module1.Free(pTemp);
+				Module1.Free(pTemp);
 				pTemp = default(sbyte*);
 				bRet = true;
 
@@ -174,14 +173,14 @@ namespace RalteTec.GeoDataBase
 			try
 			{
 				nLen = 166;
-				pTemp = (sbyte*)RalteTec.GeoDataBase.Module1.Malloc((uint)nLen);
+				pTemp = (sbyte*)Module1.Malloc((uint)nLen);
 
 				if (pTemp == default(sbyte*))
 				{
 					return null;
 				}
 
-				RalteTec.GeoDataBase.Module1.memcpy(pTemp, (X_CLS_METALIB*)m_native, (uint)nLen);
+				Module1.memcpy(pTemp, (X_CLS_METALIB*)m_native, (uint)nLen);
 				b = new byte[nLen];
 				if (b != null)
 				{
@@ -189,7 +188,7 @@ namespace RalteTec.GeoDataBase
 					Marshal.Copy(intPtr, b, 0, nLen);
 				}
 
-				RalteTec.GeoDataBase.Module1.Free(pTemp);
+				Module1.Free(pTemp);
 				pTemp = default(sbyte*);
 
 			}
@@ -246,5 +245,14 @@ namespace RalteTec.GeoDataBase
 		}
 
 		#endregion
+
+        /// <summary>
+        /// A new MetaDBInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe MetaDBInfo()
+        {
+            this.m_native = new MetaLibHandle();
+            this.m_native.op_Assign(Module1.gdb_New<X_CLS_METALIB>());
+        }
 	}
 }

@@ -200,5 +200,14 @@ namespace RalteTec.GeoDataBase
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+        /// <summary>
+        /// A new MetaDSInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe MetaDSInfo()
+        {
+            this.m_native = new MetaDsPtr();
+            this.m_native.op_Assign(Module1.gdb_New<X_CLS_MDS>());
+        }
 	}
 }

@@ -5,6 +5,7 @@ namespace RalteTec.GeoDataBase
     using RalteTec.GeoObjects.Geometry;
     using RalteTec.GeoObjects.Info;
     using System;
+    using System.Collections.Generic;
     using System.Runtime.InteropServices;
 
     public partial class ObjectCls : IVectorCls, IDisposable
@@ -261,6 +262,11 @@ namespace RalteTec.GeoDataBase
 
         public virtual unsafe int DsID
         {
+            get
+            {
+                IXClsInfo info = this.ClsInfo;
+                return (info == null) ? 0 : info.DsID;
+            }
             set
             {
                 if ((CObjectCls*)m_native != null)
@@ -317,6 +323,11 @@ namespace RalteTec.GeoDataBase
         /// </summary>
         public virtual unsafe string ModelName
         {
+            get
+            {
+                OClsInfo info = this.ClsInfo as OClsInfo;
+                return (info == null) ? string.Empty : info.ModelName;
+            }
             set
             {
                 sbyte* c;
@@ -331,6 +342,11 @@ namespace RalteTec.GeoDataBase
 
         public virtual unsafe string AliasName
         {
+            get
+            {
+                OClsInfo info = this.ClsInfo as OClsInfo;
+                return (info == null) ? string.Empty : info.AliasName;
+            }
             set
             {
                 sbyte* c;
@@ -362,6 +378,11 @@ namespace RalteTec.GeoDataBase
 
         public virtual unsafe string ClsName
         {
+            get
+            {
+                IXClsInfo info = this.ClsInfo;
+                return (info == null) ? string.Empty : info.Name;
+            }
             set
             {
                 sbyte* c;
@@ -392,6 +413,421 @@ namespace RalteTec.GeoDataBase
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// A new, unopened object class of the given database; its native object is created here and
+        /// freed with this object.
+        /// </summary>
+        public unsafe ObjectCls(DataBase gdb)
+        {
+            this.m_gdb = (gdb == null) ? null : (CGDataBase*) gdb.Handle.ToPointer();
+            this.m_native = new ObjectClsPtr().op_Assign(Module1.gdb_New<CObjectCls>());
+        }
+
+        private unsafe CAttributeSpace* AttSpace
+        {
+            get { return (CAttributeSpace*) (void*) (CObjectCls*) this.m_native; }
+        }
+
+        public virtual unsafe DataBase GDataBase
+        {
+            get
+            {
+                if (this.m_gdb == null)
+                {
+                    return null;
+                }
+                // The returned DataBase holds its own copy of the native database.
+                DataBase db = new DataBase();
+                Module1.X_GDataBase_Copy((CGDataBase*) db.Handle.ToPointer(), this.m_gdb);
+                return db;
+            }
+        }
+
+        public virtual int ClsID
+        {
+            get
+            {
+                IXClsInfo info = this.ClsInfo;
+                return (info == null) ? 0 : info.ID;
+            }
+        }
+
+        public virtual unsafe string URL
+        {
+            get
+            {
+                if ((CObjectCls*) this.m_native == null)
+                {
+                    return string.Empty;
+                }
+                sbyte* text = Module1.gdb_NewText();
+                Module1.ocls_GetURL((CObjectCls*) this.m_native, text, Module1.GDB_TEXT_LEN);
+                return Module1.gdb_TakeText(text);
+            }
+        }
+
+        /// <summary>
+        /// The class's record as the database holds it, read anew on each call; null while the class
+        /// is not open.
+        /// </summary>
+        public virtual unsafe IXClsInfo ClsInfo
+        {
+            get
+            {
+                if ((CObjectCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                OClsInfo info = new OClsInfo();
+                if (Module1.ocls_GetClsInfo((CObjectCls*) this.m_native, (X_CLS_OCLS*) info.Handle.ToPointer()) <= 0)
+                {
+                    info.Dispose();
+                    return null;
+                }
+                return info;
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool Open(string url)
+        {
+            if (string.IsNullOrEmpty(url))
+            {
+                return false;
+            }
+            sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA(url);
+            if (c == null)
+            {
+                return false;
+            }
+            CObjectCls* p = (CObjectCls*) Module1.ObjectPool_Open(c, 0);
+            Module1.dyb((void*) c);
+            if (p == null)
+            {
+                return false;
+            }
+            // The pool owns the opened class: the holder stops freeing it, and Dispose hands it back.
+            this.m_native.Attach(p);
+            this.m_native.SetFreeFlag(false);
+            this.m_bIsByURL = true;
+            this.m_gdb = Module1.ocls_GetGDataBase(p);
+            return true;
+        }
+
+        public virtual unsafe int Count
+        {
+            get
+            {
+                if ((CObjectCls*) this.m_native == null)
+                {
+                    return 0;
+                }
+                return Module1.cls_GetObjCount(this.AttSpace);
+            }
+        }
+
+        public virtual unsafe Fields Fields
+        {
+            get
+            {
+                if ((CObjectCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                return Module1.gdb_GetFields(this.AttSpace);
+            }
+            set
+            {
+                if ((CObjectCls*) this.m_native == null || value == null)
+                {
+                    return;
+                }
+                Module1.cls_SetAttStru(this.AttSpace, (CATT_STRU*) value.Handle.ToPointer());
+            }
+        }
+
+        public virtual unsafe List<AttIndexInfo> AttIndexList
+        {
+            get
+            {
+                if ((CObjectCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                return Module1.gdb_AttIndexList(this.AttSpace);
+            }
+        }
+
+        public virtual unsafe bool HasSubType
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                return ((CObjectCls*) this.m_native != null) && Module1.cls_HasSubType(this.AttSpace) > 0;
+            }
+        }
+
+        public virtual unsafe string SubTypeFieldName
+        {
+            get
+            {
+                if ((CObjectCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                return Module1.gdb_SubTypeFieldName(this.AttSpace);
+            }
+            set
+            {
+                if ((CObjectCls*) this.m_native == null)
+                {
+                    return;
+                }
+                Module1.gdb_SetSubTypeFieldName(this.AttSpace, value);
+            }
+        }
+
+        public virtual unsafe int SubTypeFieldIndex
+        {
+            get
+            {
+                if ((CObjectCls*) this.m_native == null)
+                {
+                    return -1;
+                }
+                return Module1.cls_GetSubTypeFldIndex(this.AttSpace);
+            }
+        }
+
+        public virtual unsafe SubTypes SubTypes
+        {
+            get
+            {
+                if ((CObjectCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                return Module1.gdb_GetSubTypes(this.AttSpace);
+            }
+        }
+
+        public virtual unsafe int DefaultSubTypeCode
+        {
+            get
+            {
+                if ((CObjectCls*) this.m_native == null)
+                {
+                    return -1;
+                }
+                return Module1.cls_GetDefSubTypeCode(this.AttSpace);
+            }
+            set
+            {
+                if ((CObjectCls*) this.m_native != null)
+                {
+                    Module1.cls_SetDefSubTypeCode(this.AttSpace, value);
+                }
+            }
+        }
+
+        public virtual unsafe List<int> Relations
+        {
+            get
+            {
+                if ((CObjectCls*) this.m_native == null)
+                {
+                    return null;
+                }
+                return Module1.gdb_Relations(this.AttSpace);
+            }
+        }
+
+        public virtual unsafe RecordSet Select(QueryDef def)
+        {
+            if ((CObjectCls*) this.m_native == null)
+            {
+                return null;
+            }
+            return Module1.gdb_Select(this.AttSpace, def, XClsType.OCls);
+        }
+
+        public virtual unsafe long Append(IGeometry geom, Record rcd, GeomInfo info)
+        {
+            // An object class keeps attributes only; the geometry and its info are not stored.
+            if (((CObjectCls*) this.m_native == null) || (this.m_gdb == null) || ((object) rcd == null))
+            {
+                return 0L;
+            }
+            return Module1.ocls_Append((CObjectCls*) this.m_native, Module1.gdb_RecordHandle(rcd));
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool UpdateAtt(long oid, Record rcd)
+        {
+            if (((CObjectCls*) this.m_native == null) || (oid < 1L) || ((object) rcd == null))
+            {
+                return false;
+            }
+            return Module1.cls_UpdateAtt(this.AttSpace, oid, Module1.gdb_RecordHandle(rcd)) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool Delete(long oid)
+        {
+            if (((CObjectCls*) this.m_native == null) || (oid < 1L))
+            {
+                return false;
+            }
+            return Module1.cls_Delete(this.AttSpace, oid) > 0;
+        }
+
+        public virtual unsafe Record GetAtt(long oid)
+        {
+            if (((CObjectCls*) this.m_native == null) || (oid < 1L))
+            {
+                return null;
+            }
+            return Module1.gdb_GetAtt(this.AttSpace, oid);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool CopySet(RecordSet xset)
+        {
+            if (((CObjectCls*) this.m_native == null) || (xset == null))
+            {
+                return false;
+            }
+            return Module1.cls_CopySet(this.AttSpace, Module1.gdb_SetHandle(xset)) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool AddSet(RecordSet xset)
+        {
+            if (((CObjectCls*) this.m_native == null) || (xset == null))
+            {
+                return false;
+            }
+            return Module1.cls_AddSet(this.AttSpace, Module1.gdb_SetHandle(xset)) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool SubSet(RecordSet xset)
+        {
+            if (((CObjectCls*) this.m_native == null) || (xset == null))
+            {
+                return false;
+            }
+            return Module1.cls_SubSet(this.AttSpace, Module1.gdb_SetHandle(xset)) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool CreateAttIndex(string indexName, List<string> indexFieldList, AttIndexType indexType, [MarshalAs(UnmanagedType.U1)] bool isClustered, [MarshalAs(UnmanagedType.U1)] bool isPad, int fillFactor, out string error)
+        {
+            if ((CObjectCls*) this.m_native == null)
+            {
+                error = null;
+                return false;
+            }
+            return Module1.gdb_CreateAttIndex(this.AttSpace, indexName, indexFieldList, indexType, isClustered, isPad, fillFactor, out error);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool CreateAttIndex(List<string> fldNames, [MarshalAs(UnmanagedType.U1)] bool isUnique, [MarshalAs(UnmanagedType.U1)] bool isClustered)
+        {
+            if ((CObjectCls*) this.m_native == null)
+            {
+                return false;
+            }
+            return Module1.gdb_CreateAttIndex(this.AttSpace, fldNames, isUnique, isClustered);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool DropAttIndex(string indexName, out string error)
+        {
+            if ((CObjectCls*) this.m_native == null)
+            {
+                error = null;
+                return false;
+            }
+            return Module1.gdb_DropAttIndex(this.AttSpace, indexName, out error);
+        }
+
+        public virtual unsafe string GetSubTypeName(int code)
+        {
+            if ((CObjectCls*) this.m_native == null)
+            {
+                return null;
+            }
+            return Module1.gdb_GetSubTypeName(this.AttSpace, code);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool AppendSubType(SubType item)
+        {
+            if (((CObjectCls*) this.m_native == null) || (item == null))
+            {
+                return false;
+            }
+            return Module1.gdb_AppendSubType(this.AttSpace, item);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool DelSubType(int code)
+        {
+            if ((CObjectCls*) this.m_native == null)
+            {
+                return false;
+            }
+            return Module1.cls_DelSubType(this.AttSpace, code) > 0;
+        }
+
+        public virtual unsafe object GetDefValBySubType(int code, string fldName)
+        {
+            if (((CObjectCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
+            {
+                return null;
+            }
+            return Module1.gdb_GetDefValBySubType(this.AttSpace, code, fldName);
+        }
+
+        public virtual unsafe int GetDmnBySubType(int code, string fldName)
+        {
+            if (((CObjectCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
+            {
+                return -1;
+            }
+            return Module1.gdb_GetDmnBySubType(this.AttSpace, code, fldName);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool SetDefValBySubType(int code, string fldName, object obj)
+        {
+            if (((CObjectCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
+            {
+                return false;
+            }
+            return Module1.gdb_SetDefValBySubType(this.AttSpace, code, fldName, obj);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool SetDmnBySubType(int code, string fldName, int dmnID)
+        {
+            if (((CObjectCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
+            {
+                return false;
+            }
+            return Module1.gdb_SetDmnBySubType(this.AttSpace, code, fldName, dmnID);
+        }
+
+        public virtual unsafe List<RuleError> ValidateRule(int ruleID)
+        {
+            if ((CObjectCls*) this.m_native == null)
+            {
+                return null;
+            }
+            return Module1.gdb_ValidateRule(this.AttSpace, ruleID);
         }
     }
 }

@@ -443,7 +443,7 @@ namespace RalteTec.GeoDataBase
             GeoPolygon pg = null;
             GeoPolygons pgs = null;
             //Handle parse
-            if (geom.Type == GeometryType.GeoPoint)
+            if (geom.Type == GeometryType.Point)
             {
                 pt = geom as GeoPoint;
 
@@ -454,7 +454,7 @@ namespace RalteTec.GeoDataBase
                 nret = Module1.eur(m_native, (CGeomBase*)t, distance);
             }
 
-            else if (geom.Type == GeometryType.GeoPoints)
+            else if (geom.Type == GeometryType.Points)
             {
                 pts = geom as GeoPoints;
 
@@ -463,7 +463,7 @@ namespace RalteTec.GeoDataBase
                 nret = Module1.eur(m_native, (CGeomBase*)t, distance);
             }
 
-            else if (geom.Type == GeometryType.GeoCir)
+            else if (geom.Type == GeometryType.Cir)
             {
                 cr2 = geom as GeoCir;
 
@@ -473,7 +473,7 @@ namespace RalteTec.GeoDataBase
 
             }
 
-            else if (geom.Type == GeometryType.GeoCir3)
+            else if (geom.Type == GeometryType.Cir3)
             {
                 cr3 = geom as GeoCir3;
 
@@ -482,7 +482,7 @@ namespace RalteTec.GeoDataBase
                 nret = Module1.eur(m_native, (CGeomBase*)t, distance);
             }
 
-            else if (geom.Type == GeometryType.GeoEllipse)
+            else if (geom.Type == GeometryType.Ellipse)
             {
                 elp = geom as GeoEllipse;
 
@@ -491,7 +491,7 @@ namespace RalteTec.GeoDataBase
                 nret = Module1.eur(m_native, (CGeomBase*)t, distance);
             }
 
-            else if (geom.Type == GeometryType.GeoArc)
+            else if (geom.Type == GeometryType.Arc)
             {
                 sgarc = geom as GeoArc;
 
@@ -500,7 +500,7 @@ namespace RalteTec.GeoDataBase
                 nret = Module1.eur(m_native, (CGeomBase*)t, distance);
             }
 
-            else if (geom.Type == GeometryType.GeoArc3)
+            else if (geom.Type == GeometryType.Arc3)
             {
                 sgarc3 = geom as GeoArc3;
 
@@ -510,7 +510,7 @@ namespace RalteTec.GeoDataBase
 
             }
 
-            else if (geom.Type == GeometryType.GeoRect)
+            else if (geom.Type == GeometryType.Rect)
             {
                 rec = geom as GeoRect;
 
@@ -519,7 +519,7 @@ namespace RalteTec.GeoDataBase
                 nret = Module1.eur(m_native, (CGeomBase*)t, distance);
             }
 
-            else if (geom.Type == GeometryType.GeoRect1)
+            else if (geom.Type == GeometryType.Rect1)
             {
                 rec1 = geom as GeoRect1;
 
@@ -528,7 +528,7 @@ namespace RalteTec.GeoDataBase
                 nret = Module1.eur(m_native, (CGeomBase*)t, distance);
             }
 
-            else if (geom.Type == GeometryType.GeoSpline)
+            else if (geom.Type == GeometryType.Spline)
             {
                 spl = geom as GeoSpline;
 
@@ -537,7 +537,7 @@ namespace RalteTec.GeoDataBase
                 nret = Module1.eur(m_native, (CGeomBase*)t, distance);
             }
 
-            else if (geom.Type == GeometryType.GeoBezier)
+            else if (geom.Type == GeometryType.Bezier)
             {
                 bez = geom as GeoBezier;
 
@@ -546,7 +546,7 @@ namespace RalteTec.GeoDataBase
                 nret = Module1.eur(m_native, (CGeomBase*)t, distance);
             }
 
-            else if (geom.Type == GeometryType.GeoVarLine)
+            else if (geom.Type == GeometryType.VarLine)
             {
                 vl = geom as GeoVarLine;
 
@@ -555,7 +555,7 @@ namespace RalteTec.GeoDataBase
                 nret = Module1.eur(m_native, (CGeomBase*)t, distance);
             }
 
-            else if (geom.Type == GeometryType.GeoLines)
+            else if (geom.Type == GeometryType.Lines)
             {
                 lns = geom as GeoLines;
 
@@ -564,7 +564,7 @@ namespace RalteTec.GeoDataBase
                 nret = Module1.eur(m_native, (CGeomBase*)t, distance);
             }
 
-            else if (geom.Type == GeometryType.GeoPolygon)
+            else if (geom.Type == GeometryType.Polygon)
             {
                 pg = geom as GeoPolygon;
 
@@ -574,7 +574,7 @@ namespace RalteTec.GeoDataBase
 
             }
 
-            else if (geom.Type == GeometryType.GeoPolygons)
+            else if (geom.Type == GeometryType.Polygons)
             {
                 pgs = geom as GeoPolygons;
 
@@ -780,6 +780,15 @@ namespace RalteTec.GeoDataBase
             Dispose(true);
             // Skips finalization because the native resources are already released.
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// A new, empty query; its native object is created here and freed with this object.
+        /// </summary>
+        public unsafe QueryDef()
+        {
+            m_native = new QueryDefHandle(Module1.gdb_New<CGisQueryDef>());
+            m_poly = new PolygonHandle();
         }
     }
 

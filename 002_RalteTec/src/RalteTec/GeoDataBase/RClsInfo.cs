@@ -960,5 +960,14 @@ namespace RalteTec.GeoDataBase
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// A new RClsInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe RClsInfo()
+        {
+            this.m_native = new RClsPtr();
+            this.m_native.op_Assign(Module1.gdb_New<RClsStruct>());
+        }
     }
 }

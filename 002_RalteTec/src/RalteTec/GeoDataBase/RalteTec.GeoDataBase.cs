@@ -11,7 +11,7 @@ internal class NativeFClsHandle : IDisposable
 	{
 		if (_bFree && _ptr != null)
 		{
-			NativeModule.delete((void*)_ptr);
+			Module1.delete((void*)_ptr);
 			_ptr = null;
 		}
 	}
@@ -76,7 +76,7 @@ internal class NativeFClsHandle : IDisposable
 		{
 			if (_ptr != t)
 			{
-				NativeModule.delete((void*)_ptr);
+				Module1.delete((void*)_ptr);
 				_ptr = t;
 			}
 		}
@@ -138,11 +138,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* ptr = null;
 				if ((FClsRecord*)m_native != null && !string.IsNullOrEmpty(value))
 				{
-					ptr = NativeModule.ManagedString2UnmanagedStringA(value);
+					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						NativeModule.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 4), ptr, (int)NativeModule.strlen(ptr) + 1);
-						NativeModule.Free((void*)ptr);
+						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 4), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.Free((void*)ptr);
 					}
 				}
 			}
@@ -163,11 +163,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* ptr = null;
 				if ((FClsRecord*)m_native != null && !(value == null))
 				{
-					ptr = NativeModule.ManagedString2UnmanagedStringA(value);
+					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						NativeModule.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 132), ptr, (int)NativeModule.strlen(ptr) + 1);
-						NativeModule.Free((void*)ptr);
+						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 132), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.Free((void*)ptr);
 					}
 				}
 			}
@@ -204,13 +204,13 @@ namespace RalteTec.GeoDataBase
 				int num = b.Length;
 				if (num >= 1)
 				{
-					sbyte* ptr = (sbyte*)(void*)NativeModule.Allocate((uint)num);
+					sbyte* ptr = (sbyte*)(void*)Module1.Allocate((uint)num);
 					if (ptr != null)
 					{
 						IntPtr destination = (IntPtr)(void*)ptr;
 						Marshal.Copy(b, 0, destination, num);
-						NativeModule.memcpy((void*)(FClsRecord*)m_native, (void*)ptr, (uint)Math.Min(num, 511));
-						NativeModule.Free((void*)ptr);
+						Module1.memcpy((void*)(FClsRecord*)m_native, (void*)ptr, (uint)Math.Min(num, 511));
+						Module1.Free((void*)ptr);
 						ptr = null;
 						return true;
 					}
@@ -232,19 +232,19 @@ namespace RalteTec.GeoDataBase
 			try
 			{
 				int num = 511;
-				sbyte* ptr = (sbyte*)(void*)NativeModule.Allocate((uint)num);
+				sbyte* ptr = (sbyte*)(void*)Module1.Allocate((uint)num);
 				if (ptr == null)
 				{
 					return null;
 				}
-				NativeModule.memcpy((void*)ptr, (void*)(FClsRecord*)m_native, (uint)num);
+				Module1.memcpy((void*)ptr, (void*)(FClsRecord*)m_native, (uint)num);
 				array = new byte[num];
 				if (array != null)
 				{
 					IntPtr source = new IntPtr((void*)ptr);
 					Marshal.Copy(source, array, 0, num);
 				}
-				NativeModule.Free((void*)ptr);
+				Module1.Free((void*)ptr);
 				ptr = null;
 			}
 			catch (Exception)
@@ -287,11 +287,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* ptr = null;
 				if ((FClsRecord*)m_native != null && !(value == null))
 				{
-					ptr = NativeModule.ManagedString2UnmanagedStringA(value);
+					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						NativeModule.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 174), ptr, (int)NativeModule.strlen(ptr) + 1);
-						NativeModule.Free((void*)ptr);
+						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 174), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.Free((void*)ptr);
 					}
 				}
 			}
@@ -312,11 +312,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* ptr = null;
 				if ((FClsRecord*)m_native != null && !(value == null))
 				{
-					ptr = NativeModule.ManagedString2UnmanagedStringA(value);
+					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						NativeModule.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 302), ptr, (int)NativeModule.strlen(ptr) + 1);
-						NativeModule.Free((void*)ptr);
+						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 302), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.Free((void*)ptr);
 					}
 				}
 			}
@@ -419,11 +419,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* ptr = null;
 				if ((FClsRecord*)m_native != null && !(value == null))
 				{
-					ptr = NativeModule.ManagedString2UnmanagedStringA(value);
+					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						NativeModule.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 446), ptr, (int)NativeModule.strlen(ptr) + 1);
-						NativeModule.Free((void*)ptr);
+						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 446), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.Free((void*)ptr);
 					}
 				}
 			}
@@ -472,6 +472,15 @@ namespace RalteTec.GeoDataBase
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+        /// <summary>
+        /// A new SFClsInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe SFClsInfo()
+        {
+            this.m_native = new NativeFClsHandle();
+            this.m_native.op_Assign(Module1.gdb_New<FClsRecord>());
+        }
 	}
 }
 
@@ -484,7 +493,7 @@ internal class NativeOClsHandle : IDisposable
 	{
 		if (_bFree && _ptr != null)
 		{
-			NativeModule.delete((void*)_ptr);
+			Module1.delete((void*)_ptr);
 			_ptr = null;
 		}
 	}
@@ -549,7 +558,7 @@ internal class NativeOClsHandle : IDisposable
 		{
 			if (_ptr != t)
 			{
-				NativeModule.delete((void*)_ptr);
+				Module1.delete((void*)_ptr);
 				_ptr = t;
 			}
 		}
@@ -612,11 +621,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* ptr = null;
 				if ((X_CLS_OCLS*)m_native != null && !string.IsNullOrEmpty(value))
 				{
-					ptr = NativeModule.ManagedString2UnmanagedStringA(value);
+					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						NativeModule.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 4), ptr, (int)NativeModule.strlen(ptr) + 1);
-						NativeModule.Free((void*)ptr);
+						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 4), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.Free((void*)ptr);
 					}
 				}
 			}
@@ -637,11 +646,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* ptr = null;
 				if ((X_CLS_OCLS*)m_native != null && !(value == null))
 				{
-					ptr = NativeModule.ManagedString2UnmanagedStringA(value);
+					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						NativeModule.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 132), ptr, (int)NativeModule.strlen(ptr) + 1);
-						NativeModule.Free((void*)ptr);
+						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 132), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.Free((void*)ptr);
 					}
 				}
 			}
@@ -678,13 +687,13 @@ namespace RalteTec.GeoDataBase
 				int num = b.Length;
 				if (num >= 1)
 				{
-					sbyte* ptr = (sbyte*)(void*)NativeModule.Allocate((uint)num);
+					sbyte* ptr = (sbyte*)(void*)Module1.Allocate((uint)num);
 					if (ptr != null)
 					{
 						IntPtr destination = (IntPtr)(void*)ptr;
 						Marshal.Copy(b, 0, destination, num);
-						NativeModule.memcpy((void*)(X_CLS_OCLS*)m_native, (void*)ptr, (uint)Math.Min(num, 483));
-						NativeModule.Free((void*)ptr);
+						Module1.memcpy((void*)(X_CLS_OCLS*)m_native, (void*)ptr, (uint)Math.Min(num, 483));
+						Module1.Free((void*)ptr);
 						ptr = null;
 						return true;
 					}
@@ -706,19 +715,19 @@ namespace RalteTec.GeoDataBase
 			try
 			{
 				int num = 483;
-				sbyte* ptr = (sbyte*)(void*)NativeModule.Allocate((uint)num);
+				sbyte* ptr = (sbyte*)(void*)Module1.Allocate((uint)num);
 				if (ptr == null)
 				{
 					return null;
 				}
-				NativeModule.memcpy((void*)ptr, (void*)(X_CLS_OCLS*)m_native, (uint)num);
+				Module1.memcpy((void*)ptr, (void*)(X_CLS_OCLS*)m_native, (uint)num);
 				array = new byte[num];
 				if (array != null)
 				{
 					IntPtr source = new IntPtr((void*)ptr);
 					Marshal.Copy(source, array, 0, num);
 				}
-				NativeModule.Free((void*)ptr);
+				Module1.Free((void*)ptr);
 				ptr = null;
 			}
 			catch (Exception)
@@ -742,11 +751,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* ptr = null;
 				if ((X_CLS_OCLS*)m_native != null && !(value == null))
 				{
-					ptr = NativeModule.ManagedString2UnmanagedStringA(value);
+					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						NativeModule.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 166), ptr, (int)NativeModule.strlen(ptr) + 1);
-						NativeModule.Free((void*)ptr);
+						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 166), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.Free((void*)ptr);
 					}
 				}
 			}
@@ -767,11 +776,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* ptr = null;
 				if ((X_CLS_OCLS*)m_native != null && !(value == null))
 				{
-					ptr = NativeModule.ManagedString2UnmanagedStringA(value);
+					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						NativeModule.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 294), ptr, (int)NativeModule.strlen(ptr) + 1);
-						NativeModule.Free((void*)ptr);
+						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 294), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.Free((void*)ptr);
 					}
 				}
 			}
@@ -836,11 +845,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* ptr = null;
 				if ((X_CLS_OCLS*)m_native != null && !(value == null))
 				{
-					ptr = NativeModule.ManagedString2UnmanagedStringA(value);
+					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						NativeModule.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 438), ptr, (int)NativeModule.strlen(ptr) + 1);
-						NativeModule.Free((void*)ptr);
+						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 438), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.Free((void*)ptr);
 					}
 				}
 			}
@@ -870,6 +879,15 @@ namespace RalteTec.GeoDataBase
 			Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+        /// <summary>
+        /// A new OClsInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe OClsInfo()
+        {
+            this.m_native = new NativeOClsHandle();
+            this.m_native.op_Assign(Module1.gdb_New<X_CLS_OCLS>());
+        }
 	}
 }
 
@@ -881,7 +899,7 @@ internal class NativeDrsHandle : IDisposable
 	{
 		if (_bFree && _ptr != null)
 		{
-			NativeModule.delete((void*)_ptr);
+			Module1.delete((void*)_ptr);
 			_ptr = null;
 		}
 	}
@@ -946,7 +964,7 @@ internal class NativeDrsHandle : IDisposable
 		{
 			if (_ptr != t)
 			{
-				NativeModule.delete((void*)_ptr);
+				Module1.delete((void*)_ptr);
 				_ptr = t;
 			}
 		}

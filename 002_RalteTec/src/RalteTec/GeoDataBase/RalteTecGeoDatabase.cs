@@ -245,6 +245,124 @@ namespace RalteTec.GeoDataBase
             // Suppresses finalization because the native handle has already been released.
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// A new, empty CodeDomain of its own; the native domain is created here and freed with this object.
+        /// </summary>
+        public unsafe CodeDomain()
+        {
+            this.m_native = new DomainHandleHolder();
+            this.m_native.op_Assign(Module1.gdb_New<DomainHandle>());
+        }
+
+        public virtual unsafe int ID
+        {
+            get
+            {
+                if ((DomainHandle*)this.m_native == null)
+                {
+                    return 0;
+                }
+                return Module1.dmn_GetID((DomainHandle*)this.m_native);
+            }
+        }
+
+        public virtual unsafe DomainFldSplit SplitType
+        {
+            get
+            {
+                if ((DomainHandle*)this.m_native == null)
+                {
+                    return default(DomainFldSplit);
+                }
+                return (DomainFldSplit)Module1.dmn_GetSplitType((DomainHandle*)this.m_native);
+            }
+            set
+            {
+                if ((DomainHandle*)this.m_native != null)
+                {
+                    Module1.dmn_SetSplitType((DomainHandle*)this.m_native, (int)value);
+                }
+            }
+        }
+
+        public virtual unsafe DomainFldMerge MergeType
+        {
+            get
+            {
+                if ((DomainHandle*)this.m_native == null)
+                {
+                    return default(DomainFldMerge);
+                }
+                return (DomainFldMerge)Module1.dmn_GetMergeType((DomainHandle*)this.m_native);
+            }
+            set
+            {
+                if ((DomainHandle*)this.m_native != null)
+                {
+                    Module1.dmn_SetMergeType((DomainHandle*)this.m_native, (int)value);
+                }
+            }
+        }
+
+        public virtual unsafe RalteTec.GeoObjects.Att.FieldType FieldType
+        {
+            get
+            {
+                if ((DomainHandle*)this.m_native == null)
+                {
+                    return RalteTec.GeoObjects.Att.FieldType.FldUnknown;
+                }
+                return (RalteTec.GeoObjects.Att.FieldType)Module1.dmn_GetFldType((DomainHandle*)this.m_native);
+            }
+        }
+
+        /// <summary>
+        /// The domain in the kernel's binary form; an empty array when there is nothing to save.
+        /// </summary>
+        public virtual unsafe byte[] Save()
+        {
+            if ((DomainHandle*)this.m_native == null)
+            {
+                return new byte[0];
+            }
+            sbyte* buf = null;
+            int len = Module1.dmn_Save((DomainHandle*)this.m_native, &buf);
+            byte[] b = new byte[len > 0 ? len : 0];
+            if (buf != null)
+            {
+                if (len > 0)
+                {
+                    System.Runtime.InteropServices.Marshal.Copy((IntPtr)buf, b, 0, len);
+                }
+                Module1.free(buf);
+            }
+            return b;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool Load(byte[] b)
+        {
+            if ((DomainHandle*)this.m_native == null || b == null || b.Length == 0)
+            {
+                return false;
+            }
+            fixed (byte* p = b)
+            {
+                return Module1.dmn_Load((DomainHandle*)this.m_native, (sbyte*)p, b.Length) > 0;
+            }
+        }
+
+        public virtual unsafe IDomain Clone()
+        {
+            if ((DomainHandle*)this.m_native == null)
+            {
+                return null;
+            }
+            CodeDomain domain = new CodeDomain();
+            Module1.dmn_Copy((DomainHandle*)domain.m_native, (DomainHandle*)this.m_native);
+            return domain;
+        }
     }
 }
 
@@ -348,5 +466,30 @@ internal partial class MiddleWareCfgHandle : System.IDisposable
         COperMiddleWareCfg* result = _ptr;
         _ptr = null;
         return result;
+    }
+
+    private unsafe void FreePointer()
+    {
+        if (this._bFree && this._ptr != null)
+        {
+            Module1.delete((void*)this._ptr);
+            this._ptr = null;
+        }
+    }
+
+    public unsafe void Attach(COperMiddleWareCfg* t)
+    {
+        if (t != null)
+        {
+            if (this._ptr != t)
+            {
+                this.FreePointer();
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this.Detach();
+        }
     }
 }

@@ -13,7 +13,7 @@ class RcatNativeHandle : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            Utilit.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -84,7 +84,7 @@ class RcatNativeHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Utilit.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }
@@ -147,12 +147,12 @@ namespace RalteTec.GeoDataBase
                     // Empty names are ignored, as in the drawing wrapper.
                     if ((X_CLS_RCAT*)m_native == null || string.IsNullOrEmpty(value))
                         return;
-                    sbyte* retVal = Utilit.ManagedString2UnmanagedString(value);
+                    sbyte* retVal = Module1.ManagedString2UnmanagedString(value);
                     if (retVal == null)
                         return;
                     X_CLS_RCAT* pTemp = m_native;
-                    Utilit.lstrcpyn(pTemp->m_chClsName, retVal, (int)(Utilit.strlen(retVal) + 1));
-                    Utilit.free(retVal);
+                    Module1.lstrcpyn(pTemp->m_chClsName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.free(retVal);
                 }
             }
         }
@@ -177,12 +177,12 @@ namespace RalteTec.GeoDataBase
                 {
                     if ((X_CLS_RCAT*)m_native == null || value == null)
                         return;
-                    sbyte* retVal = Utilit.ManagedString2UnmanagedString(value);
+                    sbyte* retVal = Module1.ManagedString2UnmanagedString(value);
                     if (retVal == null)
                         return;
                     X_CLS_RCAT* pTemp = m_native;
-                    Utilit.lstrcpyn(pTemp->m_chUserName, retVal, (int)(Utilit.strlen(retVal) + 1));
-                    Utilit.free(retVal);
+                    Module1.lstrcpyn(pTemp->m_chUserName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.free(retVal);
                 }
             }
         }
@@ -221,14 +221,14 @@ namespace RalteTec.GeoDataBase
                     int size = bytes.Length;
                     if (size < 446)
                         return false;
-                    b2 = (sbyte*)Utilit.malloc((UInt32)size);
+                    b2 = (sbyte*)Module1.malloc((UInt32)size);
                     if (b2 == null)
                         return false;
                     IntPtr tempPtr = (IntPtr)b2;
                     Marshal.Copy(bytes, 0, tempPtr, size);
                     // 446 must stay equal to the size used by Save.
-                    Utilit.memcpy((X_CLS_RCAT*)m_native, b2, 446u);
-                    Utilit.free(b2);
+                    Module1.memcpy((X_CLS_RCAT*)m_native, b2, 446u);
+                    Module1.free(b2);
                     b2 = null;
                     bret = true;
                 }
@@ -254,17 +254,17 @@ namespace RalteTec.GeoDataBase
                 try
                 {
                     int t_cbSize = 446;
-                    sbyte* t_pNeedStructSrc = (sbyte*)Utilit.malloc((UInt32)t_cbSize);
+                    sbyte* t_pNeedStructSrc = (sbyte*)Module1.malloc((UInt32)t_cbSize);
                     if (t_pNeedStructSrc == null)
                         return null;
-                    Utilit.memcpy(t_pNeedStructSrc, (X_CLS_RCAT*)m_native, (UInt32)t_cbSize);
+                    Module1.memcpy(t_pNeedStructSrc, (X_CLS_RCAT*)m_native, (UInt32)t_cbSize);
                     bysTempStream = new byte[t_cbSize];
                     if (bysTempStream != null)
                     {
                         IntPtr temp_p = new IntPtr(t_pNeedStructSrc);
                         Marshal.Copy(temp_p, bysTempStream, 0, t_cbSize);
                     }
-                    Utilit.free(t_pNeedStructSrc);
+                    Module1.free(t_pNeedStructSrc);
                     t_pNeedStructSrc = null;
                 }
                 catch (Exception)
@@ -330,12 +330,12 @@ namespace RalteTec.GeoDataBase
                 {
                     if ((X_CLS_RCAT*)m_native == null || value == null)
                         return;
-                    sbyte* retVal = Utilit.ManagedString2UnmanagedString(value);
+                    sbyte* retVal = Module1.ManagedString2UnmanagedString(value);
                     if (retVal == null)
                         return;
                     X_CLS_RCAT* pTemp = m_native;
-                    Utilit.lstrcpyn(pTemp->m_chCLSDesc, retVal, (int)(Utilit.strlen(retVal) + 1));
-                    Utilit.free(retVal);
+                    Module1.lstrcpyn(pTemp->m_chCLSDesc, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.free(retVal);
                 }
             }
         }
@@ -417,6 +417,15 @@ namespace RalteTec.GeoDataBase
         {
             Dispose(true);//托管和非托管资源都释放
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// A new RcatInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe RcatInfo()
+        {
+            this.m_native = new RcatNativeHandle();
+            this.m_native.op_Assign(Module1.gdb_New<X_CLS_RCAT>());
         }
     }
 }

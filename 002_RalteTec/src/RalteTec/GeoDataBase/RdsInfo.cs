@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using RalteTec.GeoCom.Model;
 
 namespace RalteTec.GeoDataBase
 {
@@ -75,11 +74,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* szValue = default(sbyte*);
 				if ((RdsClsStruct*)m_native != default(RdsClsStruct*) && !string.IsNullOrEmpty(value))
 				{
-					szValue = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+					szValue = Module1.ManagedString2UnmanagedStringA(value);
 					if (szValue != default(sbyte*))
 					{
-						RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).name), szValue, (int)RalteTec.GeoDataBase.Module1.strlen(szValue) + 1);
-						RalteTec.GeoDataBase.Module1.Free(szValue);
+						Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).name), szValue, (int)Module1.strlen(szValue) + 1);
+						Module1.Free(szValue);
 					}
 				}
 			}
@@ -107,11 +106,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* szValue = default(sbyte*);
 				if ((RdsClsStruct*)m_native != default(RdsClsStruct*) && value != null)
 				{
-					szValue = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+					szValue = Module1.ManagedString2UnmanagedStringA(value);
 					if (szValue != default(sbyte*))
 					{
-						RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).owner), szValue, (int)RalteTec.GeoDataBase.Module1.strlen(szValue) + 1);
-						RalteTec.GeoDataBase.Module1.Free(szValue);
+						Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).owner), szValue, (int)Module1.strlen(szValue) + 1);
+						Module1.Free(szValue);
 					}
 				}
 			}
@@ -157,7 +156,7 @@ namespace RalteTec.GeoDataBase
 					return false;
 				}
 
-				pTemp = (sbyte*)RalteTec.GeoDataBase.Module1.Malloc((uint)nLen);
+				pTemp = (sbyte*)Module1.Malloc((uint)nLen);
 				if (pTemp == default(sbyte*))
 				{
 					return false;
@@ -165,8 +164,8 @@ namespace RalteTec.GeoDataBase
 
 				IntPtr intPtr = new IntPtr(pTemp);
 				Marshal.Copy(b, 0, intPtr, nLen);
-				RalteTec.GeoDataBase.Module1.memcpy((RdsClsStruct*)m_native, pTemp, 722);
-				RalteTec.GeoDataBase.Module1.Free(pTemp);
+				Module1.memcpy((RdsClsStruct*)m_native, pTemp, 722);
+				Module1.Free(pTemp);
 				pTemp = default(sbyte*);
 				bRet = true;
 			}
@@ -196,20 +195,20 @@ namespace RalteTec.GeoDataBase
 			try
 			{
 				nLen = 722;
-				pTemp = (sbyte*)RalteTec.GeoDataBase.Module1.Malloc((uint)nLen);
+				pTemp = (sbyte*)Module1.Malloc((uint)nLen);
 				if (pTemp == default(sbyte*))
 				{
 					return null;
 				}
 
-				RalteTec.GeoDataBase.Module1.memcpy(pTemp, (RdsClsStruct*)m_native, (uint)nLen);
+				Module1.memcpy(pTemp, (RdsClsStruct*)m_native, (uint)nLen);
 				b = new byte[nLen];
 				if (b != null)
 				{
 					IntPtr intPtr = new IntPtr(pTemp);
 					Marshal.Copy(intPtr, b, 0, nLen);
 				}
-				RalteTec.GeoDataBase.Module1.Free(pTemp);
+				Module1.Free(pTemp);
 				pTemp = default(sbyte*);
 			}
 			catch (System.Exception)
@@ -290,11 +289,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* szValue = default(sbyte*);
 				if ((RdsClsStruct*)m_native != default(RdsClsStruct*) && value != null)
 				{
-					szValue = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+					szValue = Module1.ManagedString2UnmanagedStringA(value);
 					if (szValue != default(sbyte*))
 					{
-						RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).alias), szValue, (int)RalteTec.GeoDataBase.Module1.strlen(szValue) + 1);
-						RalteTec.GeoDataBase.Module1.Free(szValue);
+						Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).alias), szValue, (int)Module1.strlen(szValue) + 1);
+						Module1.Free(szValue);
 					}
 				}
 			}
@@ -320,11 +319,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* szValue = default(sbyte*);
 				if ((RdsClsStruct*)m_native != default(RdsClsStruct*) && value != null)
 				{
-					szValue = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+					szValue = Module1.ManagedString2UnmanagedStringA(value);
 					if (szValue != default(sbyte*))
 					{
-						RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).map_mode), szValue, (int)RalteTec.GeoDataBase.Module1.strlen(szValue) + 1);
-						RalteTec.GeoDataBase.Module1.Free(szValue);
+						Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).map_mode), szValue, (int)Module1.strlen(szValue) + 1);
+						Module1.Free(szValue);
 					}
 				}
 			}
@@ -351,11 +350,11 @@ namespace RalteTec.GeoDataBase
 				sbyte* szValue = default(sbyte*);
 				if ((RdsClsStruct*)m_native != default(RdsClsStruct*) && value != null)
 				{
-					szValue = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+					szValue = Module1.ManagedString2UnmanagedStringA(value);
 					if (szValue != default(sbyte*))
 					{
-						RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).desc), szValue, (int)RalteTec.GeoDataBase.Module1.strlen(szValue) + 1);
-						RalteTec.GeoDataBase.Module1.Free(szValue);
+						Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).desc), szValue, (int)Module1.strlen(szValue) + 1);
+						Module1.Free(szValue);
 					}
 				}
 			}
@@ -451,5 +450,13 @@ namespace RalteTec.GeoDataBase
 
 		#endregion
 
+        /// <summary>
+        /// A new RdsInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe RdsInfo()
+        {
+            this.m_native = new RdsNativeHandle();
+            this.m_native.op_Assign(Module1.gdb_New<RdsClsStruct>());
+        }
 	}
 }

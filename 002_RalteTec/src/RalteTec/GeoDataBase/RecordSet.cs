@@ -90,8 +90,22 @@ namespace RalteTec.GeoDataBase
         /// <summary>
         /// 设置列名
         /// </summary>
-        public Fields Fields
+        public unsafe Fields Fields
         {
+            get
+            {
+                if ((XClsSet*)m_native == null)
+                {
+                    return null;
+                }
+                Fields flds = new Fields();
+                if (Module1.XClsSet_GetAttStru((XClsSet*)m_native, (CATT_STRU*)flds.Handle.ToPointer()) <= 0)
+                {
+                    flds.Dispose();
+                    return null;
+                }
+                return flds;
+            }
             // The setter discards the value, so assigning Fields changes nothing here.
             set
             {
@@ -173,5 +187,156 @@ namespace RalteTec.GeoDataBase
             GC.SuppressFinalize(this);
         }
 
+        /// <summary>
+        /// Wraps a result set the kernel returned for a class of the given type (XClsType); the set is
+        /// freed with this object. The cursor starts unpositioned.
+        /// </summary>
+        internal unsafe RecordSet(XClsSet* set, int type)
+        {
+            m_native = new ClsSetHandle();
+            m_native.op_Assign(set);
+            m_type = type;
+            m_curpos = -100;
+        }
+
+        /// <summary>
+        /// 获取结果集中的记录数
+        /// </summary>
+        public unsafe int Count
+        {
+            get
+            {
+                if ((XClsSet*)m_native == null)
+                {
+                    return 0;
+                }
+                return Module1.XClsSet_GetNum((XClsSet*)m_native);
+            }
+        }
+
+        /// <summary>
+        /// 移到第一条记录；结果集为空时游标停在末尾
+        /// </summary>
+        public void MoveFirst()
+        {
+            m_curpos = (Count > 0) ? 0 : -1;
+        }
+
+        /// <summary>
+        /// 移到下一条记录；越过最后一条时游标停在末尾。未定位的游标先移到第一条
+        /// </summary>
+        public void MoveNext()
+        {
+            if (m_curpos == -100)
+            {
+                MoveFirst();
+                return;
+            }
+            if (m_curpos < 0)
+            {
+                return;
+            }
+            m_curpos++;
+            if (m_curpos >= Count)
+            {
+                m_curpos = -1;
+            }
+        }
+
+        /// <summary>
+        /// 获取当前记录的OID；游标不在记录上时为0
+        /// </summary>
+        public unsafe long CurrentID
+        {
+            get
+            {
+                if ((XClsSet*)m_native == null || m_curpos < 0)
+                {
+                    return 0L;
+                }
+                return Module1.XClsSet_GetOID((XClsSet*)m_native, m_curpos);
+            }
+        }
+
+        /// <summary>
+        /// 获取当前记录的几何对象；游标不在记录上或记录无几何时为null
+        /// </summary>
+        public unsafe IGeometry Geometry
+        {
+            get
+            {
+                if ((XClsSet*)m_native == null || m_curpos < 0)
+                {
+                    return null;
+                }
+                IGeometry geom = Module1.gdb_NewGeometry((GeometryType)Module1.XClsSet_GetGeometryType((XClsSet*)m_native, m_curpos));
+                if ((object)geom == null)
+                {
+                    return null;
+                }
+                if (Module1.XClsSet_GetGeometry((XClsSet*)m_native, m_curpos, Module1.gdb_GeomHandle(geom)) <= 0)
+                {
+                    return null;
+                }
+                return geom;
+            }
+        }
+
+        /// <summary>
+        /// 获取当前记录的属性；游标不在记录上时为null
+        /// </summary>
+        public unsafe Record Att
+        {
+            get
+            {
+                if ((XClsSet*)m_native == null || m_curpos < 0)
+                {
+                    return null;
+                }
+                Record rcd = new Record();
+                if (Module1.XClsSet_GetAtt((XClsSet*)m_native, m_curpos, (CRecord*)rcd.Handle.ToPointer()) <= 0)
+                {
+                    rcd.Dispose();
+                    return null;
+                }
+                // The last record read is kept, so it stays alive as long as this set.
+                m_Record = rcd;
+                return rcd;
+            }
+        }
+
+        /// <summary>
+        /// 获取当前记录的图形参数；游标不在记录上时为null
+        /// </summary>
+        public unsafe GeomInfo Info
+        {
+            get
+            {
+                if ((XClsSet*)m_native == null || m_curpos < 0)
+                {
+                    return null;
+                }
+                GeomInfo info = Module1.gdb_NewGeomInfo((GeomType)Module1.XClsSet_GetInfoType((XClsSet*)m_native, m_curpos));
+                if ((object)info == null)
+                {
+                    return null;
+                }
+                if (Module1.XClsSet_GetInfo((XClsSet*)m_native, m_curpos, Module1.gdb_InfoHandle(info)) <= 0)
+                {
+                    return null;
+                }
+                return info;
+            }
+        }
+
+        /// <summary>
+        /// 释放结果集，游标回到未定位状态
+        /// </summary>
+        public void Free()
+        {
+            ((IDisposable)m_native).Dispose();
+            m_curpos = -100;
+            m_Record = null;
+        }
     }
 }

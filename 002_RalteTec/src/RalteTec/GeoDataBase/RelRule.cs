@@ -216,5 +216,14 @@ namespace RalteTec.GeoDataBase
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+        /// <summary>
+        /// A new RelRule with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe RelRule()
+        {
+            this.m_native = new RelRuleNative();
+            this.m_native.op_Assign(Module1.gdb_New<CRelRule>());
+        }
 	}
 }

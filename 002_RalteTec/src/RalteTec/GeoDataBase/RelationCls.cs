@@ -35,6 +35,11 @@ namespace RalteTec.GeoDataBase
         public virtual XClsType ClsType { get { return XClsType.RCls; } }
         public virtual unsafe string ClsName
         {
+            get
+            {
+                IXClsInfo info = ClsInfo;
+                return (info == null) ? string.Empty : info.Name;
+            }
             set
             {
                 // A wrapper with no native object ignores the new name instead of failing.
@@ -45,13 +50,13 @@ namespace RalteTec.GeoDataBase
                 sbyte* cname = null;
                 // The native side takes a narrow (ANSI) string, so the buffer is converted here
                 // and freed right after the call.
-                cname = MyConvert.ManagedString2UnmanagedStringA(value);
+                cname = Module1.ManagedString2UnmanagedStringA(value);
                 if (cname != null)
                 {
                     // The result of setting the name is not checked, so a rejected name fails
                     // silently.
                     var re = RelationClsHandle.op_MemberSelection(m_native)->fSetName(cname);
-                    MyConvert.Free((void*)cname);
+                    Module1.Free((void*)cname);
                 }
             }
         }
@@ -249,13 +254,13 @@ namespace RalteTec.GeoDataBase
             int rid = 0;
             int nret = 0;
 
-            sname = MyConvert.ManagedString2UnmanagedStringA(name);
+            sname = Module1.ManagedString2UnmanagedStringA(name);
             // Resolves the name to a class ID for the relation class type; the native name buffer
             // is freed before the result is checked, so it is released on both paths.
-            rid = MyConvert.GetDGClsID(m_gdb, (short)this.ClsType, sname);
+            rid = Module1.GetDGClsID(m_gdb, (short)this.ClsType, sname);
             if (sname != null)
             {
-                MyConvert.Free((void*)sname);
+                Module1.Free((void*)sname);
                 sname = null;
             }
             // An ID below 1 means the name did not resolve, so the load is skipped.
@@ -359,16 +364,16 @@ namespace RalteTec.GeoDataBase
                 string sVal = null;
                 sVal = System.Convert.ToString(xclsVal);
 
-                sname = MyConvert.ManagedString2UnmanagedStringA(sVal);
+                sname = Module1.ManagedString2UnmanagedStringA(sVal);
                 // The name is looked up as a relation class; the resolved ID is passed to the
                 // delete call without a check, so an unknown name goes through as whatever ID the
                 // lookup returned.
-                rid = MyConvert.GetDGClsID((CGDataBase*)gdb.Handle.ToPointer(), (short)XClsType.RCls, sname);
+                rid = Module1.GetDGClsID((CGDataBase*)gdb.Handle.ToPointer(), (short)XClsType.RCls, sname);
                 nret = Module1.DelDataClass((CGDataBase*)gdb.Handle.ToPointer(), rid);
 
                 if (sname != null)
                 {
-                    MyConvert.Free((void*)sname);
+                    Module1.Free((void*)sname);
                     sname = null;
                 }
             }
@@ -404,13 +409,13 @@ namespace RalteTec.GeoDataBase
                 string sVal = null;
                 sVal = System.Convert.ToString(xclsVal);
 
-                sname = MyConvert.ManagedString2UnmanagedStringA(sVal);
-                rid = MyConvert.GetDGClsID((CGDataBase*)gdb.Handle.ToPointer(), (short)XClsType.RCls, sname);
+                sname = Module1.ManagedString2UnmanagedStringA(sVal);
+                rid = Module1.GetDGClsID((CGDataBase*)gdb.Handle.ToPointer(), (short)XClsType.RCls, sname);
                 nret = Module1.RegsiterDataClass((CGDataBase*)gdb.Handle.ToPointer(), rid);
 
                 if (sname != null)
                 {
-                    MyConvert.Free((void*)sname);
+                    Module1.Free((void*)sname);
                 }
             }
             else if (thetype.Equals(typeof(int)))
@@ -449,13 +454,13 @@ namespace RalteTec.GeoDataBase
                 string sVal = null;
                 sVal = System.Convert.ToString(xclsVal);
 
-                sname = MyConvert.ManagedString2UnmanagedStringA(sVal);
-                rid = MyConvert.GetDGClsID((CGDataBase*)gdb.Handle.ToPointer(), (short)XClsType.RCls, sname);
+                sname = Module1.ManagedString2UnmanagedStringA(sVal);
+                rid = Module1.GetDGClsID((CGDataBase*)gdb.Handle.ToPointer(), (short)XClsType.RCls, sname);
                 nret = Module1.UnRegisterDataClass((CGDataBase*)gdb.Handle.ToPointer(), rid, 1);
 
                 if (sname != null)
                 {
-                    MyConvert.Free((void*)sname);
+                    Module1.Free((void*)sname);
                 }
             }
             else if (thetype.Equals(typeof(int)))
@@ -549,8 +554,8 @@ namespace RalteTec.GeoDataBase
             sbyte* dstfield = null;
             int nret = 0;
 
-            srcfield = MyConvert.ManagedString2UnmanagedStringA(origFldName);
-            dstfield = MyConvert.ManagedString2UnmanagedStringA(destFldName);
+            srcfield = Module1.ManagedString2UnmanagedStringA(origFldName);
+            dstfield = Module1.ManagedString2UnmanagedStringA(destFldName);
             if ((srcfield != null) && (dstfield != null))
             {
                 // destSubType is narrowed to short, so values outside −32768..32767 wrap around.
@@ -561,11 +566,11 @@ namespace RalteTec.GeoDataBase
             // the other fails.
             if (srcfield != null)
             {
-                MyConvert.Free((void*)srcfield);
+                Module1.Free((void*)srcfield);
             }
             if (dstfield != null)
             {
-                MyConvert.Free((void*)dstfield);
+                Module1.Free((void*)dstfield);
             }
             return nret;
 
@@ -837,5 +842,206 @@ namespace RalteTec.GeoDataBase
 
         #endregion
 
+        /// <summary>
+        /// A new, unopened relation class of the given database; its native object is created here and
+        /// freed with this object.
+        /// </summary>
+        public unsafe RelationCls(DataBase gdb)
+        {
+            m_gdb = (gdb == null) ? null : (CGDataBase*)gdb.Handle.ToPointer();
+            m_native = new RelationClsHandle();
+            m_native.op_Assign(Module1.gdb_New<CRelationCls>());
+        }
+
+        private unsafe CAttributeSpace* AttSpace
+        {
+            get { return (CAttributeSpace*)(void*)(CRelationCls*)m_native; }
+        }
+
+        public virtual unsafe DataBase GDataBase
+        {
+            get
+            {
+                if (m_gdb == null)
+                {
+                    return null;
+                }
+                // The returned DataBase holds its own copy of the native database.
+                DataBase db = new DataBase();
+                Module1.X_GDataBase_Copy((CGDataBase*)db.Handle.ToPointer(), m_gdb);
+                return db;
+            }
+        }
+
+        public virtual int ClsID
+        {
+            get
+            {
+                IXClsInfo info = ClsInfo;
+                return (info == null) ? 0 : info.ID;
+            }
+        }
+
+        public virtual unsafe string URL
+        {
+            get
+            {
+                if ((CRelationCls*)m_native == null)
+                {
+                    return string.Empty;
+                }
+                sbyte* text = Module1.gdb_NewText();
+                RelationClsHandle.op_MemberSelection(m_native)->fGetURL(text, Module1.GDB_TEXT_LEN);
+                return Module1.gdb_TakeText(text);
+            }
+        }
+
+        /// <summary>
+        /// The class's record as the database holds it, read anew on each call; null while the class
+        /// is not open.
+        /// </summary>
+        public virtual unsafe IXClsInfo ClsInfo
+        {
+            get
+            {
+                if ((CRelationCls*)m_native == null)
+                {
+                    return null;
+                }
+                RClsInfo info = new RClsInfo();
+                if (RelationClsHandle.op_MemberSelection(m_native)->fGetBaseInfo((RClsStruct*)info.Handle.ToPointer()) <= 0)
+                {
+                    info.Dispose();
+                    return null;
+                }
+                return info;
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool Open(string url)
+        {
+            if (string.IsNullOrEmpty(url))
+            {
+                return false;
+            }
+            sbyte* c = Module1.ManagedString2UnmanagedStringA(url);
+            if (c == null)
+            {
+                return false;
+            }
+            CRelationCls* p = (CRelationCls*)Module1.ObjectPool_Open(c, 0);
+            Module1.Free((void*)c);
+            if (p == null)
+            {
+                return false;
+            }
+            // The pool owns the opened class: the holder stops freeing it, and Close hands it back.
+            m_native.op_Assign(p);
+            m_native.SetFreeFlag(false);
+            m_bIsByURL = true;
+            m_gdb = p->fGetGDataBase();
+            return true;
+        }
+
+        public virtual unsafe int Count
+        {
+            get
+            {
+                if ((CRelationCls*)m_native == null)
+                {
+                    return 0;
+                }
+                return Module1.cls_GetObjCount(AttSpace);
+            }
+        }
+
+        public virtual unsafe Fields Fields
+        {
+            get
+            {
+                if ((CRelationCls*)m_native == null)
+                {
+                    return null;
+                }
+                return Module1.gdb_GetFields(AttSpace);
+            }
+            set
+            {
+                if ((CRelationCls*)m_native == null || value == null)
+                {
+                    return;
+                }
+                Module1.cls_SetAttStru(AttSpace, (CATT_STRU*)value.Handle.ToPointer());
+            }
+        }
+
+        public virtual unsafe RecordSet Select(QueryDef def)
+        {
+            if ((CRelationCls*)m_native == null)
+            {
+                return null;
+            }
+            return Module1.gdb_Select(AttSpace, def, XClsType.RCls);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool UpdateAtt(long oid, Record rcd)
+        {
+            if (((CRelationCls*)m_native == null) || (oid < 1L) || ((object)rcd == null))
+            {
+                return false;
+            }
+            return Module1.cls_UpdateAtt(AttSpace, oid, Module1.gdb_RecordHandle(rcd)) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool Delete(long oid)
+        {
+            if (((CRelationCls*)m_native == null) || (oid < 1L))
+            {
+                return false;
+            }
+            return Module1.cls_Delete(AttSpace, oid) > 0;
+        }
+
+        public virtual unsafe Record GetAtt(long oid)
+        {
+            if (((CRelationCls*)m_native == null) || (oid < 1L))
+            {
+                return null;
+            }
+            return Module1.gdb_GetAtt(AttSpace, oid);
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool CopySet(RecordSet xset)
+        {
+            if (((CRelationCls*)m_native == null) || (xset == null))
+            {
+                return false;
+            }
+            return Module1.cls_CopySet(AttSpace, Module1.gdb_SetHandle(xset)) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool AddSet(RecordSet xset)
+        {
+            if (((CRelationCls*)m_native == null) || (xset == null))
+            {
+                return false;
+            }
+            return Module1.cls_AddSet(AttSpace, Module1.gdb_SetHandle(xset)) > 0;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual unsafe bool SubSet(RecordSet xset)
+        {
+            if (((CRelationCls*)m_native == null) || (xset == null))
+            {
+                return false;
+            }
+            return Module1.cls_SubSet(AttSpace, Module1.gdb_SetHandle(xset)) > 0;
+        }
     }
 }

@@ -195,5 +195,14 @@ namespace RalteTec.GeoDataBase
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// A new SelectToClsOption with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe SelectToClsOption()
+        {
+            this.m_native = new SelectToClsHandle();
+            this.m_native.op_Assign(Module1.gdb_New<CSelectToCls>());
+        }
     }
 }

@@ -540,5 +540,23 @@ namespace RalteTec.GeoDataBase
         public void ReleaseManaged()
         {
         }
+
+        /// <summary>
+        /// A new, unconnected server; its native object is created here and freed with this object.
+        /// </summary>
+        public Server()
+        {
+            mNatve = new ServerHandle(Module1.gdb_New<CGDBServer>());
+        }
+
+        /// <summary>
+        /// Wraps a native server owned elsewhere (a database's server, the object pool); disposing
+        /// this object does not free it.
+        /// </summary>
+        public Server(IntPtr handle)
+        {
+            mNatve = new ServerHandle((CGDBServer*)handle.ToPointer());
+            mNatve.SetFreeFlag(false);
+        }
     }
 }

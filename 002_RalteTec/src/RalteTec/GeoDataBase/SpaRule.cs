@@ -246,5 +246,14 @@ namespace RalteTec.GeoDataBase
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// A new SpaRule with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe SpaRule()
+        {
+            this.m_native = new SpaRuleHandle();
+            this.m_native.op_Assign(Module1.gdb_New<CSpaRule>());
+        }
     }
 }

@@ -354,5 +354,14 @@ namespace RalteTec.GeoDataBase
         public void ReleaseManaged()
         {
         }
+
+        /// <summary>
+        /// A new SvcInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe SvcInfo()
+        {
+            this.mNatve = new SvcInfoHandle();
+            this.mNatve.Assign(Module1.gdb_New<CLN_SVC_INFO>());
+        }
     }
 }

@@ -293,5 +293,14 @@ namespace RalteTec.GeoDataBase
             this.Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// A new TopoRule with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe TopoRule()
+        {
+            this.m_native = new TopRuleNative();
+            this.m_native.op_Assign(Module1.gdb_New<CTopRule>());
+        }
     }
 }

@@ -334,5 +334,14 @@ namespace RalteTec.GeoDataBase
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 		}
+
+        /// <summary>
+        /// A new VersionInfo with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe VersionInfo()
+        {
+            this.m_native = new VersionInfoHandle();
+            this.m_native.op_Assign(Module1.gdb_New<VERSION_INFO>());
+        }
 	}
 }

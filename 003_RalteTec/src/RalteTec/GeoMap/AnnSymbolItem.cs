@@ -35,7 +35,7 @@ namespace RalteTec.GeoMap
                 {
                     return string.Empty;
                 }
-                string text1 = MyClass.UnManagedString2ManagedStringA(numPtr);
+                string text1 = Module1.UnManagedString2ManagedStringA(numPtr);
                 return text1;
             }
         }

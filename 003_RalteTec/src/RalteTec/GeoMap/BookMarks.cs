@@ -44,14 +44,14 @@ namespace RalteTec.GeoMap
                 // once the native object is gone.
                 bookmark = GetItem(index);
 
-                sbyte* uname = Globals.ManagedString2UnmanagedStringA(name);
+                sbyte* uname = Module1.ManagedString2UnmanagedStringA(name);
                 if (uname == null)
                     return false;
 
                 int ret = PInvoke.CG_BookMarks_RemoveItemByName(m_native, uname);
                 // The converted ANSI string belongs to this method and is freed right after the
                 // call, whether or not the removal succeeded.
-                Globals.delete(uname);
+                Module1.delete(uname);
                 uname = null;
 
                 // The wrapper's handle is cleared even when the removal failed. If the lookup
@@ -93,12 +93,12 @@ namespace RalteTec.GeoMap
                 if ((CGBookMarks*)m_native == null || name == null)
                     return 0;
 
-                sbyte* uname = Globals.ManagedString2UnmanagedStringA(name);
+                sbyte* uname = Module1.ManagedString2UnmanagedStringA(name);
                 if (uname == null)
                     return 0;
 
                 int ret = PInvoke.CG_BookMarks_IndexOf(m_native, uname);
-                Globals.delete(uname);
+                Module1.delete(uname);
                 uname = null;
 
                 return ret;

@@ -293,17 +293,17 @@ namespace RalteTec.GeoMap
                 // The native field holds at most 256 bytes including the terminator, so longer
                 // names are truncated by lstrcpynA. For example, a 300-character name keeps its
                 // first 255 characters.
-                sbyte* str = RalteTecModule.ManagedString2UnmanagedStringA(value);
-                RalteTecModule.lstrcpynA(ChartSerialDataHandle.op_MemberSelection(m_native)->SeriesName, str, 256);
+                sbyte* str = Module1.ManagedString2UnmanagedStringA(value);
+                Module1.lstrcpynA(ChartSerialDataHandle.op_MemberSelection(m_native)->SeriesName, str, 256);
                 // The temporary native copy is freed right after it is copied into the record.
-                RalteTecModule.DeleteArray(str);
+                Module1.DeleteArray(str);
                 return;
             }
             get
             {
                 // Reads the fixed buffer as a narrow string and converts it back to a managed
                 // string.
-                return RalteTecModule.UnManagedString2ManagedStringA(ChartSerialDataHandle.op_MemberSelection(m_native)->SeriesName);
+                return Module1.UnManagedString2ManagedStringA(ChartSerialDataHandle.op_MemberSelection(m_native)->SeriesName);
             }
         }
 
@@ -372,7 +372,7 @@ internal class BaseInfoHandle : IDisposable
         // second dispose is a no-op.
         if (_bFree && _ptr != null)
         {
-            RalteTecModule.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -429,7 +429,7 @@ internal class BaseInfoHandle : IDisposable
             {
                 // The old pointer is deleted regardless of _bFree, so attaching replaces even a
                 // record this handle does not own.
-                RalteTecModule.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }
@@ -503,7 +503,7 @@ internal class ChartValDataHandle : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            RalteTecModule.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -554,7 +554,7 @@ internal class ChartValDataHandle : IDisposable
         {
             if (_ptr != t)
             {
-                RalteTecModule.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }
@@ -627,7 +627,7 @@ internal class ChartSerialDataHandle : IDisposable
         {
             // Series data uses its own delete routine, not the plain delete used by the other
             // handles.
-            RalteTecModule.DeleteChartSerialData(_ptr, 1u);
+            Module1.DeleteChartSerialData(_ptr, 1u);
             _ptr = null;
         }
     }
@@ -681,7 +681,7 @@ internal class ChartSerialDataHandle : IDisposable
                 // Unlike the other handles, this one checks for null before deleting the old
                 // record.
                 if (_ptr != null)
-                    RalteTecModule.DeleteChartSerialData(_ptr, 1u);
+                    Module1.DeleteChartSerialData(_ptr, 1u);
                 _ptr = t;
             }
         }
@@ -754,7 +754,7 @@ internal class BarTeamInfoHandle : IDisposable
         {
             // Same ownership rules as BaseInfoHandle: the record is deleted only when _bFree is
             // set, and the pointer is then nulled.
-            RalteTecModule.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -806,7 +806,7 @@ internal class BarTeamInfoHandle : IDisposable
             if (_ptr != t)
             {
                 // The previous pointer is deleted whatever the free flag says.
-                RalteTecModule.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }

@@ -32,7 +32,7 @@ namespace RalteTec.GeoMap
                     return ChartType.Unknown;
                 }
 
-                kretInt = (ChartType)RalteTec.GeoMap.Module1.CGChartStyle_GetChartType(m_nativeex);
+                kretInt = (ChartType)Module1.CGChartStyle_GetChartType(m_nativeex);
 
                 return kretInt;
             }
@@ -45,7 +45,7 @@ namespace RalteTec.GeoMap
 
                 // The managed value is cast to the native enum, so the two enums must share their
                 // numbering.
-                RalteTec.GeoMap.Module1.CGChartStyle_SetChartType(m_nativeex, (global::ChartType)value);
+                Module1.CGChartStyle_SetChartType(m_nativeex, (global::ChartType)value);
             }
         }
 
@@ -63,7 +63,7 @@ namespace RalteTec.GeoMap
                     return "";
                 }
 
-                kretStr = RalteTec.GeoMap.Module1.UnManagedString2ManagedStringA(RalteTec.GeoMap.Module1.CGChartStyle_GetAttName(m_nativeex));
+                kretStr = Module1.UnManagedString2ManagedStringA(Module1.CGChartStyle_GetAttName(m_nativeex));
 
                 return kretStr;
             }
@@ -79,11 +79,11 @@ namespace RalteTec.GeoMap
                 }
                 // The temporary ANSI copy made here is freed right after the native setter
                 // returns.
-                ptrSet = RalteTec.GeoMap.Module1.ManagedString2UnmanagedStringA(value);
-                RalteTec.GeoMap.Module1.CGChartStyle_SetAttName(m_nativeex, ptrSet);
+                ptrSet = Module1.ManagedString2UnmanagedStringA(value);
+                Module1.CGChartStyle_SetAttName(m_nativeex, ptrSet);
                 if (ptrSet != null)
                 {
-                    RalteTec.GeoMap.Module1.free((void*)ptrSet);
+                    Module1.free((void*)ptrSet);
                     ptrSet = (sbyte*)0;
                 }
             }
@@ -108,17 +108,17 @@ namespace RalteTec.GeoMap
             pretInt = new Int32[num];
 
             // Each Int32 takes 4 bytes, so the buffer is num * 4 bytes long.
-            pArry = (Int32*)RalteTec.GeoMap.Module1.malloc((uint)(num * 4));
+            pArry = (Int32*)Module1.malloc((uint)(num * 4));
             if (pArry != null)
             {
 
-                RalteTec.GeoMap.Module1.CGChartStyle_GetColorArry(m_nativeex, (Int32)num, pArry);
+                Module1.CGChartStyle_GetColorArry(m_nativeex, (Int32)num, pArry);
                 for (i = 0; i < num; i++)
                 {
                     pretInt[i] = (Int32)(*(pArry + i));
                 }
                 // Frees the buffer after the colours are copied into the managed array.
-                RalteTec.GeoMap.Module1.free((void*)pArry);
+                Module1.free((void*)pArry);
 
             }
             else
@@ -148,18 +148,18 @@ namespace RalteTec.GeoMap
             num = colarry.Length;
             // The temporary buffer holds colarry.Length * 4 bytes; for example, 4 colours take 16
             // bytes.
-            pArry = (Int32*)RalteTec.GeoMap.Module1.malloc((uint)(num * 4));
+            pArry = (Int32*)Module1.malloc((uint)(num * 4));
             if (pArry != null)
             {
                 for (i = 0; i < num; i++)
                 {
                     *(pArry + i) = (Int32)colarry[i];
                 }
-                Result = RalteTec.GeoMap.Module1.CGChartStyle_SetColorArry(m_nativeex, (Int32)num, pArry);
+                Result = Module1.CGChartStyle_SetColorArry(m_nativeex, (Int32)num, pArry);
 
                 // The native side has already cloned the array, so the temporary buffer can be
                 // freed at once.
-                RalteTec.GeoMap.Module1.free((void*)pArry);
+                Module1.free((void*)pArry);
 
             }
             else
@@ -182,7 +182,7 @@ namespace RalteTec.GeoMap
                     return 0;
                 }
 
-                nRet = RalteTec.GeoMap.Module1.CGChartStyle_GetDataCount(m_nativeex);
+                nRet = Module1.CGChartStyle_GetDataCount(m_nativeex);
                 return nRet;
             }
             set
@@ -193,7 +193,7 @@ namespace RalteTec.GeoMap
                 }
 
                 // Sets how many data series the chart holds.
-                RalteTec.GeoMap.Module1.CGChartStyle_SetDataCount(m_nativeex, (int)value);
+                Module1.CGChartStyle_SetDataCount(m_nativeex, (int)value);
             }
         }
 

@@ -42,7 +42,7 @@ namespace RalteTec.GeoMap
                 return;
             }
             // Appends the colour to the end of the strip.
-            RalteTec.GeoMap.Module1.CGColorStripStyle_AppendColor(m_nativeex, (int)clrno);
+            Module1.CGColorStripStyle_AppendColor(m_nativeex, (int)clrno);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace RalteTec.GeoMap
             int nRet;
             // Following the parameter doc, 0 means the first slot and -1 the last. A positive
             // native result means success.
-            nRet = RalteTec.GeoMap.Module1.CGColorStripStyle_InsertColor(m_nativeex, index, (int)clrno);
+            nRet = Module1.CGColorStripStyle_InsertColor(m_nativeex, index, (int)clrno);
             if (nRet > 0)
                 return true;
 
@@ -88,7 +88,7 @@ namespace RalteTec.GeoMap
 
             int nRet;
             // Uses the same index rules as InsertColor: 0 for the first slot, -1 for the last.
-            nRet = RalteTec.GeoMap.Module1.CGColorStripStyle_DelColor(m_nativeex, index);
+            nRet = Module1.CGColorStripStyle_DelColor(m_nativeex, index);
             if (nRet > 0)
                 return true;
 
@@ -111,7 +111,7 @@ namespace RalteTec.GeoMap
                 return 0;
             }
 
-            retInt = RalteTec.GeoMap.Module1.CGColorStripStyle_GetColorByIndex(m_nativeex, index);
+            retInt = Module1.CGColorStripStyle_GetColorByIndex(m_nativeex, index);
             return retInt;
         }
 
@@ -133,7 +133,7 @@ namespace RalteTec.GeoMap
             }
 
             // Overwrites the colour at index in place; the colour count does not change.
-            nRet = RalteTec.GeoMap.Module1.CGColorStripStyle_SetColorByIndex(m_nativeex, index, (int)clrno);
+            nRet = Module1.CGColorStripStyle_SetColorByIndex(m_nativeex, index, (int)clrno);
 
             if (nRet > 0)
                 return true;
@@ -155,7 +155,7 @@ namespace RalteTec.GeoMap
                 }
 
                 // Use this count to size the request passed to GetColors.
-                nRet = RalteTec.GeoMap.Module1.CGColorStripStyle_GetColorNum(m_nativeex);
+                nRet = Module1.CGColorStripStyle_GetColorNum(m_nativeex);
                 return nRet;
             }
         }
@@ -173,7 +173,7 @@ namespace RalteTec.GeoMap
                     return 0;
                 }
 
-                nRet = RalteTec.GeoMap.Module1.CGColorStripStyle_GetMode(m_nativeex);
+                nRet = Module1.CGColorStripStyle_GetMode(m_nativeex);
                 return nRet;
 
             }
@@ -186,7 +186,7 @@ namespace RalteTec.GeoMap
 
                 // The mode is narrowed to a signed byte, so only values from -128 to 127 keep
                 // their meaning.
-                RalteTec.GeoMap.Module1.CGColorStripStyle_SetMode(m_nativeex, (sbyte)value);
+                Module1.CGColorStripStyle_SetMode(m_nativeex, (sbyte)value);
             }
         }
 
@@ -201,7 +201,7 @@ namespace RalteTec.GeoMap
             }
 
             // Removes every colour, which brings ColorNum to 0.
-            RalteTec.GeoMap.Module1.CGColorStripStyle_Clear(m_nativeex);
+            Module1.CGColorStripStyle_Clear(m_nativeex);
         }
         /// <summary>
         /// 获取当前带状色标中的所有颜色号.。
@@ -223,20 +223,20 @@ namespace RalteTec.GeoMap
             pretData = new Int32[needclrnum];
 
             // Each Int32 takes 4 bytes, so the buffer is needclrnum * 4 bytes long.
-            pData = (Int32*)RalteTec.GeoMap.Module1.malloc((uint)(needclrnum * 4));
+            pData = (Int32*)Module1.malloc((uint)(needclrnum * 4));
             if (pData == null)
             {
                 return null;
             }
 
             // The native call fills up to needclrnum entries in the temporary buffer.
-            RalteTec.GeoMap.Module1.CGColorStripStyle_GetAllColors(m_nativeex, pData, needclrnum);
+            Module1.CGColorStripStyle_GetAllColors(m_nativeex, pData, needclrnum);
             for (i = 0; i < needclrnum; i++)
             {
                 pretData[i] = (int)(*(pData + i));
             }
             // Frees the temporary buffer after the values have been copied into the managed array.
-            RalteTec.GeoMap.Module1.free((void*)pData);
+            Module1.free((void*)pData);
 
             return pretData;
         }

@@ -30,7 +30,7 @@ namespace RalteTec.GeoMap
 			{
 				if( m_native != null)
 				{
-					API.CSXAPI.DeleteCommonMapDecoration (m_native,1u);
+					Module1.DeleteCommonMapDecoration (m_native,1u);
 				}
 			}
 			m_native = null;
@@ -68,7 +68,7 @@ namespace RalteTec.GeoMap
 			if( m_native == null )
 				return null;
 
-			CGMapDecoration* pRet = API.CSXAPI.CommonMapDecorationEnterSuperMode(m_native );
+			CGMapDecoration* pRet = Module1.CommonMapDecorationEnterSuperMode(m_native );
 			if( pRet == null )
 				return null;
 

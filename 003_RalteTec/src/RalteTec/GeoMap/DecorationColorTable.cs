@@ -66,7 +66,7 @@ namespace RalteTec.GeoMap
                         RALTETEC_6X.CGDecorationColorTable_SetTitle(m_nativeex, bstr);
                         if (bstr != null)
                         {
-                            Globals.CoTaskMemFree((void*)bstr);
+                            Module1.CoTaskMemFree((void*)bstr);
                             bstr = null;
                         }
                     }
@@ -108,7 +108,7 @@ namespace RalteTec.GeoMap
                         RALTETEC_6X.CGDecorationColorTable_SetUnit(m_nativeex, bstr);
                         if (bstr != null)
                         {
-                            Globals.CoTaskMemFree((void*)bstr);
+                            Module1.CoTaskMemFree((void*)bstr);
                             bstr = null;
                         }
                     }
@@ -160,7 +160,7 @@ namespace RalteTec.GeoMap
             int hr = RALTETEC_6X.CGDecorationColorTable_AddLabel(m_nativeex, sLabel);
             if (sLabel != null)
             {
-                Globals.CoTaskMemFree((void*)sLabel);
+                Module1.CoTaskMemFree((void*)sLabel);
                 sLabel = null;
             }
 

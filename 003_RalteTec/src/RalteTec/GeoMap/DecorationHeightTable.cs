@@ -68,7 +68,7 @@ namespace RalteTec.GeoMap
                         RALTETEC_6X.CGDecorationHeightTable_SetTitle(m_nativeex, bstr);
                         if (bstr != null)
                         {
-                            Globals.CoTaskMemFree((void*)bstr);
+                            Module1.CoTaskMemFree((void*)bstr);
                             bstr = null;
 
                         }

@@ -70,43 +70,43 @@ namespace RalteTec.GeoMap
             {
                 if (o_lefttop != null)
 		        {
-			        Globals.CoTaskMemFree((void*)o_lefttop);
+			        Module1.CoTaskMemFree((void*)o_lefttop);
 			        o_lefttop = null;
 		        }
                 if (o_centertop != null)
 		        {
-			        Globals.CoTaskMemFree((void*)o_centertop);
+			        Module1.CoTaskMemFree((void*)o_centertop);
 			        o_centertop = null;
 		        }
                 if (o_righttop != null)
 		        {
-			        Globals.CoTaskMemFree((void*)o_righttop);
+			        Module1.CoTaskMemFree((void*)o_righttop);
 			        o_righttop = null;
 		        }
                 if (o_leftcenter != null)
 		        {
-			        Globals.CoTaskMemFree((void*)o_leftcenter);
+			        Module1.CoTaskMemFree((void*)o_leftcenter);
 			        o_leftcenter = null;
 		        }
                 if (o_rightcenter != null)
 		        {
-			        Globals.CoTaskMemFree((void*)o_rightcenter);
+			        Module1.CoTaskMemFree((void*)o_rightcenter);
 			        o_rightcenter = null;
 		        }
 
                 if (o_leftbottom != null)
 		        {
-			        Globals.CoTaskMemFree((void*)o_leftbottom);
+			        Module1.CoTaskMemFree((void*)o_leftbottom);
 			        o_leftbottom = null;
 		        }
                 if (o_centerbottom != null)
 		        {
-			        Globals.CoTaskMemFree((void*)o_centerbottom);
+			        Module1.CoTaskMemFree((void*)o_centerbottom);
 			        o_centerbottom = null;
 		        }
                 if (o_rightbottom != null)
 		        {
-			        Globals.CoTaskMemFree((void*)o_rightbottom);
+			        Module1.CoTaskMemFree((void*)o_rightbottom);
 			        o_rightbottom = null;
 		        }
 
@@ -118,43 +118,43 @@ namespace RalteTec.GeoMap
             // If either block is changed, keep the two in step.
             if (o_lefttop != null)
 		    {
-			    Globals.CoTaskMemFree((void*)o_lefttop);
+			    Module1.CoTaskMemFree((void*)o_lefttop);
 			    o_lefttop = null;
 		    }
             if (o_centertop != null)
 		    {
-			    Globals.CoTaskMemFree((void*)o_centertop);
+			    Module1.CoTaskMemFree((void*)o_centertop);
 			    o_centertop = null;
 		    }
             if (o_righttop != null)
 		    {
-			    Globals.CoTaskMemFree((void*)o_righttop);
+			    Module1.CoTaskMemFree((void*)o_righttop);
 			    o_righttop = null;
 		    }
             if (o_leftcenter != null)
 		    {
-			    Globals.CoTaskMemFree((void*)o_leftcenter);
+			    Module1.CoTaskMemFree((void*)o_leftcenter);
 			    o_leftcenter = null;
 		    }
             if (o_rightcenter != null)
 		    {
-			    Globals.CoTaskMemFree((void*)o_rightcenter);
+			    Module1.CoTaskMemFree((void*)o_rightcenter);
 			    o_rightcenter = null;
 		    }
 
             if (o_leftbottom != null)
 		    {
-			    Globals.CoTaskMemFree((void*)o_leftbottom);
+			    Module1.CoTaskMemFree((void*)o_leftbottom);
 			    o_leftbottom = null;
 		    }
             if (o_centerbottom != null)
 		    {
-			    Globals.CoTaskMemFree((void*)o_centerbottom);
+			    Module1.CoTaskMemFree((void*)o_centerbottom);
 			    o_centerbottom = null;
 		    }
             if (o_rightbottom != null)
 		    {
-			    Globals.CoTaskMemFree((void*)o_rightbottom);
+			    Module1.CoTaskMemFree((void*)o_rightbottom);
 			    o_rightbottom = null;
 		    }
             return false;

@@ -70,7 +70,7 @@ namespace RalteTec.GeoMap
             // null.
             pRef = (MAP_SRSstruct*)_srs.Handle.ToPointer();
 
-            if ((int)Global.ECntDecorationMapFrameGetSrs(m_nativeex, pRef) <= 0)
+            if ((int)Module1.ECntDecorationMapFrameGetSrs(m_nativeex, pRef) <= 0)
                 return null;
             return _srs;
         }
@@ -86,7 +86,7 @@ namespace RalteTec.GeoMap
                 // A call with only the pointer reads the value; a call that also passes a value
                 // writes it.
                 if(m_nativeex!=null)
-                    return (Global.ECntDecorationMapFrameGetAndSetScale(m_nativeex));
+                    return (Module1.ECntDecorationMapFrameGetAndSetScale(m_nativeex));
                 else 
                     return 0;
             }
@@ -96,7 +96,7 @@ namespace RalteTec.GeoMap
                 // Changing the scale resizes the frame, so geometry that depends on it changes
                 // too.
                 if(m_nativeex!=null)
-                    Global.ECntDecorationMapFrameGetAndSetScale(m_nativeex,(int)value);
+                    Module1.ECntDecorationMapFrameGetAndSetScale(m_nativeex,(int)value);
             }
 
         }
@@ -108,7 +108,7 @@ namespace RalteTec.GeoMap
             get
             {
                 if(m_nativeex!=null)
-                    return Global.ECntDecorationMapFrameGetMarginLineNum(m_nativeex);
+                    return Module1.ECntDecorationMapFrameGetMarginLineNum(m_nativeex);
                 else
                     return 0;
             }
@@ -124,7 +124,7 @@ namespace RalteTec.GeoMap
                 return false;
 
             // Native results above zero mean success throughout this class.
-            return Global.ECntDecorationMapFrameRemoveMarginLine(m_nativeex, margin) > 0 ? true : false;
+            return Module1.ECntDecorationMapFrameRemoveMarginLine(m_nativeex, margin) > 0 ? true : false;
         }
         /// <summary>
         /// 删除所有的里外边线
@@ -135,7 +135,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameClearMarginLine(m_nativeex) > 0 ? true : false;
+            return Module1.ECntDecorationMapFrameClearMarginLine(m_nativeex) > 0 ? true : false;
         }
         /// <summary>
         /// 设置内图廓各边（左上右下）的相关信息，目前只使用了Note（图廓注记）
@@ -152,24 +152,24 @@ namespace RalteTec.GeoMap
 
             // Each string becomes a native ANSI buffer; characters outside the code page can be
             // lost.
-            SByte* pleft = Global.ManagedString2UnmanagedStringA(left);
-            SByte* pright = Global.ManagedString2UnmanagedStringA(right);
-            SByte* ptop = Global.ManagedString2UnmanagedStringA(top);
-            SByte* pbottom = Global.ManagedString2UnmanagedStringA(bottom);
+            SByte* pleft = Module1.ManagedString2UnmanagedStringA(left);
+            SByte* pright = Module1.ManagedString2UnmanagedStringA(right);
+            SByte* ptop = Module1.ManagedString2UnmanagedStringA(top);
+            SByte* pbottom = Module1.ManagedString2UnmanagedStringA(bottom);
 
             // Every buffer is freed after the call, whatever the result, so the native side must
             // copy the text and not keep the pointers.
-            Int32 Ret = Global.ECntDecorationMapFrameSetMarginEdgeNote(m_nativeex, pleft, pright, ptop, pbottom);
+            Int32 Ret = Module1.ECntDecorationMapFrameSetMarginEdgeNote(m_nativeex, pleft, pright, ptop, pbottom);
 
             // 释放前置动作取得数据
             if (pleft != null)
-                Global.EFree((void*)pleft);
+                Module1.EFree((void*)pleft);
             if (pright != null)
-                Global.EFree((void*)pright);
+                Module1.EFree((void*)pright);
             if (ptop != null)
-                Global.EFree((void*)ptop);
+                Module1.EFree((void*)ptop);
             if (pbottom != null)
-                Global.EFree((void*)pbottom);
+                Module1.EFree((void*)pbottom);
 
             return Ret > 0 ? true : false;
         }
@@ -184,8 +184,8 @@ namespace RalteTec.GeoMap
                 return null;
 
             // The returned pointer belongs to the native side and is not freed here.
-            SByte* pRet = Global.ECntDecorationMapFrameGetMarginEdgeNote(m_nativeex, (sbyte)pos);
-            return Global.UnManagedString2ManagedStringA(pRet); ;
+            SByte* pRet = Module1.ECntDecorationMapFrameGetMarginEdgeNote(m_nativeex, (sbyte)pos);
+            return Module1.UnManagedString2ManagedStringA(pRet); ;
         }
         /// <summary>
         /// 获取图框内图廓注记的样式配置信息
@@ -200,7 +200,7 @@ namespace RalteTec.GeoMap
             ANN_STR_INFO* pInfo;
             pInfo = (ANN_STR_INFO*)_info.Handle.ToPointer();
 
-            if ((int)Global.ECntDecorationMapFrameGetMarginEdgeNoteInfo(m_nativeex, pInfo) <= 0)
+            if ((int)Module1.ECntDecorationMapFrameGetMarginEdgeNoteInfo(m_nativeex, pInfo) <= 0)
                 return null;
             return _info;
 
@@ -214,7 +214,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameRemoveMarginEdgeNote(m_nativeex) > 0 ? true : false;
+            return Module1.ECntDecorationMapFrameRemoveMarginEdgeNote(m_nativeex) > 0 ? true : false;
         }
         /// <summary>
         /// 设置图框内图廓里外边线之间的间距
@@ -227,7 +227,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameSetMarginSpace(m_nativeex, margin, space) > 0 ? true : false;
+            return Module1.ECntDecorationMapFrameSetMarginSpace(m_nativeex, margin, space) > 0 ? true : false;
         }
         /// <summary>
         /// 获取图框内图廓里外边线之间的间距
@@ -239,7 +239,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return 0.0f;
 
-            return Global.ECntDecorationMapFrameGetMarginSpace(m_nativeex, margin);
+            return Module1.ECntDecorationMapFrameGetMarginSpace(m_nativeex, margin);
         }
         /// <summary>
         /// 删除指定的里外边线的角线
@@ -251,7 +251,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameRemoveMarginCornerLine(m_nativeex, margin) > 0 ? true : false;
+            return Module1.ECntDecorationMapFrameRemoveMarginCornerLine(m_nativeex, margin) > 0 ? true : false;
         }
         /// <summary>
         /// 清除所有的里外边线设置的角线
@@ -262,7 +262,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameClearMarginCornerLine(m_nativeex) > 0 ? true : false;
+            return Module1.ECntDecorationMapFrameClearMarginCornerLine(m_nativeex) > 0 ? true : false;
         }
         /// <summary>
         /// 删除图框内图廓角线的注记
@@ -273,7 +273,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameRemoveMarginCornerNote(m_nativeex) > 0 ? true : false;
+            return Module1.ECntDecorationMapFrameRemoveMarginCornerNote(m_nativeex) > 0 ? true : false;
         }
         /// <summary>
         /// 删除指定的里外边线的格网
@@ -285,7 +285,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameRemoveMarginLace(m_nativeex, margin) > 0 ? true : false;
+            return Module1.ECntDecorationMapFrameRemoveMarginLace(m_nativeex, margin) > 0 ? true : false;
         }
         /// <summary>
         /// 清除所有的里外边线设置的格网
@@ -296,7 +296,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameClearMarginLace(m_nativeex) > 0 ? true : false;
+            return Module1.ECntDecorationMapFrameClearMarginLace(m_nativeex) > 0 ? true : false;
         }
         /// <summary>
         /// 删除指定的里外边线内的格网
@@ -308,7 +308,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameRemoveGrid(m_nativeex, margin)>0?true:false;
+            return Module1.ECntDecorationMapFrameRemoveGrid(m_nativeex, margin)>0?true:false;
         }
         /// <summary>
         /// 清除所有的里外边线设置内的格网
@@ -319,7 +319,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameClearGrid(m_nativeex)>0?true:false;
+            return Module1.ECntDecorationMapFrameClearGrid(m_nativeex)>0?true:false;
         }
         /// <summary>
         /// 删除指定的里外边线的分幅
@@ -331,7 +331,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameRemoveZone(m_nativeex, margin)>0?true:false;
+            return Module1.ECntDecorationMapFrameRemoveZone(m_nativeex, margin)>0?true:false;
         }
         /// <summary>
         /// 清除所有的里外边线设置的分幅
@@ -342,7 +342,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameClearZone(m_nativeex)>0?true:false;
+            return Module1.ECntDecorationMapFrameClearZone(m_nativeex)>0?true:false;
         }
         /// <summary>
         /// 设置本图框是否需要图廓间注记布局
@@ -354,7 +354,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameSetNeibor(m_nativeex, bHave) > 0 ? true : false;
+            return Module1.ECntDecorationMapFrameSetNeibor(m_nativeex, bHave) > 0 ? true : false;
         }
         /// <summary>
         /// 获取与本图框是否需要图廓间注记布局的状态
@@ -366,7 +366,7 @@ namespace RalteTec.GeoMap
                 return false;
             Byte ret;
             // Any positive native value counts as true; zero or negative counts as false.
-            Int32 tmpret = Convert.ToInt32(Global.ECntDecorationMapFrameIsNeibor(m_nativeex) );
+            Int32 tmpret = Convert.ToInt32(Module1.ECntDecorationMapFrameIsNeibor(m_nativeex) );
             if (tmpret > 0)
                 ret = 1;
             else
@@ -382,7 +382,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameRemoveMagNorthLine(m_nativeex)>0?true:false;
+            return Module1.ECntDecorationMapFrameRemoveMagNorthLine(m_nativeex)>0?true:false;
         }
 
         /// <summary>
@@ -397,14 +397,14 @@ namespace RalteTec.GeoMap
             get
             {
                 if (m_nativeex != null)
-                    return (Byte)Global.ECntDecorationMapFrameGetAndSetOriginFlag(m_nativeex);
+                    return (Byte)Module1.ECntDecorationMapFrameGetAndSetOriginFlag(m_nativeex);
                 else
                     return 0;
             }
             set
             {
                 if (m_nativeex != null)
-                    Global.ECntDecorationMapFrameGetAndSetOriginFlag(m_nativeex, (sbyte)value);
+                    Module1.ECntDecorationMapFrameGetAndSetOriginFlag(m_nativeex, (sbyte)value);
             }
         }
         /// <summary>
@@ -417,14 +417,14 @@ namespace RalteTec.GeoMap
             get
             {
                 if (m_nativeex != null)
-                    return (Byte)Global.ECntDecorationMapFrameGetAndSetAngleFlag(m_nativeex);
+                    return (Byte)Module1.ECntDecorationMapFrameGetAndSetAngleFlag(m_nativeex);
                 else
                     return 0;
             }
             set
             {
                 if (m_nativeex != null)
-                    Global.ECntDecorationMapFrameGetAndSetAngleFlag(m_nativeex, (sbyte)value);
+                    Module1.ECntDecorationMapFrameGetAndSetAngleFlag(m_nativeex, (sbyte)value);
             }
         }
         /// <summary>
@@ -436,7 +436,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameClearInfo(m_nativeex)>0?true:false;
+            return Module1.ECntDecorationMapFrameClearInfo(m_nativeex)>0?true:false;
         }
         /// <summary>
         /// 设置投影网格密度（经度、纬度）
@@ -449,7 +449,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationMapFrameSetProjDen(m_nativeex, lonDen, latDen)>0?true:false;
+            return Module1.ECntDecorationMapFrameSetProjDen(m_nativeex, lonDen, latDen)>0?true:false;
         }
     }
 }

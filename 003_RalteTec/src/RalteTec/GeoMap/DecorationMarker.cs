@@ -68,7 +68,7 @@ namespace RalteTec.GeoMap
 
             // Zero or less means failure; the allocated PntInfo is then dropped without being
             // disposed.
-            if ((int)Global.ECntDecorationMarkerGetInfo(m_nativeex, pInfo) <= 0)
+            if ((int)Module1.ECntDecorationMarkerGetInfo(m_nativeex, pInfo) <= 0)
                 return null;
             return _info;
         }

@@ -58,7 +58,7 @@ namespace RalteTec.GeoMap
 			// instead of returning early.
 			if (FilePath != null)
 			{
-				Globals.CoTaskMemFree((void*)FilePath);
+				Module1.CoTaskMemFree((void*)FilePath);
 				FilePath = null;
 			}
 

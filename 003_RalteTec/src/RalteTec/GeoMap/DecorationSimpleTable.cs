@@ -86,7 +86,7 @@ namespace RalteTec.GeoMap
 
             if (null != o_text)
             {
-                Globals.CoTaskMemFree((void*)o_text);
+                Module1.CoTaskMemFree((void*)o_text);
                 o_text = null;
             }
 

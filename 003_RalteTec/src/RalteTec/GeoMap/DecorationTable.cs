@@ -53,7 +53,7 @@ namespace RalteTec.GeoMap
 			int hr = RALTETEC_6X.CGDecorationTable_ImportFromExcelFile(m_nativeex, fileName, sheetindex);
             if (fileName != null)
             {
-                Globals.CoTaskMemFree((void*)fileName);
+                Module1.CoTaskMemFree((void*)fileName);
                 fileName = null;
             }
 
@@ -76,12 +76,12 @@ namespace RalteTec.GeoMap
 			int hr = RALTETEC_6X.CGDecorationTable_ImportFromExcelFile(m_nativeex, fileName, SheetName);
             if (fileName != null)
             {
-                Globals.CoTaskMemFree((void*)fileName);
+                Module1.CoTaskMemFree((void*)fileName);
                 fileName = null;
             }
             if (SheetName != null)
             {
-                Globals.CoTaskMemFree((void*)SheetName);
+                Module1.CoTaskMemFree((void*)SheetName);
                 SheetName = null;
             }
 
@@ -102,7 +102,7 @@ namespace RalteTec.GeoMap
 			int hr = RALTETEC_6X.CGDecorationTable_SaveAsExcelFile(m_nativeex, FileName);
             if (FileName != null)
             {
-                Globals.CoTaskMemFree((void*)FileName);
+                Module1.CoTaskMemFree((void*)FileName);
                 FileName = null;
             }
 
@@ -136,7 +136,7 @@ namespace RalteTec.GeoMap
 			int hr = RALTETEC_6X.CGDecorationTable_SetCellText(m_nativeex, rowindex, columnindex, Text);
             if (Text != null)
             {
-                Globals.CoTaskMemFree((void*)Text);
+                Module1.CoTaskMemFree((void*)Text);
                 Text = null;
             }
 
@@ -360,7 +360,7 @@ namespace RalteTec.GeoMap
             // The font name buffer is freed on both success and failure.
             if (FontName != null)
             {
-                Globals.CoTaskMemFree((void*)FontName);
+                Module1.CoTaskMemFree((void*)FontName);
                 FontName = null;
             }
 

@@ -63,15 +63,15 @@ namespace RalteTec.GeoMap
                 return false;
 
             // A leading '%' turns the text into a frame-edge note.
-            SByte* ptext = Global.ManagedString2UnmanagedStringA(text);
+            SByte* ptext = Module1.ManagedString2UnmanagedStringA(text);
 
-            Int32 Ret = Global.ECntDecorationTextSetText(m_nativeex, ptext);
+            Int32 Ret = Module1.ECntDecorationTextSetText(m_nativeex, ptext);
 
             // 释放前置动作取得数据
             if (ptext != null)
             {
                 // Freed right after the call, so the native side must copy the text.
-                Global.EFree((void*)ptext);
+                Module1.EFree((void*)ptext);
                 ptext = null;
             }
 
@@ -88,7 +88,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return String.Empty;
 
-            return Global.UnManagedString2ManagedStringA(Global.ECntDecorationTextGetText(m_nativeex));
+            return Module1.UnManagedString2ManagedStringA(Module1.ECntDecorationTextGetText(m_nativeex));
         }
         /// <summary>
         /// 获取文本的样式信息
@@ -103,7 +103,7 @@ namespace RalteTec.GeoMap
             ANN_STR_INFO* pInfo;
             pInfo = (ANN_STR_INFO*)_info.Handle.ToPointer();
 
-            if ((int)Global.ECntDecorationTextGetInfo(m_nativeex, pInfo) <= 0)
+            if ((int)Module1.ECntDecorationTextGetInfo(m_nativeex, pInfo) <= 0)
                 return null;
             return _info;
         }
@@ -115,7 +115,7 @@ namespace RalteTec.GeoMap
             get
             {
                 if(m_nativeex!=null)
-                    return (Global.ECntDecorationTextGetAndSetSpace(m_nativeex));
+                    return (Module1.ECntDecorationTextGetAndSetSpace(m_nativeex));
                 else 
                     return 0.0f;
             }
@@ -123,7 +123,7 @@ namespace RalteTec.GeoMap
             {
 
                 if(m_nativeex!=null)
-                    Global.ECntDecorationTextGetAndSetSpace(m_nativeex,value);
+                    Module1.ECntDecorationTextGetAndSetSpace(m_nativeex,value);
             }
 
         }
@@ -136,14 +136,14 @@ namespace RalteTec.GeoMap
             get
             {
                 if(m_nativeex!=null)
-                    return (Byte)(Global.ECntDecorationTextGetAndSetAlign(m_nativeex));
+                    return (Byte)(Module1.ECntDecorationTextGetAndSetAlign(m_nativeex));
                 else 
                     return 0;
             }
             set
             {
                 if(m_nativeex!=null)
-                    Global.ECntDecorationTextGetAndSetAlign(m_nativeex,(sbyte)value);
+                    Module1.ECntDecorationTextGetAndSetAlign(m_nativeex,(sbyte)value);
             }
 
         }
@@ -156,7 +156,7 @@ namespace RalteTec.GeoMap
             {
                 // Only a getter; the row count comes from the native layout of the current text.
                 if(m_nativeex!=null)
-                    return Global.ECntDecorationTextGetAndSetRowNum(m_nativeex);
+                    return Module1.ECntDecorationTextGetAndSetRowNum(m_nativeex);
                 return 0;
             }
 
@@ -172,8 +172,8 @@ namespace RalteTec.GeoMap
                 return String.Empty;
 
             // index must be between 0 and RowNum-1; the range is not checked here.
-            SByte* pRet = Global.ECntDecorationTextGetRowText(m_nativeex,index);
-            return Global.UnManagedString2ManagedStringA(pRet); ;
+            SByte* pRet = Module1.ECntDecorationTextGetRowText(m_nativeex,index);
+            return Module1.UnManagedString2ManagedStringA(pRet); ;
         }
     }
 }

@@ -69,7 +69,7 @@ namespace RalteTec.GeoMap
 
             // Returns the total rule count after the add, not a success flag; zero also means
             // there is no native object.
-            return Global.ECntDecorationTitleAddRule(m_nativeex,num,value,(SByte)type);
+            return Module1.ECntDecorationTitleAddRule(m_nativeex,num,value,(SByte)type);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace RalteTec.GeoMap
 
             // The type values are 0, 1, 2 and 4; value means characters per line for types 0 to 2
             // and width in millimetres for type 4.
-            return Global.ECntDecorationTitleSetRule(m_nativeex, num, value, (SByte)type) > 0 ? true : false;
+            return Module1.ECntDecorationTitleSetRule(m_nativeex, num, value, (SByte)type) > 0 ? true : false;
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationTitleRemoveRule(m_nativeex, num) > 0 ? true : false;
+            return Module1.ECntDecorationTitleRemoveRule(m_nativeex, num) > 0 ? true : false;
         }
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            return Global.ECntDecorationTitleClearRule(m_nativeex) > 0 ? true : false;
+            return Module1.ECntDecorationTitleClearRule(m_nativeex) > 0 ? true : false;
         }
     }
 }

@@ -20,7 +20,7 @@ namespace RalteTec.GeoMap
     {
       get
       {
-        return (DeviceType)NativeMethods.Display_GetDeviceType(DisplayHandle.op_MemberSelection(m_native));
+        return (DeviceType)Module1.Display_GetDeviceType(DisplayHandle.op_MemberSelection(m_native));
       }
     }
     /// <summary>

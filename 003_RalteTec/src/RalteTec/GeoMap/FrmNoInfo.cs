@@ -92,40 +92,40 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		public static unsafe string	FrmNoOld2New(string strFramNo)
 		{
-			sbyte* pSrc = API.CSXAPI.ManagedString2UnmanagedStringA(strFramNo);
+			sbyte* pSrc = Module1.ManagedString2UnmanagedStringA(strFramNo);
 			if( pSrc == null )
 				return string.Empty;
 
-			sbyte* pDst = API.CSXAPI.API_CvtOldMapFrmNo2New(pSrc );
+			sbyte* pDst = Module1.API_CvtOldMapFrmNo2New(pSrc );
 			if( pSrc != null )
 			{
-				API.Win32API.FreeMemory (pSrc);
+				Module1.FreeMemory (pSrc);
                 pSrc = null;
 			}
 
 			if( pDst == null )
 				return string.Empty;
 
-			return API.CSXAPI.UnManagedString2ManagedStringA (pDst);
+			return Module1.UnManagedString2ManagedStringA (pDst);
 		}
 
 		public static unsafe string	FrmNoNew2Old(string strFramNo)
 		{
-			sbyte* pSrc = API.CSXAPI.ManagedString2UnmanagedStringA(strFramNo);
+			sbyte* pSrc = Module1.ManagedString2UnmanagedStringA(strFramNo);
 			if( pSrc == null )
 				return string.Empty;
 
-			sbyte* pDst = API.CSXAPI.API_CvtNewMapFrmNo2Old(pSrc );
+			sbyte* pDst = Module1.API_CvtNewMapFrmNo2Old(pSrc );
 			if( pSrc != null )
 			{
-				API.Win32API.FreeMemory (pSrc);
+				Module1.FreeMemory (pSrc);
                 pSrc = null;
 			}
 
 			if( pDst == null )
 				return string.Empty;
 
-			return API.CSXAPI.UnManagedString2ManagedStringA (pDst);
+			return Module1.UnManagedString2ManagedStringA (pDst);
 		}
 	
 		/// <summary>
@@ -134,7 +134,7 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		public static unsafe RalteTec.GeoObjects.Geometry.Rect CalRangeByFrmNo(string strFramNo)
 		{
-			sbyte* pSrc = API.CSXAPI.ManagedString2UnmanagedStringA(strFramNo);
+			sbyte* pSrc = Module1.ManagedString2UnmanagedStringA(strFramNo);
 			if( pSrc == null )
 				return null;
 
@@ -142,11 +142,11 @@ namespace RalteTec.GeoMap
 				RalteTec.GeoObjects.Geometry.Rect();
 			IntPtr pAddr =rectRet.Handle;
 			D_RECT* pRect = (D_RECT*) pAddr.ToPointer();
-			bool bRet = API.CSXAPI.API_CalFrmRangeByFrmNo(pSrc,pRect);
+			bool bRet = Module1.API_CalFrmRangeByFrmNo(pSrc,pRect);
 
 			if( pSrc != null )
 			{
-				API.Win32API.FreeMemory (pSrc);
+				Module1.FreeMemory (pSrc);
                 pSrc = null;
 			}
 			
@@ -161,13 +161,13 @@ namespace RalteTec.GeoMap
 			ScaleType scale, [MarshalAs (UnmanagedType.U1)] bool bRight,
 			[MarshalAs (UnmanagedType.U1)] bool bTop)
 		{
-			sbyte* pDst = API.CSXAPI.API_CalMapFrmNoByLonLat(lon,lat,
+			sbyte* pDst = Module1.API_CalMapFrmNoByLonLat(lon,lat,
 				(StdScaleType)(short)((int)scale),
 				bRight,bTop);
 			if( pDst == null )
 				return string.Empty;
 
-			return API.CSXAPI.UnManagedString2ManagedStringA (pDst);
+			return Module1.UnManagedString2ManagedStringA (pDst);
 		}
 		#endregion // public method
 	}

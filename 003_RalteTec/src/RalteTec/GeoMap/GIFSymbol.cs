@@ -28,7 +28,7 @@ namespace RalteTec.GeoMap
             {
                 return false;
             }
-            numPtr = MyClass.ManagedString2UnmanagedStringA(fileName);
+            numPtr = Module1.ManagedString2UnmanagedStringA(fileName);
             num = GeoMapWrapper.irk(this.m_extnative, numPtr);
             if (numPtr != null)
             {

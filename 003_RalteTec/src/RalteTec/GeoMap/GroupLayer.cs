@@ -335,7 +335,7 @@ namespace RalteTec.GeoMap
                 // m_native is treated as the 6x file layer type here; this cast is only valid for
                 // objects built as that native type.
                 CG6XFileLayer* pNativeLayer = (CG6XFileLayer*)m_native;
-                return NativeMethods.CG6XFileLayer_save(pNativeLayer, bSave) > 0 ? true : false;
+                return Module1.CG6XFileLayer_save(pNativeLayer, bSave) > 0 ? true : false;
             }
             return false;
         }

@@ -32,7 +32,7 @@ namespace RalteTec.GeoMap
             if ((CGHistoryEventArgs*)m_native == null)
                 return 0;
             else
-                return RalteTec.GeoMap.NativeMethods.CGHistoryEventArgs_GetOID(m_native);
+                return Module1.CGHistoryEventArgs_GetOID(m_native);
         }
 
         
@@ -48,7 +48,7 @@ namespace RalteTec.GeoMap
             {
                 // A null native layer gives null; otherwise the layer wrapper comes from
                 // MapLayer.GetLayerInstance for that pointer.
-                GLayer* pGLayer = RalteTec.GeoMap.NativeMethods.CGHistoryEventArgs_GetLayer(m_native);
+                GLayer* pGLayer = Module1.CGHistoryEventArgs_GetLayer(m_native);
                 if (pGLayer != null)
                 {
                     IntPtr ptr = new IntPtr(pGLayer);
@@ -69,7 +69,7 @@ namespace RalteTec.GeoMap
             if ((CGHistoryEventArgs*)m_native == null)
                 return 0;
             else
-                return RalteTec.GeoMap.NativeMethods.CGHistoryEventArgs_GetOperType(m_native);
+                return Module1.CGHistoryEventArgs_GetOperType(m_native);
         }
 
         
@@ -82,7 +82,7 @@ namespace RalteTec.GeoMap
             if ((CGHistoryEventArgs*)m_native == null)
                 return 0;
             else
-                return RalteTec.GeoMap.NativeMethods.CGHistoryEventArgs_GetDataType(m_native);
+                return Module1.CGHistoryEventArgs_GetDataType(m_native);
         }
 
         #region IDisposable Members

@@ -44,8 +44,8 @@ namespace RalteTec.GeoMap
 
                 // The ANSI native strings are converted into new managed strings, so later changes
                 // on either side do not affect the other.
-                SimpleExp = RalteTec.GeoMap.Module1.UnManagedString2ManagedStringA(pStruct->SimpleExp);
-                Format = RalteTec.GeoMap.Module1.UnManagedString2ManagedStringA(pStruct->Format);
+                SimpleExp = Module1.UnManagedString2ManagedStringA(pStruct->SimpleExp);
+                Format = Module1.UnManagedString2ManagedStringA(pStruct->Format);
                 Precision = pStruct->Precision;
                 //克隆标注参数
                 IntPtr pT = new IntPtr(pStruct->info);
@@ -120,7 +120,7 @@ namespace RalteTec.GeoMap
                 CustomWidth = (double)pStruct->CustomWidth;
 
                 Ang = (double)pStruct->Ang;
-                Field = RalteTec.GeoMap.Module1.UnManagedString2ManagedStringA(pStruct->Field);
+                Field = Module1.UnManagedString2ManagedStringA(pStruct->Field);
             }
 
         }
@@ -157,18 +157,18 @@ namespace RalteTec.GeoMap
                 str = (sbyte*)0;
                 // The managed path is converted into a temporary ANSI buffer, which must be freed
                 // here after it is copied.
-                str = RalteTec.GeoMap.Module1.ManagedString2UnmanagedStringA(Field);
+                str = Module1.ManagedString2UnmanagedStringA(Field);
                 if (str != null)
                 {
                     // At most 256 bytes are copied into the fixed native Field buffer. Under
                     // strncpy rules, a source of 256 bytes or more leaves the target without a
                     // terminating null.
-                    RalteTec.GeoMap.Module1.strncpy(pStruct->Field, str, (uint)256);
+                    Module1.strncpy(pStruct->Field, str, (uint)256);
                     if (str != null)
                     {
                         // Frees the temporary buffer made by the conversion. The native struct
                         // keeps only its own copy.
-                        RalteTec.GeoMap.Module1.free((void*)str);
+                        Module1.free((void*)str);
                         str = (sbyte*)0;
                     }
                 }
@@ -233,7 +233,7 @@ namespace RalteTec.GeoMap
                 }
                 IntPtr ptrT = new IntPtr(pStruct);
                 base.PtrToStructure(ptrT);
-                IdField = RalteTec.GeoMap.Module1.UnManagedString2ManagedStringA(pStruct->IdField);
+                IdField = Module1.UnManagedString2ManagedStringA(pStruct->IdField);
             }
 
         }
@@ -261,15 +261,15 @@ namespace RalteTec.GeoMap
 
                 str = (sbyte*)0;
                 // The temporary ANSI copy of IdField is made here and is released just below.
-                str = RalteTec.GeoMap.Module1.ManagedString2UnmanagedStringA(IdField);
+                str = Module1.ManagedString2UnmanagedStringA(IdField);
                 if (str != null)
                 {
                     // The copy is capped at 256 bytes. A longer ID is cut short and may not be
                     // null-terminated.
-                    RalteTec.GeoMap.Module1.strncpy(pStruct->IdField, str, (uint)256);
+                    Module1.strncpy(pStruct->IdField, str, (uint)256);
                     if (str != null)
                     {
-                        RalteTec.GeoMap.Module1.free((void*)str);
+                        Module1.free((void*)str);
                         str = (sbyte*)0;
                     }
                 }

@@ -1,6 +1,4 @@
 using RalteTec.GeoObjects.Info;
-using RalteTec.GeoObjects.Implement;
-using RalteTec.GeoObjects.Interface.Label;
 
 namespace RalteTec.GeoMap
 {

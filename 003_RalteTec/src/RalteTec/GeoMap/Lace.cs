@@ -32,7 +32,7 @@ namespace RalteTec.GeoMap
         {			
             if ( m_native != null && m_isFree )
             {
-                void* m_p = Global.EFree( m_native );            
+                void* m_p = Module1.EFree( m_native );            
             }
             m_native = null;
         }
@@ -62,7 +62,7 @@ namespace RalteTec.GeoMap
 				return null;
 
                     // The native side allocates a new structure; null means the clone failed.
-                    CGLace* pRet = Global.ECntLaceClone(m_native);
+                    CGLace* pRet = Module1.ECntLaceClone(m_native);
                     if (pRet == null)
                         return null;
                     System.IntPtr handle  =new IntPtr (pRet);
@@ -90,7 +90,7 @@ namespace RalteTec.GeoMap
             pInfo = (CGLaceInfo *) _info.Handle.ToPointer();
             // A result of zero or less means failure; the allocated LaceInfo is dropped without
             // being disposed in that case.
-            if((int)Global.ECntLaceGetInfo(m_native, pInfo)<=0)
+            if((int)Module1.ECntLaceGetInfo(m_native, pInfo)<=0)
             return null;
             return _info;
 		

@@ -44,7 +44,7 @@ namespace RalteTec.GeoMap
         {        
             // Allocates a native block of the structure's size that this instance owns and frees
             // on Dispose.
-            m_native = (CGLaceInfo*)Global.ECreate(sizeof(CGLaceInfo));
+            m_native = (CGLaceInfo*)Module1.ECreate(sizeof(CGLaceInfo));
             m_isFree = true;          
         }
 
@@ -53,7 +53,7 @@ namespace RalteTec.GeoMap
             // A borrowed pointer is never freed here, since the native owner still holds it.
             if ( m_native != null && m_isFree )
             {
-                void* m_p = Global.EFree( m_native );            
+                void* m_p = Module1.EFree( m_native );            
             }
             // Cleared in both cases so a second Dispose does nothing and later property access
             // takes the null branches.
@@ -87,7 +87,7 @@ namespace RalteTec.GeoMap
             _cloneInstance = new LaceInfo();
 			// Arguments run destination first, then source; swapping them would overwrite this
 			// instance with the empty new block.
-			Global.ECntLaceInfoCopy( _cloneInstance.m_native, m_native );
+			Module1.ECntLaceInfoCopy( _cloneInstance.m_native, m_native );
            
 
             return _cloneInstance;
@@ -180,12 +180,12 @@ namespace RalteTec.GeoMap
                 _info = new List<LaceLineInfo>();
                 // The size is queried again on every pass; the list must not change while the loop
                 // runs.
-                for( int i=0; i<Global.ECntGeoGTKeepSize(&m_native->stLine); i++ )
+                for( int i=0; i<Module1.ECntGeoGTKeepSize(&m_native->stLine); i++ )
                 {
                     _info.Add(new LaceLineInfo());
                     // The index i lines up with the list position because exactly one item is
                     // added before each read.
-                    System.IntPtr ptr = new IntPtr( (int)Global.ECntGeoGTKeepAt(&m_native->stLine, i ));
+                    System.IntPtr ptr = new IntPtr( (int)Module1.ECntGeoGTKeepAt(&m_native->stLine, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }
@@ -206,10 +206,10 @@ namespace RalteTec.GeoMap
                 _info = new List<LaceBorderSubInfo>();
                 // Calls the Gt functions, not GeoGT, because stLeftSub is a different container
                 // type from stLine.
-                for( int i=0; i<Global.ECntGtKeepSize(&m_native->stLeftSub); i++ )
+                for( int i=0; i<Module1.ECntGtKeepSize(&m_native->stLeftSub); i++ )
                 {
                     _info.Add(new LaceBorderSubInfo());
-                    System.IntPtr ptr = new IntPtr((int)Global.ECntGtKeepAt(&m_native->stLeftSub, i ));
+                    System.IntPtr ptr = new IntPtr((int)Module1.ECntGtKeepAt(&m_native->stLeftSub, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }
@@ -226,10 +226,10 @@ namespace RalteTec.GeoMap
             if(m_native != null)
             {
                 _info = new List<LaceBorderSubInfo>();
-                for( int i=0; i<Global.ECntGtKeepSize(&m_native->stTopSub); i++ )
+                for( int i=0; i<Module1.ECntGtKeepSize(&m_native->stTopSub); i++ )
                 {
                     _info.Add(new LaceBorderSubInfo());
-                    System.IntPtr ptr = new IntPtr((int)Global.ECntGtKeepAt(&m_native->stTopSub, i ));
+                    System.IntPtr ptr = new IntPtr((int)Module1.ECntGtKeepAt(&m_native->stTopSub, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }
@@ -246,10 +246,10 @@ namespace RalteTec.GeoMap
             if(m_native != null)
             {
                 _info = new List<LaceBorderSubInfo>();
-                for( int i=0; i<Global.ECntGtKeepSize(&m_native->stRightSub); i++ )
+                for( int i=0; i<Module1.ECntGtKeepSize(&m_native->stRightSub); i++ )
                 {
                     _info.Add(new LaceBorderSubInfo());
-                    System.IntPtr ptr = new IntPtr((int)Global.ECntGtKeepAt(&m_native->stRightSub, i ));
+                    System.IntPtr ptr = new IntPtr((int)Module1.ECntGtKeepAt(&m_native->stRightSub, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }
@@ -266,10 +266,10 @@ namespace RalteTec.GeoMap
             if(m_native != null)
             {
                 _info = new List<LaceBorderSubInfo>();
-                for( int i=0; i<Global.ECntGtKeepSize(&m_native->stBottomSub); i++ )
+                for( int i=0; i<Module1.ECntGtKeepSize(&m_native->stBottomSub); i++ )
                 {
                     _info.Add(new LaceBorderSubInfo());
-                    System.IntPtr ptr = new IntPtr((int)Global.ECntGtKeepAt(&m_native->stBottomSub, i ));
+                    System.IntPtr ptr = new IntPtr((int)Module1.ECntGtKeepAt(&m_native->stBottomSub, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }
@@ -287,10 +287,10 @@ namespace RalteTec.GeoMap
             if(m_native != null)
             {
                 _info = new List<LaceBorderSubInfo>();
-                for( int i=0; i<Global.ECntGtKeepSize(&m_native->stCloseSub); i++ )
+                for( int i=0; i<Module1.ECntGtKeepSize(&m_native->stCloseSub); i++ )
                 {
                     _info.Add(new LaceBorderSubInfo());
-                    System.IntPtr ptr = new IntPtr((int)Global.ECntGtKeepAt(&m_native->stCloseSub, i ));
+                    System.IntPtr ptr = new IntPtr((int)Module1.ECntGtKeepAt(&m_native->stCloseSub, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }

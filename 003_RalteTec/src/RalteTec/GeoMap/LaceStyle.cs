@@ -42,7 +42,7 @@ namespace RalteTec.GeoMap
             // The native call writes straight into the memory behind the new LaceInfo's handle.
             CGLaceInfo* pInfo = (CGLaceInfo*)pLaceInfo.Handle.ToPointer();
 
-            RalteTec.GeoMap.Module1.CGLaceStyle_GetLaceInfo(m_nativeex, pInfo);
+            Module1.CGLaceStyle_GetLaceInfo(m_nativeex, pInfo);
             return pLaceInfo;
         }
 

@@ -76,7 +76,7 @@ namespace RalteTec.GeoMap
             {
                 rs = false;
             }
-            else if (LayoutDllAPI.Remove(m_native, index) <= 0)
+            else if (Module1.Remove(m_native, index) <= 0)
             {
                 rs = false;
             }
@@ -99,7 +99,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                int flag = LayoutDllAPI.Clear(m_native) > 0 ? 1 : 0;
+                int flag = Module1.Clear(m_native) > 0 ? 1 : 0;
                 rs = flag != 0 ? true : false;
             }
 
@@ -122,7 +122,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    rs = LayoutDllAPI.Count(m_native);
+                    rs = Module1.Count(m_native);
                 }
 
                 return rs;
@@ -156,7 +156,7 @@ namespace RalteTec.GeoMap
                     cGTransformation = (CGTransformation*)t.ToPointer();
                 }
 
-                int flag = LayoutDllAPI.RectSelect(m_native, rect.XMin, rect.YMin, rect.XMax, rect.YMax, bLogCoord, cGTransformation) > 0 ? 1 : 0;
+                int flag = Module1.RectSelect(m_native, rect.XMin, rect.YMin, rect.XMax, rect.YMax, bLogCoord, cGTransformation) > 0 ? 1 : 0;
                 rs = flag != 0 ? true : false;
             }
 
@@ -189,7 +189,7 @@ namespace RalteTec.GeoMap
                     cGTransformation = (CGTransformation*)t.ToPointer();
                 }
 
-                GElement* gElement = LayoutDllAPI.PntSelect(m_native, dot.X, dot.Y, tolerance, bLogCoord, cGTransformation);
+                GElement* gElement = Module1.PntSelect(m_native, dot.X, dot.Y, tolerance, bLogCoord, cGTransformation);
                 if (gElement == null)
                 {
                     @interface = null;
@@ -229,7 +229,7 @@ namespace RalteTec.GeoMap
                     cGTransformation = (CGTransformation*)t.ToPointer();
                 }
 
-                GElement* gElement = LayoutDllAPI.PntSelectTopElement(m_native, dot.X, dot.Y, tolerance, bLogCoord, cGTransformation);
+                GElement* gElement = Module1.PntSelectTopElement(m_native, dot.X, dot.Y, tolerance, bLogCoord, cGTransformation);
                 if (gElement == null)
                 {
                     @interface = null;
@@ -270,7 +270,7 @@ namespace RalteTec.GeoMap
                     cGTransformation = (CGTransformation*)t.ToPointer();
                 }
 
-                GElement* gElement = LayoutDllAPI.PntUnSelectTopElement(m_native, dot.X, dot.Y, tolerance, bLogCoord, cGTransformation);
+                GElement* gElement = Module1.PntUnSelectTopElement(m_native, dot.X, dot.Y, tolerance, bLogCoord, cGTransformation);
                 if (gElement == null)
                 {
                     @interface = null;
@@ -311,7 +311,7 @@ namespace RalteTec.GeoMap
                     cGTransformation = (CGTransformation*)t.ToPointer();
                 }
 
-                GElement* gElement = LayoutDllAPI.PntMultiSelectTopElement(m_native, dot.X, dot.Y, tolerance, bLogCoord, cGTransformation);
+                GElement* gElement = Module1.PntMultiSelectTopElement(m_native, dot.X, dot.Y, tolerance, bLogCoord, cGTransformation);
                 if (gElement == null)
                 {
                     @interface = null;
@@ -348,7 +348,7 @@ namespace RalteTec.GeoMap
                     cGTransformation = (CGTransformation*)t.ToPointer();
                 }
 
-                int flag = LayoutDllAPI.PntChangeDomainElement(m_native, dot.X, dot.Y, tolerance, bLogCoord, cGTransformation) > 0 ? 1 : 0;
+                int flag = Module1.PntChangeDomainElement(m_native, dot.X, dot.Y, tolerance, bLogCoord, cGTransformation) > 0 ? 1 : 0;
                 rs = flag != 0 ? true : false;
             }
 
@@ -371,7 +371,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                cGGroupElement = LayoutDllAPI.GroupSelectSet(m_native, bAlsoSelectable);
+                cGGroupElement = Module1.GroupSelectSet(m_native, bAlsoSelectable);
                 if (cGGroupElement == null)
                 {
                     rs = null;
@@ -398,7 +398,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                int flag = LayoutDllAPI.RemoveSelectSet(m_native) > 0 ? 1 : 0;
+                int flag = Module1.RemoveSelectSet(m_native) > 0 ? 1 : 0;
                 rs = flag != 0 ? true : false;
             }
 
@@ -422,7 +422,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    cGElementSelectSet = LayoutDllAPI.SelectSet(m_native);
+                    cGElementSelectSet = Module1.SelectSet(m_native);
                     if (cGElementSelectSet == null)
                     {
                         rs = null;
@@ -446,7 +446,7 @@ namespace RalteTec.GeoMap
                 return;
             }
 
-            LayoutDllAPI.SetLayoutSize(m_native, wid, hei);
+            Module1.SetLayoutSize(m_native, wid, hei);
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    cGBookMarks = LayoutDllAPI.BookMarks(m_native);
+                    cGBookMarks = Module1.BookMarks(m_native);
                     if (cGBookMarks == null)
                     {
                         rs = null;
@@ -491,9 +491,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((this.m_AddElement == null) && (this.m_listener != null) && LayoutDllAPI.IsRegisted(this.m_listener))
+                if ((this.m_AddElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    LayoutDllAPI.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_AddElement);
+                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_AddElement);
                 }
 
                 // Delegate.Combine accepts a null value, so adding null changes nothing but can
@@ -505,9 +505,9 @@ namespace RalteTec.GeoMap
                 // Removing a handler that was never added leaves the delegate unchanged;
                 // unregistering happens only when the list becomes empty.
                 this.m_AddElement = (AddElementHandle)System.Delegate.Remove(this.m_AddElement, value);
-                if ((this.m_AddElement == null) && (this.m_listener != null) && LayoutDllAPI.IsRegisted(this.m_listener))
+                if ((this.m_AddElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    LayoutDllAPI.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_AddElement);
+                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_AddElement);
                 }
             }
         }
@@ -531,9 +531,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((this.m_PreRemoveElement == null) && (this.m_listener != null) && LayoutDllAPI.IsRegisted(this.m_listener))
+                if ((this.m_PreRemoveElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    LayoutDllAPI.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PreRemoveElement);
+                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PreRemoveElement);
                 }
 
                 this.m_PreRemoveElement = (PreRemoveElementHandle)System.Delegate.Combine(this.m_PreRemoveElement, value);
@@ -541,9 +541,9 @@ namespace RalteTec.GeoMap
             remove
             {
                 this.m_PreRemoveElement = (PreRemoveElementHandle)System.Delegate.Remove(this.m_PreRemoveElement, value);
-                if ((this.m_PreRemoveElement == null) && (this.m_listener != null) && LayoutDllAPI.IsRegisted(this.m_listener))
+                if ((this.m_PreRemoveElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    LayoutDllAPI.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PreRemoveElement);
+                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PreRemoveElement);
                 }
             }
         }
@@ -564,9 +564,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((this.m_PostRemoveElement == null) && (this.m_listener != null) && LayoutDllAPI.IsRegisted(this.m_listener))
+                if ((this.m_PostRemoveElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    LayoutDllAPI.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PostRemoveElement);
+                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PostRemoveElement);
                 }
 
                 this.m_PostRemoveElement = (PostRemoveElementHandle)System.Delegate.Combine(this.m_PostRemoveElement, value);
@@ -574,9 +574,9 @@ namespace RalteTec.GeoMap
             remove
             {
                 this.m_PostRemoveElement = (PostRemoveElementHandle)System.Delegate.Remove(this.m_PostRemoveElement, value);
-                if ((this.m_PostRemoveElement == null) && (this.m_listener != null) && LayoutDllAPI.IsRegisted(this.m_listener))
+                if ((this.m_PostRemoveElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    LayoutDllAPI.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PostRemoveElement);
+                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PostRemoveElement);
                 }
             }
         }
@@ -593,9 +593,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((this.m_ChangeElementOrder == null) && (this.m_listener != null) && LayoutDllAPI.IsRegisted(this.m_listener))
+                if ((this.m_ChangeElementOrder == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    LayoutDllAPI.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_ChangeElementOrder);
+                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_ChangeElementOrder);
                 }
 
                 this.m_ChangeElementOrder = (ChangeElementOrderHandle)System.Delegate.Combine(this.m_ChangeElementOrder, value);
@@ -603,9 +603,9 @@ namespace RalteTec.GeoMap
             remove
             {
                 this.m_ChangeElementOrder = (ChangeElementOrderHandle)System.Delegate.Remove(this.m_ChangeElementOrder, value);
-                if ((this.m_ChangeElementOrder == null) && (this.m_listener != null) && LayoutDllAPI .IsRegisted(this.m_listener))
+                if ((this.m_ChangeElementOrder == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    LayoutDllAPI.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_ChangeElementOrder);
+                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_ChangeElementOrder);
                 }
             }
         }
@@ -648,7 +648,7 @@ namespace RalteTec.GeoMap
                 stub = Marshal.GetFunctionPointerForDelegate(delegateToken);
                 if (m_listener != null)
                 {
-                    LayoutDllAPI.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_AddElement);
+                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_AddElement);
                 }
             }
             EventHandle handle = new EventHandle(this.OnPreRemoveElement);
@@ -659,7 +659,7 @@ namespace RalteTec.GeoMap
                 stub = Marshal.GetFunctionPointerForDelegate(handle);
                 if (m_listener != null)
                 {
-                    LayoutDllAPI.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_PreRemoveElement);
+                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_PreRemoveElement);
                 }
             }
             EventHandle handle3 = new EventHandle(this.OnPostRemoveElement);
@@ -670,7 +670,7 @@ namespace RalteTec.GeoMap
                 stub = Marshal.GetFunctionPointerForDelegate(handle3);
                 if (m_listener != null)
                 {
-                    LayoutDllAPI.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_PostRemoveElement);
+                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_PostRemoveElement);
                 }
             }
             EventHandle handle4 = new EventHandle(this.OnChangeElementOrder);
@@ -681,7 +681,7 @@ namespace RalteTec.GeoMap
                 stub = Marshal.GetFunctionPointerForDelegate(handle4);
                 if (m_listener != null)
                 {
-                    LayoutDllAPI.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_ChangeElementOrder);
+                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_ChangeElementOrder);
                 }
             }
 

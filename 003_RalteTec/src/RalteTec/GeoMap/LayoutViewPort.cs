@@ -58,7 +58,7 @@ namespace RalteTec.GeoMap
                 {
 		            // The native display pointer is wrapped without a null check, so a null result
 		            // still yields a Display object over a zero handle.
-		            CGDisplay* pDisplay= RalteTec.GeoMap.LayoutViewPortNative.GetDisplay(m_native);
+		            CGDisplay* pDisplay= Module1.GetDisplay(m_native);
                     _t0 = new System.IntPtr((void*)(pDisplay));
 		            _retVal = new Display(_t0);
                 }
@@ -80,7 +80,7 @@ namespace RalteTec.GeoMap
             }
             else 
             {
-                CGLayout* pLayout= RalteTec.GeoMap.LayoutViewPortNative.GetLayout(m_native);
+                CGLayout* pLayout= Module1.GetLayout(m_native);
                 if(pLayout != null)
                 {
                     _t0 = new System.IntPtr((void*)(pLayout));
@@ -113,7 +113,7 @@ namespace RalteTec.GeoMap
             else 
             {
                	 _tt0 = 
-             RalteTec.GeoMap.LayoutViewPortNative.Restore(m_native,bRefresh);
+             Module1.Restore(m_native,bRefresh);
 		        // Native calls report success as a positive int; zero and negative values both
 		        // become false.
 		        if(_tt0 > 0)
@@ -142,7 +142,7 @@ namespace RalteTec.GeoMap
             }
             else 
             {
-                _retVal = RalteTec.GeoMap.LayoutViewPortNative.GetZoomPercent(m_native);
+                _retVal = Module1.GetZoomPercent(m_native);
             }
 
             return _retVal;
@@ -161,7 +161,7 @@ namespace RalteTec.GeoMap
             else 
             {
         	    _tt0 = 
-             RalteTec.GeoMap.LayoutViewPortNative.ZoomToPercent(m_native,percent);
+             Module1.ZoomToPercent(m_native,percent);
 		        if(_tt0 > 0)
 		        {
 			        _retVal = true;
@@ -187,7 +187,7 @@ namespace RalteTec.GeoMap
             }
             else 
             {
-		         _tt0 = RalteTec.GeoMap.LayoutViewPortNative.ZoomToWhole(m_native);
+		         _tt0 = Module1.ZoomToWhole(m_native);
 		         if(_tt0 > 0)
 		         {
                      _retVal = true;
@@ -213,7 +213,7 @@ namespace RalteTec.GeoMap
             }
             else 
             {
-		        _tt0 = RalteTec.GeoMap.LayoutViewPortNative.ZoomToWidth(m_native);
+		        _tt0 = Module1.ZoomToWidth(m_native);
 		        if(_tt0 > 0)
 		        {
                     _retVal = true;
@@ -239,7 +239,7 @@ namespace RalteTec.GeoMap
             }
             else 
             {
-		      _tt0 = RalteTec.GeoMap.LayoutViewPortNative.ZoomToHeight(m_native);
+		      _tt0 = Module1.ZoomToHeight(m_native);
 		        if(_tt0 > 0)
 		        {
                      _retVal = true;
@@ -265,7 +265,7 @@ namespace RalteTec.GeoMap
                 }
                 else 
                 {
-                    _retVal = RalteTec.GeoMap.LayoutViewPortNative.GetMaxZoomPercent(m_native);
+                    _retVal = Module1.GetMaxZoomPercent(m_native);
                 }
                 return _retVal;
             }
@@ -277,7 +277,7 @@ namespace RalteTec.GeoMap
                 }
                 else 
                 {
-                    RalteTec.GeoMap.LayoutViewPortNative.SetMaxZoomPercent(m_native,value);
+                    Module1.SetMaxZoomPercent(m_native,value);
                 }
             }
         }
@@ -296,7 +296,7 @@ namespace RalteTec.GeoMap
                 }
                 else 
                 {
-                    _retVal = RalteTec.GeoMap.LayoutViewPortNative.GetMinZoomPercent(m_native);
+                    _retVal = Module1.GetMinZoomPercent(m_native);
                 }
                 return _retVal;
             }
@@ -307,7 +307,7 @@ namespace RalteTec.GeoMap
                 }
                 else 
                 {
-		            RalteTec.GeoMap.LayoutViewPortNative.SetMinZoomPercent(m_native,value);
+		            Module1.SetMinZoomPercent(m_native,value);
 
                 }
             }
@@ -325,7 +325,7 @@ namespace RalteTec.GeoMap
             }
             else 
             {
-		      _tt0 = RalteTec.GeoMap.LayoutViewPortNative.ZoomToSelectSet(m_native);
+		      _tt0 = Module1.ZoomToSelectSet(m_native);
 		        if(_tt0 > 0)
 		        {
                     _retVal = true;
@@ -351,7 +351,7 @@ namespace RalteTec.GeoMap
             }
             else 
             {
-		      _tt0 = RalteTec.GeoMap.LayoutViewPortNative.UpdateTransformation(m_native);
+		      _tt0 = Module1.UpdateTransformation(m_native);
 		        if(_tt0 > 0)
 		        {
                     _retVal = true;
@@ -378,7 +378,7 @@ namespace RalteTec.GeoMap
             }
             else 
             {
-		      _tt0 =  RalteTec.GeoMap.LayoutViewPortNative.UpdateAllFrameTransformation(m_native);
+		      _tt0 =  Module1.UpdateAllFrameTransformation(m_native);
 		        if(_tt0 > 0)
 		        {
                     _retVal = true;
@@ -404,7 +404,7 @@ namespace RalteTec.GeoMap
             else 
             {
       
-		      _tt0 = RalteTec.GeoMap.LayoutViewPortNative.OnSize(m_native, cx,  cy);
+		      _tt0 = Module1.OnSize(m_native, cx,  cy);
 		        if(_tt0 > 0)
 		        {
                     _retVal = true;
@@ -432,7 +432,7 @@ namespace RalteTec.GeoMap
       
 		      // The managed ScrollBarCode is cast to the global native enum of the same name, so
 		      // both enums must keep matching numeric values.
-		      _tt0 =  RalteTec.GeoMap.LayoutViewPortNative.OnHScroll(m_native,(global::ScrollBarCode) code,  pos);
+		      _tt0 =  Module1.OnHScroll(m_native,(global::ScrollBarCode) code,  pos);
 		        if(_tt0 > 0)
 		        {
                     _retVal = true;
@@ -458,7 +458,7 @@ namespace RalteTec.GeoMap
             else 
             {
       
-		      _tt0 = RalteTec.GeoMap.LayoutViewPortNative.OnVScroll(m_native, (global::ScrollBarCode) code,  pos);
+		      _tt0 = Module1.OnVScroll(m_native, (global::ScrollBarCode) code,  pos);
 		        if(_tt0 > 0)
 		        {
                     _retVal = true;
@@ -489,9 +489,9 @@ namespace RalteTec.GeoMap
 
                 // The mark name is converted to a native ANSI string that this method owns and
                 // must free after the call.
-                s_markName = RalteTec.GeoMap.LayoutViewPortNative.ManagedString2UnmanagedStringA(markName);
+                s_markName = Module1.ManagedString2UnmanagedStringA(markName);
 
-		        _tt0 = RalteTec.GeoMap.LayoutViewPortNative.ZoomToBookMark(m_native, s_markName);
+		        _tt0 = Module1.ZoomToBookMark(m_native, s_markName);
 		        if(_tt0 > 0)
 		        {
                      _retVal= true;
@@ -506,7 +506,7 @@ namespace RalteTec.GeoMap
                 // call reads it; a null conversion result is skipped.
                 if (s_markName!= null)
                 {
-                    RalteTec.GeoMap.LayoutViewPortNative.Free((void*) s_markName);
+                    Module1.Free((void*) s_markName);
                 }
 
             }
@@ -524,7 +524,7 @@ namespace RalteTec.GeoMap
             }
             else 
             {
-		        _tt0 = RalteTec.GeoMap.LayoutViewPortNative.ClearFrameViewPorts(m_native);
+		        _tt0 = Module1.ClearFrameViewPorts(m_native);
 		        if(_tt0 > 0)
 		        {
                      _retVal= true;
@@ -551,7 +551,7 @@ namespace RalteTec.GeoMap
                 }
                 else 
                 {
-                    _retVal = RalteTec.GeoMap.LayoutViewPortNative.GetFrameViewPortCount(m_native);
+                    _retVal = Module1.GetFrameViewPortCount(m_native);
                 }
 
                 return _retVal;
@@ -572,7 +572,7 @@ namespace RalteTec.GeoMap
 
                 // The index is passed through unchecked, and a null native result is still
                 // wrapped, so an out-of-range index can yield a FrameViewPort over a zero handle.
-                CGFrameViewPort* pFrame= RalteTec.GeoMap.LayoutViewPortNative.GetFrameViewPort(m_native, index);
+                CGFrameViewPort* pFrame= Module1.GetFrameViewPort(m_native, index);
                 _t0 = new System.IntPtr((void*)(pFrame));
                 _retVal = new FrameViewPort(_t0, this);
 

@@ -28,7 +28,7 @@ namespace RalteTec.GeoMap
             if (m_native != null)
             {
                 // Set to null after release so Dispose followed by finalization frees only once.
-                MarshalLegendBoard.Free(m_native, true);
+                Module1.Free(m_native, true);
                 m_native = null;
             }
         }
@@ -55,8 +55,8 @@ namespace RalteTec.GeoMap
             // A null path fails here without any native call.
             if (filePath == null)
                 return false;
-            sbyte* pBstr = ManagedString2UnmanagedString.ManagedString2UnmanagedStringA(filePath);
-            Int32 bOpen = RalteTec.GeoMap.NativeMethods.CGLegendBoard_Open(m_native, pBstr);
+            sbyte* pBstr = Module1.ManagedString2UnmanagedStringA(filePath);
+            Int32 bOpen = Module1.CGLegendBoard_Open(m_native, pBstr);
             // The temporary ANSI path is freed right after the native call, so the native side
             // must not keep it.
             Marshal.FreeCoTaskMem((IntPtr)pBstr);
@@ -75,8 +75,8 @@ namespace RalteTec.GeoMap
             // wrapper.
             if (filePath == null)
                 return false;
-            sbyte* pBstr = ManagedString2UnmanagedString.ManagedString2UnmanagedStringA(filePath);
-            Int32 bSave = RalteTec.GeoMap.NativeMethods.CGLegendBoard_SavedMap(m_native, pBstr);
+            sbyte* pBstr = Module1.ManagedString2UnmanagedStringA(filePath);
+            Int32 bSave = Module1.CGLegendBoard_SavedMap(m_native, pBstr);
             Marshal.FreeCoTaskMem((IntPtr)pBstr);
             pBstr = null;
             return bSave > 0 ? true : false;
@@ -89,7 +89,7 @@ namespace RalteTec.GeoMap
            [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool Close()
         {
-            Int32 bClose = RalteTec.GeoMap.NativeMethods.CGLegendBoard_Close(m_native);
+            Int32 bClose = Module1.CGLegendBoard_Close(m_native);
             return bClose > 0 ? true : false;
         }
 
@@ -99,9 +99,9 @@ namespace RalteTec.GeoMap
         /// <returns>成功返回文件名;失败返回null</returns>
         public unsafe string GetFileName()
         {
-            sbyte* fileName = RalteTec.GeoMap.NativeMethods.CGLegendBoard_GetFileName(m_native);
+            sbyte* fileName = Module1.CGLegendBoard_GetFileName(m_native);
             // The returned native string is converted and is not freed here.
-            String filename = UnManagedString2ManagedString.UnManagedString2ManagedStringA(fileName);
+            String filename = Module1.UnManagedString2ManagedStringA(fileName);
             return filename;
         }
 
@@ -120,7 +120,7 @@ namespace RalteTec.GeoMap
             tag_VISUALINFO* pVisualInfo;
             // The native call fills the structure behind the new wrapper's handle in place.
             pVisualInfo = (tag_VISUALINFO*)info.Handle.ToPointer();
-            Int32 bGet = RalteTec.GeoMap.NativeMethods.CGLegendBoard_GetVisualParm(m_native, pVisualInfo);
+            Int32 bGet = Module1.CGLegendBoard_GetVisualParm(m_native, pVisualInfo);
             bRes = bGet > 0 ? true : false;
             return bRes;
         }
@@ -143,7 +143,7 @@ namespace RalteTec.GeoMap
             pVisualInfo = (tag_VISUALINFO*)info.Handle.ToPointer();
             // The settings are passed by pointer; the board gets the current contents of the
             // wrapper.
-            bSetValue = RalteTec.GeoMap.NativeMethods.CGLegendBoard_SetVisualParm(m_native, pVisualInfo);
+            bSetValue = Module1.CGLegendBoard_SetVisualParm(m_native, pVisualInfo);
             if (bSetValue > 0)
                 bSet = true;
             return bSet;
@@ -155,7 +155,7 @@ namespace RalteTec.GeoMap
         /// <returns>当前图例图文件的版本</returns>
         public unsafe LegendBoardVersion GetVersion()
         {
-            LegendBoardVersion ver = (LegendBoardVersion)(RalteTec.GeoMap.NativeMethods.CGLegendBoard_GetVersion(m_native));
+            LegendBoardVersion ver = (LegendBoardVersion)(Module1.CGLegendBoard_GetVersion(m_native));
             return ver;
         }
 
@@ -166,7 +166,7 @@ namespace RalteTec.GeoMap
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool IsModify()
         {
-            Int32 bret = RalteTec.GeoMap.NativeMethods.CGLegendBoard_IsModifyArea(m_native);
+            Int32 bret = Module1.CGLegendBoard_IsModifyArea(m_native);
             // Any non-zero result counts as modified, unlike the other calls here, which need a
             // positive value.
             Boolean bModel = bret != 0 ? true : false;
@@ -180,7 +180,7 @@ namespace RalteTec.GeoMap
         public unsafe Int32 GetCount()
         {
             Int32 count;
-            count = RalteTec.GeoMap.NativeMethods.CGLegendBoard_GetCount(m_native);
+            count = Module1.CGLegendBoard_GetCount(m_native);
             return count;
         }
 
@@ -196,7 +196,7 @@ namespace RalteTec.GeoMap
                 return false;
             tag_LEGEND_INFO* pInfo;
             pInfo = (tag_LEGEND_INFO*)clnInfo.Handle.ToPointer();
-            Int32 bRes = RalteTec.GeoMap.NativeMethods.CGLegendBoard_Add(m_native, pInfo);
+            Int32 bRes = Module1.CGLegendBoard_Add(m_native, pInfo);
             return bRes > 0 ? true : false;
         }
 
@@ -213,7 +213,7 @@ namespace RalteTec.GeoMap
                 return false;
             tag_LEGEND_INFO* pInfo;
             pInfo = (tag_LEGEND_INFO*)clnInfo.Handle.ToPointer();
-            Int32 bRes = RalteTec.GeoMap.NativeMethods.CGLegendBoard_Insert(m_native, lLegendIndex, pInfo);
+            Int32 bRes = Module1.CGLegendBoard_Insert(m_native, lLegendIndex, pInfo);
             return bRes > 0 ? true : false;
         }
 
@@ -226,7 +226,7 @@ namespace RalteTec.GeoMap
         {
             // The native result is returned unchanged: per the summary, the remaining count on
             // success or -1 on failure.
-            Int32 lRes = RalteTec.GeoMap.NativeMethods.CGLegendBoard_Delete(m_native, lLegendIndex);
+            Int32 lRes = Module1.CGLegendBoard_Delete(m_native, lLegendIndex);
             return lRes;
         }
 
@@ -239,7 +239,7 @@ namespace RalteTec.GeoMap
         {
             Boolean bRes = false;
             // This native call returns a byte, not an Int32; any value above 0 counts as success.
-            byte bClear = RalteTec.GeoMap.NativeMethods.CGLegendBoard_Clear(m_native);
+            byte bClear = Module1.CGLegendBoard_Clear(m_native);
             bRes = bClear > 0 ? true : false;
             return bRes;
         }
@@ -260,7 +260,7 @@ namespace RalteTec.GeoMap
             tag_LEGEND_INFO* pInfo;
             // The native call fills the item structure behind the wrapper's handle in place.
             pInfo = (tag_LEGEND_INFO*)clnInfo.Handle.ToPointer();
-            Int32 bValue = RalteTec.GeoMap.NativeMethods.CGLegendBoard_GetInfo(m_native, lLegendIndex, pInfo);
+            Int32 bValue = Module1.CGLegendBoard_GetInfo(m_native, lLegendIndex, pInfo);
             bRes = bValue > 0 ? true : false;
             return bRes;
         }
@@ -281,7 +281,7 @@ namespace RalteTec.GeoMap
             {
                 tag_LEGEND_INFO* pInfo;
                 pInfo = (tag_LEGEND_INFO*)clnInfo.Handle.ToPointer();
-                Int32 bValue = RalteTec.GeoMap.NativeMethods.CGLegendBoard_SetInfo(m_native, lLegendIndex, pInfo);
+                Int32 bValue = Module1.CGLegendBoard_SetInfo(m_native, lLegendIndex, pInfo);
                 bRes = bValue > 0 ? true : false;
                 return bRes;
             }
@@ -301,7 +301,7 @@ namespace RalteTec.GeoMap
             }
             tag_LEGEND_INFO* pInfo;
             pInfo = (tag_LEGEND_INFO*)clnInfo.Handle.ToPointer();
-            Int32 lIndex = RalteTec.GeoMap.NativeMethods.CGLegendBoard_GetIndex(m_native, pInfo);
+            Int32 lIndex = Module1.CGLegendBoard_GetIndex(m_native, pInfo);
             return lIndex;
         }
 
@@ -314,7 +314,7 @@ namespace RalteTec.GeoMap
         public unsafe Int32 GetLegendClassCount()
         {
             Int32 count;
-            count = RalteTec.GeoMap.NativeMethods.CGLegendBoard_GetClassCount(m_native);
+            count = Module1.CGLegendBoard_GetClassCount(m_native);
             return count;
         }
 
@@ -330,7 +330,7 @@ namespace RalteTec.GeoMap
                 return false;
             tag_LEGENDCLASS_INFO* pClassInfo;
             pClassInfo = (tag_LEGENDCLASS_INFO*)clnClassInfo.Handle.ToPointer();
-            Int32 bRes = RalteTec.GeoMap.NativeMethods.CGLegendBoard_AddClass(m_native, pClassInfo);
+            Int32 bRes = Module1.CGLegendBoard_AddClass(m_native, pClassInfo);
             return bRes > 0 ? true : false;
         }
 
@@ -347,7 +347,7 @@ namespace RalteTec.GeoMap
                 return false;
             tag_LEGENDCLASS_INFO* pClassInfo;
             pClassInfo = (tag_LEGENDCLASS_INFO*)clnClassInfo.Handle.ToPointer();
-            Int32 bRes = RalteTec.GeoMap.NativeMethods.CGLegendBoard_InsertClass(m_native, lClassIndex, pClassInfo);
+            Int32 bRes = Module1.CGLegendBoard_InsertClass(m_native, lClassIndex, pClassInfo);
             return bRes > 0 ? true : false;
         }
 
@@ -361,7 +361,7 @@ namespace RalteTec.GeoMap
         {
             Boolean bRes = false;
             // The delete result is a byte; any value above 0 counts as success.
-            byte bDelete = RalteTec.GeoMap.NativeMethods.CGLegendBoard_DeleteClass(m_native, lClassIndex);
+            byte bDelete = Module1.CGLegendBoard_DeleteClass(m_native, lClassIndex);
             bRes = bDelete > 0 ? true : false;
             return bRes;
         }
@@ -374,7 +374,7 @@ namespace RalteTec.GeoMap
         public unsafe bool ClearLegendClass()
         {
             Boolean bRes = false;
-            byte bClear = RalteTec.GeoMap.NativeMethods.CGLegendBoard_ClearClass(m_native);
+            byte bClear = Module1.CGLegendBoard_ClearClass(m_native);
             bRes = bClear > 0 ? true : false;
             return bRes;
         }
@@ -394,7 +394,7 @@ namespace RalteTec.GeoMap
             Boolean bRes = false;
             tag_LEGENDCLASS_INFO* pClassInfo;
             pClassInfo = (tag_LEGENDCLASS_INFO*)(clnClassInfo.Handle.ToPointer());
-            Int32 bValue = RalteTec.GeoMap.NativeMethods.CGLegendBoard_GetClassInfo(m_native, lClassIndex, pClassInfo);
+            Int32 bValue = Module1.CGLegendBoard_GetClassInfo(m_native, lClassIndex, pClassInfo);
             bRes = bValue > 0 ? true : false;
             return bRes;
         }
@@ -413,7 +413,7 @@ namespace RalteTec.GeoMap
             Boolean bRes;
             tag_LEGENDCLASS_INFO* pClassInfo;
             pClassInfo = (tag_LEGENDCLASS_INFO*)(clnClassInfo.Handle.ToPointer());
-            Int32 bValue = RalteTec.GeoMap.NativeMethods.CGLegendBoard_SetClassInfo(m_native, lClassIndex, pClassInfo);
+            Int32 bValue = Module1.CGLegendBoard_SetClassInfo(m_native, lClassIndex, pClassInfo);
             bRes = bValue > 0 ? true : false;
             return bRes;
         }
@@ -432,7 +432,7 @@ namespace RalteTec.GeoMap
             }
             tag_LEGENDCLASS_INFO* pClassInfo;
             pClassInfo = (tag_LEGENDCLASS_INFO*)(clnClassInfo.Handle.ToPointer());
-            Int32 lIndex = RalteTec.GeoMap.NativeMethods.CGLegendBoard_GetClassIndex(m_native, pClassInfo);
+            Int32 lIndex = Module1.CGLegendBoard_GetClassIndex(m_native, pClassInfo);
             return lIndex;
         }
 

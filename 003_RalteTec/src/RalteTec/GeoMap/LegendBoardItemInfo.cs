@@ -28,7 +28,7 @@ namespace RalteTec.GeoMap
         {
             if (m_native != null)
             {
-                MarshalLegendItemInfo.Free(m_native, true);
+                Module1.Free(m_native, true);
                 // Set to null so a second Free, from Dispose and then the finalizer, does nothing.
                 m_native = null;
             }
@@ -97,7 +97,7 @@ namespace RalteTec.GeoMap
         {
             get
             {
-                String str = UnManagedString2ManagedString.UnManagedString2ManagedStringA(m_native->Name);
+                String str = Module1.UnManagedString2ManagedStringA(m_native->Name);
                 return str;
             }
             set
@@ -105,10 +105,10 @@ namespace RalteTec.GeoMap
                 // A null value leaves the stored name unchanged rather than clearing it.
                 if (value == null)
                     return;
-                sbyte* p = ManagedString2UnmanagedString.ManagedString2UnmanagedStringA(value);
+                sbyte* p = Module1.ManagedString2UnmanagedStringA(value);
                 // lstrcpynA copies at most 127 characters plus a terminator, so longer names are
                 // cut off at 128 bytes.
-                NativeMethods.lstrcpynA(m_native->Name, p, 128);
+                Module1.lstrcpynA(m_native->Name, p, 128);
                 // The temporary ANSI copy is freed right after the copy into the native buffer.
                 Marshal.FreeCoTaskMem((IntPtr)p);
             }
@@ -121,15 +121,15 @@ namespace RalteTec.GeoMap
         {
             get
             {
-                String str = UnManagedString2ManagedString.UnManagedString2ManagedStringA(m_native->Describe);
+                String str = Module1.UnManagedString2ManagedStringA(m_native->Describe);
                 return str;
             }
             set
             {
                 if (value == null)
                     return;
-                sbyte* p = ManagedString2UnmanagedString.ManagedString2UnmanagedStringA(value);
-                NativeMethods.lstrcpynA(m_native->Describe, p, 128);
+                sbyte* p = Module1.ManagedString2UnmanagedStringA(value);
+                Module1.lstrcpynA(m_native->Describe, p, 128);
                 Marshal.FreeCoTaskMem((IntPtr)p);
             }
         }
@@ -141,17 +141,17 @@ namespace RalteTec.GeoMap
         {
             get
             {
-                String str = UnManagedString2ManagedString.UnManagedString2ManagedStringA(m_native->UnUsed);
+                String str = Module1.UnManagedString2ManagedStringA(m_native->UnUsed);
                 return str;
             }
             set
             {
                 if (value == null)
                     return;
-                sbyte* p = ManagedString2UnmanagedString.ManagedString2UnmanagedStringA(value);
+                sbyte* p = Module1.ManagedString2UnmanagedStringA(value);
                 // The reserved field holds at most 63 characters plus a terminator; longer text is
                 // cut off.
-                NativeMethods.lstrcpynA(m_native->UnUsed, p, 64);
+                Module1.lstrcpynA(m_native->UnUsed, p, 64);
                 Marshal.FreeCoTaskMem((IntPtr)p);
             }
         }
@@ -170,7 +170,7 @@ namespace RalteTec.GeoMap
                 CRecord* pRecord = value == null ? (CRecord*)0 : (CRecord*)value.Handle.ToPointer();
                 // The record content is assigned into the record embedded in the native structure
                 // rather than storing the caller's pointer.
-                NativeMethods.CRecord_Assign(&(m_native->Record), pRecord);
+                Module1.CRecord_Assign(&(m_native->Record), pRecord);
             }
         }
 

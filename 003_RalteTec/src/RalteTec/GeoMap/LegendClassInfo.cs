@@ -28,7 +28,7 @@ namespace RalteTec.GeoMap
         {
             if (m_native != null)
             {
-                MarshalLegendClassInfo.Free(m_native, true);
+                Module1.Free(m_native, true);
                 // Set to null so a repeated Free does nothing.
                 m_native = null;
             }
@@ -67,17 +67,17 @@ namespace RalteTec.GeoMap
         {
             get
             {
-                String str = UnManagedString2ManagedString.UnManagedString2ManagedStringA(m_native->FcName);
+                String str = Module1.UnManagedString2ManagedStringA(m_native->FcName);
                 return str;
             }
             set
             {
                 if (value == null)
                     return;
-                sbyte* p = ManagedString2UnmanagedString.ManagedString2UnmanagedStringA(value);
+                sbyte* p = Module1.ManagedString2UnmanagedStringA(value);
                 // The class name holds at most 32 characters plus a terminator; for example a
                 // 40-character name keeps only its first 32.
-                NativeMethods.lstrcpynA(m_native->FcName, p, 33);
+                Module1.lstrcpynA(m_native->FcName, p, 33);
                 Marshal.FreeCoTaskMem((IntPtr)p);
             }
         }
@@ -92,7 +92,7 @@ namespace RalteTec.GeoMap
                 // Here a null record is passed on as a null pointer to the native assign instead
                 // of being ignored.
                 CRecord* pRecord = value == null ? (CRecord*)0 : (CRecord*)value.Handle.ToPointer();
-                NativeMethods.CRecord_Assign(&(m_native->FcRecord), pRecord);
+                Module1.CRecord_Assign(&(m_native->FcRecord), pRecord);
             }
         }
 

@@ -983,7 +983,7 @@ namespace RalteTec.GeoMap
                 }
 
                 sbyte* pUnmanTitle;
-                pUnmanTitle = StrMarsh.ManagedString2UnmanagedStringA(value);
+                pUnmanTitle = Module1.ManagedString2UnmanagedStringA(value);
                 if (pUnmanTitle == null)
                 {
                     return;
@@ -992,7 +992,7 @@ namespace RalteTec.GeoMap
                 // The ANSI copy is freed right after the native call, so native code must not keep
                 // this pointer.
                 LegendNative.SetTitle((CGLegendTitleItem*)m_native, pUnmanTitle);
-                StrMarsh.UnmanagedStringClear((void*)pUnmanTitle);
+                Module1.UnmanagedStringClear((void*)pUnmanTitle);
                 pUnmanTitle = null;
             }
         }

@@ -39,7 +39,7 @@ namespace RalteTec.GeoMap
 
             // The native call signals success with a positive result; zero or a negative value
             // both map to false.
-            if (RalteTec.GeoMap.Module1.CGGroupItemEnum_MoveTo_First((CGGroupItemEnum*)m_native) <= 0)
+            if (Module1.CGGroupItemEnum_MoveTo_First((CGGroupItemEnum*)m_native) <= 0)
             {
                 return false;
             }
@@ -58,7 +58,7 @@ namespace RalteTec.GeoMap
             }
 
             // As with MoveToFirst, only a positive native result counts as success.
-            if (RalteTec.GeoMap.Module1.CGGroupItemEnum_MoveTo_Last((CGGroupItemEnum*)m_native) <= 0)
+            if (Module1.CGGroupItemEnum_MoveTo_Last((CGGroupItemEnum*)m_native) <= 0)
             {
                 return false;
             }
@@ -79,7 +79,7 @@ namespace RalteTec.GeoMap
                 return null;
             }
             // Advances the native cursor and returns the item it lands on.
-            pGroupItem = RalteTec.GeoMap.Module1.CGGroupItemEnum_GetNext((CGGroupItemEnum*)m_native);
+            pGroupItem = Module1.CGGroupItemEnum_GetNext((CGGroupItemEnum*)m_native);
 
             return new LegendGroup(new System.IntPtr(pGroupItem));
         }
@@ -96,7 +96,7 @@ namespace RalteTec.GeoMap
                 return null;
             }
             // Steps the native cursor back one item and returns the item it lands on.
-            pGroupItem = RalteTec.GeoMap.Module1.CGGroupItemEnum_GetPrev((CGGroupItemEnum*)m_native);
+            pGroupItem = Module1.CGGroupItemEnum_GetPrev((CGGroupItemEnum*)m_native);
 
             return new LegendGroup(new System.IntPtr(pGroupItem));
         }

@@ -49,7 +49,7 @@ namespace RalteTec.GeoMap
             // A null argument leaves every native gap value unchanged.
             if ((GLegInfo*)m_native == null || newVal ==null)
                 return;
-            SByte* pSrcA = CommFunc.ManagedString2UnmanagedStringA(newVal.Reserved);
+            SByte* pSrcA = Module1.ManagedString2UnmanagedStringA(newVal.Reserved);
             // If the reserved text cannot be converted, none of the gap values are written. This
             // makes the update all or nothing.
             if (pSrcA == null) return;
@@ -60,9 +60,9 @@ namespace RalteTec.GeoMap
             ((GLegInfo*)m_native)->PatchHeight=newVal.PatchHeight;
             ((GLegInfo*)m_native)->PatchWidth=newVal.PatchWidth;
             // At most 64 bytes of the reserved text are copied.
-            RalteTec.GeoMap.CommFunc.strncpy(((GLegInfo*)m_native)->GapReserved, pSrcA, 64);
+            Module1.strncpy(((GLegInfo*)m_native)->GapReserved, pSrcA, 64);
             // The temporary ANSI copy is freed at once and must not be kept.
-            CommFunc.DeleteArray(pSrcA);
+            Module1.DeleteArray(pSrcA);
             pSrcA = null;
         }
         public double GapTitleLayertitle
@@ -156,11 +156,11 @@ namespace RalteTec.GeoMap
                 // A null or empty value leaves the native text unchanged.
                 if ((GLegInfo*)m_native == null || string.IsNullOrEmpty(value))
                     return;
-                System.SByte* pSrcA = CommFunc.ManagedString2UnmanagedStringA(value);
+                System.SByte* pSrcA = Module1.ManagedString2UnmanagedStringA(value);
                 if (pSrcA == null) return;
                 // At most 64 bytes are copied, so longer text is cut short.
-                RalteTec.GeoMap.CommFunc.strncpy(((GLegInfo*)m_native)->Reserved, pSrcA, 64);
-                CommFunc.DeleteArray(pSrcA);
+                Module1.strncpy(((GLegInfo*)m_native)->Reserved, pSrcA, 64);
+                Module1.DeleteArray(pSrcA);
                 pSrcA = null;
             }
         }
@@ -208,7 +208,7 @@ internal unsafe class NativeLegendInfo : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            RalteTec.GeoMap.CommFunc.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -243,7 +243,7 @@ internal unsafe class NativeLegendInfo : IDisposable
             {
                 // Attaching a different pointer deletes the current one first, whatever the free
                 // flag says.
-                RalteTec.GeoMap.CommFunc.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }

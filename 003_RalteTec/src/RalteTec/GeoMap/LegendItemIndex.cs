@@ -131,7 +131,7 @@ internal unsafe class NativeLegendItemIndex : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            RalteTec.GeoMap.CommFunc.delete(_ptr);
+            Module1.delete(_ptr);
             // Nulling the pointer after delete makes a second Dispose do nothing.
             _ptr = null;
         }
@@ -175,7 +175,7 @@ internal unsafe class NativeLegendItemIndex : IDisposable
             if (_ptr != t)
             {
                 // The old pointer is deleted here whatever the free flag says.
-                RalteTec.GeoMap.CommFunc.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }

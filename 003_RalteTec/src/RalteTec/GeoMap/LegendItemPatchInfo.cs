@@ -52,11 +52,11 @@ namespace RalteTec.GeoMap
                 // A null or empty value leaves the native text unchanged.
                 if ((GLegItemPatchInfo*)m_native == null || string.IsNullOrEmpty(value))
                     return;
-                System.SByte* pSrcA = CommFunc.ManagedString2UnmanagedStringA(value);
+                System.SByte* pSrcA = Module1.ManagedString2UnmanagedStringA(value);
                 if (pSrcA == null) return;
                 // At most 64 bytes are copied into the native buffer.
-                RalteTec.GeoMap.CommFunc.strncpy(((GLegItemPatchInfo*)m_native)->Reserved, pSrcA, 64);
-                CommFunc.DeleteArray(pSrcA);
+                Module1.strncpy(((GLegItemPatchInfo*)m_native)->Reserved, pSrcA, 64);
+                Module1.DeleteArray(pSrcA);
                 pSrcA = null;
             }
         }
@@ -104,7 +104,7 @@ internal unsafe class NativeLegendItemPatchInfo : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            RalteTec.GeoMap.CommFunc.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -138,7 +138,7 @@ internal unsafe class NativeLegendItemPatchInfo : IDisposable
             if (_ptr != t)
             {
                 // The previous pointer is deleted whatever the free flag says.
-                RalteTec.GeoMap.CommFunc.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }

@@ -194,7 +194,7 @@ namespace RalteTec.GeoMap
 							// The unmanaged string is allocated here and freed with MapFree right
 							// after MapSetName. The two calls must stay paired, or the buffer
 							// leaks.
-							tmpname = UnmanagedData.ManagedString2UnmanagedStringA(value);
+							tmpname = Module1.ManagedString2UnmanagedStringA(value);
 							if (tmpname == null)
 							{
 							}
@@ -284,7 +284,7 @@ namespace RalteTec.GeoMap
 						else
 						{
 							// Same allocate, set and free pairing as the Name setter.
-							tmpdesc = UnmanagedData.ManagedString2UnmanagedStringA(value);
+							tmpdesc = Module1.ManagedString2UnmanagedStringA(value);
 							if (tmpdesc == null)
 							{
 							}
@@ -1497,7 +1497,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						tmpname = UnmanagedData.ManagedString2UnmanagedStringA(name);
+						tmpname = Module1.ManagedString2UnmanagedStringA(name);
 						if (tmpname == null)
 						{
 							value = -1;

@@ -106,7 +106,7 @@ namespace RalteTec.GeoMap
                         return null;
                     }
 
-                    return Jolt.UnManagedString2ManagedStringA(m_ptNative->GetMapName());
+                    return Module1.UnManagedString2ManagedStringA(m_ptNative->GetMapName());
                 }
             }
         }

@@ -34,7 +34,7 @@ namespace RalteTec.GeoMap
         public unsafe MapGrid()
         {
             // A native grid created here, so m_isFree is true and this object owns it.
-            m_native = RalteTecModule.NewMapGrid();
+            m_native = Module1.NewMapGrid();
             m_isFree = true;
         }
 
@@ -107,14 +107,14 @@ namespace RalteTec.GeoMap
                 // through to the native side.
                 if (m_native == null)
                     return 0;
-                Int32 scale = RalteTecModule.GetGridScale(m_native);
+                Int32 scale = Module1.GetGridScale(m_native);
                 return scale;
             }
             set
             {
                 if (m_native == null)
                     return;
-                RalteTecModule.SetGridScale(m_native, value);
+                Module1.SetGridScale(m_native, value);
                 return;
             }
         }
@@ -130,10 +130,10 @@ namespace RalteTec.GeoMap
                 return null;
             // A fresh native style is allocated and the grid's style is copied into it. The copy
             // is independent of the grid, and the returned GridStyle is handed the new pointer.
-            CGGridStyle* pGridStyle = RalteTecModule.NewGridStyle();            //new：新建指针
+            CGGridStyle* pGridStyle = Module1.NewGridStyle();            //new：新建指针
             // This step must come after the allocation. Returning before the copy would hand out
             // an uninitialized style.
-            RalteTecModule.GetGridStyle(m_native, pGridStyle);        //old：把CGGridStyle对象拷贝过来
+            Module1.GetGridStyle(m_native, pGridStyle);        //old：把CGGridStyle对象拷贝过来
 
             IntPtr handle = new IntPtr(pGridStyle);
             return new GridStyle(handle);

@@ -26,7 +26,7 @@ namespace RalteTec.GeoMap
                 // registration throws, the listener is never pinned by this constructor.
                 this.RegisterLayerCallback();
 				// Marks the native listener as not deletable while this wrapper owns it.
-				RalteTec.GeoMap.NativeMethods.GListener_setForbidDelete(m_listener, true);
+				Module1.GListener_setForbidDelete(m_listener, true);
 				bSuccess = true;
             }
             finally
@@ -49,11 +49,11 @@ namespace RalteTec.GeoMap
         {
             // The observer is only registered while at least one PropertyChanged handler exists,
             // so removal is skipped when the list is empty, matching the add/remove accessors.
-            if (m_native != null && m_listener != null && RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener) && null != m_PropertyChanged)
+            if (m_native != null && m_listener != null && Module1.GListener_isProValid(this.m_listener) && null != m_PropertyChanged)
             {
                 // The observer list sits 12 bytes into the native object; this offset must match
                 // the one used in the event accessors or removal targets the wrong memory.
-                NativeMethods.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.LayerPropertyChanged);
+                Module1.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.LayerPropertyChanged);
             }
             // The handle is freed only after the observer is removed, so native code cannot call
             // back through a delegate that is about to be collected.
@@ -117,11 +117,11 @@ namespace RalteTec.GeoMap
             {
                 // The native observer is registered once, on the first handler; later handlers
                 // only join the managed delegate list.
-                if ((null == this.m_PropertyChanged) && (null != m_listener) && RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                if ((null == this.m_PropertyChanged) && (null != m_listener) && Module1.GListener_isProValid(this.m_listener))
 				{
 					// Same 12-byte offset into the native object as in __OnFinalize and the remove
 					// accessor.
-					NativeMethods.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.LayerPropertyChanged);
+					Module1.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.LayerPropertyChanged);
 				}
                 m_PropertyChanged += value;
             }
@@ -130,9 +130,9 @@ namespace RalteTec.GeoMap
                 // The handler is removed first so the null check below sees whether this was the
                 // last one; only then is the native observer detached.
                 m_PropertyChanged -= value;
-                if ((null == this.m_PropertyChanged) && (null != m_listener) && RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                if ((null == this.m_PropertyChanged) && (null != m_listener) && Module1.GListener_isProValid(this.m_listener))
                 {
-					NativeMethods.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.LayerPropertyChanged);
+					Module1.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.LayerPropertyChanged);
                 }
             }
         }
@@ -172,7 +172,7 @@ namespace RalteTec.GeoMap
             }
 			unsafe
 			{
-				NativeMethods.GListener_SetEventCallback(m_listener, functionPointerForDelegate.ToPointer(), EventType.LayerPropertyChanged);
+				Module1.GListener_SetEventCallback(m_listener, functionPointerForDelegate.ToPointer(), EventType.LayerPropertyChanged);
 			}
 			return true;
         }
@@ -212,7 +212,7 @@ namespace RalteTec.GeoMap
 			{
 				result = false;
 			}
-			else if (!RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+			else if (!Module1.GListener_isProValid(this.m_listener))
 			{
 				result = false;
 			}

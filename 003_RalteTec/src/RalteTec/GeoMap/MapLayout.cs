@@ -32,10 +32,10 @@ namespace RalteTec.GeoMap
 				{
 					// The returned native string is only read and copied into a managed string
 					// here; it is never freed on this side.
-					sbyte* sTitle  = API.CSXAPI.SimpleLegendGetTitle(m_nativeex);
+					sbyte* sTitle  = Module1.SimpleLegendGetTitle(m_nativeex);
 					if( sTitle != null )
 					{
-						sRet = API.CSXAPI.UnManagedString2ManagedStringA(sTitle);
+						sRet = Module1.UnManagedString2ManagedStringA(sTitle);
 					}
 					else
 					{
@@ -51,11 +51,11 @@ namespace RalteTec.GeoMap
 					// The converted ANSI copy is freed right after the native setter returns. If
 					// conversion yields null, the title is left unchanged instead of being set to
 					// an empty value.
-					sbyte* sTitle = API.CSXAPI.ManagedString2UnmanagedStringA( value );
+					sbyte* sTitle = Module1.ManagedString2UnmanagedStringA( value );
 					if( sTitle != null )
 					{
-						API.CSXAPI.SimpleLegendSetTitle(m_nativeex,sTitle);
-						API.Win32API.FreeMemory(sTitle);
+						Module1.SimpleLegendSetTitle(m_nativeex,sTitle);
+						Module1.FreeMemory(sTitle);
                         sTitle = null;
 					}
 				}
@@ -75,12 +75,12 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return 0;
 
-			sbyte* pLabel = API.CSXAPI.ManagedString2UnmanagedStringA(label);
-			int nRet = API.CSXAPI.SimpleLegendAddItem(m_nativeex,pLabel,color,border );
+			sbyte* pLabel = Module1.ManagedString2UnmanagedStringA(label);
+			int nRet = Module1.SimpleLegendAddItem(m_nativeex,pLabel,color,border );
 			
 			if( pLabel != null )
 			{
-				API.Win32API.FreeMemory(pLabel);
+				Module1.FreeMemory(pLabel);
                 pLabel = null;
 			}
 			return nRet;
@@ -91,7 +91,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return 0;
 
-			return API.CSXAPI.SimpleLegendGetNum(m_nativeex);
+			return Module1.SimpleLegendGetNum(m_nativeex);
 		}
 
 		[return: MarshalAs (UnmanagedType.U1)]
@@ -100,7 +100,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return false;
 
-			int nRet = API.CSXAPI.SimpleLegendClearItems(m_nativeex);
+			int nRet = Module1.SimpleLegendClearItems(m_nativeex);
 			// Native calls report success as a positive int. This maps 0 and negative results to
 			// false.
 			return nRet>0 ? true:false;
@@ -114,7 +114,7 @@ namespace RalteTec.GeoMap
 
 			// num selects a legend item. The index is passed through without a range check, so
 			// bounds handling is left to native code.
-			int nRet = API.CSXAPI.SimpleLegendSetBlockWidth(m_nativeex,num,width );
+			int nRet = Module1.SimpleLegendSetBlockWidth(m_nativeex,num,width );
 			return nRet>0 ? true:false;
 		}
 
@@ -123,7 +123,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return 0;
 
-			return API.CSXAPI.SimpleLegendGetBlockWidth(m_nativeex,num);
+			return Module1.SimpleLegendGetBlockWidth(m_nativeex,num);
 		}
 
 		[return: MarshalAs (UnmanagedType.U1)]
@@ -132,7 +132,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return false;
 
-			int nRet = API.CSXAPI.SimpleLegendSetBlockHeight(m_nativeex,num,height );
+			int nRet = Module1.SimpleLegendSetBlockHeight(m_nativeex,num,height );
 			return nRet>0 ? true:false;
 		}
 
@@ -141,7 +141,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return 0;
 
-			return API.CSXAPI.SimpleLegendGetBlockHeight(m_nativeex,num );
+			return Module1.SimpleLegendGetBlockHeight(m_nativeex,num );
 		}
 
 		[return: MarshalAs (UnmanagedType.U1)]
@@ -150,7 +150,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return false;
 
-			int nRet = API.CSXAPI.SimpleLegendSetLimitColumns(m_nativeex,columns );
+			int nRet = Module1.SimpleLegendSetLimitColumns(m_nativeex,columns );
 			return nRet > 0 ? true:false;
 		}
 
@@ -160,7 +160,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return false;
 
-			int nRet = API.CSXAPI.SimpleLegendSetLimitWidth(m_nativeex, width );
+			int nRet = Module1.SimpleLegendSetLimitWidth(m_nativeex, width );
 			return nRet>0 ? true:false;
 		}
 
@@ -170,7 +170,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return false;
 
-			int nRet = API.CSXAPI.SimpleLegendSetLimitHeight(m_nativeex, height);
+			int nRet = Module1.SimpleLegendSetLimitHeight(m_nativeex, height);
 			return nRet>0 ? true:false;
 		}
 
@@ -237,14 +237,14 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            sbyte* pUrl = API.CSXAPI.ManagedString2UnmanagedStringA(url);
+            sbyte* pUrl = Module1.ManagedString2UnmanagedStringA(url);
             // The buffer is freed after the call, so the native side must not keep the pointer
             // beyond this call.
-            int nRet = API.CSXAPI.GISDataAddData(m_nativeex, pUrl);
+            int nRet = Module1.GISDataAddData(m_nativeex, pUrl);
 
             if (pUrl != null)
             {
-                API.Win32API.FreeMemory(pUrl);
+                Module1.FreeMemory(pUrl);
                 pUrl = null;
             }
             return nRet > 0 ? true : false;
@@ -256,7 +256,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return false;
 
-            int nRet = API.CSXAPI.GISDataClearDatas(m_nativeex);
+            int nRet = Module1.GISDataClearDatas(m_nativeex);
             return nRet > 0 ? true : false;
         }
 
@@ -266,7 +266,7 @@ namespace RalteTec.GeoMap
             if( m_nativeex == null )
                 return false;
 
-            int nRet = API.CSXAPI.GISDataSetSize(m_nativeex,width,height );
+            int nRet = Module1.GISDataSetSize(m_nativeex,width,height );
             return nRet>0 ? true:false;
         }
 
@@ -524,7 +524,7 @@ namespace RalteTec.GeoMap
             if (m_nativeex == null)
                 return 0;
 
-            return API.CSXAPI.ShapeTriangleSetType(m_nativeex,type);
+            return Module1.ShapeTriangleSetType(m_nativeex,type);
         }
 
         public unsafe sbyte GetTriangleType()
@@ -533,7 +533,7 @@ namespace RalteTec.GeoMap
                 return 0;
 
             // With no native triangle this returns type 0, which looks the same as a real type 0.
-            return API.CSXAPI.ShapeTriangleGetType(m_nativeex);
+            return Module1.ShapeTriangleGetType(m_nativeex);
         }
         #endregion
     }
@@ -645,10 +645,10 @@ namespace RalteTec.GeoMap
 				{
 					// The grade legend title is read-only borrowed memory. It is copied and not
 					// freed here.
-					sbyte* sTitle  = API.CSXAPI.GradeLegendGetTitle(m_nativeex);
+					sbyte* sTitle  = Module1.GradeLegendGetTitle(m_nativeex);
 					if( sTitle != null )
 					{
-						sRet = API.CSXAPI.UnManagedString2ManagedStringA(sTitle);
+						sRet = Module1.UnManagedString2ManagedStringA(sTitle);
 					}
 					else
 					{
@@ -664,11 +664,11 @@ namespace RalteTec.GeoMap
 				{
 					// A null conversion result skips the native call, so a failed conversion keeps
 					// the old title.
-					sbyte* sTitle = API.CSXAPI.ManagedString2UnmanagedStringA( value );
+					sbyte* sTitle = Module1.ManagedString2UnmanagedStringA( value );
 					if( sTitle != null )
 					{
-						API.CSXAPI.GradeLegendSetTitle(m_nativeex,sTitle);
-						API.Win32API.FreeMemory (sTitle);
+						Module1.GradeLegendSetTitle(m_nativeex,sTitle);
+						Module1.FreeMemory (sTitle);
                         sTitle = null;
 					}
 				}
@@ -684,11 +684,11 @@ namespace RalteTec.GeoMap
 				if( m_nativeex != null )
 				{
 					// The local is named sTitle but holds the unit string.
-					sbyte* sTitle  = API.CSXAPI.GradeLegendGetUnit(m_nativeex);
+					sbyte* sTitle  = Module1.GradeLegendGetUnit(m_nativeex);
 
 					if( sTitle != null )
 					{
-						sRet = API.CSXAPI.UnManagedString2ManagedStringA(sTitle);
+						sRet = Module1.UnManagedString2ManagedStringA(sTitle);
 					}
 					else
 					{
@@ -703,11 +703,11 @@ namespace RalteTec.GeoMap
 				{
 					// Same pattern as Title: convert, set, then free the temporary ANSI buffer
 					// straight away.
-					sbyte* sTitle = API.CSXAPI.ManagedString2UnmanagedStringA( value );
+					sbyte* sTitle = Module1.ManagedString2UnmanagedStringA( value );
 					if( sTitle != null )
 					{
-						API.CSXAPI.GradeLegendSetUnit(m_nativeex,sTitle);
-						API.Win32API.FreeMemory (sTitle);
+						Module1.GradeLegendSetUnit(m_nativeex,sTitle);
+						Module1.FreeMemory (sTitle);
                         sTitle = null;
 					}
 				}
@@ -721,7 +721,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return;
 
-			API.CSXAPI.GradeLegendClearItems(m_nativeex);
+			Module1.GradeLegendClearItems(m_nativeex);
 		}
 		#endregion // public method
 
@@ -775,13 +775,13 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return false;
 
-			sbyte* sName = API.CSXAPI.ManagedString2UnmanagedStringA (name);
+			sbyte* sName = Module1.ManagedString2UnmanagedStringA (name);
 			// Removes the child decoration with this name. Returns true only when the native
 			// result is positive.
-			int nRet = API.CSXAPI.CompoundRemove(m_nativeex,sName );
+			int nRet = Module1.CompoundRemove(m_nativeex,sName );
 			if( sName != null )
 			{
-				API.Win32API.FreeMemory(sName);
+				Module1.FreeMemory(sName);
                 sName = null;
 			}
 			return nRet>0?true:false;
@@ -792,7 +792,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return;
 
-			API.CSXAPI.CompoundRemoveAll(m_nativeex );
+			Module1.CompoundRemoveAll(m_nativeex );
 		}
 
 		public unsafe int Num
@@ -802,7 +802,7 @@ namespace RalteTec.GeoMap
 				int nRet = 0;
 				if( m_nativeex != null )
 				{
-					nRet = API.CSXAPI.CompoundGetNum(m_nativeex);
+					nRet = Module1.CompoundGetNum(m_nativeex);
 				}
 				return nRet;
 			}
@@ -823,19 +823,19 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return 0;
 
-			sbyte* sName = API.CSXAPI.ManagedString2UnmanagedStringA (name);
+			sbyte* sName = Module1.ManagedString2UnmanagedStringA (name);
 
-			sbyte* sXi = API.CSXAPI.ManagedString2UnmanagedStringA(xref1);
-			sbyte* sXj = API.CSXAPI.ManagedString2UnmanagedStringA(xdot1);
-			sbyte* sXiRef = API.CSXAPI.ManagedString2UnmanagedStringA(xref2);
-			sbyte* sXjRef = API.CSXAPI.ManagedString2UnmanagedStringA(xdot2);
+			sbyte* sXi = Module1.ManagedString2UnmanagedStringA(xref1);
+			sbyte* sXj = Module1.ManagedString2UnmanagedStringA(xdot1);
+			sbyte* sXiRef = Module1.ManagedString2UnmanagedStringA(xref2);
+			sbyte* sXjRef = Module1.ManagedString2UnmanagedStringA(xdot2);
 
-			sbyte* sYi = API.CSXAPI.ManagedString2UnmanagedStringA(yref1);
-			sbyte* sYj = API.CSXAPI.ManagedString2UnmanagedStringA(ydot1);
-			sbyte* sYiRef = API.CSXAPI.ManagedString2UnmanagedStringA(yref2);
-			sbyte* sYjRef = API.CSXAPI.ManagedString2UnmanagedStringA(ydot2);
+			sbyte* sYi = Module1.ManagedString2UnmanagedStringA(yref1);
+			sbyte* sYj = Module1.ManagedString2UnmanagedStringA(ydot1);
+			sbyte* sYiRef = Module1.ManagedString2UnmanagedStringA(yref2);
+			sbyte* sYjRef = Module1.ManagedString2UnmanagedStringA(ydot2);
 			
-			int nRet = API.CSXAPI.CompoundSetLocation(m_nativeex,
+			int nRet = Module1.CompoundSetLocation(m_nativeex,
 				sName,px,py,
 				sXi,sXj,sXiRef,sXjRef,pxref,dx,
 				sYi,sYj,sYiRef,sYjRef,pyref,dy,(sbyte)angle );
@@ -844,39 +844,39 @@ namespace RalteTec.GeoMap
 			// only its own free.
 			if( sName != null )
 			{
-				API.Win32API.FreeMemory (sName);
+				Module1.FreeMemory (sName);
                 sName = null;
 			}
 			if( sXi != null ){
-				API.Win32API.FreeMemory (sXi);
+				Module1.FreeMemory (sXi);
                 sXi = null;
 			}
 			if( sXj != null ){
-				API.Win32API.FreeMemory (sXj);
+				Module1.FreeMemory (sXj);
                 sXj = null;
 			}
 			if( sXiRef != null ){
-				API.Win32API.FreeMemory (sXiRef);
+				Module1.FreeMemory (sXiRef);
                 sXiRef = null;
 			}
 			if( sXjRef != null ){
-				API.Win32API.FreeMemory (sXjRef);
+				Module1.FreeMemory (sXjRef);
                 sXjRef = null;
 			}
 			if( sYi != null ){
-				API.Win32API.FreeMemory (sYi);
+				Module1.FreeMemory (sYi);
                 sYi = null;
 			}
 			if( sYj != null ){
-				API.Win32API.FreeMemory (sYj);
+				Module1.FreeMemory (sYj);
                 sYj = null;
 			}
 			if( sYiRef != null ){
-				API.Win32API.FreeMemory (sYiRef);
+				Module1.FreeMemory (sYiRef);
                 sYiRef = null;
 			}
 			if( sYjRef != null ){
-				API.Win32API.FreeMemory (sYjRef);
+				Module1.FreeMemory (sYjRef);
                 sYjRef = null;
 			}
 
@@ -892,7 +892,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return 0;
 
-			return API.CSXAPI.CompoundIsValid(m_nativeex);
+			return Module1.CompoundIsValid(m_nativeex);
 		}
 
 		public unsafe int Calculate()
@@ -900,7 +900,7 @@ namespace RalteTec.GeoMap
 			if( m_nativeex == null )
 				return 0;
 
-			return API.CSXAPI.CompoundCalculate(m_nativeex);
+			return Module1.CompoundCalculate(m_nativeex);
 		}
 		#endregion // public method
 
@@ -975,7 +975,7 @@ namespace RalteTec.GeoMap
 			{
 				if( m_native != null)
 				{
-					API.CSXAPI.DeleteMapDecoration (m_native,1u);
+					Module1.DeleteMapDecoration (m_native,1u);
 				}
 			}
 			m_native = null;
@@ -1014,11 +1014,11 @@ namespace RalteTec.GeoMap
 			if( m_native == null )
 				return false;
 
-			sbyte* sName = API.CSXAPI.ManagedString2UnmanagedStringA (name);
-			int nRet = API.CSXAPI.MapDecorationRemove(m_native,sName );
+			sbyte* sName = Module1.ManagedString2UnmanagedStringA (name);
+			int nRet = Module1.MapDecorationRemove(m_native,sName );
 			if( sName != null )
 			{
-				API.Win32API.FreeMemory(sName);
+				Module1.FreeMemory(sName);
                 sName = null;
 			}
 			return nRet>0?true:false;
@@ -1029,7 +1029,7 @@ namespace RalteTec.GeoMap
 			if( m_native == null )
 				return;
 
-			API.CSXAPI.MapDecorationRemoveAll(m_native );
+			Module1.MapDecorationRemoveAll(m_native );
 		}
 
 		public unsafe int Num
@@ -1039,7 +1039,7 @@ namespace RalteTec.GeoMap
 				int nRet = 0;
 				if( m_native != null )
 				{
-					nRet = API.CSXAPI.MapDecorationGetNum(m_native );
+					nRet = Module1.MapDecorationGetNum(m_native );
 				}
 				return nRet;
 			}
@@ -1059,58 +1059,58 @@ namespace RalteTec.GeoMap
 			if( m_native == null )
 				return 0;
 
-			sbyte* sName = API.CSXAPI.ManagedString2UnmanagedStringA (name);
+			sbyte* sName = Module1.ManagedString2UnmanagedStringA (name);
 
-			sbyte* sXi = API.CSXAPI.ManagedString2UnmanagedStringA(xref1);
-			sbyte* sXj = API.CSXAPI.ManagedString2UnmanagedStringA(xdot1);
-			sbyte* sXiRef = API.CSXAPI.ManagedString2UnmanagedStringA(xref2);
-			sbyte* sXjRef = API.CSXAPI.ManagedString2UnmanagedStringA(xdot2);
+			sbyte* sXi = Module1.ManagedString2UnmanagedStringA(xref1);
+			sbyte* sXj = Module1.ManagedString2UnmanagedStringA(xdot1);
+			sbyte* sXiRef = Module1.ManagedString2UnmanagedStringA(xref2);
+			sbyte* sXjRef = Module1.ManagedString2UnmanagedStringA(xdot2);
 
-			sbyte* sYi = API.CSXAPI.ManagedString2UnmanagedStringA(yref1);
-			sbyte* sYj = API.CSXAPI.ManagedString2UnmanagedStringA(ydot1);
-			sbyte* sYiRef = API.CSXAPI.ManagedString2UnmanagedStringA(yref2);
-			sbyte* sYjRef = API.CSXAPI.ManagedString2UnmanagedStringA(ydot2);
+			sbyte* sYi = Module1.ManagedString2UnmanagedStringA(yref1);
+			sbyte* sYj = Module1.ManagedString2UnmanagedStringA(ydot1);
+			sbyte* sYiRef = Module1.ManagedString2UnmanagedStringA(yref2);
+			sbyte* sYjRef = Module1.ManagedString2UnmanagedStringA(ydot2);
 			
-			int nRet = API.CSXAPI.MapDecorationSetLocation(m_native,
+			int nRet = Module1.MapDecorationSetLocation(m_native,
 				sName,px,py,
 				sXi,sXj,sXiRef,sXjRef,pxref,dx,
 				sYi,sYj,sYiRef,sYjRef,pyref,dy,(sbyte)angle );
 			
 			if( sName != null )
 			{
-				API.Win32API.FreeMemory (sName);
+				Module1.FreeMemory (sName);
                 sName = null;
 			}
 			if( sXi != null ){
-				API.Win32API.FreeMemory (sXi);
+				Module1.FreeMemory (sXi);
                 sXi = null;
 			}
 			if( sXj != null ){
-				API.Win32API.FreeMemory (sXj);
+				Module1.FreeMemory (sXj);
                 sXj = null;
 			}
 			if( sXiRef != null ){
-				API.Win32API.FreeMemory (sXiRef);
+				Module1.FreeMemory (sXiRef);
                 sXiRef = null;
 			}
 			if( sXjRef != null ){
-				API.Win32API.FreeMemory (sXjRef);
+				Module1.FreeMemory (sXjRef);
                 sXjRef = null;
 			}
 			if( sYi != null ){
-				API.Win32API.FreeMemory (sYi);
+				Module1.FreeMemory (sYi);
                 sYi = null;
 			}
 			if( sYj != null ){
-				API.Win32API.FreeMemory (sYj);
+				Module1.FreeMemory (sYj);
                 sYj = null;
 			}
 			if( sYiRef != null ){
-				API.Win32API.FreeMemory (sYiRef);
+				Module1.FreeMemory (sYiRef);
                 sYiRef = null;
 			}
 			if( sYjRef != null ){
-				API.Win32API.FreeMemory (sYjRef);
+				Module1.FreeMemory (sYjRef);
                 sYjRef = null;
 			}
 
@@ -1122,7 +1122,7 @@ namespace RalteTec.GeoMap
 			if( m_native == null )
 				return 0;
 
-			return API.CSXAPI.MapDecorationIsValid(m_native);
+			return Module1.MapDecorationIsValid(m_native);
 		}
 
 		public unsafe int Calculate()
@@ -1130,7 +1130,7 @@ namespace RalteTec.GeoMap
 			if( m_native == null )
 				return 0;
 
-			return API.CSXAPI.MapDecorationCalculate(m_native);
+			return Module1.MapDecorationCalculate(m_native);
 		}
 
 		#endregion // public method

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 
-using RalteTec.GeoDataBase.Events;
 
 namespace RalteTec.GeoMap
 {

@@ -22,12 +22,12 @@ namespace RalteTec.GeoMap
                     return 0;
                 // A listener that is no longer alive means the native maps object cannot be used,
                 // so the collection reports itself as empty.
-                if (!NativeMethods.IsListenerAlive(m_listener))
+                if (!Module1.IsListenerAlive(m_listener))
                     return 0;
                 CGMaps* maps = (CGMaps*)m_native;
                 if (maps == null)
                     return 0;
-                return NativeMethods.GetMapsCount(maps);
+                return Module1.GetMapsCount(maps);
             }
         }
 
@@ -37,25 +37,25 @@ namespace RalteTec.GeoMap
             // fails the range check in those cases.
             if (m_native == null || m_listener == null || index < 0 || index >= Count)
                 return false;
-            if (!NativeMethods.IsListenerAlive(m_listener))
+            if (!Module1.IsListenerAlive(m_listener))
                 return false;
             CGMaps* maps = (CGMaps*)m_native;
             if (maps == null)
                 return false;
             // A positive native result counts as success; zero or negative gives false.
-            return NativeMethods.RemoveMapAt(maps, index) > 0;
+            return Module1.RemoveMapAt(maps, index) > 0;
         }
 
         public unsafe Map GetMap(int index)
         {
             if (m_native == null || m_listener == null || index < 0 || index >= Count)
                 return null;
-            if (!NativeMethods.IsListenerAlive(m_listener))
+            if (!Module1.IsListenerAlive(m_listener))
                 return null;
             CGMaps* maps = (CGMaps*)m_native;
             if (maps == null)
                 return null;
-            CGMap* map = NativeMethods.GetMapAt(maps, index);
+            CGMap* map = Module1.GetMapAt(maps, index);
             if (map == null)
                 return null;
             // The new Map wraps the native pointer and gets this collection as its parent object.
@@ -87,7 +87,7 @@ namespace RalteTec.GeoMap
                 m_hDelegateHandleInsertMap = GCHandle.Alloc(insertHandler);
                 callback = Marshal.GetFunctionPointerForDelegate(insertHandler);
                 if (m_listener != null)
-                    NativeMethods.AddListenerCallback(m_listener, callback.ToPointer(), EventType.InsertMap);
+                    Module1.AddListenerCallback(m_listener, callback.ToPointer(), EventType.InsertMap);
             }
 
             DocumentItem.EventHandle removeHandler = new DocumentItem.EventHandle(OnRemoveMap);
@@ -98,7 +98,7 @@ namespace RalteTec.GeoMap
                 m_hDelegateHandleRemoveMap = GCHandle.Alloc(removeHandler);
                 callback = Marshal.GetFunctionPointerForDelegate(removeHandler);
                 if (m_listener != null)
-                    NativeMethods.AddListenerCallback(m_listener, callback.ToPointer(), EventType.RemoveMap);
+                    Module1.AddListenerCallback(m_listener, callback.ToPointer(), EventType.RemoveMap);
             }
 
             return true;

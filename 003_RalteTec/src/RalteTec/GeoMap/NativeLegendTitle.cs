@@ -27,7 +27,7 @@ internal unsafe class NativeLegendTitle : IDisposable
         // nothing.
         if (_bFree && _ptr != null)
         {
-            MapSDK.delete((void*)_ptr);
+            Module1.delete((void*)_ptr);
             _ptr = null;
         }
     }
@@ -77,7 +77,7 @@ internal unsafe class NativeLegendTitle : IDisposable
         {
             if (_ptr != t)
             {
-                MapSDK.delete((void*)_ptr);
+                Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
@@ -238,15 +238,15 @@ namespace RalteTec.GeoMap
                 {
                     return;
                 }
-                sbyte* pValue = MapSDK.ManagedString2UnmanagedStringA(value);
+                sbyte* pValue = Module1.ManagedString2UnmanagedStringA(value);
                 if (pValue == null)
                 {
                     return;
                 }
                 // At most 127 bytes are copied into the field at offset 2. If the source is that
                 // long, strncpy adds no terminator.
-                MapSDK.strncpy((sbyte*)((GLegTitleInfo*)m_native) + 2, pValue, 127);
-                MapSDK.Free(pValue);
+                Module1.strncpy((sbyte*)((GLegTitleInfo*)m_native) + 2, pValue, 127);
+                Module1.Free(pValue);
                 pValue = null;
             }
         }
@@ -316,15 +316,15 @@ namespace RalteTec.GeoMap
                 {
                     return;
                 }
-                sbyte* pValue = MapSDK.ManagedString2UnmanagedStringA(value);
+                sbyte* pValue = Module1.ManagedString2UnmanagedStringA(value);
                 if (pValue == null)
                 {
                     return;
                 }
-                MapSDK.strncpy((sbyte*)((GLegTitleInfo*)m_native) + 156, pValue, 64);
+                Module1.strncpy((sbyte*)((GLegTitleInfo*)m_native) + 156, pValue, 64);
                 if (pValue != null)
                 {
-                    MapSDK.Free(pValue);
+                    Module1.Free(pValue);
                     pValue = null;
                 }
             }

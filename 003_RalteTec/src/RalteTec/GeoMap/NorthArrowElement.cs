@@ -40,7 +40,7 @@ namespace RalteTec.GeoMap
             {
                 if (m_ptNative == null || m_listener == null)
                     return ElementType.Unknown;
-                if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+                if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                     return ElementType.Unknown;
 
                 return ElementType.NorthArrow;
@@ -56,21 +56,21 @@ namespace RalteTec.GeoMap
             {
                 if (m_ptNative == null || m_listener == null)
                     return 0.0;
-                if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+                if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                     return 0.0;
                 // Returns 0.0 when the element or module is unusable, which is indistinguishable
                 // from a real angle of zero.
-                double angle = RalteTecModule.GetNorthArrowElementAngle(m_ptNative);
+                double angle = Module1.GetNorthArrowElementAngle(m_ptNative);
                 return angle;
             }
             set
             {
                 if (m_ptNative == null || m_listener == null)
                     return;
-                if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+                if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                     return;
                 // The value is passed as-is. Values outside 0 to 360 are not normalised here.
-                RalteTecModule.SetNorthArrowElementAngle(m_ptNative, value);
+                Module1.SetNorthArrowElementAngle(m_ptNative, value);
                 return;
             }
         }

@@ -43,7 +43,7 @@ namespace RalteTec.GeoMap
             // The symbol is passed to the native setter by its handle pointer.
             pSymbol = symbol == null ? null : (GSymbol*)symbol.Handle.ToPointer();
             // A positive native result means the symbol, colour and angle were all applied.
-            nRet = RalteTec.GeoMap.Module1.CGNorthArrowStyle_SetInfo(m_nativeex, pSymbol, color, angle);
+            nRet = Module1.CGNorthArrowStyle_SetInfo(m_nativeex, pSymbol, color, angle);
 
             if (nRet > 0)
             {

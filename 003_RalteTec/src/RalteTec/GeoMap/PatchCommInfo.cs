@@ -132,13 +132,13 @@ namespace RalteTec.GeoMap
                 // A null or empty value leaves the native text as it was; it is not cleared.
                 if ((GLegPatchCommInfo*)m_native == null || string.IsNullOrEmpty(value))
                     return;
-                System.SByte* pSrcA = CommFunc.ManagedString2UnmanagedStringA(value);
+                System.SByte* pSrcA = Module1.ManagedString2UnmanagedStringA(value);
                 if (pSrcA == null) return;
                 // At most 64 bytes are copied into the native buffer, so longer text is cut at 64
                 // bytes.
-                RalteTec.GeoMap.CommFunc.strncpy(((GLegPatchCommInfo*)m_native)->Reserved, pSrcA, 64);
+                Module1.strncpy(((GLegPatchCommInfo*)m_native)->Reserved, pSrcA, 64);
                 // The temporary ANSI copy is freed right after copying and must not be kept.
-                CommFunc.DeleteArray(pSrcA);
+                Module1.DeleteArray(pSrcA);
                 pSrcA = null;
             }
         }

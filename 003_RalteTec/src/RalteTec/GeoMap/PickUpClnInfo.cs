@@ -28,7 +28,7 @@ namespace RalteTec.GeoMap
             {
                 // Released with the native delete; the pointer is cleared afterwards so a second
                 // Free does nothing.
-                NativeMethods.@delete(m_native);
+                Module1.@delete(m_native);
                 m_native = null;
             }
         }
@@ -98,16 +98,16 @@ namespace RalteTec.GeoMap
         {
             get
             {
-                String str = UnManagedString2ManagedString.UnManagedString2ManagedStringA(m_native->DefaultName);
+                String str = Module1.UnManagedString2ManagedStringA(m_native->DefaultName);
                 return str;
             }
             set
             {
                 if (value == null)
                     return;
-                sbyte* p = ManagedString2UnmanagedString.ManagedString2UnmanagedStringA(value);
+                sbyte* p = Module1.ManagedString2UnmanagedStringA(value);
                 // Copies at most 126 characters plus a terminator into the native field.
-                NativeMethods.lstrcpynA(m_native->DefaultName, p, 127);
+                Module1.lstrcpynA(m_native->DefaultName, p, 127);
                 Marshal.FreeCoTaskMem((IntPtr)p);
             }
         }
@@ -119,15 +119,15 @@ namespace RalteTec.GeoMap
         {
             get
             {
-                String str = UnManagedString2ManagedString.UnManagedString2ManagedStringA(m_native->DefaultDesc);
+                String str = Module1.UnManagedString2ManagedStringA(m_native->DefaultDesc);
                 return str;
             }
             set
             {
                 if (value == null)
                     return;
-                sbyte* p = ManagedString2UnmanagedString.ManagedString2UnmanagedStringA(value);
-                NativeMethods.lstrcpynA(m_native->DefaultDesc, p, 127);
+                sbyte* p = Module1.ManagedString2UnmanagedStringA(value);
+                Module1.lstrcpynA(m_native->DefaultDesc, p, 127);
                 Marshal.FreeCoTaskMem((IntPtr)p);
             }
         }

@@ -111,7 +111,7 @@ namespace RalteTec.GeoMap
                         return string.Empty;
                     }
 
-                    return Jolt.UnManagedString2ManagedStringA(m_ptNative->GetFilePath());
+                    return Module1.UnManagedString2ManagedStringA(m_ptNative->GetFilePath());
                 }
             }
             set
@@ -129,14 +129,14 @@ namespace RalteTec.GeoMap
                         return;
                     }
 
-                    sbyte* chrTemp = Jolt.ManagedString2UnmanagedStringA(value);
+                    sbyte* chrTemp = Module1.ManagedString2UnmanagedStringA(value);
                     if (null == chrTemp)
                     {
                         return;
                     }
                     m_ptNative->SetFilePath(chrTemp);
                     // Freed right after SetFilePath, so the native side must copy the path.
-                    Jolt.FreeUnManageMemory((void*)chrTemp);
+                    Module1.FreeUnManageMemory((void*)chrTemp);
                     chrTemp = null;
                 }
             }

@@ -32,7 +32,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.UnManagedString2ManagedStringA(RalteTec.GeoMap.PrinterNative.GetName( PrinterHandle.op_MemberSelection(m_native)));
+                    _retVal = Module1.UnManagedString2ManagedStringA(Module1.GetName( PrinterHandle.op_MemberSelection(m_native)));
                 }
                 return _retVal;
             }
@@ -43,13 +43,13 @@ namespace RalteTec.GeoMap
                 // value.
                 if (IntPtr.Zero != (IntPtr)((CGPrinter*) m_native) && null != value)
                 {
-                    s_strname = RalteTec.GeoMap.PrinterNative.ManagedString2UnmanagedStringA(value);
+                    s_strname = Module1.ManagedString2UnmanagedStringA(value);
                     if (s_strname != null)
                     {
-			             RalteTec.GeoMap.PrinterNative.SetName( PrinterHandle.op_MemberSelection(m_native), s_strname);
+			             Module1.SetName( PrinterHandle.op_MemberSelection(m_native), s_strname);
                          // The native copy is freed right after SetName, so the native side must
                          // not keep the pointer.
-                         RalteTec.GeoMap.PrinterNative.Free((void*)s_strname);
+                         Module1.Free((void*)s_strname);
                          s_strname = null;
                     }
                 }
@@ -66,7 +66,7 @@ namespace RalteTec.GeoMap
 		       }
 		       else
 		       {
-                     _retVal = RalteTec.GeoMap.PrinterNative.IsValid( PrinterHandle.op_MemberSelection(m_native));
+                     _retVal = Module1.IsValid( PrinterHandle.op_MemberSelection(m_native));
 		       }
 		       return _retVal;
             }
@@ -82,7 +82,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetCopyCount(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetCopyCount(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -92,7 +92,7 @@ namespace RalteTec.GeoMap
                 {
                     // The copy count is narrowed to Int16; values outside -32768 to 32767 wrap,
                     // e.g. 40000 becomes -25536.
-                    RalteTec.GeoMap.PrinterNative.SetCopyCount(PrinterHandle.op_MemberSelection(m_native), (Int16)value);
+                    Module1.SetCopyCount(PrinterHandle.op_MemberSelection(m_native), (Int16)value);
                 }
             }
         }
@@ -107,7 +107,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetPartialPrint(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetPartialPrint(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -115,7 +115,7 @@ namespace RalteTec.GeoMap
             {
                 if (IntPtr.Zero != (IntPtr)(CGPrinter*)  m_native)
                 {
-                    RalteTec.GeoMap.PrinterNative.SetPartialPrint(PrinterHandle.op_MemberSelection(m_native), value);
+                    Module1.SetPartialPrint(PrinterHandle.op_MemberSelection(m_native), value);
                 }
             }
         }
@@ -131,7 +131,7 @@ namespace RalteTec.GeoMap
                 }
 		        else
 		        {
-                     _retVal = RalteTec.GeoMap.PrinterNative.GetFromPage( PrinterHandle.op_MemberSelection(m_native));
+                     _retVal = Module1.GetFromPage( PrinterHandle.op_MemberSelection(m_native));
 		        }
 
                 return _retVal;
@@ -144,7 +144,7 @@ namespace RalteTec.GeoMap
                 {
                     // Page numbers are narrowed to Int16 as well, so pages above 32767 wrap to
                     // negative values.
-                    RalteTec.GeoMap.PrinterNative.SetFromPage(PrinterHandle.op_MemberSelection(m_native),  (Int16)value);
+                    Module1.SetFromPage(PrinterHandle.op_MemberSelection(m_native),  (Int16)value);
                 }
             }
         }
@@ -160,7 +160,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetToPage(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetToPage(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -168,7 +168,7 @@ namespace RalteTec.GeoMap
             {
                 if (IntPtr.Zero != (IntPtr)((CGPrinter*) m_native))
                 {
-                    RalteTec.GeoMap.PrinterNative.SetToPage(PrinterHandle.op_MemberSelection(m_native), (Int16)value);
+                    Module1.SetToPage(PrinterHandle.op_MemberSelection(m_native), (Int16)value);
                 }
             }
         }
@@ -180,13 +180,13 @@ namespace RalteTec.GeoMap
                 PageOrientation _retVal;
                 // Orientation reads as Unknown unless the printer is valid and reports at least
                 // one paper, so a printer with no papers never reaches GetOrientation.
-                if (IntPtr.Zero == (IntPtr)((CGPrinter*) m_native) || !RalteTec.GeoMap.PrinterNative.IsValid(PrinterHandle.op_MemberSelection(m_native)) || RalteTec.GeoMap.PrinterNative.GetPaperCount(PrinterHandle.op_MemberSelection(m_native)) == 0)
+                if (IntPtr.Zero == (IntPtr)((CGPrinter*) m_native) || !Module1.IsValid(PrinterHandle.op_MemberSelection(m_native)) || Module1.GetPaperCount(PrinterHandle.op_MemberSelection(m_native)) == 0)
                 {
                     _retVal = PageOrientation.Unknown;
                 }
                 else
                 {
-                    _retVal = (PageOrientation)RalteTec.GeoMap.PrinterNative.GetOrientation(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = (PageOrientation)Module1.GetOrientation(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -196,7 +196,7 @@ namespace RalteTec.GeoMap
                 {
                     // The managed PageOrientation is cast to the global native enum, so their
                     // numeric values must stay in step.
-                    RalteTec.GeoMap.PrinterNative.SetOrientation(PrinterHandle.op_MemberSelection(m_native), (global::PageOrientation) value);
+                    Module1.SetOrientation(PrinterHandle.op_MemberSelection(m_native), (global::PageOrientation) value);
                 }
             }
         }
@@ -212,7 +212,7 @@ namespace RalteTec.GeoMap
 		    }
 		    else
 		    {
-		         _tt0 = RalteTec.GeoMap.PrinterNative.SetPrintProperty(PrinterHandle.op_MemberSelection(m_native));
+		         _tt0 = Module1.SetPrintProperty(PrinterHandle.op_MemberSelection(m_native));
 			     if(_tt0 > 0)
 			     {
 				     _retVal = true;
@@ -234,7 +234,7 @@ namespace RalteTec.GeoMap
                 return "";
             }
 
-            _retVal = RalteTec.GeoMap.PrinterNative.GetState(PrinterHandle.op_MemberSelection(m_native));
+            _retVal = Module1.GetState(PrinterHandle.op_MemberSelection(m_native));
             // A null native state string is turned into an empty string instead of being
             // converted.
             if (_retVal == null)
@@ -243,7 +243,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                return RalteTec.GeoMap.PrinterNative.UnManagedString2ManagedStringA(_retVal);
+                return Module1.UnManagedString2ManagedStringA(_retVal);
             }
         } 
         public unsafe Int32 PaperCount
@@ -257,7 +257,7 @@ namespace RalteTec.GeoMap
                 }
 		        else
 		        {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetPaperCount(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetPaperCount(PrinterHandle.op_MemberSelection(m_native));
 		        }
                 return _retVal;
             }
@@ -275,7 +275,7 @@ namespace RalteTec.GeoMap
 		    }
 		    else
 		    {
-		         _tt0 = RalteTec.GeoMap.PrinterNative.GetPaperCount(PrinterHandle.op_MemberSelection(m_native));
+		         _tt0 = Module1.GetPaperCount(PrinterHandle.op_MemberSelection(m_native));
 			     // The index itself is not range-checked here; only a paper count of zero or less
 			     // is caught.
 			     if(_tt0 <= 0)
@@ -284,7 +284,7 @@ namespace RalteTec.GeoMap
 			     }
 			     else
 			     {
-				     _retVal = RalteTec.GeoMap.PrinterNative.UnManagedString2ManagedStringA(RalteTec.GeoMap.PrinterNative.GetPaperName( PrinterHandle.op_MemberSelection(m_native),  index));
+				     _retVal = Module1.UnManagedString2ManagedStringA(Module1.GetPaperName( PrinterHandle.op_MemberSelection(m_native),  index));
 			     }
 		    }
 		    return _retVal;
@@ -302,15 +302,15 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                s_strPaperName = RalteTec.GeoMap.PrinterNative.ManagedString2UnmanagedStringA(strPaperName);
+                s_strPaperName = Module1.ManagedString2UnmanagedStringA(strPaperName);
                 if (s_strPaperName == null)
                 {
                     _retVal = 0;
                 }
                 else
                 {
-                    Int32 index = RalteTec.GeoMap.PrinterNative.GetPaperIndex( PrinterHandle.op_MemberSelection(m_native), s_strPaperName);
-                    RalteTec.GeoMap.PrinterNative.Free((void*)s_strPaperName);
+                    Int32 index = Module1.GetPaperIndex( PrinterHandle.op_MemberSelection(m_native), s_strPaperName);
+                    Module1.Free((void*)s_strPaperName);
                     s_strPaperName = null;
                     _retVal = index;
                 }
@@ -329,7 +329,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                     _ti0 = RalteTec.GeoMap.PrinterNative.GetPaperCount(PrinterHandle.op_MemberSelection(m_native));
+                     _ti0 = Module1.GetPaperCount(PrinterHandle.op_MemberSelection(m_native));
                     // With no papers reported, CurPaper reads as 0 without asking the native side.
                     if (_ti0 <= 0)
                     {
@@ -337,7 +337,7 @@ namespace RalteTec.GeoMap
                     }
                     else
                     {
-                        _retVal = RalteTec.GeoMap.PrinterNative.GetCurPaper(PrinterHandle.op_MemberSelection(m_native));
+                        _retVal = Module1.GetCurPaper(PrinterHandle.op_MemberSelection(m_native));
                     }
                 }
                 return _retVal;
@@ -346,7 +346,7 @@ namespace RalteTec.GeoMap
             {
                 if (IntPtr.Zero != (IntPtr)((CGPrinter*) m_native))
                 {
-                    RalteTec.GeoMap.PrinterNative.SetCurPaper(PrinterHandle.op_MemberSelection(m_native), value);
+                    Module1.SetCurPaper(PrinterHandle.op_MemberSelection(m_native), value);
                 }
             }
         }
@@ -362,7 +362,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                     _retVal = RalteTec.GeoMap.PrinterNative.GetPaperSourceCount(PrinterHandle.op_MemberSelection(m_native));
+                     _retVal = Module1.GetPaperSourceCount(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -380,14 +380,14 @@ namespace RalteTec.GeoMap
 		    {
 		         // The guard checks the paper count, not the paper source count, so a printer with
 		         // papers but no sources still calls GetPaperSourceName.
-		         _tt0 = RalteTec.GeoMap.PrinterNative.GetPaperCount(PrinterHandle.op_MemberSelection(m_native));
+		         _tt0 = Module1.GetPaperCount(PrinterHandle.op_MemberSelection(m_native));
 			     if(_tt0 <= 0)
 			     {
 				     _retVal = null;
 			     }
 			     else
 			     {
-				     _retVal = RalteTec.GeoMap.PrinterNative.UnManagedString2ManagedStringA(RalteTec.GeoMap.PrinterNative.GetPaperSourceName( PrinterHandle.op_MemberSelection(m_native), index));
+				     _retVal = Module1.UnManagedString2ManagedStringA(Module1.GetPaperSourceName( PrinterHandle.op_MemberSelection(m_native), index));
 			     }
 		    }
 		    return _retVal;
@@ -403,15 +403,15 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                s_strPaperName = RalteTec.GeoMap.PrinterNative.ManagedString2UnmanagedStringA(strPaperName);
+                s_strPaperName = Module1.ManagedString2UnmanagedStringA(strPaperName);
                 if (s_strPaperName == null)
                 {
                     _retVal = 0;
                 }
                 else
                 {
-                    Int32 index = RalteTec.GeoMap.PrinterNative.GetPaperSourceIndex( PrinterHandle.op_MemberSelection(m_native), s_strPaperName);
-                    RalteTec.GeoMap.PrinterNative.Free((void*)s_strPaperName);
+                    Int32 index = Module1.GetPaperSourceIndex( PrinterHandle.op_MemberSelection(m_native), s_strPaperName);
+                    Module1.Free((void*)s_strPaperName);
                     s_strPaperName = null;
                     _retVal = index;
                 }
@@ -430,14 +430,14 @@ namespace RalteTec.GeoMap
                 }
 		        else
 		        {
-		             _ti0 = RalteTec.GeoMap.PrinterNative.GetPaperCount(PrinterHandle.op_MemberSelection(m_native));
+		             _ti0 = Module1.GetPaperCount(PrinterHandle.op_MemberSelection(m_native));
 			         if(_ti0 <= 0)
 			         {
 				         _retVal =  0;
 			         }
 			         else
 			         {
-				         _retVal =  RalteTec.GeoMap.PrinterNative.GetCurPaperSource(PrinterHandle.op_MemberSelection(m_native));
+				         _retVal =  Module1.GetCurPaperSource(PrinterHandle.op_MemberSelection(m_native));
 			         }
                 }
                 return _retVal;
@@ -446,7 +446,7 @@ namespace RalteTec.GeoMap
             {
                 if (IntPtr.Zero != (IntPtr)((CGPrinter*) m_native))
                 {
-                    RalteTec.GeoMap.PrinterNative.SetCurPaperSource(PrinterHandle.op_MemberSelection(m_native), value);
+                    Module1.SetCurPaperSource(PrinterHandle.op_MemberSelection(m_native), value);
                 }
             }
         }
@@ -462,7 +462,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetLeftMargin(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetLeftMargin(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -470,7 +470,7 @@ namespace RalteTec.GeoMap
             {
                 if (IntPtr.Zero != (IntPtr)((CGPrinter*) m_native))
                 {
-                    RalteTec.GeoMap.PrinterNative.SetLeftMargin(PrinterHandle.op_MemberSelection(m_native), value);
+                    Module1.SetLeftMargin(PrinterHandle.op_MemberSelection(m_native), value);
                 }
             }
         }
@@ -485,7 +485,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetTopMargin(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetTopMargin(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -493,7 +493,7 @@ namespace RalteTec.GeoMap
             {
                 if (IntPtr.Zero != (IntPtr)((CGPrinter*) m_native))
                 {
-                    RalteTec.GeoMap.PrinterNative.SetTopMargin(PrinterHandle.op_MemberSelection(m_native), value);
+                    Module1.SetTopMargin(PrinterHandle.op_MemberSelection(m_native), value);
                 }
             }
         }
@@ -508,7 +508,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetRightMargin(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetRightMargin(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -516,7 +516,7 @@ namespace RalteTec.GeoMap
             {
                 if (IntPtr.Zero != (IntPtr)((CGPrinter*) m_native))
                 {
-                    RalteTec.GeoMap.PrinterNative.SetRightMargin(PrinterHandle.op_MemberSelection(m_native), value);
+                    Module1.SetRightMargin(PrinterHandle.op_MemberSelection(m_native), value);
                 }
             }
         }
@@ -532,7 +532,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetBottomMargin(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetBottomMargin(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -540,7 +540,7 @@ namespace RalteTec.GeoMap
             {
                 if (IntPtr.Zero != (IntPtr)((CGPrinter*) m_native))
                 {
-                    RalteTec.GeoMap.PrinterNative.SetBottomMargin(PrinterHandle.op_MemberSelection(m_native), value);
+                    Module1.SetBottomMargin(PrinterHandle.op_MemberSelection(m_native), value);
                 }
             }
         }
@@ -555,7 +555,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetMinLeftMargin(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetMinLeftMargin(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -571,7 +571,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetMinTopMargin(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetMinTopMargin(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -587,7 +587,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetMinRightMargin(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetMinRightMargin(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -603,7 +603,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.PrinterNative.GetMinBottomMargin(PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetMinBottomMargin(PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -622,7 +622,7 @@ namespace RalteTec.GeoMap
                 {
                     // The device context belongs to the native printer; this returns the raw
                     // pointer and frees nothing.
-                    _retVal = (IntPtr) RalteTec.GeoMap.PrinterNative.GetPrintDC( PrinterHandle.op_MemberSelection(m_native));
+                    _retVal = (IntPtr) Module1.GetPrintDC( PrinterHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }            
@@ -689,7 +689,7 @@ namespace RalteTec.GeoMap
 
 				old = _ptr;
 				if( old != null) {
-					result = (void *) RalteTec.GeoMap.PrinterNative.Delete( old, 1u);
+					result = (void *) Module1.Delete( old, 1u);
 				}
 				else {
 				}
@@ -740,7 +740,7 @@ namespace RalteTec.GeoMap
                     {
                         // The old pointer is deleted even if _bFree is false, unlike
                         // ReleaseNative.
-                        result = (void *) RalteTec.GeoMap.PrinterNative.Delete(old, 1u);
+                        result = (void *) Module1.Delete(old, 1u);
                     }
                     else {
                     }

@@ -22,7 +22,7 @@ namespace RalteTec.GeoMap
             // call passes that null to the native engine.
             if (rasLayer != null && rasLayer.Handle.ToPointer() != null)
             {
-                m_native = RvsToolNative.NewNative((CGRasterLayer*)rasLayer.Handle.ToPointer());
+                m_native = Module1.NewNative((CGRasterLayer*)rasLayer.Handle.ToPointer());
             }
         }
 
@@ -38,7 +38,7 @@ namespace RalteTec.GeoMap
             CGRvsTool *native = m_native;
             if (native != null)
             {
-                RvsToolNative.DisposeNative(native);
+                Module1.DisposeNative(native);
             }
             m_native = null;
         }
@@ -49,47 +49,47 @@ namespace RalteTec.GeoMap
         /// <summary>
         /// 外扩节点
         /// </summary>
-        public unsafe bool GetConnerDots(double x, double y, [Out] ref SketchNode node)
+        public unsafe bool GetConnerDots(double x, double y, ref SketchNode node)
         {
             // Returns false without calling the native engine when node is null. A native result
             // above zero means success. The native engine fills the node it is given, and the ref
             // argument is never reassigned.
-            return node != null && 0 < RvsToolNative.GetConnerDots(m_native, x, y, node == null ? null : (CGSketchNode*)node.Handle.ToPointer());
+            return node != null && 0 < Module1.GetConnerDots(m_native, x, y, node == null ? null : (CGSketchNode*)node.Handle.ToPointer());
         }
 
         /// <summary>
         /// 单独顺坡
         /// </summary>
-        public unsafe bool GetOutEdgeDots(double x, double y, [Out] ref SketchNode node)
+        public unsafe bool GetOutEdgeDots(double x, double y, ref SketchNode node)
         {
-            return node != null && 0 < RvsToolNative.GetOutEdgeDots(m_native, x, y, node == null ? null : (CGSketchNode*)node.Handle.ToPointer());
+            return node != null && 0 < Module1.GetOutEdgeDots(m_native, x, y, node == null ? null : (CGSketchNode*)node.Handle.ToPointer());
         }
 
         /// <summary>
         /// 三级交点
         /// </summary>
-        public unsafe bool GetMidEdgeDots(double x, double y, [Out] ref SketchNode node)
+        public unsafe bool GetMidEdgeDots(double x, double y, ref SketchNode node)
         {
-            return node != null && 0 < RvsToolNative.GetMidEdgeDots(m_native, x, y, node == null ? null : (CGSketchNode*)node.Handle.ToPointer());
+            return node != null && 0 < Module1.GetMidEdgeDots(m_native, x, y, node == null ? null : (CGSketchNode*)node.Handle.ToPointer());
         }
 
         /// <summary>
         /// 化简
         /// </summary>
-        public unsafe bool GetRvsDots(double x, double y, [Out] ref SketchNode node)
+        public unsafe bool GetRvsDots(double x, double y, ref SketchNode node)
         {
-            return node != null && 0 < RvsToolNative.GetRvsDots(m_native, x, y, node == null ? null : (CGSketchNode*)node.Handle.ToPointer());
+            return node != null && 0 < Module1.GetRvsDots(m_native, x, y, node == null ? null : (CGSketchNode*)node.Handle.ToPointer());
         }
 
         /// <summary>
         /// 自动化简
         /// </summary>
-        public unsafe bool AutoRvs([Out] ref VectorLayer linLayer, GeomInfo geomInfo, double dMinLinLength)
+        public unsafe bool AutoRvs(ref VectorLayer linLayer, GeomInfo geomInfo, double dMinLinLength)
         {
             LinInfo li = geomInfo as LinInfo;
             // The native call happens only when geomInfo is a LinInfo; any other style returns
             // false. A null linLayer is passed to the native engine as a null pointer.
-            return li != null && 0 < RvsToolNative.AutoRvs(m_native, linLayer == null ? null : (CGSFeatureLayer*)linLayer.Handle.ToPointer(), li == null ? null : (LINSTYLE_INFOstruct*)li.Handle.ToPointer(), dMinLinLength, 0);
+            return li != null && 0 < Module1.AutoRvs(m_native, linLayer == null ? null : (CGSFeatureLayer*)linLayer.Handle.ToPointer(), li == null ? null : (LINSTYLE_INFOstruct*)li.Handle.ToPointer(), dMinLinLength, 0);
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace RalteTec.GeoMap
         /// </summary>
         public unsafe bool SetOpposite(bool bOpt)
         {
-            return 0 < RvsToolNative.SetOpposite(m_native, bOpt ? 1 : 0);
+            return 0 < Module1.SetOpposite(m_native, bOpt ? 1 : 0);
         }
 
         /// <summary>
@@ -105,7 +105,7 @@ namespace RalteTec.GeoMap
         /// </summary>
         public unsafe bool SetReduceRadius(double dRadius)
         {
-            return 0 < RvsToolNative.SetReduceRadius(m_native, dRadius);
+            return 0 < Module1.SetReduceRadius(m_native, dRadius);
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace RalteTec.GeoMap
         /// </summary>
         public unsafe bool SetSetp(double dstep)
         {
-            return 0 < RvsToolNative.SetSetp(m_native, dstep);
+            return 0 < Module1.SetSetp(m_native, dstep);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace RalteTec.GeoMap
         public unsafe void Close()
         {
             // This does not free the native object. Only Dispose releases it.
-            RvsToolNative.Close(m_native);
+            Module1.Close(m_native);
         }
 
         /// <summary>

@@ -60,7 +60,7 @@ namespace RalteTec.GeoMap
                 return false;
             // The managed string is converted to a native ANSI buffer that has to be released with
             // CS_free once the native call returns.
-            sbyte* strTmp = GeoGlobal.ManagedString2UnmanagedStringA(strName);
+            sbyte* strTmp = Module1.ManagedString2UnmanagedStringA(strName);
             int iRet = CPPGeoMap.CGSRSItem_SetName(m_native, strTmp);
             // The buffer is freed before iRet is read, so the native side must not keep the
             // pointer after SetName returns.
@@ -86,7 +86,7 @@ namespace RalteTec.GeoMap
 
             // The native buffer is not freed here, unlike the buffers this class allocates for
             // input strings.
-            return GeoGlobal.UnManagedString2ManagedStringA(pszValue);
+            return Module1.UnManagedString2ManagedStringA(pszValue);
         }
         //=====================================================
         /// <summary>
@@ -127,7 +127,7 @@ namespace RalteTec.GeoMap
                 return false;
             // The XML text crosses to native code as an ANSI buffer, so characters outside the
             // active code page may not survive the trip.
-            sbyte* strTmp = GeoGlobal.ManagedString2UnmanagedStringA(strXML);
+            sbyte* strTmp = Module1.ManagedString2UnmanagedStringA(strXML);
             int iRet = CPPGeoMap.CGSRSItem_FromXML(m_native, strTmp);
             // The buffer is released as soon as parsing returns, whatever the result of the parse.
             if (strTmp != null) { CPPGeoMap.CS_free(strTmp); strTmp = null; }
@@ -147,7 +147,7 @@ namespace RalteTec.GeoMap
             if (pszValue == null)
                 return String.Empty;
 
-            return GeoGlobal.UnManagedString2ManagedStringA(pszValue);
+            return Module1.UnManagedString2ManagedStringA(pszValue);
         }
         //=====================================================
         /// <summary>

@@ -50,7 +50,7 @@ namespace RalteTec.GeoMap
         {
             if (m_native == null)
                 return false;
-            sbyte* strTmp = GeoGlobal.ManagedString2UnmanagedStringA(strPathName);
+            sbyte* strTmp = Module1.ManagedString2UnmanagedStringA(strPathName);
             // Open returns success only for a positive native code, and the path buffer is freed
             // right after the call.
             int iRet = CPPGeoMap.CGSRSManager_Open(m_native, strTmp);
@@ -143,7 +143,7 @@ namespace RalteTec.GeoMap
             if (m_native == null || strURL == null)
                 return null;
 
-            sbyte* strTmp = GeoGlobal.ManagedString2UnmanagedStringA(strURL);
+            sbyte* strTmp = Module1.ManagedString2UnmanagedStringA(strURL);
             // A URL such as /group0/group00/item is resolved by native code, with each /
             // separating group levels.
             CGSRSItem* pItemHandle = CPPGeoMap.CGSRSManager_GetItemByURL(m_native, strTmp);

@@ -226,7 +226,7 @@ namespace RalteTec.GeoMap
             {
                 if (m_ptNative == null || m_listener == null)
                     return ElementType.Unknown;
-                if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+                if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                     return ElementType.Unknown;
 
                 return ElementType.ScaleBar;
@@ -241,7 +241,7 @@ namespace RalteTec.GeoMap
             get
             {
                 if (m_ptNative != null)
-                    return RalteTecModule.GetScaleBarScale(m_ptNative);
+                    return Module1.GetScaleBarScale(m_ptNative);
                 return 0;
             }
             set
@@ -250,7 +250,7 @@ namespace RalteTec.GeoMap
                 // TableElement members, it makes no module validity check here.
                 if (m_ptNative != null)
                 {
-                    RalteTecModule.SetScaleBarScale(m_ptNative, value);
+                    Module1.SetScaleBarScale(m_ptNative, value);
                 }
             }
         }
@@ -264,7 +264,7 @@ namespace RalteTec.GeoMap
             get
             {
                 if (m_ptNative != null)
-                    return RalteTecModule.GetScaleBarAdjustMode(m_ptNative);
+                    return Module1.GetScaleBarAdjustMode(m_ptNative);
                 return 0;
             }
             set
@@ -273,7 +273,7 @@ namespace RalteTec.GeoMap
                 {
                     // The value is narrowed to sbyte, so only the low byte reaches the native
                     // side. For example, 300 becomes 44.
-                    RalteTecModule.SetScaleBarAdjustMode(m_ptNative, (sbyte)value);
+                    Module1.SetScaleBarAdjustMode(m_ptNative, (sbyte)value);
                 }
             }
         }

@@ -19,7 +19,7 @@ namespace RalteTec.GeoMap
         {
           return IntPtr.Zero;
         }
-        return new IntPtr(NativeMethods.ScreenDisplay_GetHWnd(m_ptNative));
+        return new IntPtr(Module1.ScreenDisplay_GetHWnd(m_ptNative));
       }
       set
       {
@@ -27,7 +27,7 @@ namespace RalteTec.GeoMap
         {
           // The handle is passed through as a raw pointer; no check is made that it is a valid
           // window.
-          NativeMethods.ScreenDisplay_SetHWnd(m_ptNative, (HWND__*)value.ToPointer());
+          Module1.ScreenDisplay_SetHWnd(m_ptNative, (HWND__*)value.ToPointer());
         }
       }
     }
@@ -39,14 +39,14 @@ namespace RalteTec.GeoMap
         {
           return IntPtr.Zero;
         }
-        return new IntPtr(NativeMethods.ScreenDisplay_GetCurrentHDC(m_ptNative));
+        return new IntPtr(Module1.ScreenDisplay_GetCurrentHDC(m_ptNative));
       }
       set
       {
         if (m_ptNative != null)
         {
           // The wrapper does not take ownership of this device context or release it.
-          NativeMethods.ScreenDisplay_SetCurrentHDC(m_ptNative, (HDC__*)value.ToPointer());
+          Module1.ScreenDisplay_SetCurrentHDC(m_ptNative, (HDC__*)value.ToPointer());
         }
       }
     }
@@ -58,7 +58,7 @@ namespace RalteTec.GeoMap
         {
           return IntPtr.Zero;
         }
-        return new IntPtr(NativeMethods.ScreenDisplay_GetWndHDC(m_ptNative));
+        return new IntPtr(Module1.ScreenDisplay_GetWndHDC(m_ptNative));
       }
     }
     public unsafe IntPtr MemHDC
@@ -69,7 +69,7 @@ namespace RalteTec.GeoMap
         {
           return IntPtr.Zero;
         }
-        return new IntPtr(NativeMethods.ScreenDisplay_GetMemHDC(m_ptNative));
+        return new IntPtr(Module1.ScreenDisplay_GetMemHDC(m_ptNative));
       }
     }
     /// <summary>
@@ -84,14 +84,14 @@ namespace RalteTec.GeoMap
         {
           return false;
         }
-        return NativeMethods.ScreenDisplay_GetMemBmpValid(m_ptNative);
+        return Module1.ScreenDisplay_GetMemBmpValid(m_ptNative);
       }
       [param: MarshalAs(UnmanagedType.U1)]
       set
       {
         if (m_ptNative != null)
         {
-          NativeMethods.ScreenDisplay_SetMemBmpValid(m_ptNative, value);
+          Module1.ScreenDisplay_SetMemBmpValid(m_ptNative, value);
         }
       }
     }
@@ -103,14 +103,14 @@ namespace RalteTec.GeoMap
         {
           return IntPtr.Zero;
         }
-        return new IntPtr(NativeMethods.ScreenDisplay_GetMemBitmap(m_ptNative));
+        return new IntPtr(Module1.ScreenDisplay_GetMemBitmap(m_ptNative));
       }
       set
       {
         if (m_ptNative != null)
         {
           // The bitmap handle is passed as is; ownership is not taken here.
-          NativeMethods.ScreenDisplay_SetMemBitmap(m_ptNative, (HBITMAP__*)value.ToPointer());
+          Module1.ScreenDisplay_SetMemBitmap(m_ptNative, (HBITMAP__*)value.ToPointer());
         }
       }
     }
@@ -125,13 +125,13 @@ namespace RalteTec.GeoMap
         {
           return 0u;
         }
-        return NativeMethods.ScreenDisplay_GetIntervalBltTime(m_ptNative);
+        return Module1.ScreenDisplay_GetIntervalBltTime(m_ptNative);
       }
       set
       {
         if (m_ptNative != null)
         {
-          NativeMethods.ScreenDisplay_SetIntervalBltTime(m_ptNative, value);
+          Module1.ScreenDisplay_SetIntervalBltTime(m_ptNative, value);
         }
       }
     }
@@ -143,13 +143,13 @@ namespace RalteTec.GeoMap
         {
           return 0u;
         }
-        return NativeMethods.ScreenDisplay_GetBaseBltTime(m_ptNative);
+        return Module1.ScreenDisplay_GetBaseBltTime(m_ptNative);
       }
       set
       {
         if (m_ptNative != null)
         {
-          NativeMethods.ScreenDisplay_SetBaseBltTime(m_ptNative, value);
+          Module1.ScreenDisplay_SetBaseBltTime(m_ptNative, value);
         }
       }
     }
@@ -161,13 +161,13 @@ namespace RalteTec.GeoMap
         {
           return 0u;
         }
-        return NativeMethods.ScreenDisplay_GetEntireDispTime(m_ptNative);
+        return Module1.ScreenDisplay_GetEntireDispTime(m_ptNative);
       }
       set
       {
         if (m_ptNative != null)
         {
-          NativeMethods.ScreenDisplay_SetEntireDispTime(m_ptNative, value);
+          Module1.ScreenDisplay_SetEntireDispTime(m_ptNative, value);
         }
       }
     }
@@ -180,14 +180,14 @@ namespace RalteTec.GeoMap
         {
           return false;
         }
-        return NativeMethods.ScreenDisplay_GetShowElemRect(m_ptNative);
+        return Module1.ScreenDisplay_GetShowElemRect(m_ptNative);
       }
       [param: MarshalAs(UnmanagedType.U1)]
       set
       {
         if (m_ptNative != null)
         {
-          NativeMethods.ScreenDisplay_SetShowElemRect(m_ptNative, value);
+          Module1.ScreenDisplay_SetShowElemRect(m_ptNative, value);
         }
       }
     }
@@ -200,7 +200,7 @@ namespace RalteTec.GeoMap
       }
       // Native calls return an int status; any positive value counts as success and zero or
       // negative as failure.
-      return NativeMethods.ScreenDisplay_EndNoBlt(m_ptNative) > 0;
+      return Module1.ScreenDisplay_EndNoBlt(m_ptNative) > 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool SetWorkingState(WorkingState state)
@@ -211,7 +211,7 @@ namespace RalteTec.GeoMap
       }
       // The managed enum is cast straight to the global native enum, so both must keep the same
       // numeric values.
-      return NativeMethods.ScreenDisplay_SetWorkingState(m_ptNative, (global::WorkingState)state) > 0;
+      return Module1.ScreenDisplay_SetWorkingState(m_ptNative, (global::WorkingState)state) > 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool UpdateWindow([MarshalAs(UnmanagedType.U1)] bool isClearMemBmp)
@@ -222,7 +222,7 @@ namespace RalteTec.GeoMap
       }
       // The flag is forwarded to the native call, which decides whether the memory bitmap is
       // cleared.
-      return NativeMethods.ScreenDisplay_UpdateWindow(m_ptNative, isClearMemBmp) > 0;
+      return Module1.ScreenDisplay_UpdateWindow(m_ptNative, isClearMemBmp) > 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool BackUpMemBitmap()
@@ -231,7 +231,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.ScreenDisplay_BackUpMemBitmap(m_ptNative) > 0;
+      return Module1.ScreenDisplay_BackUpMemBitmap(m_ptNative) > 0;
     }
     /// <summary>
     /// Reports false both when no display is attached and when the native restore fails.
@@ -243,7 +243,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.ScreenDisplay_RestoreMemBitmap(m_ptNative) > 0;
+      return Module1.ScreenDisplay_RestoreMemBitmap(m_ptNative) > 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool TransparentBitBlt(IntPtr hSrcBitmap)
@@ -254,7 +254,7 @@ namespace RalteTec.GeoMap
       }
       // The source handle is passed as a raw pointer with no null check, so IntPtr.Zero reaches
       // the native call.
-      return NativeMethods.ScreenDisplay_TransparentBitBlt(m_ptNative, (HBITMAP__*)hSrcBitmap.ToPointer()) > 0;
+      return Module1.ScreenDisplay_TransparentBitBlt(m_ptNative, (HBITMAP__*)hSrcBitmap.ToPointer()) > 0;
     }
     /// <summary>
     /// Destination and source rectangles are in origin plus size form, passed unchanged to the
@@ -267,7 +267,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.ScreenDisplay_TransparentStretchBlt(m_ptNative, xOriginDest, yOriginDest, widthDest, heightDest, (HBITMAP__*)srcBitmap.ToPointer(), xOriginSrc, yOriginSrc, widthSrc, heightSrc) > 0;
+      return Module1.ScreenDisplay_TransparentStretchBlt(m_ptNative, xOriginDest, yOriginDest, widthDest, heightDest, (HBITMAP__*)srcBitmap.ToPointer(), xOriginSrc, yOriginSrc, widthSrc, heightSrc) > 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool BitBlt()
@@ -276,7 +276,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.ScreenDisplay_BitBlt(m_ptNative) > 0;
+      return Module1.ScreenDisplay_BitBlt(m_ptNative) > 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool MiddleBlt()
@@ -285,7 +285,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.ScreenDisplay_MiddleBlt(m_ptNative) > 0;
+      return Module1.ScreenDisplay_MiddleBlt(m_ptNative) > 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool MiddleBltByTime()
@@ -294,7 +294,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.ScreenDisplay_MiddleBltByTime(m_ptNative) > 0;
+      return Module1.ScreenDisplay_MiddleBltByTime(m_ptNative) > 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool DrawBkground()
@@ -303,7 +303,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.ScreenDisplay_DrawBkground(m_ptNative) > 0;
+      return Module1.ScreenDisplay_DrawBkground(m_ptNative) > 0;
     }
   }
 }

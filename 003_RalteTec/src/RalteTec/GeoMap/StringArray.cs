@@ -67,7 +67,7 @@ namespace RalteTec.GeoMap
             if (m_isFree)
             {
                 if (m_ptNative != null)
-                    RalteTecModule.DeleteStrArray(m_ptNative, 1u);
+                    Module1.DeleteStrArray(m_ptNative, 1u);
             }
             // Clearing the pointer makes a second Dispose harmless: a repeated free sees null and
             // skips the delete.
@@ -116,7 +116,7 @@ namespace RalteTec.GeoMap
         public unsafe void RemoveAll()
         {
             // No null check is made before this call. After Dispose, it passes a null pointer.
-            RalteTecModule.SetStringArrayNull(m_ptNative);
+            Module1.SetStringArrayNull(m_ptNative);
         }
 
         /// <summary>
@@ -125,7 +125,7 @@ namespace RalteTec.GeoMap
         /// <returns>返回此字符串数组存储字符串的个数</returns>
         public unsafe int GetSize()
         {
-            Int32 iAllSize = RalteTecModule.GetStringArraySize(m_ptNative);
+            Int32 iAllSize = Module1.GetStringArraySize(m_ptNative);
             return iAllSize;
         }
 
@@ -138,10 +138,10 @@ namespace RalteTec.GeoMap
         {
             // A null result means there is no string at that index, and it comes back as null
             // rather than an empty string.
-            sbyte* pString = RalteTecModule.GetStringAtArray(m_ptNative, index);
+            sbyte* pString = Module1.GetStringAtArray(m_ptNative, index);
             if (pString == null)
                 return null;
-            return RalteTecModule.UnManagedString2ManagedStringA(pString);
+            return Module1.UnManagedString2ManagedStringA(pString);
         }
         #endregion
     }

@@ -31,7 +31,7 @@ namespace RalteTec.GeoMap
         {
             // This library owns the native library it creates, so the caller must dispose it when
             // finished.
-            m_native = RalteTec.GeoMap.Module1.CGStyleLibrary_Create();
+            m_native = Module1.CGStyleLibrary_Create();
             m_isFree = true;
         }
 
@@ -92,7 +92,7 @@ namespace RalteTec.GeoMap
                 return false;
 
             // Closing goes through the native library; a positive result means success.
-            nRet = RalteTec.GeoMap.Module1.CGStyleLibrary_Close(m_native);
+            nRet = Module1.CGStyleLibrary_Close(m_native);
             if (nRet > 0)
                 return true;
 
@@ -113,7 +113,7 @@ namespace RalteTec.GeoMap
                 return false;
 
             // Writes the library to its current storage. A positive native result means success.
-            nRet = RalteTec.GeoMap.Module1.CGStyleLibrary_Save(m_native);
+            nRet = Module1.CGStyleLibrary_Save(m_native);
             if (nRet > 0)
                 return true;
 
@@ -131,7 +131,7 @@ namespace RalteTec.GeoMap
 
             // Looks up a collection by position. The returned wrapper does not own the collection,
             // so disposing it leaves the library intact.
-            pSetStyle = RalteTec.GeoMap.Module1.CGStyleLibrary_GetStyles(m_native, index);
+            pSetStyle = Module1.CGStyleLibrary_GetStyles(m_native, index);
             if (pSetStyle == null)
             {
                 return null;
@@ -152,7 +152,7 @@ namespace RalteTec.GeoMap
             
             // The managed type is cast to the native StyleType, so the two enums must keep the
             // same values.
-            pSetStyle = RalteTec.GeoMap.Module1.CGStyleLibrary_GetStyles(m_native, (StyleType)type);
+            pSetStyle = Module1.CGStyleLibrary_GetStyles(m_native, (StyleType)type);
 
             if (pSetStyle == null)
                 return null;
@@ -176,7 +176,7 @@ namespace RalteTec.GeoMap
                 }
 
                 // This counts the kinds of style in the library, not the individual styles.
-                iRet = RalteTec.GeoMap.Module1.CGStyleLibrary_GetStyleNums(m_native);
+                iRet = Module1.CGStyleLibrary_GetStyleNums(m_native);
 
                 return iRet;
             }

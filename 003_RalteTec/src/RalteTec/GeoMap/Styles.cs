@@ -41,7 +41,7 @@ namespace RalteTec.GeoMap
             {
                 CGStyles* ptemp = m_native;
                 if (ptemp != null)
-                    RalteTec.GeoMap.Module1.CGStyles_Destroy(ptemp, 1);
+                    Module1.CGStyles_Destroy(ptemp, 1);
             }
             // Once the pointer is cleared, every member returns its empty result.
             m_native = (CGStyles*)0;
@@ -100,7 +100,7 @@ namespace RalteTec.GeoMap
 
                 // The native type code is cast straight to StyleElementType. UnKnow is returned
                 // only when there is no native collection.
-                kretVal = (StyleElementType)(RalteTec.GeoMap.Module1.CGStyles_GetStyleSetType((void*)m_native));
+                kretVal = (StyleElementType)(Module1.CGStyles_GetStyleSetType((void*)m_native));
                 return kretVal;
             }
 
@@ -121,7 +121,7 @@ namespace RalteTec.GeoMap
 
             // Deletes by style number, which is not the same as the position; DelStyleByIndex
             // deletes by position.
-            i = RalteTec.GeoMap.Module1.CGStyles_DeleteStyleByNo(m_native, No);
+            i = Module1.CGStyles_DeleteStyleByNo(m_native, No);
             if (i > 0)
                 return true;
 
@@ -142,7 +142,7 @@ namespace RalteTec.GeoMap
                 return false;
             }
 
-            i = RalteTec.GeoMap.Module1.CGStyles_DeleteStyleByIndex(m_native, (int)index);
+            i = Module1.CGStyles_DeleteStyleByIndex(m_native, (int)index);
 
             if (i > 0)
                 return true;
@@ -163,7 +163,7 @@ namespace RalteTec.GeoMap
                 }
 
                 // Returns 0 when there is no native collection.
-                iRet = RalteTec.GeoMap.Module1.CGStyles_GetStyleNum(m_native);
+                iRet = Module1.CGStyles_GetStyleNum(m_native);
                 return iRet;
             }
         }
@@ -184,7 +184,7 @@ namespace RalteTec.GeoMap
 
             // Writes the collection back to the library it was opened from; use SaveAs to write
             // elsewhere.
-            nRet = RalteTec.GeoMap.Module1.CGStyles_Save((void*)m_native);
+            nRet = Module1.CGStyles_Save((void*)m_native);
             if (nRet > 0)
                 return true;
 
@@ -208,12 +208,12 @@ namespace RalteTec.GeoMap
 
             // The path is converted to a temporary ANSI string, which is freed after the native
             // call.
-            pSet = RalteTec.GeoMap.Module1.ManagedString2UnmanagedStringA(path);
-            nRet = RalteTec.GeoMap.Module1.CGStyles_LoadFrommStyleFile((void*)m_native, pSet);
+            pSet = Module1.ManagedString2UnmanagedStringA(path);
+            nRet = Module1.CGStyles_LoadFrommStyleFile((void*)m_native, pSet);
 
             if (pSet != null)
             {
-                RalteTec.GeoMap.Module1.free((void*)pSet);
+                Module1.free((void*)pSet);
                 pSet = (sbyte*)0;
             }
 
@@ -236,13 +236,13 @@ namespace RalteTec.GeoMap
                 return false;
             }
 
-            pSet = RalteTec.GeoMap.Module1.ManagedString2UnmanagedStringA(path);
+            pSet = Module1.ManagedString2UnmanagedStringA(path);
             // A positive native result means the file was written.
-            nRet = RalteTec.GeoMap.Module1.CGStyles_SaveAs((void*)m_native, pSet);
+            nRet = Module1.CGStyles_SaveAs((void*)m_native, pSet);
 
             if (pSet != null)
             {
-                RalteTec.GeoMap.Module1.free((void*)pSet);
+                Module1.free((void*)pSet);
                 pSet = (sbyte*)0;
             }
 

@@ -19,7 +19,7 @@ namespace RalteTec.GeoMap
             if (m_native != null)
             {
                 var p = m_native;
-                Globals.delete_arr(p);
+                Module1.delete_arr(p);
                 // Clearing the pointer after the delete keeps a second Dispose from freeing the
                 // memory twice.
                 m_native = null;

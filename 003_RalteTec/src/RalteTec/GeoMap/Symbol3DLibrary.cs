@@ -85,13 +85,13 @@ namespace RalteTec.GeoMap
 
             // The conversion allocates an unmanaged ANSI copy; it must be freed after the native
             // call, as done below.
-            sbyte* value1=GeoBridge.ManagedString2UnmanagedStringA(strLibraryFileName);
+            sbyte* value1=Module1.ManagedString2UnmanagedStringA(strLibraryFileName);
             if(value1==null)
                 return 0;
-            int nResult = GeoBridge.G3DSMP_OpenSymbol3DLibrary( m_native, value1 );
+            int nResult = Module1.G3DSMP_OpenSymbol3DLibrary( m_native, value1 );
             // Freed only after the native open returns, because the native call reads the buffer
             // during the call.
-            GeoBridge.SysFreeString( value1 );
+            Module1.SysFreeString( value1 );
             return nResult;
         }
 
@@ -104,7 +104,7 @@ namespace RalteTec.GeoMap
             if(m_native==null)
                 return 0;
 
-            return GeoBridge.G3DSMP_ReOpenSymbol3DLibrary( m_native );
+            return Module1.G3DSMP_ReOpenSymbol3DLibrary( m_native );
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace RalteTec.GeoMap
         {
             if(m_native==null)
                 return 0;
-            return GeoBridge.G3DSMP_CloseSymbol3DLibrary( m_native );
+            return Module1.G3DSMP_CloseSymbol3DLibrary( m_native );
         }
 
        /// <summary>
@@ -126,7 +126,7 @@ namespace RalteTec.GeoMap
         {
             if(this.m_native==null)
                 return 0;
-            return GeoBridge.G3DSMP_SaveSymbol3DLibrary( m_native );
+            return Module1.G3DSMP_SaveSymbol3DLibrary( m_native );
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace RalteTec.GeoMap
                 return string.Empty;
             // The returned buffer belongs to the native library and is not freed here; new String
             // copies it.
-            sbyte* pStr=GeoBridge.G3DSMP_GetLibraryFileName( m_native );
+            sbyte* pStr=Module1.G3DSMP_GetLibraryFileName( m_native );
             if(pStr==null)
                 return string.Empty;
             return new String( pStr );
@@ -153,7 +153,7 @@ namespace RalteTec.GeoMap
         {
             if(this.m_native==null)
                 return string.Empty;
-            sbyte* pStr=GeoBridge.G3DSMP_GetFilePath( m_native );
+            sbyte* pStr=Module1.G3DSMP_GetFilePath( m_native );
             if(pStr==null)
                 return string.Empty;
             return new String( pStr );
@@ -170,7 +170,7 @@ namespace RalteTec.GeoMap
                 return null;
             // The returned wrapper only wraps this pointer, so its lifetime is tied to this
             // library.
-            CGSystemLibrary* pSub=GeoBridge.G3DSMP_GetSystemLibrary( m_native );
+            CGSystemLibrary* pSub=Module1.G3DSMP_GetSystemLibrary( m_native );
             if(pSub==null)
                 return null;
             IntPtr pRet=(IntPtr)pSub;
@@ -185,7 +185,7 @@ namespace RalteTec.GeoMap
         {
             if(this.m_native==null)
                 return 0;
-            return GeoBridge.G3DSMP_GetSymbolCount( m_native );
+            return Module1.G3DSMP_GetSymbolCount( m_native );
         }
         /// <summary>
         /// 判断第几个符号的类型。
@@ -196,7 +196,7 @@ namespace RalteTec.GeoMap
         {
             // Unlike the other members there is no null check on m_native here, so this must not
             // be called on an empty wrapper.
-            return (SymbolType)GeoBridge.G3DSMP_GetSymbolType( m_native, lNo );
+            return (SymbolType)Module1.G3DSMP_GetSymbolType( m_native, lNo );
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace RalteTec.GeoMap
             SymbolClasses result=null;
             // The summary promises a copy; the wrapper takes the pointer as returned by the native
             // call.
-            CGSymbolClasses* p=GeoBridge.G3DSMP_GetSymbolClasses( m_native );
+            CGSymbolClasses* p=Module1.G3DSMP_GetSymbolClasses( m_native );
             if( p==null )
                 return null;
             IntPtr symbolClassesPointer = (IntPtr)p;
@@ -232,7 +232,7 @@ namespace RalteTec.GeoMap
             // Maps the managed enum to the native enum of the same name by numeric value, so both
             // enums must keep matching values.
             global::SymbolType value5 = (global::SymbolType)(type);
-            return GeoBridge.G3DSMP_SetDefaultSymbol( m_native,  value5,  lNo );
+            return Module1.G3DSMP_SetDefaultSymbol( m_native,  value5,  lNo );
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace RalteTec.GeoMap
             if(this.m_native==null)
                 return 0;
             global::SymbolType value6 = (global::SymbolType)(type);
-            return GeoBridge.G3DSMP_GetDefaultSymbol( m_native,  value6 );
+            return Module1.G3DSMP_GetDefaultSymbol( m_native,  value6 );
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace RalteTec.GeoMap
             if(this.m_native==null)
                 return 0;
             global::SymbolType value7 = (global::SymbolType)(type);
-            return GeoBridge.G3DSMP_CancelDefaultSymbol( m_native,  value7 );
+            return Module1.G3DSMP_CancelDefaultSymbol( m_native,  value7 );
         }
 
        /// <summary>
@@ -279,7 +279,7 @@ namespace RalteTec.GeoMap
             CGSymbol3D* p=(CGSymbol3D*)(sym.Handle);
             if(p==null)
                 return 0;
-            return GeoBridge.G3DSMP_AddSymbolEx(m_native,  lNo,p);
+            return Module1.G3DSMP_AddSymbolEx(m_native,  lNo,p);
         }
 
        /// <summary>
@@ -295,7 +295,7 @@ namespace RalteTec.GeoMap
             if(p==null)
                 return 0;
             // Without lNo the native side picks the number, while the other overload supplies it.
-            return GeoBridge.G3DSMP_AddSymbol(m_native, p);
+            return Module1.G3DSMP_AddSymbol(m_native, p);
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace RalteTec.GeoMap
             CGSymbol3D* p =(CGSymbol3D*)(sym.Handle);
             if(p==null)
                 return 0;
-            return GeoBridge.G3DSMP_UpdateSymbol( m_native,p );
+            return Module1.G3DSMP_UpdateSymbol( m_native,p );
         }
 
          /// <summary>
@@ -326,7 +326,7 @@ namespace RalteTec.GeoMap
             global::SymbolType value8 = (global::SymbolType)(type);
             // Removal marks the symbol; PermanentRemoveSymbols below purges marked symbols and
             // ReUseSymbol can restore one.
-            return GeoBridge.G3DSMP_RemoveSymbol( m_native, value8, lNo );
+            return Module1.G3DSMP_RemoveSymbol( m_native, value8, lNo );
         }
 
        /// <summary>
@@ -338,7 +338,7 @@ namespace RalteTec.GeoMap
             if(this.m_native==null)
                 return 0;
             global::SymbolType value9 = (global::SymbolType)(type);
-            return GeoBridge.G3DSMP_Clear( m_native, value9 );
+            return Module1.G3DSMP_Clear( m_native, value9 );
         }
          /// <summary>
         /// 复用符号。
@@ -351,7 +351,7 @@ namespace RalteTec.GeoMap
             if(this.m_native==null)
                 return 0;
             global::SymbolType value10 = (global::SymbolType)(type);
-            return GeoBridge.G3DSMP_ReUseSymbol( m_native, value10, lNo );
+            return Module1.G3DSMP_ReUseSymbol( m_native, value10, lNo );
         }
 
         /// <summary>
@@ -365,7 +365,7 @@ namespace RalteTec.GeoMap
                 return 0;
             global::SymbolType value11 = (global::SymbolType)(type);
 
-            return GeoBridge.G3DSMP_ReUseSymbols( m_native, value11 );
+            return Module1.G3DSMP_ReUseSymbols( m_native, value11 );
         }
 
         /// <summary>
@@ -378,7 +378,7 @@ namespace RalteTec.GeoMap
             if(this.m_native==null)
                 return 0;
             global::SymbolType value12 = (global::SymbolType)(type);
-            return GeoBridge.G3DSMP_PermanentRemoveSymbols( m_native, value12 );
+            return Module1.G3DSMP_PermanentRemoveSymbols( m_native, value12 );
         }
 
          ///<summary>
@@ -391,7 +391,7 @@ namespace RalteTec.GeoMap
             if(this.m_native==null)
                 return 0;
             global::SymbolType value13 = (global::SymbolType)(type);
-            return GeoBridge.G3DSMP_GetSymbolBaseNum( m_native, value13 );
+            return Module1.G3DSMP_GetSymbolBaseNum( m_native, value13 );
         }
 
         protected unsafe CGSymbol3DLibrary* m_native;		// 原生的符号库

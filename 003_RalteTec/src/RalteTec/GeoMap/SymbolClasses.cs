@@ -30,7 +30,7 @@ namespace RalteTec.GeoMap
 				CGSymbolClasses* pData = this.m_native;
 				if (pData != null)
 				{
-					MyClass.crc(pData, 1u);
+					Module1.crc(pData, 1u);
 				}
 			}
 			this.m_native = null;
@@ -58,7 +58,7 @@ namespace RalteTec.GeoMap
             {
                 return null;
             }
-            rlibPtr = MyClass.ira(this.m_native);
+            rlibPtr = Module1.ira(this.m_native);
             if (rlibPtr == null)
             {
                 return null;
@@ -75,7 +75,7 @@ namespace RalteTec.GeoMap
                 {
                     return 0;
                 }
-                return MyClass.iqz(this.m_native);
+                return Module1.iqz(this.m_native);
             }
         }
 
@@ -88,8 +88,8 @@ namespace RalteTec.GeoMap
             {
                 return false;
             }
-            numPtr = MyClass.ManagedString2UnmanagedStringA(name);
-            num = MyClass.iqy(this.m_native, index, numPtr);
+            numPtr = Module1.ManagedString2UnmanagedStringA(name);
+            num = Module1.iqy(this.m_native, index, numPtr);
             if (numPtr != null)
             {
                 LibManager.TlsFree((void*)numPtr);
@@ -107,8 +107,8 @@ namespace RalteTec.GeoMap
             {
                 return string.Empty;
             }
-            sbyte* numPtr = MyClass.iqx(this.m_native, index);
-            return MyClass.UnManagedString2ManagedStringA(numPtr);
+            sbyte* numPtr = Module1.iqx(this.m_native, index);
+            return Module1.UnManagedString2ManagedStringA(numPtr);
         }
 
         /// <summary>
@@ -122,8 +122,8 @@ namespace RalteTec.GeoMap
             {
                 return -1;
             }
-            numPtr = MyClass.ManagedString2UnmanagedStringA(name);
-            num = MyClass.iqw(this.m_native, numPtr);
+            numPtr = Module1.ManagedString2UnmanagedStringA(name);
+            num = Module1.iqw(this.m_native, numPtr);
             if (numPtr != null)
             {
                 LibManager.TlsFree((void*)numPtr);
@@ -144,8 +144,8 @@ namespace RalteTec.GeoMap
             {
                 return -1;
             }
-            numPtr = MyClass.ManagedString2UnmanagedStringA(name);
-            num = MyClass.iqv(this.m_native, numPtr);
+            numPtr = Module1.ManagedString2UnmanagedStringA(name);
+            num = Module1.iqv(this.m_native, numPtr);
             if (numPtr != null)
             {
                 LibManager.TlsFree((void*)numPtr);
@@ -161,7 +161,7 @@ namespace RalteTec.GeoMap
             {
                 return false;
             }
-            return (MyClass.iqu(this.m_native, index) > 0);
+            return (Module1.iqu(this.m_native, index) > 0);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -171,7 +171,7 @@ namespace RalteTec.GeoMap
             {
                 return false;
             }
-            return (MyClass.iqt(this.m_native) > 0);
+            return (Module1.iqt(this.m_native) > 0);
         }
 
 		#region IDisposable 成员

@@ -31,7 +31,7 @@ namespace RalteTec.GeoMap
 				CGSymbols* pData = this.m_native;
 				if (pData != null)
 				{
-					MyClass.crb(pData, 1u);
+					Module1.crb(pData, 1u);
 				}
 			}
             this.m_native = null;
@@ -61,7 +61,7 @@ namespace RalteTec.GeoMap
             {
                 return null;
             }
-            CGSymbolLibrary* rlibPtr = MyClass.irh(this.m_native);
+            CGSymbolLibrary* rlibPtr = Module1.irh(this.m_native);
             if (rlibPtr == null)
             {
                 return null;
@@ -78,7 +78,7 @@ namespace RalteTec.GeoMap
                 {
                     return 0;
                 }
-                return MyClass.irg(this.m_native);
+                return Module1.irg(this.m_native);
             }
         }
 
@@ -88,7 +88,7 @@ namespace RalteTec.GeoMap
             {
                 return SymbolType.Unknown;
             }
-            return (SymbolType) MyClass.irf(this.m_native, index);
+            return (SymbolType) Module1.irf(this.m_native, index);
         }
 
         /// <summary>
@@ -107,8 +107,8 @@ namespace RalteTec.GeoMap
             Symbol symbol = null;
             // The index is not checked here; a failed lookup surfaces either as an unmatched type
             // or as a failed fill.
-            num1 = MyClass.irc(this.m_native, (global::SymbolGeomType) geomType, symbolNo, symbolSubNo);
-            type1 = MyClass.irf(this.m_native, num1);
+            num1 = Module1.irc(this.m_native, (global::SymbolGeomType) geomType, symbolNo, symbolSubNo);
+            type1 = Module1.irf(this.m_native, num1);
             // Types not listed here leave symbol null, so the method returns null.
             switch (type1)
             {
@@ -137,7 +137,7 @@ namespace RalteTec.GeoMap
                 ptr = symbol.Handle;
                 // The wrapper is returned only when the native fill reports success; on failure
                 // the new wrapper is dropped without being disposed.
-                if (MyClass.ird(this.m_native, (global::SymbolGeomType)geomType, symbolNo, (GSymbol*) ptr.ToPointer(), symbolSubNo) > 0)
+                if (Module1.ird(this.m_native, (global::SymbolGeomType)geomType, symbolNo, (GSymbol*) ptr.ToPointer(), symbolSubNo) > 0)
                 {
                     return symbol;
                 }
@@ -157,7 +157,7 @@ namespace RalteTec.GeoMap
             {
                 return null;
             }
-            type1 = MyClass.irf(this.m_native, index);
+            type1 = Module1.irf(this.m_native, index);
             Symbol symbol = null;
             switch (type1)
             {
@@ -196,7 +196,7 @@ namespace RalteTec.GeoMap
             if (symbol != null)
             {
                 ptr = symbol.Handle;
-                if (MyClass.ire(this.m_native, index, (GSymbol*) ptr.ToPointer()) > 0)
+                if (Module1.ire(this.m_native, index, (GSymbol*) ptr.ToPointer()) > 0)
                 {
                     return symbol;
                 }
@@ -213,7 +213,7 @@ namespace RalteTec.GeoMap
             {
                 return -1;
             }
-            return MyClass.irc(this.m_native, (global::SymbolGeomType) geomType, symbolNo, symbolSubNo);
+            return Module1.irc(this.m_native, (global::SymbolGeomType) geomType, symbolNo, symbolSubNo);
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -53,7 +53,7 @@ namespace RalteTec.GeoMap
                     return string.Empty;
                 }
                 sbyte* numPtr = GeoMapWrapper.djw(this.m_extnative);
-                return MyClass.UnManagedString2ManagedStringA(numPtr);
+                return Module1.UnManagedString2ManagedStringA(numPtr);
             }
         }
 

@@ -48,7 +48,7 @@ namespace RalteTec.GeoMap
                 // is never handed a null listener.
                 if (m_ptNative == null || m_listener == null)
                     return ElementType.Unknown;
-                if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+                if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                     return ElementType.Unknown;
 
                 return ElementType.Table;
@@ -67,11 +67,11 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return false;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return false;
             // The native call reports success with a positive value. Zero or a negative value both
             // map to false.
-            bool bsuccess = (RalteTecModule.TableElementCreate(m_ptNative, row, column) > 0);
+            bool bsuccess = (Module1.TableElementCreate(m_ptNative, row, column) > 0);
             return bsuccess;
         }
         /// <summary>
@@ -88,18 +88,18 @@ namespace RalteTec.GeoMap
             if (m_ptNative == null || String.IsNullOrEmpty(xlsfile) || m_listener == null)
                 return false;
 
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return false;
 
             // This converts the path to a native narrow (ANSI) string. The buffer belongs to this
             // method and must go back through DeleteArray once the native call returns.
-            sbyte* pXLSFile = RalteTecModule.ManagedString2UnmanagedStringA(xlsfile);
+            sbyte* pXLSFile = Module1.ManagedString2UnmanagedStringA(xlsfile);
             if (pXLSFile == null) return false;
 
-            Int32 iSuccess = RalteTecModule.TableElementImportFromExcelFile(m_ptNative, pXLSFile, sheet);
+            Int32 iSuccess = Module1.TableElementImportFromExcelFile(m_ptNative, pXLSFile, sheet);
             // The buffer is freed whether the import succeeded or not. Any path that returns after
             // the allocation must also reach this line, or the buffer leaks.
-            RalteTecModule.DeleteArray(pXLSFile);
+            Module1.DeleteArray(pXLSFile);
             pXLSFile = null;
             return (iSuccess > 0);
         }
@@ -118,7 +118,7 @@ namespace RalteTec.GeoMap
             if (m_ptNative == null || String.IsNullOrEmpty(xlsfile) || String.IsNullOrEmpty(sheet) || m_listener == null)
                 return false;
 
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return false;
             // iSuccess starts at 0 so that a failed conversion of either string falls through to a
             // false result instead of an early return. That lets the single cleanup block below
@@ -126,21 +126,21 @@ namespace RalteTec.GeoMap
             Int32 iSuccess = 0;
             sbyte* pXLSFile = null;
             sbyte* pSheet = null;
-            pXLSFile = RalteTecModule.ManagedString2UnmanagedStringA(xlsfile);
+            pXLSFile = Module1.ManagedString2UnmanagedStringA(xlsfile);
             if (pXLSFile != null)
             {
                 // The sheet name is converted only after the file name conversion has succeeded.
                 // If the file name conversion fails, pSheet stays null and is not freed.
-                pSheet = RalteTecModule.ManagedString2UnmanagedStringA(sheet);
+                pSheet = Module1.ManagedString2UnmanagedStringA(sheet);
                 if (pSheet != null)
-                    iSuccess = RalteTecModule.TableElementImportFromExcelFile(m_ptNative, pXLSFile, pSheet);
+                    iSuccess = Module1.TableElementImportFromExcelFile(m_ptNative, pXLSFile, pSheet);
             }
             // Each buffer is freed on its own null test, because either conversion may have failed
             // while the other succeeded.
             if (pXLSFile != null)
-                RalteTecModule.DeleteArray(pXLSFile);
+                Module1.DeleteArray(pXLSFile);
             if (pSheet != null)
-                RalteTecModule.DeleteArray(pSheet);
+                Module1.DeleteArray(pSheet);
             return (iSuccess > 0);
         }
 
@@ -155,16 +155,16 @@ namespace RalteTec.GeoMap
             if (m_ptNative == null || String.IsNullOrEmpty(xlsfile) || m_listener == null)
                 return false;
 
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return false;
 
             // Same allocate, call, free pattern as the import. The buffer must be freed on every
             // path after this point.
-            sbyte* pXLSFile = RalteTecModule.ManagedString2UnmanagedStringA(xlsfile);
+            sbyte* pXLSFile = Module1.ManagedString2UnmanagedStringA(xlsfile);
             if (pXLSFile == null) return false;
 
-            Int32 iSuccess = RalteTecModule.TableElementSaveAsExcelFile(m_ptNative, pXLSFile);
-            RalteTecModule.DeleteArray(pXLSFile);
+            Int32 iSuccess = Module1.TableElementSaveAsExcelFile(m_ptNative, pXLSFile);
+            Module1.DeleteArray(pXLSFile);
             pXLSFile = null;
             return (iSuccess > 0);
         }
@@ -178,11 +178,11 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return 0;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return 0;
             // count is passed through unchecked, so zero or negative counts are left to the native
             // side.
-            Int32 iNewRowIndex = RalteTecModule.TableElementAddRows(m_ptNative, count);
+            Int32 iNewRowIndex = Module1.TableElementAddRows(m_ptNative, count);
             return iNewRowIndex;
         }
 
@@ -196,10 +196,10 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return 0;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return 0;
             // index and count are passed through without a range check.
-            Int32 iNewRowIndex = RalteTecModule.TableElementInsertRows(m_ptNative, index, count);
+            Int32 iNewRowIndex = Module1.TableElementInsertRows(m_ptNative, index, count);
             return iNewRowIndex;
         }
 
@@ -212,9 +212,9 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return 0;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return 0;
-            Int32 iNewColumnIndex = RalteTecModule.TableElementAddColumns(m_ptNative, count);
+            Int32 iNewColumnIndex = Module1.TableElementAddColumns(m_ptNative, count);
             return iNewColumnIndex;
         }
 
@@ -228,9 +228,9 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return 0;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return 0;
-            Int32 iNewColumnIndex = RalteTecModule.TableElementInsertColumns(m_ptNative, index, count);
+            Int32 iNewColumnIndex = Module1.TableElementInsertColumns(m_ptNative, index, count);
             return iNewColumnIndex;
         }
 
@@ -245,9 +245,9 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return false;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return false;
-            bool bSuccess = (RalteTecModule.TableElementDelRows(m_ptNative, index, count) > 0);
+            bool bSuccess = (Module1.TableElementDelRows(m_ptNative, index, count) > 0);
             return bSuccess;
         }
 
@@ -262,9 +262,9 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return false;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return false;
-            bool bSuccess = (RalteTecModule.TableElementDelColumns(m_ptNative, index, count) > 0);
+            bool bSuccess = (Module1.TableElementDelColumns(m_ptNative, index, count) > 0);
             return bSuccess;
         }
 
@@ -277,9 +277,9 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return false;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return false;
-            bool bSuccess = (RalteTecModule.TableElementDelAllCells(m_ptNative) > 0);
+            bool bSuccess = (Module1.TableElementDelAllCells(m_ptNative) > 0);
             return bSuccess;
         }
 
@@ -293,9 +293,9 @@ namespace RalteTec.GeoMap
             {
                 if (m_ptNative == null || m_listener == null)
                     return 0;
-                if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+                if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                     return 0;
-                Int32 rows = RalteTecModule.TableElementGetRowCount(m_ptNative);
+                Int32 rows = Module1.TableElementGetRowCount(m_ptNative);
                 return rows;
             }
         }
@@ -309,9 +309,9 @@ namespace RalteTec.GeoMap
             {
                 if (m_ptNative == null || m_listener == null)
                     return 0;
-                if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+                if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                     return 0;
-                Int32 columns = RalteTecModule.TableElementGetColumnCount(m_ptNative);
+                Int32 columns = Module1.TableElementGetColumnCount(m_ptNative);
                 return columns;
             }
         }
@@ -325,9 +325,9 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return 0.0;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return 0.0;
-            double dwidth = RalteTecModule.TableElementGetRowHeight(m_ptNative, index);
+            double dwidth = Module1.TableElementGetRowHeight(m_ptNative, index);
             return dwidth;
         }
 
@@ -342,9 +342,9 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return false;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return false;
-            bool bSuccess = RalteTecModule.TableElementSetRowHeight(m_ptNative, index, hei) > 0;
+            bool bSuccess = Module1.TableElementSetRowHeight(m_ptNative, index, hei) > 0;
             return bSuccess;
         }
 
@@ -357,9 +357,9 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return 0.0;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return 0.0;
-            double dwidth = RalteTecModule.TableElementGetColumnWidth(m_ptNative, index);
+            double dwidth = Module1.TableElementGetColumnWidth(m_ptNative, index);
             return dwidth;
         }
 
@@ -374,10 +374,10 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return false;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return false;
             // A native result of zero or below maps to false.
-            bool bSuccess = RalteTecModule.TableElementSetColumnWidth(m_ptNative, index, wid) > 0;
+            bool bSuccess = Module1.TableElementSetColumnWidth(m_ptNative, index, wid) > 0;
             return bSuccess;
         }
 
@@ -400,7 +400,7 @@ namespace RalteTec.GeoMap
         {
             if (m_ptNative == null || m_listener == null)
                 return false;
-            if (!RalteTecModule.IsGeoMapValid(m_listener))  		// 模块不可用
+            if (!Module1.IsGeoMapValid(m_listener))  		// 模块不可用
                 return false;
             // Negative indices and a null font name are rejected on the managed side. An empty
             // font name is still allowed through.
@@ -409,12 +409,12 @@ namespace RalteTec.GeoMap
 
             // The result is not null-checked before the call, so the native side may receive a
             // null font name pointer. That is why the free below is guarded.
-            sbyte* pFontName = RalteTecModule.ManagedString2UnmanagedStringA(strFontName);
-            Int32 iSuccess = RalteTecModule.TableElementSetCellTextInfo(m_ptNative, lRowIndex, lColumnIndex,
+            sbyte* pFontName = Module1.ManagedString2UnmanagedStringA(strFontName);
+            Int32 iSuccess = Module1.TableElementSetCellTextInfo(m_ptNative, lRowIndex, lColumnIndex,
                                                              pFontName, dSize, (uint)color, bBold, bItalic);
             if (pFontName != null)
             {
-                RalteTecModule.DeleteArray(pFontName);
+                Module1.DeleteArray(pFontName);
                 pFontName = null;
             }
             return (iSuccess > 0);

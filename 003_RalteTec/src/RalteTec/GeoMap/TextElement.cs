@@ -76,7 +76,7 @@ namespace RalteTec.GeoMap
                         return string.Empty;
                     }
 
-                    return Jolt.UnManagedString2ManagedStringA(m_ptNative->GetText());
+                    return Module1.UnManagedString2ManagedStringA(m_ptNative->GetText());
                 }
             }
             set
@@ -95,7 +95,7 @@ namespace RalteTec.GeoMap
                 {
                     // Converts to a narrow single-byte string; characters outside the active code
                     // page may not survive.
-                    sbyte* chrTemp = Jolt.ManagedString2UnmanagedStringA(value);
+                    sbyte* chrTemp = Module1.ManagedString2UnmanagedStringA(value);
                     if (null == chrTemp)
                     {
                         return;
@@ -103,7 +103,7 @@ namespace RalteTec.GeoMap
                     m_ptNative->SetText(chrTemp);
                     // The native side is expected to copy the text, as the buffer is freed right
                     // after SetText.
-                    Jolt.FreeUnManageMemory((void*)chrTemp);
+                    Module1.FreeUnManageMemory((void*)chrTemp);
                     chrTemp = null;
                 }
             }

@@ -31,14 +31,14 @@ namespace RalteTec.GeoMap
         {
           return false;
         }
-        return NativeMethods.Transformation_GetIsProjTrans(TransformationPtr.op_MemberSelection(m_native));
+        return Module1.Transformation_GetIsProjTrans(TransformationPtr.op_MemberSelection(m_native));
       }
       [param: MarshalAs(UnmanagedType.U1)]
       set
       {
         if ((CGTransformation*)m_native != null)
         {
-          NativeMethods.Transformation_SetIsProjTrans(TransformationPtr.op_MemberSelection(m_native), value);
+          Module1.Transformation_SetIsProjTrans(TransformationPtr.op_MemberSelection(m_native), value);
         }
       }
     }
@@ -52,7 +52,7 @@ namespace RalteTec.GeoMap
       {
         return null;
       }
-      MAP_SRSstruct* sref = NativeMethods.Transformation_GetSourceSRef(TransformationPtr.op_MemberSelection(m_native));
+      MAP_SRSstruct* sref = Module1.Transformation_GetSourceSRef(TransformationPtr.op_MemberSelection(m_native));
       if (sref == null)
       {
         return null;
@@ -69,7 +69,7 @@ namespace RalteTec.GeoMap
       {
         return;
       }
-      NativeMethods.Transformation_SetSourceSRef(TransformationPtr.op_MemberSelection(m_native), (MAP_SRSstruct*)newVal.Handle.ToPointer());
+      Module1.Transformation_SetSourceSRef(TransformationPtr.op_MemberSelection(m_native), (MAP_SRSstruct*)newVal.Handle.ToPointer());
     }
     public unsafe GeoObjects.SpatialRef.SRefData GetTargetSRef()
     {
@@ -77,7 +77,7 @@ namespace RalteTec.GeoMap
       {
         return null;
       }
-      MAP_SRSstruct* sref = NativeMethods.Transformation_GetTargetSRef(TransformationPtr.op_MemberSelection(m_native));
+      MAP_SRSstruct* sref = Module1.Transformation_GetTargetSRef(TransformationPtr.op_MemberSelection(m_native));
       if (sref == null)
       {
         return null;
@@ -92,7 +92,7 @@ namespace RalteTec.GeoMap
       }
       // A null argument is forwarded as a null pointer rather than skipped.
       MAP_SRSstruct* sref = newVal == null ? null : (MAP_SRSstruct*)newVal.Handle.ToPointer();
-      NativeMethods.Transformation_SetTargetSRef(TransformationPtr.op_MemberSelection(m_native), sref);
+      Module1.Transformation_SetTargetSRef(TransformationPtr.op_MemberSelection(m_native), sref);
     }
     /// <summary>
     /// The four rectangle setters all skip a null argument and pass the rectangle's native handle
@@ -104,7 +104,7 @@ namespace RalteTec.GeoMap
       {
         return;
       }
-      NativeMethods.Transformation_SetClientRect(TransformationPtr.op_MemberSelection(m_native), (D_RECT*)newVal.Handle.ToPointer());
+      Module1.Transformation_SetClientRect(TransformationPtr.op_MemberSelection(m_native), (D_RECT*)newVal.Handle.ToPointer());
     }
     public unsafe void SetDeviceRect(GeoObjects.Geometry.Rect newVal)
     {
@@ -112,7 +112,7 @@ namespace RalteTec.GeoMap
       {
         return;
       }
-      NativeMethods.Transformation_SetDeviceRect(TransformationPtr.op_MemberSelection(m_native), (D_RECT*)newVal.Handle.ToPointer());
+      Module1.Transformation_SetDeviceRect(TransformationPtr.op_MemberSelection(m_native), (D_RECT*)newVal.Handle.ToPointer());
     }
     public unsafe void SetDispRect(GeoObjects.Geometry.Rect newVal)
     {
@@ -120,7 +120,7 @@ namespace RalteTec.GeoMap
       {
         return;
       }
-      NativeMethods.Transformation_SetDispRect(TransformationPtr.op_MemberSelection(m_native), (D_RECT*)newVal.Handle.ToPointer());
+      Module1.Transformation_SetDispRect(TransformationPtr.op_MemberSelection(m_native), (D_RECT*)newVal.Handle.ToPointer());
     }
     public unsafe void SetMapRange(GeoObjects.Geometry.Rect newVal)
     {
@@ -128,7 +128,7 @@ namespace RalteTec.GeoMap
       {
         return;
       }
-      NativeMethods.Transformation_SetMapRange(TransformationPtr.op_MemberSelection(m_native), (D_RECT*)newVal.Handle.ToPointer());
+      Module1.Transformation_SetMapRange(TransformationPtr.op_MemberSelection(m_native), (D_RECT*)newVal.Handle.ToPointer());
     }
     /// <summary>
     /// Nothing is set when the origin is null, so scale values are never applied without an origin.
@@ -146,7 +146,7 @@ namespace RalteTec.GeoMap
       }
       // Origin and scales are applied together in one native call; for example origin (100, 200)
       // with both scales 0.5.
-      NativeMethods.Transformation_SetDispParam(TransformationPtr.op_MemberSelection(m_native), origin.X, origin.Y, newVal.XScale, newVal.YScale);
+      Module1.Transformation_SetDispParam(TransformationPtr.op_MemberSelection(m_native), origin.X, origin.Y, newVal.XScale, newVal.YScale);
     }
     /// <summary>
     /// Reads 0 when no native transformation exists, which callers cannot tell apart from a real
@@ -160,7 +160,7 @@ namespace RalteTec.GeoMap
         {
           return 0d;
         }
-        return NativeMethods.Transformation_GetDispScale(TransformationPtr.op_MemberSelection(m_native));
+        return Module1.Transformation_GetDispScale(TransformationPtr.op_MemberSelection(m_native));
       }
     }
     public unsafe void SetDeviceOrigin(GeoObjects.Geometry.Dot newVal)
@@ -169,7 +169,7 @@ namespace RalteTec.GeoMap
       {
         return;
       }
-      NativeMethods.Transformation_SetDeviceOrigin(TransformationPtr.op_MemberSelection(m_native), newVal.X, newVal.Y);
+      Module1.Transformation_SetDeviceOrigin(TransformationPtr.op_MemberSelection(m_native), newVal.X, newVal.Y);
     }
     public unsafe void SetRotateCenter(GeoObjects.Geometry.Dot newVal)
     {
@@ -177,7 +177,7 @@ namespace RalteTec.GeoMap
       {
         return;
       }
-      NativeMethods.Transformation_SetRotateCenter(TransformationPtr.op_MemberSelection(m_native), newVal.X, newVal.Y);
+      Module1.Transformation_SetRotateCenter(TransformationPtr.op_MemberSelection(m_native), newVal.X, newVal.Y);
     }
     public unsafe double RotateAngle
     {
@@ -187,13 +187,13 @@ namespace RalteTec.GeoMap
         {
           return 0d;
         }
-        return NativeMethods.Transformation_GetRotateAngle(TransformationPtr.op_MemberSelection(m_native));
+        return Module1.Transformation_GetRotateAngle(TransformationPtr.op_MemberSelection(m_native));
       }
       set
       {
         if ((CGTransformation*)m_native != null)
         {
-          NativeMethods.Transformation_SetRotateAngle(TransformationPtr.op_MemberSelection(m_native), value);
+          Module1.Transformation_SetRotateAngle(TransformationPtr.op_MemberSelection(m_native), value);
         }
       }
     }
@@ -208,19 +208,19 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      GElpTransParam* direct = NativeMethods.NewGElpTransParam(directParam);
-      GElpTransParam* reverse = NativeMethods.NewGElpTransParam(reverseParam);
+      GElpTransParam* direct = Module1.NewGElpTransParam(directParam);
+      GElpTransParam* reverse = Module1.NewGElpTransParam(reverseParam);
       // The status is kept first, so the temporary native copies can be freed before the result is
       // returned.
-      int result = NativeMethods.Transformation_SetSRSIndex(TransformationPtr.op_MemberSelection(m_native), direct, reverse);
+      int result = Module1.Transformation_SetSRSIndex(TransformationPtr.op_MemberSelection(m_native), direct, reverse);
       // Either conversion may yield null, so each copy is deleted only if it was created.
       if (direct != null)
       {
-        NativeMethods.Delete(direct);
+        Module1.Delete(direct);
       }
       if (reverse != null)
       {
-        NativeMethods.Delete(reverse);
+        Module1.Delete(reverse);
       }
       return result > 0;
     }

@@ -77,7 +77,7 @@ namespace RalteTec.GeoMap
                      {
                          return false;
                      }
-                     return NativeMethods.GVectorLayer_isSymbolShown(pLayer);
+                     return Module1.GVectorLayer_isSymbolShown(pLayer);
                  }
              }
              // Silently does nothing when the layer is unavailable; there is no error report.
@@ -128,7 +128,7 @@ namespace RalteTec.GeoMap
                      {
                          return false;
                      }
-                     return NativeMethods.GVectorLayer_isFollowZoom(pLayer);
+                     return Module1.GVectorLayer_isFollowZoom(pLayer);
                  }
              }
              [param: MarshalAs(UnmanagedType.U1)]
@@ -177,7 +177,7 @@ namespace RalteTec.GeoMap
                      {
                          return 0;
                      }
-                     return NativeMethods.GVectorLayer_getMinVisibleGeomSize(pLayer);
+                     return Module1.GVectorLayer_getMinVisibleGeomSize(pLayer);
                  }
              }
              set
@@ -228,7 +228,7 @@ namespace RalteTec.GeoMap
                      {
                          return 0;
                      }
-                     return (byte)NativeMethods.GVectorLayer_getTransparency(pLayer);
+                     return (byte)Module1.GVectorLayer_getTransparency(pLayer);
                  }
              }
              set

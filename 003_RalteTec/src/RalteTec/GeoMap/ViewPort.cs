@@ -111,7 +111,7 @@ namespace RalteTec.GeoMap
 			if(0 == (long) m_native)
 				return null;
 
-			GElement* pResult = API.CSXAPI.FrameViewPortGetElement(m_native );
+			GElement* pResult = Module1.FrameViewPortGetElement(m_native );
 			if( pResult == null ){
 				return null;
 			}
@@ -126,7 +126,7 @@ namespace RalteTec.GeoMap
 		{
 			if(0 == (long) m_native)
 				return false;
-			int nRet = API.CSXAPI.FrameViewPortRestore(m_native, bRefresh );
+			int nRet = Module1.FrameViewPortRestore(m_native, bRefresh );
 			return nRet > 0 ? true : false;
 		}
 
@@ -135,7 +135,7 @@ namespace RalteTec.GeoMap
 		{
 			if(0 == (long) m_native)
 				return false;
-			int nRet = API.CSXAPI.FrameViewPortUpdateTransformation(m_native );
+			int nRet = Module1.FrameViewPortUpdateTransformation(m_native );
 			return nRet > 0 ? true : false;
 		}
 		#endregion 

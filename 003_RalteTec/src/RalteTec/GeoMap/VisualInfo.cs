@@ -29,7 +29,7 @@ namespace RalteTec.GeoMap
             {
                 // This structure is released with the native delete, not with a marshal helper as
                 // the legend item and class infos are.
-                NativeMethods.@delete(m_native);
+                Module1.@delete(m_native);
                 // Set to null so Dispose followed by finalization does not delete twice.
                 m_native = null;
             }

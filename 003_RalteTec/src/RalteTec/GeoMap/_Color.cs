@@ -30,7 +30,7 @@ namespace RalteTec.GeoMap
       // after dispose.
       if (m_native != null && m_bfree)
       {
-        NativeMethods.DeleteColor(m_native, 1u);
+        Module1.DeleteColor(m_native, 1u);
       }
       m_native = null;
     }
@@ -50,7 +50,7 @@ namespace RalteTec.GeoMap
       // The new colour comes from the parameterless constructor, and the native data is then
       // copied into it.
       Color color = new Color();
-      NativeMethods.Color_Copy(color.m_native, m_native);
+      Module1.Color_Copy(color.m_native, m_native);
       return color;
     }
     public unsafe int ColorNo
@@ -61,13 +61,13 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetColorNo(m_native);
+        return Module1.Color_GetColorNo(m_native);
       }
       set
       {
         if (m_native != null)
         {
-          NativeMethods.Color_SetColorNo(m_native, value);
+          Module1.Color_SetColorNo(m_native, value);
         }
       }
     }
@@ -80,7 +80,7 @@ namespace RalteTec.GeoMap
           return string.Empty;
         }
         // The native name is read as an ANSI string.
-        return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.Color_GetName(m_native));
+        return Module1.UnManagedString2ManagedStringA(Module1.Color_GetName(m_native));
       }
       set
       {
@@ -88,11 +88,11 @@ namespace RalteTec.GeoMap
         {
           // The ANSI copy is freed after the native call, so the native side must not keep the
           // pointer.
-          sbyte* text = NativeMethods.ManagedString2UnmanagedStringA(value);
-          NativeMethods.Color_SetName(m_native, text);
+          sbyte* text = Module1.ManagedString2UnmanagedStringA(value);
+          Module1.Color_SetName(m_native, text);
           if (text != null)
           {
-            NativeMethods.FreeString(text);
+            Module1.FreeString(text);
           }
         }
       }
@@ -105,7 +105,7 @@ namespace RalteTec.GeoMap
       }
       // A null library pointer from the native side still comes back as a wrapper holding a null
       // handle.
-      CGColorLibrary* library = NativeMethods.Color_GetColorLibrary(m_native);
+      CGColorLibrary* library = Module1.Color_GetColorLibrary(m_native);
       return new ColorLibrary(new IntPtr(library));
     }
     [return: MarshalAs(UnmanagedType.U1)]
@@ -116,7 +116,7 @@ namespace RalteTec.GeoMap
         return false;
       }
       // RGB and CMYK setters report success only when the native status is positive.
-      return NativeMethods.Color_SetRGB(m_native, r, g, b) > 0;
+      return Module1.Color_SetRGB(m_native, r, g, b) > 0;
     }
     public unsafe byte R
     {
@@ -126,7 +126,7 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetR(m_native);
+        return Module1.Color_GetR(m_native);
       }
     }
     public unsafe byte G
@@ -137,7 +137,7 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetG(m_native);
+        return Module1.Color_GetG(m_native);
       }
     }
     public unsafe byte B
@@ -148,7 +148,7 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetB(m_native);
+        return Module1.Color_GetB(m_native);
       }
     }
     [return: MarshalAs(UnmanagedType.U1)]
@@ -158,7 +158,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.Color_SetCMYK(m_native, c, m, y, k) > 0;
+      return Module1.Color_SetCMYK(m_native, c, m, y, k) > 0;
     }
     public unsafe byte Cyan
     {
@@ -168,7 +168,7 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetCyan(m_native);
+        return Module1.Color_GetCyan(m_native);
       }
     }
     public unsafe byte Magenta
@@ -179,7 +179,7 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetMagenta(m_native);
+        return Module1.Color_GetMagenta(m_native);
       }
     }
     public unsafe byte Yellow
@@ -190,7 +190,7 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetYellow(m_native);
+        return Module1.Color_GetYellow(m_native);
       }
     }
     public unsafe byte Black
@@ -201,7 +201,7 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetBlack(m_native);
+        return Module1.Color_GetBlack(m_native);
       }
     }
     public unsafe void SetColor(System.Drawing.Color color)
@@ -209,7 +209,7 @@ namespace RalteTec.GeoMap
       if (m_native != null)
       {
         // Only the RGB parts are applied; the alpha of the System.Drawing colour is ignored.
-        NativeMethods.Color_SetRGB(m_native, color.R, color.G, color.B);
+        Module1.Color_SetRGB(m_native, color.R, color.G, color.B);
       }
     }
     public unsafe System.Drawing.Color GetColor()
@@ -221,7 +221,7 @@ namespace RalteTec.GeoMap
       }
       // The packed value has red in the low byte, then green, then blue; for example 0x00FF8040
       // gives R 0x40, G 0x80, B 0xFF.
-      uint rgb = NativeMethods.Color_GetRGBValue(m_native);
+      uint rgb = Module1.Color_GetRGBValue(m_native);
       byte r = (byte)(rgb & 0xFFu);
       byte g = (byte)((rgb >> 8) & 0xFFu);
       byte b = (byte)((rgb >> 16) & 0xFFu);
@@ -235,7 +235,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.Color_SetBaseCMYK(m_native, c, m, y, k) > 0;
+      return Module1.Color_SetBaseCMYK(m_native, c, m, y, k) > 0;
     }
     public unsafe byte BaseCyan
     {
@@ -245,7 +245,7 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetBaseCyan(m_native);
+        return Module1.Color_GetBaseCyan(m_native);
       }
     }
     public unsafe byte BaseMagenta
@@ -256,7 +256,7 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetBaseMagenta(m_native);
+        return Module1.Color_GetBaseMagenta(m_native);
       }
     }
     public unsafe byte BaseYellow
@@ -267,7 +267,7 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetBaseYellow(m_native);
+        return Module1.Color_GetBaseYellow(m_native);
       }
     }
     public unsafe byte BaseBlack
@@ -278,7 +278,7 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetBaseBlack(m_native);
+        return Module1.Color_GetBaseBlack(m_native);
       }
     }
     /// <summary>
@@ -292,13 +292,13 @@ namespace RalteTec.GeoMap
         {
           return 0;
         }
-        return NativeMethods.Color_GetSpecialColorCount(m_native);
+        return Module1.Color_GetSpecialColorCount(m_native);
       }
       set
       {
         if (m_native != null)
         {
-          NativeMethods.Color_SetSpecialColorCount(m_native, value);
+          Module1.Color_SetSpecialColorCount(m_native, value);
         }
       }
     }
@@ -312,7 +312,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.Color_SetSpecialColorValue(m_native, index, val) > 0;
+      return Module1.Color_SetSpecialColorValue(m_native, index, val) > 0;
     }
     public unsafe byte GetSpecialColorValue(int index)
     {
@@ -320,7 +320,7 @@ namespace RalteTec.GeoMap
       {
         return 0;
       }
-      return NativeMethods.Color_GetSpecialColorValue(m_native, index);
+      return Module1.Color_GetSpecialColorValue(m_native, index);
     }
     /// <summary>
     /// Status codes of one or more mean success; an unset handle also returns false.
@@ -332,7 +332,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.Color_UpdateToLib(m_native) > 0;
+      return Module1.Color_UpdateToLib(m_native) > 0;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     public unsafe bool Restore()
@@ -341,7 +341,7 @@ namespace RalteTec.GeoMap
       {
         return false;
       }
-      return NativeMethods.Color_Restore(m_native) > 0;
+      return Module1.Color_Restore(m_native) > 0;
     }
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
     {

@@ -36,7 +36,7 @@ namespace RalteTec.RasAnalysis
 
 				// The native test reports non-overlap, so a positive result maps to false and zero
 				// or negative maps to true.
-				if(RasAnalysis.Module1.dtmIsRect1NotCrossRect2(recStr1, recStr2) > 0)
+				if(Module1.dtmIsRect1NotCrossRect2(recStr1, recStr2) > 0)
 					bRet = false;
 				else
 					bRet = true;
@@ -75,9 +75,9 @@ namespace RalteTec.RasAnalysis
 				// The native buffer holds one D_DOT per vertex. For example, 4 vertices at a
 				// 16-byte D_DOT size need 64 bytes. Convert.ToUInt32 throws if the product exceeds
 				// the 32-bit range.
-				PointList = (RalteTec.RasCommonObj.Interop.D_DOT*)RasAnalysis.Module1.
+				PointList = (RalteTec.RasCommonObj.Interop.D_DOT*)Module1.
 					bvg(Convert.ToUInt32(Convert.ToUInt64(iCount) *
-					Convert.ToUInt64(RasAnalysis.Module1._sizeof_D_DOT())));
+					Convert.ToUInt64(Module1._sizeof_D_DOT())));
 
 				if(PointList == null)
 					return false;
@@ -89,7 +89,7 @@ namespace RalteTec.RasAnalysis
 				}
 		
 				// Only a strictly positive native result counts as an overlap.
-				if(RasAnalysis.Module1.dtmIsPolygonCrossRect(PointList, iCount, recStr2) <= 0)
+				if(Module1.dtmIsPolygonCrossRect(PointList, iCount, recStr2) <= 0)
 					return false;
 				else
 					return true;
@@ -121,9 +121,9 @@ namespace RalteTec.RasAnalysis
 
 				// The points are copied in order, because the length is summed along consecutive
 				// vertices.
-				PointList = (RalteTec.RasCommonObj.Interop.D_DOT*)RasAnalysis.Module1.
+				PointList = (RalteTec.RasCommonObj.Interop.D_DOT*)Module1.
 					bvg(Convert.ToUInt32(Convert.ToUInt64(iCount) * 
-					Convert.ToUInt64(RasAnalysis.Module1._sizeof_D_DOT())));
+					Convert.ToUInt64(Module1._sizeof_D_DOT())));
 
 				if(PointList == null)
 					return 0;
@@ -134,12 +134,12 @@ namespace RalteTec.RasAnalysis
 					PointList[i].y = MapPoint.Y;
 				}
 
-				dLength = RasAnalysis.Module1._CalculateLength(PointList, iCount);
+				dLength = Module1._CalculateLength(PointList, iCount);
 
 				// The buffer from bvg is returned with bvf once the native call no longer needs
 				// it.
 				if(PointList != null)
-					RasAnalysis.Module1.bvf(PointList);
+					Module1.bvf(PointList);
 
 				return dLength;
 			}
@@ -160,7 +160,7 @@ namespace RalteTec.RasAnalysis
 
 				LinInfoStrc = (RalteTec.GeoObjects.Interop.LINSTYLE_INFOstruct*)LineInfo.Handle.ToPointer();
 
-				RasAnalysis.Module1.dtmGetLinDefParam(LinInfoStrc);
+				Module1.dtmGetLinDefParam(LinInfoStrc);
 				return LineInfo;
 			}
 		}
@@ -192,37 +192,37 @@ namespace RalteTec.RasAnalysis
 				}
                 
 				//检查波段号合法性
-				lRasterBandCount = RasAnalysis.Module1.msRSGetRasterCount(hRaster);
+				lRasterBandCount = Module1.msRSGetRasterCount(hRaster);
 				// Band numbers are 1-based and must not exceed the dataset's band count.
 				if (BandNo<1 || BandNo>lRasterBandCount) 
 				{
 					return false;
 				}
-				lRasterYSize = RasAnalysis.Module1.msRSGetRasterYSize(hRaster); 
-				lRasterXSize = RasAnalysis.Module1.msRSGetRasterXSize(hRaster); 
+				lRasterYSize = Module1.msRSGetRasterYSize(hRaster); 
+				lRasterXSize = Module1.msRSGetRasterXSize(hRaster); 
 				if (LeftValue < 0 || RightValue <0 || LeftValue>= RightValue || LeftValue > lRasterYSize*lRasterXSize || RightValue > lRasterYSize*lRasterXSize) 
 					return false; 
-				hRasterAdaptInst = RasAnalysis.Module1._CreateRasterAdaptInstance(hRaster,0);
+				hRasterAdaptInst = Module1._CreateRasterAdaptInstance(hRaster,0);
 				if (hRasterAdaptInst == null)
 				{
 					return false;
 				}
 
 				// open pyramid layer
-				if (RasAnalysis.Module1.v7x_rsOpenPyramidLayer(hRasterAdaptInst, 1) != 0)
+				if (Module1.v7x_rsOpenPyramidLayer(hRasterAdaptInst, 1) != 0)
 				{
-					RasAnalysis.Module1._ReleaseRasterAdaptInstance(hRasterAdaptInst);
+					Module1._ReleaseRasterAdaptInstance(hRasterAdaptInst);
 					hRasterAdaptInst = null;
 					return false;
 				}
                 //函数名：快速排序
-				RasAnalysis.Module1.QuickSort(hRasterAdaptInst, BandNo, LeftValue, RightValue,lRasterXSize);
+				Module1.QuickSort(hRasterAdaptInst, BandNo, LeftValue, RightValue,lRasterXSize);
 
 				// The layer is closed before the instance is released, which is the reverse of the
 				// order they were opened in.
-				RasAnalysis.Module1.v7x_rsClosePyramidLayer(hRasterAdaptInst);
+				Module1.v7x_rsClosePyramidLayer(hRasterAdaptInst);
 				// release raster
-				RasAnalysis.Module1._ReleaseRasterAdaptInstance(hRasterAdaptInst);
+				Module1._ReleaseRasterAdaptInstance(hRasterAdaptInst);
 				return true;
 		
 			}

@@ -72,26 +72,26 @@ namespace RalteTec.RasAnalysis
 
 				// The paths are converted to native narrow strings. Each converted string is freed
 				// with bvf after use.
-				pchOriginalFile = (sbyte *)RasAnalysis.Module1.ManagedString2UnmanagedStringA(OriginalFile);
+				pchOriginalFile = (sbyte *)Module1.ManagedString2UnmanagedStringA(OriginalFile);
 				if(pchOriginalFile == null) 
 					return 0;
 
-				pchDstResFile = (sbyte *)RasAnalysis.Module1.ManagedString2UnmanagedStringA(DstResFile);
+				pchDstResFile = (sbyte *)Module1.ManagedString2UnmanagedStringA(DstResFile);
 				// When the result path fails to convert, the check is skipped and iRet stays 0.
 				if(pchDstResFile != null) 
 				{
 					pstTextFormatStr = (RalteTec.RasCommonObj.Interop.tagTextFormatStrcT*)
 						TextFormat.Handle.ToPointer();
 	   			
-					iRet = RasAnalysis.Module1.RasCheckDemQuality(hRaster,(short)m_nBandNo, pchOriginalFile,
+					iRet = Module1.RasCheckDemQuality(hRaster,(short)m_nBandNo, pchOriginalFile,
 						pstTextFormatStr, pchDstResFile);
 				}
 
 				if(pchOriginalFile!=null)
-					RasAnalysis.Module1.bvf(pchOriginalFile);
+					Module1.bvf(pchOriginalFile);
 
 				if(pchDstResFile!=null)
-					RasAnalysis.Module1.bvf(pchDstResFile);
+					Module1.bvf(pchDstResFile);
 
 				return (iRet == 1 ? 1:0);
 			}
@@ -119,14 +119,14 @@ namespace RalteTec.RasAnalysis
 				if(hRaster == null) 
 					return 0;
 
-				pchDstFile = (sbyte*)RasAnalysis.Module1.ManagedString2UnmanagedStringA(ResultFile);
+				pchDstFile = (sbyte*)Module1.ManagedString2UnmanagedStringA(ResultFile);
 				if(pchDstFile==null) 
 					return 0;
 
-				iRet = RasAnalysis.Module1.RasCheckDemElev(hRaster,
+				iRet = Module1.RasCheckDemElev(hRaster,
 					(short)m_nBandNo, dMinValue, dMaxValue, pchDstFile);
 				if(pchDstFile!=null)
-					RasAnalysis.Module1.bvf(pchDstFile);
+					Module1.bvf(pchDstFile);
 
 				return iRet==1?1:0;
 			}

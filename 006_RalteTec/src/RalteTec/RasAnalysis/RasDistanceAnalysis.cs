@@ -96,8 +96,8 @@ namespace RalteTec.RasAnalysis
 				// One D_DOT is allocated per route point, and the buffer is released with bvf
 				// after the native call.
 				pPixelList = (RalteTec.RasCommonObj.Interop.D_DOT*)
-					RasAnalysis.Module1.bvg(Convert.ToUInt32(Convert.ToUInt64(lRouteCount) *
-					Convert.ToUInt64(RasAnalysis.Module1._sizeof_D_DOT())));
+					Module1.bvg(Convert.ToUInt32(Convert.ToUInt64(lRouteCount) *
+					Convert.ToUInt64(Module1._sizeof_D_DOT())));
 				if(pPixelList == null) 
 					return 0;
 
@@ -107,11 +107,11 @@ namespace RalteTec.RasAnalysis
 					pPixelList[i].y = PntSet[i].Y;
 				}
 
-				iRet = RasAnalysis.Module1.RasFindRoadAnalyze(hRaster, (short)m_nBandNo, pPixelList, lRouteCount,
+				iRet = Module1.RasFindRoadAnalyze(hRaster, (short)m_nBandNo, pPixelList, lRouteCount,
 					Type,	pgaSFCls, pgSFCls, 1);
 
 				if(pPixelList != null) 
-					RasAnalysis.Module1.bvf((void *)pPixelList);
+					Module1.bvf((void *)pPixelList);
 
 				return iRet == 1 ? 1:0;
 			}

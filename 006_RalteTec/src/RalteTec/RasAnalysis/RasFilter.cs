@@ -138,7 +138,7 @@ namespace RalteTec.RasAnalysis
             unsafe
             {
                 sbyte* szKernelFile;
-                szKernelFile = RSCommon.ManagedString2UnmanagedStringA(filepath);
+                szKernelFile = Module1.ManagedString2UnmanagedStringA(filepath);
 
                 double* pdblKernel = null;
                 if (szKernelFile != null)
@@ -150,9 +150,9 @@ namespace RalteTec.RasAnalysis
                     // fits in 32 bits; the cast to uint means a negative count would also fall to
                     // the other branch.
                     if ((uint)nCount <= 0x1FFFFFFF)
-                        pdblKernel = (double*)RSCommon.AllocMemory((uint)nCount * 8);
+                        pdblKernel = (double*)Module1.AllocMemory((uint)nCount * 8);
                     else
-                        pdblKernel = (double*)RSCommon.AllocMemory(0xffffffff);
+                        pdblKernel = (double*)Module1.AllocMemory(0xffffffff);
 
                     if (pdblKernel != null)
                     {
@@ -163,7 +163,7 @@ namespace RalteTec.RasAnalysis
 
                         // XSize and YSize are narrowed to short, and nothing checks that XSize ×
                         // YSize matches Kernel.Length.
-                        nRet = RSCommon.msSaveKernel(szKernelFile, pdblKernel, (short)XSize, (short)YSize);
+                        nRet = Module1.msSaveKernel(szKernelFile, pdblKernel, (short)XSize, (short)YSize);
                     }
                 }
 
@@ -171,13 +171,13 @@ namespace RalteTec.RasAnalysis
                 // allocated, whether or not the save ran.
                 if (szKernelFile != null)
                 {
-                    RSCommon.FreeMemory(szKernelFile);
+                    Module1.FreeMemory(szKernelFile);
                     szKernelFile = null;
                 }
 
                 if (pdblKernel != null)
                 {
-                    RSCommon.FreeMemory(pdblKernel);
+                    Module1.FreeMemory(pdblKernel);
                     pdblKernel = null;
                 }
             }

@@ -95,7 +95,7 @@ namespace RalteTec.RasAnalysis
 
 				// The PostMapInfo structure is passed by value, so the native call gets a copy
 				// rather than the handle's memory.
-				iRet = RasAnalysis.Module1.RasOutDemClassPostGraph(hRaster, (short)m_nBandNo, (RalteTec.RasCommonObj.Interop.tagPostMapInfo)(*pstPostInfo),
+				iRet = Module1.RasOutDemClassPostGraph(hRaster, (short)m_nBandNo, (RalteTec.RasCommonObj.Interop.tagPostMapInfo)(*pstPostInfo),
 					pgSfclsLine, pgSfclsPnt,
 					pgAClsTxt, recWin, m_showProgressBar ? 1 : 0);
 

@@ -90,7 +90,7 @@ namespace RalteTec.RasAnalysis
 					return 0;
     	    
 				// The band number is narrowed to short for the native signature.
-				iRet=RasAnalysis.Module1.RasFloodMergeAnalyze(hRaster, (short)m_nBandNo,
+				iRet=Module1.RasFloodMergeAnalyze(hRaster, (short)m_nBandNo,
 					pFloodAnalyze, pgSFCls);
 
 				return iRet == 1 ? 1: 0;

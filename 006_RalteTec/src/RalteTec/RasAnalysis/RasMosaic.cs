@@ -30,7 +30,7 @@ namespace RalteTec.RasAnalysis
             // methods index it without a null check.
             m_ColorCorList = new List<ColorCorStru>();
 
-            m_ImgMosaicEngine = RSCommon.msCreateMosaicEngine();
+            m_ImgMosaicEngine = Module1.msCreateMosaicEngine();
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace RalteTec.RasAnalysis
             // the check skips the second call.
             if (m_ImgMosaicEngine != 0)
             {
-                RSCommon.msReleaseMosaicEngine(m_ImgMosaicEngine);
+                Module1.msReleaseMosaicEngine(m_ImgMosaicEngine);
                 m_ImgMosaicEngine = 0;
             }
 
@@ -88,7 +88,7 @@ namespace RalteTec.RasAnalysis
                 {
                     // A null element in ImgArray throws here; the array itself is checked but its
                     // entries are not.
-                    nRet = RSCommon.msAppendSrcImageToList(m_ImgMosaicEngine, ImgArray[i].Handle.ToPointer());
+                    nRet = Module1.msAppendSrcImageToList(m_ImgMosaicEngine, ImgArray[i].Handle.ToPointer());
                 }
 
                 // Stops at the first native failure without rolling back: images appended before
@@ -119,7 +119,7 @@ namespace RalteTec.RasAnalysis
 
             // The count comes from the native list, not from m_ColorCorList, which can hold a
             // different number of entries.
-            ImgNums = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+            ImgNums = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
 
             return 1;
         }
@@ -134,7 +134,7 @@ namespace RalteTec.RasAnalysis
                 return 0;
 
             // Both lists are cleared together so no colour-correction entry outlives its image.
-            RSCommon.msClearSrcImageList(m_ImgMosaicEngine);
+            Module1.msClearSrcImageList(m_ImgMosaicEngine);
             m_ColorCorList.Clear();
 
             return 1;
@@ -162,7 +162,7 @@ namespace RalteTec.RasAnalysis
                 if (pImg == null)
                     return (nRet);
 
-                nRet = RSCommon.msAppendSrcImageToList(m_ImgMosaicEngine, pImg);
+                nRet = Module1.msAppendSrcImageToList(m_ImgMosaicEngine, pImg);
             }
 
             // The colour-correction entry is added even when the native append failed, so
@@ -194,7 +194,7 @@ namespace RalteTec.RasAnalysis
                 void* pImg = null;
                 int SrcImgNum = 0;
 
-                SrcImgNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                SrcImgNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
 
                 // pos may equal the current count, which appends at the end; pos = 3 on a 3-image
                 // list inserts as the fourth image.
@@ -205,7 +205,7 @@ namespace RalteTec.RasAnalysis
                 if (pImg == null)
                     return (nRet);
 
-                nRet = RSCommon.msInsertSrcImageToList(m_ImgMosaicEngine, pImg, pos);
+                nRet = Module1.msInsertSrcImageToList(m_ImgMosaicEngine, pImg, pos);
             }
 
             ColorCorStru fqValue = null;
@@ -239,30 +239,30 @@ namespace RalteTec.RasAnalysis
                 int nSrcIndex_1 = 0, nSrcIndex_2 = 0;
                 void* lphFDataSet_1 = null, lphFDataSet_2 = null;
 
-                nSrcImgNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                nSrcImgNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (pos >= nSrcImgNum)
                     return 0;
                 // A returned source-image handle of zero is treated as "not found".
-                nSrcIndex_1 = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                nSrcIndex_1 = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcIndex_1 == 0)
                     return 0;
 
-                nSrcIndex_2 = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos - 1);
+                nSrcIndex_2 = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos - 1);
                 if (nSrcIndex_2 == 0)
                     return 0;
 
-                lphFDataSet_1 = RSCommon.msGetDatasetFromSrcImg(nSrcIndex_1);
+                lphFDataSet_1 = Module1.msGetDatasetFromSrcImg(nSrcIndex_1);
                 if (lphFDataSet_1 == null)
                     return 0;
 
-                lphFDataSet_2 = RSCommon.msGetDatasetFromSrcImg(nSrcIndex_2);
+                lphFDataSet_2 = Module1.msGetDatasetFromSrcImg(nSrcIndex_2);
                 if (lphFDataSet_2 == null)
                     return 0;
 
                 // Swaps the two neighbours by writing each dataset into the other's slot; both
                 // datasets are fetched first so the first write cannot hide the second one.
-                RSCommon.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_1, pos - 1);
-                RSCommon.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_2, pos);
+                Module1.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_1, pos - 1);
+                Module1.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_2, pos);
             }
 
             return 1;
@@ -285,33 +285,33 @@ namespace RalteTec.RasAnalysis
                 int nSrcIndex_1 = 0, nSrcIndex_2 = 0;
                 void* lphFDataSet_1 = null, lphFDataSet_2 = null;
 
-                nSrcImgNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                nSrcImgNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 // Moving the last image down returns 0 (failure), whereas MoveImgToBottom treats
                 // the same case as success.
                 if (pos == nSrcImgNum - 1)
                     return 0;
                 if (pos >= nSrcImgNum)
                     return 0;
-                nSrcIndex_1 = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                nSrcIndex_1 = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcIndex_1 == 0)
                     return 0;
 
-                nSrcIndex_2 = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos + 1);
+                nSrcIndex_2 = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos + 1);
                 if (nSrcIndex_2 == 0)
                     return 0;
 
-                lphFDataSet_1 = RSCommon.msGetDatasetFromSrcImg(nSrcIndex_1);
+                lphFDataSet_1 = Module1.msGetDatasetFromSrcImg(nSrcIndex_1);
                 if (lphFDataSet_1 == null)
                     return 0;
 
-                lphFDataSet_2 = RSCommon.msGetDatasetFromSrcImg(nSrcIndex_2);
+                lphFDataSet_2 = Module1.msGetDatasetFromSrcImg(nSrcIndex_2);
                 if (lphFDataSet_1 == null)
                     return 0;
 
                 // Swaps positions pos and pos + 1; for pos = 2 the dataset at 3 goes to 2 and the
                 // one at 2 goes to 3.
-                RSCommon.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_2, pos);
-                RSCommon.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_1, pos + 1);
+                Module1.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_2, pos);
+                Module1.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_1, pos + 1);
             }
 
             return 1;
@@ -336,29 +336,29 @@ namespace RalteTec.RasAnalysis
                 int nSrcIndex_1 = 0, nSrcIndex_2 = 0;
                 void* lphFDataSet_1 = null, lphFDataSet_2 = null;
 
-                nSrcImgNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                nSrcImgNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (pos >= nSrcImgNum)
                     return 0;
-                nSrcIndex_1 = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                nSrcIndex_1 = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcIndex_1 == 0)
                     return 0;
 
-                nSrcIndex_2 = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, 0);
+                nSrcIndex_2 = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, 0);
                 if (nSrcIndex_2 == 0)
                     return 0;
 
-                lphFDataSet_1 = RSCommon.msGetDatasetFromSrcImg(nSrcIndex_1);
+                lphFDataSet_1 = Module1.msGetDatasetFromSrcImg(nSrcIndex_1);
                 if (lphFDataSet_1 == null)
                     return 0;
 
-                lphFDataSet_2 = RSCommon.msGetDatasetFromSrcImg(nSrcIndex_2);
+                lphFDataSet_2 = Module1.msGetDatasetFromSrcImg(nSrcIndex_2);
                 if (lphFDataSet_2 == null)
                     return 0;
 
                 // This swaps with the head rather than shifting: on A,B,C,D with pos = 2 the
                 // result is C,B,A,D, so images between the head and pos keep their places.
-                RSCommon.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_1, 0);
-                RSCommon.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_2, pos);
+                Module1.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_1, 0);
+                Module1.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_2, pos);
             }
 
             return 1;
@@ -378,7 +378,7 @@ namespace RalteTec.RasAnalysis
             int nSrcImgNum = 0;
             // The size is read before the unsafe block, unlike the other move methods, so the
             // "already last" shortcut can return 1 early.
-            nSrcImgNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+            nSrcImgNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
 
             if (pos == nSrcImgNum - 1)
                 return 1;
@@ -390,26 +390,26 @@ namespace RalteTec.RasAnalysis
                 int nSrcIndex_1 = 0, nSrcIndex_2 = 0;
                 void* lphFDataSet_1 = null, lphFDataSet_2 = null;
 
-                nSrcIndex_1 = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                nSrcIndex_1 = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcIndex_1 == 0)
                     return 0;
 
-                nSrcIndex_2 = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, nSrcImgNum - 1);
+                nSrcIndex_2 = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, nSrcImgNum - 1);
                 if (nSrcIndex_2 == 0)
                     return 0;
 
-                lphFDataSet_1 = RSCommon.msGetDatasetFromSrcImg(nSrcIndex_1);
+                lphFDataSet_1 = Module1.msGetDatasetFromSrcImg(nSrcIndex_1);
                 if (lphFDataSet_1 == null)
                     return 0;
 
-                lphFDataSet_2 = RSCommon.msGetDatasetFromSrcImg(nSrcIndex_2);
+                lphFDataSet_2 = Module1.msGetDatasetFromSrcImg(nSrcIndex_2);
                 if (lphFDataSet_2 == null)
                     return 0;
 
                 // Swaps with the tail rather than shifting: on A,B,C,D with pos = 1 the result is
                 // A,D,C,B.
-                RSCommon.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_1, nSrcImgNum - 1);
-                RSCommon.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_2, pos);
+                Module1.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_1, nSrcImgNum - 1);
+                Module1.msUpdateSrcImageInList(m_ImgMosaicEngine, lphFDataSet_2, pos);
             }
 
             return 1;
@@ -431,21 +431,21 @@ namespace RalteTec.RasAnalysis
                 int nSrcimg = 0;
                 void* pDataSet = null;
 
-                nSrcNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (pos > nSrcNum)
                     return 0;
 
-                nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcimg == 0)
                     return 0;
 
                 // The dataset pointer is read before deletion because afterwards the source-image
                 // handle no longer identifies it.
-                pDataSet = RSCommon.msGetDatasetFromSrcImg(nSrcimg);
+                pDataSet = Module1.msGetDatasetFromSrcImg(nSrcimg);
                 if (pDataSet == null)
                     return 0;
 
-                int nRet = RSCommon.msDeleteSrcImageFromList(m_ImgMosaicEngine, pos);
+                int nRet = Module1.msDeleteSrcImageFromList(m_ImgMosaicEngine, pos);
 
                 if (nRet != 0)
                     return 0;
@@ -481,11 +481,11 @@ namespace RalteTec.RasAnalysis
             if (m_ImgMosaicEngine == 0 || pos < 0)
                 return 0;
 
-            int nSrcNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+            int nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
             if (pos >= nSrcNum)
                 return 0;
 
-            int nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+            int nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
             if (nSrcimg == 0)
                 return 0;
 
@@ -493,7 +493,7 @@ namespace RalteTec.RasAnalysis
             {
                 void* pDataSet = null;
 
-                pDataSet = RSCommon.msGetDatasetFromSrcImg(nSrcimg);
+                pDataSet = Module1.msGetDatasetFromSrcImg(nSrcimg);
                 if (pDataSet == null)
                     return 0;
                 // The result wraps the engine's own dataset pointer; it is not a copy, so it
@@ -524,11 +524,11 @@ namespace RalteTec.RasAnalysis
                 BoundPolygon = new GeoPolygon();
                 CAnyPolygon* pAnyPolygon = (CAnyPolygon*)BoundPolygon.Handle.ToPointer();
 
-                int nSrcNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                int nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (pos >= nSrcNum)
                     return 0;
 
-                int nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                int nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcimg == 0)
                     return 0;
 
@@ -536,13 +536,13 @@ namespace RalteTec.RasAnalysis
 
                 // The boundary exists only after a mosaic preview has been built; before that this
                 // returns null and the method returns 0.
-                pPolygon = RSCommon.msGetSrcImgBoundary(nSrcimg);
+                pPolygon = Module1.msGetSrcImgBoundary(nSrcimg);
                 if (pPolygon == null)
                     return 0;
 
                 // Copies the native boundary into the polygon's own storage so the result survives
                 // changes to the engine list.
-                RSCommon.CPolygon2CAnyPolygon(pAnyPolygon, pPolygon);
+                Module1.CPolygon2CAnyPolygon(pAnyPolygon, pPolygon);
             }
             return 1;
         }
@@ -561,17 +561,17 @@ namespace RalteTec.RasAnalysis
 
             unsafe
             {
-                int nSrcNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                int nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (pos >= nSrcNum)
                     return 0;
 
-                int nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                int nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcimg == 0)
                     return 0;
 
                 // Native codes 0–5 map onto the enum; any other code reads as TOP, so an unknown
                 // engine value is reported as the top-overlay method.
-                byte method = RSCommon.msGetMosaicFunction(nSrcimg);
+                byte method = Module1.msGetMosaicFunction(nSrcimg);
                 switch (method)
                 {
                     case 0:
@@ -616,11 +616,11 @@ namespace RalteTec.RasAnalysis
 
             unsafe
             {
-                int nSrcNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                int nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (pos >= nSrcNum)
                     return 0;
 
-                int nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                int nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcimg == 0)
                     return 0;
 
@@ -653,7 +653,7 @@ namespace RalteTec.RasAnalysis
                         break;
                 }
 
-                RSCommon.msSetMosaicFunction(nSrcimg, method);
+                Module1.msSetMosaicFunction(nSrcimg, method);
             }
 
             return 1;
@@ -690,11 +690,11 @@ namespace RalteTec.RasAnalysis
                 return 0;
             unsafe
             {
-                int nSrcNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                int nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (nSrcNum < 1 || pos >= nSrcNum)
                     return 0;
 
-                int nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                int nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcimg == 0)
                     return 0;
 
@@ -705,7 +705,7 @@ namespace RalteTec.RasAnalysis
 
                 // The native multi-line pointer is passed straight through; whether the engine
                 // copies it is not shown here, so keep CutLines alive while it may be in use.
-                int nRet = RSCommon.msSetCutLines(nSrcimg, pMultiLine);
+                int nRet = Module1.msSetCutLines(nSrcimg, pMultiLine);
                 if (nRet != 0)
                     return 0;
             }
@@ -727,16 +727,16 @@ namespace RalteTec.RasAnalysis
                 return 0;
             unsafe
             {
-                int nSrcNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                int nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (nSrcNum < 1 || pos >= nSrcNum)
                     return 0;
 
-                int nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                int nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcimg == 0)
                     return 0;
 
                 CMultiLine* pCutLine = null;
-                pCutLine = RSCommon.msGetCutLines(nSrcimg);
+                pCutLine = Module1.msGetCutLines(nSrcimg);
                 if (pCutLine == null)
                     return 0;
                 IntPtr p = new IntPtr(pCutLine);
@@ -760,15 +760,15 @@ namespace RalteTec.RasAnalysis
 
             unsafe
             {
-                int nSrcNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                int nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (nSrcNum < 1 || pos >= nSrcNum)
                     return 0;
 
-                int nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                int nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcimg == 0)
                     return 0;
 
-                RSCommon.msClearCutLines(nSrcimg);
+                Module1.msClearCutLines(nSrcimg);
             }
             return 1;
         }
@@ -787,17 +787,17 @@ namespace RalteTec.RasAnalysis
                 return 0;
             unsafe
             {
-                int nSrcNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                int nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (nSrcNum < 1 || pos >= nSrcNum)
                     return 0;
 
-                int nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                int nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcimg == 0)
                     return 0;
 
                 CMultiPolygon* pPolygonBoundary = null;
 
-                pPolygonBoundary = RSCommon.msGetIntersectPolygons(nSrcimg);
+                pPolygonBoundary = Module1.msGetIntersectPolygons(nSrcimg);
                 if (pPolygonBoundary == null)
                     return 0;
 
@@ -826,15 +826,15 @@ namespace RalteTec.RasAnalysis
                 void* pCorImg = null;
                 RasterDataSet OutDataset = null;
 
-                int nSrcNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                int nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (nSrcNum < 1 || pos >= nSrcNum)
                     return 0;
 
-                int nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                int nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcimg == 0)
                     return 0;
 
-                pCorImg = RSCommon.msGetDatasetFromSrcImg(nSrcimg);
+                pCorImg = Module1.msGetDatasetFromSrcImg(nSrcimg);
                 if (pCorImg == null)
                     return 0;
 
@@ -882,15 +882,15 @@ namespace RalteTec.RasAnalysis
                 // The corrected dataset replaces the original in place by deleting and reinserting
                 // at the same position. If the insert fails the image is already gone from the
                 // engine list while its entry remains.
-                if (RSCommon.msDeleteSrcImageFromList(m_ImgMosaicEngine, pos) != 0)
+                if (Module1.msDeleteSrcImageFromList(m_ImgMosaicEngine, pos) != 0)
                     return 0;
 
-                if (RSCommon.msInsertSrcImageToList(m_ImgMosaicEngine, pOutDataset, pos) != 0)
+                if (Module1.msInsertSrcImageToList(m_ImgMosaicEngine, pOutDataset, pos) != 0)
                     return 0;
 
                 // A zero here means the reinserted image cannot be read back, and the method
                 // reports failure even though the replacement has already happened.
-                nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcimg == 0)
                     return 0;
             }
@@ -912,7 +912,7 @@ namespace RalteTec.RasAnalysis
 
             unsafe
             {
-                int nSrcNum = RSCommon.msGetSrcImageListSize(m_ImgMosaicEngine);
+                int nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
                 if (nSrcNum < 1 || pos >= nSrcNum)
                     return 0;
 
@@ -924,13 +924,13 @@ namespace RalteTec.RasAnalysis
                     return 0;
                 }
 
-                int nSrcimg = RSCommon.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
+                int nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
                 if (nSrcimg == 0)
                     return 0;
 
                 void* pDataSet = null;
 
-                pDataSet = RSCommon.msGetDatasetFromSrcImg(nSrcimg);
+                pDataSet = Module1.msGetDatasetFromSrcImg(nSrcimg);
                 if (pDataSet == null)
                     return 0;
 
@@ -1002,30 +1002,30 @@ namespace RalteTec.RasAnalysis
 
                 pDstDataset = (void*)lDstDataSet;
 
-                nBand = RSCommon.msRSGetBandNumber(pDstDataset);
+                nBand = Module1.msRSGetBandNumber(pDstDataset);
 
                 // Pyramid layer 1 is opened before filling and always closed afterwards, even when
                 // opening or filling fails.
-                nRet = RSCommon.msRSOpenPyramidLayer(pDstDataset, 1);
+                nRet = Module1.msRSOpenPyramidLayer(pDstDataset, 1);
                 if (nRet == 0)
                 {
                     for (nBandNo = 1; nBandNo <= nBand; nBandNo++)
                     {
                         phBand = null;
 
-                        phBand = RSCommon.msRSGetRasterBand(pDstDataset, nBandNo);
+                        phBand = Module1.msRSGetRasterBand(pDstDataset, nBandNo);
                         if (phBand == null)
                             break;
 
                         // Fills every band with the null value, so pixels no source image covers
                         // keep that value; the loop stops at the first band that fails.
-                        nRet = RSCommon.msRSFillRaster(phBand, dNullValue, dNullValue);
+                        nRet = Module1.msRSFillRaster(phBand, dNullValue, dNullValue);
                         if (nRet != 0)
                             break;
                     }
                 }
 
-                RSCommon.msRSClosePyramidLayer(pDstDataset);
+                Module1.msRSClosePyramidLayer(pDstDataset);
             }
 
             // Success needs both the layer open and every band filled to return 0 from native

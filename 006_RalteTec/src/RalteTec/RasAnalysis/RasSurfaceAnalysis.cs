@@ -93,9 +93,9 @@ namespace RalteTec.RasAnalysis
 				iCount = 0;
 				iCount = PntSet.Count;
 				// The buffer is sized to one D_DOT per input point, so it matches iCount.
-				PointList = (RalteTec.RasCommonObj.Interop.D_DOT*)RasAnalysis.Module1.
+				PointList = (RalteTec.RasCommonObj.Interop.D_DOT*)Module1.
 					bvg(Convert.ToUInt32(Convert.ToUInt64(iCount) * 
-					Convert.ToUInt64(RasAnalysis.Module1._sizeof_D_DOT())));
+					Convert.ToUInt64(Module1._sizeof_D_DOT())));
 
 				if(PointList == null)
 					return 0;
@@ -109,7 +109,7 @@ namespace RalteTec.RasAnalysis
 
 				// The band number is narrowed to short for the native signature. Only a native
 				// result of exactly 1 counts as success.
-				if(RasAnalysis.Module1.RasGetDefalutTraceSectionParams(
+				if(Module1.RasGetDefalutTraceSectionParams(
 					hRaster, (short)m_nBandNo, PointList, iCount,
 					pstTraceSection, 1) != 1)
 				{
@@ -200,17 +200,17 @@ namespace RalteTec.RasAnalysis
 				// The vertex array and its count are read from the native line behind PntSet, with
 				// no copying.
 				pPixelList = (RalteTec.RasCommonObj.Interop.D_DOT*)
-					RasAnalysis.Module1.cit(pgrLine);
+					Module1.cit(pgrLine);
 				if(pPixelList == null) 
 					return 0;
 
-				uiNums = RasAnalysis.Module1.cis(pgrLine);
+				uiNums = Module1.cis(pgrLine);
 				
 				// A profile needs at least two vertices.
 				if(uiNums < 2)
 					return 0;
 
-				iRet = RasAnalysis.Module1.RasTraceSectionLine(hRaster, (short)m_nBandNo, 
+				iRet = Module1.RasTraceSectionLine(hRaster, (short)m_nBandNo, 
 					pPixelList, uiNums, pstTraceSection,
 					pgSfclsL, pgSfclsA, pSfcwMajorL, pAclsM, m_showProgressBar ? 1 : 0);
 

@@ -37,7 +37,7 @@ namespace RalteTec.RasAnalysis
             // uint, so the size is clamped to uint.MaxValue and the allocation is expected to
             // fail.
             size = (size <= 268435455u) ? size * 16 : uint.MaxValue;
-            pDot = (CTools.D_DOT*)CTools.Mem_Alloc(size);
+            pDot = (CTools.D_DOT*)Module1.Mem_Alloc(size);
             if (null == pDot)
                 return 0;
             for (int i = 0; i < iNum; i++)
@@ -50,16 +50,16 @@ namespace RalteTec.RasAnalysis
             // One 8-byte double per dot; the limit of 536870911 is uint.MaxValue divided by 8,
             // clamped the same way.
             size = (size <= 536870911u) ? size * 8 : uint.MaxValue;
-            pElv = (double*)CTools.Mem_Alloc(size);
+            pElv = (double*)Module1.Mem_Alloc(size);
             // Each buffer is allocated only when the one before succeeded, so a failure leaves the
             // later pointers null and the frees below skip them.
             if (null != pElv)
-                pSlope = (double*)CTools.Mem_Alloc(size);
+                pSlope = (double*)Module1.Mem_Alloc(size);
             if (null != pSlope)
-                pAspect = (double*)CTools.Mem_Alloc(size);
+                pAspect = (double*)Module1.Mem_Alloc(size);
             if (null != pAspect)
             {
-                iref = CTools.CTin_GetElv(pTin, pDot, iNum, pElv, pSlope, pAspect);
+                iref = Module1.CTin_GetElv(pTin, pDot, iNum, pElv, pSlope, pAspect);
                 if (iref == 1)
                 {
                     ZValueList = new List<double>();
@@ -76,13 +76,13 @@ namespace RalteTec.RasAnalysis
             // Every buffer is freed on all paths after allocation, including when the native
             // lookup fails.
             if (null != pDot)
-                CTools.Mem_Free(pDot);
+                Module1.Mem_Free(pDot);
             if (null != pElv)
-                CTools.Mem_Free(pElv);
+                Module1.Mem_Free(pElv);
             if (null != pSlope)
-                CTools.Mem_Free(pSlope);
+                Module1.Mem_Free(pSlope);
             if (null != pAspect)
-                CTools.Mem_Free(pAspect);
+                Module1.Mem_Free(pAspect);
             return (iref == 1) ? 1 : 0;
         }
 
@@ -95,7 +95,7 @@ namespace RalteTec.RasAnalysis
             {
                 CTools.CLinGrid* pLineGrid = null;
                 pLineGrid = (CTools.CLinGrid*)LineGridHand.ToPointer();
-                if (1 == CTools.CLinGrid_DeleteLinGridAI(pLineGrid))
+                if (1 == Module1.CLinGrid_DeleteLinGridAI(pLineGrid))
                 {
                     return 1;
                 }
@@ -122,17 +122,17 @@ namespace RalteTec.RasAnalysis
             // being rejected.
             if (null != FieldName)
             {
-                szFieldName = CTools.ManagedString2UnmanagedStringA(FieldName);
+                szFieldName = Module1.ManagedString2UnmanagedStringA(FieldName);
                 if (null == szFieldName)
                     return 0;
             }
             int isConstructNet = 0;
             if (bConstructNet) { isConstructNet = 1; } else { isConstructNet = 0; }
-            iRef = CTools.Conv_PntToTinFclsBySFCls(pPntSFCls, pTinCls, szFieldName, isConstructNet);
+            iRef = Module1.Conv_PntToTinFclsBySFCls(pPntSFCls, pTinCls, szFieldName, isConstructNet);
             // The converted field name is native memory and is released after the call whatever
             // its result.
             if (null != szFieldName)
-                CTools.Mem_Free(szFieldName);
+                Module1.Mem_Free(szFieldName);
 
             return (iRef == 1) ? 1 : 0;
 
@@ -152,12 +152,12 @@ namespace RalteTec.RasAnalysis
             pTin = (CTools.CSFeatureCls*)(hTin.ToPointer());
             if (null == pTin)
                 return 0;
-            sz6xname = CTools.ManagedString2UnmanagedStringA(Tin6xName);
+            sz6xname = Module1.ManagedString2UnmanagedStringA(Tin6xName);
             if (null == sz6xname)
                 return 0;
-            iref = CTools.Conv_6xToTin(sz6xname, pTin);
+            iref = Module1.Conv_6xToTin(sz6xname, pTin);
             if (null != sz6xname)
-                CTools.Mem_Free(sz6xname);
+                Module1.Mem_Free(sz6xname);
             return (iref == 1) ? 1 : 0;
 
         }
@@ -176,12 +176,12 @@ namespace RalteTec.RasAnalysis
             pTin = (CTools.CSFeatureCls*)(hTin.ToPointer());
             if (null == pTin)
                 return 0;
-            sz6xname = CTools.ManagedString2UnmanagedStringA(Tin6xName);
+            sz6xname = Module1.ManagedString2UnmanagedStringA(Tin6xName);
             if (null == sz6xname)
                 return 0;
-            iref = CTools.Conv_TinTo6x(pTin, sz6xname);
+            iref = Module1.Conv_TinTo6x(pTin, sz6xname);
             if (null != sz6xname)
-                CTools.Mem_Free(sz6xname);
+                Module1.Mem_Free(sz6xname);
             return (iref == 1) ? 1 : 0;
 
         }

@@ -24,12 +24,12 @@ namespace RalteTec.RasAnalysis
                 iShow = 0;
             }
             // The native call takes an int flag, so the bool is mapped to 1 or 0.
-            CTools.CTrace_SetShowProgress(m_TraceContour, iShow);
+            Module1.CTrace_SetShowProgress(m_TraceContour, iShow);
         }
         public unsafe void SetBlkRowCol(int lTraceBlkRowCol)
         {
             if (null == m_TraceContour) return;
-            CTools.CTrace_SetBlkRowCol(m_TraceContour, lTraceBlkRowCol);
+            Module1.CTrace_SetBlkRowCol(m_TraceContour, lTraceBlkRowCol);
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace RalteTec.RasAnalysis
             CTools.tagContourParamStrcT* pCP = null;
             IntPtr hContourParam = ContourParam.Handle;
             pCP = (CTools.tagContourParamStrcT*)(hContourParam.ToPointer());
-            CTools.CTrace_GetDefaultParam(m_TraceContour, pCP, 1);
+            Module1.CTrace_GetDefaultParam(m_TraceContour, pCP, 1);
             return 1;
 
         }
@@ -109,7 +109,7 @@ namespace RalteTec.RasAnalysis
             if (IsTrans) { isTrans = 1; }
             else { isTrans = 0; }
             // The parameter struct is passed by value, so the native trace works on a copy.
-            returnValue = CTools.CTrace_TraceContour(m_TraceContour, *pCP, pSLinFcls, pSSlopeFcls, pSRegFcls, pAnnotationCls
+            returnValue = Module1.CTrace_TraceContour(m_TraceContour, *pCP, pSLinFcls, pSSlopeFcls, pSRegFcls, pAnnotationCls
                                                     , isTrans, isClipLine);
             return returnValue == 1 ? 1 : 0;
         }
@@ -139,7 +139,7 @@ namespace RalteTec.RasAnalysis
                 if (null == pSRegFcls)
                     return 0;
             }
-            returnValue = CTools.CTrace_TraceGridEdge(m_TraceContour, pSLinFcls, pSRegFcls);
+            returnValue = Module1.CTrace_TraceGridEdge(m_TraceContour, pSLinFcls, pSRegFcls);
             return returnValue == 1 ? 1 : 0;
         }
     }

@@ -1,8 +1,6 @@
 using RalteTec.GeoDataBase;
 using RalteTec.GeoDataBase.GeoRaster;
-using RalteTec.GeoKernel.Miscellaneous;
 using RalteTec.RasCommonObj;
-using RalteTec.RasCommonCSFunc;
 using RalteTec.GeoObjects.Geometry;
 
 namespace RalteTec.RasStatistic

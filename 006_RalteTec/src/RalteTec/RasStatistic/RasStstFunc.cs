@@ -1,10 +1,7 @@
 using RalteTec.GeoDataBase;
-using RalteTec.GeoDataBase.FeatureClass;
 using RalteTec.GeoDataBase.GeoRaster;
-using RalteTec.GeoKernel.Miscellaneous;
 using RalteTec.RasCommonObj;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.RasCommonCSFunc;
 namespace RalteTec.RasStatistic
 {
     /// <summary>

@@ -1,9 +1,6 @@
 namespace RalteTec.GeoDataBase.Config
 {
-	using RalteTec.GeoDataBase.GEODATABASE;
-	using RalteTec.Util;
 
-	using LccType = RalteTec.GeoDataBase.Config.LccType;
 	public class CheckLcc
 	{
 		/// <summary>
@@ -13,14 +10,14 @@ namespace RalteTec.GeoDataBase.Config
 		public static int GetCardNo()
 		{
 			int value;
-			value = RalteTec.GeoDataBase.Module1._V70_GetCardNo();
+			value = Module1._V70_GetCardNo();
 			return value;
 		}
 
 		public static int CheckFunCode(uint funkey)
 		{
 			int value;
-			value = RalteTec.GeoDataBase.Module1._V70_CheckFunCode(funkey);
+			value = Module1._V70_CheckFunCode(funkey);
 			return value;
 		}
 
@@ -29,14 +26,14 @@ namespace RalteTec.GeoDataBase.Config
 			int value;
 			// The native result is cast to int, so an unsigned value above int.MaxValue would come
 			// back negative.
-			value = (int)RalteTec.GeoDataBase.Module1._V70_GetMainFunNo();
+			value = (int)Module1._V70_GetMainFunNo();
 			return value;
 		}
 
 		public static uint GetSubFunAny(uint index)
 		{
             uint value;
-            value = RalteTec.GeoDataBase.Module1._V70_GetSubFunAny(index);
+            value = Module1._V70_GetSubFunAny(index);
 			return value;
 		}
 	}

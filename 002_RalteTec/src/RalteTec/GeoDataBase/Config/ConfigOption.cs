@@ -2,7 +2,6 @@ namespace RalteTec.GeoDataBase.Config
 {
 	using System;
 	using System.Runtime.InteropServices;
-	using RalteTec.GeoDataBase.GEODATABASE;
 
 	public class ConfigOption:IDisposable
 	{
@@ -74,16 +73,16 @@ namespace RalteTec.GeoDataBase.Config
 			{
 				if((CONFIG_OPTION*)m_native == null || string.IsNullOrEmpty(value))
 					return ;
-				sbyte* name = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+				sbyte* name = Module1.ManagedString2UnmanagedStringA(value);
 				if(name != null)
 				{
 					// The copy length is the source length plus its terminator, so the destination
 					// field must already be large enough for the value.
-					RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(CONFIG_OPTION*)m_native, name, (int)RalteTec.GeoDataBase.Module1.strlen(name) + 1);
+					Module1.lstrcpynA((sbyte*)(CONFIG_OPTION*)m_native, name, (int)Module1.strlen(name) + 1);
 
 					// The temporary ANSI copy is freed right after copying; the native field keeps
 					// its own bytes.
-					RalteTec.GeoDataBase.Module1.dyb(name);
+					Module1.dyb(name);
 				}
 			}
 		}
@@ -143,13 +142,13 @@ namespace RalteTec.GeoDataBase.Config
 					// 字符串
 				else if(type == 0)
 				{
-					sbyte* tmp =  RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA((string)value);
+					sbyte* tmp =  Module1.ManagedString2UnmanagedStringA((string)value);
 
 					if(tmp != null)
 					{
-						RalteTec.GeoDataBase.Module1.lstrcpynA(option + 32, tmp, (int)RalteTec.GeoDataBase.Module1.strlen(tmp) + 1);
+						Module1.lstrcpynA(option + 32, tmp, (int)Module1.strlen(tmp) + 1);
 
-						RalteTec.GeoDataBase.Module1.dyb(tmp);
+						Module1.dyb(tmp);
 					}
 				}
 				else if(type == 7)
@@ -182,12 +181,12 @@ namespace RalteTec.GeoDataBase.Config
 					return ;
 				string desc = value;
 
-				sbyte* name = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(desc);
+				sbyte* name = Module1.ManagedString2UnmanagedStringA(desc);
 				if(name != null)
 				{
-					RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(CONFIG_OPTION*)m_native + 161, name, (int)RalteTec.GeoDataBase.Module1.strlen(name) + 1);
+					Module1.lstrcpynA((sbyte*)(CONFIG_OPTION*)m_native + 161, name, (int)Module1.strlen(name) + 1);
 
-					RalteTec.GeoDataBase.Module1.dyb(name);
+					Module1.dyb(name);
 				}
 
 			}
@@ -213,6 +212,13 @@ namespace RalteTec.GeoDataBase.Config
 
         }
 
-
+        /// <summary>
+        /// A new ConfigOption with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe ConfigOption()
+        {
+            this.m_native = new NativeConfigOptionHandle();
+            this.m_native.op_Assign(Module1.gdb_New<CONFIG_OPTION>());
+        }
 	};
 }

@@ -1,6 +1,5 @@
 namespace RalteTec.GeoDataBase.Config
 {
-	using RalteTec.GeoDataBase.GEODATABASE;
 
 	using SysDirType = RalteTec.GeoDataBase.Config.SysConfigDirType;
 	using SysType = RalteTec.GeoDataBase.Config.SysConfigType;
@@ -21,7 +20,7 @@ namespace RalteTec.GeoDataBase.Config
 
 				// value不会包含任何托管对象的引用
 				GISENV* ptr = (GISENV*)value.Handle.ToPointer();
-				if (RalteTec.GeoDataBase.Module1.cfg_GetDirEnv(ptr) <= 0)
+				if (Module1.cfg_GetDirEnv(ptr) <= 0)
 					return null;
 				return value;
 			}
@@ -36,7 +35,7 @@ namespace RalteTec.GeoDataBase.Config
 			get 
 			{
 				int value;
-				value = RalteTec.GeoDataBase.Module1.cfg_GetOptionCount();
+				value = Module1.cfg_GetOptionCount();
 				
 				return value;
 			}
@@ -60,24 +59,24 @@ namespace RalteTec.GeoDataBase.Config
 			
 			// A negative count is treated as failure; a count of zero still lets the lookup by
 			// name go ahead.
-			count = RalteTec.GeoDataBase.Module1.cfg_GetOptionCount();
+			count = Module1.cfg_GetOptionCount();
 
 			if(count < 0)
 				return null;
 			sbyte* nameTmp =null ; 
 
-			nameTmp = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(name);
+			nameTmp = Module1.ManagedString2UnmanagedStringA(name);
 			if(nameTmp==null)
 				return null;
 
 			value = new ConfigOption();
 			CONFIG_OPTION* ptr = (CONFIG_OPTION*)value.Handle.ToPointer();
 			int num = 0;
-			num = RalteTec.GeoDataBase.Module1.cfg_GetOptionInfo(nameTmp, ptr);
+			num = Module1.cfg_GetOptionInfo(nameTmp, ptr);
 
 			// The unmanaged name is freed before the result is checked, so it is released on both
 			// the success and the failure path.
-			RalteTec.GeoDataBase.Module1.dyb(nameTmp);
+			Module1.dyb(nameTmp);
 			// On failure the ConfigOption created above is returned as null without being
 			// disposed.
 			if(num <= 0)
@@ -99,7 +98,7 @@ namespace RalteTec.GeoDataBase.Config
 			value = null;
 			int count = 0;
 			cfgIndex = -1;
-			count = RalteTec.GeoDataBase.Module1.cfg_GetOptionCount();
+			count = Module1.cfg_GetOptionCount();
 			if(count < 0)
 				return value;
 			// Maps each enum value to a fixed option index from 0 to 6; the index must also be
@@ -137,7 +136,7 @@ namespace RalteTec.GeoDataBase.Config
 			value = new ConfigOption();
 			CONFIG_OPTION* ptr = (CONFIG_OPTION*)value.Handle.ToPointer();
 
-			if(RalteTec.GeoDataBase.Module1.cfg_GetOptionInfo(cfgIndex, ptr) <= 0)
+			if(Module1.cfg_GetOptionInfo(cfgIndex, ptr) <= 0)
 				return null;
 			
 			return value;
@@ -154,7 +153,7 @@ namespace RalteTec.GeoDataBase.Config
 		{
 			// The enum value is narrowed to short for the native call; the returned native string
 			// becomes a managed string.
-			string tmp = RalteTec.GeoDataBase.Module1.UnManagedString2ManagedStringA(RalteTec.GeoDataBase.Module1.rt_GetConfigDir((short)dirType));
+			string tmp = Module1.UnManagedString2ManagedStringA(Module1.rt_GetConfigDir((short)dirType));
 			return tmp;
 		}
 

@@ -248,5 +248,14 @@ namespace RalteTec.GeoDataBase.Config
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// A new GISEnv6x with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe GISEnv6x()
+        {
+            this.m_native = new GisEnvHandle();
+            this.m_native.op_Assign(Module1.gdb_New<GISENV6x>());
+        }
     }
 }

@@ -1,7 +1,6 @@
 namespace RalteTec.GeoDataBase.Config
 {
 	using System;
-	using RalteTec.GeoDataBase.GEODATABASE;
 
 	///<summary>
 	///系统环境目录
@@ -44,14 +43,14 @@ namespace RalteTec.GeoDataBase.Config
 				// setters.
 				if((GISENV*)m_native == null || string.IsNullOrEmpty(value))
 					return ;
-				sbyte* tmp = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+				sbyte* tmp = Module1.ManagedString2UnmanagedStringA(value);
 				if(tmp != null)
 				{
 					// No limit is placed on the copy length, so a value longer than the space
 					// before the next field would overwrite that field.
-					RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(GISENV*)m_native, tmp, (int)RalteTec.GeoDataBase.Module1.strlen(tmp) + 1);
+					Module1.lstrcpynA((sbyte*)(GISENV*)m_native, tmp, (int)Module1.strlen(tmp) + 1);
 
-					RalteTec.GeoDataBase.Module1.dyb(tmp);
+					Module1.dyb(tmp);
 				}
 			}
 		}
@@ -74,12 +73,12 @@ namespace RalteTec.GeoDataBase.Config
 			{
 				if((GISENV*)m_native == null || string.IsNullOrEmpty(value))
 					return ;
-				sbyte* tmp = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+				sbyte* tmp = Module1.ManagedString2UnmanagedStringA(value);
 				if(tmp != null)
 				{
-					RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(GISENV*)m_native + 512, tmp, (int)RalteTec.GeoDataBase.Module1.strlen(tmp) + 1);
+					Module1.lstrcpynA((sbyte*)(GISENV*)m_native + 512, tmp, (int)Module1.strlen(tmp) + 1);
 
-					RalteTec.GeoDataBase.Module1.dyb(tmp);
+					Module1.dyb(tmp);
 				}
 			}
 		}
@@ -102,12 +101,12 @@ namespace RalteTec.GeoDataBase.Config
 			{
 				if((GISENV*)m_native == null || string.IsNullOrEmpty(value))
 					return ;
-				sbyte* tmp = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+				sbyte* tmp = Module1.ManagedString2UnmanagedStringA(value);
 				if(tmp != null)
 				{
-					RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(GISENV*)m_native + 384, tmp, (int)RalteTec.GeoDataBase.Module1.strlen(tmp) + 1);
+					Module1.lstrcpynA((sbyte*)(GISENV*)m_native + 384, tmp, (int)Module1.strlen(tmp) + 1);
 
-					RalteTec.GeoDataBase.Module1.dyb(tmp);
+					Module1.dyb(tmp);
 				}
 			}
 		}
@@ -130,12 +129,12 @@ namespace RalteTec.GeoDataBase.Config
 			{
 				if((GISENV*)m_native == null || string.IsNullOrEmpty(value))
 					return ;
-				sbyte* tmp = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+				sbyte* tmp = Module1.ManagedString2UnmanagedStringA(value);
 				if(tmp != null)
 				{
-					RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(GISENV*)m_native + 256, tmp, (int)RalteTec.GeoDataBase.Module1.strlen(tmp) + 1);
+					Module1.lstrcpynA((sbyte*)(GISENV*)m_native + 256, tmp, (int)Module1.strlen(tmp) + 1);
 
-					RalteTec.GeoDataBase.Module1.dyb(tmp);
+					Module1.dyb(tmp);
 				}
 			}
 		}
@@ -158,12 +157,12 @@ namespace RalteTec.GeoDataBase.Config
 			{
 				if((GISENV*)m_native == null || string.IsNullOrEmpty(value))
 					return ;
-				sbyte* tmp = RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(value);
+				sbyte* tmp = Module1.ManagedString2UnmanagedStringA(value);
 				if(tmp != null)
 				{
-					RalteTec.GeoDataBase.Module1.lstrcpynA((sbyte*)(GISENV*)m_native + 128, tmp, (int)RalteTec.GeoDataBase.Module1.strlen(tmp) + 1);
+					Module1.lstrcpynA((sbyte*)(GISENV*)m_native + 128, tmp, (int)Module1.strlen(tmp) + 1);
 
-					RalteTec.GeoDataBase.Module1.dyb(tmp);
+					Module1.dyb(tmp);
 				}
 			}
 		}
@@ -197,5 +196,14 @@ namespace RalteTec.GeoDataBase.Config
             GC.SuppressFinalize(this);
         }
         #endregion
+
+        /// <summary>
+        /// A new GisEnv with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe GisEnv()
+        {
+            this.m_native = new NativeGisEnvHandle();
+            this.m_native.op_Assign(Module1.gdb_New<GISENV>());
+        }
 	};
 }

@@ -1,7 +1,6 @@
 namespace RalteTec.GeoDataBase.Config
 {
 	using System;
-	using RalteTec.GeoDataBase.GEODATABASE;
 
 	using SqlDef = RalteTec.GeoDataBase.Config.SQLSvrInfo;
 
@@ -69,7 +68,7 @@ namespace RalteTec.GeoDataBase.Config
 			int count =0;
 
 			// Only a positive entry count means success; a file with no entries parses as false.
-			count = RalteTec.GeoDataBase.Module1.dip(m_native);
+			count = Module1.dip(m_native);
 			if(count > 0)
 				return true;
 			
@@ -88,8 +87,17 @@ namespace RalteTec.GeoDataBase.Config
 				return ;
 
 			// Frees the parsed entries in the native list; the list object itself stays attached.
-			RalteTec.GeoDataBase.Module1.dis(m_native);
+			Module1.dis(m_native);
 			
 		}
+
+        /// <summary>
+        /// A new SQLSvrParser with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe SQLSvrParser()
+        {
+            this.m_native = new NativeSqlSvrInfoHandle();
+            this.m_native.op_Assign(Module1.gdb_New<CSQLSvrInfo>());
+        }
 	};
 }

@@ -1,7 +1,6 @@
 namespace RalteTec.GeoDataBase.Config
 {
 	using System;
-	using RalteTec.GeoDataBase.GEODATABASE;
 
 	using TNS = RalteTec.GeoDataBase.Config.TNSDef;
 
@@ -51,7 +50,7 @@ namespace RalteTec.GeoDataBase.Config
 			// is attached.
 			if((CTNSInfo*)m_native == null)
 				return ;
-			RalteTec.GeoDataBase.Module1.dey(m_native);
+			Module1.dey(m_native);
            
 		}
 		///<summary>
@@ -66,10 +65,10 @@ namespace RalteTec.GeoDataBase.Config
 			if((CTNSInfo*)m_native == null)
 				return false;
             // The using block frees the unmanaged file name copy whether or not parsing succeeds.
-            using (NativeStringHandle fileNameUnmanaged = new NativeStringHandle( RalteTec.GeoDataBase.Module1.ManagedString2UnmanagedStringA(fileName)))
+            using (NativeStringHandle fileNameUnmanaged = new NativeStringHandle( Module1.ManagedString2UnmanagedStringA(fileName)))
             {
 			    // Any non-zero native result counts as success.
-			    if(RalteTec.GeoDataBase.Module1.dev(m_native,fileNameUnmanaged.Get()) != 0)
+			    if(Module1.dev(m_native,fileNameUnmanaged.Get()) != 0)
 				    return true;
             }
 			
@@ -89,7 +88,7 @@ namespace RalteTec.GeoDataBase.Config
 			int count = 0;
 
 			// Succeeds only when at least one entry was read; an empty system list returns false.
-			count = RalteTec.GeoDataBase.Module1.dew(m_native);
+			count = Module1.dew(m_native);
 			if(count > 0)
 				return true;
 	
@@ -107,9 +106,18 @@ namespace RalteTec.GeoDataBase.Config
 			{
 				// Unlike SQLSvrParser.Count there is no null check here; m_native's pointer is
 				// passed to cwj as it is.
-				int count =RalteTec.GeoDataBase.Module1.cwj(m_native);
+				int count =Module1.cwj(m_native);
 				return count;
 			} 
 		}
+
+        /// <summary>
+        /// A new TNSParser with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe TNSParser()
+        {
+            this.m_native = new NativeTnsInfoHandle();
+            this.m_native.op_Assign(Module1.gdb_New<CTNSInfo>());
+        }
 	};
 }

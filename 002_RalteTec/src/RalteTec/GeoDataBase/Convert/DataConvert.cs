@@ -2,11 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Display;
-using RalteTec.GeoObjects.Geom;
-using RalteTec.GeoObjects.Draw;
-using RalteTec.GeoObjects.Geodatabase;
-using RalteTec.GeoObjects.GeoDataBase;
 
 namespace RalteTec.GeoDataBase.Convert;
 using RalteTec;
@@ -19,7 +14,26 @@ public class DataConvert : IDisposable
 {
 	private readonly ConverterHandle m_native;
 
+	/// <summary>
+	/// Creates the native converter that this object owns and frees on dispose.
+	/// </summary>
+	public unsafe DataConvert()
+	{
+		m_native = new ConverterHandle();
+		m_native.op_Assign((CMPDConv*)Module1.@new((uint)sizeof(CMPDConv)));
+	}
+
 	public unsafe IntPtr Handle => new IntPtr((void*)(CMPDConv*)m_native);
+
+	public unsafe int SetOption(ConvertOptionType optType, int optVal)
+	{
+		int num = -1;
+		if ((CMPDConv*)m_native != null)
+		{
+			num = Module1._SetOption1(m_native, (int)optType, optVal);
+		}
+		return num;
+	}
 
 	public unsafe int OpenSource(short ai)
 	{

@@ -1,11 +1,6 @@
 using System;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Display;
-using RalteTec.GeoObjects.Geom;
-using RalteTec.GeoObjects.Draw;
-using RalteTec.GeoObjects.Geodatabase;
-using RalteTec.GeoObjects.GeoDataBase;
 
 namespace RalteTec.GeoDataBase.Convert;
 using RalteTec;

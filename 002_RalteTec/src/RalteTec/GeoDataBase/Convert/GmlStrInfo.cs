@@ -1,8 +1,6 @@
-using RalteTec.MG;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using RalteTec.GS;
 
 namespace RalteTec.GeoDataBase.Convert
 {
@@ -17,6 +15,15 @@ namespace RalteTec.GeoDataBase.Convert
         /// is null, so a getter then returns null rather than throwing.
         /// </summary>
         private readonly GmlStrStruPtr m_native;
+
+        /// <summary>
+        /// Creates a new native record with both texts empty, owned by this object.
+        /// </summary>
+        public GmlStrInfo()
+        {
+            m_native = new GmlStrStruPtr();
+            m_native.op_Assign((GmlStrStru*)Module1.@new((uint)sizeof(GmlStrStru)));
+        }
 
         #region 属性
         /// <summary>

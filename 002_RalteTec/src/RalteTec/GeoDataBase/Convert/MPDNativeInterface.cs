@@ -3,11 +3,6 @@ using System.Runtime.InteropServices;
 using RalteTec;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Display;
-using RalteTec.GeoObjects.Geom;
-using RalteTec.GeoObjects.Draw;
-using RalteTec.GeoObjects.Geodatabase;
-using RalteTec.GeoObjects.GeoDataBase;
 
 namespace RalteTec.GeoDataBase.Convert;
 using RalteTec;
@@ -43,6 +38,48 @@ public class MPDNativeInterface : IDisposable
 	/// by m_native.
 	/// </summary>
 	public unsafe IntPtr Handle => new IntPtr((void*)(MPDCallbackNative*)m_native);
+
+	/// <summary>
+	/// Creates the native callback object that this object owns and frees on dispose; no callback
+	/// is registered until RegisterCallback.
+	/// </summary>
+	public unsafe MPDNativeInterface()
+	{
+		m_native = new CallbackHandle();
+		m_native.op_Assign((MPDCallbackNative*)Module1.@new((uint)sizeof(MPDCallbackNative)));
+	}
+
+	/// <summary>
+	/// Pins the three callback delegates and stores their function pointers in the native object,
+	/// where the engine calls them; a callback left null is stored as a null pointer.
+	/// </summary>
+	public unsafe void RegisterCallback()
+	{
+		FreeDelegateHandles();
+		MPDCallbackNative* native = (MPDCallbackNative*)m_native;
+		if (native == null)
+		{
+			return;
+		}
+		native->pfnCvtInfo = IntPtr.Zero;
+		native->pfnLogInfo = IntPtr.Zero;
+		native->pfnCustomEvent = IntPtr.Zero;
+		if (CvtInfoCallback != null)
+		{
+			delegateHandle = GCHandle.Alloc(CvtInfoCallback);
+			native->pfnCvtInfo = Marshal.GetFunctionPointerForDelegate(CvtInfoCallback);
+		}
+		if (LogInfoCallback != null)
+		{
+			delegateHandle1 = GCHandle.Alloc(LogInfoCallback);
+			native->pfnLogInfo = Marshal.GetFunctionPointerForDelegate(LogInfoCallback);
+		}
+		if (CustomEventCallback != null)
+		{
+			delegateHandle2 = GCHandle.Alloc(CustomEventCallback);
+			native->pfnCustomEvent = Marshal.GetFunctionPointerForDelegate(CustomEventCallback);
+		}
+	}
 
 	/// <summary>
 	/// Each handle is checked before freeing, so this is safe to call when only some callbacks were

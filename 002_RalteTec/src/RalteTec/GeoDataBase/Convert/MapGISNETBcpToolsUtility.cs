@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Net;
-using RalteTec.GeoObjects.Draw;
 
 namespace RalteTec.GeoDataBase.Convert
 {
@@ -40,6 +38,15 @@ namespace RalteTec.GeoDataBase.Convert
         unsafe MPDC_TXT_PARAM* m_native;
         private bool m_AutoFree;
 
+        /// <summary>
+        /// Creates a new zeroed parameter block that this wrapper owns and frees in CloseProc.
+        /// </summary>
+        public unsafe Txt27xParamStruct()
+        {
+            m_AutoFree = true;
+            m_native = (MPDC_TXT_PARAM*)Module1.@new((uint)sizeof(MPDC_TXT_PARAM));
+        }
+
         public unsafe Txt27xParamStruct(IntPtr handle)
         {
             // A block passed in through a handle is not freed by this wrapper, because CloseProc
@@ -56,8 +63,8 @@ namespace RalteTec.GeoDataBase.Convert
                     // The int at offset 856 is the projection transform handle. It is deleted
                     // before the block itself, because after that delete the handle can no longer
                     // be read.
-                    IBcpToolsFunc.__DeleteProjTransCls(*(int*)(((byte*)m_native) + 856));
-                    IBcpToolsFunc.operator_delete_scalar(m_native);
+                    Module1.__DeleteProjTransCls(*(int*)(((byte*)m_native) + 856));
+                    Module1.operator_delete_scalar(m_native);
                 }
             }
         }
@@ -256,7 +263,7 @@ namespace RalteTec.GeoDataBase.Convert
                 string ret = null;
                 ret = null;
                 if (m_native != null)
-                    ret = ConvertFunction.UnManagedString2ManagedStringA(((sbyte*)m_native) + 120);
+                    ret = Module1.UnManagedString2ManagedStringA(((sbyte*)m_native) + 120);
                 return ret;
             }
             set
@@ -265,12 +272,12 @@ namespace RalteTec.GeoDataBase.Convert
                 {
                     // The managed string is converted to a temporary ANSI copy, copied into the
                     // buffer, and then freed. The native block never holds the temporary.
-                    sbyte* str = ConvertFunction.ManagedString2UnmanagedStringA(value);
+                    sbyte* str = Module1.ManagedString2UnmanagedStringA(value);
                     if (str != null)
-                        RangeFunction.lstrcpynA(((sbyte*)m_native) + 120, str, 255);
+                        Module1.lstrcpynA(((sbyte*)m_native) + 120, str, 255);
                     if (str != null)
                     {
-                        IBcpToolsFunc.operator_delete_scalar(str);
+                        Module1.operator_delete_scalar(str);
                         str = null;
                     }
                 }
@@ -293,19 +300,19 @@ namespace RalteTec.GeoDataBase.Convert
                 string ret = null;
                 ret = null;
                 if (m_native != null)
-                    ret = ConvertFunction.UnManagedString2ManagedStringA(((sbyte*)m_native) + 375);
+                    ret = Module1.UnManagedString2ManagedStringA(((sbyte*)m_native) + 375);
                 return ret;
             }
             set
             {
                 if (m_native != null)
                 {
-                    sbyte* str = ConvertFunction.ManagedString2UnmanagedStringA(value);
+                    sbyte* str = Module1.ManagedString2UnmanagedStringA(value);
                     if (str != null)
-                        RangeFunction.lstrcpynA(((sbyte*)m_native) + 375, str, 260);
+                        Module1.lstrcpynA(((sbyte*)m_native) + 375, str, 260);
                     if (str != null)
                     {
-                        IBcpToolsFunc.operator_delete_scalar(str);
+                        Module1.operator_delete_scalar(str);
                         str = null;
                     }
                 }
@@ -325,7 +332,7 @@ namespace RalteTec.GeoDataBase.Convert
             {
                 string ret = null;
                 if (m_native != null)
-                    ret = ConvertFunction.UnManagedString2ManagedStringA((IBcpToolsFunc.da_c_str((da*)(((byte*)m_native) + 636))));
+                    ret = Module1.UnManagedString2ManagedStringA((Module1.da_c_str((da*)(((byte*)m_native) + 636))));
                 else
                     ret = null;
                 return ret;
@@ -334,14 +341,14 @@ namespace RalteTec.GeoDataBase.Convert
             {
                 if (m_native != null)
                 {
-                    sbyte* str = ConvertFunction.ManagedString2UnmanagedStringA(value);
+                    sbyte* str = Module1.ManagedString2UnmanagedStringA(value);
                     // Unlike the fixed buffers, this setter calls the native assign even when the
                     // converted string is null, so what a null value stores depends on
                     // da_assign_cstr.
-                    IBcpToolsFunc.da_assign_cstr((da*)(((byte*)m_native) + 636), str);
+                    Module1.da_assign_cstr((da*)(((byte*)m_native) + 636), str);
                     if (str != null)
                     {
-                        IBcpToolsFunc.operator_delete_scalar(str);
+                        Module1.operator_delete_scalar(str);
                         str = null;
                     }
                 }
@@ -360,7 +367,7 @@ namespace RalteTec.GeoDataBase.Convert
             {
                 string ret = null;
                 if (m_native != null)
-                    ret = ConvertFunction.UnManagedString2ManagedStringA((IBcpToolsFunc.da_c_str((da*)(((byte*)m_native) + 664))));
+                    ret = Module1.UnManagedString2ManagedStringA((Module1.da_c_str((da*)(((byte*)m_native) + 664))));
                 else
                     ret = null;
                 return ret;
@@ -369,11 +376,11 @@ namespace RalteTec.GeoDataBase.Convert
             {
                 if (m_native != null)
                 {
-                    sbyte* str = ConvertFunction.ManagedString2UnmanagedStringA(value);
-                    IBcpToolsFunc.da_assign_cstr((da*)(((byte*)m_native) + 664), str);
+                    sbyte* str = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.da_assign_cstr((da*)(((byte*)m_native) + 664), str);
                     if (str != null)
                     {
-                        IBcpToolsFunc.operator_delete_scalar(str);
+                        Module1.operator_delete_scalar(str);
                         str = null;
                     }
                 }
@@ -466,16 +473,16 @@ namespace RalteTec.GeoDataBase.Convert
             {
                 if (m_native != null)
                 {
-                    IBcpToolsFunc.InitArrayString(((CStringArray*)(((byte*)m_native) + 724)));
+                    Module1.InitArrayString(((CStringArray*)(((byte*)m_native) + 724)));
                     // A null list throws here after the native array has already been cleared,
                     // which leaves the field list empty.
                     for (int i = 0; i < value.Count; i++)
                     {
-                        sbyte* str = RalteTec.GeoDataBase.Convert.ConvertFunction.ManagedString2UnmanagedStringA(value[i]);
-                        IBcpToolsFunc.AddArrayString(((CStringArray*)(((byte*)m_native) + 724)), str);
+                        sbyte* str = Module1.ManagedString2UnmanagedStringA(value[i]);
+                        Module1.AddArrayString(((CStringArray*)(((byte*)m_native) + 724)), str);
                         if (str != null)
                         {
-                            IBcpToolsFunc.operator_delete_scalar(str);
+                            Module1.operator_delete_scalar(str);
                             str = null;
                         }
                     }
@@ -504,9 +511,9 @@ namespace RalteTec.GeoDataBase.Convert
                     typeArr = new System.Collections.Generic.List<int>();
                     // The size is read again on every loop pass. An empty native array gives an
                     // empty list, not null.
-                    for (int i = 0; i < IBcpToolsFunc.intArray_size((NativeIntArray*)(((byte*)m_native) + 744));i++ )
+                    for (int i = 0; i < Module1.intArray_size((NativeIntArray*)(((byte*)m_native) + 744));i++ )
                     {
-                        typeArr.Add(IBcpToolsFunc.intArray_get((NativeIntArray*)(((byte*)m_native) + 744), i));
+                        typeArr.Add(Module1.intArray_get((NativeIntArray*)(((byte*)m_native) + 744), i));
                     }
                     return typeArr;
                 }
@@ -547,7 +554,7 @@ namespace RalteTec.GeoDataBase.Convert
             {
                 string ret = null;
                 if (m_native != null)
-                    ret = ConvertFunction.UnManagedString2ManagedStringA((IBcpToolsFunc.da_c_str((da*)(((byte*)m_native) + 760))));
+                    ret = Module1.UnManagedString2ManagedStringA((Module1.da_c_str((da*)(((byte*)m_native) + 760))));
                 else
                     ret = null;
                 return ret;
@@ -556,11 +563,11 @@ namespace RalteTec.GeoDataBase.Convert
             {
                 if (m_native != null)
                 {
-                    sbyte* str = ConvertFunction.ManagedString2UnmanagedStringA(value);
-                    IBcpToolsFunc.da_assign_cstr((da*)(((byte*)m_native) + 760), str);
+                    sbyte* str = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.da_assign_cstr((da*)(((byte*)m_native) + 760), str);
                     if (str != null)
                     {
-                        IBcpToolsFunc.operator_delete_scalar(str);
+                        Module1.operator_delete_scalar(str);
                         str = null;
                     }
                 }
@@ -579,7 +586,7 @@ namespace RalteTec.GeoDataBase.Convert
             {
                 string ret = null;
                 if (m_native != null)
-                    ret = ConvertFunction.UnManagedString2ManagedStringA((IBcpToolsFunc.da_c_str((da*)(((byte*)m_native) + 788))));
+                    ret = Module1.UnManagedString2ManagedStringA((Module1.da_c_str((da*)(((byte*)m_native) + 788))));
                 else
                     ret = null;
                 return ret;
@@ -588,11 +595,11 @@ namespace RalteTec.GeoDataBase.Convert
             {
                 if (m_native != null)
                 {
-                    sbyte* str = ConvertFunction.ManagedString2UnmanagedStringA(value);
-                    IBcpToolsFunc.da_assign_cstr((da*)(((byte*)m_native) + 788), str);
+                    sbyte* str = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.da_assign_cstr((da*)(((byte*)m_native) + 788), str);
                     if (str != null)
                     {
-                        IBcpToolsFunc.operator_delete_scalar(str);
+                        Module1.operator_delete_scalar(str);
                         str = null;
                     }
                 }
@@ -633,7 +640,7 @@ namespace RalteTec.GeoDataBase.Convert
             {
                 string ret = null;
                 if (m_native != null)
-                    ret = ConvertFunction.UnManagedString2ManagedStringA((IBcpToolsFunc.da_c_str((da*)(((byte*)m_native) + 820))));
+                    ret = Module1.UnManagedString2ManagedStringA((Module1.da_c_str((da*)(((byte*)m_native) + 820))));
                 else
                     ret = null;
                 return ret;
@@ -642,11 +649,11 @@ namespace RalteTec.GeoDataBase.Convert
             {
                 if (m_native != null)
                 {
-                    sbyte* str = ConvertFunction.ManagedString2UnmanagedStringA(value);
-                    IBcpToolsFunc.da_assign_cstr((da*)(((byte*)m_native) + 820), str);
+                    sbyte* str = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.da_assign_cstr((da*)(((byte*)m_native) + 820), str);
                     if (str != null)
                     {
-                        IBcpToolsFunc.operator_delete_scalar(str);
+                        Module1.operator_delete_scalar(str);
                         str = null;
                     }
                 }
@@ -711,7 +718,7 @@ namespace RalteTec.GeoDataBase.Convert
                     ret = new RalteTec.GeoObjects.SpatialRef.SRefData();
                     // The SRefData is filled from the transform handle at offset 856. A result of
                     // 0 or less gives null instead of an empty reference.
-                    if (IBcpToolsFunc._GetSourcePara(*(int*)(((byte*)m_native) + 856), ret == null ? (MAP_SRSstruct*)null : (MAP_SRSstruct*)ret.Handle.ToPointer()) > 0)
+                    if (Module1._GetSourcePara(*(int*)(((byte*)m_native) + 856), ret == null ? (MAP_SRSstruct*)null : (MAP_SRSstruct*)ret.Handle.ToPointer()) > 0)
                         return ret;
                     else
                         return null;
@@ -737,7 +744,7 @@ namespace RalteTec.GeoDataBase.Convert
                     ret = new RalteTec.GeoObjects.SpatialRef.SRefData();
                     // This reads the same handle at offset 856 as projTrans, but fetches the
                     // destination parameters instead of the source ones.
-                    if (IBcpToolsFunc._GetDestinationPara(*(int*)(((byte*)m_native) + 856), ret == null ? (MAP_SRSstruct*)null : (MAP_SRSstruct*)ret.Handle.ToPointer()) > 0)
+                    if (Module1._GetDestinationPara(*(int*)(((byte*)m_native) + 856), ret == null ? (MAP_SRSstruct*)null : (MAP_SRSstruct*)ret.Handle.ToPointer()) > 0)
                         return ret;
                     else
                         return null;
@@ -788,7 +795,7 @@ unsafe internal class NativeFieldInfoHandle : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            IBcpToolsFunc.operator_delete_scalar(_ptr);
+            Module1.operator_delete_scalar(_ptr);
             _ptr = (FieldInfo*)null;
         }
     }
@@ -830,7 +837,7 @@ unsafe internal class NativeFieldInfoHandle : IDisposable
             {
                 // The previous pointer is deleted here no matter what _bFree says, so attaching a
                 // new pointer always frees the old one.
-                IBcpToolsFunc.operator_delete_scalar(_ptr);
+                Module1.operator_delete_scalar(_ptr);
                 _ptr = t;
             }
         }
@@ -872,6 +879,27 @@ namespace RalteTec.GeoDataBase.Convert
         /// reads defaults and ignores writes.
         /// </summary>
         readonly NativeFieldInfoHandle m_native;
+
+        /// <summary>
+        /// Creates a new zeroed 136-byte field record that this object owns.
+        /// </summary>
+        public unsafe ConvertFieldInfo()
+        {
+            m_native = new NativeFieldInfoHandle();
+            m_native.op_Assign((FieldInfo*)Module1.@new(136u));
+        }
+
+        /// <summary>
+        /// Wraps the field record at handle in place, without owning it: the record stays its
+        /// owner's to free, and writes go straight into it.
+        /// </summary>
+        public unsafe ConvertFieldInfo(IntPtr handle)
+        {
+            m_native = new NativeFieldInfoHandle();
+            m_native.op_Assign((FieldInfo*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
         public unsafe IntPtr Handle
         {
             get
@@ -889,20 +917,20 @@ namespace RalteTec.GeoDataBase.Convert
                 string ret = null;
                 ret = null;
                 if ((FieldInfo*)m_native != null)
-                    ret = RalteTec.GeoDataBase.Convert.ConvertFunction.UnManagedString2ManagedStringA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 0));
+                    ret = Module1.UnManagedString2ManagedStringA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 0));
                 return ret;
             }
             set {
 
                 if ((FieldInfo*)m_native != null)
                 {
-                    sbyte* str = RalteTec.GeoDataBase.Convert.ConvertFunction.ManagedString2UnmanagedStringA(value);
+                    sbyte* str = Module1.ManagedString2UnmanagedStringA(value);
                     if (str != null)
                     {
                         // Field names live in 21-byte inline buffers: the source name at offset 0
                         // and the new name at offset 21. Longer names are cut to 20 characters.
-                        RangeFunction.lstrcpynA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 0), str, 21);
-                        IBcpToolsFunc.operator_delete_scalar(str);
+                        Module1.lstrcpynA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 0), str, 21);
+                        Module1.operator_delete_scalar(str);
                         str = null;
                     }
                 }
@@ -920,18 +948,18 @@ namespace RalteTec.GeoDataBase.Convert
                 string ret = null;
                 ret = null;
                 if ((FieldInfo*)m_native != null)
-                    ret = ConvertFunction.UnManagedString2ManagedStringA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 21));
+                    ret = Module1.UnManagedString2ManagedStringA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 21));
                 return ret;
             }
             set
             {
                 if ((FieldInfo*)m_native != null)
                 {
-                    sbyte* str = ConvertFunction.ManagedString2UnmanagedStringA(value);
+                    sbyte* str = Module1.ManagedString2UnmanagedStringA(value);
                     if (str != null)
                     {
-                        RangeFunction.lstrcpynA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 21), str, 21);
-                        IBcpToolsFunc.operator_delete_scalar(str);
+                        Module1.lstrcpynA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 21), str, 21);
+                        Module1.operator_delete_scalar(str);
                         str = null;
                     }
                 }
@@ -983,20 +1011,20 @@ namespace RalteTec.GeoDataBase.Convert
                 string ret = null;
                 ret = null;
                 if ((FieldInfo*)m_native != null)
-                    ret = ConvertFunction.UnManagedString2ManagedStringA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 49));
+                    ret = Module1.UnManagedString2ManagedStringA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 49));
                 return ret;
             }
             set
             {
                 if ((FieldInfo*)m_native != null)
                 {
-                    sbyte* str = ConvertFunction.ManagedString2UnmanagedStringA(value);
+                    sbyte* str = Module1.ManagedString2UnmanagedStringA(value);
                     if (str != null)
                     {
                         // The type name buffer begins at offset 49 and holds up to 64 characters,
                         // so it ends at offset 113. The next int field starts at offset 116.
-                        RangeFunction.lstrcpynA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 49), str, 64);
-                        IBcpToolsFunc.operator_delete_scalar(str);
+                        Module1.lstrcpynA(((sbyte*)NativeFieldInfoHandle.op_MemberSelection(m_native) + 49), str, 64);
+                        Module1.operator_delete_scalar(str);
                         str = null;
                     }
                 }
@@ -1164,7 +1192,7 @@ unsafe internal class NativeTableInfoHandle : IDisposable
         {
             MPDCTableInfo* struPtr = _ptr;
             if (struPtr != null)
-                IBcpToolsFunc.__Delete_TableInfo(struPtr);
+                Module1.__Delete_TableInfo(struPtr);
             _ptr = (MPDCTableInfo*)null;
         }
     }
@@ -1201,7 +1229,7 @@ unsafe internal class NativeTableInfoHandle : IDisposable
                 // _bFree says.
                 MPDCTableInfo* struPtr = _ptr;
                 if (struPtr != null)
-                    IBcpToolsFunc.__Delete_TableInfo(struPtr);
+                    Module1.__Delete_TableInfo(struPtr);
                 _ptr = t;
             }
         }
@@ -1243,6 +1271,17 @@ namespace RalteTec.GeoDataBase.Convert
     public class TableInfo  : IDisposable
     {
         readonly NativeTableInfoHandle m_native;
+
+        /// <summary>
+        /// Creates a new zeroed table description that this object owns: no fields and no table
+        /// names.
+        /// </summary>
+        public unsafe TableInfo()
+        {
+            m_native = new NativeTableInfoHandle();
+            m_native.op_Assign((MPDCTableInfo*)Module1.@new((uint)sizeof(MPDCTableInfo)));
+        }
+
         public unsafe IntPtr Handle
         {
             get
@@ -1344,14 +1383,14 @@ namespace RalteTec.GeoDataBase.Convert
                 {
                     // The table name array at offset 16 is cleared and then refilled. A null list
                     // throws once the array is already empty.
-                    IBcpToolsFunc.InitArrayString(((CStringArray*)(((byte*)NativeTableInfoHandle.op_MemberSelection(m_native)) + 16)));
+                    Module1.InitArrayString(((CStringArray*)(((byte*)NativeTableInfoHandle.op_MemberSelection(m_native)) + 16)));
                     for (int i = 0; i < value.Count; i++)
                     {
-                        sbyte* str = RalteTec.GeoDataBase.Convert.ConvertFunction.ManagedString2UnmanagedStringA(value[i]);
-                        IBcpToolsFunc.AddArrayString(((CStringArray*)(((byte*)NativeTableInfoHandle.op_MemberSelection(m_native)) + 16)), str);
+                        sbyte* str = Module1.ManagedString2UnmanagedStringA(value[i]);
+                        Module1.AddArrayString(((CStringArray*)(((byte*)NativeTableInfoHandle.op_MemberSelection(m_native)) + 16)), str);
                         if (str != null)
                         {
-                            IBcpToolsFunc.operator_delete_scalar(str);
+                            Module1.operator_delete_scalar(str);
                             str = null;
                         }
                     }

@@ -16,6 +16,18 @@ namespace RalteTec.GeoDataBase.GeoRaster
         /// The handle is borrowed: m_bfree is false, so Release never frees the native memory of an
         /// AOI built this way.
         /// </summary>
+        /// <summary>
+        /// Creates a new zeroed AOI record that this object owns, so Release frees it.
+        /// </summary>
+        public AOIPloygon()
+        {
+            unsafe
+            {
+                m_native = (NativeAoi*)Module1.@new((uint)sizeof(NativeAoi));
+                m_bfree = true;
+            }
+        }
+
         public AOIPloygon(IntPtr handle)
         {
             unsafe
@@ -167,7 +179,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                     {
                         sbyte* pName = null;
                         int  nsize = 128;
-                        pName = MyConvert.ManagedString2UnmanagedStringA(value);
+                        pName = Module1.ManagedString2UnmanagedStringA(value);
                         if (pName != null)
                         {
                             // Copies at most 128 bytes and does not copy a terminator. A name
@@ -175,7 +187,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                             // "ab" written over "abcd" reads back as "abcd".
                             nsize = ((int)Module1.strlen(pName)) > 128 ? 128 : ((int)Module1.strlen(pName));
                             Module1.memcpy((void*)(m_native->acAOIName), (void*)pName, (uint)nsize);
-                            MyConvert.Free((void*)pName);
+                            Module1.Free((void*)pName);
                         }
                     }
                 }
@@ -337,14 +349,14 @@ namespace RalteTec.GeoDataBase.GeoRaster
                         
                         sbyte* pDes = null;
                         int nsize = 128;
-                        pDes = MyConvert.ManagedString2UnmanagedStringA(value);
+                        pDes = Module1.ManagedString2UnmanagedStringA(value);
                         if (pDes != null)
                         {
                             // Same 128-byte limit and no terminator as AoiName, so shorter values
                             // leave old bytes in place.
                             nsize = ((int)Module1.strlen(pDes)) > 128 ? 128 : ((int)Module1.strlen(pDes));
                             Module1.memcpy((void*)(m_native->acAttDes), (void*)pDes, (uint)nsize);
-                            MyConvert.Free((void*)pDes);
+                            Module1.Free((void*)pDes);
                         }
                     }
                 }
@@ -391,11 +403,11 @@ namespace RalteTec.GeoDataBase.GeoRaster
                         }
                         else
                             nsize = value.Length;
-                       pReserved = MyConvert.ManagedString2UnmanagedStringA(value);
+                       pReserved = Module1.ManagedString2UnmanagedStringA(value);
                         if (pReserved != null)
                         {
                             Module1.memcpy((void*)(m_native->acReserved), (void*)pReserved, (uint)nsize);
-                            MyConvert.Free((void*)pReserved);
+                            Module1.Free((void*)pReserved);
                         }
                     }
                 }

@@ -9,6 +9,40 @@ namespace RalteTec.GeoDataBase.GeoRaster
     public class ColorEntry : IDisposable
     {
         private readonly ColorEntryPointer m_native;
+
+        /// <summary>
+        /// Creates a new zeroed 8-byte colour entry that this object owns.
+        /// </summary>
+        public unsafe ColorEntry()
+        {
+            m_native = new ColorEntryPointer();
+            m_native.op_Assign((MSRSColorEntry*)Module1.@new((uint)sizeof(MSRSColorEntry)));
+        }
+
+        /// <summary>
+        /// Wraps the colour entry at handle in place, without owning it; Clone gives an owned
+        /// copy.
+        /// </summary>
+        public unsafe ColorEntry(IntPtr handle)
+        {
+            m_native = new ColorEntryPointer();
+            m_native.op_Assign((MSRSColorEntry*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// A new entry that owns a copy of the four weights; an entry without a native struct
+        /// clones to one with all weights 0.
+        /// </summary>
+        public unsafe ColorEntry Clone()
+        {
+            ColorEntry entry = new ColorEntry();
+            if ((MSRSColorEntry*)m_native != null)
+            {
+                Module1.memcpy((MSRSColorEntry*)entry.m_native, (MSRSColorEntry*)m_native, (uint)sizeof(MSRSColorEntry));
+            }
+            return entry;
+        }
         /// <summary>
         /// 颜色项原生句柄
         /// </summary>

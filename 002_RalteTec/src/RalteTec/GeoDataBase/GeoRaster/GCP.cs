@@ -36,6 +36,48 @@ namespace RalteTec.GeoDataBase.GeoRaster
         }
         #endregion
 
+        /// <summary>
+        /// Creates a new zeroed control point record that this object owns; ID and Information
+        /// start empty.
+        /// </summary>
+        public unsafe GCP()
+        {
+            m_native = new GcpNativeHandle();
+            m_native.op_Assign((NativeGcp*)Module1.@new((uint)sizeof(NativeGcp)));
+        }
+
+        /// <summary>
+        /// Wraps the control point record at handle in place, without owning it; Clone gives an
+        /// owned copy.
+        /// </summary>
+        public unsafe GCP(IntPtr handle)
+        {
+            m_native = new GcpNativeHandle();
+            m_native.op_Assign((NativeGcp*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// A new control point owning a copy of the record and of the ID and Information texts.
+        /// </summary>
+        public unsafe GCP Clone()
+        {
+            GCP gcp = new GCP();
+            if ((NativeGcp*)m_native != null)
+            {
+                Module1.memcpy((NativeGcp*)gcp.m_native, (NativeGcp*)m_native, (uint)sizeof(NativeGcp));
+            }
+            if (m_pszId != null)
+            {
+                gcp.ID = new string(m_pszId);
+            }
+            if (m_pszInfo != null)
+            {
+                gcp.Information = new string(m_pszInfo);
+            }
+            return gcp;
+        }
+
         public unsafe IntPtr Handle
         {
             get
@@ -80,7 +122,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                         m_pszId = null;
                     }
 
-                    m_pszId = MyConvert.ManagedString2UnmanagedStringA(value);
+                    m_pszId = Module1.ManagedString2UnmanagedStringA(value);
                 }
             }
              
@@ -119,7 +161,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                         m_pszInfo = null;
                     }
 
-                    m_pszInfo = MyConvert.ManagedString2UnmanagedStringA(value);
+                    m_pszInfo = Module1.ManagedString2UnmanagedStringA(value);
                 }
             }
         }

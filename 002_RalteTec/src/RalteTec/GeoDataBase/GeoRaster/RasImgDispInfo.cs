@@ -9,7 +9,16 @@ namespace RalteTec.GeoDataBase.GeoRaster
     /// </summary>
     public class RasImgDispInfo : IDisposable
     {
-        private readonly ImgDispInfoHandle m_native;
+        private readonly MSRASImgDispInfo m_native;
+
+        /// <summary>
+        /// Creates a new zeroed display record that this object owns: grey display, all bands 0.
+        /// </summary>
+        public unsafe RasImgDispInfo()
+        {
+            m_native = new MSRASImgDispInfo();
+            m_native.op_Assign((RASImgDispInfo*)Module1.@new((uint)sizeof(RASImgDispInfo)));
+        }
         /// <summary>
         /// 显示信息句柄
         /// </summary>

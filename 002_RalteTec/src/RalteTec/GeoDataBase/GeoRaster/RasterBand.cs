@@ -361,6 +361,118 @@ namespace RalteTec.GeoDataBase.GeoRaster
          int lBandNo = this.m_lBandNo;
          return lBandNo;
       }
+
+        /// <summary>
+        /// Wraps the native band bandNo of the dataset raster, reading its size and pyramid count
+        /// once; both pointers stay the dataset's.
+        /// </summary>
+        internal unsafe RasterBand(void* band, void* raster, int bandNo)
+        {
+            this.m_pRasterBandH = band;
+            this.m_pRaster = raster;
+            this.m_lBandNo = bandNo;
+            this.m_lLines = Module1.msRSGetRasterYSize(raster);
+            this.m_lLineCells = Module1.msRSGetRasterXSize(raster);
+            this.m_lPyramidNum = Module1.msRSGetOverviewCount(band);
+            this.m_sImgType = Module1.msRSGetImgType(raster);
+        }
+
+        /// <summary>
+        /// The cell value at column x and row y; 0 when there is no band or the cell cannot be
+        /// read.
+        /// </summary>
+        public unsafe double GetPixel(int x, int y)
+        {
+            double value = 0.0;
+            if (this.m_pRasterBandH == null)
+            {
+                return value;
+            }
+            if (Module1.msRSGetPixelValue(this.m_pRasterBandH, x, y, &value) != 0)
+            {
+                value = 0.0;
+            }
+            return value;
+        }
+
+        // The statistics helpers below return the native status, 0 meaning success, and leave
+        // their outputs unchanged when there is no band or the query fails.
+        private unsafe int GetCellsMean(ref double mean)
+        {
+            if (this.m_pRasterBandH == null)
+            {
+                return -1;
+            }
+            double dMin = 0.0, dMax = 0.0, dMean = 0.0, dStdDev = 0.0;
+            int num = Module1.msRSGetRasterStatistics(this.m_pRasterBandH, &dMin, &dMax, &dMean, &dStdDev);
+            if (num == 0)
+            {
+                mean = dMean;
+            }
+            return num;
+        }
+
+        private unsafe int GetMinMaxCell(ref double min, ref double max)
+        {
+            if (this.m_pRasterBandH == null)
+            {
+                return -1;
+            }
+            double dMin = 0.0, dMax = 0.0, dMean = 0.0, dStdDev = 0.0;
+            int num = Module1.msRSGetRasterStatistics(this.m_pRasterBandH, &dMin, &dMax, &dMean, &dStdDev);
+            if (num == 0)
+            {
+                min = dMin;
+                max = dMax;
+            }
+            return num;
+        }
+
+        private unsafe int GetCellsStdDev(ref double stdDev)
+        {
+            if (this.m_pRasterBandH == null)
+            {
+                return -1;
+            }
+            double dMin = 0.0, dMax = 0.0, dMean = 0.0, dStdDev = 0.0;
+            int num = Module1.msRSGetRasterStatistics(this.m_pRasterBandH, &dMin, &dMax, &dMean, &dStdDev);
+            if (num == 0)
+            {
+                stdDev = dStdDev;
+            }
+            return num;
+        }
+
+        private unsafe int GetCellsEntropy(ref double entropy)
+        {
+            if (this.m_pRasterBandH == null)
+            {
+                return -1;
+            }
+            double dEntropy = 0.0;
+            int num = Module1.msRSGetRasterEntropy(this.m_pRasterBandH, &dEntropy);
+            if (num == 0)
+            {
+                entropy = dEntropy;
+            }
+            return num;
+        }
+
+        private unsafe int GetBlockSize(ref int xSize, ref int ySize)
+        {
+            if (this.m_pRasterBandH == null)
+            {
+                return -1;
+            }
+            int nXSize = 0, nYSize = 0;
+            int num = Module1.msRSGetBlockSize(this.m_pRasterBandH, &nXSize, &nYSize);
+            if (num == 0)
+            {
+                xSize = nXSize;
+                ySize = nYSize;
+            }
+            return num;
+        }
         #endregion
     }
 }

@@ -79,6 +79,74 @@ namespace RalteTec.GeoDataBase.GeoRaster
             bool result = value39;
             return result;
         }
+
+        /// <summary>
+        /// A new DataBase each call, whose native database is a copy of the one this catalog
+        /// belongs to; null when there is none.
+        /// </summary>
+        public virtual unsafe DataBase GDataBase
+        {
+            get
+            {
+                if (this.m_gdb == null)
+                {
+                    return null;
+                }
+                DataBase gdb = new DataBase();
+                Module1.X_GDataBase_Copy((CGDataBase*)gdb.Handle.ToPointer(), this.m_gdb);
+                return gdb;
+            }
+        }
+
+        /// <summary>
+        /// The catalog's ID in its database; 0 when no catalog is open.
+        /// </summary>
+        public virtual unsafe int ClsID
+        {
+            get
+            {
+                if (this.m_pDataCatelog == null)
+                {
+                    return 0;
+                }
+                return Module1.rsGetCatalogID(this.m_pDataCatelog);
+            }
+        }
+
+        public virtual string URL
+        {
+            get
+            {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// The catalog's name in its database. Setting it renames the catalog there; a null or
+        /// empty name, or a catalog outside a database, changes nothing.
+        /// </summary>
+        public virtual unsafe string ClsName
+        {
+            get
+            {
+                IXClsInfo info = this.ClsInfo;
+                return info == null ? string.Empty : info.Name;
+            }
+            set
+            {
+                if (this.m_gdb == null || this.m_pDataCatelog == null || string.IsNullOrEmpty(value))
+                {
+                    return;
+                }
+                sbyte* pName = Module1.ManagedString2UnmanagedStringA(value);
+                if (pName == null)
+                {
+                    return;
+                }
+                Module1.rsSetClsName(this.m_gdb, this.ClsID, (int)XClsType.Rcat, pName);
+                Module1.free(pName);
+            }
+        }
         #endregion
 
 

@@ -3,12 +3,9 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Security.Permissions;
 
-using RalteTec.GeoObjects.GeoDatum;
-using RalteTec.GeoObjects.CoordinateSystems;
-using g2d = RalteTec.GeoObjects.CoordinateSystems.Geometry2d;
 
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.GeoDataSet;
+using RalteTec.GeoObjects.Geometry;
 
 namespace RalteTec.GeoDataBase.GeoRaster
 {
@@ -55,6 +52,246 @@ namespace RalteTec.GeoDataBase.GeoRaster
             m_lPyLayerNO = 0;
             m_gdb = null;
             m_isOpeByUrl = false;
+        }
+
+        /// <summary>
+        /// Wraps an open native dataset handle, as the raster engine hands it out; the dataset
+        /// belongs to no database here, and Close closes it.
+        /// </summary>
+        unsafe public RasterDataSet(IntPtr handle)
+        {
+            m_pDataSetH = handle.ToPointer();
+            m_lPyLayerNO = 0;
+            m_gdb = null;
+            m_isOpeByUrl = false;
+        }
+
+        #region IBasCls 成员
+        /// <summary>
+        /// A new DataBase each call, whose native database is a copy of the one this dataset
+        /// belongs to; null when there is none.
+        /// </summary>
+        virtual unsafe public DataBase GDataBase
+        {
+            get
+            {
+                if (null == m_gdb)
+                {
+                    return null;
+                }
+                DataBase gdb = new DataBase();
+                Module1.X_GDataBase_Copy((CGDataBase*)gdb.Handle.ToPointer(), m_gdb);
+                return gdb;
+            }
+        }
+
+        /// <summary>
+        /// The dataset's ID in its database; 0 when no dataset is open.
+        /// </summary>
+        virtual unsafe public int ClsID
+        {
+            get
+            {
+                if (null == m_pDataSetH)
+                {
+                    return 0;
+                }
+                return Module1.rsGetDataSetID(m_pDataSetH);
+            }
+        }
+
+        virtual public string URL
+        {
+            get { return string.Empty; }
+        }
+
+        /// <summary>
+        /// The dataset's name in its database. Setting it renames the dataset there; a null or
+        /// empty name, or a dataset outside a database, changes nothing.
+        /// </summary>
+        virtual unsafe public string ClsName
+        {
+            get
+            {
+                IXClsInfo info = ClsInfo;
+                return null == info ? string.Empty : info.Name;
+            }
+            set
+            {
+                if (null == m_gdb || null == m_pDataSetH || string.IsNullOrEmpty(value))
+                {
+                    return;
+                }
+                sbyte* pName = Module1.ManagedString2UnmanagedStringA(value);
+                if (null == pName)
+                {
+                    return;
+                }
+                Module1.rsSetClsName(m_gdb, ClsID, (int)XClsType.Rds, pName);
+                Module1.free(pName);
+            }
+        }
+
+        /// <summary>
+        /// The dataset's description in its database, read by ClsID; null without a database or
+        /// an open dataset.
+        /// </summary>
+        virtual unsafe public IXClsInfo ClsInfo
+        {
+            get
+            {
+                if (null == m_gdb || null == m_pDataSetH)
+                {
+                    return null;
+                }
+                RdsInfo info = new RdsInfo();
+                Module1.evt(m_gdb, ClsID, (RdsClsStruct*)info.Handle.ToPointer());
+                return info;
+            }
+        }
+        #endregion
+
+        /// The X resolution; 0 when no dataset is open.
+        unsafe public double GetResolutionX()
+        {
+            if (null == m_pDataSetH)
+            {
+                return 0;
+            }
+            return Module1.msRSGetResolutionX(m_pDataSetH);
+        }
+
+        /// The Y resolution; 0 when no dataset is open.
+        unsafe public double GetResolutionY()
+        {
+            if (null == m_pDataSetH)
+            {
+                return 0;
+            }
+            return Module1.msRSGetResolutionY(m_pDataSetH);
+        }
+
+        /// The image type; the managed format when no dataset is open.
+        unsafe public ImgType GetRasType()
+        {
+            if (null == m_pDataSetH)
+            {
+                return ImgType.ImgType_MSMAPGIS7IMG;
+            }
+            return (ImgType)(int)Module1.msRSGetImgType(m_pDataSetH);
+        }
+
+        /// The map range; null when no dataset is open or the range cannot be read.
+        unsafe public Rect GetMapRange()
+        {
+            if (null == m_pDataSetH)
+            {
+                return null;
+            }
+            D_RECT rc;
+            rc.xmin = 0;
+            rc.ymin = 0;
+            rc.xmax = 0;
+            rc.ymax = 0;
+            if (0 != Module1.msRSGetMapRange(m_pDataSetH, &rc))
+            {
+                return null;
+            }
+            Rect range = new Rect();
+            range.XMin = rc.xmin;
+            range.YMin = rc.ymin;
+            range.XMax = rc.xmax;
+            range.YMax = rc.ymax;
+            return range;
+        }
+
+        /// Whether a no-data value is set, taken from band 1 as GetNullVal does.
+        [return: MarshalAs(UnmanagedType.U1)]
+        unsafe public bool HasNullVal()
+        {
+            if (null == m_pDataSetH)
+            {
+                return false;
+            }
+            void* bandBase = Module1.msRSGetRasterBand(m_pDataSetH, 1);
+            if (null == bandBase)
+            {
+                return false;
+            }
+            int bHas = 0;
+            Module1.msRSGetRasterNoDataValue(bandBase, &bHas);
+            return 0 != bHas;
+        }
+
+        /// <summary>
+        /// The band bandNo (1-based) of the open dataset, or of its open pyramid layer; null when
+        /// no dataset is open or the band does not exist.
+        /// </summary>
+        unsafe public RasterBand GetRasterBand(int bandNo)
+        {
+            if (null == m_pDataSetH)
+            {
+                return null;
+            }
+            void* bandBase = Module1.msRSGetRasterBand(m_pDataSetH, bandNo);
+            if (null == bandBase)
+            {
+                return null;
+            }
+            return new RasterBand(bandBase, m_pDataSetH, bandNo);
+        }
+
+        /// <summary>
+        /// Owned copies of the dataset's AOIs; null when no dataset is open or it has none.
+        /// </summary>
+        unsafe public AOIPloygon[] GetAOIs()
+        {
+            if (null == m_pDataSetH)
+            {
+                return null;
+            }
+            int count = Module1.msRSGetAOICount(m_pDataSetH);
+            if (count < 1)
+            {
+                return null;
+            }
+            NativeAoi* src = Module1.msRSGetAOIs(m_pDataSetH);
+            if (null == src)
+            {
+                return null;
+            }
+            AOIPloygon[] aois = new AOIPloygon[count];
+            for (int i = 0; i < count; ++i)
+            {
+                aois[i] = new AOIPloygon(new IntPtr(src + i)).Clone();
+            }
+            return aois;
+        }
+
+        /// <summary>
+        /// Replaces the dataset's AOIs by copies of the given ones; null entries are skipped.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        unsafe public bool SetAOIs(AOIPloygon[] aois)
+        {
+            if (null == m_pDataSetH || null == aois)
+            {
+                return false;
+            }
+            int count = 0;
+            NativeAoi* list = (NativeAoi*)Module1.@new((uint)(sizeof(NativeAoi) * Math.Max(aois.Length, 1)));
+            for (int i = 0; i < aois.Length; ++i)
+            {
+                if (null == aois[i] || IntPtr.Zero == aois[i].Handle)
+                {
+                    continue;
+                }
+                Module1.msCopyAois(list + count, (NativeAoi*)aois[i].Handle.ToPointer(), 1u);
+                ++count;
+            }
+            int retn = Module1.msRSSetAOIs(m_pDataSetH, list, count);
+            Module1.msFreeAois(list, (uint)count);
+            return 0 == retn;
         }
 
         /// <summary>
@@ -294,7 +531,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 case RasFileFormat.OGDI:
                     name = "OGDI";                // 42
                     break;
-                case RasFileFormat.pAux:
+                case RasFileFormat.PAux:
                     name = "pAux";                // 43
                     break;
                 case RasFileFormat.PCRaster:
@@ -350,7 +587,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
             // dataset is closed directly, and that path always counts as success.
             if (m_isOpeByUrl)
             {
-                if (0 < RalteTec.GeoDataBase.NativeMethods.ObjectPool_Close(m_pDataSetH, true))
+                if (0 < Module1.ObjectPool_Close(m_pDataSetH, true))
                 {
                     successed = (bool)true;
                 }
@@ -361,7 +598,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
             }
             else
             {
-                RalteTec.GeoDataBase.NativeMethods.msRSClose (m_pDataSetH);
+                Module1.msRSClose (m_pDataSetH);
                 successed = true;
             }
             
@@ -390,7 +627,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
             // native result of exactly 1 counts as success.
             if (null == dataBase || id < 1) { return false; }
             bool ret;
-            if (1== RalteTec.GeoDataBase.NativeMethods.rsDeleteDataSet((CGDataBase*)(dataBase.Handle.ToPointer()), id))
+            if (1== Module1.rsDeleteDataSet((CGDataBase*)(dataBase.Handle.ToPointer()), id))
             {
                 ret = true;
             }
@@ -410,7 +647,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 return 0;
             }
 
-            return RalteTec.GeoDataBase.NativeMethods.msRSGetRasterYSize(m_pDataSetH);
+            return Module1.msRSGetRasterYSize(m_pDataSetH);
         }
 
         /// 能够获得栅格数据集的宽度，即列数
@@ -421,7 +658,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 return 0;
             }
 
-            return RalteTec.GeoDataBase.NativeMethods.msRSGetRasterXSize(m_pDataSetH);
+            return Module1.msRSGetRasterXSize(m_pDataSetH);
         }
 
         /// 能够获得栅格数据集的波段个数
@@ -432,7 +669,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 return 0;
             }
 
-            return RalteTec.GeoDataBase.NativeMethods.msRSGetRasterCount(m_pDataSetH);
+            return Module1.msRSGetRasterCount(m_pDataSetH);
         }
 
         /// 能够获得栅格数据集的数据类型，主要包括有符号和无符号的整型、浮点型、双精度型和复数共任种类型
@@ -446,7 +683,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
 
             // The native type enum is cast directly, which relies on the two enums sharing numeric
             // values.
-            MSRSDataType dataType = RalteTec.GeoDataBase.NativeMethods.msRSGetDatasetType(m_pDataSetH);
+            MSRSDataType dataType = Module1.msRSGetDatasetType(m_pDataSetH);
             type = (RasDataType)dataType;
             return type;
         }
@@ -464,7 +701,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
 
             // A nonzero native result means failure, and the caller gets null instead of a partly
             // filled object.
-            if (0 != RalteTec.GeoDataBase.NativeMethods.msRSGetImgDispRGBNo(m_pDataSetH, info))
+            if (0 != Module1.msRSGetImgDispRGBNo(m_pDataSetH, info))
             {
                 return null;
             }
@@ -481,7 +718,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 return false;
             }
             // The display info is passed by value, copied from the wrapper's native struct.
-            int retn = RalteTec.GeoDataBase.NativeMethods.msRSSetImgDispRGBNo(m_pDataSetH, *((RASImgDispInfo*)rasImgDispInfo.Handle.ToPointer()));
+            int retn = Module1.msRSSetImgDispRGBNo(m_pDataSetH, *((RASImgDispInfo*)rasImgDispInfo.Handle.ToPointer()));
 
             return 0 == retn;
         }
@@ -495,7 +732,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 return false;
             }
 
-            int retn = RalteTec.GeoDataBase.NativeMethods.msSetDefaultDispBandNo(m_pDataSetH);
+            int retn = Module1.msSetDefaultDispBandNo(m_pDataSetH);
 
             return 0 == retn;
         }
@@ -517,7 +754,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
             int i = 0;
             Int32 successd = 1;
 
-            colorTable = RalteTec.GeoDataBase.NativeMethods.msRSGetDatasetColorTable(m_pDataSetH);
+            colorTable = Module1.msRSGetDatasetColorTable(m_pDataSetH);
             // When there is no colour table, or it has zero entries, a 256-entry grey ramp is
             // returned. Entry i has red = green = blue = i and alpha 255; for example, entry 128
             // is (128, 128, 128, 255).
@@ -536,7 +773,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
             }
             else
             {
-                Int32 entryNum = RalteTec.GeoDataBase.NativeMethods.msRSGetColorEntryCount(colorTable);
+                Int32 entryNum = Module1.msRSGetColorEntryCount(colorTable);
                 if (entryNum < 1)   // 为空使用默认的灰度颜色表
                 {
                     luts = new ColorEntry[256];
@@ -556,7 +793,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
 
                     for (i = 0; i < entryNum; i++)
                     {
-                        rca = RalteTec.GeoDataBase.NativeMethods.msRSGetColorEntry(colorTable, i);
+                        rca = Module1.msRSGetColorEntry(colorTable, i);
                         if (null != rca)
                         {
                             IntPtr ptr = new IntPtr(rca);
@@ -598,13 +835,13 @@ namespace RalteTec.GeoDataBase.GeoRaster
             src = null;  
             // Returns null when the dataset has no control points, when the native array is null,
             // or when no dataset is open, never an empty array.
-            int count = RalteTec.GeoDataBase.NativeMethods.msRSGetGCPCount(m_pDataSetH);
+            int count = Module1.msRSGetGCPCount(m_pDataSetH);
             if (count < 1)
             {
                 return null;
             }
 
-            src = RalteTec.GeoDataBase.NativeMethods.msRSGetGCPs(m_pDataSetH);
+            src = Module1.msRSGetGCPs(m_pDataSetH);
             if (null == src)
             {
                 return null;
@@ -622,7 +859,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 // sizeof(NativeGcp). For example, i = 2 reads the third element. The managed GCP
                 // is then cloned, so the returned array does not reference the dataset's own
                 // array.
-                gcp = RalteTec.GeoDataBase.NativeMethods.msRSDuplicateGCPs(1, (NativeGcp*)(((byte*)src) + i * sizeof(NativeGcp)));
+                gcp = Module1.msRSDuplicateGCPs(1, (NativeGcp*)(((byte*)src) + i * sizeof(NativeGcp)));
                 IntPtr ptr = new IntPtr(gcp);
                 gcps[i] = new GCP(ptr).Clone() ;
             }
@@ -642,12 +879,12 @@ namespace RalteTec.GeoDataBase.GeoRaster
             // Band numbers are 1-based, and the no-data value is taken from band 1 only. -1 is
             // also returned when no dataset is open or band 1 cannot be fetched, so a real no-data
             // value of -1 cannot be told apart from failure.
-            bandBase = RalteTec.GeoDataBase.NativeMethods.msRSGetRasterBand(m_pDataSetH, 1) ;
+            bandBase = Module1.msRSGetRasterBand(m_pDataSetH, 1) ;
             if(null == bandBase)
             {
                 return -1;
             }
-            double retd = RalteTec.GeoDataBase.NativeMethods.msRSGetRasterNoDataValue(bandBase, 0);
+            double retd = Module1.msRSGetRasterNoDataValue(bandBase, 0);
             return retd;
         }
 
@@ -671,19 +908,19 @@ namespace RalteTec.GeoDataBase.GeoRaster
             Int32 retn = -1;
             // The native call takes the offsets in the order (y, x), the reverse of this method's
             // parameters.
-            retn = RalteTec.GeoDataBase.NativeMethods.msCopyCoordinateInfo(m_pDataSetH, ptr, y, x);
+            retn = Module1.msCopyCoordinateInfo(m_pDataSetH, ptr, y, x);
             if (0 != retn)
             {
                 return false;
             }
 
-            retn = RalteTec.GeoDataBase.NativeMethods.msCopyProjectionInfo(m_pDataSetH, ptr);
+            retn = Module1.msCopyProjectionInfo(m_pDataSetH, ptr);
             if (0 != retn)
             {
                 return false;
             }
 
-            retn = RalteTec.GeoDataBase.NativeMethods.msCopyAllAOIInfo(m_pDataSetH, ptr);
+            retn = Module1.msCopyAllAOIInfo(m_pDataSetH, ptr);
             if (0 != retn)
             {
                 return false;
@@ -706,13 +943,13 @@ namespace RalteTec.GeoDataBase.GeoRaster
             void* bandBase = null;
             
             bandBase = null;
-            bandBase = RalteTec.GeoDataBase.NativeMethods.msRSGetRasterBand(m_pDataSetH, 1);    // 最好确保第一个波段层一定存在
+            bandBase = Module1.msRSGetRasterBand(m_pDataSetH, 1);    // 最好确保第一个波段层一定存在
             if (null == bandBase)
             {
                 return type ;
             }
 
-            MSRSAccess access = RalteTec.GeoDataBase.NativeMethods.msRSGetRasterAccess(bandBase);
+            MSRSAccess access = Module1.msRSGetRasterAccess(bandBase);
             type = (RasAccessType)access;
             return type;
         }
@@ -752,7 +989,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 }
             }
 
-            int iret = RalteTec.GeoDataBase.NativeMethods.msComImgAdaptiveALayer(m_pDataSetH, bandNo, szShrinkTab, piHist);
+            int iret = Module1.msComImgAdaptiveALayer(m_pDataSetH, bandNo, szShrinkTab, piHist);
 
             // The native routine may rewrite both tables in place, so both are copied back to the
             // caller's arrays before the unmanaged buffers are released. Freeing first would read
@@ -790,7 +1027,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 *((ushort*)(((byte*)szShrinkTab) + i * 2)) = histReMapTab[i];
             }
 
-            int iret = RalteTec.GeoDataBase.NativeMethods.msComImgNoneALayer(m_pDataSetH, bandNo, szShrinkTab);
+            int iret = Module1.msComImgNoneALayer(m_pDataSetH, bandNo, szShrinkTab);
 
             for (i = 0; i < 256; ++i)
             {
@@ -829,7 +1066,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 }
             }
 
-            int iret = RalteTec.GeoDataBase.NativeMethods.msComImgEqualizeALayer(m_pDataSetH, bandNo, szShrinkTab, piHist);
+            int iret = Module1.msComImgEqualizeALayer(m_pDataSetH, bandNo, szShrinkTab, piHist);
 
             for (i = 0; i < 256; ++i)
             {
@@ -874,7 +1111,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 }
             }
 
-            int iret = RalteTec.GeoDataBase.NativeMethods.msComImgNormalizeALayer(m_pDataSetH, bandNo, szShrinkTab, halfWidth, piHist);
+            int iret = Module1.msComImgNormalizeALayer(m_pDataSetH, bandNo, szShrinkTab, halfWidth, piHist);
 
             for (i = 0; i < 256; ++i)
             {
@@ -918,7 +1155,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 }
             }
 
-            int iret = RalteTec.GeoDataBase.NativeMethods.msComImgRootALayer(m_pDataSetH, bandNo, szShrinkTab, grayLt, grayRt, x, y, piHist);
+            int iret = Module1.msComImgRootALayer(m_pDataSetH, bandNo, szShrinkTab, grayLt, grayRt, x, y, piHist);
 
             for (i = 0; i < 256; ++i)
             {
@@ -962,7 +1199,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 }
             }
 
-            int iret = RalteTec.GeoDataBase.NativeMethods.msComImgSquareALayer(m_pDataSetH, bandNo, szShrinkTab, grayLt, grayRt, x, y, piHist);
+            int iret = Module1.msComImgSquareALayer(m_pDataSetH, bandNo, szShrinkTab, grayLt, grayRt, x, y, piHist);
 
             for (i = 0; i < 256; ++i)
             {
@@ -1006,7 +1243,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 }
             }
 
-            int iret = RalteTec.GeoDataBase.NativeMethods.msComImgLinearALayer(m_pDataSetH, bandNo, szShrinkTab, grayLt, grayRt, x, y, piHist);
+            int iret = Module1.msComImgLinearALayer(m_pDataSetH, bandNo, szShrinkTab, grayLt, grayRt, x, y, piHist);
 
             for (i = 0; i < 256; ++i)
             {
@@ -1050,7 +1287,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 }
             }
 
-            int iret = RalteTec.GeoDataBase.NativeMethods.msComImgInvertALayer(m_pDataSetH, bandNo, szShrinkTab, grayLt, grayRt, x, y, piHist);
+            int iret = Module1.msComImgInvertALayer(m_pDataSetH, bandNo, szShrinkTab, grayLt, grayRt, x, y, piHist);
 
             for (i = 0; i < 256; ++i)
             {
@@ -1082,12 +1319,12 @@ namespace RalteTec.GeoDataBase.GeoRaster
             overViewCount = 0;
             // The requested layer number is also used as the band index for fetching the overview
             // count, so the range check depends on band PyLayerNO existing.
-            bandBase = RalteTec.GeoDataBase.NativeMethods.msRSGetRasterBand(m_pDataSetH, PyLayerNO);
+            bandBase = Module1.msRSGetRasterBand(m_pDataSetH, PyLayerNO);
             if (null == bandBase)
             {
                 return false;
             }
-            overViewCount = RalteTec.GeoDataBase.NativeMethods.msRSGetOverviewCount(bandBase);
+            overViewCount = Module1.msRSGetOverviewCount(bandBase);
 
             // A band without overviews still counts as having one layer. Valid layer numbers are
             // therefore 1 through overViewCount.
@@ -1107,7 +1344,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
 
             // The native call takes a 16-bit layer number, so values above Int16.MaxValue would be
             // truncated.
-            if (0 != RalteTec.GeoDataBase.NativeMethods.msRSOpenPyramidLayer(m_pDataSetH, (Int16)PyLayerNO))
+            if (0 != Module1.msRSOpenPyramidLayer(m_pDataSetH, (Int16)PyLayerNO))
             {
                 return false;
             }
@@ -1124,7 +1361,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
                 return false;
             }
 
-            if (0 != RalteTec.GeoDataBase.NativeMethods.msRSClosePyramidLayer(m_pDataSetH))
+            if (0 != Module1.msRSClosePyramidLayer(m_pDataSetH))
             {
                 return false;
             }

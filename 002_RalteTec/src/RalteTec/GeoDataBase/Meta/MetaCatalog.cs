@@ -1,9 +1,7 @@
-using RalteTec.MG;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using RalteTec.GS;
 
 namespace RalteTec.GeoDataBase.Meta
 {
@@ -269,6 +267,11 @@ namespace RalteTec.GeoDataBase.Meta
         /// </summary>
         public virtual string ClsName
         {
+            get
+            {
+                IXClsInfo info = ClsInfo;
+                return (info == null) ? string.Empty : info.Name;
+            }
             set
             {
                 // A null name is ignored rather than written to the native catalog.
@@ -355,7 +358,7 @@ namespace RalteTec.GeoDataBase.Meta
         }
         #endregion
         #region 构造函数和析构函数
-        private readonly GDataBasePtr m_gdb;
+        private readonly DataBaseHandle m_gdb;
         private bool m_bIsURLOpened;
         private readonly MetaDataBasePtr m_native;
         #endregion
@@ -806,5 +809,40 @@ namespace RalteTec.GeoDataBase.Meta
             GC.SuppressFinalize(this);
         }
         #endregion
+
+        /// <summary>
+        /// 获取类的ID
+        /// </summary>
+        public virtual int ClsID
+        {
+            get
+            {
+                IXClsInfo info = ClsInfo;
+                return (info == null) ? 0 : info.ID;
+            }
+        }
+
+        /// <summary>
+        /// 构造一个属于指定数据库的元数据库对象；原生对象在此创建并随本对象释放，数据库不随之释放
+        /// </summary>
+        /// <param name="gdb">所属的数据库</param>
+        public unsafe MetaCatalog(DataBase gdb)
+        {
+            m_native = new MetaDataBasePtr(Module1.gdb_New<CMetaDataBase>());
+            m_gdb = new DataBaseHandle((gdb == null) ? null : (CGDataBase*)gdb.Handle.ToPointer());
+            m_gdb.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// Wraps a native catalog owned elsewhere (the catalog of a data set); neither it nor its
+        /// database is freed with this object.
+        /// </summary>
+        internal unsafe MetaCatalog(CMetaDataBase* pMetaDataBase)
+        {
+            m_native = new MetaDataBasePtr(pMetaDataBase);
+            m_native.SetFreeFlag(false);
+            m_gdb = new DataBaseHandle((pMetaDataBase == null) ? null : Module1.X_MetaLib_GetGDataBase(pMetaDataBase));
+            m_gdb.SetFreeFlag(false);
+        }
     }
 }

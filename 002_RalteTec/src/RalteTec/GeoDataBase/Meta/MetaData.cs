@@ -1,8 +1,6 @@
-using RalteTec.MG;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using RalteTec.GS;
 
 namespace RalteTec.GeoDataBase.Meta
 {
@@ -198,5 +196,15 @@ namespace RalteTec.GeoDataBase.Meta
             GC.SuppressFinalize(this);
         }
         #endregion
+
+        /// <summary>
+        /// 构造一个新的元数据对象，原生对象在此创建并随本对象释放
+        /// </summary>
+        public unsafe MetaData()
+        {
+            m_native = new MetaDataPtr(Module1.gdb_New<CMetaData>());
+            m_mds = new MetaDataSetPtr();
+            m_mds.SetFreeFlag(false);
+        }
     }
 }

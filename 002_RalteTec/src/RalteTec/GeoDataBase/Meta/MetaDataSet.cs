@@ -1,8 +1,6 @@
-using RalteTec.MG;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using RalteTec.GS;
 
 namespace RalteTec.GeoDataBase.Meta
 {
@@ -71,6 +69,11 @@ namespace RalteTec.GeoDataBase.Meta
         /// </summary>
         public virtual string ClsName
         {
+            get
+            {
+                IXClsInfo info = ClsInfo;
+                return (info == null) ? string.Empty : info.Name;
+            }
             set
             {
                 if (((CMetaDataSet*)m_native != null) && (value != null))
@@ -458,5 +461,40 @@ namespace RalteTec.GeoDataBase.Meta
             GC.SuppressFinalize(this);
         }
         #endregion
+
+        /// <summary>
+        /// 获取类的ID
+        /// </summary>
+        public virtual int ClsID
+        {
+            get
+            {
+                IXClsInfo info = ClsInfo;
+                return (info == null) ? 0 : info.ID;
+            }
+        }
+
+        /// <summary>
+        /// 构造一个属于指定元数据库的元数据集对象；原生对象在此创建并随本对象释放，元数据库不随之释放
+        /// </summary>
+        /// <param name="metaDB">所属的元数据库</param>
+        public unsafe MetaDataSet(MetaCatalog metaDB)
+        {
+            m_native = new MetaDataSetPtr(Module1.gdb_New<CMetaDataSet>());
+            m_mGdb = new MetaDataBasePtr((metaDB == null) ? null : (CMetaDataBase*)metaDB.Handle.ToPointer());
+            m_mGdb.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// Wraps a native data set owned elsewhere (the set of a metadata record); neither it nor its
+        /// catalog is freed with this object.
+        /// </summary>
+        internal unsafe MetaDataSet(CMetaDataSet* pMds)
+        {
+            m_native = new MetaDataSetPtr(pMds);
+            m_native.SetFreeFlag(false);
+            m_mGdb = new MetaDataBasePtr((pMds == null) ? null : Module1.X_MetaDS_GetMDB(pMds));
+            m_mGdb.SetFreeFlag(false);
+        }
     }
 }

@@ -1,8 +1,6 @@
-using RalteTec.MG;
 using System;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
-using RalteTec.GS;
 
 namespace RalteTec.GeoDataBase.Meta
 {
@@ -121,5 +119,15 @@ namespace RalteTec.GeoDataBase.Meta
             GC.SuppressFinalize(this);
         }
         #endregion
+
+        /// <summary>
+        /// 构造一个新的元数据模式对象，原生对象在此创建并随本对象释放
+        /// </summary>
+        public unsafe MetaSchema()
+        {
+            m_native = new SchemaPtr(Module1.gdb_New<CSchema>());
+            m_metaDB = new MetaDataBasePtr();
+            m_metaDB.SetFreeFlag(false);
+        }
     }
 }

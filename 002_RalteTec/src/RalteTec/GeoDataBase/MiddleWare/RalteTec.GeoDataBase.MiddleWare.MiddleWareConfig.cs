@@ -102,5 +102,14 @@ namespace RalteTec.GeoDataBase.MiddleWare
             Dispose(true);
             GC.SuppressFinalize(this);
         }
+
+        /// <summary>
+        /// A new MiddleWareConfig with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe MiddleWareConfig()
+        {
+            this.m_native = new MiddleWareCfgHandle();
+            this.m_native.op_Assign(Module1.gdb_New<COperMiddleWareCfg>());
+        }
     }
 }

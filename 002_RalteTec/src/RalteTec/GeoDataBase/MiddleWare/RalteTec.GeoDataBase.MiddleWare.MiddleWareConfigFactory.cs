@@ -59,6 +59,31 @@ internal partial class MiddleWareCfgFactoryHandle : System.IDisposable
         _ptr = null;
         return result;
     }
+
+    private unsafe void FreePointer()
+    {
+        if (this._bFree && this._ptr != null)
+        {
+            Module1.delete((void*)this._ptr);
+            this._ptr = null;
+        }
+    }
+
+    public unsafe void Attach(CMWCfgFactory* t)
+    {
+        if (t != null)
+        {
+            if (this._ptr != t)
+            {
+                this.FreePointer();
+                this._ptr = t;
+            }
+        }
+        else
+        {
+            this.Detach();
+        }
+    }
 }
 
 namespace RalteTec.GeoDataBase.MiddleWare
@@ -218,6 +243,15 @@ namespace RalteTec.GeoDataBase.MiddleWare
         {
             Dispose(true);
             GC.SuppressFinalize(this);
+        }
+
+        /// <summary>
+        /// A new MiddleWareConfigFactory with its own zeroed native record, freed with this object.
+        /// </summary>
+        public unsafe MiddleWareConfigFactory()
+        {
+            this.m_native = new MiddleWareCfgFactoryHandle();
+            this.m_native.op_Assign(Module1.gdb_New<CMWCfgFactory>());
         }
     }
 }

@@ -8,6 +8,50 @@ namespace RalteTec.GeoDataBase.Net
    /// </summary>
    public unsafe class AddrBaseCls : IBasCls, IDisposable
    {
+      /// <summary>
+      /// Borrows the native database of gdb (it stays gdb's to free) and creates the native
+      /// address base this object owns; a null gdb leaves the database pointer null.
+      /// </summary>
+      public AddrBaseCls(DataBase gdb)
+      {
+         m_gdb = new DataBaseHandle(gdb == null ? null : (CGDataBase*)gdb.Handle.ToPointer());
+         m_gdb.SetFreeFlag(false);
+         m_native = new NativeCAddrBasePtr();
+         m_native.op_Assign((CAddrBaseCls*)Module1.@new((uint)sizeof(CAddrBaseCls)));
+      }
+
+      /// <summary>
+      /// The ID of the open address base; 0 when no native object is attached.
+      /// </summary>
+      public virtual int ClsID
+      {
+         get
+         {
+            if ((CAddrBaseCls*)m_native == null)
+            {
+               return 0;
+            }
+            return ((CAddrBaseCls*)m_native)->GetClsID();
+         }
+      }
+
+      /// <summary>
+      /// The address base's description in its database, read by ClsID; null without a database
+      /// or a native object.
+      /// </summary>
+      public virtual IXClsInfo ClsInfo
+      {
+         get
+         {
+            if ((CGDataBase*)m_gdb == null || (CAddrBaseCls*)m_native == null)
+            {
+               return null;
+            }
+            AddrClsInfo info = new AddrClsInfo();
+            Module1.dtt((CGDataBase*)m_gdb, ClsID, (AddressBase_InfoStru*)info.Handle.ToPointer());
+            return info;
+         }
+      }
       
       public virtual DataBase GDataBase
       {
@@ -65,6 +109,12 @@ namespace RalteTec.GeoDataBase.Net
       
       public virtual string ClsName
       {
+         get
+         {
+            // The name comes from the description, so it is empty until an address base is open.
+            IXClsInfo info = ClsInfo;
+            return info == null ? string.Empty : info.Name;
+         }
          set
          {
             // Null or empty names are ignored silently, so the caller cannot tell a skipped rename
@@ -73,14 +123,14 @@ namespace RalteTec.GeoDataBase.Net
             {
                return;
             }
-            sbyte* pstr = value.ManagedString2UnmanagedStringA();
+            sbyte* pstr = Module1.ManagedString2UnmanagedStringA(value);
             if (pstr == null)
             {
                return;
             }
 
             ((CAddrBaseCls*)m_native)->SetClsName(pstr); 
-            NativeMethods.DeleteArray(pstr);
+            Module1.DeleteArray(pstr);
             pstr = null;
          }
       }
@@ -240,13 +290,13 @@ namespace RalteTec.GeoDataBase.Net
          {
             return false;
          }
-         sbyte* pstr = name.ManagedString2UnmanagedStringA();
+         sbyte* pstr = Module1.ManagedString2UnmanagedStringA(name);
          int nRet = ((CAddrBaseCls*)m_native)->SetTblName(tblID, pstr);
          // Freed after the call whether or not the rename succeeded, so nRet is read only after
          // cleanup.
          if (pstr != null)
          {
-            NativeMethods.DeleteArray(pstr);
+            Module1.DeleteArray(pstr);
             pstr = null;
          }
 
@@ -288,7 +338,7 @@ namespace RalteTec.GeoDataBase.Net
          {
             return false;
          }
-         sbyte* pstr = newAliasName.ManagedString2UnmanagedStringA();
+         sbyte* pstr = Module1.ManagedString2UnmanagedStringA(newAliasName);
          if (pstr == null)
          {
             return false;
@@ -296,7 +346,7 @@ namespace RalteTec.GeoDataBase.Net
          int nRet = ((CAddrBaseCls*)m_native)->UpdateAliasName(rcdID, pstr);
          if (pstr != null)
          {
-            NativeMethods.DeleteArray(pstr);
+            Module1.DeleteArray(pstr);
             pstr = null;
          }
 

@@ -12,6 +12,14 @@ namespace RalteTec.GeoDataBase.Net
         /// </summary>
         private readonly NativeAddrBaseGradePtr m_native = new NativeAddrBaseGradePtr();
 
+        /// <summary>
+        /// Attaches a new zeroed 176-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public AddrBaseGrade()
+        {
+            unsafe { m_native.op_Assign((AddrBase_Grade*)Module1.@new((uint)sizeof(AddrBase_Grade))); }
+        }
+
         private unsafe AddrBase_Grade* Native
         {
             get { return m_native; }
@@ -88,11 +96,11 @@ namespace RalteTec.GeoDataBase.Net
                     // cannot clear the name.
                     if (string.IsNullOrEmpty(value)) return;
 
-                    sbyte* pName = Common.ManagedString2UnmanagedStringA(value);
+                    sbyte* pName = Module1.ManagedString2UnmanagedStringA(value);
                     if (pName == null) return;
                     // At most 64 bytes are copied from the converted ANSI string into szName.
-                    Common.strncpy(Native->szName, pName, 64u);
-                    Common.free(pName);
+                    Module1.strncpy(Native->szName, pName, 64u);
+                    Module1.free(pName);
                 }
             }
         }
@@ -241,15 +249,15 @@ namespace RalteTec.GeoDataBase.Net
                     int iWriteCount = b.Length;
                     if (iWriteCount < 1) return false;
 
-                    p = (sbyte*)Common.malloc((uint)iWriteCount);
+                    p = (sbyte*)Module1.malloc((uint)iWriteCount);
                     if ((IntPtr)p == IntPtr.Zero) return false;
 
                     System.IntPtr intPtrSource = (System.IntPtr)p;
                     System.Runtime.InteropServices.Marshal.Copy(b, 0, (IntPtr)intPtrSource, iWriteCount);
                     // 176 is the record size used by Save, so Load and Save round-trip the same
                     // byte layout.
-                    Common.memcpy(Native, p, (uint)Math.Min(iWriteCount, 176));
-                    Common.free(p);
+                    Module1.memcpy(Native, p, (uint)Math.Min(iWriteCount, 176));
+                    Module1.free(p);
                     p = (sbyte*)IntPtr.Zero;
                     return true;
                 }
@@ -276,12 +284,12 @@ namespace RalteTec.GeoDataBase.Net
                 try
                 {
                     const int iWriteCount = 176;
-                    p = (sbyte*)Common.malloc((uint)iWriteCount);
+                    p = (sbyte*)Module1.malloc((uint)iWriteCount);
                     if ((IntPtr)p == IntPtr.Zero)
                     {
                         return null;
                     }
-                    Common.memcpy(p, Native, iWriteCount);
+                    Module1.memcpy(p, Native, iWriteCount);
                     data = new byte[iWriteCount];
                     if (data == null)
                     {
@@ -289,7 +297,7 @@ namespace RalteTec.GeoDataBase.Net
                     }
                     System.IntPtr intptrSource = new IntPtr(p);
                     System.Runtime.InteropServices.Marshal.Copy(intptrSource, data, 0, iWriteCount);
-                    Common.free(p);
+                    Module1.free(p);
                     p = (sbyte*)IntPtr.Zero;
                 }
                 catch (Exception ex)

@@ -8,6 +8,14 @@ namespace RalteTec.GeoDataBase.Net
     {
         private readonly NativeAddrBaseXClsPtr m_native = new NativeAddrBaseXClsPtr();
 
+        /// <summary>
+        /// Attaches a new zeroed 5320-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public AddrBaseDefInfo()
+        {
+            unsafe { m_native.op_Assign((AddrBase_XCls*)Module1.@new((uint)sizeof(AddrBase_XCls))); }
+        }
+
         private unsafe AddrBase_XCls* Native
         {
             get { return m_native; }
@@ -259,11 +267,11 @@ namespace RalteTec.GeoDataBase.Net
                     // Null or empty input leaves the stored table name unchanged.
                     if (string.IsNullOrEmpty(value)) return;
 
-                    sbyte* pName = Common.ManagedString2UnmanagedStringA(value);
+                    sbyte* pName = Module1.ManagedString2UnmanagedStringA(value);
                     if (pName == null) return;
                     // At most 128 bytes are copied into szStdTblName.
-                    Common.strncpy(Native->szStdTblName, pName, 128u);
-                    Common.free(pName);
+                    Module1.strncpy(Native->szStdTblName, pName, 128u);
+                    Module1.free(pName);
                     
                 }
             }
@@ -287,12 +295,12 @@ namespace RalteTec.GeoDataBase.Net
 
                         string? str = value[i];
 
-                        sbyte* pName = Common.ManagedString2UnmanagedStringA(str);
+                        sbyte* pName = Module1.ManagedString2UnmanagedStringA(str);
                         // If a conversion fails the loop stops, leaving earlier slots written and
                         // later ones untouched.
                         if (pName == null) return;
-                        Common.strncpy(&Native->szFixedFldArr[i * 512], pName, 512u);
-                        Common.free(pName);
+                        Module1.strncpy(&Native->szFixedFldArr[i * 512], pName, 512u);
+                        Module1.free(pName);
                     }
                 }
             }
@@ -311,10 +319,10 @@ namespace RalteTec.GeoDataBase.Net
 
                         string? str = value[i];
 
-                        sbyte* pName = Common.ManagedString2UnmanagedStringA(str);
+                        sbyte* pName = Module1.ManagedString2UnmanagedStringA(str);
                         if (pName == null) return;
-                        Common.strncpy(&Native->szRoadFldArr[i * 512], pName, 512u);
-                        Common.free(pName);
+                        Module1.strncpy(&Native->szRoadFldArr[i * 512], pName, 512u);
+                        Module1.free(pName);
                     }
                 }
             }
@@ -334,10 +342,10 @@ namespace RalteTec.GeoDataBase.Net
 
                         string? str = value[i];
 
-                        sbyte* pName = Common.ManagedString2UnmanagedStringA(str);
+                        sbyte* pName = Module1.ManagedString2UnmanagedStringA(str);
                         if (pName == null) return;
-                        Common.strncpy(&Native->szAliasFldArr[i * 512], pName, 512u);
-                        Common.free(pName);
+                        Module1.strncpy(&Native->szAliasFldArr[i * 512], pName, 512u);
+                        Module1.free(pName);
                     }
                 }
             }
@@ -398,13 +406,13 @@ namespace RalteTec.GeoDataBase.Net
                     int iWriteCount = b.Length;
                     if (iWriteCount < 1) return false;
 
-                    p = (sbyte*)Common.malloc((uint)iWriteCount);
+                    p = (sbyte*)Module1.malloc((uint)iWriteCount);
                     if ((IntPtr)p == IntPtr.Zero) return false;
 
                     System.IntPtr intPtrSource = (System.IntPtr)p;
                     System.Runtime.InteropServices.Marshal.Copy(b, 0, (IntPtr)intPtrSource, iWriteCount);
-                    Common.memcpy(Native, p, (uint)Math.Min(iWriteCount, 5320));
-                    Common.free(p);
+                    Module1.memcpy(Native, p, (uint)Math.Min(iWriteCount, 5320));
+                    Module1.free(p);
                     p = (sbyte*)IntPtr.Zero;
                     return true;
                 }
@@ -431,12 +439,12 @@ namespace RalteTec.GeoDataBase.Net
                 try
                 {
                     const int iWriteCount = 5320;
-                    p = (sbyte*)Common.malloc((uint)iWriteCount);
+                    p = (sbyte*)Module1.malloc((uint)iWriteCount);
                     if ((IntPtr)p == IntPtr.Zero)
                     {
                         return null;
                     }
-                    Common.memcpy(p, Native, iWriteCount);
+                    Module1.memcpy(p, Native, iWriteCount);
                     data = new byte[iWriteCount];
                     if (data == null)
                     {
@@ -444,7 +452,7 @@ namespace RalteTec.GeoDataBase.Net
                     }
                     System.IntPtr intptrSource = new IntPtr(p);
                     System.Runtime.InteropServices.Marshal.Copy(intptrSource, data, 0, iWriteCount);
-                    Common.free(p);
+                    Module1.free(p);
                     p = (sbyte*)IntPtr.Zero;
                 }
                 catch (Exception ex)

@@ -8,6 +8,15 @@ namespace RalteTec.GeoDataBase.Net
 	{
 		private readonly AddrInfoPtr m_native;
 
+		/// <summary>
+		/// Creates a new zeroed 176-byte record, owned by this object and freed on dispose.
+		/// </summary>
+		public unsafe AddrInfo()
+		{
+			this.m_native = new AddrInfoPtr();
+			this.m_native.op_Assign((GCD_MATCHADDRINFOStru*)Module1.@new((uint)sizeof(GCD_MATCHADDRINFOStru)));
+		}
+
 		public unsafe IntPtr Handle
 		{
 			get

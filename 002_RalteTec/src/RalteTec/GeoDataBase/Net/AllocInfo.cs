@@ -10,6 +10,15 @@ namespace RalteTec.GeoDataBase.Net
     /// </summary>
     public class AllocInfo:System.IDisposable
     {
+        /// <summary>
+        /// Creates a new zeroed native struct that this object owns and frees on dispose: no
+        /// centre, and both element lists empty.
+        /// </summary>
+        public unsafe AllocInfo()
+        {
+            m_native.op_Assign((ALLOC_INFstruct*)Module1.@new((uint)sizeof(ALLOC_INFstruct)));
+        }
+
         public unsafe IntPtr Handle
         {
             get
@@ -46,18 +55,65 @@ namespace RalteTec.GeoDataBase.Net
                 {
                     IntPtr handle;
                     handle = pInfo.Handle;
-                    // Edge records go to the list at offset 68 through GDB.dfv.
-                    GDB.dfv((dt*)((byte*)(ALLOC_INFstruct*)m_native + 68), (ResLineInf_stru*)handle.ToPointer());
+                    // Edge records go to the list at offset 68 through Module1.dfv.
+                    Module1.dfv((dt*)((byte*)(ALLOC_INFstruct*)m_native + 68), (ResLineInf_stru*)handle.ToPointer());
                 }
                 else if (pInfo.Type == ElemType.NodeElem)
                 {
                     IntPtr handle0;
                     handle0 = pInfo.Handle;
-                    // Node records go to the list at offset 56 through GDB.dfr.
-                    GDB.dfr((dr*)((byte*)(ALLOC_INFstruct*)m_native + 56), (ResStopInf_stru*)handle0.ToPointer());
+                    // Node records go to the list at offset 56 through Module1.dfr.
+                    Module1.dfr((dr*)((byte*)(ALLOC_INFstruct*)m_native + 56), (ResStopInf_stru*)handle0.ToPointer());
                 }
 
             }
+        }
+
+        /// <summary>
+        /// Copies the 53-byte centre record into the start of the struct, where the analysis reads
+        /// it; a null centre, or a centre without a record, changes nothing.
+        /// </summary>
+        public unsafe void SetCenterInfo(ResCenterInfo newVal)
+        {
+            if ((ALLOC_INFstruct*)this.m_native == null || newVal == null)
+                return;
+            void* center = newVal.Handle.ToPointer();
+            if (center == null)
+                return;
+            Module1.memcpy((ALLOC_INFstruct*)m_native, center, 53u);
+        }
+
+        /// <summary>
+        /// Copies of the records in the two lists, nodes (offset 56) first, then edges (offset
+        /// 68); each copy belongs to its ResElemInfo. The list is empty, never null, when there
+        /// is no struct.
+        /// </summary>
+        public unsafe List<ResElemInfo> GetElemInfoList()
+        {
+            List<ResElemInfo> list = new List<ResElemInfo>();
+            if ((ALLOC_INFstruct*)this.m_native == null)
+                return list;
+            dr* nodes = (dr*)((byte*)(ALLOC_INFstruct*)m_native + 56);
+            int count = Module1.ResStopList_GetCount(nodes);
+            for (int i = 0; i < count; i++)
+            {
+                ResStopInf_stru* stop = (ResStopInf_stru*)Module1.@new(36u);
+                Module1.memcpy(stop, Module1.ResStopList_GetAt(nodes, i), 36u);
+                ResElemInfo info = ResElemInfo.Create(stop);
+                info.Type = ElemType.NodeElem;
+                list.Add(info);
+            }
+            dt* edges = (dt*)((byte*)(ALLOC_INFstruct*)m_native + 68);
+            count = Module1.ResLineList_GetCount(edges);
+            for (int i = 0; i < count; i++)
+            {
+                ResLineInf_stru* line = (ResLineInf_stru*)Module1.@new(37u);
+                Module1.memcpy(line, Module1.ResLineList_GetAt(edges, i), 37u);
+                ResElemInfo info = ResElemInfo.Create(line);
+                info.Type = ElemType.EgdeElem;
+                list.Add(info);
+            }
+            return list;
         }
 
         #endregion
@@ -77,15 +133,15 @@ namespace RalteTec.GeoDataBase.Net
                 length = b.Length;
                 if (length < 80)
                     return false;
-                p =(byte*)GDB.dxu((uint)length);
+                p =(byte*)Module1.dxu((uint)length);
                 if (p == null)
                     return false;
                 IntPtr ptr;
                 ptr = new IntPtr((void*)p);
                 System.Runtime.InteropServices.Marshal.Copy(b,0,ptr,length);
-                GDB.memcpy((ALLOC_INFstruct*)m_native, p, 80);
+                Module1.memcpy((ALLOC_INFstruct*)m_native, p, 80);
  
-                GDB.dyb(p);
+                Module1.dyb(p);
                 p = null;
                 return true;
             }
@@ -112,10 +168,10 @@ namespace RalteTec.GeoDataBase.Net
             try
             {
                 length = 80;
-                p = (byte*)GDB.dxu((uint)length);
+                p = (byte*)Module1.dxu((uint)length);
                 if (p == null)
                     return null;
-                    GDB.memcpy(p, (ALLOC_INFstruct*)m_native, (uint)80);
+                    Module1.memcpy(p, (ALLOC_INFstruct*)m_native, (uint)80);
  
                 b = new byte[(UInt32)length];
                 if (b == null)
@@ -123,7 +179,7 @@ namespace RalteTec.GeoDataBase.Net
                 IntPtr ptr0;
                 ptr0 = new IntPtr((void*)p);
                 Marshal.Copy(ptr0, b, 0, (int)length);
-                GDB.dyb(p);
+                Module1.dyb(p);
                 p = null;
 
             }
@@ -137,7 +193,7 @@ namespace RalteTec.GeoDataBase.Net
 
         /// <summary>
         /// Returns null when this has no native struct. The new instance's holder pointer is passed
-        /// to GDB.dfl as the target, with this struct as the source.
+        /// to Module1.dfl as the target, with this struct as the source.
         /// </summary>
         public unsafe AllocInfo Clone()
         {
@@ -150,7 +206,7 @@ namespace RalteTec.GeoDataBase.Net
             if (pInfo == null)
                 return (AllocInfo)null;
 
-            GDB.dfl((ALLOC_INFstruct*)pInfo.m_native, (ALLOC_INFstruct*)m_native);
+            Module1.dfl((ALLOC_INFstruct*)pInfo.m_native, (ALLOC_INFstruct*)m_native);
             return pInfo;
         }
 

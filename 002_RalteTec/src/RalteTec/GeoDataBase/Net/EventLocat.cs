@@ -20,7 +20,7 @@ internal unsafe class NativeEventSrcResInf : IDisposable
         // Nulling the pointer after the delete makes repeated disposal harmless.
         if (_bFree && _ptr != null)
         {
-            UnsafeNativeMethods.delete((void*)_ptr);
+            Module1.delete((void*)_ptr);
             _ptr = null;
         }
     }
@@ -63,7 +63,7 @@ internal unsafe class NativeEventSrcResInf : IDisposable
         {
             if (_ptr != t)
             {
-                UnsafeNativeMethods.delete((void*)_ptr);
+                Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
@@ -109,6 +109,15 @@ namespace RalteTec.GeoDataBase.Net
     public class EvtSrcResInf : IDisposable
     {
         private readonly NativeEventSrcResInf m_pEventSrcResInf;
+
+        /// <summary>
+        /// Creates a new zeroed 216-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe EvtSrcResInf()
+        {
+            m_pEventSrcResInf = new NativeEventSrcResInf();
+            m_pEventSrcResInf.Assign((EventSrcResInf*)Module1.@new((uint)sizeof(EventSrcResInf)));
+        }
 
         /// <summary>
         /// EventSrcResInf指针
@@ -207,11 +216,11 @@ namespace RalteTec.GeoDataBase.Net
                     {
                         return;
                     }
-                    sbyte* ptr1 = UnsafeNativeMethods.ManagedString2UnmanagedStringA(value);
-                    UnsafeNativeMethods.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 116, ptr1, 20U);
+                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 116, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
-                        UnsafeNativeMethods.FreeUnmanagedString((void*)ptr1);
+                        Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
             }
@@ -244,11 +253,11 @@ namespace RalteTec.GeoDataBase.Net
                     {
                         return;
                     }
-                    sbyte* ptr1 = UnsafeNativeMethods.ManagedString2UnmanagedStringA(value);
-                    UnsafeNativeMethods.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 136, ptr1, 20U);
+                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 136, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
-                        UnsafeNativeMethods.FreeUnmanagedString((void*)ptr1);
+                        Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
             }
@@ -280,11 +289,11 @@ namespace RalteTec.GeoDataBase.Net
                     {
                         return;
                     }
-                    sbyte* ptr1 = UnsafeNativeMethods.ManagedString2UnmanagedStringA(value);
-                    UnsafeNativeMethods.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 156, ptr1, 20U);
+                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 156, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
-                        UnsafeNativeMethods.FreeUnmanagedString((void*)ptr1);
+                        Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
             }
@@ -318,11 +327,11 @@ namespace RalteTec.GeoDataBase.Net
                     {
                         return;
                     }
-                    sbyte* ptr1 = UnsafeNativeMethods.ManagedString2UnmanagedStringA(value);
-                    UnsafeNativeMethods.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 176, ptr1, 20U);
+                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 176, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
-                        UnsafeNativeMethods.FreeUnmanagedString((void*)ptr1);
+                        Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
             }
@@ -354,11 +363,11 @@ namespace RalteTec.GeoDataBase.Net
                     {
                         return;
                     }
-                    sbyte* ptr1 = UnsafeNativeMethods.ManagedString2UnmanagedStringA(value);
-                    UnsafeNativeMethods.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 196, ptr1, 20U);
+                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 196, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
-                        UnsafeNativeMethods.FreeUnmanagedString((void*)ptr1);
+                        Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
             }

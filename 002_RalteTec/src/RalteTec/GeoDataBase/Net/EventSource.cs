@@ -22,7 +22,7 @@ internal unsafe class NativeEventSourceInf : IDisposable
         // Nulling the pointer after the delete makes repeated disposal harmless.
         if (_bFree && _ptr != null)
         {
-            UnsafeNativeMethods.delete((void*)_ptr);
+            Module1.delete((void*)_ptr);
             _ptr = null;
         }
     }
@@ -65,7 +65,7 @@ internal unsafe class NativeEventSourceInf : IDisposable
         {
             if (_ptr != t)
             {
-                UnsafeNativeMethods.delete((void*)_ptr);
+                Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
@@ -111,6 +111,15 @@ namespace RalteTec.GeoDataBase.Net
     public class EvtSrcInf : IDisposable
     {
         private readonly NativeEventSourceInf m_pEventSrcInf;
+
+        /// <summary>
+        /// Creates a new zeroed 108-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe EvtSrcInf()
+        {
+            m_pEventSrcInf = new NativeEventSourceInf();
+            m_pEventSrcInf.Assign((EventSourceInf*)Module1.@new((uint)sizeof(EventSourceInf)));
+        }
 
         /// <summary>
         /// EventSourceInf指针
@@ -220,11 +229,11 @@ namespace RalteTec.GeoDataBase.Net
                     // The string is converted to an unmanaged ANSI copy, at most 20 bytes are
                     // copied in, and the temporary copy is then freed. strncpy adds no terminator
                     // when the source is 20 bytes or longer.
-                    sbyte* ptr1 = UnsafeNativeMethods.ManagedString2UnmanagedStringA(value);
-                    UnsafeNativeMethods.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 4, ptr1, 20U);
+                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 4, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
-                        UnsafeNativeMethods.FreeUnmanagedString((void*)ptr1);
+                        Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
             }
@@ -290,11 +299,11 @@ namespace RalteTec.GeoDataBase.Net
                     {
                         return;
                     }
-                    sbyte* ptr1 = UnsafeNativeMethods.ManagedString2UnmanagedStringA(value);
-                    UnsafeNativeMethods.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 24, ptr1, 20U);
+                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 24, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
-                        UnsafeNativeMethods.FreeUnmanagedString((void*)ptr1);
+                        Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
             }
@@ -325,11 +334,11 @@ namespace RalteTec.GeoDataBase.Net
                     {
                         return;
                     }
-                    sbyte* ptr1 = UnsafeNativeMethods.ManagedString2UnmanagedStringA(value);
-                    UnsafeNativeMethods.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 44, ptr1, 20U);
+                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 44, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
-                        UnsafeNativeMethods.FreeUnmanagedString((void*)ptr1);
+                        Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
             }
@@ -361,11 +370,11 @@ namespace RalteTec.GeoDataBase.Net
                     {
                         return;
                     }
-                    sbyte* ptr1 = UnsafeNativeMethods.ManagedString2UnmanagedStringA(value);
-                    UnsafeNativeMethods.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 68, ptr1, 20U);
+                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 68, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
-                        UnsafeNativeMethods.FreeUnmanagedString((void*)ptr1);
+                        Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
             }
@@ -397,11 +406,11 @@ namespace RalteTec.GeoDataBase.Net
                     {
                         return;
                     }
-                    sbyte* ptr1 = UnsafeNativeMethods.ManagedString2UnmanagedStringA(value);
-                    UnsafeNativeMethods.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 68, ptr1, 20U);
+                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 68, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
-                        UnsafeNativeMethods.FreeUnmanagedString((void*)ptr1);
+                        Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
             }
@@ -433,11 +442,11 @@ namespace RalteTec.GeoDataBase.Net
                     {
                         return;
                     }
-                    sbyte* ptr1 = UnsafeNativeMethods.ManagedString2UnmanagedStringA(value);
-                    UnsafeNativeMethods.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 88, ptr1, 20U);
+                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
+                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 88, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
-                        UnsafeNativeMethods.FreeUnmanagedString((void*)ptr1);
+                        Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
             }

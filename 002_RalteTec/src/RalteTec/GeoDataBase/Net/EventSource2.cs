@@ -96,6 +96,14 @@ namespace RalteTec.GeoDataBase.Net
         private readonly NativeEventSource m_pEventSource;
 
         /// <summary>
+        /// Creates the native event source, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe EventSource()
+        {
+            m_pEventSource = new NativeEventSource((CEventSource*)Module1.@new((uint)sizeof(CEventSource)));
+        }
+
+        /// <summary>
         /// CEventSource指针
         /// </summary>
         public unsafe IntPtr Handle
@@ -124,7 +132,7 @@ namespace RalteTec.GeoDataBase.Net
 
             // The native call writes directly into the struct behind the new wrapper's handle.
             EventSourceInf* ptr = (EventSourceInf*)ptrSet.Handle.ToPointer();
-            retValue = UnsafeNativeMethods.EventSourceGetInf(m_pEventSource, ptr);
+            retValue = Module1.EventSourceGetInf(m_pEventSource, ptr);
             // A native result below 1 is treated as failure, and null is returned. In that case
             // the new EvtSrcInf is dropped without being disposed.
             if (retValue < 1)
@@ -154,7 +162,7 @@ namespace RalteTec.GeoDataBase.Net
             var ptrSet = new RouteMeasureLoc();
 
             RouteMeasureLocation* ptr = (RouteMeasureLocation*)ptrSet.Handle.ToPointer();
-            var retValue = UnsafeNativeMethods.EventSourceGetLocation(m_pEventSource, oID, ptr);
+            var retValue = Module1.EventSourceGetLocation(m_pEventSource, oID, ptr);
             // A native result below 1 means oID could not be located, and null is returned.
             if (retValue < 1)
             {
@@ -193,7 +201,7 @@ namespace RalteTec.GeoDataBase.Net
                     CPoints* ptrSetPnts = (CPoints*)pnts.Handle.ToPointer();
                     // The same native entry takes either geometry through its CGeomBase base
                     // pointer, and the caller's type decides which container is passed.
-                    retValue = UnsafeNativeMethods.EventSourceLocateEvent(m_pEventSource, oID, (CGeomBase*)ptrSetPnts);
+                    retValue = Module1.EventSourceLocateEvent(m_pEventSource, oID, (CGeomBase*)ptrSetPnts);
                     // A native result below 1 means the event could not be located, and null is
                     // returned.
                     if (retValue < 1)
@@ -205,7 +213,7 @@ namespace RalteTec.GeoDataBase.Net
                 case RouteType.MValLin:
                     lins = new GeoLines();
                     CMultiLine* ptrSetLins = (CMultiLine*)lins.Handle.ToPointer();
-                    retValue = UnsafeNativeMethods.EventSourceLocateEvent(m_pEventSource, oID, (CGeomBase*)ptrSetLins);
+                    retValue = Module1.EventSourceLocateEvent(m_pEventSource, oID, (CGeomBase*)ptrSetLins);
                     if (retValue < 1)
                     {
                         return null;
@@ -232,7 +240,7 @@ namespace RalteTec.GeoDataBase.Net
             bool ret;
 
             // Only a positive native result counts as ready, and a null source is never ready.
-            var retValue = UnsafeNativeMethods.EventSourceIsReady(m_pEventSource);
+            var retValue = Module1.EventSourceIsReady(m_pEventSource);
             ret = retValue > 0 ? true : false;
             return ret;
 

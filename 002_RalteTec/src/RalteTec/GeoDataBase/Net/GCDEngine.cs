@@ -289,7 +289,7 @@ namespace RalteTec.GeoDataBase.Net
             {
                return;
             }
-            sbyte* pstr = value.ManagedString2UnmanagedStringA();
+            sbyte* pstr = Module1.ManagedString2UnmanagedStringA(value);
             if (pstr == null)
             {
                return;
@@ -297,8 +297,8 @@ namespace RalteTec.GeoDataBase.Net
 
             // Copies at most 128 bytes; a 128-byte source leaves no terminator, so the read runs
             // on into Owner.
-            NativeMethods.strncpy((sbyte*)((GCD_ENGINEStru*)m_native) + 4, pstr, 128u);
-            NativeMethods.DeleteArray(pstr);
+            Module1.strncpy((sbyte*)((GCD_ENGINEStru*)m_native) + 4, pstr, 128u);
+            Module1.DeleteArray(pstr);
             pstr = null;
          }
       }
@@ -329,15 +329,15 @@ namespace RalteTec.GeoDataBase.Net
             {
                return;
             }
-            sbyte* pstr = value.ManagedString2UnmanagedStringA();
+            sbyte* pstr = Module1.ManagedString2UnmanagedStringA(value);
             if (pstr == null)
             {
                return;
             }
 
             // The 30-byte limit ends at offset 162, short of Cross at 192.
-            NativeMethods.strncpy((sbyte*)((GCD_ENGINEStru*)m_native) + 132, pstr, 30u);
-            NativeMethods.DeleteArray(pstr);
+            Module1.strncpy((sbyte*)((GCD_ENGINEStru*)m_native) + 132, pstr, 30u);
+            Module1.DeleteArray(pstr);
             pstr = null;
          }
       }
@@ -369,14 +369,14 @@ namespace RalteTec.GeoDataBase.Net
             {
                return;
             }
-            sbyte* pstr = value.ManagedString2UnmanagedStringA();
+            sbyte* pstr = Module1.ManagedString2UnmanagedStringA(value);
             if (pstr == null)
             {
                return;
             }
 
-            NativeMethods.strncpy((sbyte*)((GCD_ENGINEStru*)m_native) + 192, pstr, 64u);
-            NativeMethods.DeleteArray(pstr);
+            Module1.strncpy((sbyte*)((GCD_ENGINEStru*)m_native) + 192, pstr, 64u);
+            Module1.DeleteArray(pstr);
             pstr = null;
          }
       }
@@ -445,7 +445,7 @@ namespace RalteTec.GeoDataBase.Net
                return false;
             }
                
-            sbyte* byteBuf = (sbyte*)NativeMethods.NewArray((uint)iSize);
+            sbyte* byteBuf = (sbyte*)Module1.NewArray((uint)iSize);
             if (byteBuf == null)
             {
                return false;
@@ -456,8 +456,8 @@ namespace RalteTec.GeoDataBase.Net
             // Input longer than 256 bytes is truncated; a shorter input overwrites only its own
             // length and leaves the rest of the struct as it was.
             uint nCopy = (uint)Math.Min(iSize, 256);
-            NativeMethods.memcpy((GCD_ENGINEStru*)m_native, byteBuf, nCopy);
-            NativeMethods.DeleteArray(byteBuf);
+            Module1.memcpy((GCD_ENGINEStru*)m_native, byteBuf, nCopy);
+            Module1.DeleteArray(byteBuf);
 
             byteBuf = null;
             return true;
@@ -481,13 +481,13 @@ namespace RalteTec.GeoDataBase.Net
          {
             // Always saves exactly 256 bytes, matching the maximum that Load copies in.
             int iSize = 256;
-            sbyte* byteBuf = (sbyte*)NativeMethods.NewArray((uint)iSize);
+            sbyte* byteBuf = (sbyte*)Module1.NewArray((uint)iSize);
             if (byteBuf == null)
             {
                return null;
             }
 
-            NativeMethods.memcpy(byteBuf, (GCD_ENGINEStru*)m_native, (uint) iSize);
+            Module1.memcpy(byteBuf, (GCD_ENGINEStru*)m_native, (uint) iSize);
 
             retBuf = new byte[iSize];
             if (retBuf == null)
@@ -498,7 +498,7 @@ namespace RalteTec.GeoDataBase.Net
             IntPtr p = new IntPtr(byteBuf);
             Marshal.Copy(p, retBuf, 0, iSize);
             
-            NativeMethods.DeleteArray(byteBuf);
+            Module1.DeleteArray(byteBuf);
             byteBuf = null;
          }
          catch (Exception)
@@ -507,6 +507,16 @@ namespace RalteTec.GeoDataBase.Net
          return retBuf;
       }
       private readonly GcdEnginePointer m_native;
+
+      /// <summary>
+      /// Creates a new zeroed 256-byte record, owned by this object and freed on dispose.
+      /// </summary>
+      public unsafe GCDEngine()
+      {
+         m_native = new GcdEnginePointer();
+         m_native.op_Assign((GCD_ENGINEStru*)Module1.@new((uint)sizeof(GCD_ENGINEStru)));
+      }
+
       public void ReleaseEngineResources()
       {
 

@@ -82,7 +82,7 @@ namespace RalteTec.GeoDataBase.Net
             {
                return;
             }
-            sbyte* pstr = value.ManagedString2UnmanagedStringA();
+            sbyte* pstr = Module1.ManagedString2UnmanagedStringA(value);
             if (pstr == null)
             {
                return;
@@ -90,8 +90,8 @@ namespace RalteTec.GeoDataBase.Net
 
             // Up to 64 bytes are copied, covering offsets 2 to 66; ElemExplain begins at offset
             // 82.
-            NativeMethods.strncpy((sbyte*)((GCD_MODELEMINFOStru*)m_native) + 2, pstr, 64u);
-            NativeMethods.DeleteArray(pstr);
+            Module1.strncpy((sbyte*)((GCD_MODELEMINFOStru*)m_native) + 2, pstr, 64u);
+            Module1.DeleteArray(pstr);
             pstr = null;
          }
       }
@@ -123,14 +123,14 @@ namespace RalteTec.GeoDataBase.Net
             {
                return;
             }
-            sbyte* pstr = value.ManagedString2UnmanagedStringA();
+            sbyte* pstr = Module1.ManagedString2UnmanagedStringA(value);
             if (pstr == null)
             {
                return;
             }
 
-            NativeMethods.strncpy((sbyte*)((GCD_MODELEMINFOStru*)m_native) + 82, pstr, 512u);
-            NativeMethods.DeleteArray(pstr);
+            Module1.strncpy((sbyte*)((GCD_MODELEMINFOStru*)m_native) + 82, pstr, 512u);
+            Module1.DeleteArray(pstr);
             pstr = null;
          }
       }
@@ -260,7 +260,7 @@ namespace RalteTec.GeoDataBase.Net
                return false;
             }
                
-            sbyte* byteBuf = (sbyte*)NativeMethods.NewArray((uint)iSize);
+            sbyte* byteBuf = (sbyte*)Module1.NewArray((uint)iSize);
             if (byteBuf == null)
             {
                return false;
@@ -270,8 +270,8 @@ namespace RalteTec.GeoDataBase.Net
             Marshal.Copy(b, 0, p, iSize);
             // Input is capped at the 596-byte struct size; shorter input updates only that prefix.
             uint nCopy = (uint)Math.Min(iSize, 596);
-            NativeMethods.memcpy((GCD_MODELEMINFOStru*)m_native, byteBuf, nCopy);
-            NativeMethods.DeleteArray(byteBuf);
+            Module1.memcpy((GCD_MODELEMINFOStru*)m_native, byteBuf, nCopy);
+            Module1.DeleteArray(byteBuf);
 
             byteBuf = null;
             return true;
@@ -295,13 +295,13 @@ namespace RalteTec.GeoDataBase.Net
          {
             // Save always returns the full 596 bytes, so its output loads back completely.
             int iSize = 596;
-            sbyte* byteBuf = (sbyte*)NativeMethods.NewArray((uint)iSize);
+            sbyte* byteBuf = (sbyte*)Module1.NewArray((uint)iSize);
             if (byteBuf == null)
             {
                return null;
             }
 
-            NativeMethods.memcpy(byteBuf, (GCD_MODELEMINFOStru*)m_native, (uint) iSize);
+            Module1.memcpy(byteBuf, (GCD_MODELEMINFOStru*)m_native, (uint) iSize);
 
             retBuf = new byte[iSize];
             if (retBuf == null)
@@ -312,7 +312,7 @@ namespace RalteTec.GeoDataBase.Net
             IntPtr p = new IntPtr(byteBuf);
             Marshal.Copy(p, retBuf, 0, iSize);
             
-            NativeMethods.DeleteArray(byteBuf);
+            Module1.DeleteArray(byteBuf);
             byteBuf = null;
          }
          catch (Exception)
@@ -321,6 +321,16 @@ namespace RalteTec.GeoDataBase.Net
          return retBuf;
       }
       private readonly GcdModelElemInfoPointer m_native;
+
+      /// <summary>
+      /// Creates a new zeroed 596-byte record, owned by this object and freed on dispose.
+      /// </summary>
+      public unsafe GCDModeElemInfo()
+      {
+         m_native = new GcdModelElemInfoPointer();
+         m_native.op_Assign((GCD_MODELEMINFOStru*)Module1.@new((uint)sizeof(GCD_MODELEMINFOStru)));
+      }
+
       public void ReleaseElemInfoResources()
       {
 

@@ -1,7 +1,5 @@
 using System;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoObjects.Draw;
-using RalteTec.GeoObjects.Net;
 
 namespace RalteTec.GeoDataBase.Net
 {
@@ -31,6 +29,49 @@ namespace RalteTec.GeoDataBase.Net
         /// </summary>
         unsafe CEventGeoprocessor* m_pEventGeop;
 
+        /// <summary>
+        /// Creates the four native tools this object owns; release deletes them.
+        /// </summary>
+        public unsafe LinerSys()
+        {
+            m_pRouteCreator = (CRouteCreator*)Module1.@new((uint)sizeof(CRouteCreator));
+            m_pRouteCalibrator = (CRouteCalibrator*)Module1.@new((uint)sizeof(CRouteCalibrator));
+            m_pEventSrcCreator = (CEventSrcCreator*)Module1.@new((uint)sizeof(CEventSrcCreator));
+            m_pEventGeop = (CEventGeoprocessor*)Module1.@new((uint)sizeof(CEventGeoprocessor));
+        }
+
+        ~LinerSys()
+        {
+            Dispose(false);
+        }
+
+        /// <summary>
+        /// Deletes the native tools and clears the fields, so a second call does nothing.
+        /// </summary>
+        private unsafe void release()
+        {
+            if (m_pRouteCreator != null)
+            {
+                Module1.delete(m_pRouteCreator);
+                m_pRouteCreator = null;
+            }
+            if (m_pRouteCalibrator != null)
+            {
+                Module1.delete(m_pRouteCalibrator);
+                m_pRouteCalibrator = null;
+            }
+            if (m_pEventSrcCreator != null)
+            {
+                Module1.delete(m_pEventSrcCreator);
+                m_pEventSrcCreator = null;
+            }
+            if (m_pEventGeop != null)
+            {
+                Module1.delete(m_pEventGeop);
+                m_pEventGeop = null;
+            }
+        }
+
         private void CloseProc()
         {
             release();
@@ -48,7 +89,7 @@ namespace RalteTec.GeoDataBase.Net
 
             // Returns 0 without calling native code when no event creator is attached. Otherwise
             // it returns the native status, where 1 means success.
-            int ireturn = LinerSysFunc.LocatePointAlongRoutes((void*)m_pEventSrcCreator);
+            int ireturn = Module1.LocatePointAlongRoutes((void*)m_pEventSrcCreator);
             return ireturn;
         }
         /// <summary>
@@ -61,7 +102,7 @@ namespace RalteTec.GeoDataBase.Net
             if (m_pEventSrcCreator == null)
                 return 0;
 
-            int ireturn = LinerSysFunc.LocateLineAlongRoutes((void*)m_pEventSrcCreator);
+            int ireturn = Module1.LocateLineAlongRoutes((void*)m_pEventSrcCreator);
             return ireturn;
 
         }
@@ -74,7 +115,7 @@ namespace RalteTec.GeoDataBase.Net
             if (m_pEventSrcCreator == null)
                 return 0;
 
-            int ireturn = LinerSysFunc.LocatePolygonAlongRoutes((void*)m_pEventSrcCreator);
+            int ireturn = Module1.LocatePolygonAlongRoutes((void*)m_pEventSrcCreator);
             return ireturn;
 
 
@@ -92,7 +133,7 @@ namespace RalteTec.GeoDataBase.Net
             // The native call fills the block owned by evtResInf, so the wrapper has to exist
             // before the call and is handed back only when the call reports success.
             EventSrcResInf* lsRet = (EventSrcResInf*)evtResInf.Handle.ToPointer();
-            iReturn = LinerSysFunc.GetOutEvtInf((void*)m_pEventSrcCreator, lsRet);
+            iReturn = Module1.GetOutEvtInf((void*)m_pEventSrcCreator, lsRet);
             // Any result below 1 counts as failure and gives null, so a caller never gets a
             // half-filled result object.
             if (iReturn < 1)
@@ -118,7 +159,7 @@ namespace RalteTec.GeoDataBase.Net
 
             // The event processor must be attached. A null processor gives 0, which matches the
             // failure code the native side may return.
-            int ireturn = LinerSysFunc.Concatenate((void*)m_pEventGeop);
+            int ireturn = Module1.Concatenate((void*)m_pEventGeop);
 
             return ireturn;
         }
@@ -133,7 +174,7 @@ namespace RalteTec.GeoDataBase.Net
         {
             if (m_pEventGeop == null)
                 return 0;
-            int ireturn = LinerSysFunc.Dissolve((void*)m_pEventGeop);
+            int ireturn = Module1.Dissolve((void*)m_pEventGeop);
 
             return ireturn;
 
@@ -153,7 +194,7 @@ namespace RalteTec.GeoDataBase.Net
             if (m_pEventGeop == null)
                 return 0;
 
-            int ireturn = LinerSysFunc.Intersect((void*)m_pEventGeop);
+            int ireturn = Module1.Intersect((void*)m_pEventGeop);
 
             return ireturn;
         }
@@ -169,7 +210,7 @@ namespace RalteTec.GeoDataBase.Net
             if (m_pEventGeop == null)
                 return 0;
 
-            int ireturn = LinerSysFunc.Union((void*)m_pEventGeop);
+            int ireturn = Module1.Union((void*)m_pEventGeop);
 
             return ireturn;
         }
@@ -209,7 +250,7 @@ namespace RalteTec.GeoDataBase.Net
 
             // esOut stays assigned even when this call fails and the method returns null, so the
             // caller should check the return value before using esOut.
-            iRet = LinerSysFunc.GetOutEvent((void*)m_pEventGeop, (CEventSource*)esOut.Handle.ToPointer(), lsRet);
+            iRet = Module1.GetOutEvent((void*)m_pEventGeop, (CEventSource*)esOut.Handle.ToPointer(), lsRet);
 
             if (iRet < 1)
                 return null;
@@ -229,7 +270,7 @@ namespace RalteTec.GeoDataBase.Net
                 return 0;
             // Only m_pEventGeop is passed to the native release. The other native pointers held by
             // this class are not passed here.
-            int ireturn = LinerSysFunc.release((void*)m_pEventGeop);
+            int ireturn = Module1.release((void*)m_pEventGeop);
             return ireturn;
 
         }

@@ -1,17 +1,5 @@
 using System;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Map;
-using RalteTec.GeoObjects.Geod;
-using RalteTec.GeoObjects.SpatialQuery;
-using RalteTec.GeoObjects.GraElems;
-using RalteTec.GeoObjects.Cartoon;
-using RalteTec.GeoObjects.Raster;
-using RalteTec.GeoObjects.DataManager;
-using RalteTec.GeoObjects.DataHandler;
-using RalteTec.GeoObjects.Layer;
-using RalteTec.GeoObjects.GeoDrawing;
-using RalteTec.GeoObjects.GeoMath;
-using RalteTec.GeoObjects.GeoMathAnalysis;
 using System.Runtime.InteropServices;
 
 namespace RalteTec.GeoDataBase.Net
@@ -126,6 +114,112 @@ namespace RalteTec.GeoDataBase.Net
         ~NetAnalyse()
         {
             Dispose(false);
+        }
+
+        /// <summary>
+        /// The network class whose handle the solvers work on; null until one is given.
+        /// </summary>
+        private NetCls m_cls;
+
+        /// <summary>
+        /// Creates the nine solvers and the empty flag and barrier lists this object owns. No
+        /// network class is set yet, so every analysis returns false until Cls is given.
+        /// </summary>
+        public unsafe NetAnalyse()
+        {
+            m_nativeP = (CClnPathAnaly*)Module1.@new((uint)sizeof(CClnPathAnaly));
+            m_nativeF = (CClnFlowPathAnaly*)Module1.@new((uint)sizeof(CClnFlowPathAnaly));
+            m_nativeFA = (CClnFlowAnaly*)Module1.@new((uint)sizeof(CClnFlowAnaly));
+            m_nativeR = (CClnResAllocAnaly*)Module1.@new((uint)sizeof(CClnResAllocAnaly));
+            m_nativeC = (CClnConnectAnaly*)Module1.@new((uint)sizeof(CClnConnectAnaly));
+            m_nativeD = (CClnDeliverAnaly*)Module1.@new((uint)sizeof(CClnDeliverAnaly));
+            m_nativeL = (CClnLocateAnaly*)Module1.@new((uint)sizeof(CClnLocateAnaly));
+            m_nativeLA = (CClnLoopAnaly*)Module1.@new((uint)sizeof(CClnLoopAnaly));
+            m_nativeT = (CClnTraceAnaly*)Module1.@new((uint)sizeof(CClnTraceAnaly));
+            m_FlgLst = (ElementList*)Module1.@new((uint)sizeof(ElementList));
+            m_BarLst = (ElementList*)Module1.@new((uint)sizeof(ElementList));
+            m_NetCls = null;
+            m_bOpen = false;
+        }
+
+        /// <summary>
+        /// The network class to analyse. Setting it hands its native handle to every solver and
+        /// opens them; null detaches the network, after which every analysis returns false.
+        /// </summary>
+        public unsafe NetCls Cls
+        {
+            get
+            {
+                return m_cls;
+            }
+            set
+            {
+                m_cls = value;
+                m_NetCls = value == null ? null : (CGeomNetCls*)value.Handle;
+                if (m_NetCls == null)
+                    return;
+                SolverPointerArray solvers;
+                inner_GetBasePtr(&solvers);
+                for (int i = 0; i < Module1.SolverPointerArray_GetCount(&solvers); i++)
+                {
+                    Module1.ClnNetSolver_SetNetCls(Module1.SolverPointerArray_GetAt(&solvers, i), m_NetCls);
+                }
+                inner_Open();
+            }
+        }
+
+        /// <summary>
+        /// Deletes every solver that is present and clears its field, so a second call does
+        /// nothing; the solvers count as closed afterwards.
+        /// </summary>
+        private unsafe void inner_Close()
+        {
+            if (m_nativeP != null)
+            {
+                Module1.delete(m_nativeP);
+                m_nativeP = null;
+            }
+            if (m_nativeF != null)
+            {
+                Module1.delete(m_nativeF);
+                m_nativeF = null;
+            }
+            if (m_nativeFA != null)
+            {
+                Module1.delete(m_nativeFA);
+                m_nativeFA = null;
+            }
+            if (m_nativeR != null)
+            {
+                Module1.delete(m_nativeR);
+                m_nativeR = null;
+            }
+            if (m_nativeC != null)
+            {
+                Module1.delete(m_nativeC);
+                m_nativeC = null;
+            }
+            if (m_nativeD != null)
+            {
+                Module1.delete(m_nativeD);
+                m_nativeD = null;
+            }
+            if (m_nativeL != null)
+            {
+                Module1.delete(m_nativeL);
+                m_nativeL = null;
+            }
+            if (m_nativeLA != null)
+            {
+                Module1.delete(m_nativeLA);
+                m_nativeLA = null;
+            }
+            if (m_nativeT != null)
+            {
+                Module1.delete(m_nativeT);
+                m_nativeT = null;
+            }
+            m_bOpen = false;
         }
 
         public unsafe bool ClearElement(int type)

@@ -1,18 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Map;
-using RalteTec.GeoObjects.Geod;
-using RalteTec.GeoObjects.SpatialQuery;
-using RalteTec.GeoObjects.GraElems;
-using RalteTec.GeoObjects.Cartoon;
-using RalteTec.GeoObjects.Raster;
-using RalteTec.GeoObjects.DataManager;
-using RalteTec.GeoObjects.DataHandler;
-using RalteTec.GeoObjects.Layer;
-using RalteTec.GeoObjects.GeoDrawing;
-using RalteTec.GeoObjects.GeoMath;
-using RalteTec.GeoObjects.GeoMathAnalysis;
+using RalteTec.GeoObjects.Geometry;
 
 namespace RalteTec.GeoDataBase.Net
 {
@@ -30,6 +19,18 @@ namespace RalteTec.GeoDataBase.Net
         private readonly NativeNetHandle     m_native;
 
         private bool                m_isOpeByUrl;
+
+        /// <summary>
+        /// Borrows the database pointer of gdb (null when gdb is null) and creates the native
+        /// network class that this object owns; the class is opened later through Open.
+        /// </summary>
+        public unsafe NetCls(DataBase gdb)
+        {
+            m_gdb = gdb == null ? null : (CGDataBase*)gdb.Handle.ToPointer();
+            m_native = new NativeNetHandle();
+            m_native.op_Assign((CGeomNetCls*)Module1.@new((uint)sizeof(CGeomNetCls)));
+            m_isOpeByUrl = false;
+        }
         #region 属性
         public virtual unsafe nint Handle
         {
@@ -110,8 +111,69 @@ namespace RalteTec.GeoDataBase.Net
                 return XClsType.GNet;
             }
         }
+
+        /// <summary>
+        /// A new DataBase each call, whose native database is a copy of the one this class belongs
+        /// to; null when there is none.
+        /// </summary>
+        public virtual unsafe DataBase GDataBase
+        {
+            get
+            {
+                if (m_gdb == null)
+                    return null;
+                DataBase gdb = new DataBase();
+                Module1.X_GDataBase_Copy((CGDataBase*)gdb.Handle.ToPointer(), m_gdb);
+                return gdb;
+            }
+        }
+
+        /// <summary>
+        /// The ID of the open network class; 0 when no native object is attached.
+        /// </summary>
+        public virtual unsafe int ClsID
+        {
+            get
+            {
+                if ((CGeomNetCls*)m_native == null)
+                    return 0;
+                return Module1.GeomNet_GetClsID(m_native);
+            }
+        }
+
+        public virtual string URL
+        {
+            get
+            {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// The class's description in its database, read by ClsID; null without a database or a
+        /// native object.
+        /// </summary>
+        public virtual unsafe IXClsInfo ClsInfo
+        {
+            get
+            {
+                if (m_gdb == null || (CGeomNetCls*)m_native == null)
+                    return null;
+                GNetClsInfo info = new GNetClsInfo();
+                Module1.evz(m_gdb, ClsID, (X_CLS_GNET*)info.Handle.ToPointer());
+                return info;
+            }
+        }
+
         public virtual unsafe string ClsName
         {
+            get
+            {
+                // The name comes from the class's description, so it is empty until a class is
+                // open.
+                IXClsInfo info = ClsInfo;
+                return info == null ? string.Empty : info.Name;
+            }
             set
             {
                 // A null or empty name is ignored without raising an error.
@@ -202,7 +264,7 @@ namespace RalteTec.GeoDataBase.Net
             // Any value not listed here leaves _wtype at 0. WgtNone is sent as -1.
             switch (wtype)
             {
-                case WgtDataType.WgtNone:
+                case WgtDataType.WgtUnknown:
                     _wtype = -1;
                     break;
                 case WgtDataType.WgtLong:
@@ -539,6 +601,36 @@ namespace RalteTec.GeoDataBase.Net
             return result;
         }
 
+        /// <summary>
+        /// Deletes a network class from gdb, given its ID (int) or its name (string); any other
+        /// value, a null argument or an unknown name gives false.
+        /// </summary>
+        public static unsafe bool Remove(DataBase gdb, object xclsVal)
+        {
+            if (gdb == null || xclsVal == null)
+                return false;
+            CGDataBase* pGdb = (CGDataBase*)gdb.Handle.ToPointer();
+            if (pGdb == null)
+                return false;
+            int id = 0;
+            if (xclsVal is string)
+            {
+                var _name = Module1.ManagedString2UnmanagedStringA((string)xclsVal);
+                if (_name == null)
+                    return false;
+                // The name is turned into a class id the same way Open does.
+                id = Module1.dyv(pGdb, 22, _name);
+                Module1.dyb(_name);
+            }
+            else if (xclsVal is int)
+            {
+                id = (int)xclsVal;
+            }
+            if (id < 1)
+                return false;
+            return Module1.GeomNet_Remove(pGdb, id) > 0;
+        }
+
         public unsafe bool UnRegister(string name,int verID)
         {
             if (m_gdb==null || (CGeomNetCls*)m_native == null || string.IsNullOrEmpty(name))
@@ -628,6 +720,53 @@ namespace RalteTec.GeoDataBase.Net
             if (name != null)
             {
                 Module1.dyb(name);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// The node nearest to dot within the search distance, or 0 when there is none.
+        /// </summary>
+        public unsafe int GetNearNode(Dot dot, double distance)
+        {
+            if ((CGeomNetCls*)m_native == null || dot == null)
+                return 0;
+            D_DOT pos;
+            pos.x = dot.X;
+            pos.y = dot.Y;
+            return Module1.GeomNet_GetNearNod(m_native, &pos, distance);
+        }
+
+        /// <summary>
+        /// The position of a node, or null when the node is not found.
+        /// </summary>
+        public unsafe Dot GetNodePos(int nod)
+        {
+            if ((CGeomNetCls*)m_native == null || nod < 1)
+                return null;
+            D_DOT pos;
+            pos.x = 0;
+            pos.y = 0;
+            if (Module1.GeomNet_GetNodPos(m_native, nod, &pos) < 1)
+                return null;
+            return new Dot(pos.x, pos.y);
+        }
+
+        /// <summary>
+        /// The dots of an edge's line, or null when the edge is not found.
+        /// </summary>
+        public unsafe Dots GetEdgePos(int edge)
+        {
+            if ((CGeomNetCls*)m_native == null || edge < 1)
+                return null;
+            D_DOT* dots = null;
+            int num = Module1.GeomNet_GetEdgeDots(m_native, edge, &dots);
+            if (num < 1 || dots == null)
+                return null;
+            Dots result = new Dots();
+            for (int i = 0; i < num; i++)
+            {
+                result.Append(new Dot(dots[i].x, dots[i].y));
             }
             return result;
         }

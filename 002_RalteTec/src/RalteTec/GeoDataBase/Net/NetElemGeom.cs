@@ -10,6 +10,15 @@ namespace RalteTec.GeoDataBase.Net
     {
         private readonly NetElemGeomPtr m_native;
 
+        /// <summary>
+        /// Creates a new zeroed record, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe NetElemGeom()
+        {
+            m_native = new NetElemGeomPtr();
+            m_native.op_Assign((NetElem_Geom_stru*)Module1.@new((uint)sizeof(NetElem_Geom_stru)));
+        }
+
         public void Dispose()
         {
             this.Dispose(true);

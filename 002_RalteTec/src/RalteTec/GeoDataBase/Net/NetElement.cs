@@ -357,5 +357,14 @@ namespace RalteTec.GeoDataBase.Net
         /// 实例对象的共享指针
         /// </summary>
         private readonly NetFlagPtr _native;
+
+        /// <summary>
+        /// Creates a new zeroed 272-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe NetElement()
+        {
+            _native = new NetFlagPtr();
+            _native.op_Assign((NET_FLGstruct*)Module1.@new((uint)sizeof(NET_FLGstruct)));
+        }
     }//end class
 }//end namespace

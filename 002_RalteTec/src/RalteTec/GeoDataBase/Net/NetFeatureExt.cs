@@ -396,5 +396,14 @@ namespace RalteTec.GeoDataBase.Net
         /// 实例对象的共享指针
         /// </summary>
         private readonly NativeFeatureExtHandle _native;
+
+        /// <summary>
+        /// Creates a new zeroed 24-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe NetFeatureExt()
+        {
+            _native = new NativeFeatureExtHandle();
+            _native.op_Assign((NET_FCLS_EXT_stru*)Module1.@new((uint)sizeof(NET_FCLS_EXT_stru)));
+        }
     }//end class
 }//end namespace

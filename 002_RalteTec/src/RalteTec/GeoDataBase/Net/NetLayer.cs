@@ -294,5 +294,14 @@ namespace RalteTec.GeoDataBase.Net
         /// 实例对象的共享指针
         /// </summary>
         private readonly NativeLayerHandle _native;
+
+        /// <summary>
+        /// Creates a new zeroed 28-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe NetLayer()
+        {
+            _native = new NativeLayerHandle();
+            _native.op_Assign((NET_LAYER_stru*)Module1.@new((uint)sizeof(NET_LAYER_stru)));
+        }
     }//end class
 }//end namespace

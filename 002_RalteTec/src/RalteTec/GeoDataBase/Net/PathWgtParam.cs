@@ -1,18 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Map;
-using RalteTec.GeoObjects.Geod;
-using RalteTec.GeoObjects.SpatialQuery;
-using RalteTec.GeoObjects.GraElems;
-using RalteTec.GeoObjects.Cartoon;
-using RalteTec.GeoObjects.Raster;
-using RalteTec.GeoObjects.DataManager;
-using RalteTec.GeoObjects.DataHandler;
-using RalteTec.GeoObjects.Layer;
-using RalteTec.GeoObjects.GeoDrawing;
-using RalteTec.GeoObjects.GeoMath;
-using RalteTec.GeoObjects.GeoMathAnalysis;
 
 namespace RalteTec.GeoDataBase.Net
 {
@@ -26,6 +14,26 @@ namespace RalteTec.GeoDataBase.Net
         ~PathWgtParam()
         {
             Dispose(false);
+        }
+
+        /// <summary>
+        /// Creates the native weight parameters this object owns.
+        /// </summary>
+        public unsafe PathWgtParam()
+        {
+            m_native = (CPathWgtParam*)Module1.@new((uint)sizeof(CPathWgtParam));
+        }
+
+        /// <summary>
+        /// Deletes the native object and clears the field, so a second call does nothing.
+        /// </summary>
+        private unsafe void FreeNative()
+        {
+            if (m_native != null)
+            {
+                Module1.delete(m_native);
+                m_native = null;
+            }
         }
 
         private void DisposeManaged()

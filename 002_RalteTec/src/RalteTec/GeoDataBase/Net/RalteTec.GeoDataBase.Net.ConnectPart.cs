@@ -6,6 +6,16 @@ namespace RalteTec.GeoDataBase.Net {
     public partial class ConnectPart : IDisposable {
         private readonly NativeConnectPartHandle m_native;
 
+        /// <summary>
+        /// Creates a new record with its three lists empty, owned by this object and freed on dispose.
+        /// </summary>
+        public ConnectPart() {
+            unsafe {
+                m_native = new NativeConnectPartHandle();
+                m_native.op_Assign((CONN_PARTstruct*)Module1.@new((uint)sizeof(CONN_PARTstruct)));
+            }
+        }
+
         public IntPtr Handle {
             get {
                 unsafe {

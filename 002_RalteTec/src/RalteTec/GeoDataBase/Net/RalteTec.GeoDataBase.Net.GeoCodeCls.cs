@@ -74,8 +74,18 @@ namespace RalteTec.GeoDataBase.Net
     /// </summary>
     public class GeoCodeCls : IBasCls, IDisposable
     {
-        protected unsafe CGDataBase* m_gdb;
+        private protected unsafe CGDataBase* m_gdb;
         private readonly GeoCodeHandle m_native;
+
+        /// <summary>
+        /// Borrows the database pointer of gdb (null when gdb is null) and creates the native
+        /// geocoding dataset that this object owns; it is opened later through Open.
+        /// </summary>
+        public unsafe GeoCodeCls(DataBase gdb)
+        {
+            m_gdb = gdb == null ? null : (CGDataBase*)gdb.Handle.ToPointer();
+            m_native = new GeoCodeHandle((CGeoCodeCls*)Module1.@new((uint)sizeof(CGeoCodeCls)));
+        }
 
         #region 数据库操作
         public virtual unsafe IntPtr Handle

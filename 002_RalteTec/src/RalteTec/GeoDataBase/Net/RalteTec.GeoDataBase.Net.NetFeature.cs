@@ -5,6 +5,15 @@ namespace RalteTec.GeoDataBase.Net {
     public class NetFeature : IDisposable {
         private readonly NativeFeatureClassHandle m_native;
 
+        /// <summary>
+        /// Creates a new zeroed 9-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe NetFeature()
+        {
+            m_native = new NativeFeatureClassHandle();
+            m_native.op_Assign((NET_FEATURECLS_stru*)Module1.@new((uint)sizeof(NET_FEATURECLS_stru)));
+        }
+
         public IntPtr Handle {
             get {
                 unsafe {

@@ -5,6 +5,15 @@ namespace RalteTec.GeoDataBase.Net {
     public class NetWeight : IDisposable {
         private readonly NativeWeightHandle m_native;
 
+        /// <summary>
+        /// Creates a new zeroed 139-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe NetWeight()
+        {
+            m_native = new NativeWeightHandle();
+            m_native.op_Assign((NET_WEIGHT_stru*)Module1.@new((uint)sizeof(NET_WEIGHT_stru)));
+        }
+
         public IntPtr Handle {
             get {
                 unsafe {

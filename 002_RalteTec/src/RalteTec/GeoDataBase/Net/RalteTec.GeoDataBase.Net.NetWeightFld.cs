@@ -5,6 +5,15 @@ namespace RalteTec.GeoDataBase.Net {
     public class NetWeightFld : IDisposable {
         private readonly NativeWeightFldHandle m_native;
 
+        /// <summary>
+        /// Creates a new zeroed 144-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe NetWeightFld()
+        {
+            m_native = new NativeWeightFldHandle();
+            m_native.op_Assign((NET_WEIGHTFLD_stru*)Module1.@new((uint)sizeof(NET_WEIGHTFLD_stru)));
+        }
+
         public IntPtr Handle {
             get {
                 unsafe {

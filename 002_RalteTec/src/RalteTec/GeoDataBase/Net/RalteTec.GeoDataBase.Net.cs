@@ -121,6 +121,15 @@ namespace RalteTec.GeoDataBase.Net
         private const int StruLength = 323;
 
         private readonly StandardLangeSegHandle m_native;
+
+        /// <summary>
+        /// Creates a new zeroed 323-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe StandardLangeSeg()
+        {
+            m_native = new StandardLangeSegHandle();
+            m_native.Assign((LANGESEGSTANDStru*)Module1.@new((uint)sizeof(LANGESEGSTANDStru)));
+        }
         /// <summary>
         /// 数据源句柄
         /// </summary>

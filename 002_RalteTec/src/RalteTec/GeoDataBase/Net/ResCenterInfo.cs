@@ -9,6 +9,14 @@ namespace RalteTec.GeoDataBase.Net
     /// </summary>
     public class ResCenterInfo:System.IDisposable
     {
+        /// <summary>
+        /// Creates a new zeroed 53-byte record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe ResCenterInfo()
+        {
+            m_native.op_Assign((ResCenterInf_stru*)Module1.@new(53u));
+        }
+
         public unsafe IntPtr Handle
         {
             get
@@ -228,15 +236,15 @@ namespace RalteTec.GeoDataBase.Net
                 length = b.Length;
                 if (length < 53)
                     return false;
-                p =(byte*)GDB.dxu((uint)length);
+                p =(byte*)Module1.dxu((uint)length);
                 if (p == null)
                     return false;
                 IntPtr ptr;
                 ptr = new IntPtr((void*)p);
                 System.Runtime.InteropServices.Marshal.Copy(b,0,ptr,length);
-                GDB.memcpy((ResCenterInf_stru*)m_native, p, 53);
+                Module1.memcpy((ResCenterInf_stru*)m_native, p, 53);
  
-                GDB.dyb(p);
+                Module1.dyb(p);
                 p = null;
                 return true;
             }
@@ -263,17 +271,17 @@ namespace RalteTec.GeoDataBase.Net
             try
             {
                 length = 53;
-                p = (byte*)GDB.dxu((uint)length);
+                p = (byte*)Module1.dxu((uint)length);
                 if (p == null)
                     return null;
-                    GDB.memcpy(p, (ResCenterInf_stru*)m_native, (uint)length);
+                    Module1.memcpy(p, (ResCenterInf_stru*)m_native, (uint)length);
                 b = new byte[(UInt32)length];
                 if (b == null)
                     return null;
                 IntPtr ptr0;
                 ptr0 = new IntPtr((void*)p);
                 Marshal.Copy(ptr0, b, 0, (int)length);
-                GDB.dyb(p);
+                Module1.dyb(p);
                 p = null;
 
             }

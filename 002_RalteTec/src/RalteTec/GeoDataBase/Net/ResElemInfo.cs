@@ -10,6 +10,16 @@ namespace RalteTec.GeoDataBase.Net
     public class ResElemInfo : System.IDisposable
     {
         /// <summary>
+        /// Creates a new zeroed record of each kind, a 37-byte edge record and a 36-byte node
+        /// record, both owned by this object; Type picks the one the accessors use.
+        /// </summary>
+        public unsafe ResElemInfo()
+        {
+            m_native.op_Assign((ResLineInf_stru*)Module1.@new(37u));
+            m_native0.op_Assign((ResStopInf_stru*)Module1.@new(36u));
+        }
+
+        /// <summary>
         /// Returns null for a null pointer. Create does not set Type, which stays NodeElem, so
         /// callers wrapping an edge record must set Type to EgdeElem.
         /// </summary>
@@ -462,20 +472,20 @@ namespace RalteTec.GeoDataBase.Net
                 // touched.
                 if (length < (this.m_type == ElemType.EgdeElem ? 37 : 36))
                     return false;
-                // Stages the whole array in a native buffer from GDB.dxu, then copies the record
-                // from it, and frees the buffer with GDB.dyb.
-                p =(byte*)GDB.dxu((uint)length);
+                // Stages the whole array in a native buffer from Module1.dxu, then copies the record
+                // from it, and frees the buffer with Module1.dyb.
+                p =(byte*)Module1.dxu((uint)length);
                 if (p == null)
                     return false;
                 IntPtr ptr;
                 ptr = new IntPtr((void*)p);
                 System.Runtime.InteropServices.Marshal.Copy(b,0,ptr,length);
                 if (this.m_type == ElemType.EgdeElem)
-                    GDB.memcpy((ResLineInf_stru*)m_native, p, 37);
+                    Module1.memcpy((ResLineInf_stru*)m_native, p, 37);
                 else
-                    GDB.memcpy((ResStopInf_stru*)m_native0, p, 36);
+                    Module1.memcpy((ResStopInf_stru*)m_native0, p, 36);
 
-                GDB.dyb(p);
+                Module1.dyb(p);
                 p = null;
                 return true;
             }
@@ -507,20 +517,20 @@ namespace RalteTec.GeoDataBase.Net
                     length = 37;
                 else
                     length = 36;
-                p = (byte*)GDB.dxu((uint)length);
+                p = (byte*)Module1.dxu((uint)length);
                 if (p == null)
                     return null;
                 if (this.m_type == ElemType.EgdeElem)
-                    GDB.memcpy(p, (ResLineInf_stru*)m_native, (uint)length);
+                    Module1.memcpy(p, (ResLineInf_stru*)m_native, (uint)length);
                 else
-                    GDB.memcpy(p, (ResStopInf_stru*)m_native0, (uint)length);
+                    Module1.memcpy(p, (ResStopInf_stru*)m_native0, (uint)length);
                 b = new byte[(UInt32)length];
                 if (b == null)
                     return null;
                 IntPtr ptr0;
                 ptr0 = new IntPtr((void*)p);
                 Marshal.Copy(ptr0, b, 0, (int)length);
-                GDB.dyb(p);
+                Module1.dyb(p);
                 p = null;
 
             }

@@ -92,6 +92,14 @@ namespace RalteTec.GeoDataBase.Net
     {
         private readonly NativeRouteLocator m_pRloc;
 
+        /// <summary>
+        /// Creates the native route locator, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe RouteLocator()
+        {
+            m_pRloc = new NativeRouteLocator((CRouteLocator*)Module1.@new((uint)sizeof(CRouteLocator)));
+        }
+
         public unsafe IntPtr Handle
         {
             get

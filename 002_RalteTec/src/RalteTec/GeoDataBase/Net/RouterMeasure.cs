@@ -25,7 +25,7 @@ internal unsafe class NativeRouteMeasureLocation : IDisposable
         // SetFreeFlag(false). Nulling the pointer afterwards makes a second dispose do nothing.
         if (_bFree && _ptr != null)
         {
-            UnsafeNativeMethods.delete((void*)_ptr);
+            Module1.delete((void*)_ptr);
             _ptr = null;
         }
     }
@@ -80,7 +80,7 @@ internal unsafe class NativeRouteMeasureLocation : IDisposable
         {
             if (_ptr != t)
             {
-                UnsafeNativeMethods.delete((void*)_ptr);
+                Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
@@ -126,6 +126,15 @@ namespace RalteTec.GeoDataBase.Net
     public class RouteMeasureLoc  :  IDisposable
     {
         private readonly NativeRouteMeasureLocation m_pRMLoc;
+
+        /// <summary>
+        /// Creates a new zeroed 48-byte record, owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe RouteMeasureLoc()
+        {
+            m_pRMLoc = new NativeRouteMeasureLocation();
+            m_pRMLoc.Assign((RouteMeasureLocation*)Module1.@new((uint)sizeof(RouteMeasureLocation)));
+        }
 
         /// <summary>
         /// RouteMeasureLocation指针

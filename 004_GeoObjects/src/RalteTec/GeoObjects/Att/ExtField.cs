@@ -1,10 +1,6 @@
 using System;
 using eX_CExtFIELD_HEADPtr = ExtFieldHandle;
-using RalteTec.GeoObjects.Shape;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.AttData.Graph;
-using RalteTec.GeoObjects.AttData.ShowImage;
-using RalteTec.GeoObjects.Tag;
 
 
 // 可扩展字段的值和属性等信息
@@ -18,6 +14,27 @@ namespace RalteTec.GeoObjects.Att
         /// reads as defaults and ignores writes.
         /// </summary>
         private readonly eX_CExtFIELD_HEADPtr m_native;
+
+        /// <summary>
+        /// Creates a new native extended field of the given type with shapeInfoNum shape entries,
+        /// owned by this object and freed on dispose.
+        /// </summary>
+        public unsafe ExtField(RalteTec.GeoObjects.Att.FieldType fieldType, int shapeInfoNum)
+        {
+            m_native = new eX_CExtFIELD_HEADPtr();
+            m_native.Assign(Module1.NewExtField((short)fieldType, (short)shapeInfoNum));
+        }
+
+        /// <summary>
+        /// Wraps an existing native extended field (e.g. the one a field holds) without taking
+        /// ownership: the caller keeps it alive and frees it.
+        /// </summary>
+        public unsafe ExtField(IntPtr handle)
+        {
+            m_native = new eX_CExtFIELD_HEADPtr();
+            m_native.Assign((CExtFIELD_HEAD*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
 
         //// 输出组件内部资源空间
 

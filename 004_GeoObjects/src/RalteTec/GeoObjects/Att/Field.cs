@@ -1,12 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using eA_CFIELD_HEADPtr = FieldHandle;
-using RalteTec.GeoObjects.Shape;
 using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.AttData.Graph;
-using RalteTec.GeoObjects.EventArgsAndEventHandle;
-using RalteTec.GeoObjects.AttData.ShowImage;
-using RalteTec.GeoObjects.Tag;
 
 
 
@@ -21,6 +16,26 @@ namespace RalteTec.GeoObjects.Att
 
 
         private readonly eA_CFIELD_HEADPtr m_native;
+
+		/// <summary>
+		/// Creates a new zeroed native field head that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe Field()
+		{
+			m_native = new eA_CFIELD_HEADPtr();
+			m_native.Assign((CFIELD_HEAD*)Module1.@new((uint)sizeof(CFIELD_HEAD)));
+		}
+
+		/// <summary>
+		/// Wraps an existing native field head (e.g. an entry of a field table) without taking
+		/// ownership: the caller keeps it alive and frees it.
+		/// </summary>
+		public unsafe Field(IntPtr handle)
+		{
+			m_native = new eA_CFIELD_HEADPtr();
+			m_native.Assign((CFIELD_HEAD*)handle.ToPointer());
+			m_native.SetFreeFlag(false);
+		}
 
 
 		public IntPtr Handle 

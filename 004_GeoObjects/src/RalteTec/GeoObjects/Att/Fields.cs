@@ -7,10 +7,30 @@ namespace RalteTec.GeoObjects.Att
 	{
 		/// <summary>
 		/// Wraps a native attribute table. In that table the field count is a short at byte offset
-		/// 8, and the field array pointer is a 32-bit int at offset 16, with each entry 52 bytes
-		/// long.
+		/// 8, and the field array pointer is a native-width pointer at offset 16, with each entry
+		/// 52 bytes long.
 		/// </summary>
 		private readonly NativeAttTable m_native;
+
+		/// <summary>
+		/// Creates a new empty native field table that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe Fields()
+		{
+			m_native = new NativeAttTable();
+			m_native.op_Assign((CATT_STRU*)Module1.@new((uint)sizeof(CATT_STRU)));
+		}
+
+		/// <summary>
+		/// Wraps an existing native field table without taking ownership: the caller keeps it alive
+		/// and frees it.
+		/// </summary>
+		public unsafe Fields(IntPtr handle)
+		{
+			m_native = new NativeAttTable();
+			m_native.op_Assign((CATT_STRU*)handle.ToPointer());
+			m_native.SetFreeFlag(false);
+		}
 
 		public unsafe int Count
 		{
@@ -40,17 +60,16 @@ namespace RalteTec.GeoObjects.Att
 			{
 				short num = -1;
 				Field result = null;
-				NativeAnsiString val = new NativeAnsiString((sbyte*)null);
+				UnmanagedString val = new UnmanagedString((sbyte*)null);
 				try
 				{
-					val.op_Assign(Module1.ManagedString2UnmanagedStringA(fieldName));
+					val.Assign(Module1.ManagedString2UnmanagedStringA(fieldName));
 					num = Module1._GetFldNo(m_native, (sbyte*)val);
 					if (num >= 0)
 					{
 						// Example: with the array at address 1000, field 2 is at 1000 + 2*52 =
-						// 1104. The pointer is read as a 32-bit int, so this layout holds only for
-						// 32-bit processes.
-						IntPtr handle = new IntPtr(*(int*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + num * 52);
+						// 1104.
+						IntPtr handle = new IntPtr(*(nint*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + num * 52);
 						// The returned Field points into the table's own array instead of holding
 						// a copy, so it becomes invalid once the table changes or is disposed.
 						result = new Field(handle);
@@ -74,7 +93,7 @@ namespace RalteTec.GeoObjects.Att
 			{
 				// The index is not range-checked and m_native is not checked for null here, unlike
 				// GetItem(int).
-				IntPtr handle = new IntPtr(*(int*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + index * 52);
+				IntPtr handle = new IntPtr(*(nint*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + index * 52);
 				Field result = new Field(handle);
 				return result;
 			}
@@ -217,7 +236,7 @@ namespace RalteTec.GeoObjects.Att
 
 		public unsafe Field GetItem(string fldName)
 		{
-			NativeAnsiString val = null;
+			UnmanagedString val = null;
 			Field result;
 			if ((CATT_STRU*)m_native == null || fldName == null || string.IsNullOrEmpty(fldName))
 			{
@@ -232,17 +251,17 @@ namespace RalteTec.GeoObjects.Att
 			}
 			short num = -1;
 			result = null;
-			val = new NativeAnsiString();
+			val = new UnmanagedString(null);
 			try
 			{
-				val.op_Assign(Module1.ManagedString2UnmanagedStringA(fldName));
+				val.Assign(Module1.ManagedString2UnmanagedStringA(fldName));
 				num = Module1._GetFldNo(m_native, (sbyte*)val);
 				if (num >= 0)
 				{
 					IntPtr handle = field.Handle;
 					// Copies the native field header into a new Field, so the result does not
 					// alias the table, unlike the indexer.
-					Module1.ayo((CFIELD_HEAD*)handle.ToPointer(), (CFIELD_HEAD*)(*(int*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + num * 52));
+					Module1.ayo((CFIELD_HEAD*)handle.ToPointer(), (CFIELD_HEAD*)(*(nint*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + num * 52));
 					result = field;
 				}
 			}
@@ -270,23 +289,23 @@ namespace RalteTec.GeoObjects.Att
 				return result;
 			}
 			IntPtr handle = field.Handle;
-			Module1.ayo((CFIELD_HEAD*)handle.ToPointer(), (CFIELD_HEAD*)(*(int*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + index * 52));
+			Module1.ayo((CFIELD_HEAD*)handle.ToPointer(), (CFIELD_HEAD*)(*(nint*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + index * 52));
 			result = field;
 			return result;
 		}
 
 		public unsafe void SetItem(string fldName, Field newVal)
 		{
-			NativeAnsiString val = null;
+			UnmanagedString val = null;
 			if ((CATT_STRU*)m_native == null || fldName == null || string.IsNullOrEmpty(fldName))
 			{
 				return;
 			}
 			short num = -1;
-			val = new NativeAnsiString();
+			val = new UnmanagedString(null);
 			try
 			{
-				val.op_Assign(Module1.ManagedString2UnmanagedStringA(fldName));
+				val.Assign(Module1.ManagedString2UnmanagedStringA(fldName));
 				num = Module1._GetFldNo(m_native, (sbyte*)val);
 				if (num >= 0)
 				{
@@ -294,7 +313,7 @@ namespace RalteTec.GeoObjects.Att
 					// throws when its Handle is read.
 					IntPtr handle = newVal.Handle;
 					// Copies newVal's header over the table entry in place.
-					Module1.ayo((CFIELD_HEAD*)(*(int*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + num * 52), (CFIELD_HEAD*)handle.ToPointer());
+					Module1.ayo((CFIELD_HEAD*)(*(nint*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + num * 52), (CFIELD_HEAD*)handle.ToPointer());
 				}
 			}
 			finally
@@ -308,7 +327,7 @@ namespace RalteTec.GeoObjects.Att
 			if ((CATT_STRU*)m_native != null && newVal != null && index >= 0 && index < *(short*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 8))
 			{
 				IntPtr handle = newVal.Handle;
-				Module1.ayo((CFIELD_HEAD*)(*(int*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + index * 52), (CFIELD_HEAD*)handle.ToPointer());
+				Module1.ayo((CFIELD_HEAD*)(*(nint*)((byte*)NativeAttTable.op_MemberSelection(m_native) + 16) + index * 52), (CFIELD_HEAD*)handle.ToPointer());
 			}
 		}
 

@@ -16,6 +16,16 @@ namespace RalteTec.GeoObjects.Att
 		/// </summary>
 		private bool _bFree;
 
+		private unsafe void bsc()
+		{
+			// With the free flag cleared the table belongs to another owner and is never deleted here.
+			if (_bFree && _ptr != null)
+			{
+				Module1.DeleteAttStru(_ptr, 1u);
+				_ptr = null;
+			}
+		}
+
 		private void ReleaseTable()
 		{
 			bsc();
@@ -74,6 +84,23 @@ namespace RalteTec.GeoObjects.Att
 			_ptr = null;
 			result = ptr;
 			return result;
+		}
+
+		public unsafe void Attach(CATT_STRU* t)
+		{
+			// A null argument releases ownership without deleting the old table.
+			if (t == null)
+			{
+				Detach();
+				return;
+			}
+			// Reattaching the same pointer is a no-op, so it is never deleted while still held.
+			if (_ptr != t)
+			{
+				if (_ptr != null)
+					Module1.DeleteAttStru(_ptr, 1u);
+				_ptr = t;
+			}
 		}
 
 		public void SetFreeFlag([MarshalAs(UnmanagedType.U1)] bool bfree)

@@ -8,6 +8,15 @@ namespace RalteTec.GeoObjects.Att
     {
         readonly NativeNumericHandle m_native;
 
+        /// <summary>
+        /// Creates a new native numeric without a value that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe Numeric()
+        {
+            m_native = new NativeNumericHandle();
+            m_native.op_Assign((CNumeric*)Module1.@new((uint)sizeof(CNumeric)));
+        }
+
         #region Members
         /// <summary>
         /// 用指定的Numeric属性创建Numeric

@@ -258,6 +258,26 @@ namespace RalteTec.GeoObjects.Att
 
 
         readonly NativeRecordHandle m_native;
+
+        /// <summary>
+        /// Creates a new native record without fields that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe Record()
+        {
+            m_native = new NativeRecordHandle();
+            m_native.op_Assign((CRecord*)Module1.@new((uint)sizeof(CRecord)));
+        }
+
+        /// <summary>
+        /// Wraps an existing native record without taking ownership: the caller keeps it alive and
+        /// frees it.
+        /// </summary>
+        public unsafe Record(IntPtr handle)
+        {
+            m_native = new NativeRecordHandle();
+            m_native.op_Assign((CRecord*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
     }
 
 

@@ -18,6 +18,15 @@ namespace RalteTec.GeoObjects.Att
     {
         readonly NativeSubTypesHandle m_native;
 
+        /// <summary>
+        /// Creates a new empty native subtype list that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe SubTypes()
+        {
+            m_native = new NativeSubTypesHandle();
+            m_native.op_Assign((CSubTypes*)Module1.@new((uint)sizeof(CSubTypes)));
+        }
+
         #region Members
 
         /// <summary>
@@ -66,6 +75,24 @@ namespace RalteTec.GeoObjects.Att
         }
 
         /// <summary>
+        /// Copies the code and name of the item at index out of the native list; null when there is
+        /// no such item.
+        /// </summary>
+        public SubType GetItem(Int32 index)
+        {
+            if ((CSubTypes*)m_native == null)
+                return null;
+            Int32 code = 0;
+            sbyte* name = null;
+            if (Module1.SubTypesGetItem((CSubTypes*)m_native, index, &code, &name) <= 0)
+                return null;
+            SubType item = new SubType();
+            item.Code = code;
+            item.name = Module1.UnManagedString2ManagedStringA(name);
+            return item;
+        }
+
+        /// <summary>
         /// 将子类型集中的所有项清除
         /// </summary>
         public bool Clear()
@@ -93,9 +120,9 @@ namespace RalteTec.GeoObjects.Att
             Int32 ret = 0;
 
             // The using block frees the unmanaged name once the native add returns.
-            using (NativeAnsiString bystDescTxt = new NativeAnsiString())
+            using (UnmanagedString bystDescTxt = new UnmanagedString(null))
             {
-                bystDescTxt.op_Assign(Module1.ManagedString2UnmanagedStringA(item.name));
+                bystDescTxt.Assign(Module1.ManagedString2UnmanagedStringA(item.name));
                 // Each item is appended to the end of the list.
                 ret = Module1.SubTypesAddItem((CSubTypes*)m_native, item.Code, (sbyte*)bystDescTxt);
             }

@@ -46,6 +46,14 @@ namespace RalteTec.GeoObjects.Geometry
 		unsafe ANN_ARC_INFO* m_pArcInfo;
 
 		/// <summary>
+		/// 构造函数：创建新的弧标注，本地数据由基类创建并由当前对象拥有
+		/// </summary>
+		public unsafe ArcAnno()
+		{
+			m_pArcInfo = (ANN_ARC_INFO*)Module1.gsv_GetANNINF(AnnDataHandle.op_MemberSelection(this.m_native));
+		}
+
+		/// <summary>
 		/// 用非托管对象构造托管对象，构造后ArcAnno对象使用传入的非托管对象，不分配新内存
 		/// handle的数据清理由上层托管对象处理
 		/// </summary>
@@ -77,7 +85,7 @@ namespace RalteTec.GeoObjects.Geometry
 					}
 					// The info block is cached here; it stays valid only while the native object
 					// lives and SetAnnInfo does not replace it.
-					m_pArcInfo = (ANN_ARC_INFO*)AnnDat.gsv_GetANNINF(AnnDataHandle.op_MemberSelection(m_native));
+					m_pArcInfo = (ANN_ARC_INFO*)Module1.gsv_GetANNINF(AnnDataHandle.op_MemberSelection(m_native));
 				}
 				exceptionSucc = true;
 			}
@@ -255,7 +263,7 @@ namespace RalteTec.GeoObjects.Geometry
 				pInfo = (ANN_ARC_INFO*)inf.ToPointer();
 				// The native object is given the caller's info block, and the cached pointer below
 				// is switched to match.
-				AnnDat.gsv_SetANNINF(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)pInfo);
+				Module1.gsv_SetANNINF(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)pInfo);
 				// From here on the properties read and write memory owned by newVal's handle, so
 				// newVal must outlive this label.
 				m_pArcInfo = pInfo;
@@ -307,7 +315,7 @@ namespace RalteTec.GeoObjects.Geometry
 
 			// Copies the native annotation data into a freshly built label; only the label data
 			// and the anchor are carried over.
-			AnnDat.gsv_CopyAnnDat((CAnnDat*)pAncr.m_native, (CAnnDat*)m_native);
+			Module1.gsv_CopyAnnDat((CAnnDat*)pAncr.m_native, (CAnnDat*)m_native);
 			pAncr.AnchorDot = pThis.AnchorDot;
 			pObj = pAncr;
 			return (RalteTec.GeoObjects.Geometry.IGeometry)pObj;
@@ -334,7 +342,7 @@ namespace RalteTec.GeoObjects.Geometry
 				return null;
 			// The transformed geometry is expected in pAncb; the Arc type tells the native call
 			// how to read the info block.
-			AnnDat.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, param, RalteTec.GeoObjects.AnnType.Arc, pAncb);
+			Module1.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, param, RalteTec.GeoObjects.AnnType.Arc, pAncb);
 			return pAncb;
 		}
 
@@ -355,7 +363,7 @@ namespace RalteTec.GeoObjects.Geometry
 			RalteTec.GeoObjects.Geometry.Dot pAnchorDot = pThis.AnchorDot;
 			if (pAnchorDot == null)
 				return null;
-			AnnDat.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, RalteTec.GeoObjects.AnnType.Arc, pAncb);
+			Module1.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, RalteTec.GeoObjects.AnnType.Arc, pAncb);
 			return pAncb;
 		}
 	};

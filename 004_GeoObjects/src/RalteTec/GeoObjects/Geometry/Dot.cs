@@ -8,6 +8,41 @@ namespace RalteTec.GeoObjects.Geometry
         private readonly DotHandle m_native;
 
         /// <summary>
+        /// A new point at (0, 0), owned by this object.
+        /// </summary>
+        public Dot()
+        {
+            unsafe
+            {
+                m_native = new DotHandle();
+                m_native.Assign((D_DOT*)Module1.@new((uint)sizeof(D_DOT)));
+            }
+        }
+
+        /// <summary>
+        /// A new point at (x, y), owned by this object.
+        /// </summary>
+        public Dot(double x, double y) : this()
+        {
+            X = x;
+            Y = y;
+        }
+
+        /// <summary>
+        /// Wraps an existing native point without copying it; the caller keeps ownership, so this
+        /// object does not free it.
+        /// </summary>
+        public Dot(IntPtr handle)
+        {
+            unsafe
+            {
+                m_native = new DotHandle();
+                m_native.Assign((D_DOT*)handle.ToPointer());
+                m_native.SetFreeFlag(false);
+            }
+        }
+
+        /// <summary>
         /// Raw pointer for interop; it is IntPtr.Zero when no point is attached.
         /// </summary>
         public IntPtr Handle
@@ -113,14 +148,14 @@ namespace RalteTec.GeoObjects.Geometry
                         return false;
                     // The whole array is staged in unmanaged memory even though only 16 bytes are
                     // copied into the point.
-                    sbyte* temp = (sbyte*)MarshaledPtr.AllocUnmanagedBuffer((uint)bCount);
+                    sbyte* temp = (sbyte*)Module1.AllocUnmanagedBuffer((uint)bCount);
                    
                     if (temp == null)
                         return false;
                     IntPtr p = (IntPtr)temp;
                     Marshal.Copy(b, 0, p, bCount);
-                    Geoprj.memcpy((void*)(D_DOT*)m_native, temp, (uint)16);
-                    MarshaledPtr.FreeUnmanagedBuffer((void*)temp);
+                    Module1.memcpy((void*)(D_DOT*)m_native, temp, (uint)16);
+                    Module1.FreeUnmanagedBuffer((void*)temp);
                     temp = null;
                     return true;
                     
@@ -150,15 +185,15 @@ namespace RalteTec.GeoObjects.Geometry
                 try
                 {
 
-                    temp = (sbyte*)MarshaledPtr.AllocUnmanagedBuffer((uint)bufCount);
+                    temp = (sbyte*)Module1.AllocUnmanagedBuffer((uint)bufCount);
                     if (temp == null)
 
                         return null;
-                    Geoprj.memcpy(temp, (void*)(D_DOT*)m_native, (uint)bufCount);
+                    Module1.memcpy(temp, (void*)(D_DOT*)m_native, (uint)bufCount);
                     b = new byte[bufCount];
                     IntPtr p = (IntPtr)temp;
                     Marshal.Copy(p, b, 0, bufCount);
-                    MarshaledPtr.FreeUnmanagedBuffer(temp);
+                    Module1.FreeUnmanagedBuffer(temp);
                     temp = null;
                 }
                 catch (Exception)

@@ -5,6 +5,42 @@ namespace RalteTec.GeoObjects.Geometry
     public partial class Dot3D : IDisposable
     {
         private readonly Dot3DHandle m_native;
+
+        /// <summary>
+        /// A new point at (0, 0, 0), owned by this object.
+        /// </summary>
+        public Dot3D()
+        {
+            unsafe
+            {
+                m_native = new Dot3DHandle();
+                m_native.Assign((D_3DOT*)Module1.@new((uint)sizeof(D_3DOT)));
+            }
+        }
+
+        /// <summary>
+        /// A new point at (x, y, z), owned by this object.
+        /// </summary>
+        public Dot3D(double x, double y, double z) : this()
+        {
+            X = x;
+            Y = y;
+            Z = z;
+        }
+
+        /// <summary>
+        /// Wraps an existing native point without copying it; the caller keeps ownership, so this
+        /// object does not free it.
+        /// </summary>
+        public Dot3D(IntPtr handle)
+        {
+            unsafe
+            {
+                m_native = new Dot3DHandle();
+                m_native.Assign((D_3DOT*)handle.ToPointer());
+                m_native.SetFreeFlag(false);
+            }
+        }
         
         public IntPtr Handle
         {
@@ -129,13 +165,13 @@ namespace RalteTec.GeoObjects.Geometry
                     int bCount = b.Length;
                     if (bCount < 24)
                         return false;
-                    sbyte* temp = (sbyte*)MarshaledPtr.AllocUnmanagedBuffer((uint)bCount);
+                    sbyte* temp = (sbyte*)Module1.AllocUnmanagedBuffer((uint)bCount);
                     if (temp == null)
                         return false;
                     IntPtr p = (IntPtr)temp;
                     Marshal.Copy(b, 0, p, bCount);
-                    Geoprj.memcpy((void*)(D_3DOT*)m_native, temp, (uint)24);
-                    MarshaledPtr.FreeUnmanagedBuffer((void*)temp);
+                    Module1.memcpy((void*)(D_3DOT*)m_native, temp, (uint)24);
+                    Module1.FreeUnmanagedBuffer((void*)temp);
                     temp = null;
                     return true;
                    
@@ -165,15 +201,15 @@ namespace RalteTec.GeoObjects.Geometry
                 b = null;
                 try
                 {
-                    temp = (sbyte*)MarshaledPtr.AllocUnmanagedBuffer((uint)bufCount);
+                    temp = (sbyte*)Module1.AllocUnmanagedBuffer((uint)bufCount);
                     if (temp == null)
                     
                         return null;
-                    Geoprj.memcpy(temp, (void*)(D_3DOT*)m_native, (uint)bufCount);
+                    Module1.memcpy(temp, (void*)(D_3DOT*)m_native, (uint)bufCount);
                     b = new byte[bufCount];
                     IntPtr p = (IntPtr)temp;
                     Marshal.Copy(p, b, 0, bufCount);
-                    MarshaledPtr.FreeUnmanagedBuffer(temp);
+                    Module1.FreeUnmanagedBuffer(temp);
                     temp = null;
                 }
                 catch (Exception)

@@ -7,6 +7,48 @@ namespace RalteTec.GeoObjects.Geometry
     public partial class Dots : IDisposable
     {
         private readonly VarLineHandle m_native;
+
+        /// <summary>
+        /// A new, empty list of two-coordinate dots, owned by this object.
+        /// </summary>
+        public Dots()
+        {
+            unsafe
+            {
+                m_native = new VarLineHandle();
+                m_native.Assign((CVarLine*)Module1.@new((uint)sizeof(CVarLine)));
+                Module1.InitVarLine(VarLineHandle.op_MemberSelection(m_native), 2);
+            }
+        }
+
+        /// <summary>
+        /// Returns a copy of the dot at index, or null when the index is out of range.
+        /// </summary>
+        /// <summary>
+        /// Removes every dot; the list keeps its dimension.
+        /// </summary>
+        public void Clear()
+        {
+            unsafe
+            {
+                if (((CVarLine*)m_native) != null)
+                {
+                    Module1.ClearVarLine(VarLineHandle.op_MemberSelection(m_native));
+                }
+            }
+        }
+
+        public Dot GetItem(int index)
+        {
+            unsafe
+            {
+                if (((CVarLine*)m_native) == null || index < 0 || index >= Module1.GetVarLineCount(VarLineHandle.op_MemberSelection(m_native)))
+                {
+                    return null;
+                }
+                return new Dot(Module1.GetDotX(VarLineHandle.op_MemberSelection(m_native), index), Module1.GetDotY(VarLineHandle.op_MemberSelection(m_native), index));
+            }
+        }
         [System.ComponentModel.Browsable(false)]
         public IntPtr Handle
         {
@@ -168,6 +210,34 @@ namespace RalteTec.GeoObjects.Geometry
     public partial class Dots3D : IDisposable
     {
         private readonly VarLineHandle m_native;
+
+        /// <summary>
+        /// A new, empty list of three-coordinate dots, owned by this object.
+        /// </summary>
+        public Dots3D()
+        {
+            unsafe
+            {
+                m_native = new VarLineHandle();
+                m_native.Assign((CVarLine*)Module1.@new((uint)sizeof(CVarLine)));
+                Module1.InitVarLine(VarLineHandle.op_MemberSelection(m_native), 3);
+            }
+        }
+
+        /// <summary>
+        /// Returns a copy of the dot at index, or null when the index is out of range.
+        /// </summary>
+        public Dot3D GetItem(int index)
+        {
+            unsafe
+            {
+                if (((CVarLine*)m_native) == null || index < 0 || index >= Module1.GetVarLineCount(VarLineHandle.op_MemberSelection(m_native)))
+                {
+                    return null;
+                }
+                return new Dot3D(Module1.GetDotX(VarLineHandle.op_MemberSelection(m_native), index), Module1.GetDotY(VarLineHandle.op_MemberSelection(m_native), index), Module1.GetDotZ(VarLineHandle.op_MemberSelection(m_native), index));
+            }
+        }
         public IntPtr Handle
         {
             get
@@ -229,6 +299,27 @@ namespace RalteTec.GeoObjects.Geometry
                 // Appends one 3D point. Returns -1 when there is no native list or the point is
                 // null.
                 nRet = Module1.AppendVarDataLine(VarLineHandle.op_MemberSelection(m_native), (void*)p2, 1, 3, 0);
+                return nRet;
+            }
+        }
+
+        /// <summary>
+        /// Appends one 3D point given by its coordinates. Returns -1 when there is no native list.
+        /// </summary>
+        public int Append(double x, double y, double z)
+        {
+            int nRet = -1;
+            unsafe
+            {
+                if (((CVarLine*)m_native) == null)
+                {
+                    return nRet;
+                }
+                D_3DOT dot;
+                dot.x = x;
+                dot.y = y;
+                dot.z = z;
+                nRet = Module1.AppendVarDataLine(VarLineHandle.op_MemberSelection(m_native), (void*)&dot, 1, 3, 0);
                 return nRet;
             }
         }
@@ -419,6 +510,18 @@ namespace RalteTec.GeoObjects.Geometry
     public class ObjectID : IDisposable
     {
         private readonly NativeLongHandle m_native;
+
+        /// <summary>
+        /// A new object ID holding 0, owned by this object.
+        /// </summary>
+        public ObjectID()
+        {
+            unsafe
+            {
+                m_native = new NativeLongHandle();
+                m_native.op_Assign((long*)Module1.@new((uint)sizeof(long)));
+            }
+        }
 
         public IntPtr Handle
         {
@@ -629,6 +732,18 @@ namespace RalteTec.GeoObjects.Geometry
     public partial class ObjectIDs : IDisposable
     {
         private readonly NativeObjectIdsHandle m_native;
+
+        /// <summary>
+        /// A new, empty list of object IDs, owned by this object.
+        /// </summary>
+        public ObjectIDs()
+        {
+            unsafe
+            {
+                m_native = new NativeObjectIdsHandle();
+                m_native.op_Assign((NativeObjectIdStruct*)Module1.@new((uint)sizeof(NativeObjectIdStruct)));
+            }
+        }
 
         public IntPtr Handle
         {
@@ -920,6 +1035,43 @@ namespace RalteTec.GeoObjects.Geometry
     public partial class Rect : IDisposable
     {
         private readonly NativeRectHandle m_native;
+
+        /// <summary>
+        /// A new rectangle with all bounds 0, owned by this object.
+        /// </summary>
+        public Rect()
+        {
+            unsafe
+            {
+                m_native = new NativeRectHandle();
+                m_native.op_Assign((D_RECT*)Module1.@new((uint)sizeof(D_RECT)));
+            }
+        }
+
+        /// <summary>
+        /// A new rectangle with the given bounds, owned by this object.
+        /// </summary>
+        public Rect(double xmin, double ymin, double xmax, double ymax) : this()
+        {
+            XMin = xmin;
+            YMin = ymin;
+            XMax = xmax;
+            YMax = ymax;
+        }
+
+        /// <summary>
+        /// Wraps an existing native rectangle without copying it; the caller keeps ownership, so
+        /// this object does not free it.
+        /// </summary>
+        public Rect(IntPtr handle)
+        {
+            unsafe
+            {
+                m_native = new NativeRectHandle();
+                m_native.op_Assign((D_RECT*)handle.ToPointer());
+                m_native.SetFreeFlag(false);
+            }
+        }
 
         [System.ComponentModel.Browsable(false)]
         public IntPtr Handle

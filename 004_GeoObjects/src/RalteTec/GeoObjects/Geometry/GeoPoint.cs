@@ -2,7 +2,7 @@ using RalteTec.GeoObjects.Geometry;
 using System;
 using System.Runtime.InteropServices;
 namespace RalteTec.GeoObjects.Geometry{
-public partial class GeoPoint: IGeometryExp, IDisposable{private readonly NativeHandle m_native;
+public partial class GeoPoint: IGeometryExp, IDisposable{private readonly PointsHandle m_native;
 public virtual unsafe IntPtr Handle{get{IntPtr result; IntPtr ptr;ptr= (new IntPtr((void*)(CPoints*)m_native));result=ptr; return result;}}
 public virtual GeometryType Type{get{GeometryType type=GeometryType.Point;return type;}}
 public virtual unsafe IGeometry Boundary(){IGeometry result;IGeometry boundary=null;if(((CPoints*)m_native)==null){result= null;}else{boundary= null;Module1.gm_GetBoundary((CGeomBase*)(CPoints*)m_native, ref boundary);result= boundary;}return result;}
@@ -42,4 +42,234 @@ public virtual unsafe bool LoadWKB(Byte[]bytes){bool result;if(((CPoints*)m_nati
 public virtual unsafe Byte[]SaveWKB(){Byte[]result;if(((CPoints*)m_native)==null){result= null;}else{int length=Module1.GetWKBLength((CGeomBase*)(CPoints*)m_native);if(length<1){result= null;}else{sbyte*buffer=(sbyte*)Module1.AllocUnmanagedBuffer((uint)length);if(buffer==null){result= null;}else{int saved=Module1.Save_WKB((CGeomBase*)(CPoints*)m_native, buffer,length);Byte[]bytes=null;if(saved>0){bytes= new Byte[length];Marshal.Copy((IntPtr)(buffer),bytes,0, length);}Module1.FreeUnmanagedBuffer((void*)buffer);buffer= null;result= bytes;}}}return result;}
 public void ReleaseManaged(){}
 protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing){if(disposing){try{ReleaseManaged();}finally{((IDisposable)m_native).Dispose();}}}
-public void Dispose(){Dispose(true);GC.SuppressFinalize(this);}}}
+public void Dispose(){Dispose(true);GC.SuppressFinalize(this);}
+/// <summary>
+/// 构造函数：创建一个空的点，本地对象由当前实例拥有并在Dispose时释放。
+/// </summary>
+public unsafe GeoPoint()
+{
+    m_native = new PointsHandle();
+    m_native.op_Assign((CPoints*)Module1.@new((uint)sizeof(CPoints)));
+}
+
+/// <summary>
+/// 获取实体字节长度，本地对象为空时返回0
+/// </summary>
+public virtual unsafe int Length
+{
+    get
+    {
+        if ((CPoints*)m_native == null)
+            return 0;
+        return Module1.gm_GetLength((CGeomBase*)(CPoints*)m_native);
+    }
+}
+
+/// <summary>
+/// 装载实体
+/// </summary>
+/// <param name="b">实体二进制缓冲</param>
+/// <returns>成功返回true，否则返回false</returns>
+public virtual unsafe bool Load(byte[] b)
+{
+    if ((CPoints*)m_native == null || b == null)
+        return false;
+    int len = b.Length;
+    // The bytes are staged in unmanaged memory for the native reader and freed straight after.
+    sbyte* pData = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
+    if (pData == null)
+        return false;
+    System.Runtime.InteropServices.Marshal.Copy(b, 0, (IntPtr)pData, len);
+    int ret = Module1.gm_Load((CGeomBase*)(CPoints*)m_native, pData, len);
+    Module1.FreeUnmanagedBuffer(pData);
+    pData = null;
+    return ret > 0;
+}
+
+/// <summary>
+/// 保存实体
+/// </summary>
+/// <returns>实体二进制缓冲，失败返回null</returns>
+public virtual unsafe byte[] Save()
+{
+    if ((CPoints*)m_native == null)
+        return null;
+    // The buffer is sized from the native length; below 1 there is nothing to write.
+    int len = Module1.gm_GetLength((CGeomBase*)(CPoints*)m_native);
+    if (len < 1)
+        return null;
+    sbyte* pData = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
+    if (pData == null)
+        return null;
+    byte[] b = null;
+    if (Module1.gm_Save((CGeomBase*)(CPoints*)m_native, pData, len) > 0)
+    {
+        b = new byte[len];
+        System.Runtime.InteropServices.Marshal.Copy((IntPtr)pData, b, 0, len);
+    }
+    Module1.FreeUnmanagedBuffer(pData);
+    pData = null;
+    return b;
+}
+
+/// <summary>
+/// 将实体置为空
+/// </summary>
+/// <returns>成功返回true，否则返回false</returns>
+public virtual unsafe bool Empty()
+{
+    if ((CPoints*)m_native == null)
+        return false;
+    return Module1.gm_Empty((CGeomBase*)(CPoints*)m_native) > 0;
+}
+
+/// <summary>
+/// 获取实体最小外接矩形，本地对象为空时返回null
+/// </summary>
+public virtual unsafe Rect CalRect()
+{
+    if ((CPoints*)m_native == null)
+        return null;
+    Rect rc = new Rect();
+    Module1.gm_CalRect((CGeomBase*)(CPoints*)m_native, (D_RECT*)rc.Handle.ToPointer());
+    return rc;
+}
+
+/// <summary>
+/// 判断实体是否包含于指定矩形
+/// </summary>
+/// <param name="rc">矩形</param>
+/// <param name="rc1">实体最小外接矩形，为null时由本地对象判断</param>
+public virtual unsafe bool IsInRect(Rect rc, Rect rc1)
+{
+    if ((CPoints*)m_native == null || rc == null)
+        return false;
+    // With rc1 given only the two rectangles are compared, and edges count as inside.
+    if (rc1 != null)
+        return rc1.XMin >= rc.XMin && rc1.YMin >= rc.YMin && rc1.XMax <= rc.XMax && rc1.YMax <= rc.YMax;
+    return Module1.gm_IsInRect((CGeomBase*)(CPoints*)m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
+}
+
+/// <summary>
+/// 判断实体是否与指定矩形相交
+/// </summary>
+/// <param name="rc">矩形</param>
+/// <param name="rc1">实体最小外接矩形，为null时由本地对象判断</param>
+public virtual unsafe bool IsInterRect(Rect rc, Rect rc1)
+{
+    if ((CPoints*)m_native == null || rc == null)
+        return false;
+    // With rc1 given only the two rectangles are compared; rectangles that touch intersect.
+    if (rc1 != null)
+        return !(rc1.XMax < rc.XMin || rc1.YMax < rc.YMin || rc1.XMin > rc.XMax || rc1.YMin > rc.YMax);
+    return Module1.gm_IsInterRect((CGeomBase*)(CPoints*)m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
+}
+
+/// <summary>
+/// 按照指定方式求最小或最大距离
+/// </summary>
+/// <param name="type">求距离的方式</param>
+/// <param name="geom">指定实体</param>
+/// <returns>量测的距离，当前对象或geom为空时返回0</returns>
+public virtual unsafe double Distance(DistanceType type, IGeometry geom)
+{
+    if ((CPoints*)m_native == null || geom == null)
+        return 0;
+    return Module1.gm_Distance((CGeomBase*)(CPoints*)m_native, Module1.gm_GetGeomBase(geom), (int)type);
+}
+
+/// <summary>
+/// 将几何实体转换到指定投影坐标系
+/// </summary>
+/// <param name="srsSref">待转换几何实体的投影坐标系结构，不可为空</param>
+/// <param name="desSref">目标投影坐标系结构，不可为空</param>
+/// <param name="param">椭球参数</param>
+/// <returns>返回副本，参数或本地对象为空时返回null</returns>
+public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref, RalteTec.GeoObjects.SpatialRef.ElpTransParam param)
+{
+    if ((CPoints*)m_native == null || srsSref == null || desSref == null)
+        return null;
+    IGeometry geom = null;
+    Module1.gm_TransSRS((CGeomBase*)(CPoints*)m_native, srsSref, desSref, param, GeometryType.Point, ref geom);
+    return geom;
+}
+
+/// <summary>
+/// 将几何实体转换到指定投影坐标系
+/// </summary>
+/// <param name="srsSref">待转换几何实体的投影坐标系结构，不可为空</param>
+/// <param name="desSref">目标投影坐标系结构，不可为空</param>
+/// <returns>返回副本，参数或本地对象为空时返回null</returns>
+public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref)
+{
+    if ((CPoints*)m_native == null || srsSref == null || desSref == null)
+        return null;
+    IGeometry geom = null;
+    Module1.gm_TransSRS((CGeomBase*)(CPoints*)m_native, srsSref, desSref, null, GeometryType.Point, ref geom);
+    return geom;
+}
+
+/// <summary>
+/// 镜像
+/// </summary>
+/// <param name="dot1">点1</param>
+/// <param name="dot2">点2</param>
+/// <returns>返回一个新实体，是当前实体的镜像</returns>
+public virtual unsafe IGeometry Mirror(Dot dot1, Dot dot2)
+{
+    if ((CPoints*)m_native == null || dot1 == null || dot2 == null)
+        return null;
+    IGeometry geom = null;
+    // The mirror axis is a two-point line from dot1 to dot2, in that order.
+    Dots dots = new Dots();
+    dots.Append(dot1);
+    dots.Append(dot2);
+    GeoVarLine line = new GeoVarLine(dots);
+    Module1.gm_Mirror(line, (CGeomBase*)(CPoints*)m_native, GeometryType.Point, ref geom);
+    return geom;
+}
+
+/// <summary>
+/// 平移
+/// </summary>
+/// <param name="offsetx">x方向平移距离</param>
+/// <param name="offsety">y方向平移距离</param>
+/// <returns>平移后的实体副本</returns>
+public virtual unsafe IGeometry Offset(double offsetx, double offsety)
+{
+    if ((CPoints*)m_native == null)
+        return null;
+    IGeometry geom = null;
+    Module1.gm_Offset(offsetx, offsety, (CGeomBase*)(CPoints*)m_native, GeometryType.Point, ref geom);
+    return geom;
+}
+
+/// <summary>
+/// 对实体进行缩放到指定矩形范围
+/// </summary>
+/// <param name="rc">指定矩形范围</param>
+/// <returns>缩放后的图元实体</returns>
+public virtual unsafe IGeometry Resize(Rect rc)
+{
+    if ((CPoints*)m_native == null || rc == null)
+        return null;
+    IGeometry geom = null;
+    Module1.gm_Resize(rc, (CGeomBase*)(CPoints*)m_native, GeometryType.Point, ref geom);
+    return geom;
+}
+
+/// <summary>
+/// 对实体进行旋转
+/// </summary>
+/// <param name="dot">旋转轴</param>
+/// <param name="angle">旋转角度</param>
+/// <returns>旋转后的图元实体</returns>
+public virtual unsafe IGeometry Rotate(Dot dot, double angle)
+{
+    if ((CPoints*)m_native == null || dot == null)
+        return null;
+    IGeometry geom = null;
+    Module1.gm_Rotate(dot, angle, (CGeomBase*)(CPoints*)m_native, GeometryType.Point, ref geom);
+    return geom;
+}
+}}

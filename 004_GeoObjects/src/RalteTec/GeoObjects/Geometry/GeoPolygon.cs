@@ -698,10 +698,10 @@ namespace RalteTec.GeoObjects.Geometry
                         return geometryDim;
                     }
 
-                    // The value read 8 bytes past the address stored at pLn is passed to
-                    // ReadDimension; only 2 and 3 map to a dimension and everything else becomes
-                    // NoDim.
-                    nDim = Module1.ReadDimension(*(int*)pLn + 8);
+                    // The dot list 8 bytes into the first ring, whose address is stored at pLn,
+                    // is passed to ReadDimension; only 2 and 3 map to a dimension and everything
+                    // else becomes NoDim.
+                    nDim = Module1.ReadDimension((CVarLine*)((byte*)*pLn + 8));
                     switch (nDim)
                     {
                         case 2:
@@ -899,5 +899,317 @@ namespace RalteTec.GeoObjects.Geometry
         }
         #endregion
 
+
+        /// <summary>
+        /// 构造函数：创建一个空的多边形，本地对象由当前实例拥有并在Dispose时释放。
+        /// </summary>
+        public unsafe GeoPolygon()
+        {
+            m_native = new NativePolygonHandle();
+            m_native.op_Assign((CAnyPolygon*)Module1.@new((uint)sizeof(CAnyPolygon)));
+        }
+
+        /// <summary>
+        /// 获取实体字节长度，本地对象为空时返回0
+        /// </summary>
+        public virtual unsafe int Length
+        {
+            get
+            {
+                if ((CAnyPolygon*)m_native == null)
+                    return 0;
+                return Module1.gm_GetLength((CGeomBase*)(CAnyPolygon*)m_native);
+            }
+        }
+
+        /// <summary>
+        /// 装载实体
+        /// </summary>
+        /// <param name="b">实体二进制缓冲</param>
+        /// <returns>成功返回true，否则返回false</returns>
+        public virtual unsafe bool Load(byte[] b)
+        {
+            if ((CAnyPolygon*)m_native == null || b == null)
+                return false;
+            int len = b.Length;
+            // The bytes are staged in unmanaged memory for the native reader and freed straight after.
+            sbyte* pData = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
+            if (pData == null)
+                return false;
+            System.Runtime.InteropServices.Marshal.Copy(b, 0, (IntPtr)pData, len);
+            int ret = Module1.gm_Load((CGeomBase*)(CAnyPolygon*)m_native, pData, len);
+            Module1.FreeUnmanagedBuffer(pData);
+            pData = null;
+            return ret > 0;
+        }
+
+        /// <summary>
+        /// 保存实体
+        /// </summary>
+        /// <returns>实体二进制缓冲，失败返回null</returns>
+        public virtual unsafe byte[] Save()
+        {
+            if ((CAnyPolygon*)m_native == null)
+                return null;
+            // The buffer is sized from the native length; below 1 there is nothing to write.
+            int len = Module1.gm_GetLength((CGeomBase*)(CAnyPolygon*)m_native);
+            if (len < 1)
+                return null;
+            sbyte* pData = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
+            if (pData == null)
+                return null;
+            byte[] b = null;
+            if (Module1.gm_Save((CGeomBase*)(CAnyPolygon*)m_native, pData, len) > 0)
+            {
+                b = new byte[len];
+                System.Runtime.InteropServices.Marshal.Copy((IntPtr)pData, b, 0, len);
+            }
+            Module1.FreeUnmanagedBuffer(pData);
+            pData = null;
+            return b;
+        }
+
+        /// <summary>
+        /// 将实体置为空
+        /// </summary>
+        /// <returns>成功返回true，否则返回false</returns>
+        public virtual unsafe bool Empty()
+        {
+            if ((CAnyPolygon*)m_native == null)
+                return false;
+            return Module1.gm_Empty((CGeomBase*)(CAnyPolygon*)m_native) > 0;
+        }
+
+        /// <summary>
+        /// 获取实体最小外接矩形，本地对象为空时返回null
+        /// </summary>
+        public virtual unsafe Rect CalRect()
+        {
+            if ((CAnyPolygon*)m_native == null)
+                return null;
+            Rect rc = new Rect();
+            Module1.gm_CalRect((CGeomBase*)(CAnyPolygon*)m_native, (D_RECT*)rc.Handle.ToPointer());
+            return rc;
+        }
+
+        /// <summary>
+        /// 判断实体是否包含于指定矩形
+        /// </summary>
+        /// <param name="rc">矩形</param>
+        /// <param name="rc1">实体最小外接矩形，为null时由本地对象判断</param>
+        public virtual unsafe bool IsInRect(Rect rc, Rect rc1)
+        {
+            if ((CAnyPolygon*)m_native == null || rc == null)
+                return false;
+            // With rc1 given only the two rectangles are compared, and edges count as inside.
+            if (rc1 != null)
+                return rc1.XMin >= rc.XMin && rc1.YMin >= rc.YMin && rc1.XMax <= rc.XMax && rc1.YMax <= rc.YMax;
+            return Module1.gm_IsInRect((CGeomBase*)(CAnyPolygon*)m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
+        }
+
+        /// <summary>
+        /// 判断实体是否与指定矩形相交
+        /// </summary>
+        /// <param name="rc">矩形</param>
+        /// <param name="rc1">实体最小外接矩形，为null时由本地对象判断</param>
+        public virtual unsafe bool IsInterRect(Rect rc, Rect rc1)
+        {
+            if ((CAnyPolygon*)m_native == null || rc == null)
+                return false;
+            // With rc1 given only the two rectangles are compared; rectangles that touch intersect.
+            if (rc1 != null)
+                return !(rc1.XMax < rc.XMin || rc1.YMax < rc.YMin || rc1.XMin > rc.XMax || rc1.YMin > rc.YMax);
+            return Module1.gm_IsInterRect((CGeomBase*)(CAnyPolygon*)m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
+        }
+
+        /// <summary>
+        /// 按照指定方式求最小或最大距离
+        /// </summary>
+        /// <param name="type">求距离的方式</param>
+        /// <param name="geom">指定实体</param>
+        /// <returns>量测的距离，当前对象或geom为空时返回0</returns>
+        public virtual unsafe double Distance(DistanceType type, IGeometry geom)
+        {
+            if ((CAnyPolygon*)m_native == null || geom == null)
+                return 0;
+            return Module1.gm_Distance((CGeomBase*)(CAnyPolygon*)m_native, Module1.gm_GetGeomBase(geom), (int)type);
+        }
+
+        /// <summary>
+        /// 将几何实体转换到指定投影坐标系
+        /// </summary>
+        /// <param name="srsSref">待转换几何实体的投影坐标系结构，不可为空</param>
+        /// <param name="desSref">目标投影坐标系结构，不可为空</param>
+        /// <param name="param">椭球参数</param>
+        /// <returns>返回副本，参数或本地对象为空时返回null</returns>
+        public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref, RalteTec.GeoObjects.SpatialRef.ElpTransParam param)
+        {
+            if ((CAnyPolygon*)m_native == null || srsSref == null || desSref == null)
+                return null;
+            IGeometry geom = null;
+            Module1.gm_TransSRS((CGeomBase*)(CAnyPolygon*)m_native, srsSref, desSref, param, GeometryType.Polygon, ref geom);
+            return geom;
+        }
+
+        /// <summary>
+        /// 将几何实体转换到指定投影坐标系
+        /// </summary>
+        /// <param name="srsSref">待转换几何实体的投影坐标系结构，不可为空</param>
+        /// <param name="desSref">目标投影坐标系结构，不可为空</param>
+        /// <returns>返回副本，参数或本地对象为空时返回null</returns>
+        public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref)
+        {
+            if ((CAnyPolygon*)m_native == null || srsSref == null || desSref == null)
+                return null;
+            IGeometry geom = null;
+            Module1.gm_TransSRS((CGeomBase*)(CAnyPolygon*)m_native, srsSref, desSref, null, GeometryType.Polygon, ref geom);
+            return geom;
+        }
+
+        /// <summary>
+        /// 镜像
+        /// </summary>
+        /// <param name="dot1">点1</param>
+        /// <param name="dot2">点2</param>
+        /// <returns>返回一个新实体，是当前实体的镜像</returns>
+        public virtual unsafe IGeometry Mirror(Dot dot1, Dot dot2)
+        {
+            if ((CAnyPolygon*)m_native == null || dot1 == null || dot2 == null)
+                return null;
+            IGeometry geom = null;
+            // The mirror axis is a two-point line from dot1 to dot2, in that order.
+            Dots dots = new Dots();
+            dots.Append(dot1);
+            dots.Append(dot2);
+            GeoVarLine line = new GeoVarLine(dots);
+            Module1.gm_Mirror(line, (CGeomBase*)(CAnyPolygon*)m_native, GeometryType.Polygon, ref geom);
+            return geom;
+        }
+
+        /// <summary>
+        /// 平移
+        /// </summary>
+        /// <param name="offsetx">x方向平移距离</param>
+        /// <param name="offsety">y方向平移距离</param>
+        /// <returns>平移后的实体副本</returns>
+        public virtual unsafe IGeometry Offset(double offsetx, double offsety)
+        {
+            if ((CAnyPolygon*)m_native == null)
+                return null;
+            IGeometry geom = null;
+            Module1.gm_Offset(offsetx, offsety, (CGeomBase*)(CAnyPolygon*)m_native, GeometryType.Polygon, ref geom);
+            return geom;
+        }
+
+        /// <summary>
+        /// 对实体进行缩放到指定矩形范围
+        /// </summary>
+        /// <param name="rc">指定矩形范围</param>
+        /// <returns>缩放后的图元实体</returns>
+        public virtual unsafe IGeometry Resize(Rect rc)
+        {
+            if ((CAnyPolygon*)m_native == null || rc == null)
+                return null;
+            IGeometry geom = null;
+            Module1.gm_Resize(rc, (CGeomBase*)(CAnyPolygon*)m_native, GeometryType.Polygon, ref geom);
+            return geom;
+        }
+
+        /// <summary>
+        /// 对实体进行旋转
+        /// </summary>
+        /// <param name="dot">旋转轴</param>
+        /// <param name="angle">旋转角度</param>
+        /// <returns>旋转后的图元实体</returns>
+        public virtual unsafe IGeometry Rotate(Dot dot, double angle)
+        {
+            if ((CAnyPolygon*)m_native == null || dot == null)
+                return null;
+            IGeometry geom = null;
+            Module1.gm_Rotate(dot, angle, (CGeomBase*)(CAnyPolygon*)m_native, GeometryType.Polygon, ref geom);
+            return geom;
+        }
+
+        /// <summary>
+        /// 判断与其相交，指定了限制度
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <param name="tolerance"></param>
+        /// <returns></returns>
+        public virtual unsafe bool Intersects(IGeometry geom, double tolerance)
+        {
+            if ((CAnyPolygon*)m_native == null || geom == null)
+                return false;
+            // Intersects runs the native crossing test, as in the other geometry classes.
+            return Module1._IsCrosses2((CGeomBase*)(CAnyPolygon*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+        }
+
+        /// <summary>
+        /// 判断与其相交
+        /// </summary>
+        /// <param name="geom"></param>
+        /// <returns></returns>
+        public virtual unsafe bool Intersects(IGeometry geom)
+        {
+            if ((CAnyPolygon*)m_native == null || geom == null)
+                return false;
+            return Module1._IsCrosses((CGeomBase*)(CAnyPolygon*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
+        }
+
+        /// <summary>
+        /// 追加线集合中的每一条线作为多边形的一个圈，多边形得到线的副本。
+        /// </summary>
+        /// <param name="lines">构成圈的线集合</param>
+        /// <returns>追加后的圈数，参数或本地对象为空时返回0</returns>
+        public virtual unsafe int Append(GeoLines lines)
+        {
+            if ((CAnyPolygon*)m_native == null || lines == null)
+                return 0;
+            return Module1.AppendPolygonLines((CAnyPolygon*)m_native, (CMultiLine*)lines.Handle.ToPointer());
+        }
+
+        /// <summary>
+        /// 计算多边形面积，本地对象为空时返回0
+        /// </summary>
+        public virtual unsafe double CalArea()
+        {
+            if ((CAnyPolygon*)m_native == null)
+                return 0;
+            return Module1.gm_CalArea((CGeomBase*)(CAnyPolygon*)m_native);
+        }
+
+        /// <summary>
+        /// 获取或设置多边形各圈的三维点串，每个点串为一个圈；设置时替换原有的圈。
+        /// </summary>
+        public virtual unsafe Dots3D[] Dots
+        {
+            get
+            {
+                if ((CAnyPolygon*)m_native == null)
+                    return null;
+                int count = Module1.GetCircleCount((CAnyPolygon*)m_native);
+                CAnyLine** lines = Module1.GetGeometryLine((CAnyPolygon*)m_native);
+                Dots3D[] rings = new Dots3D[count];
+                for (int i = 0; i < count; i++)
+                {
+                    rings[i] = new Dots3D();
+                    Module1.CopyDots((CVarLine*)rings[i].Handle.ToPointer(), &lines[i]->radata);
+                }
+                return rings;
+            }
+            set
+            {
+                if ((CAnyPolygon*)m_native == null)
+                    return;
+                Module1.ClearAnyPolygon((CAnyPolygon*)m_native);
+                if (value == null)
+                    return;
+                foreach (Dots3D ring in value)
+                {
+                    if (ring != null)
+                        Module1.AppendPolygonRing((CAnyPolygon*)m_native, (CVarLine*)ring.Handle.ToPointer());
+                }
+            }
+        }
     }
 }

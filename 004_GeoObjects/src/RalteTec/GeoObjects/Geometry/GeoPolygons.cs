@@ -8,7 +8,7 @@ namespace RalteTec.GeoObjects.Geometry
 		/// Wrapper over a native multipolygon; every member below checks for a null native pointer
 		/// first and then returns an empty or false result instead of throwing.
 		/// </summary>
-		private readonly NativeMultiPolygon m_native;
+		private readonly MultiPolygonHandle m_native;
 
 		public virtual unsafe IntPtr Handle
 		{
@@ -27,6 +27,34 @@ namespace RalteTec.GeoObjects.Geometry
 			{
 				GeometryType result = GeometryType.Polygons;
 				return result;
+			}
+		}
+
+		/// <summary>
+		/// The dimension is that of the first ring of the first polygon; with no polygon it is NoDim.
+		/// </summary>
+		public virtual unsafe GeometryDimension Dimension
+		{
+			get
+			{
+				if ((CMultiPolygon*)m_native == null || Module1.awz((CMultiPolygon*)m_native) < 1)
+				{
+					return GeometryDimension.NoDim;
+				}
+				CAnyLine** lines = Module1.GetGeometryLine(Module1.GetPolygon((CMultiPolygon*)m_native, 0));
+				if (lines == null || *lines == null)
+				{
+					return GeometryDimension.NoDim;
+				}
+				switch (Module1.ReadDimension(&(*lines)->radata))
+				{
+					case 2:
+						return GeometryDimension.Dim2;
+					case 3:
+						return GeometryDimension.Dim3;
+					default:
+						return GeometryDimension.NoDim;
+				}
 			}
 		}
 
@@ -686,7 +714,7 @@ namespace RalteTec.GeoObjects.Geometry
 			poly2 = (CAnyPolygon*)handle.ToPointer();
 			// The polygon is passed as a native pointer, and the native append's return value is
 			// returned as-is.
-			return Module1.bbt(NativeMultiPolygon.op_MemberSelection(m_native), (CGeomBase*)poly2);
+			return Module1.bbt(MultiPolygonHandle.op_MemberSelection(m_native), (CGeomBase*)poly2);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -694,14 +722,14 @@ namespace RalteTec.GeoObjects.Geometry
 		{
 			// The count is read before m_native is checked for null, so a null native pointer
 			// reaches this native call before the guard ever runs.
-			int num = Module1.awz(NativeMultiPolygon.op_MemberSelection(m_native));
+			int num = Module1.awz(MultiPolygonHandle.op_MemberSelection(m_native));
 			bool result;
 			if ((CMultiPolygon*)m_native == null || index < 0 || index >= num)
 			{
 				result = false;
 				return result;
 			}
-			int num2 = Module1.bbs(NativeMultiPolygon.op_MemberSelection(m_native), index);
+			int num2 = Module1.bbs(MultiPolygonHandle.op_MemberSelection(m_native), index);
 			result = num2 > 0;
 			return result;
 		}
@@ -717,7 +745,7 @@ namespace RalteTec.GeoObjects.Geometry
 					return result;
 				}
 				result = 0;
-				result = Module1.awz(NativeMultiPolygon.op_MemberSelection(m_native));
+				result = Module1.awz(MultiPolygonHandle.op_MemberSelection(m_native));
 				return result;
 			}
 		}
@@ -816,6 +844,249 @@ namespace RalteTec.GeoObjects.Geometry
 		{
 			Dispose(disposing: true);
 			GC.SuppressFinalize(this);
+		}
+
+		/// <summary>
+		/// 构造函数：创建一个空的多边形集合，本地对象由当前实例拥有并在Dispose时释放。
+		/// </summary>
+		public unsafe GeoPolygons()
+		{
+			m_native = new MultiPolygonHandle();
+			m_native.op_Assign((CMultiPolygon*)Module1.@new((uint)sizeof(CMultiPolygon)));
+		}
+
+		/// <summary>
+		/// 用非托管对象构造托管对象，构造后使用传入的非托管对象，不分配新内存；
+		/// handle的数据清理由上层托管对象处理。
+		/// </summary>
+		/// <param name="handle">[in] CMultiPolygon对象非托管指针</param>
+		public unsafe GeoPolygons(IntPtr handle)
+		{
+			m_native = new MultiPolygonHandle();
+			m_native.op_Assign((CMultiPolygon*)handle.ToPointer());
+			// The memory belongs to the caller, so this wrapper must not free it on dispose.
+			m_native.SetFreeFlag(false);
+		}
+
+		/// <summary>
+		/// 获取实体字节长度，本地对象为空时返回0
+		/// </summary>
+		public virtual unsafe int Length
+		{
+			get
+			{
+				if ((CMultiPolygon*)m_native == null)
+					return 0;
+				return Module1.gm_GetLength((CGeomBase*)(CMultiPolygon*)m_native);
+			}
+		}
+
+		/// <summary>
+		/// 装载实体
+		/// </summary>
+		/// <param name="b">实体二进制缓冲</param>
+		/// <returns>成功返回true，否则返回false</returns>
+		public virtual unsafe bool Load(byte[] b)
+		{
+			if ((CMultiPolygon*)m_native == null || b == null)
+				return false;
+			int len = b.Length;
+			// The bytes are staged in unmanaged memory for the native reader and freed straight after.
+			sbyte* pData = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
+			if (pData == null)
+				return false;
+			System.Runtime.InteropServices.Marshal.Copy(b, 0, (IntPtr)pData, len);
+			int ret = Module1.gm_Load((CGeomBase*)(CMultiPolygon*)m_native, pData, len);
+			Module1.FreeUnmanagedBuffer(pData);
+			pData = null;
+			return ret > 0;
+		}
+
+		/// <summary>
+		/// 保存实体
+		/// </summary>
+		/// <returns>实体二进制缓冲，失败返回null</returns>
+		public virtual unsafe byte[] Save()
+		{
+			if ((CMultiPolygon*)m_native == null)
+				return null;
+			// The buffer is sized from the native length; below 1 there is nothing to write.
+			int len = Module1.gm_GetLength((CGeomBase*)(CMultiPolygon*)m_native);
+			if (len < 1)
+				return null;
+			sbyte* pData = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
+			if (pData == null)
+				return null;
+			byte[] b = null;
+			if (Module1.gm_Save((CGeomBase*)(CMultiPolygon*)m_native, pData, len) > 0)
+			{
+				b = new byte[len];
+				System.Runtime.InteropServices.Marshal.Copy((IntPtr)pData, b, 0, len);
+			}
+			Module1.FreeUnmanagedBuffer(pData);
+			pData = null;
+			return b;
+		}
+
+		/// <summary>
+		/// 将实体置为空
+		/// </summary>
+		/// <returns>成功返回true，否则返回false</returns>
+		public virtual unsafe bool Empty()
+		{
+			if ((CMultiPolygon*)m_native == null)
+				return false;
+			return Module1.gm_Empty((CGeomBase*)(CMultiPolygon*)m_native) > 0;
+		}
+
+		/// <summary>
+		/// 获取实体最小外接矩形，本地对象为空时返回null
+		/// </summary>
+		public virtual unsafe Rect CalRect()
+		{
+			if ((CMultiPolygon*)m_native == null)
+				return null;
+			Rect rc = new Rect();
+			Module1.gm_CalRect((CGeomBase*)(CMultiPolygon*)m_native, (D_RECT*)rc.Handle.ToPointer());
+			return rc;
+		}
+
+		/// <summary>
+		/// 判断实体是否包含于指定矩形
+		/// </summary>
+		/// <param name="rc">矩形</param>
+		/// <param name="rc1">实体最小外接矩形，为null时由本地对象判断</param>
+		public virtual unsafe bool IsInRect(Rect rc, Rect rc1)
+		{
+			if ((CMultiPolygon*)m_native == null || rc == null)
+				return false;
+			// With rc1 given only the two rectangles are compared, and edges count as inside.
+			if (rc1 != null)
+				return rc1.XMin >= rc.XMin && rc1.YMin >= rc.YMin && rc1.XMax <= rc.XMax && rc1.YMax <= rc.YMax;
+			return Module1.gm_IsInRect((CGeomBase*)(CMultiPolygon*)m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
+		}
+
+		/// <summary>
+		/// 判断实体是否与指定矩形相交
+		/// </summary>
+		/// <param name="rc">矩形</param>
+		/// <param name="rc1">实体最小外接矩形，为null时由本地对象判断</param>
+		public virtual unsafe bool IsInterRect(Rect rc, Rect rc1)
+		{
+			if ((CMultiPolygon*)m_native == null || rc == null)
+				return false;
+			// With rc1 given only the two rectangles are compared; rectangles that touch intersect.
+			if (rc1 != null)
+				return !(rc1.XMax < rc.XMin || rc1.YMax < rc.YMin || rc1.XMin > rc.XMax || rc1.YMin > rc.YMax);
+			return Module1.gm_IsInterRect((CGeomBase*)(CMultiPolygon*)m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
+		}
+
+		/// <summary>
+		/// 按照指定方式求最小或最大距离
+		/// </summary>
+		/// <param name="type">求距离的方式</param>
+		/// <param name="geom">指定实体</param>
+		/// <returns>量测的距离，当前对象或geom为空时返回0</returns>
+		public virtual unsafe double Distance(DistanceType type, IGeometry geom)
+		{
+			if ((CMultiPolygon*)m_native == null || geom == null)
+				return 0;
+			return Module1.gm_Distance((CGeomBase*)(CMultiPolygon*)m_native, Module1.gm_GetGeomBase(geom), (int)type);
+		}
+
+		/// <summary>
+		/// 将几何实体转换到指定投影坐标系
+		/// </summary>
+		/// <param name="srsSref">待转换几何实体的投影坐标系结构，不可为空</param>
+		/// <param name="desSref">目标投影坐标系结构，不可为空</param>
+		/// <param name="param">椭球参数</param>
+		/// <returns>返回副本，参数或本地对象为空时返回null</returns>
+		public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref, RalteTec.GeoObjects.SpatialRef.ElpTransParam param)
+		{
+			if ((CMultiPolygon*)m_native == null || srsSref == null || desSref == null)
+				return null;
+			IGeometry geom = null;
+			Module1.gm_TransSRS((CGeomBase*)(CMultiPolygon*)m_native, srsSref, desSref, param, GeometryType.Polygons, ref geom);
+			return geom;
+		}
+
+		/// <summary>
+		/// 将几何实体转换到指定投影坐标系
+		/// </summary>
+		/// <param name="srsSref">待转换几何实体的投影坐标系结构，不可为空</param>
+		/// <param name="desSref">目标投影坐标系结构，不可为空</param>
+		/// <returns>返回副本，参数或本地对象为空时返回null</returns>
+		public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref)
+		{
+			if ((CMultiPolygon*)m_native == null || srsSref == null || desSref == null)
+				return null;
+			IGeometry geom = null;
+			Module1.gm_TransSRS((CGeomBase*)(CMultiPolygon*)m_native, srsSref, desSref, null, GeometryType.Polygons, ref geom);
+			return geom;
+		}
+
+		/// <summary>
+		/// 镜像
+		/// </summary>
+		/// <param name="dot1">点1</param>
+		/// <param name="dot2">点2</param>
+		/// <returns>返回一个新实体，是当前实体的镜像</returns>
+		public virtual unsafe IGeometry Mirror(Dot dot1, Dot dot2)
+		{
+			if ((CMultiPolygon*)m_native == null || dot1 == null || dot2 == null)
+				return null;
+			IGeometry geom = null;
+			// The mirror axis is a two-point line from dot1 to dot2, in that order.
+			Dots dots = new Dots();
+			dots.Append(dot1);
+			dots.Append(dot2);
+			GeoVarLine line = new GeoVarLine(dots);
+			Module1.gm_Mirror(line, (CGeomBase*)(CMultiPolygon*)m_native, GeometryType.Polygons, ref geom);
+			return geom;
+		}
+
+		/// <summary>
+		/// 平移
+		/// </summary>
+		/// <param name="offsetx">x方向平移距离</param>
+		/// <param name="offsety">y方向平移距离</param>
+		/// <returns>平移后的实体副本</returns>
+		public virtual unsafe IGeometry Offset(double offsetx, double offsety)
+		{
+			if ((CMultiPolygon*)m_native == null)
+				return null;
+			IGeometry geom = null;
+			Module1.gm_Offset(offsetx, offsety, (CGeomBase*)(CMultiPolygon*)m_native, GeometryType.Polygons, ref geom);
+			return geom;
+		}
+
+		/// <summary>
+		/// 对实体进行缩放到指定矩形范围
+		/// </summary>
+		/// <param name="rc">指定矩形范围</param>
+		/// <returns>缩放后的图元实体</returns>
+		public virtual unsafe IGeometry Resize(Rect rc)
+		{
+			if ((CMultiPolygon*)m_native == null || rc == null)
+				return null;
+			IGeometry geom = null;
+			Module1.gm_Resize(rc, (CGeomBase*)(CMultiPolygon*)m_native, GeometryType.Polygons, ref geom);
+			return geom;
+		}
+
+		/// <summary>
+		/// 对实体进行旋转
+		/// </summary>
+		/// <param name="dot">旋转轴</param>
+		/// <param name="angle">旋转角度</param>
+		/// <returns>旋转后的图元实体</returns>
+		public virtual unsafe IGeometry Rotate(Dot dot, double angle)
+		{
+			if ((CMultiPolygon*)m_native == null || dot == null)
+				return null;
+			IGeometry geom = null;
+			Module1.gm_Rotate(dot, angle, (CGeomBase*)(CMultiPolygon*)m_native, GeometryType.Polygons, ref geom);
+			return geom;
 		}
 	}
 }

@@ -92,7 +92,7 @@ namespace RalteTec.GeoObjects.Geometry
                 IGeometry geom = null;
 
                 geom = null;
-                Module1.gm_GetBoundary((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, ref geom);
+                Module1.gm_GetBoundary((CGeomBase*)(CAnyLine*)m_native, ref geom);
                 return geom;
             }
         }
@@ -115,7 +115,7 @@ namespace RalteTec.GeoObjects.Geometry
                 polygon = null;
                 // The end cap style is narrowed to Int16 for the native call, so values outside
                 // the Int16 range wrap.
-                Module1.gm_Buffer((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, lDis, rDis, (Int16)endCapStyle, ref polygon);
+                Module1.gm_Buffer((CGeomBase*)(CAnyLine*)m_native, lDis, rDis, (Int16)endCapStyle, ref polygon);
                 IGeometry geom = polygon;
                 return geom;
             }
@@ -137,7 +137,7 @@ namespace RalteTec.GeoObjects.Geometry
 
                 polygon = null;
                 // Without an explicit style, end cap style 0 is passed to the native buffer.
-                Module1.gm_Buffer((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, lDis, rDis, 0, ref polygon);
+                Module1.gm_Buffer((CGeomBase*)(CAnyLine*)m_native, lDis, rDis, 0, ref polygon);
                 IGeometry geom = polygon;
                 return geom;
             }
@@ -160,14 +160,14 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
                 // A result of 1 is the only true answer; the null checks above return false
                 // without calling native code.
-                r = Module1._IsContains2((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
+                r = Module1._IsContains2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
 
                 if (r == 1)
                 {
@@ -199,12 +199,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsContains((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2);
+                r = Module1._IsContains((CGeomBase*)(CAnyLine*)m_native, geom2);
 
                 if (r == 1)
                 {
@@ -239,7 +239,7 @@ namespace RalteTec.GeoObjects.Geometry
 
                 ppolygon = null;
                 geom = null;
-                Module1.gm_ConvexHull((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, ref ppolygon);
+                Module1.gm_ConvexHull((CGeomBase*)(CAnyLine*)m_native, ref ppolygon);
 
                 geom = ppolygon;
                 return geom;
@@ -263,12 +263,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsCrosses2((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
+                r = Module1._IsCrosses2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
 
                 if (r == 1)
                 {
@@ -300,12 +300,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsCrosses((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2);
+                r = Module1._IsCrosses((CGeomBase*)(CAnyLine*)m_native, geom2);
 
                 if (r == 1)
                 {
@@ -337,7 +337,7 @@ namespace RalteTec.GeoObjects.Geometry
                 geom2 = null;
                 // Operation code 1 selects set difference; Intersection, Union and
                 // SymmetricDifference pass 2, 3 and 4 to the same routine.
-                Module1.gm_SpaOprator(1, (RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom, ref geom2);
+                Module1.gm_SpaOprator(1, (CGeomBase*)(CAnyLine*)m_native, geom, ref geom2);
                 return geom2;
             }
         }
@@ -359,12 +359,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsDisjoint2((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
+                r = Module1._IsDisjoint2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
 
                 if (r == 1)
                 {
@@ -396,12 +396,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsDisjoint((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2);
+                r = Module1._IsDisjoint((CGeomBase*)(CAnyLine*)m_native, geom2);
 
                 if (r == 1)
                 {
@@ -434,12 +434,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsEquals2((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
+                r = Module1._IsEquals2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
 
                 if (r == 1)
                 {
@@ -472,12 +472,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsEquals((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2);
+                r = Module1._IsEquals((CGeomBase*)(CAnyLine*)m_native, geom2);
 
                 if (r == 1)
                 {
@@ -507,7 +507,7 @@ namespace RalteTec.GeoObjects.Geometry
                 IGeometry geom2 =null ;
 
                 geom2 = null;
-                Module1.gm_SpaOprator(2, (RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom, ref geom2);
+                Module1.gm_SpaOprator(2, (CGeomBase*)(CAnyLine*)m_native, geom, ref geom2);
                 return geom2;
             }
         }
@@ -529,14 +529,14 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
                 // Intersects runs the same native test as Crosses, so the two methods always
                 // return the same result for the same input.
-                r = Module1._IsCrosses2((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
+                r = Module1._IsCrosses2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
 
                 if (r == 1)
                 {
@@ -568,14 +568,14 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
                 // The overload without tolerance likewise shares the native crossing test with
                 // Crosses.
-                r = Module1._IsCrosses((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2);
+                r = Module1._IsCrosses((CGeomBase*)(CAnyLine*)m_native, geom2);
 
                 if (r == 1)
                 {
@@ -658,12 +658,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsOverlaps2((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
+                r = Module1._IsOverlaps2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
 
                 if (r == 1)
                 {
@@ -695,12 +695,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsOverlaps((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2);
+                r = Module1._IsOverlaps((CGeomBase*)(CAnyLine*)m_native, geom2);
 
                 if (r == 1)
                 {
@@ -734,7 +734,7 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 // The relation string is converted to a single-byte unmanaged copy and must be
@@ -745,7 +745,7 @@ namespace RalteTec.GeoObjects.Geometry
 
                 // The native result must be exactly 1 for true; any other value, including error
                 // codes, yields false.
-                r = Module1._IsRelation2((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2, _desc, tolerance);
+                r = Module1._IsRelation2((CGeomBase*)(CAnyLine*)m_native, geom2, _desc, tolerance);
 
                 if (_desc != null)
                 {
@@ -783,7 +783,7 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 sbyte* _desc = Module1.ManagedString2UnmanagedStringA(desc);
@@ -792,7 +792,7 @@ namespace RalteTec.GeoObjects.Geometry
 
                 // As in the tolerance overload, the unmanaged string is released only after the
                 // native call has finished using it.
-                r = Module1._IsRelation((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2, _desc);
+                r = Module1._IsRelation((CGeomBase*)(CAnyLine*)m_native, geom2, _desc);
 
                 if (_desc != null)
                 {
@@ -867,7 +867,7 @@ namespace RalteTec.GeoObjects.Geometry
                 IGeometry geom = null;
 
                 geom = null;
-                Module1.gm_Simplify((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, tolerance, ref geom);
+                Module1.gm_Simplify((CGeomBase*)(CAnyLine*)m_native, tolerance, ref geom);
                 return geom;
             }
         }
@@ -888,7 +888,7 @@ namespace RalteTec.GeoObjects.Geometry
 
                 gm1 = null;
                 gm2 = null;
-                Module1.gm_Split((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, line, ref gm1, ref gm2);
+                Module1.gm_Split((CGeomBase*)(CAnyLine*)m_native, line, ref gm1, ref gm2);
                 // The result always has two slots; either may be null when the native split yields
                 // fewer parts.
                 gms = new IGeometry[2];
@@ -914,7 +914,7 @@ namespace RalteTec.GeoObjects.Geometry
                 IGeometry geom2 =null ;
 
                 geom2 = null;
-                Module1.gm_SpaOprator(4, (RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom, ref geom2);
+                Module1.gm_SpaOprator(4, (CGeomBase*)(CAnyLine*)m_native, geom, ref geom2);
                 return geom2;
             }
         }
@@ -936,12 +936,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsTouches2((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
+                r = Module1._IsTouches2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
 
                 if (r == 1)
                 {
@@ -973,12 +973,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsTouches((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2);
+                r = Module1._IsTouches((CGeomBase*)(CAnyLine*)m_native, geom2);
 
                 if (r == 1)
                 {
@@ -1008,7 +1008,7 @@ namespace RalteTec.GeoObjects.Geometry
                 IGeometry geom2 = null;
 
                 geom2 = null;
-                Module1.gm_SpaOprator(3, (RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom, ref geom2);
+                Module1.gm_SpaOprator(3, (CGeomBase*)(CAnyLine*)m_native, geom, ref geom2);
                 return geom2;
             }
         }
@@ -1030,12 +1030,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsWithin2((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
+                r = Module1._IsWithin2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
 
                 if (r == 1)
                 {
@@ -1067,12 +1067,12 @@ namespace RalteTec.GeoObjects.Geometry
 
 
                 int r = 0;
-                RalteTec.GeoObjects.Geometry.CGeomBase* geom2 = default(RalteTec.GeoObjects.Geometry.CGeomBase*);
+                CGeomBase* geom2 = default(CGeomBase*);
 
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                r = Module1._IsWithin((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, geom2);
+                r = Module1._IsWithin((CGeomBase*)(CAnyLine*)m_native, geom2);
 
                 if (r == 1)
                 {
@@ -1134,7 +1134,7 @@ namespace RalteTec.GeoObjects.Geometry
                         // The native line's point array lives 8 bytes into the object; Get2Dots
                         // and Get3Dots read the same address, so a layout change in the engine
                         // must be mirrored in all three places.
-                        iDim = Module1.ReadDimension((RalteTec.GeoObjects.Geometry.CVarLine*)((byte*)NativeLineHandle.op_MemberSelection(m_native) + 8));
+                        iDim = Module1.ReadDimension((CVarLine*)((byte*)NativeLineHandle.op_MemberSelection(m_native) + 8));
                         // Any dimension value other than -1, 2 or 3 falls through to NoDim, as
                         // does a missing native object.
                         switch (iDim)
@@ -1171,7 +1171,7 @@ namespace RalteTec.GeoObjects.Geometry
                         int r = -2;
                         // A positive result means empty; zero or a negative error code reports
                         // non-empty.
-                        r = Module1.gm_IsEmpty((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native);
+                        r = Module1.gm_IsEmpty((CGeomBase*)(CAnyLine*)m_native);
 
                         if (r > 0)
                         {
@@ -1208,13 +1208,13 @@ namespace RalteTec.GeoObjects.Geometry
                     return null;
                 // Only a two-dimensional point array is copied into a 2D Dots; any other
                 // dimension, including -1, returns null instead of a partial copy.
-                if (Module1.ReadDimension((RalteTec.GeoObjects.Geometry.CVarLine*)((byte*)NativeLineHandle.op_MemberSelection(m_native) + 8)) != 2)
+                if (Module1.ReadDimension((CVarLine*)((byte*)NativeLineHandle.op_MemberSelection(m_native) + 8)) != 2)
                     return null;
                 Dots dots = null;
 
                 dots = new Dots();
                 IntPtr handle = dots.Handle;
-                Module1.copyLT2D((RalteTec.GeoObjects.Geometry.CVarLine*)handle.ToPointer(), (RalteTec.GeoObjects.Geometry.CVarLine*)((byte*)NativeLineHandle.op_MemberSelection(m_native) + 8));
+                Module1.copyLT2D((CVarLine*)handle.ToPointer(), (CVarLine*)((byte*)NativeLineHandle.op_MemberSelection(m_native) + 8));
 
                 return dots;
             }
@@ -1236,7 +1236,7 @@ namespace RalteTec.GeoObjects.Geometry
                 IntPtr handle = dots.Handle;
                 // No dimension check is made here, so a 2D curve still yields a Dots3D filled by
                 // the same copy routine used for the 2D case.
-                Module1.copyLT2D((RalteTec.GeoObjects.Geometry.CVarLine*)handle.ToPointer(), (RalteTec.GeoObjects.Geometry.CVarLine*)((byte*)NativeLineHandle.op_MemberSelection(m_native) + 8));
+                Module1.copyLT2D((CVarLine*)handle.ToPointer(), (CVarLine*)((byte*)NativeLineHandle.op_MemberSelection(m_native) + 8));
 
                 return dots;
             }
@@ -1359,7 +1359,7 @@ namespace RalteTec.GeoObjects.Geometry
                 System.Runtime.InteropServices.Marshal.Copy(buff, 0, (System.IntPtr)mBuff, length);
                 // Load_WKB returns a positive value on success; zero or negative maps to false,
                 // and the buffer is freed whichever way it goes.
-                int r = Module1.Load_WKB((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, mBuff, length);
+                int r = Module1.Load_WKB((CGeomBase*)(CAnyLine*)m_native, mBuff, length);
                 Module1.FreeUnmanagedBuffer(mBuff);
 
                 mBuff = null;
@@ -1391,7 +1391,7 @@ namespace RalteTec.GeoObjects.Geometry
 
                 // The engine reports the serialized size first so the buffer can be sized exactly;
                 // a length below 1 means there is nothing to write and null is returned.
-                int length = Module1.GetWKBLength((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native);
+                int length = Module1.GetWKBLength((CGeomBase*)(CAnyLine*)m_native);
                 if (length < 1)
                     return null;
 
@@ -1400,7 +1400,7 @@ namespace RalteTec.GeoObjects.Geometry
                 if (buff == null)
                     return null;
 
-                int r = Module1.Save_WKB((RalteTec.GeoObjects.Geometry.CGeomBase*)(CAnyLine*)m_native, buff, length);
+                int r = Module1.Save_WKB((CGeomBase*)(CAnyLine*)m_native, buff, length);
                 byte[] databuff = null;
 
                 // The managed array is created only after a positive result, so a failed save
@@ -1460,5 +1460,175 @@ namespace RalteTec.GeoObjects.Geometry
         private readonly NativeLineHandle m_native;
         #endregion
 
+
+        /// <summary>
+        /// 构造函数：创建一个空的线，本地对象由当前实例拥有并在Dispose时释放。
+        /// </summary>
+        public unsafe GeoSpline()
+        {
+            m_native = new NativeLineHandle();
+            m_native.op_Assign((CAnyLine*)Module1.@new((uint)sizeof(CAnyLine)));
+        }
+
+        /// <summary>
+        /// 获取实体字节长度，本地对象为空时返回0
+        /// </summary>
+        public virtual unsafe int Length
+        {
+            get
+            {
+                if ((CAnyLine*)m_native == null)
+                    return 0;
+                return Module1.gm_GetLength((CGeomBase*)(CAnyLine*)m_native);
+            }
+        }
+
+        /// <summary>
+        /// 装载实体
+        /// </summary>
+        /// <param name="b">实体二进制缓冲</param>
+        /// <returns>成功返回true，否则返回false</returns>
+        public virtual unsafe bool Load(byte[] b)
+        {
+            if ((CAnyLine*)m_native == null || b == null)
+                return false;
+            int len = b.Length;
+            // The bytes are staged in unmanaged memory for the native reader and freed straight after.
+            sbyte* pData = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
+            if (pData == null)
+                return false;
+            System.Runtime.InteropServices.Marshal.Copy(b, 0, (IntPtr)pData, len);
+            int ret = Module1.gm_Load((CGeomBase*)(CAnyLine*)m_native, pData, len);
+            Module1.FreeUnmanagedBuffer(pData);
+            pData = null;
+            return ret > 0;
+        }
+
+        /// <summary>
+        /// 保存实体
+        /// </summary>
+        /// <returns>实体二进制缓冲，失败返回null</returns>
+        public virtual unsafe byte[] Save()
+        {
+            if ((CAnyLine*)m_native == null)
+                return null;
+            // The buffer is sized from the native length; below 1 there is nothing to write.
+            int len = Module1.gm_GetLength((CGeomBase*)(CAnyLine*)m_native);
+            if (len < 1)
+                return null;
+            sbyte* pData = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
+            if (pData == null)
+                return null;
+            byte[] b = null;
+            if (Module1.gm_Save((CGeomBase*)(CAnyLine*)m_native, pData, len) > 0)
+            {
+                b = new byte[len];
+                System.Runtime.InteropServices.Marshal.Copy((IntPtr)pData, b, 0, len);
+            }
+            Module1.FreeUnmanagedBuffer(pData);
+            pData = null;
+            return b;
+        }
+
+        /// <summary>
+        /// 将实体置为空
+        /// </summary>
+        /// <returns>成功返回true，否则返回false</returns>
+        public virtual unsafe bool Empty()
+        {
+            if ((CAnyLine*)m_native == null)
+                return false;
+            return Module1.gm_Empty((CGeomBase*)(CAnyLine*)m_native) > 0;
+        }
+
+        /// <summary>
+        /// 获取实体最小外接矩形，本地对象为空时返回null
+        /// </summary>
+        public virtual unsafe Rect CalRect()
+        {
+            if ((CAnyLine*)m_native == null)
+                return null;
+            Rect rc = new Rect();
+            Module1.gm_CalRect((CGeomBase*)(CAnyLine*)m_native, (D_RECT*)rc.Handle.ToPointer());
+            return rc;
+        }
+
+        /// <summary>
+        /// 判断实体是否包含于指定矩形
+        /// </summary>
+        /// <param name="rc">矩形</param>
+        /// <param name="rc1">实体最小外接矩形，为null时由本地对象判断</param>
+        public virtual unsafe bool IsInRect(Rect rc, Rect rc1)
+        {
+            if ((CAnyLine*)m_native == null || rc == null)
+                return false;
+            // With rc1 given only the two rectangles are compared, and edges count as inside.
+            if (rc1 != null)
+                return rc1.XMin >= rc.XMin && rc1.YMin >= rc.YMin && rc1.XMax <= rc.XMax && rc1.YMax <= rc.YMax;
+            return Module1.gm_IsInRect((CGeomBase*)(CAnyLine*)m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
+        }
+
+        /// <summary>
+        /// 判断实体是否与指定矩形相交
+        /// </summary>
+        /// <param name="rc">矩形</param>
+        /// <param name="rc1">实体最小外接矩形，为null时由本地对象判断</param>
+        public virtual unsafe bool IsInterRect(Rect rc, Rect rc1)
+        {
+            if ((CAnyLine*)m_native == null || rc == null)
+                return false;
+            // With rc1 given only the two rectangles are compared; rectangles that touch intersect.
+            if (rc1 != null)
+                return !(rc1.XMax < rc.XMin || rc1.YMax < rc.YMin || rc1.XMin > rc.XMax || rc1.YMin > rc.YMax);
+            return Module1.gm_IsInterRect((CGeomBase*)(CAnyLine*)m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
+        }
+
+        /// <summary>
+        /// 按照指定方式求最小或最大距离
+        /// </summary>
+        /// <param name="type">求距离的方式</param>
+        /// <param name="geom">指定实体</param>
+        /// <returns>量测的距离，当前对象或geom为空时返回0</returns>
+        public virtual unsafe double Distance(DistanceType type, IGeometry geom)
+        {
+            if ((CAnyLine*)m_native == null || geom == null)
+                return 0;
+            return Module1.gm_Distance((CGeomBase*)(CAnyLine*)m_native, Module1.gm_GetGeomBase(geom), (int)type);
+        }
+
+        /// <summary>
+        /// 计算长度，本地对象为空时返回0
+        /// </summary>
+        public virtual unsafe double CalLength()
+        {
+            if ((CAnyLine*)m_native == null)
+                return 0;
+            return Module1.gm_CalLength((CGeomBase*)(CAnyLine*)m_native);
+        }
+
+        /// <summary>
+        /// 计算长度
+        /// </summary>
+        /// <param name="srsdate">空间参考数据，为null时按平面计算</param>
+        public virtual unsafe double CalLength(RalteTec.GeoObjects.SpatialRef.SRefData srsdate)
+        {
+            if ((CAnyLine*)m_native == null)
+                return 0;
+            if (srsdate == null)
+                return Module1.gm_CalLength((CGeomBase*)(CAnyLine*)m_native);
+            return Module1.gm_CalLength((CGeomBase*)(CAnyLine*)m_native, srsdate);
+        }
+
+        /// <summary>
+        /// 打散为点串，结果存入当前对象的点串
+        /// </summary>
+        /// <param name="dStep">点距，搜索步长，如果等于0，则从原始结点中抽稀</param>
+        /// <returns>成功返回true，否则返回false</returns>
+        public virtual unsafe bool DisperseToDots(double dStep)
+        {
+            if ((CAnyLine*)m_native == null)
+                return false;
+            return Module1.gml_DisperseToDots((CAnyLine*)m_native, dStep) > 0;
+        }
     }
 }

@@ -11,6 +11,14 @@ namespace RalteTec.GeoObjects.Geometry
 		private unsafe ANN_HTML_INFO* m_pHtmlInfo;
 
 		/// <summary>
+		/// 构造函数：创建新的超文本标注，本地数据由基类创建并由当前对象拥有
+		/// </summary>
+		public unsafe HtmlAnno()
+		{
+			m_pHtmlInfo = (ANN_HTML_INFO*)Module1.avu(AnnDataHandle.op_MemberSelection(this.m_native));
+		}
+
+		/// <summary>
 		/// The handle is borrowed: the free flag is cleared so disposing this annotation leaves the
 		/// native data to its owner. If anything throws before b is set, the finally disposes the
 		/// base.

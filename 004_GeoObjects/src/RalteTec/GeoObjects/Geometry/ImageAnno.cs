@@ -12,6 +12,14 @@ namespace RalteTec.GeoObjects.Geometry
 		private unsafe ANN_IMAGE_INFO* m_pImageInfo;
 
 		/// <summary>
+		/// 构造函数：创建新的图像标注，本地数据由基类创建并由当前对象拥有
+		/// </summary>
+		public unsafe ImageAnno()
+		{
+			m_pImageInfo = (ANN_IMAGE_INFO*)Module1.avu(AnnDataHandle.op_MemberSelection(this.m_native));
+		}
+
+		/// <summary>
 		/// The handle is borrowed: the free flag is cleared so disposing this annotation leaves the
 		/// native data to its owner. If anything throws before flag is set, the finally disposes
 		/// the base.

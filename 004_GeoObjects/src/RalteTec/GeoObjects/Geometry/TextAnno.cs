@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using RalteTec.GeoObjects.SpatialRef;
-using RalteTec.GeoObjects.Cache;
 
 namespace RalteTec.GeoObjects.Geometry
 {
@@ -18,6 +17,14 @@ namespace RalteTec.GeoObjects.Geometry
         unsafe ANN_STR_INFO* m_pTextInfo;
 
         /// <summary>
+        /// 构造函数：创建新的文本标注，本地数据由基类创建并由当前对象拥有
+        /// </summary>
+        public unsafe TextAnno()
+        {
+            m_pTextInfo = (ANN_STR_INFO*)Module1.avu(AnnDataHandle.op_MemberSelection(this.m_native));
+        }
+
+        /// <summary>
         /// 根据传入的指针构造TextAnno实体类
         /// </summary>
         /// <param name="handle">源文本标注类型指针</param>
@@ -31,7 +38,7 @@ namespace RalteTec.GeoObjects.Geometry
                 {
                     this.m_native.Destroy();
                 }
-                this.m_native = (CAnnDat*)(handle.ToPointer());
+                this.m_native.op_Assign((CAnnDat*)(handle.ToPointer()));
                 // The caller keeps ownership of the handle's memory, so this wrapper is marked not
                 // to free it.
                 this.m_native.SetFreeFlag(false);
@@ -39,7 +46,7 @@ namespace RalteTec.GeoObjects.Geometry
                 if ((CAnnDat*)(this.m_native) != null)
                 {
                     ANN_STR_INFO* pTextInfo = null; //文本类型
-                    pTextInfo = (ANN_STR_INFO*)(m_native.ann_info());
+                    pTextInfo = (ANN_STR_INFO*)(Module1.avu(AnnDataHandle.op_MemberSelection(m_native)));
                     this.m_pTextInfo = pTextInfo;
                 }
             }
@@ -140,7 +147,7 @@ namespace RalteTec.GeoObjects.Geometry
                 pTextInfo = (ANN_STR_INFO*)(infoPtr.ToPointer());
                 // The cached pointer is switched to the caller's buffer, so Height and Width now
                 // read and write that buffer directly.
-                m_native.set_ann_info(pTextInfo);
+                Module1.gsv_SetANNINF(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)pTextInfo);
                 m_pTextInfo = pTextInfo;
             }
         }
@@ -159,7 +166,7 @@ namespace RalteTec.GeoObjects.Geometry
                 {
                     // An annotation counts as empty when its coordinate length is zero or
                     // negative; a wrapper with no native record reports not empty.
-                    int len = m_native.coordinate_len();
+                    int len = Module1.avz(AnnDataHandle.op_MemberSelection(m_native));
                     if (len <= 0)
                     {
                         return true;
@@ -201,7 +208,7 @@ namespace RalteTec.GeoObjects.Geometry
             geoAnno.AnchorDot = anchorDot;
 
             ANN_STR_INFO* info = null;
-            info = (ANN_STR_INFO*)(m_native.ann_info());
+            info = (ANN_STR_INFO*)(Module1.avu(AnnDataHandle.op_MemberSelection(m_native)));
             if (info != null)
             {
                 // Zeroes the first 48 bytes of the text info in place, which clears height and
@@ -232,7 +239,7 @@ namespace RalteTec.GeoObjects.Geometry
             }
 
             // Coordinates are copied into the new wrapper's own native record.
-            m_native.CopyTo((CAnnDat*)(txtAnno.m_native));
+            Module1.avw((CAnnDat*)(txtAnno.m_native), (CAnnDat*)m_native);
 
             // The clone shares the source's text-info pointer, so changing Height or Width on
             // either object changes both.
@@ -264,7 +271,7 @@ namespace RalteTec.GeoObjects.Geometry
             Dot anchorDot = annoGeo.AnchorDot;
             // Passes the anchor together with the native record, tagged as text, to the shared
             // transform routine.
-            Globals_Module.gma_TransSRS(anchorDot, (CAnnDat*)(this.m_native), srsSref, desSref, param, AnnType.Text, geo);
+            Module1.gma_TransSRS(anchorDot, (CAnnDat*)(this.m_native), srsSref, desSref, param, AnnType.Text, geo);
             return geo;
         }
 
@@ -284,7 +291,7 @@ namespace RalteTec.GeoObjects.Geometry
             geo = null;
             GeoAnno annoGeo = this;
             Dot anchorDot = annoGeo.AnchorDot;
-            Globals_Module.gma_TransSRS(anchorDot,(CAnnDat*)(m_native), srsSref, desSref, AnnType.Text, geo);
+            Module1.gma_TransSRS(anchorDot,(CAnnDat*)(m_native), srsSref, desSref, AnnType.Text, geo);
             return geo;
         }
     }

@@ -7,6 +7,27 @@ namespace RalteTec.GeoObjects.Geometry3D
 {
 	public partial class GeoMultiEntity : IGeometry3D, IDisposable
 	{
+
+		/// <summary>
+		/// Creates a new empty native object that this wrapper owns and frees on dispose.
+		/// </summary>
+		public unsafe GeoMultiEntity()
+		{
+			this.m_native = new NativeMultiEntity();
+			this.m_native.op_Assign((CMultiEntity*)Module1.@new((uint)sizeof(CMultiEntity)));
+		}
+
+		/// <summary>
+		/// Wraps a native object owned elsewhere (by a containing object or the caller); it is not freed
+		/// on dispose.
+		/// </summary>
+		public unsafe GeoMultiEntity(global::System.IntPtr handle)
+		{
+			this.m_native = new NativeMultiEntity();
+			this.m_native.op_Assign((CMultiEntity*)handle.ToPointer());
+			this.m_native.SetFreeFlag(false);
+		}
+
 		/// <summary>
 		/// Every public member below checks this holder's pointer for null before calling native
 		/// code and returns 0 or null instead.
@@ -193,6 +214,159 @@ namespace RalteTec.GeoObjects.Geometry3D
 				result = Module1.bbb((CMultiEntity*)this.m_native, idx);
 			}
 			return result;
+		}
+
+		/// <summary>
+		/// The byte length of the saved geometry; 0 without a native object.
+		/// </summary>
+		public virtual int Length
+		{
+			get
+			{
+				unsafe
+				{
+					if ((CMultiEntity*)this.m_native == null)
+					{
+						return 0;
+					}
+					return Module1.gm_GetLength((CGeomBase*)(CMultiEntity*)this.m_native);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Saves the native geometry to bytes; null without a native object or when nothing was saved.
+		/// </summary>
+		public virtual byte[] Save()
+		{
+			unsafe
+			{
+				if ((CMultiEntity*)this.m_native == null)
+				{
+					return null;
+				}
+				int len = Module1.gm_GetLength((CGeomBase*)(CMultiEntity*)this.m_native);
+				if (len < 1)
+				{
+					return null;
+				}
+				sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
+				if (buf == null)
+				{
+					return null;
+				}
+				byte[] bytes = null;
+				if (Module1.gm_Save((CGeomBase*)(CMultiEntity*)this.m_native, buf, len) > 0)
+				{
+					bytes = new byte[len];
+					System.Runtime.InteropServices.Marshal.Copy(new global::System.IntPtr(buf), bytes, 0, len);
+				}
+				Module1.FreeUnmanagedBuffer(buf);
+				return bytes;
+			}
+		}
+
+		/// <summary>
+		/// Loads the native geometry from bytes written by Save.
+		/// </summary>
+		public virtual bool Load(byte[] b)
+		{
+			unsafe
+			{
+				if ((CMultiEntity*)this.m_native == null || b == null || b.Length < 1)
+				{
+					return false;
+				}
+				sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)b.Length);
+				if (buf == null)
+				{
+					return false;
+				}
+				System.Runtime.InteropServices.Marshal.Copy(b, 0, new global::System.IntPtr(buf), b.Length);
+				int ret = Module1.gm_Load((CGeomBase*)(CMultiEntity*)this.m_native, buf, b.Length);
+				Module1.FreeUnmanagedBuffer(buf);
+				return ret > 0;
+			}
+		}
+
+		/// <summary>
+		/// The plane bounding rectangle; null without a native object or when the native side gives none.
+		/// </summary>
+		public virtual RalteTec.GeoObjects.Geometry.Rect CalRect()
+		{
+			unsafe
+			{
+				if ((CMultiEntity*)this.m_native == null)
+				{
+					return null;
+				}
+				RalteTec.GeoObjects.Geometry.Rect rc = new RalteTec.GeoObjects.Geometry.Rect();
+				if (Module1.gm_CalRect((CGeomBase*)(CMultiEntity*)this.m_native, (D_RECT*)rc.Handle.ToPointer()) > 0)
+				{
+					return rc;
+				}
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// The 3D bounding box; null without a native object or when the native side gives none.
+		/// </summary>
+		public virtual Rect3D CalRect3D()
+		{
+			unsafe
+			{
+				if ((CMultiEntity*)this.m_native == null)
+				{
+					return null;
+				}
+				Rect3D rc = new Rect3D();
+				if (Module1.gm_CalRect3D((CGeomBase*)(CMultiEntity*)this.m_native, (D_3RECT*)rc.Handle.ToPointer()) > 0)
+				{
+					return rc;
+				}
+				return null;
+			}
+		}
+
+		/// <summary>
+		/// With rc1, the geometry's own bounding rectangle, only the two rectangles are compared and
+		/// edges count as inside; without it the native test decides.
+		/// </summary>
+		public virtual bool IsInRect(RalteTec.GeoObjects.Geometry.Rect rc, RalteTec.GeoObjects.Geometry.Rect rc1)
+		{
+			unsafe
+			{
+				if ((CMultiEntity*)this.m_native == null || rc == null)
+				{
+					return false;
+				}
+				if (rc1 != null)
+				{
+					return rc1.XMin >= rc.XMin && rc1.YMin >= rc.YMin && rc1.XMax <= rc.XMax && rc1.YMax <= rc.YMax;
+				}
+				return Module1.gm_IsInRect((CGeomBase*)(CMultiEntity*)this.m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
+			}
+		}
+
+		/// <summary>
+		/// With rc1, rectangles that only touch still count as intersecting; without it the native test
+		/// decides.
+		/// </summary>
+		public virtual bool IsInterRect(RalteTec.GeoObjects.Geometry.Rect rc, RalteTec.GeoObjects.Geometry.Rect rc1)
+		{
+			unsafe
+			{
+				if ((CMultiEntity*)this.m_native == null || rc == null)
+				{
+					return false;
+				}
+				if (rc1 != null)
+				{
+					return !(rc1.XMax < rc.XMin || rc1.YMax < rc.YMin || rc1.XMin > rc.XMax || rc1.YMin > rc.YMax);
+				}
+				return Module1.gm_IsInterRect((CGeomBase*)(CMultiEntity*)this.m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
+			}
 		}
 
 		public void ReleaseEntities()

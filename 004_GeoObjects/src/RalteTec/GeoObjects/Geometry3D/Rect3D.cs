@@ -5,6 +5,29 @@ public partial class Rect3D : System.IDisposable
 {
 
 	/// <summary>
+	/// Creates a new zeroed native box that this object owns.
+	/// </summary>
+	public unsafe Rect3D()
+	{
+		this.m_native = new NativeRect3DHandle();
+		this.m_native.op_Assign((D_3RECT*)Module1.@new((uint)sizeof(D_3RECT)));
+	}
+
+	/// <summary>
+	/// Creates a new owned native box holding the given bounds, in the stored order XMin, YMin,
+	/// ZMin, XMax, YMax, ZMax.
+	/// </summary>
+	public Rect3D(double xmin, double ymin, double zmin, double xmax, double ymax, double zmax) : this()
+	{
+		this.XMin = xmin;
+		this.YMin = ymin;
+		this.ZMin = zmin;
+		this.XMax = xmax;
+		this.YMax = ymax;
+		this.ZMax = zmax;
+	}
+
+	/// <summary>
 	/// The pointer stays owned by the wrapper; callers must not free it or use it after Dispose.
 	/// </summary>
 	public global::System.IntPtr Handle

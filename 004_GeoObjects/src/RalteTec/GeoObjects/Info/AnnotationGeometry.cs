@@ -13,7 +13,41 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// The m_native.
         /// </summary>
-        private readonly AnnArcHandle m_native;
+        private readonly ArcInfoHandle m_native;
+
+        /// <summary>
+        /// Creates a new zeroed native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe ArcAnnInfo()
+        {
+            m_native = new ArcInfoHandle();
+            m_native.op_Assign((ANN_ARC_INFO*)Module1.@new((uint)sizeof(ANN_ARC_INFO)));
+        }
+
+        /// <summary>
+        /// Wraps an existing native record without taking ownership: the caller keeps it alive and
+        /// frees it.
+        /// </summary>
+        public unsafe ArcAnnInfo(IntPtr handle)
+        {
+            m_native = new ArcInfoHandle();
+            m_native.op_Assign((ANN_ARC_INFO*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// Returns a new object that owns a copy of the native record, or null when there is no record.
+        /// </summary>
+        public virtual unsafe GeomInfo Clone()
+        {
+            if ((ANN_ARC_INFO*)m_native == null)
+            {
+                return null;
+            }
+            ArcAnnInfo info = new ArcAnnInfo();
+            Module1.memcpy((ANN_ARC_INFO*)info.m_native, (ANN_ARC_INFO*)m_native, (uint)sizeof(ANN_ARC_INFO));
+            return info;
+        }
 
         /// <summary>
         /// Gets a value indicating whether handle.
@@ -26,7 +60,7 @@ namespace RalteTec.GeoObjects.Info
                 {
                     // Zero when no native arc record is attached, so callers can check the pointer
                     // against IntPtr.Zero before passing it on.
-                    IntPtr result = new IntPtr((NativeType.ANN_ARC_INFO*)m_native);
+                    IntPtr result = new IntPtr((ANN_ARC_INFO*)m_native);
                     return result;
                 }
             }
@@ -81,7 +115,7 @@ namespace RalteTec.GeoObjects.Info
                 bool result;
                 unsafe
                 {
-                    if ((NativeType.ANN_ARC_INFO*)m_native != null)
+                    if ((ANN_ARC_INFO*)m_native != null)
                     {
                         int ovprnt = 0;
                         result = ovprnt > 0 ? false : true;
@@ -99,7 +133,7 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    NativeType.ANN_ARC_INFO* native = m_native;
+                    ANN_ARC_INFO* native = m_native;
                 }
             }
         }
@@ -114,10 +148,10 @@ namespace RalteTec.GeoObjects.Info
                 int result;
                 unsafe
                 {
-                    if ((NativeType.ANN_ARC_INFO*)m_native != null)
+                    if ((ANN_ARC_INFO*)m_native != null)
                     {
                         // The arc record starts with the colour as a 4-byte int at offset 0.
-                        result = *(int*)(AnnArcHandle.op_MemberSelection(m_native));
+                        result = *(int*)(ArcInfoHandle.op_MemberSelection(m_native));
                     }
                     else
                     {
@@ -132,9 +166,9 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_ARC_INFO*)m_native != null)
+                    if ((ANN_ARC_INFO*)m_native != null)
                     {
-                        *(int*)(AnnArcHandle.op_MemberSelection(m_native)) = value;
+                        *(int*)(ArcInfoHandle.op_MemberSelection(m_native)) = value;
                     }
                 }
             }
@@ -150,11 +184,11 @@ namespace RalteTec.GeoObjects.Info
                 double result;
                 unsafe
                 {
-                    if ((NativeType.ANN_ARC_INFO*)m_native != null)
+                    if ((ANN_ARC_INFO*)m_native != null)
                     {
                         // The radius is a double at offset 8, which leaves a 4-byte gap after the
                         // colour at offset 0.
-                        result = *(double*)((IntPtr)AnnArcHandle.op_MemberSelection(m_native) + 8);
+                        result = *(double*)((IntPtr)ArcInfoHandle.op_MemberSelection(m_native) + 8);
                     }
                     else
                     {
@@ -169,9 +203,9 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_ARC_INFO*)m_native != null)
+                    if ((ANN_ARC_INFO*)m_native != null)
                     {
-                        *(double*)((IntPtr)AnnArcHandle.op_MemberSelection(m_native) + 8) = value;
+                        *(double*)((IntPtr)ArcInfoHandle.op_MemberSelection(m_native) + 8) = value;
                     }
                 }
             }
@@ -187,10 +221,10 @@ namespace RalteTec.GeoObjects.Info
                 float result;
                 unsafe
                 {
-                    if ((NativeType.ANN_ARC_INFO*)m_native != null)
+                    if ((ANN_ARC_INFO*)m_native != null)
                     {
                         // The begin angle is a float at offset 16, just after the 8-byte radius.
-                        result = *(float*)((IntPtr)AnnArcHandle.op_MemberSelection(m_native) + 16);
+                        result = *(float*)((IntPtr)ArcInfoHandle.op_MemberSelection(m_native) + 16);
                     }
                     else
                     {
@@ -205,9 +239,9 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_ARC_INFO*)m_native != null)
+                    if ((ANN_ARC_INFO*)m_native != null)
                     {
-                        *(float*)((IntPtr)AnnArcHandle.op_MemberSelection(m_native) + 16) = value;
+                        *(float*)((IntPtr)ArcInfoHandle.op_MemberSelection(m_native) + 16) = value;
                     }
                 }
             }
@@ -223,10 +257,10 @@ namespace RalteTec.GeoObjects.Info
                 float result;
                 unsafe
                 {
-                    if ((NativeType.ANN_ARC_INFO*)m_native != null)
+                    if ((ANN_ARC_INFO*)m_native != null)
                     {
                         // The end angle is a float at offset 20.
-                        result = *(float*)((IntPtr)AnnArcHandle.op_MemberSelection(m_native) + 20);
+                        result = *(float*)((IntPtr)ArcInfoHandle.op_MemberSelection(m_native) + 20);
                     }
                     else
                     {
@@ -241,9 +275,9 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_ARC_INFO*)m_native != null)
+                    if ((ANN_ARC_INFO*)m_native != null)
                     {
-                        *(float*)((IntPtr)AnnArcHandle.op_MemberSelection(m_native) + 20) = value;
+                        *(float*)((IntPtr)ArcInfoHandle.op_MemberSelection(m_native) + 20) = value;
                     }
                 }
             }
@@ -259,11 +293,11 @@ namespace RalteTec.GeoObjects.Info
                 float result;
                 unsafe
                 {
-                    if ((NativeType.ANN_ARC_INFO*)m_native != null)
+                    if ((ANN_ARC_INFO*)m_native != null)
                     {
                         // The pen width is a float at offset 24. It is the last field these
                         // accessors use, and it lies inside the 32 bytes that Save and Load copy.
-                        result = *(float*)((IntPtr)AnnArcHandle.op_MemberSelection(m_native) + 24);
+                        result = *(float*)((IntPtr)ArcInfoHandle.op_MemberSelection(m_native) + 24);
                     }
                     else
                     {
@@ -278,9 +312,9 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_ARC_INFO*)m_native != null)
+                    if ((ANN_ARC_INFO*)m_native != null)
                     {
-                        *(float*)((IntPtr)AnnArcHandle.op_MemberSelection(m_native) + 24) = value;
+                        *(float*)((IntPtr)ArcInfoHandle.op_MemberSelection(m_native) + 24) = value;
                     }
                 }
             }
@@ -295,7 +329,7 @@ namespace RalteTec.GeoObjects.Info
             byte[] result;
             unsafe
             {
-                if ((NativeType.ANN_ARC_INFO*)m_native == null)
+                if ((ANN_ARC_INFO*)m_native == null)
                 {
                     result = null;
                 }
@@ -308,7 +342,7 @@ namespace RalteTec.GeoObjects.Info
                         // radius at 8, the two angles at 16 and 20, and pen width at 24. Load
                         // copies the same 32 bytes, so the two sizes must be changed together.
                         int nSize = 32;
-                        sbyte* buf = (sbyte*)NativeMethods.AllocUnmanagedBuffer((uint)nSize);
+                        sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)nSize);
                         if (buf == null)
                         {
                             result = null;
@@ -318,7 +352,7 @@ namespace RalteTec.GeoObjects.Info
                             // The record is copied into a scratch buffer first, and the managed
                             // array is filled from that buffer instead of straight from the live
                             // record.
-                            NativeMethods.memcpy(buf, (NativeType.ANN_ARC_INFO*)m_native, (uint)nSize);
+                            Module1.memcpy(buf, (ANN_ARC_INFO*)m_native, (uint)nSize);
                             byteBuf = new byte[nSize];
 
                             IntPtr ptrBuf = new IntPtr(buf);
@@ -326,7 +360,7 @@ namespace RalteTec.GeoObjects.Info
                             // The scratch buffer is freed only on this path. If Marshal.Copy
                             // throws, the catch below returns whatever byteBuf holds at that
                             // moment.
-                            NativeMethods.FreeUnmanagedBuffer(buf);
+                            Module1.FreeUnmanagedBuffer(buf);
                             buf = null;
                         }
                     }
@@ -356,7 +390,7 @@ namespace RalteTec.GeoObjects.Info
             bool result;
             unsafe
             {
-                if ((NativeType.ANN_ARC_INFO*)m_native == null || b == null)
+                if ((ANN_ARC_INFO*)m_native == null || b == null)
                 {
                     result = false;
                 }
@@ -373,7 +407,7 @@ namespace RalteTec.GeoObjects.Info
                         }
                         else
                         {
-                            sbyte* buf = (sbyte*)NativeMethods.AllocUnmanagedBuffer((uint)nSize);
+                            sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)nSize);
                             if (buf == null)
                             {
                                 result = false;
@@ -387,8 +421,8 @@ namespace RalteTec.GeoObjects.Info
                                 System.Runtime.InteropServices.Marshal.Copy(b, 0, ptrBuf, nSize);
                                 // This overwrites every field the properties expose, so one Load
                                 // call replaces colour, radius, angles and pen width together.
-                                NativeMethods.memcpy((NativeType.ANN_ARC_INFO*)m_native, buf, 32u);
-                                NativeMethods.FreeUnmanagedBuffer(buf);
+                                Module1.memcpy((ANN_ARC_INFO*)m_native, buf, 32u);
+                                Module1.FreeUnmanagedBuffer(buf);
                                 buf = null;
                                 result = true;
                             }
@@ -453,7 +487,7 @@ internal class CircleInfoHandle : IDisposable
     /// <summary>
     /// The native circle record this handle wraps. It is null until a pointer is attached.
     /// </summary>
-    private unsafe NativeType.ANN_CIRCLE_INFO* _ptr;
+    private unsafe ANN_CIRCLE_INFO* _ptr;
     /// <summary>
     /// When this flag is false, disposing leaves the native record alone, so another owner can keep
     /// it alive.
@@ -466,7 +500,7 @@ internal class CircleInfoHandle : IDisposable
         // afterwards stops a second Dispose from deleting it twice.
         if (_bFree && _ptr != null)
         {
-            NativeMethods.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -476,9 +510,9 @@ internal class CircleInfoHandle : IDisposable
         FreePointer();
     }
 
-    public static unsafe implicit operator NativeType.ANN_CIRCLE_INFO*(CircleInfoHandle handle)
+    public static unsafe implicit operator ANN_CIRCLE_INFO*(CircleInfoHandle handle)
     {
-        NativeType.ANN_CIRCLE_INFO* result = handle._ptr;
+        ANN_CIRCLE_INFO* result = handle._ptr;
         return result;
     }
 
@@ -510,16 +544,16 @@ internal class CircleInfoHandle : IDisposable
     /// Stands in for pointer assignment. It attaches t and returns this handle so the call can be
     /// chained.
     /// </summary>
-    public unsafe CircleInfoHandle op_Assign(NativeType.ANN_CIRCLE_INFO* t)
+    public unsafe CircleInfoHandle op_Assign(ANN_CIRCLE_INFO* t)
     {
         Attach(t);
         CircleInfoHandle result = this;
         return result;
     }
 
-    public static unsafe NativeType.ANN_CIRCLE_INFO* op_MemberSelection(CircleInfoHandle handle)
+    public static unsafe ANN_CIRCLE_INFO* op_MemberSelection(CircleInfoHandle handle)
     {
-        NativeType.ANN_CIRCLE_INFO* result = handle._ptr;
+        ANN_CIRCLE_INFO* result = handle._ptr;
         return result;
     }
 
@@ -527,14 +561,14 @@ internal class CircleInfoHandle : IDisposable
     /// Hands the pointer back without freeing it. From then on the caller is responsible for the
     /// record.
     /// </summary>
-    public unsafe NativeType.ANN_CIRCLE_INFO* Detach()
+    public unsafe ANN_CIRCLE_INFO* Detach()
     {
-        NativeType.ANN_CIRCLE_INFO* result = _ptr;
+        ANN_CIRCLE_INFO* result = _ptr;
         _ptr = null;
         return result;
     }
 
-    public unsafe void Attach(NativeType.ANN_CIRCLE_INFO* t)
+    public unsafe void Attach(ANN_CIRCLE_INFO* t)
     {
         if (t != null)
         {
@@ -542,7 +576,7 @@ internal class CircleInfoHandle : IDisposable
             // while it is still in use.
             if (_ptr != t)
             {
-                NativeMethods.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }
@@ -576,6 +610,40 @@ namespace RalteTec.GeoObjects.Info
         private readonly CircleInfoHandle m_native;
 
         /// <summary>
+        /// Creates a new zeroed native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe CircleAnnInfo()
+        {
+            m_native = new CircleInfoHandle();
+            m_native.op_Assign((ANN_CIRCLE_INFO*)Module1.@new((uint)sizeof(ANN_CIRCLE_INFO)));
+        }
+
+        /// <summary>
+        /// Wraps an existing native record without taking ownership: the caller keeps it alive and
+        /// frees it.
+        /// </summary>
+        public unsafe CircleAnnInfo(IntPtr handle)
+        {
+            m_native = new CircleInfoHandle();
+            m_native.op_Assign((ANN_CIRCLE_INFO*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// Returns a new object that owns a copy of the native record, or null when there is no record.
+        /// </summary>
+        public virtual unsafe GeomInfo Clone()
+        {
+            if ((ANN_CIRCLE_INFO*)m_native == null)
+            {
+                return null;
+            }
+            CircleAnnInfo info = new CircleAnnInfo();
+            Module1.memcpy((ANN_CIRCLE_INFO*)info.m_native, (ANN_CIRCLE_INFO*)m_native, (uint)sizeof(ANN_CIRCLE_INFO));
+            return info;
+        }
+
+        /// <summary>
         /// Gets a value indicating whether handle.
         /// </summary>
         public virtual IntPtr Handle
@@ -585,7 +653,7 @@ namespace RalteTec.GeoObjects.Info
                 unsafe
                 {
                     // Zero when no native circle record is attached.
-                    IntPtr result = new IntPtr((NativeType.ANN_CIRCLE_INFO*)m_native);
+                    IntPtr result = new IntPtr((ANN_CIRCLE_INFO*)m_native);
                     return result;
                 }
             }
@@ -640,7 +708,7 @@ namespace RalteTec.GeoObjects.Info
                 bool result;
                 unsafe
                 {
-                    if ((NativeType.ANN_CIRCLE_INFO*)m_native != null)
+                    if ((ANN_CIRCLE_INFO*)m_native != null)
                     {
                         int ovprnt = 0;
                         result = ovprnt > 0 ? false : true;
@@ -658,7 +726,7 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    NativeType.ANN_CIRCLE_INFO* native = m_native;
+                    ANN_CIRCLE_INFO* native = m_native;
                 }
             }
         }
@@ -673,7 +741,7 @@ namespace RalteTec.GeoObjects.Info
                 int result;
                 unsafe
                 {
-                    if ((NativeType.ANN_CIRCLE_INFO*)m_native != null)
+                    if ((ANN_CIRCLE_INFO*)m_native != null)
                     {
                         // The circle record starts with the fill colour as a 4-byte int at offset
                         // 0.
@@ -692,7 +760,7 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_CIRCLE_INFO*)m_native != null)
+                    if ((ANN_CIRCLE_INFO*)m_native != null)
                     {
                         *(int*)(CircleInfoHandle.op_MemberSelection(m_native)) = value;
                     }
@@ -710,7 +778,7 @@ namespace RalteTec.GeoObjects.Info
                 double result;
                 unsafe
                 {
-                    if ((NativeType.ANN_CIRCLE_INFO*)m_native != null)
+                    if ((ANN_CIRCLE_INFO*)m_native != null)
                     {
                         // The radius is a double at offset 8, which matches the arc record's
                         // layout up to this point.
@@ -729,7 +797,7 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_CIRCLE_INFO*)m_native != null)
+                    if ((ANN_CIRCLE_INFO*)m_native != null)
                     {
                         *(double*)((IntPtr)CircleInfoHandle.op_MemberSelection(m_native) + 8) = value;
                     }
@@ -747,7 +815,7 @@ namespace RalteTec.GeoObjects.Info
                 int result;
                 unsafe
                 {
-                    if ((NativeType.ANN_CIRCLE_INFO*)m_native != null)
+                    if ((ANN_CIRCLE_INFO*)m_native != null)
                     {
                         // The line colour is an int at offset 16. In the arc record this slot
                         // holds the begin angle as a float.
@@ -766,7 +834,7 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_CIRCLE_INFO*)m_native != null)
+                    if ((ANN_CIRCLE_INFO*)m_native != null)
                     {
                         *(int*)((IntPtr)CircleInfoHandle.op_MemberSelection(m_native) + 16) = value;
                     }
@@ -784,7 +852,7 @@ namespace RalteTec.GeoObjects.Info
                 float result;
                 unsafe
                 {
-                    if ((NativeType.ANN_CIRCLE_INFO*)m_native != null)
+                    if ((ANN_CIRCLE_INFO*)m_native != null)
                     {
                         // The pen width is a float at offset 20. This differs from the arc record,
                         // which stores it at offset 24.
@@ -803,7 +871,7 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_CIRCLE_INFO*)m_native != null)
+                    if ((ANN_CIRCLE_INFO*)m_native != null)
                     {
                         *(float*)((IntPtr)CircleInfoHandle.op_MemberSelection(m_native) + 20) = value;
                     }
@@ -821,7 +889,7 @@ namespace RalteTec.GeoObjects.Info
                 bool result;
                 unsafe
                 {
-                    if ((NativeType.ANN_CIRCLE_INFO*)m_native != null)
+                    if ((ANN_CIRCLE_INFO*)m_native != null)
                     {
                         int isfill;
                         // The fill flag is one signed byte at offset 24. Only the exact value 1
@@ -850,7 +918,7 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_CIRCLE_INFO*)m_native != null)
+                    if ((ANN_CIRCLE_INFO*)m_native != null)
                     {
                         sbyte isfill;
                         if (value == true)
@@ -879,7 +947,7 @@ namespace RalteTec.GeoObjects.Info
             byte[] result;
             unsafe
             {
-                if ((NativeType.ANN_CIRCLE_INFO*)m_native == null)
+                if ((ANN_CIRCLE_INFO*)m_native == null)
                 {
                     result = null;
                 }
@@ -891,19 +959,19 @@ namespace RalteTec.GeoObjects.Info
                         // 32 bytes cover colour, radius, line colour, pen width and the fill byte
                         // at offset 24. Load uses the same size.
                         int nSize = 32;
-                        sbyte* buf = (sbyte*)NativeMethods.AllocUnmanagedBuffer((uint)nSize);
+                        sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)nSize);
                         if (buf == null)
                         {
                             result = null;
                         }
                         else
                         {
-                            NativeMethods.memcpy(buf, (NativeType.ANN_CIRCLE_INFO*)m_native, (uint)nSize);
+                            Module1.memcpy(buf, (ANN_CIRCLE_INFO*)m_native, (uint)nSize);
                             byteBuf = new byte[nSize];
 
                             IntPtr ptrBuf = new IntPtr(buf);
                             System.Runtime.InteropServices.Marshal.Copy(ptrBuf, byteBuf, 0, nSize);
-                            NativeMethods.FreeUnmanagedBuffer(buf);
+                            Module1.FreeUnmanagedBuffer(buf);
                             buf = null;
                         }
                     }
@@ -932,7 +1000,7 @@ namespace RalteTec.GeoObjects.Info
             bool result;
             unsafe
             {
-                if ((NativeType.ANN_CIRCLE_INFO*)m_native == null || b == null)
+                if ((ANN_CIRCLE_INFO*)m_native == null || b == null)
                 {
                     result = false;
                 }
@@ -949,7 +1017,7 @@ namespace RalteTec.GeoObjects.Info
                         }
                         else
                         {
-                            sbyte* buf = (sbyte*)NativeMethods.AllocUnmanagedBuffer((uint)nSize);
+                            sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)nSize);
                             if (buf == null)
                             {
                                 result = false;
@@ -959,8 +1027,8 @@ namespace RalteTec.GeoObjects.Info
                                 IntPtr ptrBuf = new IntPtr(buf);
                                 System.Runtime.InteropServices.Marshal.Copy(b, 0, ptrBuf, nSize);
                                 // This overwrites every exposed circle field at once.
-                                NativeMethods.memcpy((NativeType.ANN_CIRCLE_INFO*)m_native, buf, 32u);
-                                NativeMethods.FreeUnmanagedBuffer(buf);
+                                Module1.memcpy((ANN_CIRCLE_INFO*)m_native, buf, 32u);
+                                Module1.FreeUnmanagedBuffer(buf);
                                 buf = null;
                                 result = true;
                             }
@@ -1024,7 +1092,7 @@ internal class ImageInfoHandle : IDisposable
     /// The native image record this handle wraps. It follows the same ownership rules as the circle
     /// handle.
     /// </summary>
-    private unsafe NativeType.ANN_IMAGE_INFO* _ptr;
+    private unsafe ANN_IMAGE_INFO* _ptr;
     private bool _bFree;
 
     private unsafe void FreePointer()
@@ -1033,7 +1101,7 @@ internal class ImageInfoHandle : IDisposable
         // Dispose calls harmless.
         if (_bFree && _ptr != null)
         {
-            NativeMethods.delete(_ptr);
+            Module1.delete(_ptr);
             _ptr = null;
         }
     }
@@ -1043,9 +1111,9 @@ internal class ImageInfoHandle : IDisposable
         FreePointer();
     }
 
-    public static unsafe implicit operator NativeType.ANN_IMAGE_INFO*(ImageInfoHandle handle)
+    public static unsafe implicit operator ANN_IMAGE_INFO*(ImageInfoHandle handle)
     {
-        NativeType.ANN_IMAGE_INFO* result = handle._ptr;
+        ANN_IMAGE_INFO* result = handle._ptr;
         return result;
     }
 
@@ -1073,37 +1141,37 @@ internal class ImageInfoHandle : IDisposable
         _bFree = true;
     }
 
-    public unsafe ImageInfoHandle op_Assign(NativeType.ANN_IMAGE_INFO* t)
+    public unsafe ImageInfoHandle op_Assign(ANN_IMAGE_INFO* t)
     {
         Attach(t);
         ImageInfoHandle result = this;
         return result;
     }
 
-    public static unsafe NativeType.ANN_IMAGE_INFO* op_MemberSelection(ImageInfoHandle handle)
+    public static unsafe ANN_IMAGE_INFO* op_MemberSelection(ImageInfoHandle handle)
     {
-        NativeType.ANN_IMAGE_INFO* result = handle._ptr;
+        ANN_IMAGE_INFO* result = handle._ptr;
         return result;
     }
 
     /// <summary>
     /// Hands the pointer back unfreed, and the caller takes ownership.
     /// </summary>
-    public unsafe NativeType.ANN_IMAGE_INFO* Detach()
+    public unsafe ANN_IMAGE_INFO* Detach()
     {
-        NativeType.ANN_IMAGE_INFO* result = _ptr;
+        ANN_IMAGE_INFO* result = _ptr;
         _ptr = null;
         return result;
     }
 
-    public unsafe void Attach(NativeType.ANN_IMAGE_INFO* t)
+    public unsafe void Attach(ANN_IMAGE_INFO* t)
     {
         if (t != null)
         {
             // Re-attaching the same pointer is a no-op, so the held record is not deleted.
             if (_ptr != t)
             {
-                NativeMethods.delete(_ptr);
+                Module1.delete(_ptr);
                 _ptr = t;
             }
         }
@@ -1132,6 +1200,40 @@ namespace RalteTec.GeoObjects.Info
         private readonly ImageInfoHandle m_native;
 
         /// <summary>
+        /// Creates a new zeroed native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe ImageAnnInfo()
+        {
+            m_native = new ImageInfoHandle();
+            m_native.op_Assign((ANN_IMAGE_INFO*)Module1.@new((uint)sizeof(ANN_IMAGE_INFO)));
+        }
+
+        /// <summary>
+        /// Wraps an existing native record without taking ownership: the caller keeps it alive and
+        /// frees it.
+        /// </summary>
+        public unsafe ImageAnnInfo(IntPtr handle)
+        {
+            m_native = new ImageInfoHandle();
+            m_native.op_Assign((ANN_IMAGE_INFO*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// Returns a new object that owns a copy of the native record, or null when there is no record.
+        /// </summary>
+        public virtual unsafe GeomInfo Clone()
+        {
+            if ((ANN_IMAGE_INFO*)m_native == null)
+            {
+                return null;
+            }
+            ImageAnnInfo info = new ImageAnnInfo();
+            Module1.memcpy((ANN_IMAGE_INFO*)info.m_native, (ANN_IMAGE_INFO*)m_native, (uint)sizeof(ANN_IMAGE_INFO));
+            return info;
+        }
+
+        /// <summary>
         /// Gets a value indicating whether handle.
         /// </summary>
         public virtual IntPtr Handle
@@ -1140,7 +1242,7 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    IntPtr result = new IntPtr((NativeType.ANN_IMAGE_INFO*)m_native);
+                    IntPtr result = new IntPtr((ANN_IMAGE_INFO*)m_native);
                     return result;
                 }
             }
@@ -1195,7 +1297,7 @@ namespace RalteTec.GeoObjects.Info
                 bool result;
                 unsafe
                 {
-                    if ((NativeType.ANN_IMAGE_INFO*)m_native != null)
+                    if ((ANN_IMAGE_INFO*)m_native != null)
                     {
                         int ovprnt = 0;
                         result = ovprnt > 0 ? false : true;
@@ -1213,7 +1315,7 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    NativeType.ANN_IMAGE_INFO* native = m_native;
+                    ANN_IMAGE_INFO* native = m_native;
                 }
             }
         }
@@ -1228,7 +1330,7 @@ namespace RalteTec.GeoObjects.Info
                 float result;
                 unsafe
                 {
-                    if ((NativeType.ANN_IMAGE_INFO*)m_native != null)
+                    if ((ANN_IMAGE_INFO*)m_native != null)
                     {
                         // The height is stored as a double at offset 8 and narrowed to float here.
                         // For example, 1234567.891 reads back as about 1234568.
@@ -1247,7 +1349,7 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_IMAGE_INFO*)m_native != null)
+                    if ((ANN_IMAGE_INFO*)m_native != null)
                     {
                         *(double*)((IntPtr)ImageInfoHandle.op_MemberSelection(m_native) + 8) = value;
                     }
@@ -1265,7 +1367,7 @@ namespace RalteTec.GeoObjects.Info
                 float result;
                 unsafe
                 {
-                    if ((NativeType.ANN_IMAGE_INFO*)m_native != null)
+                    if ((ANN_IMAGE_INFO*)m_native != null)
                     {
                         // The width is a double at offset 0. Reading it narrows it to float, just
                         // as the height is narrowed.
@@ -1284,7 +1386,7 @@ namespace RalteTec.GeoObjects.Info
             {
                 unsafe
                 {
-                    if ((NativeType.ANN_IMAGE_INFO*)m_native != null)
+                    if ((ANN_IMAGE_INFO*)m_native != null)
                     {
                         *(double*)(ImageInfoHandle.op_MemberSelection(m_native)) = value;
                     }
@@ -1301,7 +1403,7 @@ namespace RalteTec.GeoObjects.Info
             byte[] result;
             unsafe
             {
-                if ((NativeType.ANN_IMAGE_INFO*)m_native == null)
+                if ((ANN_IMAGE_INFO*)m_native == null)
                 {
                     result = null;
                 }
@@ -1313,19 +1415,19 @@ namespace RalteTec.GeoObjects.Info
                         // The image record is copied as 24 bytes, not the 32 used for arcs and
                         // circles. Load must check for the same 24.
                         int nSize = 24;
-                        sbyte* buf = (sbyte*)NativeMethods.AllocUnmanagedBuffer((uint)nSize);
+                        sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)nSize);
                         if (buf == null)
                         {
                             result = null;
                         }
                         else
                         {
-                            NativeMethods.memcpy(buf, (NativeType.ANN_IMAGE_INFO*)m_native, (uint)nSize);
+                            Module1.memcpy(buf, (ANN_IMAGE_INFO*)m_native, (uint)nSize);
                             byteBuf = new byte[nSize];
 
                             IntPtr ptrBuf = new IntPtr(buf);
                             System.Runtime.InteropServices.Marshal.Copy(ptrBuf, byteBuf, 0, nSize);
-                            NativeMethods.FreeUnmanagedBuffer(buf);
+                            Module1.FreeUnmanagedBuffer(buf);
                             buf = null;
                         }
                     }
@@ -1354,7 +1456,7 @@ namespace RalteTec.GeoObjects.Info
             bool result;
             unsafe
             {
-                if ((NativeType.ANN_IMAGE_INFO*)m_native == null || b == null)
+                if ((ANN_IMAGE_INFO*)m_native == null || b == null)
                 {
                     result = false;
                 }
@@ -1371,7 +1473,7 @@ namespace RalteTec.GeoObjects.Info
                         }
                         else
                         {
-                            sbyte* buf = (sbyte*)NativeMethods.AllocUnmanagedBuffer((uint)nSize);
+                            sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)nSize);
                             if (buf == null)
                             {
                                 result = false;
@@ -1382,8 +1484,8 @@ namespace RalteTec.GeoObjects.Info
                                 System.Runtime.InteropServices.Marshal.Copy(b, 0, ptrBuf, nSize);
                                 // This overwrites width and height together with the rest of the
                                 // 24-byte record.
-                                NativeMethods.memcpy((NativeType.ANN_IMAGE_INFO*)m_native, buf, 24u);
-                                NativeMethods.FreeUnmanagedBuffer(buf);
+                                Module1.memcpy((ANN_IMAGE_INFO*)m_native, buf, 24u);
+                                Module1.FreeUnmanagedBuffer(buf);
                                 buf = null;
                                 result = true;
                             }
@@ -1447,7 +1549,7 @@ internal partial class AnnDataHandle : IDisposable
     /// The native annotation data behind a GeoAnno. FreePointer and Attach live in another part of
     /// this partial class.
     /// </summary>
-    private unsafe NativeType.CAnnDat* _ptr;
+    private unsafe CAnnDat* _ptr;
     private bool _bFree;
 
     private void ReleasePointer()
@@ -1455,31 +1557,31 @@ internal partial class AnnDataHandle : IDisposable
         FreePointer();
     }
 
-    public unsafe AnnDataHandle op_Assign(NativeType.CAnnDat* t)
+    public unsafe AnnDataHandle op_Assign(CAnnDat* t)
     {
         Attach(t);
         AnnDataHandle result = this;
         return result;
     }
 
-    public static unsafe NativeType.CAnnDat* op_MemberSelection(AnnDataHandle handle)
+    public static unsafe CAnnDat* op_MemberSelection(AnnDataHandle handle)
     {
-        NativeType.CAnnDat* result = handle._ptr;
+        CAnnDat* result = handle._ptr;
         return result;
     }
 
-    public static unsafe implicit operator NativeType.CAnnDat*(AnnDataHandle handle)
+    public static unsafe implicit operator CAnnDat*(AnnDataHandle handle)
     {
-        NativeType.CAnnDat* result = handle._ptr;
+        CAnnDat* result = handle._ptr;
         return result;
     }
 
     /// <summary>
     /// Returns the pointer without freeing it, and ownership moves to the caller.
     /// </summary>
-    public unsafe NativeType.CAnnDat* Detach()
+    public unsafe CAnnDat* Detach()
     {
-        NativeType.CAnnDat* result = _ptr;
+        CAnnDat* result = _ptr;
         _ptr = null;
         return result;
     }
@@ -1536,6 +1638,16 @@ namespace RalteTec.GeoObjects.Geometry
         private protected readonly AnnDataHandle m_native;
 
         /// <summary>
+        /// Creates a new zeroed native annotation record that this object owns. Derived classes
+        /// that wrap an existing record destroy it and attach theirs.
+        /// </summary>
+        public unsafe GeoAnno()
+        {
+            m_native = new AnnDataHandle();
+            m_native.op_Assign((CAnnDat*)Module1.@new((uint)sizeof(CAnnDat)));
+        }
+
+        /// <summary>
         /// Gets a value indicating whether handle.
         /// </summary>
         public virtual IntPtr Handle
@@ -1544,7 +1656,7 @@ namespace RalteTec.GeoObjects.Geometry
             {
                 unsafe
                 {
-                    IntPtr result = new IntPtr((NativeType.CAnnDat*)m_native);
+                    IntPtr result = new IntPtr((CAnnDat*)m_native);
                     return result;
                 }
             }
@@ -1585,12 +1697,12 @@ namespace RalteTec.GeoObjects.Geometry
                             // A fresh wrapper is created and the native side fills it in through
                             // the wrapper's handle. The returned object is therefore a copy, not a
                             // view of the annotation.
-                            NativeMethods.GetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(result == null ? null : result.Handle.ToPointer()));
+                            Module1.GetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(result == null ? null : result.Handle.ToPointer()));
                             break;
                         case 1:
                             {
                                 result = new RalteTec.GeoObjects.Info.HTMLAnnInfo();
-                                NativeMethods.GetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(result == null ? null : result.Handle.ToPointer()));
+                                Module1.GetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(result == null ? null : result.Handle.ToPointer()));
                             }
 
                             break;
@@ -1601,21 +1713,21 @@ namespace RalteTec.GeoObjects.Geometry
                         case 4:
                             {
                                 result = new RalteTec.GeoObjects.Info.ArcAnnInfo();
-                                NativeMethods.GetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(result == null ? null : result.Handle.ToPointer()));
+                                Module1.GetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(result == null ? null : result.Handle.ToPointer()));
                             }
 
                             break;
                         case 5:
                             {
                                 result = new RalteTec.GeoObjects.Info.CircleAnnInfo();
-                                NativeMethods.GetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(result == null ? null : result.Handle.ToPointer()));
+                                Module1.GetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(result == null ? null : result.Handle.ToPointer()));
                             }
 
                             break;
                         case 6:
                             {
                                 result = new RalteTec.GeoObjects.Info.ImageAnnInfo();
-                                NativeMethods.GetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(result == null ? null : result.Handle.ToPointer()));
+                                Module1.GetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(result == null ? null : result.Handle.ToPointer()));
                             }
 
                             break;
@@ -1641,11 +1753,11 @@ namespace RalteTec.GeoObjects.Geometry
                     {
                         case 0:
                             // A null value passes a null pointer to SetAnnInfo.
-                            NativeMethods.SetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(annInfo == null ? null : annInfo.Handle.ToPointer()));
+                            Module1.SetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(annInfo == null ? null : annInfo.Handle.ToPointer()));
                             break;
 
                         case 1:
-                            NativeMethods.SetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(annInfo == null ? null : annInfo.Handle.ToPointer()));
+                            Module1.SetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(annInfo == null ? null : annInfo.Handle.ToPointer()));
                             break;
 
                         case 2:
@@ -1654,13 +1766,13 @@ namespace RalteTec.GeoObjects.Geometry
                             break;
 
                         case 4:
-                            NativeMethods.SetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(annInfo == null ? null : annInfo.Handle.ToPointer()));
+                            Module1.SetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(annInfo == null ? null : annInfo.Handle.ToPointer()));
                             break;
                         case 5:
-                            NativeMethods.SetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(annInfo == null ? null : annInfo.Handle.ToPointer()));
+                            Module1.SetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(annInfo == null ? null : annInfo.Handle.ToPointer()));
                             break;
                         case 6:
-                            NativeMethods.SetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(annInfo == null ? null : annInfo.Handle.ToPointer()));
+                            Module1.SetAnnInfo(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)(annInfo == null ? null : annInfo.Handle.ToPointer()));
                             break;
                     }
                 }
@@ -1677,7 +1789,7 @@ namespace RalteTec.GeoObjects.Geometry
                 string result;
                 unsafe
                 {
-                    if ((NativeType.CAnnDat*)m_native == null)
+                    if ((CAnnDat*)m_native == null)
                     {
                         result = null;
                     }
@@ -1698,11 +1810,11 @@ namespace RalteTec.GeoObjects.Geometry
 
                             // The length is asked for first so that the buffer is sized for
                             // GetAnnText, which is then limited to that count.
-                            count = NativeMethods.GetAnnTextLength(AnnDataHandle.op_MemberSelection(m_native));
-                            buf = (sbyte*)NativeMethods.AllocUnmanagedBuffer((uint)count);
-                            NativeMethods.GetAnnText(AnnDataHandle.op_MemberSelection(m_native), buf, count);
-                            result = NativeMethods.UnManagedString2ManagedStringA(buf);
-                            NativeMethods.FreeUnmanagedBuffer(buf);
+                            count = Module1.GetAnnTextLength(AnnDataHandle.op_MemberSelection(m_native));
+                            buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)count);
+                            Module1.GetAnnText(AnnDataHandle.op_MemberSelection(m_native), buf, count);
+                            result = Module1.UnManagedString2ManagedStringA(buf);
+                            Module1.FreeUnmanagedBuffer(buf);
                             buf = (sbyte*)0;
                         }
                     }
@@ -1715,7 +1827,7 @@ namespace RalteTec.GeoObjects.Geometry
             {
                 unsafe
                 {
-                    if ((NativeType.CAnnDat*)m_native != null)
+                    if ((CAnnDat*)m_native != null)
                     {
                         // Setting text on an image annotation is ignored.
                         if (*(sbyte*)((IntPtr)AnnDataHandle.op_MemberSelection(m_native) + 12) == 6)
@@ -1723,13 +1835,13 @@ namespace RalteTec.GeoObjects.Geometry
                         }
                         else
                         {
-                            sbyte* nativeStr = NativeMethods.ManagedString2UnmanagedStringA(value);
-                            NativeMethods.SetAnnText(AnnDataHandle.op_MemberSelection(m_native), nativeStr);
+                            sbyte* nativeStr = Module1.ManagedString2UnmanagedStringA(value);
+                            Module1.SetAnnText(AnnDataHandle.op_MemberSelection(m_native), nativeStr);
                             // The conversion may return null, so the buffer is freed only when one
                             // was actually allocated.
                             if (nativeStr != null)
                             {
-                                NativeMethods.FreeUnmanagedBuffer(nativeStr);
+                                Module1.FreeUnmanagedBuffer(nativeStr);
                             }
                         }
                     }
@@ -1791,7 +1903,7 @@ namespace RalteTec.GeoObjects.Geometry
                     {
                         // With no rc1, the native test checks the annotation placed at the anchor
                         // dot, and any positive return counts as inside.
-                        rn = NativeMethods.anno_IsInRect((NativeType.D_DOT*)m_Pos.Handle.ToPointer(), (NativeType.CAnnDat*)m_native, rc);
+                        rn = Module1.anno_IsInRect((D_DOT*)m_Pos.Handle.ToPointer(), (CAnnDat*)m_native, rc);
                         result = rn > 0 ? true : false;
                     }
                 }
@@ -1842,7 +1954,7 @@ namespace RalteTec.GeoObjects.Geometry
                     {
                         // With no rc1, the native intersection test is used, and any positive
                         // return means the annotation crosses rc.
-                        rn = NativeMethods.anno_IsInterRect((NativeType.D_DOT*)m_Pos.Handle.ToPointer(), (NativeType.CAnnDat*)m_native, rc);
+                        rn = Module1.anno_IsInterRect((D_DOT*)m_Pos.Handle.ToPointer(), (CAnnDat*)m_native, rc);
                         result = rn > 0 ? true : false;
                     }
                 }
@@ -1905,7 +2017,7 @@ namespace RalteTec.GeoObjects.Geometry
                 global::RalteTec.GeoObjects.Geometry.IGeometry result;
                 // Only the native annotation data is copied into the new object. The anchor dot
                 // held in m_Pos is not part of the copy.
-                NativeMethods.CopyAnnData((NativeType.CAnnDat*)annoClone.Handle.ToPointer(), (NativeType.CAnnDat*)m_native);
+                Module1.CopyAnnData((CAnnDat*)annoClone.Handle.ToPointer(), (CAnnDat*)m_native);
                 result = annoClone;
                 return result;
             }
@@ -1922,6 +2034,11 @@ namespace RalteTec.GeoObjects.Geometry
                 // by this annotation.
                 Dot result = m_Pos;
                 return result;
+            }
+
+            set
+            {
+                m_Pos = value;
             }
         }
 
@@ -1959,6 +2076,443 @@ namespace RalteTec.GeoObjects.Geometry
                 bool result = false;
                 return result;
             }
+        }
+
+        /// <summary>
+        /// Gets the byte length of the saved annotation; 0 when there is no native record.
+        /// </summary>
+        public virtual int Length
+        {
+            get
+            {
+                unsafe
+                {
+                    if ((CAnnDat*)m_native == null)
+                    {
+                        return 0;
+                    }
+                    return Module1.gm_GetLength((CGeomBase*)(CAnnDat*)m_native);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Saves the native annotation record to bytes; null when there is no record or nothing
+        /// was saved.
+        /// </summary>
+        public virtual byte[] Save()
+        {
+            unsafe
+            {
+                if ((CAnnDat*)m_native == null)
+                {
+                    return null;
+                }
+                int len = Module1.gm_GetLength((CGeomBase*)(CAnnDat*)m_native);
+                if (len < 1)
+                {
+                    return null;
+                }
+                sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
+                if (buf == null)
+                {
+                    return null;
+                }
+                byte[] bytes = null;
+                if (Module1.gm_Save((CGeomBase*)(CAnnDat*)m_native, buf, len) > 0)
+                {
+                    bytes = new byte[len];
+                    Marshal.Copy(new IntPtr(buf), bytes, 0, len);
+                }
+                Module1.FreeUnmanagedBuffer(buf);
+                return bytes;
+            }
+        }
+
+        /// <summary>
+        /// Loads the native annotation record from bytes written by Save.
+        /// </summary>
+        public virtual bool Load(byte[] b)
+        {
+            unsafe
+            {
+                if ((CAnnDat*)m_native == null || b == null || b.Length < 1)
+                {
+                    return false;
+                }
+                sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)b.Length);
+                if (buf == null)
+                {
+                    return false;
+                }
+                Marshal.Copy(b, 0, new IntPtr(buf), b.Length);
+                int ret = Module1.gm_Load((CGeomBase*)(CAnnDat*)m_native, buf, b.Length);
+                Module1.FreeUnmanagedBuffer(buf);
+                return ret > 0;
+            }
+        }
+
+        /// <summary>
+        /// The bounding rectangle of the annotation placed at its anchor dot; null without a
+        /// native record or anchor dot, or when the native side gives no rectangle.
+        /// </summary>
+        public virtual Rect CalRect()
+        {
+            unsafe
+            {
+                if ((CAnnDat*)m_native == null || m_Pos == null)
+                {
+                    return null;
+                }
+                Rect rc = new Rect();
+                if (Module1.anno_CalRect((D_DOT*)m_Pos.Handle.ToPointer(), (CAnnDat*)m_native, (D_RECT*)rc.Handle.ToPointer()) > 0)
+                {
+                    return rc;
+                }
+                return null;
+            }
+        }
+
+        public virtual unsafe IGeometry Boundary()
+        {
+            if ((CAnnDat*)m_native == null)
+            {
+                return null;
+            }
+            IGeometry boundary = null;
+            Module1.gm_GetBoundary((CGeomBase*)(CAnnDat*)m_native, ref boundary);
+            return boundary;
+        }
+
+        public virtual unsafe IGeometry Buffer(double lDis, double rDis, int endCapStyle)
+        {
+            if ((CAnnDat*)m_native == null)
+            {
+                return null;
+            }
+            GeoPolygon polygon = null;
+            Module1.gm_Buffer((CGeomBase*)(CAnnDat*)m_native, lDis, rDis, (short)endCapStyle, ref polygon);
+            return polygon;
+        }
+
+        public virtual unsafe IGeometry Buffer(double lDis, double rDis)
+        {
+            if ((CAnnDat*)m_native == null)
+            {
+                return null;
+            }
+            GeoPolygon polygon = null;
+            Module1.gm_Buffer((CGeomBase*)(CAnnDat*)m_native, lDis, rDis, 0, ref polygon);
+            return polygon;
+        }
+
+        public virtual unsafe bool Contains(IGeometry geom, double tolerance)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsContains2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+        }
+
+        public virtual unsafe bool Contains(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsContains((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
+        }
+
+        public virtual unsafe IGeometry ConvexHull()
+        {
+            if ((CAnnDat*)m_native == null)
+            {
+                return null;
+            }
+            GeoPolygon polygon = null;
+            Module1.gm_ConvexHull((CGeomBase*)(CAnnDat*)m_native, ref polygon);
+            return polygon;
+        }
+
+        public virtual unsafe bool Crosses(IGeometry geom, double tolerance)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsCrosses2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+        }
+
+        public virtual unsafe bool Crosses(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsCrosses((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
+        }
+
+        public virtual unsafe IGeometry Difference(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return null;
+            }
+            IGeometry output = null;
+            Module1.gm_SpaOprator(1, (CGeomBase*)(CAnnDat*)m_native, geom, ref output);
+            return output;
+        }
+
+        public virtual unsafe bool Disjoint(IGeometry geom, double tolerance)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsDisjoint2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+        }
+
+        public virtual unsafe bool Disjoint(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsDisjoint((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
+        }
+
+        public virtual unsafe double Distance(DistanceType type, IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return 0.0;
+            }
+            return Module1.gm_Distance((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), (int)type);
+        }
+
+        public virtual unsafe bool Equals(IGeometry geom, double tolerance)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsEquals2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+        }
+
+        public virtual unsafe bool Equals(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsEquals((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
+        }
+
+        public virtual unsafe IGeometry Intersection(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return null;
+            }
+            IGeometry output = null;
+            Module1.gm_SpaOprator(2, (CGeomBase*)(CAnnDat*)m_native, geom, ref output);
+            return output;
+        }
+
+        public virtual unsafe bool Intersects(IGeometry geom, double tolerance)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsCrosses2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+        }
+
+        public virtual unsafe bool Intersects(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsCrosses((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
+        }
+
+        /// <summary>
+        /// Mirrors the annotation, placed at its anchor dot, about the line through dot1 and dot2;
+        /// the result is a new geometry.
+        /// </summary>
+        public virtual unsafe IGeometry Mirror(Dot dot1, Dot dot2)
+        {
+            if ((CAnnDat*)m_native == null || m_Pos == null || dot1 == null || dot2 == null)
+            {
+                return null;
+            }
+            IGeometry geom = null;
+            Module1.gma_Mirror(m_Pos, (CAnnDat*)m_native, dot1, dot2, AnnType, ref geom);
+            return geom;
+        }
+
+        public virtual unsafe IGeometry Offset(double offsetx, double offsety)
+        {
+            if ((CAnnDat*)m_native == null || m_Pos == null)
+            {
+                return null;
+            }
+            IGeometry geom = null;
+            Module1.gma_Offset(m_Pos, (CAnnDat*)m_native, offsetx, offsety, AnnType, ref geom);
+            return geom;
+        }
+
+        public virtual unsafe bool Overlaps(IGeometry geom, double tolerance)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsOverlaps2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+        }
+
+        public virtual unsafe bool Overlaps(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsOverlaps((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
+        }
+
+        public virtual unsafe bool Relation(string desc, IGeometry geom, double tolerance)
+        {
+            if ((CAnnDat*)m_native == null || geom == null || desc == null)
+            {
+                return false;
+            }
+            sbyte* pattern = Module1.ManagedString2UnmanagedStringA(desc);
+            int ret = Module1._IsRelation2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), pattern, tolerance);
+            if (pattern != null)
+            {
+                Module1.free(pattern);
+            }
+            return ret == 1;
+        }
+
+        public virtual unsafe bool Relation(string desc, IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null || desc == null)
+            {
+                return false;
+            }
+            sbyte* pattern = Module1.ManagedString2UnmanagedStringA(desc);
+            int ret = Module1._IsRelation((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), pattern);
+            if (pattern != null)
+            {
+                Module1.free(pattern);
+            }
+            return ret == 1;
+        }
+
+        public virtual unsafe IGeometry Resize(Rect rc)
+        {
+            if ((CAnnDat*)m_native == null || m_Pos == null || rc == null)
+            {
+                return null;
+            }
+            IGeometry geom = null;
+            Module1.gma_Resize(m_Pos, (CAnnDat*)m_native, rc, AnnType, ref geom);
+            return geom;
+        }
+
+        public virtual unsafe IGeometry Rotate(Dot dot, double angle)
+        {
+            if ((CAnnDat*)m_native == null || m_Pos == null || dot == null)
+            {
+                return null;
+            }
+            IGeometry geom = null;
+            Module1.gma_Rotate(m_Pos, (CAnnDat*)m_native, dot, angle, AnnType, ref geom);
+            return geom;
+        }
+
+        public virtual unsafe IGeometry Simplify(double tolerance)
+        {
+            if ((CAnnDat*)m_native == null)
+            {
+                return null;
+            }
+            IGeometry simplified = null;
+            Module1.gm_Simplify((CGeomBase*)(CAnnDat*)m_native, tolerance, ref simplified);
+            return simplified;
+        }
+
+        public virtual unsafe IGeometry[] Split(IGeoLine line)
+        {
+            if ((CAnnDat*)m_native == null || line == null)
+            {
+                return null;
+            }
+            IGeometry first = null;
+            IGeometry second = null;
+            Module1.gm_Split((CGeomBase*)(CAnnDat*)m_native, line, ref first, ref second);
+            return new IGeometry[] { first, second };
+        }
+
+        public virtual unsafe IGeometry SymmetricDifference(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return null;
+            }
+            IGeometry output = null;
+            Module1.gm_SpaOprator(4, (CGeomBase*)(CAnnDat*)m_native, geom, ref output);
+            return output;
+        }
+
+        public virtual unsafe bool Touches(IGeometry geom, double tolerance)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsTouches2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+        }
+
+        public virtual unsafe bool Touches(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsTouches((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
+        }
+
+        public virtual unsafe IGeometry Union(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return null;
+            }
+            IGeometry output = null;
+            Module1.gm_SpaOprator(3, (CGeomBase*)(CAnnDat*)m_native, geom, ref output);
+            return output;
+        }
+
+        public virtual unsafe bool Within(IGeometry geom, double tolerance)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsWithin2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+        }
+
+        public virtual unsafe bool Within(IGeometry geom)
+        {
+            if ((CAnnDat*)m_native == null || geom == null)
+            {
+                return false;
+            }
+            return Module1._IsWithin((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
         }
 
         /// <summary>

@@ -10,6 +10,40 @@ namespace RalteTec.GeoObjects.Info
     public class EntityInfo : GeomInfo, IDisposable
     {
         private readonly SurfaceHandle m_native;
+
+        /// <summary>
+        /// Creates a new zeroed native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe EntityInfo()
+        {
+            m_native = new SurfaceHandle();
+            m_native.op_Assign((MAT_INFOstruct*)Module1.@new((uint)sizeof(MAT_INFOstruct)));
+        }
+
+        /// <summary>
+        /// Wraps an existing native record without taking ownership: the caller keeps it alive and
+        /// frees it.
+        /// </summary>
+        public unsafe EntityInfo(IntPtr handle)
+        {
+            m_native = new SurfaceHandle();
+            m_native.op_Assign((MAT_INFOstruct*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// Returns a new object that owns a copy of the native record, or null when there is no record.
+        /// </summary>
+        public virtual unsafe GeomInfo Clone()
+        {
+            if ((MAT_INFOstruct*)m_native == null)
+            {
+                return null;
+            }
+            EntityInfo info = new EntityInfo();
+            Module1.memcpy((MAT_INFOstruct*)info.m_native, (MAT_INFOstruct*)m_native, (uint)sizeof(MAT_INFOstruct));
+            return info;
+        }
         
         public IntPtr Handle
         {
@@ -21,14 +55,14 @@ namespace RalteTec.GeoObjects.Info
                 }
             }
         }
-        public override GeomType Type
+        public virtual GeomType Type
         {
             get
             {
                 return GeomType.Entity;
             }
         }
-        public override unsafe int LibID
+        public virtual unsafe int LibID
         {
             get
             {
@@ -49,7 +83,7 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// Overprint is not stored: reads always return false and writes are ignored.
         /// </summary>
-        public override bool Ovprnt
+        public virtual bool Ovprnt
         {
             get
             {
@@ -65,7 +99,7 @@ namespace RalteTec.GeoObjects.Info
         /// 保存信息到数据流
         /// </summary>
         /// <returns>数据流</returns>
-        public override unsafe byte[] Save()
+        public virtual unsafe byte[] Save()
         {
             // Returns null when there is no native record, when the buffer cannot be allocated, or
             // when copying throws, because the exception is swallowed.
@@ -108,7 +142,7 @@ namespace RalteTec.GeoObjects.Info
         /// </summary>
         /// <param name="buf">数据流</param>
         /// <returns>bool</returns>
-        public override unsafe bool Load(byte[] buf)
+        public virtual unsafe bool Load(byte[] buf)
         {
             if ((MAT_INFOstruct*)m_native == null || buf == null)
             {

@@ -24,13 +24,47 @@ namespace RalteTec.GeoObjects.Info
         /// </summary>
         private readonly AnnHtmlHandle m_native;
 
+        /// <summary>
+        /// Creates a new zeroed native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe HTMLAnnInfo()
+        {
+            m_native = new AnnHtmlHandle();
+            m_native.op_Assign((ANN_HTML_INFO*)Module1.@new((uint)sizeof(ANN_HTML_INFO)));
+        }
+
+        /// <summary>
+        /// Wraps an existing native record without taking ownership: the caller keeps it alive and
+        /// frees it.
+        /// </summary>
+        public unsafe HTMLAnnInfo(IntPtr handle)
+        {
+            m_native = new AnnHtmlHandle();
+            m_native.op_Assign((ANN_HTML_INFO*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// Returns a new object that owns a copy of the native record, or null when there is no record.
+        /// </summary>
+        public virtual unsafe GeomInfo Clone()
+        {
+            if ((ANN_HTML_INFO*)m_native == null)
+            {
+                return null;
+            }
+            HTMLAnnInfo info = new HTMLAnnInfo();
+            Module1.memcpy((ANN_HTML_INFO*)info.m_native, (ANN_HTML_INFO*)m_native, (uint)sizeof(ANN_HTML_INFO));
+            return info;
+        }
+
         private unsafe sbyte* NativeBytes => (sbyte*)AnnHtmlHandle.op_MemberSelection(this.m_native);
 
         /// <summary>
         /// 获取CAnnHTMLInfo的指针
         /// </summary>
         /// <remarks> IntPtr.</remarks>
-        public override unsafe IntPtr Handle
+        public virtual unsafe IntPtr Handle
         {
             get
             {
@@ -46,7 +80,7 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// 获取超文本注记对象类型，为 AnnType.HTML。
         /// </summary>
-        public override AnnType AnnType => AnnType.HTML;
+        public virtual AnnType AnnType => AnnType.HTML;
 
         /// <summary>
         /// 获取或设置高度
@@ -101,12 +135,12 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// 获取对象类型，默认值为 GeomType.Ann。
         /// </summary>
-        public override GeomType Type => GeomType.Ann;
+        public virtual GeomType Type => GeomType.Ann;
 
         /// <summary>
         /// 获取或设置创建文本几何对象的图层号，为预留字段，默认值为0。
         /// </summary>
-        public override int LibID
+        public virtual int LibID
         {
             // Always 0; writes are ignored.
             get
@@ -122,7 +156,7 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// 文字注记不压盖设置
         /// </summary>
-        public override unsafe bool Ovprnt
+        public virtual unsafe bool Ovprnt
         {
             // Always true when a record exists, since it compares a local 0 rather than any record
             // field. The setter ignores the value.
@@ -153,7 +187,7 @@ namespace RalteTec.GeoObjects.Info
         /// </summary>
         /// <returns>字节数组</returns>
         /// <exception cref="Exception">异常</exception>
-        public override unsafe byte[] Save()
+        public virtual unsafe byte[] Save()
         {
             byte[] numArray;
             if ((ANN_HTML_INFO*)this.m_native == null)
@@ -198,7 +232,7 @@ namespace RalteTec.GeoObjects.Info
         /// <returns>获取文本几何对象信息</returns>
         /// <exception cref="Exception">异常</exception>
         [return: MarshalAs(UnmanagedType.U1)]
-        public override unsafe bool Load(byte[] bData)
+        public virtual unsafe bool Load(byte[] bData)
         {
             bool flag;
             if ((ANN_HTML_INFO*)this.m_native != null && bData != null)

@@ -12,6 +12,40 @@ namespace RalteTec.GeoObjects.Info
     {
         private readonly LineStyleHandle m_native;
 
+        /// <summary>
+        /// Creates a new zeroed native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe LinInfo()
+        {
+            m_native = new LineStyleHandle();
+            m_native.op_Assign((LINSTYLE_INFOstruct*)Module1.@new((uint)sizeof(LINSTYLE_INFOstruct)));
+        }
+
+        /// <summary>
+        /// Wraps an existing native record without taking ownership: the caller keeps it alive and
+        /// frees it.
+        /// </summary>
+        public unsafe LinInfo(IntPtr handle)
+        {
+            m_native = new LineStyleHandle();
+            m_native.op_Assign((LINSTYLE_INFOstruct*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// Returns a new object that owns a copy of the native record, or null when there is no record.
+        /// </summary>
+        public virtual unsafe GeomInfo Clone()
+        {
+            if ((LINSTYLE_INFOstruct*)m_native == null)
+            {
+                return null;
+            }
+            LinInfo info = new LinInfo();
+            Module1.memcpy((LINSTYLE_INFOstruct*)info.m_native, (LINSTYLE_INFOstruct*)m_native, (uint)sizeof(LINSTYLE_INFOstruct));
+            return info;
+        }
+
         public unsafe IntPtr Handle
         {
             get
@@ -21,7 +55,7 @@ namespace RalteTec.GeoObjects.Info
             }
         }
 
-        public override GeomType Type
+        public virtual GeomType Type
         {
             get { return GeomType.Lin; }
         }
@@ -30,7 +64,7 @@ namespace RalteTec.GeoObjects.Info
         /// The method copies the 43-byte record through a temporary unmanaged buffer. It returns
         /// null when there is no native record, when allocation fails, or when the copy throws.
         /// </summary>
-        public override unsafe byte[] Save()
+        public virtual unsafe byte[] Save()
         {
             if (((LINSTYLE_INFOstruct*) m_native) == null)
             {
@@ -65,7 +99,7 @@ namespace RalteTec.GeoObjects.Info
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public override unsafe bool Load(byte[] b)
+        public virtual unsafe bool Load(byte[] b)
         {
             if (((LINSTYLE_INFOstruct*) m_native) == null || b == null)
             {

@@ -10,6 +10,40 @@ namespace RalteTec.GeoObjects.Info
     public class LinInfo3D : GeomInfo, IDisposable
     {
         private readonly LineHandle m_native;
+
+        /// <summary>
+        /// Creates a new zeroed native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe LinInfo3D()
+        {
+            m_native = new LineHandle();
+            m_native.op_Assign((LIN_INFO_3D*)Module1.@new((uint)sizeof(LIN_INFO_3D)));
+        }
+
+        /// <summary>
+        /// Wraps an existing native record without taking ownership: the caller keeps it alive and
+        /// frees it.
+        /// </summary>
+        public unsafe LinInfo3D(IntPtr handle)
+        {
+            m_native = new LineHandle();
+            m_native.op_Assign((LIN_INFO_3D*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// Returns a new object that owns a copy of the native record, or null when there is no record.
+        /// </summary>
+        public virtual unsafe GeomInfo Clone()
+        {
+            if ((LIN_INFO_3D*)m_native == null)
+            {
+                return null;
+            }
+            LinInfo3D info = new LinInfo3D();
+            Module1.memcpy((LIN_INFO_3D*)info.m_native, (LIN_INFO_3D*)m_native, (uint)sizeof(LIN_INFO_3D));
+            return info;
+        }
         
         public IntPtr Handle
         {
@@ -27,7 +61,7 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// 获取 该节点的类型。是线还是面
         /// </summary>
-        public override GeomType Type
+        public virtual GeomType Type
         {
             get
             {
@@ -39,7 +73,7 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// 库中对象的ID
         /// </summary>
-        public override unsafe int LibID
+        public virtual unsafe int LibID
         {
             get
             {
@@ -60,7 +94,7 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// 是否压盖(此功能暂未启用)
         /// </summary>
-        public override bool Ovprnt
+        public virtual bool Ovprnt
         {
             get
             {
@@ -76,7 +110,7 @@ namespace RalteTec.GeoObjects.Info
         /// 保存信息到数据流
         /// </summary>
         /// <returns>数据流</returns>
-        public override unsafe byte[] Save()
+        public virtual unsafe byte[] Save()
         {
             // Returns null when there is no native record, when allocation fails, or when an
             // exception is swallowed.
@@ -117,7 +151,7 @@ namespace RalteTec.GeoObjects.Info
         /// </summary>
         /// <param name="buf">数据流</param>
         /// <returns>bool</returns>
-        public override unsafe bool Load(byte[] buf)
+        public virtual unsafe bool Load(byte[] buf)
         {
             if ((LIN_INFO_3D*)m_native == null || buf == null)
             {

@@ -11,6 +11,40 @@ namespace RalteTec.GeoObjects.Info
     {
         private readonly NativeSymbolInfoHandle m_native;
 
+        /// <summary>
+        /// Creates a new zeroed native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe PntInfo()
+        {
+            m_native = new NativeSymbolInfoHandle();
+            m_native.op_Assign((PNTSYMBOL_INFOstruct*)Module1.@new((uint)sizeof(PNTSYMBOL_INFOstruct)));
+        }
+
+        /// <summary>
+        /// Wraps an existing native record without taking ownership: the caller keeps it alive and
+        /// frees it.
+        /// </summary>
+        public unsafe PntInfo(IntPtr handle)
+        {
+            m_native = new NativeSymbolInfoHandle();
+            m_native.op_Assign((PNTSYMBOL_INFOstruct*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// Returns a new object that owns a copy of the native record, or null when there is no record.
+        /// </summary>
+        public virtual unsafe GeomInfo Clone()
+        {
+            if ((PNTSYMBOL_INFOstruct*)m_native == null)
+            {
+                return null;
+            }
+            PntInfo info = new PntInfo();
+            Module1.memcpy((PNTSYMBOL_INFOstruct*)info.m_native, (PNTSYMBOL_INFOstruct*)m_native, (uint)sizeof(PNTSYMBOL_INFOstruct));
+            return info;
+        }
+
         public unsafe nint Handle => (nint)(PNTSYMBOL_INFOstruct*)m_native;
         public virtual GeomType Type => GeomType.Pnt;
 

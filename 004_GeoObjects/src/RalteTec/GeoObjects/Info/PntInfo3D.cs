@@ -11,6 +11,40 @@ namespace RalteTec.GeoObjects.Info
 	{
 		private readonly PointHandle m_native;
 
+		/// <summary>
+		/// Creates a new zeroed native record that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe PntInfo3D()
+		{
+			m_native = new PointHandle();
+			m_native.op_Assign((PNT_INFO_3D*)Module1.@new((uint)sizeof(PNT_INFO_3D)));
+		}
+
+		/// <summary>
+		/// Wraps an existing native record without taking ownership: the caller keeps it alive and
+		/// frees it.
+		/// </summary>
+		public unsafe PntInfo3D(IntPtr handle)
+		{
+			m_native = new PointHandle();
+			m_native.op_Assign((PNT_INFO_3D*)handle.ToPointer());
+			m_native.SetFreeFlag(false);
+		}
+
+		/// <summary>
+		/// Returns a new object that owns a copy of the native record, or null when there is no record.
+		/// </summary>
+		public virtual unsafe GeomInfo Clone()
+		{
+			if ((PNT_INFO_3D*)m_native == null)
+			{
+				return null;
+			}
+			PntInfo3D info = new PntInfo3D();
+			Module1.memcpy((PNT_INFO_3D*)info.m_native, (PNT_INFO_3D*)m_native, (uint)sizeof(PNT_INFO_3D));
+			return info;
+		}
+
 		public unsafe IntPtr Handle
 		{
 			get

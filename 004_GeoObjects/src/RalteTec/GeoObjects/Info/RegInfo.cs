@@ -11,6 +11,40 @@ namespace RalteTec.GeoObjects.Info
 	{
 		private readonly PatternPointer m_native;
 
+		/// <summary>
+		/// Creates a new zeroed native record that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe RegInfo()
+		{
+			m_native = new PatternPointer();
+			m_native.op_Assign((PATTERN_INFOstruct*)Module1.@new((uint)sizeof(PATTERN_INFOstruct)));
+		}
+
+		/// <summary>
+		/// Wraps an existing native record without taking ownership: the caller keeps it alive and
+		/// frees it.
+		/// </summary>
+		public unsafe RegInfo(IntPtr handle)
+		{
+			m_native = new PatternPointer();
+			m_native.op_Assign((PATTERN_INFOstruct*)handle.ToPointer());
+			m_native.SetFreeFlag(false);
+		}
+
+		/// <summary>
+		/// Returns a new object that owns a copy of the native record, or null when there is no record.
+		/// </summary>
+		public virtual unsafe GeomInfo Clone()
+		{
+			if ((PATTERN_INFOstruct*)m_native == null)
+			{
+				return null;
+			}
+			RegInfo info = new RegInfo();
+			Module1.memcpy((PATTERN_INFOstruct*)info.m_native, (PATTERN_INFOstruct*)m_native, (uint)sizeof(PATTERN_INFOstruct));
+			return info;
+		}
+
 		public unsafe IntPtr Handle
 		{
 			get

@@ -11,6 +11,40 @@ namespace RalteTec.GeoObjects.Info
 	{
 		private readonly SurfaceHandle m_native;
 
+		/// <summary>
+		/// Creates a new zeroed native record that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe SurfaceInfo()
+		{
+			m_native = new SurfaceHandle();
+			m_native.op_Assign((MAT_INFOstruct*)Module1.@new((uint)sizeof(MAT_INFOstruct)));
+		}
+
+		/// <summary>
+		/// Wraps an existing native record without taking ownership: the caller keeps it alive and
+		/// frees it.
+		/// </summary>
+		public unsafe SurfaceInfo(IntPtr handle)
+		{
+			m_native = new SurfaceHandle();
+			m_native.op_Assign((MAT_INFOstruct*)handle.ToPointer());
+			m_native.SetFreeFlag(false);
+		}
+
+		/// <summary>
+		/// Returns a new object that owns a copy of the native record, or null when there is no record.
+		/// </summary>
+		public virtual unsafe GeomInfo Clone()
+		{
+			if ((MAT_INFOstruct*)m_native == null)
+			{
+				return null;
+			}
+			SurfaceInfo info = new SurfaceInfo();
+			Module1.memcpy((MAT_INFOstruct*)info.m_native, (MAT_INFOstruct*)m_native, (uint)sizeof(MAT_INFOstruct));
+			return info;
+		}
+
 		public unsafe IntPtr Handle
 		{
 			get

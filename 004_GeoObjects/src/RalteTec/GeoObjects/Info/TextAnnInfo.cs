@@ -15,6 +15,40 @@ namespace RalteTec.GeoObjects.Info
         private readonly AnnotationStringHolder m_native;
 
         /// <summary>
+        /// Creates a new zeroed native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe TextAnnInfo()
+        {
+            m_native = new AnnotationStringHolder();
+            m_native.op_Assign((ANN_STR_INFO*)Module1.@new((uint)sizeof(ANN_STR_INFO)));
+        }
+
+        /// <summary>
+        /// Wraps an existing native record without taking ownership: the caller keeps it alive and
+        /// frees it.
+        /// </summary>
+        public unsafe TextAnnInfo(IntPtr handle)
+        {
+            m_native = new AnnotationStringHolder();
+            m_native.op_Assign((ANN_STR_INFO*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// Returns a new object that owns a copy of the native record, or null when there is no record.
+        /// </summary>
+        public virtual unsafe GeomInfo Clone()
+        {
+            if ((ANN_STR_INFO*)m_native == null)
+            {
+                return null;
+            }
+            TextAnnInfo info = new TextAnnInfo();
+            Module1.memcpy((ANN_STR_INFO*)info.m_native, (ANN_STR_INFO*)m_native, (uint)sizeof(ANN_STR_INFO));
+            return info;
+        }
+
+        /// <summary>
         /// Raw byte view of the record; offsets below are added to this pointer, not to a typed
         /// struct pointer.
         /// </summary>
@@ -23,12 +57,12 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// 获取文本对象类型,为GeomType.Ann
         /// </summary>
-        public override GeomType Type => GeomType.Ann;
+        public virtual GeomType Type => GeomType.Ann;
 
         /// <summary>
         /// 获取或设置创建文本对象的几何库,为预留字段,默认值为0
         /// </summary>
-        public override int LibID
+        public virtual int LibID
         {
             // Always reports 0 and ignores writes; nothing in the record backs this value.
             get
@@ -44,7 +78,7 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// 获取CAnnSTRInfo的指针
         /// </summary>
-        public override unsafe IntPtr Handle
+        public virtual unsafe IntPtr Handle
         {
             get
             {
@@ -58,7 +92,7 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// 获取文本注记对象类型，为AnnType.Text
         /// </summary>
-        public override AnnType AnnType => AnnType.Text;
+        public virtual AnnType AnnType => AnnType.Text;
 
         /// <summary>
         /// 获取或设置文本的高度
@@ -795,7 +829,7 @@ namespace RalteTec.GeoObjects.Info
         /// <summary>
         /// 文字注记不压盖设置
         /// </summary>
-        public override unsafe bool Ovprnt
+        public virtual unsafe bool Ovprnt
         {
             // Reads the same style byte as ItalicType and the flags: true only when the whole byte
             // is 0 or negative. For example, Bold alone (16) reads false.
@@ -875,7 +909,7 @@ namespace RalteTec.GeoObjects.Info
         /// 保存文本对象数据
         /// </summary>
         /// <returns></returns>
-        public override unsafe byte[] Save()
+        public virtual unsafe byte[] Save()
         {
             byte[] numArray;
             if ((ANN_STR_INFO*)m_native == null)
@@ -921,7 +955,7 @@ namespace RalteTec.GeoObjects.Info
         /// <param name="bData"></param>
         /// <returns></returns>
         [return: MarshalAs(UnmanagedType.U1)]
-        public override unsafe bool Load(byte[] bData)
+        public virtual unsafe bool Load(byte[] bData)
         {
             bool flag;
             if ((ANN_STR_INFO*)m_native == null || bData == null)

@@ -17,6 +17,15 @@ namespace RalteTec.GeoObjects.Metadata
         private readonly NativeAClsDesc m_native;
 
         /// <summary>
+        /// Creates an empty native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe MDAClsDesc()
+        {
+            m_native = new NativeAClsDesc();
+            m_native.Assign((CMDAClsDesc*)Module1.@new((uint)sizeof(CMDAClsDesc)));
+        }
+
+        /// <summary>
         /// 取得注记类元数据描述的句柄指针
         /// </summary>
         public unsafe IntPtr Handle
@@ -42,7 +51,7 @@ namespace RalteTec.GeoObjects.Metadata
             desc = new MDAClsDesc();
 
             CMDAClsDesc* pDes = (CMDAClsDesc*)desc.Handle.ToPointer();
-            NetMDataMethod.ANNO_CLS_DESC_Copy(pDes, m_native);
+            Module1.ANNO_CLS_DESC_Copy(pDes, m_native);
 
             MDAClsDesc pDesTmp = desc;
             return pDesTmp;
@@ -61,7 +70,7 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     // The native string is converted to a managed string here, so the returned
                     // value does not point into native memory.
-                    strResult = NetMDataMethod.UnManagedString2ManagedStringA(NetMDataMethod.ANNO_CLS_DESC_GetType(m_native));
+                    strResult = Module1.UnManagedString2ManagedStringA(Module1.ANNO_CLS_DESC_GetType(m_native));
                 }
                 else
                 {
@@ -82,8 +91,8 @@ namespace RalteTec.GeoObjects.Metadata
                     try
                     {
                         str = tmpStr;
-                        str.Assign(NetMDataMethod.ManagedString2UnmanagedStringA(value));
-                        NetMDataMethod.ANNO_CLS_DESC_SetType(m_native, (sbyte*)str);
+                        str.Assign(Module1.ManagedString2UnmanagedStringA(value));
+                        Module1.ANNO_CLS_DESC_SetType(m_native, (sbyte*)str);
                         succeeded = true;
                     }
                     finally
@@ -108,7 +117,7 @@ namespace RalteTec.GeoObjects.Metadata
                 long nCount;
                 if (null != (CMDAClsDesc*)m_native)
                 {
-                    nCount = NetMDataMethod.ANNO_CLS_DESC_GetCount(m_native);
+                    nCount = Module1.ANNO_CLS_DESC_GetCount(m_native);
                 }
                 else
                 {
@@ -121,7 +130,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 if (null != (CMDAClsDesc*)m_native)
                 {
-                    NetMDataMethod.ANNO_CLS_DESC_SetCount(m_native, value);
+                    Module1.ANNO_CLS_DESC_SetCount(m_native, value);
                 }
             }
         }
@@ -211,7 +220,7 @@ internal unsafe class NativeAClsDesc : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            NetMDataMethod.ANNO_CLS_DESC_Delete(_ptr);
+            Module1.ANNO_CLS_DESC_Delete(_ptr);
             _ptr = null;
         }
     }
@@ -260,7 +269,7 @@ internal unsafe class NativeAClsDesc : IDisposable
             {
                 if (_ptr != null)
                 {
-                    NetMDataMethod.ANNO_CLS_DESC_Delete(_ptr);
+                    Module1.ANNO_CLS_DESC_Delete(_ptr);
                 }
                 _ptr = ptr;
             }

@@ -15,6 +15,15 @@ namespace RalteTec.GeoObjects.Metadata
         private readonly NativeOClsDesc m_native;
 
         /// <summary>
+        /// Creates an empty native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe MDOClsDesc()
+        {
+            m_native = new NativeOClsDesc();
+            m_native.Assign((CMDOClsDesc*)Module1.@new((uint)sizeof(CMDOClsDesc)));
+        }
+
+        /// <summary>
         /// 获取图元元数据类
         /// </summary>
         public unsafe IntPtr Handle
@@ -38,7 +47,7 @@ namespace RalteTec.GeoObjects.Metadata
             desc = new MDOClsDesc();
 
             CMDOClsDesc* pDes = (CMDOClsDesc*)desc.Handle.ToPointer();
-            NetMDataMethod.GEO_CLS_DESC_Copy(pDes, m_native);
+            Module1.GEO_CLS_DESC_Copy(pDes, m_native);
 
             MDOClsDesc pDesTmp = desc;
             return pDesTmp;
@@ -54,7 +63,7 @@ namespace RalteTec.GeoObjects.Metadata
                 long nCount;
                 if (null != (CMDOClsDesc*)m_native)
                 {
-                    nCount = NetMDataMethod.GEO_CLS_DESC_GetCount(m_native);
+                    nCount = Module1.GEO_CLS_DESC_GetCount(m_native);
                 }
                 else
                 {
@@ -67,7 +76,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 if (null != (CMDOClsDesc*)m_native)
                 {
-                    NetMDataMethod.GEO_CLS_DESC_SetCount(m_native, value);
+                    Module1.GEO_CLS_DESC_SetCount(m_native, value);
                 }
             }
         }
@@ -145,7 +154,7 @@ internal unsafe class NativeOClsDesc : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            NetMDataMethod.GEO_CLS_DESC_Delete(_ptr);
+            Module1.GEO_CLS_DESC_Delete(_ptr);
             _ptr = null;
         }
     }
@@ -190,7 +199,7 @@ internal unsafe class NativeOClsDesc : IDisposable
             {
                 if (_ptr != null)
                 {
-                    NetMDataMethod.GEO_CLS_DESC_Delete(_ptr);
+                    Module1.GEO_CLS_DESC_Delete(_ptr);
                 }
                 _ptr = ptr;
             }

@@ -7,6 +7,86 @@ namespace RalteTec.GeoObjects.Metadata
 {
 	public unsafe partial class GeoMetadata : IDisposable
 	{
+        /// <summary>
+        /// 构造元数据对象：创建一个空的本地元数据对象，并由它建立各部分的托管对象
+        /// </summary>
+        public GeoMetadata()
+        {
+            m_native = new NativeMetadataHandle();
+            m_native.op_Assign((CGeoMetadata*)Module1.@new((uint)sizeof(CGeoMetadata)));
+            OnInitGeoMetadata();
+        }
+
+        /// <summary>
+        /// Rebuilds the managed sections from the native object: each section object wraps the
+        /// native object's own record (disposing it leaves that record alone), and each range is
+        /// read into a new rectangle. Fields, spatial reference and entity description are held
+        /// only here and stay as they are.
+        /// </summary>
+        private void OnInitGeoMetadata()
+        {
+            CGeoMetadata* p = (CGeoMetadata*)m_native;
+            if (p == null)
+                return;
+
+            m_identification = new MDIdentification((IntPtr)Module1.MetadataGetIdentification(p));
+            m_nativeEnv = new MDNativeEnv((IntPtr)Module1.MetadataGetNativeEnv(p));
+            m_product = new MDProduct((IntPtr)Module1.MetadataGetProduct(p));
+            m_disttribution = new MDDistribution((IntPtr)Module1.MetadataGetDistribution(p));
+            m_doc = new MDDocument((IntPtr)Module1.MetadataGetDocument(p));
+
+            double* gcs = Module1.MetadataGetGCSRange(p);
+            m_GCSExtent = new RalteTec.GeoObjects.Geometry.Rect(gcs[0], gcs[1], gcs[2], gcs[3]);
+            double* prg = Module1.MetadataGetPRGRange(p);
+            m_projExtent = new RalteTec.GeoObjects.Geometry.Rect(prg[0], prg[1], prg[2], prg[3]);
+        }
+
+        /// <summary>
+        /// Pushes the managed sections into the native object: a section object that is not the
+        /// native object's own record is copied into that record, and the ranges are written back
+        /// as XMin, YMin, XMax, YMax. Returns false when no native object is attached.
+        /// </summary>
+        private bool UpdateMeta()
+        {
+            CGeoMetadata* p = (CGeoMetadata*)m_native;
+            if (p == null)
+                return false;
+
+            CMDIdentification* ident = Module1.MetadataGetIdentification(p);
+            if (m_identification != null && (CMDIdentification*)m_identification.Handle.ToPointer() != ident)
+                Module1.bkz(ident, (CMDIdentification*)m_identification.Handle.ToPointer());
+
+            CMDNativeEnv* env = Module1.MetadataGetNativeEnv(p);
+            if (m_nativeEnv != null && (CMDNativeEnv*)m_nativeEnv.Handle.ToPointer() != env)
+                Module1.bky(env, (CMDNativeEnv*)m_nativeEnv.Handle.ToPointer());
+
+            CMDProduct* product = Module1.MetadataGetProduct(p);
+            if (m_product != null && (CMDProduct*)m_product.Handle.ToPointer() != product)
+                Module1.MDProductCopy2(product, (CMDProduct*)m_product.Handle.ToPointer());
+
+            CMDDistribution* dist = Module1.MetadataGetDistribution(p);
+            if (m_disttribution != null && (CMDDistribution*)m_disttribution.Handle.ToPointer() != dist)
+                Module1.MDDistributionCopy2(dist, (CMDDistribution*)m_disttribution.Handle.ToPointer());
+
+            CMDDocument* doc = Module1.MetadataGetDocument(p);
+            if (m_doc != null && (CMDDocument*)m_doc.Handle.ToPointer() != doc)
+                Module1.MDDocumentCopy2(doc, (CMDDocument*)m_doc.Handle.ToPointer());
+
+            if (m_GCSExtent != null)
+            {
+                double* gcs = Module1.MetadataGetGCSRange(p);
+                gcs[0] = m_GCSExtent.XMin; gcs[1] = m_GCSExtent.YMin;
+                gcs[2] = m_GCSExtent.XMax; gcs[3] = m_GCSExtent.YMax;
+            }
+            if (m_projExtent != null)
+            {
+                double* prg = Module1.MetadataGetPRGRange(p);
+                prg[0] = m_projExtent.XMin; prg[1] = m_projExtent.YMin;
+                prg[2] = m_projExtent.XMax; prg[3] = m_projExtent.YMax;
+            }
+            return true;
+        }
+
 
         /// <summary>
         /// 对象句柄，该方法仅供GAPI自身使用

@@ -8,12 +8,8 @@ namespace RalteTec.GeoObjects.Metadata
     public interface IEntityDesc
     {
         /// <summary>
-        /// 获取或设置要素集名称
+        /// 设置要素集类型
         /// </summary>
-        String Name { get; set; }
-        /// <summary>
-        /// 获取或设置要素集类型
-        /// </summary>
-        MDEntityType Type { get; set; }
+        MDEntityType Type { set; }
     }
 }

@@ -9,6 +9,26 @@ namespace RalteTec.GeoObjects.Metadata
     private readonly NativeContact m_native;
 
     /// <summary>
+    /// Creates an empty native record that this object owns and frees on dispose.
+    /// </summary>
+    public unsafe MDContact()
+    {
+      m_native = new NativeContact();
+      m_native.op_Assign((CMDContact*)Module1.@new((uint)sizeof(CMDContact)));
+    }
+
+    /// <summary>
+    /// Wraps a native record owned elsewhere (by the record that holds it); disposing this
+    /// object leaves that record alone.
+    /// </summary>
+    public unsafe MDContact(System.IntPtr handle)
+    {
+      m_native = new NativeContact();
+      m_native.op_Assign((CMDContact*)handle.ToPointer());
+      m_native.SetFreeFlag(false);
+    }
+
+    /// <summary>
     /// Raw pointer to the native record as an IntPtr, so other wrappers and native calls can reach
     /// the same object.
     /// </summary>
@@ -55,7 +75,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDContact*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -99,7 +119,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDContact*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -137,7 +157,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDContact*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -175,7 +195,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDContact*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -213,7 +233,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDContact*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -251,7 +271,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDContact*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -289,7 +309,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDContact*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -327,7 +347,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDContact*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {

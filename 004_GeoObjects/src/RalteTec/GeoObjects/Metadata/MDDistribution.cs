@@ -10,6 +10,27 @@ namespace RalteTec.GeoObjects.Metadata
 		/// setters do nothing.
 		/// </summary>
 		private readonly DistributionHandle m_native;
+
+		/// <summary>
+		/// Creates an empty native record that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe MDDistribution()
+		{
+			m_native = new DistributionHandle();
+			m_native.op_Assign((CMDDistribution*)Module1.@new((uint)sizeof(CMDDistribution)));
+		}
+
+		/// <summary>
+		/// Wraps a native record owned elsewhere (by the record that holds it); disposing this
+		/// object leaves that record alone.
+		/// </summary>
+		public unsafe MDDistribution(System.IntPtr handle)
+		{
+			m_native = new DistributionHandle();
+			m_native.op_Assign((CMDDistribution*)handle.ToPointer());
+			m_native.SetFreeFlag(false);
+		}
+
 		public IntPtr Handle
 		{
 			get
@@ -32,7 +53,7 @@ namespace RalteTec.GeoObjects.Metadata
 			var temp2 = temp.Handle;
 			unsafe
 			{
-				NativeMethods.MDDistributionCopy2(((CMDDistribution*)temp2.ToPointer()), ((CMDDistribution*)m_native));
+				Module1.MDDistributionCopy2(((CMDDistribution*)temp2.ToPointer()), ((CMDDistribution*)m_native));
 			}
 			return temp;
 		}
@@ -47,7 +68,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDDistributionGetMedium(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDDistributionGetMedium(m_native));
 				}
 			}
 
@@ -65,8 +86,8 @@ namespace RalteTec.GeoObjects.Metadata
 					using (UnmanagedString pvalue2 = new UnmanagedString())
 					{
 						pvalue = pvalue2;
-						pvalue.op_Assign(NativeMethods.ManagedString2UnmanagedStringA(value));
-						NativeMethods.MDDistributionSetMedium(m_native, (sbyte*)pvalue);
+						pvalue.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+						Module1.MDDistributionSetMedium(m_native, (sbyte*)pvalue);
 					}
 				}
 			}
@@ -82,7 +103,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDDistributionGetFormat(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDDistributionGetFormat(m_native));
 				}
 			}
 
@@ -98,8 +119,8 @@ namespace RalteTec.GeoObjects.Metadata
 					using (UnmanagedString pvalue2 = new UnmanagedString())
 					{
 						pvalue = pvalue2;
-						pvalue.op_Assign(NativeMethods.ManagedString2UnmanagedStringA(value));
-						NativeMethods.MDDistributionSetFormat(m_native, (sbyte*)pvalue);
+						pvalue.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+						Module1.MDDistributionSetFormat(m_native, (sbyte*)pvalue);
 					}
 				}
 			}
@@ -119,7 +140,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					var temp = (IntPtr)NativeMethods.MDDistributionGetDistributor(m_native);
+					var temp = (IntPtr)Module1.MDDistributionGetDistributor(m_native);
 					return new MDDistributor(temp);
 				}
 			}

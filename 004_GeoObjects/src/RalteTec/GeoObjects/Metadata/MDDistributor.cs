@@ -11,6 +11,26 @@ namespace RalteTec.GeoObjects.Metadata
 		/// </summary>
 		private readonly DistributorHandle m_native;
 
+		/// <summary>
+		/// Creates an empty native record that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe MDDistributor()
+		{
+			m_native = new DistributorHandle();
+			m_native.op_Assign((CMDDistributor*)Module1.@new((uint)sizeof(CMDDistributor)));
+		}
+
+		/// <summary>
+		/// Wraps a native record owned elsewhere (by the record that holds it); disposing this
+		/// object leaves that record alone.
+		/// </summary>
+		public unsafe MDDistributor(System.IntPtr handle)
+		{
+			m_native = new DistributorHandle();
+			m_native.op_Assign((CMDDistributor*)handle.ToPointer());
+			m_native.SetFreeFlag(false);
+		}
+
 		public IntPtr Handle
 		{
 			get
@@ -33,7 +53,7 @@ namespace RalteTec.GeoObjects.Metadata
 			var temp2 = temp.Handle;
 			unsafe
 			{
-				NativeMethods.MDDistributorCopy2(((CMDDistributor*)temp2.ToPointer()), ((CMDDistributor*)m_native));
+				Module1.MDDistributorCopy2(((CMDDistributor*)temp2.ToPointer()), ((CMDDistributor*)m_native));
 			}
 			return temp;
 		}
@@ -48,7 +68,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDDistributorGetName(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDDistributorGetName(m_native));
 				}
 			}
 
@@ -64,8 +84,8 @@ namespace RalteTec.GeoObjects.Metadata
 					using (UnmanagedString name2 = new UnmanagedString())
 					{
 						name = name2;
-						name.op_Assign(NativeMethods.ManagedString2UnmanagedStringA(value));
-						NativeMethods.MDDistributorSetName(m_native, (sbyte*)name);
+						name.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+						Module1.MDDistributorSetName(m_native, (sbyte*)name);
 					}
 				}
 			}
@@ -81,7 +101,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDDistributorGetOrganization(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDDistributorGetOrganization(m_native));
 				}
 			}
 
@@ -98,12 +118,12 @@ namespace RalteTec.GeoObjects.Metadata
 					using (UnmanagedString pvalue2 = new UnmanagedString())
 					{
 						pvalue = pvalue2;
-						pvalue.op_Assign(NativeMethods.ManagedString2UnmanagedStringA(value));
+						pvalue.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
 						if ((sbyte*)pvalue == null)
 						{
 							return;
 						}
-						NativeMethods.MDDistributorSetOrganization(m_native, (sbyte*)pvalue);
+						Module1.MDDistributorSetOrganization(m_native, (sbyte*)pvalue);
 					}
 				}
 			}
@@ -123,7 +143,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					var temp = (IntPtr)NativeMethods.MDDistributorGetContact(m_native);
+					var temp = (IntPtr)Module1.MDDistributorGetContact(m_native);
 					return new MDContact(temp);
 				}
 			}

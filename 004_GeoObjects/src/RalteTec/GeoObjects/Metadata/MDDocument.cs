@@ -11,6 +11,26 @@ namespace RalteTec.GeoObjects.Metadata
 		/// </summary>
 		private readonly DocumentHandle m_native;
 
+		/// <summary>
+		/// Creates an empty native record that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe MDDocument()
+		{
+			m_native = new DocumentHandle();
+			m_native.op_Assign((CMDDocument*)Module1.@new((uint)sizeof(CMDDocument)));
+		}
+
+		/// <summary>
+		/// Wraps a native record owned elsewhere (by the record that holds it); disposing this
+		/// object leaves that record alone.
+		/// </summary>
+		public unsafe MDDocument(System.IntPtr handle)
+		{
+			m_native = new DocumentHandle();
+			m_native.op_Assign((CMDDocument*)handle.ToPointer());
+			m_native.SetFreeFlag(false);
+		}
+
 		public IntPtr Handle
 		{
 			get
@@ -32,7 +52,7 @@ namespace RalteTec.GeoObjects.Metadata
 			var temp2 = temp.Handle;
 			unsafe
 			{
-				NativeMethods.MDDocumentCopy2(((CMDDocument*)temp2.ToPointer()), ((CMDDocument*)m_native));
+				Module1.MDDocumentCopy2(((CMDDocument*)temp2.ToPointer()), ((CMDDocument*)m_native));
 			}
 
 			return temp;
@@ -52,8 +72,8 @@ namespace RalteTec.GeoObjects.Metadata
 						return DateTime.Now;
 					}
 					// This buffer is released with MDDelete after its fields have been copied out.
-					TIMESTAMPstruct* ptimevalue = ((TIMESTAMPstruct*)NativeMethods.MDNew(16));
-					int result = NativeMethods.MDDocumentGetCreateTime(m_native, ptimevalue);
+					TIMESTAMPstruct* ptimevalue = ((TIMESTAMPstruct*)Module1.MDNew(16));
+					int result = Module1.MDDocumentGetCreateTime(m_native, ptimevalue);
 					if (result < 1 || ptimevalue == null)
 					{
 						return DateTime.Now;
@@ -82,7 +102,7 @@ namespace RalteTec.GeoObjects.Metadata
 					new DateTime(year, month, day, ptimevalue->wHour, ptimevalue->wMinute, ptimevalue->wSecond);
 					if ((void*)ptimevalue != null)
 					{
-						NativeMethods.MDDelete((void*)ptimevalue);
+						Module1.MDDelete((void*)ptimevalue);
 						ptimevalue = null;
 					}
 					return dateTime;
@@ -103,8 +123,8 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return DateTime.Now;
 					}
-					TIMESTAMPstruct* ptimevalue = ((TIMESTAMPstruct*)NativeMethods.MDNew(16));
-					int result = NativeMethods.MDDocumentGetModifyTime(m_native, ptimevalue);
+					TIMESTAMPstruct* ptimevalue = ((TIMESTAMPstruct*)Module1.MDNew(16));
+					int result = Module1.MDDocumentGetModifyTime(m_native, ptimevalue);
 					if (result < 1 || ptimevalue == null)
 					{
 						return DateTime.Now;
@@ -130,7 +150,7 @@ namespace RalteTec.GeoObjects.Metadata
 					new DateTime(year, month, day, ptimevalue->wHour, ptimevalue->wMinute, ptimevalue->wSecond);
 					if ((void*)ptimevalue != null)
 					{
-						NativeMethods.MDDelete((void*)ptimevalue);
+						Module1.MDDelete((void*)ptimevalue);
 						ptimevalue = null;
 					}
 					return dateTime;
@@ -151,8 +171,8 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return DateTime.Now;
 					}
-					TIMESTAMPstruct* ptimevalue = ((TIMESTAMPstruct*)NativeMethods.MDNew(16));
-					int result = NativeMethods.MDDocumentGetSyncTime(m_native, ptimevalue);
+					TIMESTAMPstruct* ptimevalue = ((TIMESTAMPstruct*)Module1.MDNew(16));
+					int result = Module1.MDDocumentGetSyncTime(m_native, ptimevalue);
 					if (result < 1 || ptimevalue == null)
 					{
 						return DateTime.Now;
@@ -179,7 +199,7 @@ namespace RalteTec.GeoObjects.Metadata
 
 					if ((void*)ptimevalue != null)
 					{
-						NativeMethods.MDDelete((void*)ptimevalue);
+						Module1.MDDelete((void*)ptimevalue);
 						ptimevalue = null;
 					}
 					return dateTime;
@@ -196,7 +216,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDDocumentGetLanguage(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDDocumentGetLanguage(m_native));
 				}
 			}
 
@@ -214,8 +234,8 @@ namespace RalteTec.GeoObjects.Metadata
 					using (UnmanagedString pcode2 = new UnmanagedString())
 					{
 						pcode = pcode2;
-						pcode.op_Assign(NativeMethods.ManagedString2UnmanagedStringA(value));
-						NativeMethods.MDDocumentSetLanguage(m_native, (sbyte*)pcode);
+						pcode.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+						Module1.MDDocumentSetLanguage(m_native, (sbyte*)pcode);
 					}
 				}
 			}
@@ -231,7 +251,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDDocumentGetStandName(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDDocumentGetStandName(m_native));
 				}
 			}
 
@@ -247,8 +267,8 @@ namespace RalteTec.GeoObjects.Metadata
 					using (UnmanagedString pcode2 = new UnmanagedString())
 					{
 						pcode = pcode2;
-						pcode.op_Assign(NativeMethods.ManagedString2UnmanagedStringA(value));
-						NativeMethods.MDDocumentSetLanguage(m_native, (sbyte*)pcode);
+						pcode.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+						Module1.MDDocumentSetLanguage(m_native, (sbyte*)pcode);
 					}
 				}
 			}
@@ -264,7 +284,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDDocumentGetStandVersion(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDDocumentGetStandVersion(m_native));
 				}
 			}
 
@@ -276,7 +296,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return;
 					}
-					NativeMethods.MDDocumentSetStandVersion(m_native, NativeMethods.ManagedString2UnmanagedStringA(value));
+					Module1.MDDocumentSetStandVersion(m_native, Module1.ManagedString2UnmanagedStringA(value));
 				}
 			}
 		}
@@ -294,7 +314,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDDocumentGetUseConstraint(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDDocumentGetUseConstraint(m_native));
 				}
 			}
 
@@ -310,8 +330,8 @@ namespace RalteTec.GeoObjects.Metadata
 					using (UnmanagedString pUseConstraint2 = new UnmanagedString())
 					{
 						pUseConstraint = pUseConstraint2;
-						pUseConstraint.op_Assign(NativeMethods.ManagedString2UnmanagedStringA(value));
-						NativeMethods.MDDocumentSetUseConstraint(m_native, (sbyte*)pUseConstraint);
+						pUseConstraint.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+						Module1.MDDocumentSetUseConstraint(m_native, (sbyte*)pUseConstraint);
 					}
 				}
 			}

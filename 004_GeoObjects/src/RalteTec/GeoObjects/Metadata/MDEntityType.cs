@@ -7,6 +7,15 @@ namespace RalteTec.GeoObjects.Metadata
     /// </summary>
     private readonly EntityTypeHandle m_native;
 
+    /// <summary>
+    /// Creates an empty native record that this object owns and frees on dispose.
+    /// </summary>
+    public unsafe MDEntityType()
+    {
+      m_native = new EntityTypeHandle();
+      m_native.op_Assign((CMDEntityType*)Module1.@new((uint)sizeof(CMDEntityType)));
+    }
+
     public unsafe System.IntPtr Handle
     {
       get
@@ -70,7 +79,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDEntityType*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -108,7 +117,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDEntityType*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {

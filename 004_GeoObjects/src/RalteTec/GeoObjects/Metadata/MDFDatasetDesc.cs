@@ -13,6 +13,15 @@ namespace RalteTec.GeoObjects.Metadata
         /// </summary>
         private readonly FDatasetDescHandle m_native;
 
+        /// <summary>
+        /// Creates an empty native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe MDFDatasetDesc()
+        {
+            m_native = new FDatasetDescHandle();
+            m_native.op_Assign((CMDFDatasetDesc*)Module1.@new((uint)sizeof(CMDFDatasetDesc)));
+        }
+
         #region 属性
 
         /// <summary>
@@ -43,7 +52,7 @@ namespace RalteTec.GeoObjects.Metadata
             unsafe
             {
                 // The engine copies every count into the clone's own native description.
-                RalteTecCore.CopyMDFDatasetDesc((CMDFDatasetDesc*)desc.Handle.ToPointer(), m_native);
+                Module1.CopyMDFDatasetDesc((CMDFDatasetDesc*)desc.Handle.ToPointer(), m_native);
             }
 
             return desc;
@@ -59,7 +68,7 @@ namespace RalteTec.GeoObjects.Metadata
                 if (null != (CMDFDatasetDesc*)m_native)
                 {
                     // -1 means there is no native object. An empty dataset reads as 0.
-                    return RalteTecCore.GetSFClsCount(m_native);                   
+                    return Module1.GetSFClsCount(m_native);                   
                 }
                 else
                     return -1;
@@ -67,7 +76,7 @@ namespace RalteTec.GeoObjects.Metadata
             set
             {
                 if (null != (CMDFDatasetDesc*)m_native)
-                    RalteTecCore.PutSFClsCount(m_native, value);
+                    Module1.PutSFClsCount(m_native, value);
             }
         }
 
@@ -82,7 +91,7 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     // The annotation class count uses the engine's short-named GetACount and
                     // PutACount.
-                    return RalteTecCore.GetACount(m_native);  
+                    return Module1.GetACount(m_native);  
                 }
                 else
                     return -1;
@@ -91,7 +100,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 if (null != (CMDFDatasetDesc*)m_native)
                 {
-                    RalteTecCore.PutACount(m_native, value);                
+                    Module1.PutACount(m_native, value);                
                 }
             }
         }
@@ -106,7 +115,7 @@ namespace RalteTec.GeoObjects.Metadata
                 if (null != (CMDFDatasetDesc*)m_native)
                 {
                     // The object class count maps to GetOCount and PutOCount.
-                    return RalteTecCore.GetOCount(m_native);                
+                    return Module1.GetOCount(m_native);                
                 }
                 else
                     return -1;
@@ -115,7 +124,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 if (null != (CMDFDatasetDesc*)m_native)
                 {
-                    RalteTecCore.PutOCount(m_native, value);                
+                    Module1.PutOCount(m_native, value);                
                 }
             }
         }
@@ -130,7 +139,7 @@ namespace RalteTec.GeoObjects.Metadata
                 if (null != (CMDFDatasetDesc*)m_native)
                 {
                     // The network class count maps to GetNCount and PutNCount.
-                    return RalteTecCore.GetNCount(m_native);                
+                    return Module1.GetNCount(m_native);                
                 }
                 else
                     return -1;
@@ -139,7 +148,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 if (null != (CMDFDatasetDesc*)m_native)
                 {
-                    RalteTecCore.PutNCount(m_native, value);                
+                    Module1.PutNCount(m_native, value);                
                 }
             }
         }
@@ -154,7 +163,7 @@ namespace RalteTec.GeoObjects.Metadata
                 if (null != (CMDFDatasetDesc*)m_native)
                 {
                     // The relation class count maps to GetRCount and PutRCount.
-                    return RalteTecCore.GetRCount(m_native);                
+                    return Module1.GetRCount(m_native);                
                 }
                 else
                     return -1;
@@ -165,7 +174,7 @@ namespace RalteTec.GeoObjects.Metadata
                 // here.
                 if (null != (CMDFDatasetDesc*)m_native)
                 {
-                    RalteTecCore.PutRCount(m_native, value);                
+                    Module1.PutRCount(m_native, value);                
                 }
             }
         }

@@ -8,6 +8,26 @@ namespace RalteTec.GeoObjects.Metadata
     private readonly IdentificationHandle m_native;
 
     /// <summary>
+    /// Creates an empty native record that this object owns and frees on dispose.
+    /// </summary>
+    public unsafe MDIdentification()
+    {
+      m_native = new IdentificationHandle();
+      m_native.op_Assign((CMDIdentification*)Module1.@new((uint)sizeof(CMDIdentification)));
+    }
+
+    /// <summary>
+    /// Wraps a native record owned elsewhere (by the record that holds it); disposing this
+    /// object leaves that record alone.
+    /// </summary>
+    public unsafe MDIdentification(System.IntPtr handle)
+    {
+      m_native = new IdentificationHandle();
+      m_native.op_Assign((CMDIdentification*)handle.ToPointer());
+      m_native.SetFreeFlag(false);
+    }
+
+    /// <summary>
     /// Raw pointer to the native record as an IntPtr for use by native calls and other wrappers.
     /// </summary>
     public unsafe System.IntPtr Handle
@@ -52,7 +72,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDIdentification*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -94,7 +114,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDIdentification*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -132,7 +152,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDIdentification*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -170,7 +190,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDIdentification*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -208,7 +228,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDIdentification*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {

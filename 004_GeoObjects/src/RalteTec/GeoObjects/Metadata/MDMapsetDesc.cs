@@ -13,6 +13,15 @@ namespace RalteTec.GeoObjects.Metadata
         /// </summary>
         private readonly MapsetDescHandle m_native;
 
+        /// <summary>
+        /// Creates an empty native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe MDMapsetDesc()
+        {
+            m_native = new MapsetDescHandle();
+            m_native.op_Assign((CMDMapsetDesc*)Module1.@new((uint)sizeof(CMDMapsetDesc)));
+        }
+
         #region 属性
 
         /// <summary>
@@ -43,7 +52,7 @@ namespace RalteTec.GeoObjects.Metadata
             unsafe
             {
                 // Deep copy through the engine; the clone owns its own native description.
-                RalteTecCore.CopyMapsetDesc((CMDMapsetDesc*)desc.Handle.ToPointer(), m_native);
+                Module1.CopyMapsetDesc((CMDMapsetDesc*)desc.Handle.ToPointer(), m_native);
             }
 
             return desc;
@@ -64,7 +73,7 @@ namespace RalteTec.GeoObjects.Metadata
                 }
                 else
                 {
-                    return RalteTecCore.GetFrameCount(m_native);                                             
+                    return Module1.GetFrameCount(m_native);                                             
                 }
             }
             set
@@ -75,7 +84,7 @@ namespace RalteTec.GeoObjects.Metadata
                 }
                 else
                 {
-                    RalteTecCore.PutFrameCount(m_native, value);
+                    Module1.PutFrameCount(m_native, value);
                 }
             }
         }
@@ -94,7 +103,7 @@ namespace RalteTec.GeoObjects.Metadata
                 else
                 {
                     // LayerCount maps to the engine's frame layer count.
-                    return RalteTecCore.GetFrameLyrCount(m_native);                                             
+                    return Module1.GetFrameLyrCount(m_native);                                             
                 }
             }
             set
@@ -105,7 +114,7 @@ namespace RalteTec.GeoObjects.Metadata
                 }
                 else
                 {
-                    RalteTecCore.PutFrameLyrCount(m_native, value);
+                    Module1.PutFrameLyrCount(m_native, value);
                 }
             }
         }
@@ -125,7 +134,7 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     // Combine maps to the engine's frame layer combination string. It reads null
                     // when there is no native object.
-                    return RalteTecUtil.UnManagedString2ManagedStringA(RalteTecCore.GetFrameLyrCombine(m_native));                                             
+                    return Module1.UnManagedString2ManagedStringA(Module1.GetFrameLyrCombine(m_native));                                             
                 }
             }
             set
@@ -140,8 +149,8 @@ namespace RalteTec.GeoObjects.Metadata
                     // using block frees it after the call.
                     using (UnmanagedString str = new UnmanagedString())
                     {
-                        str.op_Assign(RalteTecUtil.ManagedString2UnmanagedStringA(value));
-                        RalteTecCore.PutFrameLyrCombine(m_native, (sbyte*)str);
+                        str.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+                        Module1.PutFrameLyrCombine(m_native, (sbyte*)str);
                     }
                 }
             }

@@ -7,6 +7,26 @@ namespace RalteTec.GeoObjects.Metadata
     /// </summary>
     private readonly NativeEnvHandle m_native;
 
+    /// <summary>
+    /// Creates an empty native record that this object owns and frees on dispose.
+    /// </summary>
+    public unsafe MDNativeEnv()
+    {
+      m_native = new NativeEnvHandle();
+      m_native.op_Assign((CMDNativeEnv*)Module1.@new((uint)sizeof(CMDNativeEnv)));
+    }
+
+    /// <summary>
+    /// Wraps a native record owned elsewhere (by the record that holds it); disposing this
+    /// object leaves that record alone.
+    /// </summary>
+    public unsafe MDNativeEnv(System.IntPtr handle)
+    {
+      m_native = new NativeEnvHandle();
+      m_native.op_Assign((CMDNativeEnv*)handle.ToPointer());
+      m_native.SetFreeFlag(false);
+    }
+
     public unsafe System.IntPtr Handle
     {
       get
@@ -49,7 +69,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDNativeEnv*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -89,7 +109,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDNativeEnv*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -127,7 +147,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDNativeEnv*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {
@@ -165,7 +185,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDNativeEnv*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {

@@ -11,6 +11,26 @@ namespace RalteTec.GeoObjects.Metadata
 		/// </summary>
 		private readonly ProductHandle m_native;
 
+		/// <summary>
+		/// Creates an empty native record that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe MDProduct()
+		{
+			m_native = new ProductHandle();
+			m_native.op_Assign((CMDProduct*)Module1.@new((uint)sizeof(CMDProduct)));
+		}
+
+		/// <summary>
+		/// Wraps a native record owned elsewhere (by the record that holds it); disposing this
+		/// object leaves that record alone.
+		/// </summary>
+		public unsafe MDProduct(System.IntPtr handle)
+		{
+			m_native = new ProductHandle();
+			m_native.op_Assign((CMDProduct*)handle.ToPointer());
+			m_native.SetFreeFlag(false);
+		}
+
 		public IntPtr Handle
 		{
 			get
@@ -33,7 +53,7 @@ namespace RalteTec.GeoObjects.Metadata
 			var temp2 = temp.Handle;
 			unsafe
 			{
-				NativeMethods.MDProductCopy2(((CMDProduct*)temp2.ToPointer()), ((CMDProduct*)m_native));
+				Module1.MDProductCopy2(((CMDProduct*)temp2.ToPointer()), ((CMDProduct*)m_native));
 			}
 			return temp;
 		}
@@ -53,8 +73,8 @@ namespace RalteTec.GeoObjects.Metadata
 						return DateTime.Now;
 					}
 					// This buffer is released with MDDelete once its fields have been read.
-					DATE_STRUstruct* pdatevalue = ((DATE_STRUstruct*)NativeMethods.MDNew(4));
-					int result = NativeMethods.MDProductGetProduceDate(m_native, pdatevalue);
+					DATE_STRUstruct* pdatevalue = ((DATE_STRUstruct*)Module1.MDNew(4));
+					int result = Module1.MDProductGetProduceDate(m_native, pdatevalue);
 					if (result < 1 || pdatevalue == null)
 					{
 						return DateTime.Now;
@@ -83,7 +103,7 @@ namespace RalteTec.GeoObjects.Metadata
 					   0, 0, 0);
 					if ((void*)pdatevalue != null)
 					{
-						NativeMethods.MDDelete((void*)pdatevalue);
+						Module1.MDDelete((void*)pdatevalue);
 						pdatevalue = null;
 					}
 
@@ -101,7 +121,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return;
 					}
-					DATE_STRUstruct* datevalue = ((DATE_STRUstruct*)NativeMethods.MDNew(4));
+					DATE_STRUstruct* datevalue = ((DATE_STRUstruct*)Module1.MDNew(4));
 					if (datevalue == null)
 					{
 						return;
@@ -112,11 +132,11 @@ namespace RalteTec.GeoObjects.Metadata
 					datevalue->Year = ((short)value.Year);
 					datevalue->Month = ((sbyte)value.Month);
 					datevalue->Day = ((sbyte)value.Day);
-					NativeMethods.MDProductSetProduceDate(m_native, datevalue);
+					Module1.MDProductSetProduceDate(m_native, datevalue);
 
 					if ((void*)datevalue != null)
 					{
-						NativeMethods.MDDelete((void*)datevalue);
+						Module1.MDDelete((void*)datevalue);
 						datevalue = null;
 					}
 				}
@@ -136,8 +156,8 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return DateTime.Now;
 					}
-					DATE_STRUstruct* pdatevalue = ((DATE_STRUstruct*)NativeMethods.MDNew(4));
-					int result = NativeMethods.MDProductGetModifyDate(m_native, pdatevalue);
+					DATE_STRUstruct* pdatevalue = ((DATE_STRUstruct*)Module1.MDNew(4));
+					int result = Module1.MDProductGetModifyDate(m_native, pdatevalue);
 					if (result < 1 || pdatevalue == null)
 					{
 						return DateTime.Now;
@@ -164,7 +184,7 @@ namespace RalteTec.GeoObjects.Metadata
 					  0, 0, 0);
 					if ((void*)pdatevalue != null)
 					{
-						NativeMethods.MDDelete((void*)pdatevalue);
+						Module1.MDDelete((void*)pdatevalue);
 						pdatevalue = null;
 					}
 
@@ -180,7 +200,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return;
 					}
-					DATE_STRUstruct* datevalue = ((DATE_STRUstruct*)NativeMethods.MDNew(4));
+					DATE_STRUstruct* datevalue = ((DATE_STRUstruct*)Module1.MDNew(4));
 					if (datevalue == null)
 					{
 						return;
@@ -189,11 +209,11 @@ namespace RalteTec.GeoObjects.Metadata
 					datevalue->Year = ((short)value.Year);
 					datevalue->Month = ((sbyte)value.Month);
 					datevalue->Day = ((sbyte)value.Day);
-					NativeMethods.MDProductSetModifyDate(m_native, datevalue);
+					Module1.MDProductSetModifyDate(m_native, datevalue);
 
 					if ((void*)datevalue != null)
 					{
-						NativeMethods.MDDelete((void*)datevalue);
+						Module1.MDDelete((void*)datevalue);
 						datevalue = null;
 					}
 				}
@@ -213,8 +233,8 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return DateTime.Now;
 					}
-					DATE_STRUstruct* pdatevalue = ((DATE_STRUstruct*)NativeMethods.MDNew(4));
-					int result = NativeMethods.MDProductGetPublishDate(m_native, pdatevalue);
+					DATE_STRUstruct* pdatevalue = ((DATE_STRUstruct*)Module1.MDNew(4));
+					int result = Module1.MDProductGetPublishDate(m_native, pdatevalue);
 					if (result < 1 || pdatevalue == null)
 					{
 						return DateTime.Now;
@@ -241,7 +261,7 @@ namespace RalteTec.GeoObjects.Metadata
 					   0, 0, 0);
 					if ((void*)pdatevalue != null)
 					{
-						NativeMethods.MDDelete((void*)pdatevalue);
+						Module1.MDDelete((void*)pdatevalue);
 						pdatevalue = null;
 					}
 
@@ -257,7 +277,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return;
 					}
-					DATE_STRUstruct* datevalue = ((DATE_STRUstruct*)NativeMethods.MDNew(4));
+					DATE_STRUstruct* datevalue = ((DATE_STRUstruct*)Module1.MDNew(4));
 					if (datevalue == null)
 					{
 						return;
@@ -266,11 +286,11 @@ namespace RalteTec.GeoObjects.Metadata
 					datevalue->Year = ((short)value.Year);
 					datevalue->Month = ((sbyte)value.Month);
 					datevalue->Day = ((sbyte)value.Day);
-					NativeMethods.MDProductSetPublishDate(m_native, datevalue);
+					Module1.MDProductSetPublishDate(m_native, datevalue);
 
 					if ((void*)datevalue != null)
 					{
-						NativeMethods.MDDelete((void*)datevalue);
+						Module1.MDDelete((void*)datevalue);
 						datevalue = null;
 					}
 				}
@@ -290,7 +310,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDProductGetVersion(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDProductGetVersion(m_native));
 				}
 			}
 
@@ -308,8 +328,8 @@ namespace RalteTec.GeoObjects.Metadata
 					using (UnmanagedString pvalue2 = new UnmanagedString())
 					{
 						pvalue = pvalue2;
-						pvalue.op_Assign(NativeMethods.ManagedString2UnmanagedStringA(value));
-						NativeMethods.MDProductSetVersion(m_native, (sbyte*)pvalue);
+						pvalue.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+						Module1.MDProductSetVersion(m_native, (sbyte*)pvalue);
 					}
 				}
 			}
@@ -328,7 +348,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDProductGetProduceUnit(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDProductGetProduceUnit(m_native));
 				}
 			}
 
@@ -344,8 +364,8 @@ namespace RalteTec.GeoObjects.Metadata
 					using (UnmanagedString pvalue2 = new UnmanagedString())
 					{
 						pvalue = pvalue2;
-						pvalue.op_Assign(NativeMethods.ManagedString2UnmanagedStringA(value));
-						NativeMethods.MDProductSetProduceUnit(m_native, (sbyte*)pvalue);
+						pvalue.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+						Module1.MDProductSetProduceUnit(m_native, (sbyte*)pvalue);
 					}
 				}
 			}
@@ -361,7 +381,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDProductGetPublishUnit(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDProductGetPublishUnit(m_native));
 				}
 			}
 
@@ -377,8 +397,8 @@ namespace RalteTec.GeoObjects.Metadata
 					using (UnmanagedString pvalue2 = new UnmanagedString())
 					{
 						pvalue = pvalue2;
-						pvalue.op_Assign(NativeMethods.ManagedString2UnmanagedStringA(value));
-						NativeMethods.MDProductSetPublishUnit(m_native, (sbyte*)pvalue);
+						pvalue.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+						Module1.MDProductSetPublishUnit(m_native, (sbyte*)pvalue);
 					}
 				}
 			}
@@ -394,7 +414,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						return null;
 					}
-					return NativeMethods.UnManagedString2ManagedStringA(NativeMethods.MDProductGetOwnerUnit(m_native));
+					return Module1.UnManagedString2ManagedStringA(Module1.MDProductGetOwnerUnit(m_native));
 				}
 			}
 
@@ -410,8 +430,8 @@ namespace RalteTec.GeoObjects.Metadata
 					using (UnmanagedString pvalue2 = new UnmanagedString())
 					{
 						pvalue = pvalue2;
-						pvalue.op_Assign(NativeMethods.ManagedString2UnmanagedStringA(value));
-						NativeMethods.MDProductSetOwnerUnit(m_native, (sbyte*)pvalue);
+						pvalue.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+						Module1.MDProductSetOwnerUnit(m_native, (sbyte*)pvalue);
 					}
 				}
 			}

@@ -13,6 +13,15 @@ namespace RalteTec.GeoObjects.Metadata
         /// </summary>
         private readonly CatalogDescHandle m_native;
 
+        /// <summary>
+        /// Creates an empty native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe MDRCatalogDesc()
+        {
+            m_native = new CatalogDescHandle();
+            m_native.op_Assign((CMDRCatalogDesc*)Module1.@new((uint)sizeof(CMDRCatalogDesc)));
+        }
+
         #region 属性
 
         /// <summary>
@@ -45,7 +54,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 // The engine copies this description into the new object's native description.
                 // Both objects then own separate native data.
-                RalteTecCore.CopyMDRCatDesc((CMDRCatalogDesc*)desc.Handle.ToPointer(), m_native);
+                Module1.CopyMDRCatDesc((CMDRCatalogDesc*)desc.Handle.ToPointer(), m_native);
             }
 
             return desc;
@@ -61,7 +70,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 // -1 means there is no native object. An empty catalog reads as 0.
                 if (null != (CMDRCatalogDesc*)m_native)
-                    return RalteTecCore.GetRDatasetCount(m_native);
+                    return Module1.GetRDatasetCount(m_native);
                 else
                     return -1;
             }
@@ -69,7 +78,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 // Writes are dropped silently when there is no native object.
                 if (null != (CMDRCatalogDesc*)m_native)
-                    RalteTecCore.PutRDatasetCount(m_native,value);
+                    Module1.PutRDatasetCount(m_native,value);
             }
         }
         #endregion

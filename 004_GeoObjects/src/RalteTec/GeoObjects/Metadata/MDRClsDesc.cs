@@ -6,7 +6,7 @@ namespace RalteTec.GeoObjects.Metadata
     /// <summary>
     /// 关系表定义
     /// </summary>
-    public unsafe class MDRClsDesc:IEntityDesc, IDisposable
+    public unsafe partial class MDRClsDesc:IEntityDesc, IDisposable
     {
         /// <summary>
         /// The getters and setters check this holder's pointer for null first and then use it. A
@@ -14,6 +14,15 @@ namespace RalteTec.GeoObjects.Metadata
         /// nothing on write.
         /// </summary>
         private readonly NativeRClsDesc m_native;
+
+        /// <summary>
+        /// Creates an empty native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe MDRClsDesc()
+        {
+            m_native = new NativeRClsDesc();
+            m_native.Assign((CMDRClsDesc*)Module1.@new((uint)sizeof(CMDRClsDesc)));
+        }
 
         #region 属性
 
@@ -47,7 +56,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 // The native copy fills the new object's description from this one. The clone
                 // therefore owns its own native object, and the two can be disposed separately.
-                RalteTecCore.CopyMDRClsDesc((CMDRClsDesc*)desc.Handle.ToPointer(), m_native);
+                Module1.CopyMDRClsDesc((CMDRClsDesc*)desc.Handle.ToPointer(), m_native);
             }
 
             return desc;
@@ -63,7 +72,7 @@ namespace RalteTec.GeoObjects.Metadata
                 // With no native object the getter returns null rather than calling into the
                 // engine.
                 if (null != (CMDRClsDesc*)m_native)              
-                    return RalteTecUtil.UnManagedString2ManagedStringA(RalteTecCore.GetRelType(m_native));
+                    return Module1.UnManagedString2ManagedStringA(Module1.GetRelType(m_native));
                 else
                     return null;
             }
@@ -75,8 +84,8 @@ namespace RalteTec.GeoObjects.Metadata
                     // The using block frees it after the native call returns.
                     using (UnmanagedString bstrType = new UnmanagedString((sbyte*)null))
                     {
-                        bstrType.op_Assign(RalteTecUtil.ManagedString2UnmanagedStringA(value));
-                        RalteTecCore.PutRelType(m_native,(sbyte*)bstrType);
+                        bstrType.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+                        Module1.PutRelType(m_native,(sbyte*)bstrType);
                     }
                 }
             }
@@ -90,7 +99,7 @@ namespace RalteTec.GeoObjects.Metadata
             get
             {
                 if (null != (CMDRClsDesc*)m_native)
-                    return RalteTecUtil.UnManagedString2ManagedStringA(RalteTecCore.GetMappingType(m_native));
+                    return Module1.UnManagedString2ManagedStringA(Module1.GetMappingType(m_native));
                 else
                     return null;
             }
@@ -100,8 +109,8 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     using (UnmanagedString bstrType = new UnmanagedString((sbyte*)null))
                     {
-                        bstrType.op_Assign(RalteTecUtil.ManagedString2UnmanagedStringA(value));
-                        RalteTecCore.PutMappingType(m_native,(sbyte*)bstrType);
+                        bstrType.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
+                        Module1.PutMappingType(m_native,(sbyte*)bstrType);
                     }
                 }
             }
@@ -121,7 +130,7 @@ namespace RalteTec.GeoObjects.Metadata
                     {
                         // Each read wraps the pointer the engine returns in a new MDRelObj. Two
                         // reads give two separate managed objects.
-                        obj = new MDRelObj(new IntPtr(RalteTecCore.GetMDROriCls(m_native)));
+                        obj = new MDRelObj(new IntPtr(Module1.GetMDROriCls(m_native)));
                     }
                     return obj;
                 }
@@ -136,7 +145,7 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     unsafe
                     {
-                        RalteTecCore.PutMDROriCls(m_native, value==null ? null : (CMDRelObj*)value.Handle.ToPointer());
+                        Module1.PutMDROriCls(m_native, value==null ? null : (CMDRelObj*)value.Handle.ToPointer());
                     }                    
                 }
             }
@@ -154,7 +163,7 @@ namespace RalteTec.GeoObjects.Metadata
                     MDRelObj obj = null;
                     unsafe
                     {
-                        obj = new MDRelObj(new IntPtr(RalteTecCore.GetMDRDestCls(m_native)));
+                        obj = new MDRelObj(new IntPtr(Module1.GetMDRDestCls(m_native)));
                     }
                     return obj;
                 }
@@ -168,7 +177,7 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     unsafe
                     {
-                        RalteTecCore.PutMDRDestCls(m_native, value==null ? null : (CMDRelObj*)value.Handle.ToPointer());
+                        Module1.PutMDRDestCls(m_native, value==null ? null : (CMDRelObj*)value.Handle.ToPointer());
                     }
                 }
             }

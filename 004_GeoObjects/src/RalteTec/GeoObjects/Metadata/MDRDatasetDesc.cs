@@ -13,6 +13,15 @@ namespace RalteTec.GeoObjects.Metadata
         /// </summary>
         private readonly DatasetDescHandle m_native;
 
+        /// <summary>
+        /// Creates an empty native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe MDRDatasetDesc()
+        {
+            m_native = new DatasetDescHandle();
+            m_native.op_Assign((CMDRDatasetDesc*)Module1.@new((uint)sizeof(CMDRDatasetDesc)));
+        }
+
         #region 属性
 
         /// <summary>
@@ -45,7 +54,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 // The clone gets its own native description, copied field by field by the engine.
                 // Changes to the copy do not reach this object.
-                RalteTecCore.CopyMDRDatasetDesc((CMDRDatasetDesc*)desc.Handle.ToPointer(), m_native);
+                Module1.CopyMDRDatasetDesc((CMDRDatasetDesc*)desc.Handle.ToPointer(), m_native);
             }
 
             return desc;
@@ -60,7 +69,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 // String fields read as null when there is no native object.
                 if (null != (CMDRDatasetDesc*)m_native)              
-                    return RalteTecUtil.UnManagedString2ManagedStringA(RalteTecCore.GetDataType(m_native));
+                    return Module1.UnManagedString2ManagedStringA(Module1.GetDataType(m_native));
                 else
                     return null;
             }
@@ -70,9 +79,9 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     // Unlike MDRClsDesc, the converted string is passed straight to the
                     // UnmanagedString constructor. It is freed when the using block ends.
-                    using (UnmanagedString bstrType = new UnmanagedString(RalteTecUtil.ManagedString2UnmanagedStringA(value)))
+                    using (UnmanagedString bstrType = new UnmanagedString(Module1.ManagedString2UnmanagedStringA(value)))
                     {
-                        RalteTecCore.PutDataType(m_native,(sbyte*)bstrType);
+                        Module1.PutDataType(m_native,(sbyte*)bstrType);
                     }
                 }
             }
@@ -87,14 +96,14 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 // -1 stands for no native object. It is outside the range of any real count.
                 if (null != (CMDRDatasetDesc*)m_native)
-                    return RalteTecCore.GetBandCount(m_native);
+                    return Module1.GetBandCount(m_native);
                 else
                     return -1;
             }
             set
             {
                 if (null != (CMDRDatasetDesc*)m_native)
-                    RalteTecCore.PutBandCount(m_native,value);
+                    Module1.PutBandCount(m_native,value);
             }
         }
        
@@ -107,14 +116,14 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 // -1 means there is no native object, not a real row count.
                 if (null != (CMDRDatasetDesc*)m_native)
-                    return RalteTecCore.GetRowCount(m_native);
+                    return Module1.GetRowCount(m_native);
                 else
                     return -1;
             }
             set
             {
                 if (null != (CMDRDatasetDesc*)m_native)
-                    RalteTecCore.PutRowCount(m_native,value);
+                    Module1.PutRowCount(m_native,value);
             }
         }
       
@@ -127,14 +136,14 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 // -1 means there is no native object, not a real column count.
                 if (null != (CMDRDatasetDesc*)m_native)
-                    return RalteTecCore.GetColumnCount(m_native);
+                    return Module1.GetColumnCount(m_native);
                 else
                     return -1;
             }
             set
             {
                 if (null != (CMDRDatasetDesc*)m_native)
-                    RalteTecCore.PutColumnCount(m_native,value);
+                    Module1.PutColumnCount(m_native,value);
             }
         }
        
@@ -148,14 +157,14 @@ namespace RalteTec.GeoObjects.Metadata
                 // -1 means there is no native object. A real pyramid count of zero is returned as
                 // 0.
                 if (null != (CMDRDatasetDesc*)m_native)
-                    return RalteTecCore.GetPyramidCount(m_native);
+                    return Module1.GetPyramidCount(m_native);
                 else
                     return -1;
             }
             set
             {
                 if (null != (CMDRDatasetDesc*)m_native)
-                    RalteTecCore.PutPyramidCount(m_native,value);
+                    Module1.PutPyramidCount(m_native,value);
             }
         }
         
@@ -167,7 +176,7 @@ namespace RalteTec.GeoObjects.Metadata
             get
             {
                 if (null != (CMDRDatasetDesc*)m_native)
-                    return RalteTecUtil.UnManagedString2ManagedStringA(RalteTecCore.GetCellType(m_native));
+                    return Module1.UnManagedString2ManagedStringA(Module1.GetCellType(m_native));
                 else
                     return null;
             }
@@ -175,9 +184,9 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 if (null != (CMDRDatasetDesc*)m_native)
                 {
-                    using (UnmanagedString bstrType = new UnmanagedString(RalteTecUtil.ManagedString2UnmanagedStringA(value)))
+                    using (UnmanagedString bstrType = new UnmanagedString(Module1.ManagedString2UnmanagedStringA(value)))
                     {
-                        RalteTecCore.PutCellType(m_native,(sbyte*)bstrType);
+                        Module1.PutCellType(m_native,(sbyte*)bstrType);
                     }
                 }
             }
@@ -193,7 +202,7 @@ namespace RalteTec.GeoObjects.Metadata
                 // -1.0 is the value used when there is no native object. Compare against it, not
                 // against zero.
                 if (null != (CMDRDatasetDesc*)m_native)
-                    return RalteTecCore.GetXResolution(m_native);
+                    return Module1.GetXResolution(m_native);
                 else
                     return -1;
             }
@@ -202,7 +211,7 @@ namespace RalteTec.GeoObjects.Metadata
                 // The value is passed on unchecked, and zero or negative resolutions reach the
                 // engine as they are.
                 if (null != (CMDRDatasetDesc*)m_native)
-                    RalteTecCore.PutXResolution(m_native,value);
+                    Module1.PutXResolution(m_native,value);
             }
         }
        
@@ -214,14 +223,14 @@ namespace RalteTec.GeoObjects.Metadata
             get
             {
                 if (null != (CMDRDatasetDesc*)m_native)
-                    return RalteTecCore.GetYResolution(m_native);
+                    return Module1.GetYResolution(m_native);
                 else
                     return -1;
             }
             set
             {
                 if (null != (CMDRDatasetDesc*)m_native)
-                    RalteTecCore.PutYResolution(m_native,value);
+                    Module1.PutYResolution(m_native,value);
             }
         }
 
@@ -234,7 +243,7 @@ namespace RalteTec.GeoObjects.Metadata
             get
             {
                 if (null != (CMDRDatasetDesc*)m_native)
-                    return RalteTecUtil.UnManagedString2ManagedStringA(RalteTecCore.GetCompressType(m_native));
+                    return Module1.UnManagedString2ManagedStringA(Module1.GetCompressType(m_native));
                 else
                     return null;
             }
@@ -242,9 +251,9 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 if (null != (CMDRDatasetDesc*)m_native)
                 {
-                    using (UnmanagedString bstrType = new UnmanagedString(RalteTecUtil.ManagedString2UnmanagedStringA(value)))
+                    using (UnmanagedString bstrType = new UnmanagedString(Module1.ManagedString2UnmanagedStringA(value)))
                     {
-                        RalteTecCore.PutCompressType(m_native,(sbyte*)bstrType);
+                        Module1.PutCompressType(m_native,(sbyte*)bstrType);
                     }
                 }
             }

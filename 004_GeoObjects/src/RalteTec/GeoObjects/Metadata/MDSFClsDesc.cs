@@ -7,6 +7,26 @@ namespace RalteTec.GeoObjects.Metadata
     /// </summary>
     private readonly SFClsDescHandle m_native;
 
+    /// <summary>
+    /// Creates an empty native record that this object owns and frees on dispose.
+    /// </summary>
+    public unsafe MDSFClsDesc()
+    {
+      m_native = new SFClsDescHandle();
+      m_native.op_Assign((CMDSFClsDesc*)Module1.@new((uint)sizeof(CMDSFClsDesc)));
+    }
+
+    /// <summary>
+    /// Wraps a native record owned elsewhere (by the record that holds it); disposing this
+    /// object leaves that record alone.
+    /// </summary>
+    public unsafe MDSFClsDesc(System.IntPtr handle)
+    {
+      m_native = new SFClsDescHandle();
+      m_native.op_Assign((CMDSFClsDesc*)handle.ToPointer());
+      m_native.SetFreeFlag(false);
+    }
+
     public unsafe System.IntPtr Handle
     {
       get
@@ -46,7 +66,7 @@ namespace RalteTec.GeoObjects.Metadata
         UnmanagedString uSbyte = (UnmanagedString)null;
         if ((CMDSFClsDesc*)this.m_native != null)
         {
-          UnmanagedString uSbyte2 = new UnmanagedString(0);
+          UnmanagedString uSbyte2 = new UnmanagedString((sbyte*)null);
           bool flag = false;
           try
           {

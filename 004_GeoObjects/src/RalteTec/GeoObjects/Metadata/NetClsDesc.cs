@@ -21,6 +21,15 @@ namespace RalteTec.GeoObjects.Metadata
         private readonly NativeNetClsDesc m_native;
 
         /// <summary>
+        /// Creates an empty native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe MDNetClsDesc()
+        {
+            m_native = new NativeNetClsDesc();
+            m_native.Assign((CMDNetClsDesc*)Module1.@new((uint)sizeof(CMDNetClsDesc)));
+        }
+
+        /// <summary>
         /// 获取网络对象元数据
         /// </summary>
         public unsafe IntPtr Handle
@@ -44,7 +53,7 @@ namespace RalteTec.GeoObjects.Metadata
             netClsDesc = new MDNetClsDesc();
 
             CMDNetClsDesc* pNetClsDesc = (CMDNetClsDesc*)netClsDesc.Handle.ToPointer();
-            NetMDataMethod.NET_CLS_DESC_Copy(pNetClsDesc, m_native);
+            Module1.NET_CLS_DESC_Copy(pNetClsDesc, m_native);
 
             MDNetClsDesc pNetClsDescTmp = netClsDesc;
             return pNetClsDescTmp;
@@ -60,7 +69,7 @@ namespace RalteTec.GeoObjects.Metadata
                 int num;
                 if (null != (CMDNetClsDesc*)m_native)
                 {
-                    num = NetMDataMethod.NET_CLS_DESC_GetLayerCount(m_native);
+                    num = Module1.NET_CLS_DESC_GetLayerCount(m_native);
                 }
                 else
                 {
@@ -84,7 +93,7 @@ namespace RalteTec.GeoObjects.Metadata
             if (null != (CMDNetClsDesc*)m_native)
             {
                 IntPtr handle;
-                CMDNetLayer* pNetTmp = NetMDataMethod.NET_CLS_DESC_GetLayer(m_native, index);
+                CMDNetLayer* pNetTmp = Module1.NET_CLS_DESC_GetLayer(m_native, index);
                 handle = new IntPtr(pNetTmp);
                 MDNetLayer pTmpLyr = new MDNetLayer(handle);
                 result = pTmpLyr;
@@ -121,7 +130,7 @@ namespace RalteTec.GeoObjects.Metadata
                 int num;
                 // Any native result above zero counts as success; zero and negative values become
                 // false.
-                if (NetMDataMethod.NET_CLS_DESC_AddLayer(m_native, pNetLayer) > 0)
+                if (Module1.NET_CLS_DESC_AddLayer(m_native, pNetLayer) > 0)
                 {
                     num = 1;
                 }
@@ -162,7 +171,7 @@ namespace RalteTec.GeoObjects.Metadata
                     pNetLayer = (CMDNetLayer*)handle.ToPointer();
                 }
                 int num;
-                if (NetMDataMethod.NET_CLS_DESC_SetLayer(m_native, index, pNetLayer) > 0)
+                if (Module1.NET_CLS_DESC_SetLayer(m_native, index, pNetLayer) > 0)
                 {
                     num = 1;
                 }
@@ -191,7 +200,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 int num;
                 // The index goes straight to native code; any result above zero counts as success.
-                if (NetMDataMethod.NET_CLS_DESC_DelLayer(m_native, index) > 0)
+                if (Module1.NET_CLS_DESC_DelLayer(m_native, index) > 0)
                 {
                     num = 1;
                 }
@@ -279,7 +288,7 @@ internal unsafe class NativeNetClsDesc : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            NetMDataMethod.NET_CLS_DESC_Delete(_ptr);
+            Module1.NET_CLS_DESC_Delete(_ptr);
             _ptr = null;
         }
     }
@@ -324,7 +333,7 @@ internal unsafe class NativeNetClsDesc : IDisposable
             {
                 if (_ptr != null)
                 {
-                    NetMDataMethod.NET_CLS_DESC_Delete(_ptr);
+                    Module1.NET_CLS_DESC_Delete(_ptr);
                 }
                 _ptr = ptr;
             }

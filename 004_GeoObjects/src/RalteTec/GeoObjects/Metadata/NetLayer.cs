@@ -21,6 +21,26 @@ namespace RalteTec.GeoObjects.Metadata
         private readonly NativeNetLayer m_native;
 
         /// <summary>
+        /// Creates an empty native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe MDNetLayer()
+        {
+            m_native = new NativeNetLayer();
+            m_native.Assign((CMDNetLayer*)Module1.@new((uint)sizeof(CMDNetLayer)));
+        }
+
+        /// <summary>
+        /// Wraps a native record owned elsewhere (by the record that holds it); disposing this
+        /// object leaves that record alone.
+        /// </summary>
+        public unsafe MDNetLayer(System.IntPtr handle)
+        {
+            m_native = new NativeNetLayer();
+            m_native.Assign((CMDNetLayer*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
         /// 获取本地对象
         /// </summary>
         public unsafe IntPtr Handle
@@ -44,7 +64,7 @@ namespace RalteTec.GeoObjects.Metadata
             netLyr = new MDNetLayer();
 
             CMDNetLayer* pNetLyr = (CMDNetLayer*)netLyr.Handle.ToPointer();
-            NetMDataMethod.MD_NET_LYR_DESC_Copy(pNetLyr, m_native);
+            Module1.MD_NET_LYR_DESC_Copy(pNetLyr, m_native);
 
             MDNetLayer pNetLyrTmp = netLyr;
             return pNetLyrTmp;
@@ -60,7 +80,7 @@ namespace RalteTec.GeoObjects.Metadata
                 string strResult;
                 if (null != (CMDNetLayer*)m_native)
                 {
-                    strResult = NetMDataMethod.UnManagedString2ManagedStringA(NetMDataMethod.MD_NET_LYR_DESC_GetNetPolicy(m_native));
+                    strResult = Module1.UnManagedString2ManagedStringA(Module1.MD_NET_LYR_DESC_GetNetPolicy(m_native));
                 }
                 else
                 {
@@ -75,13 +95,13 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     // Here the value is converted before the try block, unlike the annotation type
                     // setter, so a failed conversion leaves nothing to dispose.
-                    UnmanagedString tmpStr = new UnmanagedString(NetMDataMethod.ManagedString2UnmanagedStringA(value));
+                    UnmanagedString tmpStr = new UnmanagedString(Module1.ManagedString2UnmanagedStringA(value));
                     bool succeeded = false;
 
                     try
                     {
                         str = tmpStr;
-                        NetMDataMethod.MD_NET_LYR_DESC_SetNetPolicy(m_native, (sbyte*)str);
+                        Module1.MD_NET_LYR_DESC_SetNetPolicy(m_native, (sbyte*)str);
                         succeeded = true;
                     }
                     finally
@@ -106,7 +126,7 @@ namespace RalteTec.GeoObjects.Metadata
                 string strResult;
                 if (null != (CMDNetLayer*)m_native)
                 {
-                    strResult = NetMDataMethod.UnManagedString2ManagedStringA(NetMDataMethod.MD_NET_LYR_DESC_GetLayerName(m_native));
+                    strResult = Module1.UnManagedString2ManagedStringA(Module1.MD_NET_LYR_DESC_GetLayerName(m_native));
                 }
                 else
                 {
@@ -121,13 +141,13 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     // This follows the same conversion and release order as the policy setter
                     // above.
-                    UnmanagedString tmpStr = new UnmanagedString(NetMDataMethod.ManagedString2UnmanagedStringA(value));
+                    UnmanagedString tmpStr = new UnmanagedString(Module1.ManagedString2UnmanagedStringA(value));
                     bool succeeded = false;
 
                     try
                     {
                         str = tmpStr;
-                        NetMDataMethod.MD_NET_LYR_DESC_SetLayerName(m_native, (sbyte*)str);
+                        Module1.MD_NET_LYR_DESC_SetLayerName(m_native, (sbyte*)str);
                         succeeded = true;
                     }
                     finally
@@ -150,7 +170,7 @@ namespace RalteTec.GeoObjects.Metadata
                 long nCount;
                 if (null != (CMDNetLayer*)m_native)
                 {
-                    nCount = NetMDataMethod.MD_NET_LYR_DESC_GetSFClsCount(m_native);
+                    nCount = Module1.MD_NET_LYR_DESC_GetSFClsCount(m_native);
                 }
                 else
                 {
@@ -181,7 +201,7 @@ namespace RalteTec.GeoObjects.Metadata
                 ptr = null;
                 // The index is passed through without a range check; the valid range is zero to
                 // the class count minus one.
-                ptr = NetMDataMethod.MD_NET_LYR_DESC_GetSFClsDesc(m_native, index);
+                ptr = Module1.MD_NET_LYR_DESC_GetSFClsDesc(m_native, index);
                 IntPtr handle;
                 handle = new IntPtr(ptr);
                 pMDSFClsDesc = new MDSFClsDesc(handle);
@@ -215,7 +235,7 @@ namespace RalteTec.GeoObjects.Metadata
                 int num;
                 // Any native result above zero counts as success; zero and negative values become
                 // false.
-                if (NetMDataMethod.MD_NET_LYR_DESC_AddSFClsDesc(m_native, pMDSFClsDesc) > 0)
+                if (Module1.MD_NET_LYR_DESC_AddSFClsDesc(m_native, pMDSFClsDesc) > 0)
                 {
                     num = 1;
                 }
@@ -257,7 +277,7 @@ namespace RalteTec.GeoObjects.Metadata
                 }
                 int num;
                 // Any native result above zero counts as success.
-                if (NetMDataMethod.MD_NET_LYR_DESC_SetSFClsDesc(m_native, index, pMDSFClsDesc) > 0)
+                if (Module1.MD_NET_LYR_DESC_SetSFClsDesc(m_native, index, pMDSFClsDesc) > 0)
                 {
                     num = 1;
                 }
@@ -286,7 +306,7 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 int num;
                 // The index goes straight to native code; any result above zero counts as success.
-                if (NetMDataMethod.MD_NET_LYR_DESC_DelSFClsDesc(m_native, index) > 0)
+                if (Module1.MD_NET_LYR_DESC_DelSFClsDesc(m_native, index) > 0)
                 {
                     num = 1;
                 }
@@ -365,7 +385,7 @@ internal unsafe class NativeNetLayer : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            NetMDataMethod.MD_NET_LYR_DESC_Delete(_ptr);
+            Module1.MD_NET_LYR_DESC_Delete(_ptr);
             _ptr = null;
         }
     }
@@ -410,7 +430,7 @@ internal unsafe class NativeNetLayer : IDisposable
             {
                 if (_ptr != null)
                 {
-                    NetMDataMethod.MD_NET_LYR_DESC_Delete(_ptr);
+                    Module1.MD_NET_LYR_DESC_Delete(_ptr);
                 }
                 _ptr = ptr;
             }

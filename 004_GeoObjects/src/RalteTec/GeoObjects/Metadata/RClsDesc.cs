@@ -10,42 +10,6 @@ namespace RalteTec.GeoObjects.Metadata
     public partial class MDRClsDesc : IEntityDesc, IDisposable
     {
         /// <summary>
-        /// Every member below checks this wrapper's pointer for null first, so the count reads -1
-        /// and writes are skipped while no record is attached.
-        /// </summary>
-        private readonly NativeRClsDesc m_native;
-
-        /// <summary>
-        /// 取得区内容元数据描述的句柄指针
-        /// </summary>
-        public unsafe IntPtr Handle
-        {
-            get
-            {
-                IntPtr handle;
-                handle = new IntPtr((void*)(CMDRClsDesc*)m_native);
-                return handle;
-            }
-        }
-
-        /// <summary>
-        /// Returns a new object whose native record receives a copy of this one, so the new object
-        /// must already hold a record for the copy to land.
-        /// </summary>
-        public unsafe MDRClsDesc Clone()
-        {
-            MDRClsDesc desc = null;
-
-            desc = new MDRClsDesc();
-
-            CMDRClsDesc* pDes = (CMDRClsDesc*)desc.Handle.ToPointer();
-            NetMDataMethod.R_CLS_DESC_Copy(pDes, m_native);
-
-            MDRClsDesc pDesTmp = desc;
-            return pDesTmp;
-        }
-
-        /// <summary>
         /// 取得区内容类对象个数
         /// </summary>
         /// <returns>区内容类对象个数</returns>
@@ -56,7 +20,7 @@ namespace RalteTec.GeoObjects.Metadata
                 long nCount;
                 if (null != (CMDRClsDesc*)m_native)
                 {
-                    nCount = NetMDataMethod.R_CLS_DESC_GetCount(m_native);
+                    nCount = Module1.R_CLS_DESC_GetCount(m_native);
                 }
                 else
                 {
@@ -69,54 +33,13 @@ namespace RalteTec.GeoObjects.Metadata
             {
                 if (null != (CMDRClsDesc*)m_native)
                 {
-                    NetMDataMethod.R_CLS_DESC_SetCount(m_native, value);
+                    Module1.R_CLS_DESC_SetCount(m_native, value);
                 }
-            }
-        }
-
-
-        /// <summary>
-        /// The setter is empty, so assigning a type changes nothing.
-        /// </summary>
-        public virtual MDEntityType Type
-        {
-            set
-            {
             }
         }
 
         public void ReleaseManagedRClsDesc()
         {
-        }
-        /// <summary>
-        /// 释放描述区内容元数据类信息的资源
-        /// </summary>
-        /// <param name="b">如果与<see cref="MDRClsDesc">MDRClsDesc</see>托管代码一起调用，则清理托管和非托管资源为<value>true</value>；
-        /// 如果从终结器里被调用，则只释放非托管资源为<value>false</value>。</param>
-        protected virtual void Dispose(bool b)
-        {
-            // Only the disposing path releases the native record; a call with false frees nothing.
-            if (b)
-            {
-                try
-                {
-                    ReleaseManagedRClsDesc();
-                }
-                finally
-                {
-                    m_native.Dispose();
-                }
-            }
-        }
-
-        /// <summary>
-        /// 释放描述区内容元数据类信息的所有资源。
-        /// </summary>
-        /// <seealso cref="IDisposable">IDisposable</seealso>
-        public void Dispose()
-        {
-            this.Dispose(true);
-            GC.SuppressFinalize(this);
         }
     }
 
@@ -141,7 +64,7 @@ internal unsafe class NativeRClsDesc : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            NetMDataMethod.R_CLS_DESC_Delete(_ptr);
+            Module1.R_CLS_DESC_Delete(_ptr);
             _ptr = null;
         }
     }
@@ -186,7 +109,7 @@ internal unsafe class NativeRClsDesc : IDisposable
             {
                 if (_ptr != null)
                 {
-                    NetMDataMethod.R_CLS_DESC_Delete(_ptr);
+                    Module1.R_CLS_DESC_Delete(_ptr);
                 }
                 _ptr = ptr;
             }

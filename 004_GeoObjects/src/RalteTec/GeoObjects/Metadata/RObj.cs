@@ -15,6 +15,26 @@ namespace RalteTec.GeoObjects.Metadata
         private readonly NativeRelObj m_native;
 
         /// <summary>
+        /// Creates an empty native record that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe MDRelObj()
+        {
+            m_native = new NativeRelObj();
+            m_native.Assign((CMDRelObj*)Module1.@new((uint)sizeof(CMDRelObj)));
+        }
+
+        /// <summary>
+        /// Wraps a native record owned elsewhere (by the record that holds it); disposing this
+        /// object leaves that record alone.
+        /// </summary>
+        public unsafe MDRelObj(System.IntPtr handle)
+        {
+            m_native = new NativeRelObj();
+            m_native.Assign((CMDRelObj*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
         /// 获取对象句柄
         /// </summary>
         public unsafe IntPtr Handle
@@ -38,7 +58,7 @@ namespace RalteTec.GeoObjects.Metadata
             rObj = new MDRelObj();
 
             CMDRelObj* pDes = (CMDRelObj*)rObj.Handle.ToPointer();          
-            NetMDataMethod.R_REL_OBJ_DESC_Copy(pDes, m_native);
+            Module1.R_REL_OBJ_DESC_Copy(pDes, m_native);
            
             MDRelObj pDesTmp = rObj;
             return pDesTmp;
@@ -57,7 +77,7 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     // The class name, parent key and child key are each converted to a managed
                     // string on every read, so the results do not point into native memory.
-                    strResult = NetMDataMethod.UnManagedString2ManagedStringA(NetMDataMethod.R_REL_OBJ_DESC_GetClsName(m_native));
+                    strResult = Module1.UnManagedString2ManagedStringA(Module1.R_REL_OBJ_DESC_GetClsName(m_native));
                 }
                 else
                 {
@@ -72,13 +92,13 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     // The value is converted before the try block, so a failed conversion leaves
                     // nothing to dispose.
-                    UnmanagedString tmpStr = new UnmanagedString(NetMDataMethod.ManagedString2UnmanagedStringA(value));
+                    UnmanagedString tmpStr = new UnmanagedString(Module1.ManagedString2UnmanagedStringA(value));
                     bool succeeded = false;
 
                     try
                     {
                         str = tmpStr;
-                        NetMDataMethod.R_REL_OBJ_DESC_SetClsName(m_native, (sbyte*)str);
+                        Module1.R_REL_OBJ_DESC_SetClsName(m_native, (sbyte*)str);
                         succeeded = true;
                     }
                     finally
@@ -104,7 +124,7 @@ namespace RalteTec.GeoObjects.Metadata
                 string strResult;
                 if (null != (CMDRelObj*)m_native)
                 {
-                    strResult = NetMDataMethod.UnManagedString2ManagedStringA(NetMDataMethod.R_REL_OBJ_DESC_GetPKey(m_native));
+                    strResult = Module1.UnManagedString2ManagedStringA(Module1.R_REL_OBJ_DESC_GetPKey(m_native));
                 }
                 else
                 {
@@ -119,13 +139,13 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     // The parent key setter follows the same conversion and release order as the
                     // class name setter.
-                    UnmanagedString tmpStr = new UnmanagedString(NetMDataMethod.ManagedString2UnmanagedStringA(value));
+                    UnmanagedString tmpStr = new UnmanagedString(Module1.ManagedString2UnmanagedStringA(value));
                     bool succeeded = false;
 
                     try
                     {
                         str = tmpStr;
-                        NetMDataMethod.R_REL_OBJ_DESC_SetPKey(m_native, (sbyte*)str);
+                        Module1.R_REL_OBJ_DESC_SetPKey(m_native, (sbyte*)str);
                         succeeded = true;
                     }
                     finally
@@ -149,7 +169,7 @@ namespace RalteTec.GeoObjects.Metadata
                 string strResult;
                 if (null != (CMDRelObj*)m_native)
                 {
-                    strResult = NetMDataMethod.UnManagedString2ManagedStringA(NetMDataMethod.R_REL_OBJ_DESC_GetFKey(m_native));
+                    strResult = Module1.UnManagedString2ManagedStringA(Module1.R_REL_OBJ_DESC_GetFKey(m_native));
                 }
                 else
                 {
@@ -164,13 +184,13 @@ namespace RalteTec.GeoObjects.Metadata
                 {
                     // The child key setter follows the same order as well, so all three string
                     // setters release their temporaries the same way.
-                    UnmanagedString tmpStr = new UnmanagedString(NetMDataMethod.ManagedString2UnmanagedStringA(value));
+                    UnmanagedString tmpStr = new UnmanagedString(Module1.ManagedString2UnmanagedStringA(value));
                     bool succeeded = false;
 
                     try
                     {
                         str = tmpStr;
-                        NetMDataMethod.R_REL_OBJ_DESC_SetFKey(m_native, (sbyte*)str);
+                        Module1.R_REL_OBJ_DESC_SetFKey(m_native, (sbyte*)str);
                         succeeded = true;
                     }
                     finally
@@ -247,7 +267,7 @@ internal unsafe class NativeRelObj : IDisposable
     {
         if (_bFree && _ptr != null)
         {
-            NetMDataMethod.R_REL_OBJ_DESC_Delete(_ptr);
+            Module1.R_REL_OBJ_DESC_Delete(_ptr);
             _ptr = null;
         }
     }
@@ -292,7 +312,7 @@ internal unsafe class NativeRelObj : IDisposable
             {
                 if (_ptr != null)
                 {
-                    NetMDataMethod.R_REL_OBJ_DESC_Delete(_ptr);
+                    Module1.R_REL_OBJ_DESC_Delete(_ptr);
                 }
                 _ptr = ptr;
             }

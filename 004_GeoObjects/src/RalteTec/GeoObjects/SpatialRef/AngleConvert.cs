@@ -7,37 +7,37 @@ namespace RalteTec.GeoObjects.SpatialRef
     {
         public static double DMSToS(double dms)
         {
-            double dangle = Geoprj._DMSToS(dms);
+            double dangle = Module1._DMSToS(dms);
             return dangle;
         }
 
         public static double SToDMS(double s)
         {
-            double dangle = Geoprj._SToDMS(s);
+            double dangle = Module1._SToDMS(s);
             return dangle;
         }
 
         public static double DMSToD(double dms)
         {
-            double dangle = Geoprj._DMSToD(dms);
+            double dangle = Module1._DMSToD(dms);
             return dangle;
         }
 
         public static double DToDMS(double d)
         {
-            double dangle = Geoprj._DToDMS(d);
+            double dangle = Module1._DToDMS(d);
             return dangle;
         }
 
         public static double DToHuD(double d)
         {
-            double dangle = Geoprj._DToHuD(d);
+            double dangle = Module1._DToHuD(d);
             return dangle;
         }
 
         public static double HuDToD(double angle)
         {
-            double dangle = Geoprj._HuDToD(angle);
+            double dangle = Module1._HuDToD(angle);
             return dangle;
            
         }

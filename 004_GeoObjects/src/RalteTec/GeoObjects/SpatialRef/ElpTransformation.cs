@@ -12,7 +12,7 @@ namespace RalteTec.GeoObjects.SpatialRef
         {
             get
             {
-                int count = Geoprj._GetElpCount();
+                int count = Module1._GetElpCount();
                 return count;
             }
         }
@@ -29,13 +29,13 @@ namespace RalteTec.GeoObjects.SpatialRef
                 fixed (GElpParam* nativegparam = &gparam)
                 {
                     sbyte* nativename = nativegparam->sEllpName;
-                    sbyte* strname = MarshaledPtr.ManagedString2UnmanagedStringA(param.Name);
+                    sbyte* strname = Module1.ManagedString2UnmanagedStringA(param.Name);
                     // When the name cannot be converted (for example, when it is null), the native
                     // name field is left unchanged.
                     if (strname != null)
                     {
-                        Geoprj.strncpy(nativename, strname, 40);
-                        MarshaledPtr.FreeUnmanagedBuffer(strname);
+                        Module1.strncpy(nativename, strname, 40);
+                        Module1.FreeUnmanagedBuffer(strname);
                     }
                     nativegparam->dA = param.A;
                     nativegparam->dB = param.B;
@@ -56,7 +56,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 fixed (GElpParam* nativegparam = &gparam)
                 {
                     sbyte* nativename = nativegparam->sEllpName;
-                    param.Name = MarshaledPtr.UnManagedString2ManagedStringA(nativename);
+                    param.Name = Module1.UnManagedString2ManagedStringA(nativename);
                     param.A = nativegparam->dA;
                     param.B = nativegparam->dB;
                     param.AF = nativegparam->dAf;
@@ -88,19 +88,19 @@ namespace RalteTec.GeoObjects.SpatialRef
         {
             unsafe
             {
-                sbyte* naitveName = MarshaledPtr.ManagedString2UnmanagedStringA(name);
+                sbyte* naitveName = Module1.ManagedString2UnmanagedStringA(name);
                 if (naitveName == null)
                     return null;
                 // The returned pointer belongs to the native table and is never freed here.
-                GElpParam* pElpParam = Geoprj._GetElpParam0(naitveName);
+                GElpParam* pElpParam = Module1._GetElpParam0(naitveName);
                 if (pElpParam == null)
                 {
-                    MarshaledPtr.FreeUnmanagedBuffer(naitveName);
+                    Module1.FreeUnmanagedBuffer(naitveName);
                     return null;
                 }
                 ElpParam param =new ElpParam();
                 GElpParamToElpParam(ref *pElpParam, ref param);
-                MarshaledPtr.FreeUnmanagedBuffer(naitveName);
+                Module1.FreeUnmanagedBuffer(naitveName);
                 return param;
             }
         }
@@ -109,7 +109,7 @@ namespace RalteTec.GeoObjects.SpatialRef
         {
             unsafe
             {
-                GElpParam* pElpParam = Geoprj._GetElpParam(elpIndex);
+                GElpParam* pElpParam = Module1._GetElpParam(elpIndex);
                 if (pElpParam == null)
                     return null;
                 ElpParam param = new ElpParam();
@@ -122,7 +122,7 @@ namespace RalteTec.GeoObjects.SpatialRef
         {
             get
             {
-                int elptransparamcount = Geoprj._GetElpTransParamCount();
+                int elptransparamcount = Module1._GetElpTransParamCount();
                 return elptransparamcount;
             }
         }
@@ -156,30 +156,30 @@ namespace RalteTec.GeoObjects.SpatialRef
                     p->dRes1 = param.Res1;
                     p->dRes2 = param.Res2;
 
-                    sbyte *str = MarshaledPtr.ManagedString2UnmanagedStringA(param.EquationX);
+                    sbyte *str = Module1.ManagedString2UnmanagedStringA(param.EquationX);
                     if (str != null)
                     {
-                        Geoprj.strncpy((sbyte*)p->EquationX, str, 128);
+                        Module1.strncpy((sbyte*)p->EquationX, str, 128);
                         
-                        MarshaledPtr.FreeUnmanagedBuffer(str);
+                        Module1.FreeUnmanagedBuffer(str);
                     }
-                    str = MarshaledPtr.ManagedString2UnmanagedStringA(param.EquationY);
+                    str = Module1.ManagedString2UnmanagedStringA(param.EquationY);
                     if (str != null)
                     {
-                        Geoprj.strncpy((sbyte*)p->EquationY, str, 128);
-                        MarshaledPtr.FreeUnmanagedBuffer(str);
+                        Module1.strncpy((sbyte*)p->EquationY, str, 128);
+                        Module1.FreeUnmanagedBuffer(str);
                     }
-                    str = MarshaledPtr.ManagedString2UnmanagedStringA(param.EquationZ);
+                    str = Module1.ManagedString2UnmanagedStringA(param.EquationZ);
                     if (str != null)
                     {
-                        Geoprj.strncpy((sbyte*)p->EquationZ, str, 128);
-                        MarshaledPtr.FreeUnmanagedBuffer(str);
+                        Module1.strncpy((sbyte*)p->EquationZ, str, 128);
+                        Module1.FreeUnmanagedBuffer(str);
                     }
-                    str = MarshaledPtr.ManagedString2UnmanagedStringA(param.TransName);
+                    str = Module1.ManagedString2UnmanagedStringA(param.TransName);
                     if (str != null)
                     {
-                        Geoprj.strncpy((sbyte*)p, str, 128);
-                        MarshaledPtr.FreeUnmanagedBuffer(str);
+                        Module1.strncpy((sbyte*)p, str, 128);
+                        Module1.FreeUnmanagedBuffer(str);
                     }                  
                     p->Type = (short)param.Type;
                 }
@@ -200,9 +200,9 @@ namespace RalteTec.GeoObjects.SpatialRef
                 param.Dx = gparam.Dx;
                 param.Dy = gparam.Dy;
                 param.Dz = gparam.Dz;
-                param.EquationX = MarshaledPtr.UnManagedString2ManagedStringA((sbyte*)gparam.EquationX);
-                param.EquationY = MarshaledPtr.UnManagedString2ManagedStringA((sbyte*)gparam.EquationY);
-                param.EquationZ = MarshaledPtr.UnManagedString2ManagedStringA((sbyte*)gparam.EquationZ);
+                param.EquationX = Module1.UnManagedString2ManagedStringA((sbyte*)gparam.EquationX);
+                param.EquationY = Module1.UnManagedString2ManagedStringA((sbyte*)gparam.EquationY);
+                param.EquationZ = Module1.UnManagedString2ManagedStringA((sbyte*)gparam.EquationZ);
                 param.F2 = gparam.F2;
                 param.InCord = gparam.InCord;
                 param.InUnit = gparam.InUnit;
@@ -213,7 +213,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 param.Res1 = gparam.Res1;
                 param.Res2 = gparam.Res2;
                 param.S2 = gparam.S2;
-                param.TransName = MarshaledPtr.UnManagedString2ManagedStringA((sbyte*)&gparam);
+                param.TransName = Module1.UnManagedString2ManagedStringA((sbyte*)&gparam);
                 param.Type = gparam.Type;
                 param.Wx = gparam.Wx;
                 param.Wy = gparam.Wy;
@@ -229,18 +229,18 @@ namespace RalteTec.GeoObjects.SpatialRef
         {
             unsafe
             {
-                sbyte *naitveName = MarshaledPtr.ManagedString2UnmanagedStringA(name);
+                sbyte *naitveName = Module1.ManagedString2UnmanagedStringA(name);
                 if (naitveName == null)
                     return null;
-                GElpTransParam *pElpParam = Geoprj._GetElpTransParam0(naitveName);
+                GElpTransParam *pElpParam = Module1._GetElpTransParam0(naitveName);
                 if (pElpParam == null)
                 {
-                    MarshaledPtr.FreeUnmanagedBuffer(naitveName);
+                    Module1.FreeUnmanagedBuffer(naitveName);
                     return null;
                 }
                 ElpTransParam param = new ElpTransParam();
                 GElpTransParamToElpTransParam(*pElpParam, ref param);
-                MarshaledPtr.FreeUnmanagedBuffer(naitveName);
+                Module1.FreeUnmanagedBuffer(naitveName);
                 return param;
             }
         }
@@ -249,7 +249,7 @@ namespace RalteTec.GeoObjects.SpatialRef
         {
             unsafe
             {
-                GElpTransParam *pElpParam = Geoprj._GetElpTransParam(transIndex);
+                GElpTransParam *pElpParam = Module1._GetElpTransParam(transIndex);
                 if (pElpParam == null)
                     return null;
                 ElpTransParam param = new ElpTransParam();
@@ -268,11 +268,11 @@ namespace RalteTec.GeoObjects.SpatialRef
             {
                 if (string.IsNullOrEmpty(name))
                     return false;
-                sbyte *naitveName = MarshaledPtr.ManagedString2UnmanagedStringA(name);
+                sbyte *naitveName = Module1.ManagedString2UnmanagedStringA(name);
                 if (naitveName == null)
                     return false;
-                int iflag = Geoprj._DelElpTransParam0(naitveName);
-                MarshaledPtr.FreeUnmanagedBuffer(naitveName);
+                int iflag = Module1._DelElpTransParam0(naitveName);
+                Module1.FreeUnmanagedBuffer(naitveName);
                 if (iflag > 0)
                     return true;
                 return false;
@@ -281,7 +281,7 @@ namespace RalteTec.GeoObjects.SpatialRef
 
         public static bool DelElpTransParam(int transNo)
         {
-            int iflag = Geoprj._DelElpTransParam(transNo);
+            int iflag = Module1._DelElpTransParam(transNo);
             if (iflag > 0)
                 return true;
             return false;
@@ -292,7 +292,7 @@ namespace RalteTec.GeoObjects.SpatialRef
         /// </summary>
         public static bool ClearElpTransParam()
         {
-            int iflag = Geoprj._ClearElpTransParam();
+            int iflag = Module1._ClearElpTransParam();
             if (iflag > 0)
                 return true;
             return false;
@@ -308,11 +308,11 @@ namespace RalteTec.GeoObjects.SpatialRef
             {
                 if (string.IsNullOrEmpty(filepath))
                     return false;
-                sbyte* naitveName = MarshaledPtr.ManagedString2UnmanagedStringA(filepath);
+                sbyte* naitveName = Module1.ManagedString2UnmanagedStringA(filepath);
                 if (naitveName == null)
                     return false;
-                int iflag = Geoprj._LoadElpTransParam(naitveName);
-                MarshaledPtr.FreeUnmanagedBuffer(naitveName);
+                int iflag = Module1._LoadElpTransParam(naitveName);
+                Module1.FreeUnmanagedBuffer(naitveName);
                 if (iflag > 0)
                     return true;
                 return false;
@@ -329,11 +329,11 @@ namespace RalteTec.GeoObjects.SpatialRef
             {
                 if (string.IsNullOrEmpty(filepath))
                     return false;
-                sbyte* naitveName = MarshaledPtr.ManagedString2UnmanagedStringA(filepath);
+                sbyte* naitveName = Module1.ManagedString2UnmanagedStringA(filepath);
                 if (naitveName == null)
                     return false;
-                int iflag = Geoprj._SaveElpTransParam(naitveName);
-                MarshaledPtr.FreeUnmanagedBuffer(naitveName);
+                int iflag = Module1._SaveElpTransParam(naitveName);
+                Module1.FreeUnmanagedBuffer(naitveName);
                 if (iflag > 0)
                     return true;
                 return false;

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-using XT;
 namespace RalteTec.GeoObjects.SpatialRef
 {
 
@@ -14,6 +13,16 @@ namespace RalteTec.GeoObjects.SpatialRef
         /// With a null record, getters return fixed defaults and setters do nothing.
         /// </summary>
         private readonly SrsHandle m_native;
+
+        /// <summary>
+        /// Creates a new zeroed native spatial reference record that this object owns and frees on
+        /// dispose.
+        /// </summary>
+        public unsafe SRefData()
+        {
+            m_native = new SrsHandle();
+            m_native.op_Assign((MAP_SRSstruct*)Module1.@new((uint)sizeof(MAP_SRSstruct)));
+        }
 
         /// <summary>
         /// 透明指针(与GeoDB、AppDevelop 无关可以直接使用该指针)(只读)

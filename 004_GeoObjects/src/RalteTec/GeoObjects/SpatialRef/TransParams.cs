@@ -11,6 +11,16 @@ namespace RalteTec.GeoObjects.SpatialRef
         private readonly TransParamsHandle m_native;
 
         /// <summary>
+        /// Creates new zeroed native transformation parameters that this object owns and frees on
+        /// dispose.
+        /// </summary>
+        public unsafe TransParams()
+        {
+            m_native = new TransParamsHandle();
+            m_native.Assign((CTRAN_PAR*)Module1.@new((uint)sizeof(CTRAN_PAR)));
+        }
+
+        /// <summary>
         /// Raw pointer for interop callers; it is IntPtr.Zero when nothing is attached.
         /// </summary>
         public IntPtr Handle
@@ -37,7 +47,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 {
                     if ((CTRAN_PAR*)m_native == null)
                         return 0;
-                    return Geoprj.CTransParam_GetDx((CTRAN_PAR*)m_native);
+                    return Module1.CTransParam_GetDx((CTRAN_PAR*)m_native);
                 }
             }
             set
@@ -46,7 +56,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 {
                     if ((CTRAN_PAR*)m_native == null)
                         return;
-                    Geoprj.CTransParam_SetDx((CTRAN_PAR*)m_native, value);
+                    Module1.CTransParam_SetDx((CTRAN_PAR*)m_native, value);
                 }
             }
         }
@@ -59,7 +69,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 {
                     if ((CTRAN_PAR*)m_native == null)
                         return 0;
-                    return Geoprj.CTransParam_GetDy((CTRAN_PAR*)m_native);
+                    return Module1.CTransParam_GetDy((CTRAN_PAR*)m_native);
                 }
             }
             set
@@ -68,7 +78,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 {
                     if ((CTRAN_PAR*)m_native == null)
                         return;
-                    Geoprj.CTransParam_SetDy((CTRAN_PAR*)m_native, value);
+                    Module1.CTransParam_SetDy((CTRAN_PAR*)m_native, value);
                 }
             }
         }
@@ -81,7 +91,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 {
                     if ((CTRAN_PAR*)m_native == null)
                         return 0;
-                    return Geoprj.CTransParam_GetAngle((CTRAN_PAR*)m_native);
+                    return Module1.CTransParam_GetAngle((CTRAN_PAR*)m_native);
                 }
             }
             set
@@ -90,7 +100,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 {
                     if ((CTRAN_PAR*)m_native == null)
                         return;
-                    Geoprj.CTransParam_SetAngle((CTRAN_PAR*)m_native, value);
+                    Module1.CTransParam_SetAngle((CTRAN_PAR*)m_native, value);
                 }
             }
         }
@@ -103,7 +113,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 {
                     if ((CTRAN_PAR*)m_native == null)
                         return 0;
-                    return Geoprj.CTransParam_GetRx((CTRAN_PAR*)m_native);
+                    return Module1.CTransParam_GetRx((CTRAN_PAR*)m_native);
                 }
             }
             set
@@ -112,7 +122,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 {
                     if ((CTRAN_PAR*)m_native == null)
                         return;
-                    Geoprj.CTransParam_SetRx((CTRAN_PAR*)m_native, value);
+                    Module1.CTransParam_SetRx((CTRAN_PAR*)m_native, value);
                 }
             }
         }
@@ -125,7 +135,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 {
                     if ((CTRAN_PAR*)m_native == null)
                         return 0;
-                    return Geoprj.CTransParam_GetRy((CTRAN_PAR*)m_native);
+                    return Module1.CTransParam_GetRy((CTRAN_PAR*)m_native);
                 }
             }
             set
@@ -134,7 +144,7 @@ namespace RalteTec.GeoObjects.SpatialRef
                 {
                     if ((CTRAN_PAR*)m_native == null)
                         return;
-                    Geoprj.CTransParam_SetRy((CTRAN_PAR*)m_native, value);
+                    Module1.CTransParam_SetRy((CTRAN_PAR*)m_native, value);
                 }
             }
         }
@@ -154,7 +164,7 @@ namespace RalteTec.GeoObjects.SpatialRef
             if (icount<1)
                 return false;
             unsafe {
-                sbyte *transType = (sbyte *)MarshaledPtr.AllocUnmanagedBuffer((uint)icount);
+                sbyte *transType = (sbyte *)Module1.AllocUnmanagedBuffer((uint)icount);
                 if (transType == null)
                     return false;
                 for (int i = 0; i < icount;i++ )
@@ -178,10 +188,10 @@ namespace RalteTec.GeoObjects.SpatialRef
                             break;
                     }
                 }
-                int iflag = Geoprj.CTransParam_SetFirstPar((CTRAN_PAR*)m_native,transType,(short) icount);
+                int iflag = Module1.CTransParam_SetFirstPar((CTRAN_PAR*)m_native,transType,(short) icount);
                 // The buffer is freed before the result is checked, so it is released on both the
                 // success and the failure path.
-                MarshaledPtr.FreeUnmanagedBuffer(transType);
+                Module1.FreeUnmanagedBuffer(transType);
                 // Only a positive native result counts as success.
                 if (iflag > 0)
                     return true;

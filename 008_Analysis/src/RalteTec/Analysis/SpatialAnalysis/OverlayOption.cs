@@ -16,6 +16,16 @@ namespace RalteTec.Analysis.SpatialAnalysis
 
 		private readonly OverlayOptionNative m_native;
 
+		/// <summary>
+		/// Creates the native option block, all options off, that this object owns and frees on
+		/// dispose.
+		/// </summary>
+		public unsafe OverlayOption()
+		{
+			m_native = new OverlayOptionNative();
+			m_native.op_Assign((tag_OVERLAY_OPTION*)Module1.@new((uint)sizeof(tag_OVERLAY_OPTION)));
+		}
+
 		public OverlayType OverlayType
 		{
 			get

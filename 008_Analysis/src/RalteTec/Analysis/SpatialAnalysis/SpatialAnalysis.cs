@@ -9,6 +9,15 @@ namespace RalteTec.Analysis.SpatialAnalysis
 
 		private bool m_bShowBar;
 
+		/// <summary>
+		/// Creates the native analysis object that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe SpatialAnalysis()
+		{
+			m_native = new SpatialAnalysisNative();
+			m_native.op_Assign((SpatialAnalysis2*)Module1.@new((uint)sizeof(SpatialAnalysis2)));
+		}
+
 		public void ReleaseManagedAnalysis()
 		{
 		}

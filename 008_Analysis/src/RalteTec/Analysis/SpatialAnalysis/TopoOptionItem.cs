@@ -12,6 +12,15 @@ namespace RalteTec.Analysis.SpatialAnalysis
 	{
 		private readonly TopoOptionItemNative m_native;
 
+		/// <summary>
+		/// Creates the 24-byte native item, all zero, that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe TopoOptionItem()
+		{
+			m_native = new TopoOptionItemNative();
+			m_native.op_Assign((tagTopoOpItem*)Module1.@new((uint)sizeof(tagTopoOpItem)));
+		}
+
 		public unsafe IntPtr Handle
 		{
 			get

@@ -42,6 +42,23 @@ namespace RalteTec.Analysis.SpatialAnalysis
         private unsafe CNativeCallBack* m_pNativeCallBack;
 
         /// <summary>
+        /// Creates the native topology object that this object owns, and the native callback
+        /// record through which the engine calls CallBack; a GCHandle keeps the delegate alive until
+        /// Destroy.
+        /// </summary>
+        public unsafe TopoSFCls()
+        {
+            m_native = new NativeTopoHandle();
+            m_native.op_Assign((sfcls_Topo_Att*)Module1.@new((uint)sizeof(sfcls_Topo_Att)));
+            PreCallBackDelegate callBack = new PreCallBackDelegate(CallBack);
+            m_PreCallBackDelegateHandle = GCHandle.Alloc(callBack);
+            m_pNativeCallBack = Module1.ResetNativeCallBack((CNativeCallBack*)Module1.@new((uint)sizeof(CNativeCallBack)));
+            // The engine keeps the function pointer in 32 bits.
+            Module1.SetNativeCallBackPointer(m_pNativeCallBack, 1, (int)Marshal.GetFunctionPointerForDelegate(callBack).ToInt64());
+            Module1.ApplyPreCallBack(m_pNativeCallBack);
+        }
+
+        /// <summary>
         /// 析构函数
         /// </summary>
         private unsafe void Destroy()
@@ -721,6 +738,15 @@ namespace RalteTec.Analysis.SpatialAnalysis
         /// 拓扑检查类
         /// </summary>
         private readonly NativeCheckHandle m_native;
+
+        /// <summary>
+        /// Creates the native checker object that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe TopoChecker()
+        {
+            m_native = new NativeCheckHandle();
+            m_native.op_Assign((SpatialAnalysis2*)Module1.@new((uint)sizeof(SpatialAnalysis2)));
+        }
         #region 资源管理
         /// <summary>
         /// The same dispose pattern: the native handle is disposed even if ReleaseManagedState
@@ -882,6 +908,15 @@ namespace RalteTec.Analysis.SpatialAnalysis
         /// native calls below take only the feature-class pointers.
         /// </summary>
         private readonly NativeCheckHandle m_native;
+
+        /// <summary>
+        /// Creates the native analysis object that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe TopoOperation()
+        {
+            m_native = new NativeCheckHandle();
+            m_native.op_Assign((SpatialAnalysis2*)Module1.@new((uint)sizeof(SpatialAnalysis2)));
+        }
 
       
         #region 资源管理

@@ -22,7 +22,7 @@ internal partial class AttStatisticPointer : IDisposable
         this._bFree = true;
     }
     /// <summary>
-    /// Both dispose paths go through dbp, which is shown only by name here.
+    /// Both dispose paths go through dbp, which frees the held object.
     /// </summary>
     private void ReleaseManaged()
     {
@@ -85,6 +85,15 @@ namespace RalteTec.Analysis.StatAnalysis
     public class AttributeStat : IDisposable
     {
         /// <summary>
+        /// Creates the native statistics object that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe AttributeStat()
+        {
+            m_native = new AttStatisticPointer();
+            m_native.op_Assign((CAttStatistic*)Module1.@new((uint)sizeof(CAttStatistic)));
+        }
+
+        /// <summary>
         /// 设置用于统计实体属性的统计结果集 
         /// </summary>
 
@@ -98,7 +107,7 @@ namespace RalteTec.Analysis.StatAnalysis
                 {
                     IntPtr intPtr = value.Handle;
                     CAttributeSpace* statSet = (CAttributeSpace*)intPtr.ToPointer();
-                    MapGISCOMAPI.dag(AttStatisticPointer.op_MemberSelection(this.m_native), statSet);
+                    Module1.dag(AttStatisticPointer.op_MemberSelection(this.m_native), statSet);
                 }
             }
         }
@@ -118,7 +127,7 @@ namespace RalteTec.Analysis.StatAnalysis
                 }
                 else
                 {
-                    int num = MapGISCOMAPI.czv((CAttStatistic*)this.m_native, index);
+                    int num = Module1.czv((CAttStatistic*)this.m_native, index);
                     if (num > 0)
                     {
                         result = true;
@@ -148,7 +157,7 @@ namespace RalteTec.Analysis.StatAnalysis
                 }
                 else
                 {
-                    int num = MapGISCOMAPI.czu((CAttStatistic*)this.m_native);
+                    int num = Module1.czu((CAttStatistic*)this.m_native);
                     if (num > 0)
                     {
                         result = true;
@@ -177,7 +186,7 @@ namespace RalteTec.Analysis.StatAnalysis
             {
                 if ((CAttStatistic*)this.m_native != null && index >= 0 && value > 0)
                 {
-                    MapGISCOMAPI.dad((CAttStatistic*)this.m_native, index, value);
+                    Module1.dad((CAttStatistic*)this.m_native, index, value);
                 }
             }
         }
@@ -193,7 +202,7 @@ namespace RalteTec.Analysis.StatAnalysis
                 }
                 else
                 {
-                    int num = MapGISCOMAPI.czj((CAttStatistic*)this.m_native, index);
+                    int num = Module1.czj((CAttStatistic*)this.m_native, index);
                     if (num > 0)
                     {
                         result = true;
@@ -223,7 +232,7 @@ namespace RalteTec.Analysis.StatAnalysis
                 }
                 else
                 {
-                    int num = MapGISCOMAPI.czi((CAttStatistic*)this.m_native);
+                    int num = Module1.czi((CAttStatistic*)this.m_native);
                     if (num > 0)
                     {
                         result = true;
@@ -256,7 +265,7 @@ namespace RalteTec.Analysis.StatAnalysis
                 }
                 else
                 {
-                    int num = MapGISCOMAPI.czh((CAttStatistic*)this.m_native);
+                    int num = Module1.czh((CAttStatistic*)this.m_native);
                     if (num > 0)
                     {
                         result = true;
@@ -289,7 +298,7 @@ namespace RalteTec.Analysis.StatAnalysis
                 }
                 else
                 {
-                    int num = MapGISCOMAPI.czg((CAttStatistic*)this.m_native);
+                    int num = Module1.czg((CAttStatistic*)this.m_native);
                     if (num > 0)
                     {
                         result = true;

@@ -10,7 +10,7 @@ internal class ClassInfoPointer : IDisposable
 {
     /// <summary>
     /// Owned CLASS_INFO block; null until Attach or op_Assign supplies one, and freed through
-    /// MapGISCOMAPI.delete only while _bFree is true.
+    /// Module1.delete only while _bFree is true.
     /// </summary>
     private unsafe CLASS_INFO* _ptr;
 
@@ -31,7 +31,7 @@ internal class ClassInfoPointer : IDisposable
         // freeing so a second call cannot free twice.
         if (this._bFree && this._ptr != null)
         {
-            MapGISCOMAPI.delete((void*)this._ptr);
+            Module1.delete((void*)this._ptr);
             this._ptr = null;
         }
     }
@@ -88,7 +88,7 @@ internal class ClassInfoPointer : IDisposable
         {
             if (this._ptr != t)
             {
-                MapGISCOMAPI.delete((void*)this._ptr);
+                Module1.delete((void*)this._ptr);
                 this._ptr = t;
             }
         }
@@ -174,7 +174,7 @@ namespace RalteTec.Analysis.StatAnalysis
                 IntPtr handle = result.Handle;
                 // 520 is the block size this copy assumes; a larger native struct would be copied
                 // only in part.
-                MapGISCOMAPI.memcpy(handle.ToPointer(), (void*)(CLASS_INFO*)this.m_native, 520u);
+                Module1.memcpy(handle.ToPointer(), (void*)(CLASS_INFO*)this.m_native, 520u);
                 // The mode is read from byte 0 of the copied block, so Clone keeps the kind set by
                 // the last SetSectInfo call even if this.Mode is stale.
                 result.m_mode = (StatClassMode)(*(sbyte*)ClassInfoPointer.op_MemberSelection(this.m_native));
@@ -220,9 +220,9 @@ namespace RalteTec.Analysis.StatAnalysis
             bool result;
             try
             {
-                // Modes below DaySectionMode are refused, so only day-level or finer range modes
+                // Modes below Class_D are refused, so only day-level or finer range modes
                 // reach the engine.
-                if ((CLASS_INFO*)this.m_native == null || mode < DateStatClassMode.DaySectionMode)
+                if ((CLASS_INFO*)this.m_native == null || mode < DateStatClassMode.Class_D)
                 {
                     result = false;
                 }
@@ -618,7 +618,7 @@ namespace RalteTec.Analysis.StatAnalysis
             try
             {
                 // The same mode floor as the date SetSectInfo applies here.
-                if ((CLASS_INFO*)this.m_native == null || mode < DateStatClassMode.DaySectionMode)
+                if ((CLASS_INFO*)this.m_native == null || mode < DateStatClassMode.Class_D)
                 {
                     result = false;
                 }
@@ -710,7 +710,7 @@ namespace RalteTec.Analysis.StatAnalysis
                 {
                     // The converted temporary string is freed right after the copy; the copy lives
                     // in the native block.
-                    ptr = MapGISCOMAPI.ManagedString2UnmanagedStringA(val);
+                    ptr = Module1.ManagedString2UnmanagedStringA(val);
                     if (ptr == null)
                     {
                         result = false;
@@ -719,8 +719,8 @@ namespace RalteTec.Analysis.StatAnalysis
                     {
                         // Example: a 600-character value gives strlen+1 = 601, clamped to 512, so
                         // 511 characters plus a terminator are copied.
-                        MapGISCOMAPI.lstrcpynA((sbyte*)((long)ClassInfoPointer.op_MemberSelection(this.m_native) + 8), ptr, Math.Min((int)MapGISCOMAPI.strlen(ptr) + 1, 512));
-                        MapGISCOMAPI.FreeUnmanagedString(ptr);
+                        Module1.lstrcpynA((sbyte*)((long)ClassInfoPointer.op_MemberSelection(this.m_native) + 8), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 512));
+                        Module1.FreeUnmanagedString(ptr);
                         result = true;
                     }
                 }

@@ -41,7 +41,7 @@ internal class SubTablePointer : IDisposable
             void* freed;
             if (ptr != null)
             {
-                freed = MapGISCOMAPI.ReleaseSubTable(ptr, 1u);
+                freed = Module1.ReleaseSubTable(ptr, 1u);
             }
             else
             {
@@ -101,7 +101,7 @@ internal class SubTablePointer : IDisposable
                 void* freed;
                 if (ptr != null)
                 {
-                    freed = MapGISCOMAPI.ReleaseSubTable(ptr, 1u);
+                    freed = Module1.ReleaseSubTable(ptr, 1u);
                 }
                 else
                 {
@@ -145,6 +145,14 @@ namespace RalteTec.Analysis.StatAnalysis
         private readonly SubTablePointer m_native;
 
         /// <summary>
+        /// Creates an empty native sub-table that this object owns and frees on dispose.
+        /// </summary>
+        public unsafe StatSubTable()
+        {
+            m_native = new SubTablePointer((MPStatSubTable*)Module1.@new((uint)sizeof(MPStatSubTable)));
+        }
+
+        /// <summary>
         /// 获取统计结果子表名
         /// </summary>
 
@@ -161,7 +169,7 @@ namespace RalteTec.Analysis.StatAnalysis
                 }
                 else
                 {
-                    text = new string(MapGISCOMAPI.dal((ElementItem*)SubTablePointer.op_MemberSelection(this.m_native)));
+                    text = new string(Module1.dal((ElementItem*)SubTablePointer.op_MemberSelection(this.m_native)));
                     result = text;
                 }
                 return result;
@@ -182,7 +190,7 @@ namespace RalteTec.Analysis.StatAnalysis
                     // The field vector sits at byte offset 28 of the native subtable, and each
                     // field's value vector at offset 28 of that field; every reader here relies on
                     // that layout.
-                    result = (int)MapGISCOMAPI.GetFieldVectorCount((FieldVector*)((long)SubTablePointer.op_MemberSelection(this.m_native) + 28));
+                    result = (int)Module1.GetFieldVectorCount((FieldVector*)((long)SubTablePointer.op_MemberSelection(this.m_native) + 28));
                 }
                 int result2;
                 try
@@ -215,14 +223,14 @@ namespace RalteTec.Analysis.StatAnalysis
                 }
                 else
                 {
-                    name = new string(MapGISCOMAPI.dal((ElementItem*)MapGISCOMAPI.GetMPStatFieldAt((FieldVector*)((long)SubTablePointer.op_MemberSelection(this.m_native) + 28), (uint)index)));
+                    name = new string(Module1.dal((ElementItem*)Module1.GetMPStatFieldAt((FieldVector*)((long)SubTablePointer.op_MemberSelection(this.m_native) + 28), (uint)index)));
                     fldval = new List<double>();
                     uint num = 0u;
                     // The value count and field are fetched again on each pass, so a vector
                     // changed during the loop changes the number of values read.
-                    while ((ulong)num < (ulong)((long)MapGISCOMAPI.GetDoubleVectorCount((DoubleVector*)((long)MapGISCOMAPI.GetMPStatFieldAt((FieldVector*)((long)SubTablePointer.op_MemberSelection(this.m_native) + 28), (uint)index) + 28))))
+                    while ((ulong)num < (ulong)((long)Module1.GetDoubleVectorCount((DoubleVector*)((long)Module1.GetMPStatFieldAt((FieldVector*)((long)SubTablePointer.op_MemberSelection(this.m_native) + 28), (uint)index) + 28))))
                     {
-                        fldval.Add(*MapGISCOMAPI.GetDoubleAt((DoubleVector*)((long)MapGISCOMAPI.GetMPStatFieldAt((FieldVector*)((long)SubTablePointer.op_MemberSelection(this.m_native) + 28), (uint)index) + 28), num));
+                        fldval.Add(*Module1.GetDoubleAt((DoubleVector*)((long)Module1.GetMPStatFieldAt((FieldVector*)((long)SubTablePointer.op_MemberSelection(this.m_native) + 28), (uint)index) + 28), num));
                         num += 1u;
                     }
                     result = true;
