@@ -98,4 +98,12 @@ partial class NativeMapSetPtr : IDisposable
             this.Detach();
         }
     }
+
+    /// <summary>
+    /// Frees the held map set now (while the free flag is set), leaving the holder empty.
+    /// </summary>
+    public void Destroy()
+    {
+        FreePointer();
+    }
 }

@@ -51,17 +51,34 @@ internal struct CDataStore { }
 internal struct CE2eRule { }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 297)]
 internal struct CE2jRule { }
-internal struct CGDataBase
+/// <summary>The kernel's database object; copying one copies its memory.</summary>
+internal unsafe struct CGDataBase
 {
-    /// <summary>The database's copy assignment.</summary>
-    public unsafe void Assign(CGDataBase* src)
+    public void Assign(CGDataBase* src)
     {
-        fixed (CGDataBase* self = &this) Module1.X_GDataBase_Copy(self, src);
+        fixed (CGDataBase* self = &this)
+        {
+            if (src != null && src != self) Module1.memcpy(self, src, (uint)sizeof(CGDataBase));
+        }
     }
-    public int clone;
+    public void clone(CGDataBase* dest)
+    {
+        fixed (CGDataBase* self = &this)
+        {
+            if (dest != null && dest != self) Module1.memcpy(dest, self, (uint)sizeof(CGDataBase));
+        }
+    }
 }
 internal struct CGDBServer { }
-internal struct CGisQueryDef { }
+/// <summary>
+/// A query definition: it keeps what its setters are given (the caller keeps the strings alive, as the
+/// query holds their pointers) and the rectangle copied into it.
+/// </summary>
+internal struct CGisQueryDef
+{
+    public QueryDefIn data;
+    public D_RECT rect;
+}
 internal struct CImgFile { }
 /// <summary>Kind of connection of a geodatabase service; kept in one byte of CLN_SVC_INFO.</summary>
 internal enum CLN_CONNECT_TYPE : sbyte
@@ -94,25 +111,41 @@ internal unsafe struct CLN_SVC_INFO
     public sbyte ptcType;
     public CLN_CONNECT_TYPE type;
 }
-internal struct CMapSet
+/// <summary>Which system field of a map set GetSys reads.</summary>
+internal enum tagMAPSET_SYS_FIELDS
 {
-    public int Close;
-    public int DeleteAllFrm;
-    public int DeleteFrm;
-    public int DeleteLay;
-    public int ExportFrmTable;
-    public int GetDataBase;
-    public int GetFrmID;
-    public int GetLayAttDef;
-    public int GetLayInfo;
-    public int GetSys;
-    public int HasOpen;
-    public int Open;
-    public int ReNameFrm;
-    public int ReNameLay;
-    public int SeekFrm;
-    public int UpdateAssociate2Frm;
-    public int UpdateMetadata2Lay;
+    Combined = 1,
+}
+/// <summary>The kernel's map set object: its storage is the kernel, so each method gives the neutral result.</summary>
+internal unsafe struct CMapSet
+{
+    public CGDataBase* GetDataBase() => null;
+    public int Open(CGDataBase* gdb, int id, int verID) => 0;
+    public int Open(sbyte* url) => 0;
+    public int HasOpen() => 0;
+    public int Close() => 0;
+    public int GetInfo(MAPSET_INFO* info) => 0;
+    public int UpdateInfo(MAPSET_INFO* info) => 0;
+    public int GetURL(sbyte* buf, int len) => 0;
+    public int DeleteAllFrm() => 0;
+    public int DeleteFrm(int frmID, sbyte delData) => 0;
+    public int ReNameFrm(int frmID, sbyte* name) => 0;
+    public int GetFrmID(sbyte* name) => 0;
+    public int GetFrmNum() => 0;
+    public int GetFrmIDByIndex(int index) => 0;
+    public int UpdateAssociate2Frm(int frmID, sbyte* url) => 0;
+    public int GetDataUrl(int frmID, int layID, sbyte* buf, int len) => 0;
+    public int GetLayNum() => 0;
+    public int GetLayIDByIndex(int index) => 0;
+    public int GetLayInfo(int layID, tagMAPSET_FCLS_INFO* info) => 0;
+    public int GetLayAttDef(int layID, CATT_STRU* stru) => 0;
+    public int UpdateLayInfo(int layID, tagMAPSET_FCLS_INFO* info, CATT_STRU* stru) => 0;
+    public int ReNameLay(int layID, sbyte* name) => 0;
+    public int DeleteLay(int layID) => 0;
+    public int ExportFrmTable(sbyte* url) => 0;
+    public int SeekFrm(void* dot, double tolerance) => 0;
+    public int GetSys(tagMAPSET_SYS_FIELDS field) => 0;
+    public int UpdateMetadata2Lay() => 0;
 }
 internal struct CMetaData { }
 internal struct CMetaDataBase { }
@@ -124,15 +157,19 @@ internal struct CObjectCls { }
 internal struct CONFIG_OPTION { }
 internal struct COperMiddleWareCfg { }
 internal struct CPolygon { }
-internal struct CRelationCls
+/// <summary>The kernel's relation class object: its storage is the kernel, so each method gives the neutral result.</summary>
+internal unsafe struct CRelationCls
 {
-    public int fClose;
-    public int fIsOpen;
-    public int fLoad;
-    public int fRelAddFields;
-    public int fSetDSID;
-    public int fSetName;
-    public int fSynBaseInfo;
+    public int fLoad(CGDataBase* gdb, int id, int verID) => 0;
+    public int fIsOpen() => 0;
+    public int fClose() => 0;
+    public int fSetName(sbyte* name) => 0;
+    public int fSetDSID(int dsID) => 0;
+    public int fRelAddFields(int origSubType, sbyte* origFld, short destSubType, sbyte* destFld) => 0;
+    public int fSynBaseInfo() => 0;
+    public int fGetBaseInfo(RClsStruct* info) => 0;
+    public int fGetURL(sbyte* buf, int len) => 0;
+    public CGDataBase* fGetGDataBase() => null;
 }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 288)]
 internal struct CRelRule { }
@@ -145,7 +182,17 @@ internal struct CSQLSvrInfo { }
 internal struct CTNSInfo { }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 448)]
 internal struct CTopRule { }
-internal struct CUpdateBuf { }
+/// <summary>
+/// A batch attribute-update buffer: it keeps the structure and the field indexes it was opened with;
+/// the feature values themselves are filled by the kernel.
+/// </summary>
+internal unsafe struct CUpdateBuf
+{
+    public CATT_STRU* stru;
+    public short* fldIdx;
+    public short fldNum;
+    public int opened;
+}
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 8)]
 internal struct DomainHandle { }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 511)]
@@ -166,18 +213,18 @@ internal struct MAPSET_INFO
 internal struct NativeCadCls { }
 internal unsafe struct QueryDefIn
 {
-    public int attstru;
-    public char* chattstru;
-    public char* chcorder;
-    public char* chfilter;
-    public char* chgorder;
-    public char* chinfilter;
-    public char* chsorder;
+    public CATT_STRU* attstru;
+    public sbyte* chattstru;
+    public sbyte* chcorder;
+    public sbyte* chfilter;
+    public sbyte* chgorder;
+    public sbyte* chinfilter;
+    public sbyte* chsorder;
     public D_RECT* drc;
     public double ExtenLong;
-    public int lQueryMode;
+    public uint lQueryMode;
     public int lSetOption;
-    public RalteTec.GeoDataBase.SetCursorType lType;
+    public uint lType;
 }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 801)]
 internal struct RClsStruct { }
@@ -201,6 +248,7 @@ internal struct tagMAPSET_FCLS_INFO { }
 internal struct tagMAPSET_FRM_INFO { }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 56)]
 internal struct tagMS_DISP { }
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 24)]
 internal struct tagST_OID { }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 460)]
 internal struct VERSION_INFO { }
@@ -252,7 +300,7 @@ internal unsafe partial class Module1
     internal static int acls_SyncMetadata(CAnnotationCls* arg0) => default;
     internal static void* Allocate(uint num) => @new(num);
     internal static void* AllocateMemory(uint nSize) => @new(nSize);
-    internal static void Asym(CGDataBase* p, CGDataBase* gdb) { }
+    internal static void Asym(CGDataBase* dest, CGDataBase* src) { if (dest != null && src != null && dest != src) memcpy(dest, src, (uint)sizeof(CGDataBase)); }
     internal static void* bwk(XClsSet* native) => native;
     internal static void bwm(CE2eRule* ptr, uint flags) { if ((flags & 1u) != 0) @delete(ptr); }
     internal static void bwn(DomainHandle* ptr, uint flags) { if ((flags & 1u) != 0) @delete(ptr); }
@@ -260,6 +308,7 @@ internal unsafe partial class Module1
     internal static void bwp(XClsSet* ptr, uint flags) { if ((flags & 1u) != 0) @delete(ptr); }
     internal static int CDataStore_Close(NativeDataStoreHandle native) => default;
     internal static int CDataStore_DelHDFile(NativeDataStoreHandle native, sbyte* pName) => default;
+    internal static int CDataStore_DelHDFile(NativeDataStoreHandle native, short hdfNo) => default;
     internal static uint CDataStore_GetServerID(NativeDataStoreHandle native) => default;
     internal static int CDataStore_Open(NativeDataStoreHandle native, sbyte* pPath) => default;
     internal static int CDataStore_Remove(NativeDataStoreHandle native) => default;
@@ -268,6 +317,7 @@ internal unsafe partial class Module1
     internal static int cfg_GetDirEnv(GISENV* ptr) => default;
     internal static int cfg_GetOptionCount() => default;
     internal static int cfg_GetOptionInfo(sbyte* nameTmp, CONFIG_OPTION* ptr) => default;
+    internal static int cfg_GetOptionInfo(int index, CONFIG_OPTION* ptr) => default;
     internal static int cfg_GetSvcCount() => default;
     internal static int cfg_IsSvcExist(sbyte* ptr) => default;
     internal static int CheckMiddleWareModule(sbyte* moduleFile, sbyte moduleCode) => default;
@@ -280,15 +330,21 @@ internal unsafe partial class Module1
     internal static int CImgFile_InsertBlank(NativeImgFileHandle native, sbyte* pBuffer, int dwTmsLen) => default;
     internal static int CImgFile_Update(NativeImgFileHandle native, long id, sbyte* pBuffer, int dwTmsLen) => default;
     internal static int cls_BatUpdateAtt(CAttributeSpace* arg0, CUpdateBuf* arg1) => default;
-    internal static void crn(std.NativeCopyable* destination, std.NativeCopyable* source) { }
+    internal static void crn(std.NativeCopyable* destination, std.NativeCopyable* source) { if (destination != null && source != null && destination != source) memcpy(destination, source, (uint)sizeof(std.NativeCopyable)); }
     internal static int cwj(NativeTnsInfoHandle native) => default;
-    internal static void DelCUpdateBuf(CUpdateBuf* native) { }
+    internal static void DelCUpdateBuf(CUpdateBuf* native)
+    {
+        if (native == null) return;
+        if (native->fldIdx != null) free(native->fldIdx);
+        @delete(native);
+    }
     internal static int DelDataClass(CGDataBase* arg0, int rid) => default;
     internal static void DeleteArray(sbyte* pstr) => @delete(pstr);
     internal static int dev(NativeTnsInfoHandle native, sbyte* arg1) => default;
     internal static int dew(NativeTnsInfoHandle native) => default;
     internal static void dey(NativeTnsInfoHandle native) { }
     internal static int dip(NativeSqlSvrInfoHandle native) => default;
+    internal static int diq(NativeSqlSvrInfoHandle native) => default;
     internal static void dis(NativeSqlSvrInfoHandle native) { }
     internal static void dtt(CGDataBase* arg0, int xclsID, AddressBase_InfoStru* arg2) { }
     internal static CGDBServer* dxq(CGDataBase* arg0) => default;
@@ -322,18 +378,47 @@ internal unsafe partial class Module1
     internal static int eps(COperMiddleWareCfg* arg0) => default;
     internal static int ept(COperMiddleWareCfg* arg0) => default;
     internal static int epu(COperMiddleWareCfg* arg0) => default;
-    internal static void eso(QueryDefHandle native, sbyte* ptInfo) { }
-    internal static void esp(QueryDefHandle native, uint value) { }
-    internal static void esq(QueryDefHandle native, sbyte* ptOrder) { }
-    internal static void esr(QueryDefHandle native, double value) { }
-    internal static void ess(QueryDefHandle native, sbyte* ptGrpFld) { }
-    internal static void est(QueryDefHandle native, sbyte* ptOFld, bool isAsc) { }
-    internal static void esu(QueryDefHandle native, bool withspa, sbyte* ptSubFlds) { }
-    internal static void esv(QueryDefHandle native, bool withspa, CATT_STRU* ptAttStru) { }
-    internal static void esw(QueryDefHandle native, sbyte* ptAtt) { }
+    internal static void eso(QueryDefHandle native, sbyte* ptInfo) { CGisQueryDef* q = native; if (q != null) q->data.chinfilter = ptInfo; }
+    internal static void esp(QueryDefHandle native, uint value) { CGisQueryDef* q = native; if (q != null) q->data.lType = value; }
+    internal static void esq(QueryDefHandle native, sbyte* ptOrder) { CGisQueryDef* q = native; if (q != null) q->data.chsorder = ptOrder; }
+    internal static void esr(QueryDefHandle native, double value) { CGisQueryDef* q = native; if (q != null) q->data.ExtenLong = value; }
+    internal static void ess(QueryDefHandle native, sbyte* ptGrpFld) { CGisQueryDef* q = native; if (q != null) q->data.chgorder = ptGrpFld; }
+    /// <summary>Order field and direction; bit 0x8 of the options is ascending.</summary>
+    internal static void est(QueryDefHandle native, sbyte* ptOFld, bool isAsc)
+    {
+        CGisQueryDef* q = native;
+        if (q == null) return;
+        q->data.chcorder = ptOFld;
+        q->data.lSetOption = isAsc ? (q->data.lSetOption | 0x8) : (q->data.lSetOption & ~0x8);
+    }
+    /// <summary>Returned fields as text; bit 0x1 of the options is "with spatial data".</summary>
+    internal static void esu(QueryDefHandle native, bool withspa, sbyte* ptSubFlds)
+    {
+        CGisQueryDef* q = native;
+        if (q == null) return;
+        q->data.chattstru = ptSubFlds;
+        q->data.lSetOption = withspa ? (q->data.lSetOption | 0x1) : (q->data.lSetOption & ~0x1);
+    }
+    internal static void esv(QueryDefHandle native, bool withspa, CATT_STRU* ptAttStru)
+    {
+        CGisQueryDef* q = native;
+        if (q == null) return;
+        q->data.attstru = ptAttStru;
+        q->data.lSetOption = withspa ? (q->data.lSetOption | 0x1) : (q->data.lSetOption & ~0x1);
+    }
+    internal static void esw(QueryDefHandle native, sbyte* ptAtt) { CGisQueryDef* q = native; if (q != null) q->data.chfilter = ptAtt; }
     internal static int euq(SelectToClsHandle native, int arg1, int selval) => default;
     internal static int eur(QueryDefHandle native, CGeomBase* t, double distance) => default;
-    internal static int euu(QueryDefHandle native, D_RECT* d_rect, uint mode) => default;
+    /// <summary>The query keeps its own copy of the rectangle and the mode.</summary>
+    internal static int euu(QueryDefHandle native, D_RECT* d_rect, uint mode)
+    {
+        CGisQueryDef* q = native;
+        if (q == null || d_rect == null) return 0;
+        q->rect = *d_rect;
+        q->data.drc = &q->rect;
+        q->data.lQueryMode = mode;
+        return 1;
+    }
     internal static int euw(CGDataBase* arg0, int dsID) => default;
     internal static int eux(CGDataBase* arg0, int dsID) => default;
     internal static int euy(CGDataBase* arg0, int dsID, int srID) => default;
@@ -381,7 +466,7 @@ internal unsafe partial class Module1
     internal static int GDBCrypt(CGDataBase* native) => default;
     internal static int GDBSetCryptKey(sbyte* ptr) => default;
     internal static int GetDGClsID(CGDataBase* gdb, short clsType, sbyte* sname) => default;
-    internal static QueryDefIn* GetQueryDefIn(QueryDefHandle native) => default;
+    internal static QueryDefIn* GetQueryDefIn(QueryDefHandle native) { CGisQueryDef* q = native; return q == null ? null : &q->data; }
     internal static CGDataBase* GetTempGDataBase() => default;
     /// <summary>Dotted IPv4 text to an address in network byte order; INADDR_NONE (-1) when it is no address.</summary>
     internal static int inet_addr(sbyte* cp)
@@ -415,7 +500,7 @@ internal unsafe partial class Module1
     internal static bool MiddleWareUnRegist(sbyte* name) => default;
     internal static sbyte* newarray(uint len) => (sbyte*)@new(len);
     internal static sbyte* NewArray(uint iSize) => (sbyte*)@new(iSize);
-    internal static CUpdateBuf* NewCUpdateBuf() => default;
+    internal static CUpdateBuf* NewCUpdateBuf() => (CUpdateBuf*)@new((uint)sizeof(CUpdateBuf));
     internal static int ntohl(int netlong) => System.Net.IPAddress.NetworkToHostOrder(netlong);
     internal static int ObjectPool_Close(void* native, bool arg1) => default;
     internal static void* ObjectPool_Create(sbyte* pstr, int arg1, int arg2) => default;
@@ -428,19 +513,46 @@ internal unsafe partial class Module1
     internal static int sfcls_Calc_GeomFeature(CSFeatureCls* native, long oID, int arg2, int arg3, int arg4, int arg5) => default;
     internal static int sfcls_ReCalcRange(CSFeatureCls* native) => default;
     internal static int UnRegisterDataClass(CGDataBase* arg0, int rid, int arg2) => default;
-    internal static int UpdateBuf_Close(CUpdateBuf* native) => default;
-    internal static CATT_STRU* UpdateBuf_GetAttStru(CUpdateBuf* native) => default;
-    internal static short UpdateBuf_GetFldIdx(CUpdateBuf* native, int index) => default;
-    internal static int UpdateBuf_GetFldNum(CUpdateBuf* native) => default;
-    internal static int UpdateBuf_GetNum(CUpdateBuf* native) => default;
-    internal static tagST_OID* UpdateBuf_GetOID(CUpdateBuf* native, int index) => default;
-    internal static sbyte* UpdateBuf_GetValBufPtr(CUpdateBuf* native) => default;
-    internal static int UpdateBuf_Open(CUpdateBuf* native, CATT_STRU* ptStru, short* ptr, short num) => default;
-    internal static int UpdateBuf_Reset(CUpdateBuf* native) => default;
+    internal static int UpdateBuf_Close(CUpdateBuf* native)
+    {
+        if (native == null || native->opened == 0) return 0;
+        if (native->fldIdx != null) free(native->fldIdx);
+        native->fldIdx = null;
+        native->fldNum = 0;
+        native->stru = null;
+        native->opened = 0;
+        return 1;
+    }
+    internal static CATT_STRU* UpdateBuf_GetAttStru(CUpdateBuf* native) => native == null ? null : native->stru;
+    internal static short UpdateBuf_GetFldIdx(CUpdateBuf* native, int index) => (native == null || index < 0 || index >= native->fldNum) ? (short)-1 : native->fldIdx[index];
+    internal static int UpdateBuf_GetFldNum(CUpdateBuf* native) => native == null ? 0 : native->fldNum;
+    // The feature values are put in by the kernel's batch update, so a buffer holds none here.
+    internal static int UpdateBuf_GetNum(CUpdateBuf* native) => 0;
+    internal static tagST_OID* UpdateBuf_GetOID(CUpdateBuf* native, int index) => null;
+    internal static sbyte* UpdateBuf_GetValBufPtr(CUpdateBuf* native) => null;
+    /// <summary>Keeps the structure pointer and a copy of the field indexes (num 0: all fields).</summary>
+    internal static int UpdateBuf_Open(CUpdateBuf* native, CATT_STRU* ptStru, short* ptr, short num)
+    {
+        if (native == null || num < 0) return 0;
+        if (native->fldIdx != null) free(native->fldIdx);
+        native->fldIdx = null;
+        native->fldNum = 0;
+        if (ptr != null && num > 0)
+        {
+            native->fldIdx = (short*)malloc((uint)(num * sizeof(short)));
+            memcpy(native->fldIdx, ptr, (uint)(num * sizeof(short)));
+            native->fldNum = num;
+        }
+        native->stru = ptStru;
+        native->opened = 1;
+        return 1;
+    }
+    internal static int UpdateBuf_Reset(CUpdateBuf* native) => (native == null || native->opened == 0) ? 0 : 1;
     internal static int X_DataSet_Close(CMetaDataSet* native) => default;
     internal static int X_DataSet_GetOpen(CMetaDataSet* native) => default;
     internal static void X_Free(void* pStr) => free(pStr);
-    internal static void X_GDataBase_Copy(CGDataBase* pTmp, CGDataBase* arg1) { }
+    internal static void X_GDataBase_Copy(CGDataBase* dest, CGDataBase* src) { if (dest != null && src != null && dest != src) memcpy(dest, src, (uint)sizeof(CGDataBase)); }
+    internal static void deallocate(void* p) => free(p);
     internal static int X_GDataBase_GetClsIDByName(CGDataBase* gdb, int mTCAT, sbyte* pName) => default;
     internal static sbyte* X_Malloc(uint len) => (sbyte*)@new(len);
     internal static int X_MetaData_Export(CMetaData* native, sbyte* pFileName) => default;
@@ -470,7 +582,7 @@ internal unsafe partial class Module1
     internal static int X_MetaLib_Open(CMetaDataBase* native, CGDataBase* gdb, int id) => default;
     internal static int X_MetaLib_Remove(CMetaDataBase* native, CGDataBase* gdb, int id) => default;
     internal static int X_MetaLib_SchemeIsExist(CMetaDataBase* native, sbyte* pName) => default;
-    internal static void X_MetaLib_SetName(CGDataBase* arg0, object clsID, int mTDS, sbyte* pStr) { }
+    internal static void X_MetaLib_SetName(CGDataBase* gdb, int clsID, int clsType, sbyte* pStr) { }
     internal static int X_MetaLib_UpdateMetaDSInfo(CMetaDataBase* native, int id, sbyte* pDesc) => default;
     internal static int X_MetaLib_UpdateMetaDSName(CMetaDataBase* native, int id, sbyte* pName) => default;
     internal static int X_MetaLib_UpdateMetaInfo(CMetaDataBase* mGdb, int metaid, sbyte* pDesc) => default;
@@ -601,4 +713,30 @@ internal unsafe partial class Module1
 
     // progress callback object: the engine keeps the three function pointers and calls them while it works
     internal static void CallbackNative_SetFunctions(CBaseCallbackNative* native, void* stepStart, void* stepMessage, void* stepEnd) { }
+
+    // geodatabase server
+    internal static int gdbsvr_GetDBName(CGDBServer* server, int dbid, sbyte* buf, int len) => 0;
+    internal static int gdbsvr_GetSysInfo(CGDBServer* server, int dbid, GDB_SYS_INFO* info) => 0;
+
+    // metadata
+    internal static int X_MetaData_GetMetaXmlStrSize(CMetaData* native) => 0;
+}
+
+/// <summary>The system record of one geodatabase, as the server reports it.</summary>
+internal unsafe struct GDB_SYS_INFO
+{
+    public int id;
+    public fixed sbyte name[128];
+    public fixed sbyte owner[30];
+    public short sysVersion;
+    public int sysID;
+    public short mode;
+    public sbyte isTempDB;
+    public sbyte isSingleProc;
+    public int status;
+    public int status2;
+    public int category;
+    public System.Guid globalID;
+    public fixed sbyte dataFile[260];
+    public fixed sbyte logFile[260];
 }

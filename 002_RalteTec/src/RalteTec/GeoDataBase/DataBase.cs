@@ -400,8 +400,8 @@ namespace RalteTec.GeoDataBase
                         Module1.dtt(DataBaseHandle.op_MemberSelection(this.m_native), xclsID, (AddressBase_InfoStru*)((void*)addrClsInfo.Handle));
                         result = addrClsInfo;
                         break;
-                    case XClsType.FCls3DSet:
-                        // FCls3DSet uses the same record type and native call as SFCls.
+                    case XClsType.SFCls3D:
+                        // SFCls3D uses the same record type and native call as SFCls.
                         sFClsInfo = new SFClsInfo();
                         {
                             Module1.evs(DataBaseHandle.op_MemberSelection(this.m_native), xclsID, (FClsRecord*)((void*)sFClsInfo.Handle));

@@ -98,7 +98,7 @@ namespace RalteTec.GeoDataBase
                 return false;
 
             int iRet = ((CMapSet*)m_native)->Open(pstr);
-            MapTools.deallocate(pstr);
+            Module1.deallocate(pstr);
             pstr = null;
             // m_gdb is refreshed even when the open failed. This keeps it matched to whatever
             // state the native map set is now in.
@@ -139,7 +139,7 @@ namespace RalteTec.GeoDataBase
             // pstr is never null at this point, so the buffer is always freed before the result is
             // checked.
             if (pstr != null)
-                MapTools.deallocate(pstr);
+                Module1.deallocate(pstr);
             if (pMapSet != null)
             {
                 // From here the wrapper holds a pool-owned pointer. m_isOpenByUrl records that, so
@@ -231,17 +231,17 @@ namespace RalteTec.GeoDataBase
             // neither path leaks it.
             if ((pDestUrl = Module1.ManagedString2UnmanagedStringA(desUrl)) == null)
             {
-                MapTools.deallocate(pSrcurl);
+                Module1.deallocate(pSrcurl);
 
                 return false;
             }
             // The bool is passed to native code as one signed byte: 1 for true and 0 for false.
             iRet = Module1.MapSet_Copy(pSrcurl, pDestUrl, (sbyte)(copydata ? 1 : 0));
             // Both buffers are released after the copy, whether it succeeded or failed.
-            MapTools.deallocate(pSrcurl);
+            Module1.deallocate(pSrcurl);
             pSrcurl = null;
 
-            MapTools.deallocate(pDestUrl);
+            Module1.deallocate(pDestUrl);
             pDestUrl = null;
 
             return iRet > 0;
@@ -295,7 +295,7 @@ namespace RalteTec.GeoDataBase
 
             // The name buffer is freed after the call. The native code must not keep the pointer.
             int iret = ((CMapSet*)m_native)->ReNameFrm(frmID, pstr);
-            MapTools.deallocate(pstr);
+            Module1.deallocate(pstr);
             pstr = null;
 
             return iret > 0;
@@ -322,7 +322,7 @@ namespace RalteTec.GeoDataBase
             // The native result is returned as is, so any code the native side uses for "not
             // found" passes straight through.
             int iret = ((CMapSet*)m_native)->GetFrmID(str);
-            MapTools.deallocate(str);
+            Module1.deallocate(str);
             str = null;
 
             return iret;
@@ -350,7 +350,7 @@ namespace RalteTec.GeoDataBase
                 if (str == null)
                     return false;
                 ((CMapSet*)m_native)->UpdateAssociate2Frm(frmID, str);
-                MapTools.deallocate(str);
+                Module1.deallocate(str);
                 str = null;
             }
 
@@ -447,7 +447,7 @@ namespace RalteTec.GeoDataBase
                 return false;
 
             int iret = ((CMapSet*)m_native)->ReNameLay(layID, pstr);
-            MapTools.deallocate(pstr);
+            Module1.deallocate(pstr);
             pstr = null;
 
             return iret > 0;
@@ -554,7 +554,7 @@ namespace RalteTec.GeoDataBase
             // The target table URL goes to native code as a narrow string. The summary above shows
             // its form.
             int iret = ((CMapSet*)m_native)->ExportFrmTable(pstr);
-            MapTools.deallocate(pstr);
+            Module1.deallocate(pstr);
             pstr = null;
 
             return iret > 0;
@@ -718,6 +718,82 @@ namespace RalteTec.GeoDataBase
         {
             m_native = new NativeMapSetPtr();
             m_native.op_Assign(Module1.gdb_New<CMapSet>());
+        }
+
+        /// <summary>
+        /// 更新地图集层注册信息及其属性字段。
+        /// </summary>
+        /// <param name="layID">要更改的地图集层ID。</param>
+        /// <param name="info">地图集层的MapSetLayInfo对象。</param>
+        /// <param name="flds">地图集层的属性字段；为 null 时只更新层信息。</param>
+        /// <returns>如果更新成功，则返回真值 true；否则返回假值 false。</returns>
+        [return: MarshalAs(UnmanagedType.I1)]
+        public unsafe bool UpdateLayInfo(int layID, MapSetLayInfo info, Fields flds)
+        {
+            if ((CMapSet*)m_native == null || layID <= 0 || info == null)
+                return false;
+            CATT_STRU* pstru = (flds == null) ? null : (CATT_STRU*)flds.Handle.ToPointer();
+            return ((CMapSet*)m_native)->UpdateLayInfo(layID, (tagMAPSET_FCLS_INFO*)info.Handle.ToPointer(), pstru) > 0;
+        }
+
+        /// <summary>
+        /// 获取地图集所有层的ID。
+        /// </summary>
+        /// <param name="sort">为 true 时按ID升序排列。</param>
+        /// <returns>层ID列表；地图集未打开时为 null。</returns>
+        public unsafe List<int> GetAllLayIDList(bool sort)
+        {
+            if ((CMapSet*)m_native == null)
+                return null;
+            List<int> ids = new List<int>();
+            int num = ((CMapSet*)m_native)->GetLayNum();
+            for (int i = 0; i < num; ++i)
+            {
+                int id = ((CMapSet*)m_native)->GetLayIDByIndex(i);
+                if (id > 0)
+                    ids.Add(id);
+            }
+            if (sort)
+                ids.Sort();
+            return ids;
+        }
+
+        /// <summary>
+        /// 获取地图集所有图幅的ID。
+        /// </summary>
+        /// <param name="sort">为 true 时按ID升序排列。</param>
+        /// <returns>图幅ID列表；地图集未打开时为 null。</returns>
+        public unsafe List<int> GetAllFrmIDList(bool sort)
+        {
+            if ((CMapSet*)m_native == null)
+                return null;
+            List<int> ids = new List<int>();
+            int num = ((CMapSet*)m_native)->GetFrmNum();
+            for (int i = 0; i < num; ++i)
+            {
+                int id = ((CMapSet*)m_native)->GetFrmIDByIndex(i);
+                if (id > 0)
+                    ids.Add(id);
+            }
+            if (sort)
+                ids.Sort();
+            return ids;
+        }
+
+        /// <summary>
+        /// 获取指定图幅中指定层所存数据的URL。
+        /// </summary>
+        /// <param name="frmID">图幅ID。</param>
+        /// <param name="layID">层ID。</param>
+        /// <returns>数据的URL；没有数据时为 null。</returns>
+        public unsafe string GetDataUrl(int frmID, int layID)
+        {
+            if ((CMapSet*)m_native == null || frmID <= 0 || layID <= 0)
+                return null;
+            sbyte* text = Module1.gdb_NewText();
+            int iret = ((CMapSet*)m_native)->GetDataUrl(frmID, layID, text, Module1.GDB_TEXT_LEN);
+            string url = Module1.gdb_TakeText(text);
+            return iret > 0 ? url : null;
         }
     }
 

@@ -128,8 +128,8 @@ namespace RalteTec.GeoDataBase
                 if (pQueryDefIn != null)
                 {
                     IntPtr attPtr = new IntPtr(pQueryDefIn->attstru);
-                    Fields field = new Fields(attPtr);
-                    return field;
+                    Fields @field = new Fields(attPtr);
+                    return @field;
                 }
                 return null;
             }
@@ -405,7 +405,7 @@ namespace RalteTec.GeoDataBase
             {
                 // A new managed Rect is built from the native values, so changing it does not
                 // change the query.
-                rc = new Rect(pd->X, pd->Y, pd->XL, pd->YL);
+                rc = new Rect(pd->xmin, pd->ymin, pd->xmax, pd->ymax);
             }
 
             return rc;
@@ -789,6 +789,16 @@ namespace RalteTec.GeoDataBase
         {
             m_native = new QueryDefHandle(Module1.gdb_New<CGisQueryDef>());
             m_poly = new PolygonHandle();
+        }
+
+        /// <summary>
+        /// Release on the finalizer path: the native query and polygon are freed without the
+        /// managed cleanup.
+        /// </summary>
+        private void fsz()
+        {
+            ((IDisposable)m_native).Dispose();
+            ((IDisposable)m_poly).Dispose();
         }
     }
 

@@ -558,5 +558,64 @@ namespace RalteTec.GeoDataBase
             mNatve = new ServerHandle((CGDBServer*)handle.ToPointer());
             mNatve.SetFreeFlag(false);
         }
+
+        /** 
+        * @brief 根据数据库ID得到数据库名称
+        * @param dbid 数据库ID
+        * @return 数据库名称，不存在时为null
+        **/
+
+        public string GetDBName(int dbid)
+        {
+            unsafe
+            {
+                if ((CGDBServer*)mNatve == null || dbid < 1)
+                {
+                    return null;
+                }
+                sbyte* text = Module1.gdb_NewText();
+                int ret = Module1.gdbsvr_GetDBName((CGDBServer*)mNatve, dbid, text, Module1.GDB_TEXT_LEN);
+                string name = Module1.gdb_TakeText(text);
+                return ret > 0 ? name : null;
+            }
+        }
+
+        /// <summary>
+        /// 根据ID得到数据库系统信息；数据库不存在时为null
+        /// </summary>
+        /// <param name="dbID"> 数据库ID</param>
+        /// <returns></returns>
+        public GDBSysInfo GetGDBSysInfo(int dbID)
+        {
+            unsafe
+            {
+                if ((CGDBServer*)mNatve == null || dbID < 1)
+                {
+                    return null;
+                }
+                GDB_SYS_INFO* info = Module1.gdb_New<GDB_SYS_INFO>();
+                GDBSysInfo result = null;
+                if (Module1.gdbsvr_GetSysInfo((CGDBServer*)mNatve, dbID, info) > 0)
+                {
+                    result = new GDBSysInfo();
+                    result.ID = info->id;
+                    result.Name = new string(info->name);
+                    result.Owner = new string(info->owner);
+                    result.SysVersion = info->sysVersion;
+                    result.SysID = info->sysID;
+                    result.Mode = info->mode;
+                    result.IsTempDB = info->isTempDB != 0;
+                    result.IsSingleProc = info->isSingleProc != 0;
+                    result.Status = info->status;
+                    result.Status2 = info->status2;
+                    result.Category = info->category;
+                    result.GlobalID = info->globalID;
+                    result.DataFilePath = new string(info->dataFile);
+                    result.LogFilePath = new string(info->logFile);
+                }
+                Module1.delete(info);
+                return result;
+            }
+        }
     }
 }

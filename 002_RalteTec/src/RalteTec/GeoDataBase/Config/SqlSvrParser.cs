@@ -50,7 +50,7 @@ namespace RalteTec.GeoDataBase.Config
 				// Returns 0 when no native list is attached, instead of calling into the engine.
 				if((CSQLSvrInfo*)m_native == null)
 					return 0;
-				count =RalteTec. GeoDataBase.Module1.diq(m_native);
+				count =Module1.diq(m_native);
 				return count;
 			} 
 		}

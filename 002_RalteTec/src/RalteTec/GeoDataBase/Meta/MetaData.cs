@@ -206,5 +206,18 @@ namespace RalteTec.GeoDataBase.Meta
             m_mds = new MetaDataSetPtr();
             m_mds.SetFreeFlag(false);
         }
+
+        /// <summary>
+        /// 获取元数据本身字符串的大小（含结束符）
+        /// </summary>
+        /// <returns></returns>
+        public unsafe int GetXMLStrSize()
+        {
+            if ((CMetaData*)m_native == null)
+            {
+                return 0;
+            }
+            return Module1.X_MetaData_GetMetaXmlStrSize((CMetaData*)m_native);
+        }
     }
 }

@@ -7,6 +7,10 @@ namespace RalteTec.GeoDataBase.MiddleWare
 	public enum MiddleWareType
 	{
 		/// <summary>
+		///未知的中间件
+		/// </summary>
+		Unknown = 0,
+		/// <summary>
 		///6x地理数据库中间件
 		/// </summary>
 		V6X	= 100,

@@ -261,7 +261,7 @@ namespace RalteTec.GeoDataBase.Net
                     break;
             }
 
-            // Any value not listed here leaves _wtype at 0. WgtNone is sent as -1.
+            // Any value not listed here leaves _wtype at 0. WgtUnknown is sent as -1.
             switch (wtype)
             {
                 case WgtDataType.WgtUnknown:
