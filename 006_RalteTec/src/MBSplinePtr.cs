@@ -59,7 +59,7 @@ internal class MBSplinePtr : IDisposable
         return this;
     }
 
-    public static unsafe tagMBSplineParamStrcT* Target(MBSplinePtr source)
+    public static unsafe tagMBSplineParamStrcT* op_MemberSelection(MBSplinePtr source)
     {
         return source._ptr;
     }

@@ -65,7 +65,7 @@ internal unsafe class PostMapInfoNative : IDisposable
         return this;
     }
 
-    public static tagPostMapInfo* MemberSelection(PostMapInfoNative an)
+    public static tagPostMapInfo* op_MemberSelection(PostMapInfoNative an)
     {
         return an._ptr;
     }

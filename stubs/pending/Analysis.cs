@@ -58,7 +58,6 @@ internal unsafe struct CMPStatTable
 internal struct CLASS_INFO { }
 [StructLayout(LayoutKind.Sequential, Size = 48)]
 internal struct CLASSFLD_SUMMARY_INFO { }
-internal struct CLASSFLD_SINGLE_INFO { }
 internal struct ClassFieldSingleInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 24)]
 internal struct STAT_VAL { }
@@ -160,7 +159,6 @@ internal enum MPStatType
 
 namespace std
 {
-    internal struct _Container_base { }
     /// <summary>A map of parameters (a MapContainer).</summary>
     [StructLayout(LayoutKind.Sequential, Size = 12)]
     internal struct DpContainer { }
@@ -358,12 +356,6 @@ internal unsafe partial class Module1
 // ---- address kept there, length at +20; an iterator: word +0 its container, +4 its element).
 internal unsafe partial class Module1
 {
-    /// <summary>The C runtime's invalid-parameter report: the call cannot go on.</summary>
-    internal static void _invalid_parameter_noinfo()
-    {
-        throw new ArgumentException("Invalid parameter passed to a C runtime function.");
-    }
-
     private static int Word(void* p, int offset) => *(int*)((byte*)p + offset);
 
     private static void SetWord(void* p, int offset, int value) => *(int*)((byte*)p + offset) = value;

@@ -104,6 +104,26 @@ namespace RalteTec
     {
         private readonly DefaultSymbolInfoHandle m_native;
 
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe DefaultSymbolInfo_Stru()
+        {
+            m_native = new DefaultSymbolInfoHandle();
+            m_native.Attach((tagDefaultSymbolInfo*)Module1.@new((uint)sizeof(tagDefaultSymbolInfo)));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe DefaultSymbolInfo_Stru(IntPtr handle)
+        {
+            m_native = new DefaultSymbolInfoHandle();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((tagDefaultSymbolInfo*)handle.ToPointer());
+        }
+
         public unsafe System.IntPtr Handle
         {
             get

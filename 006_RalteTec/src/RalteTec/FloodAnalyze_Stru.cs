@@ -105,6 +105,15 @@ namespace RalteTec
     {
         private readonly FloodAnalyzeHandle m_native;
 
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe FloodAnalyze_Stru()
+        {
+            m_native = new FloodAnalyzeHandle();
+            m_native.Attach((tagFloodAnalyzeStrcT*)Module1.@new((uint)sizeof(tagFloodAnalyzeStrcT)));
+        }
+
         public unsafe System.IntPtr Handle
         {
             get

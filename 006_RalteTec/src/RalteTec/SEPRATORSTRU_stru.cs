@@ -122,6 +122,26 @@ namespace RalteTec
     {
         private readonly SeparatorHandle m_native;
 
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe SEPRATORSTRU_Stru()
+        {
+            m_native = new SeparatorHandle();
+            m_native.Attach((SEPRATORSTRU*)Module1.@new((uint)sizeof(SEPRATORSTRU)));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe SEPRATORSTRU_Stru(IntPtr handle)
+        {
+            m_native = new SeparatorHandle();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((SEPRATORSTRU*)handle.ToPointer());
+        }
+
         public unsafe System.IntPtr Handle
         {
             get

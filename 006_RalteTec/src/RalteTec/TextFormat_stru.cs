@@ -105,6 +105,15 @@ namespace RalteTec
     {
         private readonly TextFormatHandle m_native;
 
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe TextFormat_Stru()
+        {
+            m_native = new TextFormatHandle();
+            m_native.Attach((tagTextFormatStrcT*)Module1.@new((uint)sizeof(tagTextFormatStrcT)));
+        }
+
         public unsafe System.IntPtr Handle
         {
             get

@@ -383,6 +383,53 @@ namespace RalteTec.RasAnalysis
             return dValue;
         }
 
+        private int WriteFrameBoc(string strGCPPath, out List<GCP> GCPArray, out List<double> xErrArray, out List<double> yErrArray, out List<double> mixErrArray)
+        {
+            return WriteModelBoc(0, RasPolyTransform.RAS_HWTOCOFORM_NOCONVERT_TYPE, strGCPPath, out GCPArray, out xErrArray, out yErrArray, out mixErrArray);
+        }
+
+        private int WriteDTLBoc(string strGCPPath, out List<GCP> GCPArray, out List<double> xErrArray, out List<double> yErrArray, out List<double> mixErrArray)
+        {
+            return WriteModelBoc(2, RasPolyTransform.RAS_HWTOCOFORM_NOCONVERT_TYPE, strGCPPath, out GCPArray, out xErrArray, out yErrArray, out mixErrArray);
+        }
+
+        private int WriteCCDBoc(string strGCPPath, out List<GCP> GCPArray, out List<double> xErrArray, out List<double> yErrArray, out List<double> mixErrArray)
+        {
+            return WriteModelBoc(5, RasPolyTransform.RAS_HWTOCOFORM_NOCONVERT_TYPE, strGCPPath, out GCPArray, out xErrArray, out yErrArray, out mixErrArray);
+        }
+
+        /// <summary>
+        /// The rational polynomial model, whose coefficients are solved with PolyCeff's order.
+        /// </summary>
+        private int WriteRPCBoc(RasPolyTransform PolyCeff, string strGCPPath, out List<GCP> GCPArray, out List<double> xErrArray, out List<double> yErrArray, out List<double> mixErrArray)
+        {
+            return WriteModelBoc(-1, PolyCeff, strGCPPath, out GCPArray, out xErrArray, out yErrArray, out mixErrArray);
+        }
+
+        /// <summary>
+        /// Solves the correction model of the given type from the control points in strGCPPath and
+        /// writes it to the coefficient file whose path SetModCeff stored at offset 1202. The native
+        /// solver returns 0 on success; the control points and their errors are not read back, so
+        /// the lists stay null. Returns -1 when there is no native image block or no path.
+        /// </summary>
+        private unsafe int WriteModelBoc(short modelType, RasPolyTransform PolyCeff, string strGCPPath, out List<GCP> GCPArray, out List<double> xErrArray, out List<double> yErrArray, out List<double> mixErrArray)
+        {
+            GCPArray = null;
+            xErrArray = null;
+            yErrArray = null;
+            mixErrArray = null;
+            if (m_pSUnGeoImgInfo == IntPtr.Zero || strGCPPath == null)
+                return -1;
+            sbyte* szGCPPath = Module1.ManagedString2UnmanagedStringA(strGCPPath);
+            if (szGCPPath == null)
+                return -1;
+            int nRet = Module1.rsWriteGeoCorrectBoc(modelType, (int)PolyCeff,
+                (SUnGeoImgInfo*)(void*)m_pSUnGeoImgInfo, (SOrthoImgInfo*)(void*)m_pSOrthoImgInfo,
+                (SCoordTransInfo*)(void*)m_pSCoordTransInfo, (SElevDataInfo*)(void*)m_pSElevDataInfo, szGCPPath);
+            Module1.FreeBuffer((void*)szGCPPath);
+            return nRet;
+        }
+
         private unsafe int WriteAffineBoc(double dKx, double dKy, double dOffetx, double dOffsety, double dRotateAng, int nAngType, int nReflectType)
         {
             StreamWriter sw = null;

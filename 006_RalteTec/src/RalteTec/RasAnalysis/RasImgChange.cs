@@ -163,7 +163,7 @@ namespace RalteTec.RasAnalysis
                 for (i = 0; i < BandNum; ++i)
                 {
                     if (*(int*)((byte*)ppDstHandle + i * 4) != 0)
-                        Module1.msRSClose(*(int*)((byte*)ppDstHandle + i * 4));
+                        Module1.msRSClose((void*)*(int*)((byte*)ppDstHandle + i * 4));
                 }
                 Module1.delete((void*)ppDstHandle);
             }

@@ -220,6 +220,52 @@ namespace RalteTec.RasAnalysis
 		}
 
 		/// <summary>
+		/// Computes cut and fill inside one polygon into CalVolStru, which first takes the density and
+		/// height. CalRect is optional and passed as null when absent. Returns 1 on success and 0 for
+		/// missing data or a native failure.
+		/// </summary>
+		public int RsCalVolumeByPolygon(GeoPolygon Polygon, sbyte chCellMethodNo, double dzFactor,
+			double dCalDensity, double dCalHeight,
+			ref RalteTec.RasCommonObj.CalVolume_Stru CalVolStru, Rect CalRect)
+		{
+			unsafe
+			{
+				void*			hRaster;
+				CAnyPolygon*	pPolygon;
+				D_RECT*			recWin = null;
+				int				iRet;
+
+				if(m_SrcData == null || Polygon == null || CalVolStru == null)
+					return 0;
+
+				hRaster = m_SrcData.Handle.ToPointer();
+				if(hRaster == null)
+					return 0;
+
+				pPolygon = (CAnyPolygon*)Polygon.Handle.ToPointer();
+				if(pPolygon == null)
+					return 0;
+
+				if(CalRect != null)
+				{
+					recWin = (D_RECT*)CalRect.Handle.ToPointer();
+					if(recWin == null)
+						return 0;
+				}
+
+				CalVolStru.CalDensity = dCalDensity;
+				CalVolStru.CalHeight  = dCalHeight;
+
+				iRet = Module1.RasCalVolumeByPolygon(hRaster, (short)m_nBandNo, pPolygon,
+					chCellMethodNo, dzFactor, (tagCalVolumeStrcT*)CalVolStru.Handle.ToPointer(),
+					recWin, m_showProgressBar ? 1 : 0);
+
+				// Every native result other than 1 is reported as 0.
+				return (iRet == 1 ? 1 : 0);
+			}
+		}
+
+		/// <summary>
 		/// Computes cut and fill for every feature in RegSfcls. TresList holds feature IDs, and
 		/// CalVolStruArray holds results at the same index. Both outputs stay null when 0 is
 		/// returned.

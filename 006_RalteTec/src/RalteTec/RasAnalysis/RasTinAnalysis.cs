@@ -97,7 +97,7 @@ public class RasTinAnalysis
 					PNTSYMBOL_INFOstruct* ptr3 = null;
 					if (info != null)
 					{
-						ptr3 = (PNTSYMBOL_INFOstruct*)info.Handle.ToPointer();
+						ptr3 = (PNTSYMBOL_INFOstruct*)((IntPtr)info.Handle).ToPointer();
 					}
 					// An info object with a null handle is rejected rather than being passed on as
 					// if no info had been supplied.

@@ -8,6 +8,15 @@ namespace RalteTec.RasCommonObj
 	public class CalVolume_Stru:IDisposable
 	{
 		private readonly CalVolumePointer m_native;
+
+		/// <summary>
+		/// A record of its own, zeroed, freed on Dispose.
+		/// </summary>
+		public unsafe CalVolume_Stru()
+		{
+		    m_native = new CalVolumePointer();
+		    m_native.Attach((tagCalVolumeStrcT*)Module1.@new((uint)sizeof(tagCalVolumeStrcT)));
+		}
 		public IntPtr Handle
 		{
 			get

@@ -9,10 +9,30 @@ namespace RalteTec.RasCommonObj
     public class ClassInfo_Stru : IDisposable
     {
         /// <summary>
-        /// This field is null unless a holder is supplied. Every property then falls back to its
-        /// default.
+        /// Set by the constructors, to a record of its own or one borrowed by handle. With no record
+        /// every property falls back to its default.
         /// </summary>
         private readonly ClassInfoNative m_native = null;
+
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe ClassInfo_Stru()
+        {
+            m_native = new ClassInfoNative();
+            m_native.Attach((tagClassInfo*)Module1.@new((uint)sizeof(tagClassInfo)));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe ClassInfo_Stru(IntPtr handle)
+        {
+            m_native = new ClassInfoNative();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((tagClassInfo*)handle.ToPointer());
+        }
 
         /// <summary>
         /// 获取结构体托管类的指针

@@ -10,10 +10,19 @@ namespace RalteTec.RasCommonObj
 	public class ClassSta_Stru:IDisposable
 	{
 		/// <summary>
-		/// Starts with a null pointer unless something attaches one, so every accessor below must
-		/// tolerate null.
+		/// Holds the record the constructor attaches; every accessor below still tolerates a null
+		/// pointer.
 		/// </summary>
 		private readonly ClassStatisticHandle m_native;
+
+		/// <summary>
+		/// A record of its own, zeroed, freed on Dispose.
+		/// </summary>
+		public unsafe ClassSta_Stru()
+		{
+		    m_native = new ClassStatisticHandle();
+		    m_native.Attach((tagClassStatisticStrcT*)Module1.@new((uint)sizeof(tagClassStatisticStrcT)));
+		}
 		public IntPtr Handle
 		{
 			get

@@ -14,6 +14,15 @@ namespace RalteTec.RasCommonObj
 		private bool m_new;
 
 		/// <summary>
+		/// A record of its own, set to the native defaults; Dispose frees it.
+		/// </summary>
+		public unsafe ContourParamStrcT_Stru()
+		{
+			this.m_native = Module1.ResetContourParam((tagContourParamStrcT*)Module1.@new((uint)sizeof(tagContourParamStrcT)));
+			this.m_new = true;
+		}
+
+		/// <summary>
 		/// A wrapper made from a handle never owns the record, so disposing it leaves the native
 		/// memory alone.
 		/// </summary>
@@ -32,7 +41,7 @@ namespace RalteTec.RasCommonObj
 				// the record itself.
 				if (*(int*)this.m_native != 0)
 				{
-					Module1.bvf(*(int*)this.m_native);
+					Module1.bvf((void*)*(int*)this.m_native);
 				}
 				Module1.delete(this.m_native);
 			}

@@ -13,6 +13,26 @@ namespace RalteTec.RasCommonObj
         private readonly DemInfoPtr m_native;
 
         /// <summary>
+        /// A record of its own, set to the native defaults, freed on Dispose.
+        /// </summary>
+        public unsafe DemInfoStrcT_Stru()
+        {
+            m_native = new DemInfoPtr();
+            m_native.Attach(Module1.ResetDemInfo((tagDemInfoStrcT*)Module1.@new((uint)sizeof(tagDemInfoStrcT))));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe DemInfoStrcT_Stru(IntPtr handle)
+        {
+            m_native = new DemInfoPtr();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((tagDemInfoStrcT*)handle.ToPointer());
+        }
+
+        /// <summary>
         /// Raw address of the native block, or IntPtr.Zero when nothing is attached. It stays valid
         /// only until this wrapper is disposed.
         /// </summary>

@@ -12,6 +12,26 @@ namespace RalteTec.RasCommonObj
     {
         private readonly DistInsPtr m_native;
 
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe DistInsStrcT_Stru()
+        {
+            m_native = new DistInsPtr();
+            m_native.Attach((DistInsStrcT*)Module1.@new((uint)sizeof(DistInsStrcT)));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe DistInsStrcT_Stru(IntPtr handle)
+        {
+            m_native = new DistInsPtr();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((DistInsStrcT*)handle.ToPointer());
+        }
+
         public IntPtr Handle
         {
             get

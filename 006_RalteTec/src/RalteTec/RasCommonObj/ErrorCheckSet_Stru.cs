@@ -9,6 +9,15 @@ namespace RalteTec.RasCommonObj
 	public class ErrorCheckSet_Stru:IDisposable
 	{
 		private readonly ErrorCheckSetPointer m_native;
+
+		/// <summary>
+		/// A record of its own, zeroed, freed on Dispose.
+		/// </summary>
+		public unsafe ErrorCheckSet_Stru()
+		{
+		    m_native = new ErrorCheckSetPointer();
+		    m_native.Attach((tagErrorCheckSetStrcT*)Module1.@new((uint)sizeof(tagErrorCheckSetStrcT)));
+		}
 		public IntPtr Handle
 		{
 			get

@@ -20,6 +20,15 @@ namespace RalteTec.RasCommonObj
         /// lifetime; every property below reads through this field.
         /// </summary>
         private readonly ErrorDescTablePointer m_native;
+
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe ErrorDesctbl_Stru()
+        {
+            m_native = new ErrorDescTablePointer();
+            m_native.Attach((tagERROR_DESCTBL*)Module1.@new((uint)sizeof(tagERROR_DESCTBL)));
+        }
         #endregion
 
         #region 属性

@@ -9,6 +9,15 @@ namespace RalteTec.RasCommonObj
 	public class Graph3DParam_Stru:IDisposable
 	{
 		private readonly Graph3DParamPointer m_native;
+
+		/// <summary>
+		/// A record of its own, zeroed, freed on Dispose.
+		/// </summary>
+		public unsafe Graph3DParam_Stru()
+		{
+		    m_native = new Graph3DParamPointer();
+		    m_native.Attach((tagGraph3DParam*)Module1.@new((uint)sizeof(tagGraph3DParam)));
+		}
 		public IntPtr Handle
 		{
 			get

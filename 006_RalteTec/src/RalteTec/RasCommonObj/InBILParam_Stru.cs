@@ -110,6 +110,15 @@ namespace RalteTec.RasCommonObj
 	{
 		private readonly InBilParamPtr m_native;
 
+		/// <summary>
+		/// A record of its own, zeroed, freed on Dispose.
+		/// </summary>
+		public unsafe InBILParam_Stru()
+		{
+		    m_native = new InBilParamPtr();
+		    m_native.Attach((InBILParam*)Module1.@new((uint)sizeof(InBILParam)));
+		}
+
 		public unsafe IntPtr Handle
 		{
 			get

@@ -12,6 +12,26 @@ namespace RalteTec.RasCommonObj
     {
         private readonly KringParmPtr m_native;
 
+        /// <summary>
+        /// A record of its own, set to the native defaults, freed on Dispose.
+        /// </summary>
+        public unsafe KringParmStrcT_Stru()
+        {
+            m_native = new KringParmPtr();
+            m_native.Attach(Module1.ResetKringParam((tagKringParmStrcT*)Module1.@new((uint)sizeof(tagKringParmStrcT))));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe KringParmStrcT_Stru(IntPtr handle)
+        {
+            m_native = new KringParmPtr();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((tagKringParmStrcT*)handle.ToPointer());
+        }
+
         public IntPtr Handle
         {
             get

@@ -14,6 +14,15 @@ namespace RalteTec.RasCommonObj
         private readonly LookupTablePadHandle m_native;
 
         /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe LOOKUPTBLPAD_Stru()
+        {
+            m_native = new LookupTablePadHandle();
+            m_native.Attach((LOOKUPTBLPAD*)Module1.@new((uint)sizeof(LOOKUPTBLPAD)));
+        }
+
+        /// <summary>
         /// Zero when no native entry is held.
         /// </summary>
         public unsafe nint Handle => new IntPtr((void*)(LOOKUPTBLPAD*)m_native);
@@ -21,7 +30,7 @@ namespace RalteTec.RasCommonObj
         public unsafe sbyte RealCode
         {
             // The stored byte is reinterpreted as signed. For example, 200 reads back as -56.
-            get => ((LOOKUPTBLPAD*)m_native != null) ? ((sbyte)(*(byte*)LookupTablePadHandle.op_MemberSelection(m_native))) : 0;
+            get => ((LOOKUPTBLPAD*)m_native != null) ? ((sbyte)(*(byte*)LookupTablePadHandle.op_MemberSelection(m_native))) : (sbyte)0;
 
             set
             {
@@ -36,7 +45,7 @@ namespace RalteTec.RasCommonObj
         {
             // Weight is the byte right after RealCode. The two share storage layout with the
             // native struct, not with each other.
-            get => ((LOOKUPTBLPAD*)m_native != null) ? ((sbyte)(*((byte*)LookupTablePadHandle.op_MemberSelection(m_native) + 1))) : 0;
+            get => ((LOOKUPTBLPAD*)m_native != null) ? ((sbyte)(*((byte*)LookupTablePadHandle.op_MemberSelection(m_native) + 1))) : (sbyte)0;
 
             set
             {

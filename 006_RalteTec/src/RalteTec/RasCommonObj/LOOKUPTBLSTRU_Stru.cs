@@ -14,6 +14,15 @@ namespace RalteTec.RasCommonObj
         private readonly LookupTableHandle m_native;
 
         /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe LOOKUPTBLSTRU_Stru()
+        {
+            m_native = new LookupTableHandle();
+            m_native.Attach((LOOKUPTBLSTRU*)Module1.@new((uint)sizeof(LOOKUPTBLSTRU)));
+        }
+
+        /// <summary>
         /// Zero when no native entry is held.
         /// </summary>
         public unsafe nint Handle => new IntPtr((void*)(LOOKUPTBLSTRU*)m_native);

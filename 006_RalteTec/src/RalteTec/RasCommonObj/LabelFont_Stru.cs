@@ -9,10 +9,30 @@ namespace RalteTec.RasCommonObj
     public class LabelFont_Stru : IDisposable
     {
         /// <summary>
-        /// The holder starts as null and is never assigned in this class, so each accessor's null
-        /// check decides whether a field can be reached.
+        /// Set by the constructors, to a record of its own or one borrowed by handle; each
+        /// accessor's null check decides whether a field can be reached.
         /// </summary>
         private readonly LabelFontNative m_native = null;
+
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe LabelFont_Stru()
+        {
+            m_native = new LabelFontNative();
+            m_native.Attach((tagLabelFont*)Module1.@new((uint)sizeof(tagLabelFont)));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe LabelFont_Stru(IntPtr handle)
+        {
+            m_native = new LabelFontNative();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((tagLabelFont*)handle.ToPointer());
+        }
 
         /// <summary>
         /// 获取结构体托管类的指针

@@ -9,10 +9,30 @@ namespace RalteTec.RasCommonObj
     public class LabelFormat_Stru : IDisposable
     {
         /// <summary>
-        /// This field is null until a holder is supplied. Every accessor treats a null field or
-        /// pointer as "no record".
+        /// Set by the constructors, to a record of its own or one borrowed by handle. Every accessor
+        /// treats a null pointer as "no record".
         /// </summary>
         private readonly LabelFormatNative m_native = null;
+
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe LabelFormat_Stru()
+        {
+            m_native = new LabelFormatNative();
+            m_native.Attach((tagLabelFormat*)Module1.@new((uint)sizeof(tagLabelFormat)));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe LabelFormat_Stru(IntPtr handle)
+        {
+            m_native = new LabelFormatNative();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((tagLabelFormat*)handle.ToPointer());
+        }
 
         /// <summary>
         /// 获取结构体托管类的指针

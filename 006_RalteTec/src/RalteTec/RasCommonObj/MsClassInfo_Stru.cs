@@ -99,6 +99,15 @@ namespace RalteTec.RasCommonObj
 	{
 		private readonly ClassAttrPtr m_native;
 
+		/// <summary>
+		/// A record of its own, zeroed, freed on Dispose.
+		/// </summary>
+		public unsafe MsClassInfo_Stru()
+		{
+		    m_native = new ClassAttrPtr();
+		    m_native.Attach((CLASSATTINFO*)Module1.@new((uint)sizeof(CLASSATTINFO)));
+		}
+
 		public unsafe IntPtr Handle
 		{
 			get

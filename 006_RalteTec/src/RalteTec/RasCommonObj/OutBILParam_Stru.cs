@@ -104,6 +104,15 @@ namespace RalteTec.RasCommonObj
 	{
 		private readonly OutBilParamPtr m_native;
 
+		/// <summary>
+		/// A record of its own, zeroed, freed on Dispose.
+		/// </summary>
+		public unsafe OutBILParam_Stru()
+		{
+		    m_native = new OutBilParamPtr();
+		    m_native.Attach((OutBILParam*)Module1.@new((uint)sizeof(OutBILParam)));
+		}
+
 		public unsafe IntPtr Handle
 		{
 			get

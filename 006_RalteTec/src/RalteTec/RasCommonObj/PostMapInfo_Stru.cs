@@ -11,6 +11,15 @@ namespace RalteTec.RasCommonObj
     {
         private readonly PostMapInfoNative m_native;
 
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe PostMapInfo_Stru()
+        {
+            m_native = new PostMapInfoNative();
+            m_native.Attach((tagPostMapInfo*)Module1.@new((uint)sizeof(tagPostMapInfo)));
+        }
+
         #region 结构体属性 
 
         /// <summary>

@@ -233,6 +233,26 @@ namespace RalteTec.RasCommonObj
     public class SlopLinParam_Stru : IDisposable
     {
         private readonly SlopLinParamHolder m_native;
+
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe SlopLinParam_Stru()
+        {
+            m_native = new SlopLinParamHolder();
+            m_native.Attach((SlopLinParam*)Module1.@new((uint)sizeof(SlopLinParam)));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe SlopLinParam_Stru(IntPtr handle)
+        {
+            m_native = new SlopLinParamHolder();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((SlopLinParam*)handle.ToPointer());
+        }
         /// <summary>
         /// 获取非托管内存区域的指针。
         /// </summary>
@@ -390,6 +410,26 @@ namespace RalteTec.RasCommonObj
         /// A null pointer makes numeric reads 0, structure reads null and writes no-ops.
         /// </summary>
         private readonly ContourNoteParamHolder m_native;
+
+        /// <summary>
+        /// A record of its own, set to the native defaults, freed on Dispose.
+        /// </summary>
+        public unsafe ContourNoteParam_Stru()
+        {
+            m_native = new ContourNoteParamHolder();
+            m_native.Attach(Module1.ResetContourNoteParam((tagContourNoteParam*)Module1.@new((uint)sizeof(tagContourNoteParam))));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe ContourNoteParam_Stru(IntPtr handle)
+        {
+            m_native = new ContourNoteParamHolder();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((tagContourNoteParam*)handle.ToPointer());
+        }
         /// <summary>
         /// 获取非托管内存区域的指针。
         /// </summary>

@@ -127,6 +127,26 @@ namespace RalteTec.RasCommonObj
         private readonly MBSplinePtr m_native;
 
         /// <summary>
+        /// A record of its own, set to the native defaults, freed on Dispose.
+        /// </summary>
+        public unsafe MBSplineParamStrcT_Stru()
+        {
+            m_native = new MBSplinePtr();
+            m_native.Attach(Module1.ResetMBSplineParam((tagMBSplineParamStrcT*)Module1.@new((uint)sizeof(tagMBSplineParamStrcT))));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe MBSplineParamStrcT_Stru(IntPtr handle)
+        {
+            m_native = new MBSplinePtr();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((tagMBSplineParamStrcT*)handle.ToPointer());
+        }
+
+        /// <summary>
         /// 句柄
         /// </summary>
         public unsafe IntPtr Handle
@@ -332,6 +352,26 @@ namespace RalteTec.RasCommonObj
         /// A null pointer makes reads return 0 or null and writes do nothing.
         /// </summary>
         private readonly ZVelHolder m_native;
+
+        /// <summary>
+        /// A record of its own, set to the native defaults, freed on Dispose.
+        /// </summary>
+        public unsafe ZVelStrcT_Stru()
+        {
+            m_native = new ZVelHolder();
+            m_native.Attach(Module1.ResetZVelParam((tagZVelStrcT*)Module1.@new((uint)sizeof(tagZVelStrcT))));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe ZVelStrcT_Stru(IntPtr handle)
+        {
+            m_native = new ZVelHolder();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((tagZVelStrcT*)handle.ToPointer());
+        }
 
         /// <summary>
         /// 句柄

@@ -15,6 +15,26 @@ namespace RalteTec.RasCommonObj
         private readonly ScaleInfoHandle m_native;
 
         /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe ScaleInfo_Stru()
+        {
+            m_native = new ScaleInfoHandle();
+            m_native.Attach((tagScaleInfo*)Module1.@new((uint)sizeof(tagScaleInfo)));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe ScaleInfo_Stru(IntPtr handle)
+        {
+            m_native = new ScaleInfoHandle();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((tagScaleInfo*)handle.ToPointer());
+        }
+
+        /// <summary>
         /// 获取结构体托管类的指针
         /// </summary>
         public unsafe IntPtr Handle { get => new IntPtr((tagScaleInfo*)m_native); }

@@ -12,6 +12,26 @@ namespace RalteTec.RasCommonObj
     {
         private readonly SearchDatPtr m_native;
 
+        /// <summary>
+        /// A record of its own, set to the native defaults, freed on Dispose.
+        /// </summary>
+        public unsafe SearchDatStrcT_Stru()
+        {
+            m_native = new SearchDatPtr();
+            m_native.Attach(Module1.ResetSearchDat((tagSearchDatStrcT*)Module1.@new((uint)sizeof(tagSearchDatStrcT))));
+        }
+
+        /// <summary>
+        /// Wraps a record that belongs to someone else (such as a field of a larger record); Dispose
+        /// leaves it alone.
+        /// </summary>
+        public unsafe SearchDatStrcT_Stru(IntPtr handle)
+        {
+            m_native = new SearchDatPtr();
+            m_native.SetFreeFlag(0);
+            m_native.Attach((tagSearchDatStrcT*)handle.ToPointer());
+        }
+
         public IntPtr Handle
         {
             get

@@ -13,10 +13,18 @@ namespace RalteTec.RasCommonObj
     public class StaShape_Stru : IDisposable
     {
         /// <summary>
-        /// The handle starts with a null pointer, so until a block is attached every getter returns
-        /// 0 and every setter does nothing.
+        /// The constructor attaches a block set to the native defaults; with no block every getter
+        /// returns 0 and every setter does nothing.
         /// </summary>
         readonly StatShapeHandle m_native = new StatShapeHandle();
+
+        /// <summary>
+        /// A record of its own, set to the native defaults, freed on Dispose.
+        /// </summary>
+        public unsafe StaShape_Stru()
+        {
+            m_native.Attach(Module1.ResetStatShapeParam((tagStatShapeParamStrcT*)Module1.@new((uint)sizeof(tagStatShapeParamStrcT))));
+        }
         public unsafe IntPtr Handle
         {
             // Returns the raw block address, or IntPtr.Zero while nothing is attached; it stays

@@ -9,6 +9,15 @@ namespace RalteTec.RasCommonObj
     public class TraceInfo_Stru : IDisposable
     {
         private readonly TraceInfoPointer m_native;
+
+        /// <summary>
+        /// A record of its own, set to the native defaults, freed on Dispose.
+        /// </summary>
+        public unsafe TraceInfo_Stru()
+        {
+            m_native = new TraceInfoPointer();
+            m_native.Attach(Module1.ResetTraceInfo((tagTraceInfoStrcT*)Module1.@new((uint)sizeof(tagTraceInfoStrcT))));
+        }
         public IntPtr Handle
         {
             get

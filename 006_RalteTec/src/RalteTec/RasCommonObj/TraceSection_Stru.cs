@@ -10,6 +10,15 @@ namespace RalteTec.RasCommonObj
     {
         private readonly TraceSectionHandle m_native;
 
+        /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe TraceSection_Stru()
+        {
+            m_native = new TraceSectionHandle();
+            m_native.Attach((tagTraceSectionStrcT*)Module1.@new((uint)sizeof(tagTraceSectionStrcT)));
+        }
+
         #region 常用属性
 
         /// <summary>

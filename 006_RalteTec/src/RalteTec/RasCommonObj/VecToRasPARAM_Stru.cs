@@ -15,6 +15,15 @@ namespace RalteTec.RasCommonObj
         private readonly VecToRasParamPtr m_native;
 
         /// <summary>
+        /// A record of its own, zeroed, freed on Dispose.
+        /// </summary>
+        public unsafe VecToRasPARAM_Stru()
+        {
+            m_native = new VecToRasParamPtr();
+            m_native.Attach((VecToRasPARAM*)Module1.@new((uint)sizeof(VecToRasPARAM)));
+        }
+
+        /// <summary>
         /// 获取
         /// </summary>
         /// <returns cref="IntPtr"/>
@@ -201,7 +210,7 @@ namespace RalteTec.RasCommonObj
             {
                 if ((VecToRasPARAM*)m_native == null)
                     return;
-                *(short*)((byte*)VecToRasParamPtr.op_MemberSelection(m_native) + 56) = (short)(int)Module1.MSRSDataType2RAS_CELLTYPE(value);
+                *(short*)((byte*)VecToRasParamPtr.op_MemberSelection(m_native) + 56) = (short)(int)Module1.MSRSDataType2RAS_CELLTYPE((MSRSDataType)value);
             }
         }
 

@@ -12,6 +12,15 @@ namespace RalteTec.RasCommonObj
     {
         private readonly ViewLineParamPtr m_native;
 
+        /// <summary>
+        /// A record of its own, set to the native defaults, freed on Dispose.
+        /// </summary>
+        public unsafe ViewLineParam_Stru()
+        {
+            m_native = new ViewLineParamPtr();
+            m_native.Attach(Module1.ResetViewLineParam((tagViewLineParamStrcT*)Module1.@new((uint)sizeof(tagViewLineParamStrcT))));
+        }
+
         public IntPtr Handle
         {
             get

@@ -13,6 +13,15 @@ namespace RalteTec.RasCommonObj
     {
         private readonly ViewPointHandle m_native;//视点结构
 
+        /// <summary>
+        /// A record of its own, set to the native defaults, freed on Dispose.
+        /// </summary>
+        public unsafe ViewPnt_Stru()
+        {
+            m_native = new ViewPointHandle();
+            m_native.Attach(Module1.ResetViewPoint((_ViewPntStrcT*)Module1.@new((uint)sizeof(_ViewPntStrcT))));
+        }
+
         public IntPtr Handle
         {
             get

@@ -140,6 +140,15 @@ namespace RalteTec.RasCommonObj
         /// reads into 0, false or null and writes into no-ops.
         /// </summary>
         private readonly MeshingParamHolder m_native;
+
+        /// <summary>
+        /// A record of its own, set to the native defaults, freed on Dispose.
+        /// </summary>
+        public unsafe MeshingParamStrcT_Stru()
+        {
+            m_native = new MeshingParamHolder();
+            m_native.Attach(Module1.ResetMeshingParam((tagMeshingParamStrcT*)Module1.@new((uint)sizeof(tagMeshingParamStrcT))));
+        }
         /// <summary>
         /// 获取非托管内存区域的指针。
         /// </summary>

@@ -29,6 +29,37 @@ namespace RalteTec.RasEdit {
       this.ReleaseNative();
     }
 
+    /// <summary>
+    /// Frees the native blocks this object holds and closes its output dataset; each pointer is
+    /// cleared, so a second call frees nothing twice.
+    /// </summary>
+    private unsafe void ReleaseNative() {
+      if (this.m_CtlPntSet != null)
+        Module1.DeleteCtrlPntSet(this.m_CtlPntSet, 1U);
+      this.m_CtlPntSet = null;
+      if (this.m_DstDataset != null)
+        Module1.msRSClose(this.m_DstDataset);
+      this.m_DstDataset = null;
+      Module1.@delete((void*) this.m_frameNo);
+      this.m_frameNo = null;
+      Module1.@delete((void*) this.m_leftTopDot);
+      this.m_leftTopDot = null;
+      Module1.@delete((void*) this.m_rightTopDot);
+      this.m_rightTopDot = null;
+      Module1.@delete((void*) this.m_leftButtomDot);
+      this.m_leftButtomDot = null;
+      Module1.@delete((void*) this.m_rightButtomDot);
+      this.m_rightButtomDot = null;
+      Module1.@delete((void*) this.m_pEdgePnt);
+      this.m_pEdgePnt = null;
+      Module1.@delete((void*) this.m_plEdgePntNum);
+      this.m_plEdgePntNum = null;
+      Module1.@delete((void*) this.m_frmaeRange);
+      this.m_frmaeRange = null;
+      Module1.@delete((void*) this.m_sfRef);
+      this.m_sfRef = null;
+    }
+
     public unsafe int SetFramePoints(RalteTec.GeoObjects.Geometry.Dot leftTopDot, RalteTec.GeoObjects.Geometry.Dot rightTopDot, RalteTec.GeoObjects.Geometry.Dot leftButtomDot, RalteTec.GeoObjects.Geometry.Dot rightButtonDot) {
       if (this.m_srcRas == null)
         return 0;

@@ -8,6 +8,13 @@ namespace RalteTec.RasEdit {
   public class RasGcpOption : IDisposable {
     private unsafe CGcpOption* m_native;
 
+    /// <summary>
+    /// A native option block of its own, set to the native defaults; Dispose frees it.
+    /// </summary>
+    public unsafe RasGcpOption() {
+      this.m_native = Module1.InitializeOption((CGcpOption*) Module1.@new((uint) sizeof(CGcpOption)));
+    }
+
     private unsafe void _dtor() {
       // Only the disposing path frees the native block and no finalizer is declared, so a wrapper
       // that is never disposed leaks it.

@@ -61,7 +61,7 @@ namespace RalteTec.RasEdit {
       pOutSFCls = (CSFeatureCls*) OutSFCls.Handle.ToPointer();
       if (pOutSFCls == null)
         return 0;
-      pInfo = (PNTSYMBOL_INFOstruct*) PntInformation.Handle.ToPointer();
+      pInfo = (PNTSYMBOL_INFOstruct*) ((IntPtr) PntInformation.Handle).ToPointer();
       if (pInfo == null)
         return 0;
       pInFileName = Module1.ManagedString2UnmanagedStringA(szInFilePath);

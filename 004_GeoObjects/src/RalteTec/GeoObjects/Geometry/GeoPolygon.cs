@@ -910,6 +910,16 @@ namespace RalteTec.GeoObjects.Geometry
         }
 
         /// <summary>
+        /// 用非托管对象构造托管对象，不分配新内存；handle的数据清理由上层托管对象处理。
+        /// </summary>
+        public unsafe GeoPolygon(IntPtr handle)
+        {
+            m_native = new NativePolygonHandle();
+            m_native.op_Assign((CAnyPolygon*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
         /// 获取实体字节长度，本地对象为空时返回0
         /// </summary>
         public virtual unsafe int Length

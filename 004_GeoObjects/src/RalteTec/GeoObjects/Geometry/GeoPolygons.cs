@@ -734,6 +734,19 @@ namespace RalteTec.GeoObjects.Geometry
 			return result;
 		}
 
+		/// <summary>
+		/// The polygon at index, sharing the set's native memory; null when out of range.
+		/// </summary>
+		public unsafe GeoPolygon this[int index]
+		{
+			get
+			{
+				if ((CMultiPolygon*)m_native == null || index < 0 || index >= Count)
+					return null;
+				return new GeoPolygon((IntPtr)Module1.GetPolygon((CMultiPolygon*)m_native, index));
+			}
+		}
+
 		public virtual unsafe int Count
 		{
 			get
