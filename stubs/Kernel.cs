@@ -57,6 +57,12 @@ internal struct D_DOT
 {
     public double x;
     public double y;
+
+    public void SetDot(double x, double y)
+    {
+        this.x = x;
+        this.y = y;
+    }
 }
 internal struct D_RECT
 {

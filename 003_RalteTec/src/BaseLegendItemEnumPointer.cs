@@ -33,7 +33,7 @@ internal class BaseLegendItemEnumPointer : IDisposable
             CGBaseLegendItemEnum* pNative = _ptr;
             if (pNative != null)
             {
-                LegendNative.Delete(pNative);
+                Module1.Delete(pNative);
             }
 
             _ptr = null;
@@ -79,7 +79,7 @@ internal class BaseLegendItemEnumPointer : IDisposable
                 CGBaseLegendItemEnum* pNative = _ptr;
                 if (pNative != null)
                 {
-                    LegendNative.Delete(pNative);
+                    Module1.Delete(pNative);
                 }
 
                 _ptr = t;

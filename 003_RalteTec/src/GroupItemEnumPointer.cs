@@ -32,7 +32,7 @@ internal class GroupItemEnumPointer : IDisposable
             CGGroupItemEnum* pNative = _ptr;
             if (pNative != null)
             {
-                LegendNative.Delete(pNative);
+                Module1.Delete(pNative);
             }
 
             _ptr = null;
@@ -74,7 +74,7 @@ internal class GroupItemEnumPointer : IDisposable
                 CGGroupItemEnum* pNative = _ptr;
                 if (pNative != null)
                 {
-                    LegendNative.Delete(pNative);
+                    Module1.Delete(pNative);
                 }
 
                 _ptr = t;

@@ -32,7 +32,7 @@ internal class LegendLayerEnumPointer : IDisposable
             CGLegendLayerEnum* pNative = _ptr;
             if (pNative != null)
             {
-                LegendNative.Delete(pNative);
+                Module1.Delete(pNative);
             }
 
             _ptr = null;
@@ -75,7 +75,7 @@ internal class LegendLayerEnumPointer : IDisposable
                 CGLegendLayerEnum* pNative = _ptr;
                 if (pNative != null)
                 {
-                    LegendNative.Delete(pNative);
+                    Module1.Delete(pNative);
                 }
 
                 _ptr = t;

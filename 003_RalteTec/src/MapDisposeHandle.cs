@@ -20,7 +20,7 @@ using System;
 
 				old = _ptr;
 				if( old != null) {
-					result = (void *) RalteTec.GeoMap.MapDisposeNative.Delete( old, 1u);
+					result = (void *) Module1.Delete( old, 1u);
 				}
 				else {
 				}
@@ -108,7 +108,7 @@ using System;
                     {
                         // Replacing a pointer deletes the old one regardless of _bFree, while
                         // attaching the same pointer again is a no-op.
-                        result = (void*)RalteTec.GeoMap.MapDisposeNative.Delete(old, 1u);
+                        result = (void*)Module1.Delete(old, 1u);
                     }
                     else
                     {

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 /// <summary>
 /// Owns one native SGVCoordInfo and deletes it on dispose unless SetFreeFlag(false) was called.
 /// </summary>
-internal unsafe class NativeVCoordHandle : IDisposable
+internal unsafe partial class NativeVCoordHandle : IDisposable
 {
 	private SGVCoordInfo* _ptr;
 	private bool _bFree;

@@ -27,7 +27,7 @@ internal class SelectSetHandle : IDisposable
             CGElementSelectSet* ptr = this._ptr;
             if (ptr != null)
             {
-                RalteTec_ClientCCWrapper.ElementSelectSet_real_delete(ptr, 1);
+                Module1.ElementSelectSet_real_delete(ptr, 1);
             }
 
             this._ptr = null;

@@ -204,21 +204,6 @@ internal partial class Module1
 		return _This;
 	}
 
-	[SpecialName]
-	internal static unsafe GCustomBaseInfo* CopyCustomBaseInfo([In][Out] GCustomBaseInfo* _This, [In] GCustomBaseInfo* info)
-	{
-		// The two 64-byte fields and the two 260-byte fields are copied at most 63 and 259 bytes.
-		// strncpy adds no terminator when the source fills the limit, so the last byte of each
-		// field keeps its old value in that case.
-		strncpy((sbyte*)_This, (sbyte*)info, 63u);
-		strncpy((sbyte*)((byte*)(nint)_This + 64), (sbyte*)((byte*)(nint)info + 64), 63u);
-		strncpy((sbyte*)((byte*)(nint)_This + 128), (sbyte*)((byte*)(nint)info + 128), 259u);
-		strncpy((sbyte*)((byte*)(nint)_This + 388), (sbyte*)((byte*)(nint)info + 388), 259u);
-		*(short*)((byte*)(nint)_This + 648) = *(short*)((byte*)(nint)info + 648);
-		*(short*)((byte*)(nint)_This + 650) = *(short*)((byte*)(nint)info + 650);
-		return _This;
-	}
-
 	internal static unsafe ComHolder* AttachComHolder(ComHolder* _This, IUnknown* lp)
 	{
 		SetComPointer((ComRelease*)_This, lp);

@@ -14,16 +14,6 @@ internal partial class Module1
 		return __native_dllmain_reason != uint.MaxValue;
 	}
 
-	internal static bool IsDllMainProcessAttach()
-	{
-		return __native_dllmain_reason == 1u;
-	}
-
-	internal static bool IsDllMainProcessDetach()
-	{
-		return __native_dllmain_reason == 0u;
-	}
-
 	internal static bool IsVcclritReasonSet()
 	{
 		return __native_vcclrit_reason != uint.MaxValue;
@@ -61,11 +51,6 @@ internal partial class Module1
 	internal static void ResetExitGuard()
 	{
 		Module1.akk = 0;
-	}
-
-	internal static void ClearPendingFlag()
-	{
-		Module1.akp = false;
 	}
 
 	internal static void ResetPrimaryProgress()
@@ -266,40 +251,6 @@ internal partial class Module1
 	}
 
 	[DebuggerStepThrough]
-	internal unsafe static int _initatexit_m()
-	{
-		bool flag = true;
-		int result = 0;
-		if (Module1.EnsureAtexitInitialized() == flag)
-		{
-			// 128 bytes hold 32 four-byte function pointers, which matches the list size of 32 set
-			// below. Begin and end start out equal, meaning the list is empty.
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			Module1.alu = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
-			Module1.alv = Module1.alu;
-			Module1.alt = 32u;
-			result = 1;
-		}
-		return result;
-	}
-
-	[DebuggerStepThrough]
-	internal unsafe static int _initatexit_app_domain()
-	{
-		bool flag = true;
-		if (Module1.EnsureAtexitInitialized() == flag)
-		{
-			IntPtr intPtr = Marshal.AllocHGlobal(128);
-			__onexitbegin_app_domain = (delegate*<void>*)Module1._encode_pointer(intPtr.ToPointer());
-			__onexitend_app_domain = __onexitbegin_app_domain;
-			__exit_list_size_app_domain = 32u;
-		}
-		// Returns 1 even when the atexit set-up did not succeed, whereas _initatexit_m returns 0
-		// in that case.
-		return 1;
-	}
-
-	[DebuggerStepThrough]
 	internal unsafe static void SetManagedValue(ManagedValueSlot* slot, object value)
 	{
 		*(int*)slot = 0;
@@ -317,19 +268,6 @@ internal partial class Module1
 			return (ValueType)GCHandle.FromIntPtr(intPtr);
 		}
 		return null;
-	}
-
-	[DebuggerStepThrough]
-	internal static ModuleHandle GetThisModuleHandle()
-	{
-		return typeof(ThisModule).Module.ModuleHandle;
-	}
-
-	[DebuggerStepThrough]
-	internal unsafe static delegate*<void*> ResolveMethodPointer(delegate*<void*> methodToken)
-	{
-		IntPtr functionPointer = Module1.GetThisModuleHandle().ResolveMethodHandle((int)methodToken).GetFunctionPointer();
-		return (delegate*<void*>)functionPointer.ToPointer();
 	}
 
 	internal unsafe static ATL.CHandle* AssignCHandle(ATL.CHandle* @this, ATL.CHandle* oldOwner)

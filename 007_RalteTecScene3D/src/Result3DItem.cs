@@ -99,7 +99,7 @@ namespace RalteTec.Scene3D {
                 } else {
                     // The first pointer-sized field is the render node; the wrapper is created
                     // with bFree false so it does not own that node.
-                    node1 = new Render3DNode(((IntPtr) *(((int*) this.m_select))), false);
+                    node1 = new Render3DNode(((IntPtr) (*(((int*) this.m_select)))), false);
                 }
                 return node1;
             }

@@ -24,6 +24,13 @@ namespace RalteTec.Scene3D {
                 ptr1 = ptr;
                 return ptr1;
             }
+            // Takes a set that its maker keeps (a pick tool's result), after freeing any set this
+            // wrapper owned.
+            set {
+                this.FreeSet();
+                this.m_set = ((CG3DResultSet*) value.ToPointer());
+                this.m_bFree = false;
+            }
         }
         
         public unsafe int Num {

@@ -13,7 +13,7 @@ namespace RalteTec.Scene3D
         /// Wraps a native record it does not own; the handle is borrowed, so the pointer must
         /// outlive this object and is never deleted here.
         /// </summary>
-        public unsafe ViewShedAnalyzeInfo(IntPtr handle)
+        public unsafe ViewShedAnalyzeInfo(IntPtr handle) : base(IntPtr.Zero)
         {
             bool bSuc = false;
             try
@@ -159,7 +159,7 @@ namespace RalteTec.Scene3D
         /// <summary>
         /// The handle is not owned; m_bfree stays false so FreeNative leaves it alone.
         /// </summary>
-        public unsafe PointQueryInfo(IntPtr handle)
+        public unsafe PointQueryInfo(IntPtr handle) : base(IntPtr.Zero)
         {
             bool bSuc = false;
             try
@@ -304,7 +304,7 @@ namespace RalteTec.Scene3D
     {
         private unsafe CVisibleInfo* m_native;
 
-        public unsafe VisibleInfo(IntPtr handle)
+        public unsafe VisibleInfo(IntPtr handle) : base(IntPtr.Zero)
         {
             bool bSuc = false;
             try

@@ -7,7 +7,7 @@ namespace RalteTec.Scene3D
 	/// function pointers. Each delegate registered is pinned by a GCHandle until Dispose, so the
 	/// engine never calls into a collected delegate.
 	/// </summary>
-	class ToolNativeInterface : IDisposable
+	partial class ToolNativeInterface : IDisposable
     {
 		#region 回调函数声明
 		/// <summary>

@@ -1,5 +1,6 @@
 // Stand-in for the native GIS kernel: native structs and functions that the code calls and no file defines,
-// declared from their call sites. A kernel function gives the neutral result and changes nothing.
+// declared from their call sites. An object the code creates is zeroed memory of its size; a native that only keeps what it is
+// given keeps it there; what the kernel would compute gives the neutral result and changes nothing.
 internal struct AdjacencyParam
 {
     public double dArcMin;
@@ -18,77 +19,103 @@ internal struct Building2PlateletParam
     public double dLengthHold;
     public double dWidthHold;
 }
-internal struct CAttStatistic { }
 internal struct CEdidtHistoryListener { }
 internal struct CG6XFileLayer { }
 internal struct CGAnnSymbolItem { }
 internal struct CGArcSymbolItem { }
 internal struct CGBaseGenOper { }
 internal struct CGBaseLegendItemEnum { }
-internal struct CGBookMark { }
+public struct CGBookMark { }
 internal struct CGBookMarks { }
 internal struct CGChangeElementOrderArgs { }
-internal struct CGChartElement { }
+internal partial struct CGChartElement { }
 internal struct CGChartRender { }
 internal struct CGChartStyle { }
 internal struct CGChartTheme { }
+/// <summary>A chart theme item: the theme item head, then a 256-byte expression.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 536)]
 internal struct CGChartThemeInfo
 {
-    public int Expression;
+    [System.Runtime.InteropServices.FieldOffset(280)] public sbyte Expression;
 }
 internal struct CGChartThemeRepresentInfo { }
 internal struct CGCircleSymbolItem { }
+/// <summary>A class item of a multi-class theme: its kind, then 256-character wide start and end values.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 1028)]
 internal struct CGClassItemValue
 {
-    public int EndValue;
-    public int StartValue;
-    public int Type;
+    [System.Runtime.InteropServices.FieldOffset(0)] public int Type;
+    [System.Runtime.InteropServices.FieldOffset(4)] public char StartValue;
+    [System.Runtime.InteropServices.FieldOffset(516)] public char EndValue;
 }
-internal struct CGColor { }
+/// <summary>
+/// A colour: it keeps its RGB and CMYK values, base CMYK values, number, name and up to 16 special
+/// colour values, each as set (turning one colour model into another is the kernel's).
+/// </summary>
+internal unsafe struct CGColor
+{
+    public byte R, G, B;
+    public byte C, M, Y, K;
+    public byte BaseC, BaseM, BaseY, BaseK;
+    public int ColorNo;
+    public sbyte* Name;
+    public int SpecialCount;
+    public fixed byte Special[16];
+}
 internal struct CGColorLibrary { }
 internal struct CGColorStripStyle { }
-internal struct CGCommonEventArgs { }
+public partial struct CGCommonEventArgs { }
 internal struct CGCommonMapDecoration { }
 internal struct CGContourInerInsert { }
 internal struct CGCustomRenderManager { }
 internal struct CGDataCanvas { }
 internal struct CGDataCheck { }
-internal struct CGDataEditOper
+/// <summary>The editing of the selected map data: every operation is the kernel's.</summary>
+internal unsafe struct CGDataEditOper
 {
-    public int Abstract;
-    public int Align;
-    public int AnnItemToAtt;
-    public int AttributeUpdate;
-    public int CheckSelect;
-    public int Combinate;
-    public int Decompose;
-    public int Delete;
-    public int GetAttribute;
-    public int GetCount;
-    public int GetGeomType;
-    public int GetLinInfo;
-    public int GetPntInfo;
-    public int GetRect;
-    public int GetRegInfo;
-    public int IsAllItemInOneLayer;
-    public int MirrorSetlin;
-    public int Move;
-    public int PushToSketchList;
-    public int Rotate;
-    public int SaveToCls;
-    public int Smooth;
-    public int UpdateAnnString;
-    public int UpdateGeomPos;
-    public int UpdateInfo;
-    public int Zoom;
+    public int Abstract(double eps, MAP_SRSstruct* srs) => 0;
+    public int Align(D_DOT* dot, global::EditAlignMode mode, MAP_SRSstruct* srs) => 0;
+    public int Align(GLayer* layer, long id, global::EditAlignMode mode) => 0;
+    public int AnnItemToAtt(int index) => 0;
+    public int AttributeUpdate(CRecord* record) => 0;
+    public int AttributeUpdate(GLayer* layer, long id, CRecord* record) => 0;
+    public NativeSelectSet* CheckSelect() => null;
+    public int Combinate(long refID, int bNew) => 0;
+    public int Decompose() => 0;
+    public int Delete() => 0;
+    public CRecord* GetAttribute(GLayer* layer, long id) => null;
+    public int GetCount() => 0;
+    public int GetGeomType(GLayer* layer, long id) => 0;
+    public LINSTYLE_INFOstruct* GetLinInfo(GLayer* layer, long id) => null;
+    public PNTSYMBOL_INFOstruct* GetPntInfo(GLayer* layer, long id) => null;
+    public int GetRect(D_RECT* rect, bool bProjTrans, MAP_SRSstruct* srs) => 0;
+    public PATTERN_INFOstruct* GetRegInfo(GLayer* layer, long id) => null;
+    public int IsAllItemInOneLayer(GLayer* layer) => 0;
+    public int MirrorSetlin(D_DOT dot1, D_DOT dot2, bool isMapCoord, CGTransformation* trans) => 0;
+    public int Move(double x, double y, bool bMapCoord, CGTransformation* trans) => 0;
+    public int PushToSketchList(CGGisSketchList* sketchList) => 0;
+    public int Rotate(double x, double y, double angle, bool bMapCoord, CGTransformation* trans) => 0;
+    public int SaveToCls(CSFeatureCls* sfcls, CAnnotationCls* annCls, int transInfo, int transAtt) => 0;
+    public int Smooth(double radius, global::SmoothMode mode, MAP_SRSstruct* srs) => 0;
+    public int UpdateAnnString(GLayer* layer, long id, CAnnDat* ann) => 0;
+    public int UpdateGeomPos(GLayer* layer, long id, D_DOT* dots, int* lineDotNums, int* partLineNums, int partNum) => 0;
+    public int UpdateInfo(PNTSYMBOL_INFOstruct* pntInfo, LINSTYLE_INFOstruct* linInfo, PATTERN_INFOstruct* regInfo, CAnnDat* ann) => 0;
+    public int UpdateInfo(GLayer* layer, long id, CAnnDat* ann) => 0;
+    public int UpdateInfo(GLayer* layer, long id, PATTERN_INFOstruct* info) => 0;
+    public int UpdateInfo(GLayer* layer, long id, LINSTYLE_INFOstruct* info) => 0;
+    public int UpdateInfo(GLayer* layer, long id, PNTSYMBOL_INFOstruct* info) => 0;
+    public int Zoom(double x, double y, double scaleX, double scaleY, bool bMapCoord, CGTransformation* trans) => 0;
 }
-internal struct CGDataViewArgs
+/// <summary>A data view event's arguments: whether to go on and a return value are kept as set; the range is the view's.</summary>
+public unsafe struct CGDataViewArgs
 {
-    public int GetContinue;
-    public int GetRange;
-    public int GetRtn;
-    public int SetContinue;
-    public int SetRtn;
+    public int Continue;
+    public int Rtn;
+    public bool GetContinue() => Continue != 0;
+    public void SetContinue(bool value) => Continue = value ? 1 : 0;
+    public int GetRtn() => Rtn;
+    public void SetRtn(int value) => Rtn = value;
+    internal void GetRange(D_RECT* rect) { }
 }
 internal struct CGDecorationColorTable { }
 internal struct CGDecorationCompound { }
@@ -123,62 +150,88 @@ internal struct CGDrawTileImageEventArgs { }
 internal struct CGEditHistory { }
 internal struct CGEditXORDraw { }
 internal struct CGElementArgs { }
-internal struct CGElementEnum
+/// <summary>An enumerator over layout elements; the elements are the kernel's.</summary>
+internal unsafe struct CGElementEnum
 {
-    public int DeletingDestructor;
-    public int MoveToFirst;
-    public int MoveToLast;
-    public int Next;
-    public int Prev;
+    /// <summary>The kernel's deleting destructor: frees the enumerator.</summary>
+    public void DeletingDestructor(uint flags)
+    {
+        fixed (CGElementEnum* self = &this) Module1.delete(self);
+    }
+    public int MoveToFirst() => 0;
+    public int MoveToLast() => 0;
+    public GElement* Next() => null;
+    public GElement* Prev() => null;
 }
-internal struct CGElementSelectSet
+/// <summary>A layout's selected elements; selecting, aligning and arranging them is the kernel's.</summary>
+internal unsafe struct CGElementSelectSet
 {
-    public int Align;
-    public int AppendAll;
-    public int ClearAll;
-    public int Count;
-    public int Distribute;
-    public int ElementSelectable;
-    public int GetDomainElement;
-    public int GetElement;
-    public int GetElementEnum;
-    public int MakeSame;
+    public int Align(global::ElementAlignType type) => 0;
+    public int AppendAll() => 0;
+    public int ClearAll() => 0;
+    public int Count() => 0;
+    public int Distribute(global::ElementDistributeType type) => 0;
+    public bool ElementSelectable(GElement* element) => false;
+    public GElement* GetDomainElement() => null;
+    public GElement* GetElement(int index) => null;
+    public int GetElementEnum(CGElementEnum* elementEnum) => 0;
+    public int MakeSame(global::ElementMakeSameType type) => 0;
 }
-internal struct CGeoMapListener
+/// <summary>
+/// A listener that the wrappers create for the kernel's events. It keeps its stop-message flag and the
+/// handler it is given; it works until the kernel marks it dead, which the stand-in never does.
+/// </summary>
+public unsafe struct CGeoMapListener
 {
-    public int IsWorking;
-    public int SetEventHandler;
+    public int StopMsg;
+    public int Dead;
+    public void* Handler;
+    internal global::EventType HandlerType;
+    public bool IsWorking() => Dead == 0;
+    internal void SetEventHandler(void* handler, global::EventType type)
+    {
+        Handler = handler;
+        HandlerType = type;
+    }
 }
-internal struct CGEvents { }
-internal struct CGFontLibrary { }
+internal partial struct CGEvents { }
+internal struct CGFontLibrary
+{
+    public FontLibraryType LibType;
+}
 internal struct CGFourColorTheme { }
 internal struct CGFrameViewPort { }
-internal struct CGGIFSymbol { }
+internal struct CGGIFSymbol { public GSymbol Base; }
 internal struct CGGisCommonEventArgs { }
-internal struct CGGisSketchList { }
+/// <summary>A layer's sketch list.</summary>
+internal unsafe struct CGGisSketchList
+{
+    /// <summary>The kernel's deleting destructor: frees the list.</summary>
+    public static void Internal_Delete(CGGisSketchList* list, uint flags) => Module1.delete(list);
+}
 internal struct CGGraduatedSymbolTheme { }
 internal struct CGGraphicsData { }
 internal struct CGGridStyle { }
-internal struct CGGroupElement
+/// <summary>A group of layout elements; its members are the kernel's.</summary>
+internal unsafe struct CGGroupElement
 {
-    public int Count;
-    public int GetItem;
-    public int Remove;
-    public int RemoveAll;
+    public int Count() => 0;
+    public GElement* GetItem(int index) => null;
+    public int Remove(int index) => 0;
+    public int RemoveAll() => 0;
 }
 internal struct CGGroupItem { }
 internal struct CGGroupItemEnum { }
 internal struct CGGroupLayerEventArgs { }
 internal struct CGHistoryEventArgs { }
-internal struct CGisEnvironment { }
 internal struct CGJoinEdge { }
 internal struct CGLabelStyle { }
 internal struct CGLace { }
 internal struct CGLaceInfo
 {
     public bool bCornerSub;
-    public byte byAdjustMode;
-    public byte byDrawOrder;
+    public sbyte byAdjustMode;
+    public sbyte byDrawOrder;
     public double fGapBottom;
     public double fGapClose;
     public double fGapLeft;
@@ -193,8 +246,8 @@ internal struct CGLaceInfo
     public int stTopSub;
 }
 internal struct CGLaceStyle { }
-internal struct CGLayerEnum { }
-internal struct CGLayout { }
+internal partial struct CGLayerEnum { }
+public struct CGLayout { }
 internal struct CGLayOutAtomOperData { }
 internal struct CGLayoutDispose { }
 internal struct CGLayoutPrint { }
@@ -206,41 +259,46 @@ internal struct CGLegendItem { }
 internal struct CGLegendLayer { }
 internal struct CGLegendLayerEnum { }
 internal struct CGLegendTitleItem { }
-internal struct CGLineElement
+/// <summary>A line element of a layout; its geometry and line style are the kernel's.</summary>
+internal unsafe struct CGLineElement
 {
-    public int GetGeometry;
-    public int GetLinInfo;
+    public int GetGeometry(CAnyLine* line) => 0;
+    public void GetLinInfo(LINSTYLE_INFOstruct* info) { }
 }
 internal struct CGLinePlaceInfo
 {
     public double Interval;
     public double Offset;
-    public RalteTec.GeoMap.LineRepeatType RepeatType;
-    public RalteTec.GeoMap.LineRestrictType RestrictType;
+    public int RepeatType;
+    public int RestrictType;
     public int SpreadType;
-    public RalteTec.GeoMap.LinePlaceType Type;
+    public int Type;
 }
-internal struct CGLineSymbol3D { }
-internal struct CGMap { }
+public struct CGLineSymbol3D { }
+internal partial struct CGMap { }
 internal struct CGMapDecoration { }
 internal struct CGMapDispose { }
-internal struct CGMapElement
+/// <summary>A map frame element of a layout: it keeps its flags; its map, name and grid are the kernel's.</summary>
+internal unsafe struct CGMapElement
 {
-    public int GetGridStyle;
-    public int GetMap;
-    public int GetMapName;
-    public int IsAutoSuitToData;
-    public int IsGridVisible;
-    public int SetIsAutoSuitToData;
-    public int SetIsGridVisible;
+    public int AutoSuitToData;
+    public int GridVisible;
+    public CGMap* GetMap() => null;
+    public sbyte* GetMapName() => null;
+    public bool IsAutoSuitToData() => AutoSuitToData != 0;
+    public void SetIsAutoSuitToData(bool value) => AutoSuitToData = value ? 1 : 0;
+    public bool IsGridVisible() => GridVisible != 0;
+    public void SetIsGridVisible(bool value) => GridVisible = value ? 1 : 0;
+    public void GetGridStyle(CGGridStyle* style) { }
 }
 internal struct CGMapEventArgs { }
 internal struct CGMapGrid { }
 internal struct CGMaps { }
 internal struct CGMapsArgs { }
-internal struct CGMarkerElement
+/// <summary>A marker element of a layout; its point style is the kernel's.</summary>
+internal unsafe struct CGMarkerElement
 {
-    public int GetPntInfo;
+    public void GetPntInfo(PNTSYMBOL_INFOstruct* info) { }
 }
 internal struct CGMatrixLabelStyle { }
 internal struct CGMultiClassTheme { }
@@ -251,28 +309,33 @@ internal struct CGMultiClassThemeInfo
 internal struct CGNewClipStandard { }
 internal struct CGNorthArrowElement { }
 internal struct CGNorthArrowStyle { }
-internal struct CGPictureElement
+/// <summary>A picture element of a layout: it keeps its file path and flags.</summary>
+internal unsafe struct CGPictureElement
 {
-    public int GetFilePath;
-    public int IsSavePic;
-    public int SetFilePath;
-    public int SetIsFixedAspectRatio;
-    public int SetIsSavePic;
+    public sbyte* FilePath;
+    public int SavePic;
+    public int FixedAspectRatio;
+    public sbyte* GetFilePath() => FilePath;
+    public void SetFilePath(sbyte* path) => Module1.KeepString(ref FilePath, path);
+    public bool IsSavePic() => SavePic != 0;
+    public void SetIsSavePic(bool value) => SavePic = value ? 1 : 0;
+    public void SetIsFixedAspectRatio(bool value) => FixedAspectRatio = value ? 1 : 0;
 }
 internal unsafe struct CGPointPlaceInfo
 {
     public sbyte AvoidPointSymbol;
-    public int EightLocationPriority;
+    public fixed int EightLocationPriority[8];
     public sbyte FollowPointSymbolBorder;
     public double* LocationPriority;
     public int LocationPriorityCount;
     public double Offset;
-    public RalteTec.GeoMap.PointPlaceType Type;
+    public int Type;
 }
-internal struct CGPointSymbol3D { }
-internal struct CGPolygonElement
+public struct CGPointSymbol3D { }
+/// <summary>A polygon element of a layout; its fill style is the kernel's.</summary>
+internal unsafe struct CGPolygonElement
 {
-    public int GetRegInfo;
+    public void GetRegInfo(PATTERN_INFOstruct* info) { }
 }
 internal struct CGPolygonSymbolItem { }
 internal struct CGPolyLinSymbolItem { }
@@ -280,30 +343,32 @@ internal struct CGPrefetchTileImageEventArgs { }
 internal struct CGPrinter { }
 internal struct CGRandomTheme { }
 internal struct CGRangeTheme { }
+/// <summary>A range theme item: the theme item head, then 256-byte start and end values.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 792)]
 internal struct CGRangeThemeInfo
 {
-    public int EndValue;
-    public int StartValue;
+    [System.Runtime.InteropServices.FieldOffset(280)] public sbyte StartValue;
+    [System.Runtime.InteropServices.FieldOffset(536)] public sbyte EndValue;
 }
 internal struct CGRasRangeTheme { }
 internal struct CGRasRGBTheme { }
 internal struct CGRasterLayer { }
 internal struct CGRasterLut { }
-internal struct CGRasterSymbol { }
-internal struct CGRasterTheme { }
+internal struct CGRasterSymbol { public GSymbol Base; }
+public struct CGRasterTheme { }
 internal struct CGRasUniqueTheme { }
 internal struct CGRegionPlaceInfo
 {
-    public RalteTec.GeoMap.DuplicateType DuplicateType;
+    public int DuplicateType;
     public sbyte LimitLabelSmallRegion;
     public double SmallRegionMaxArea;
     public sbyte TryLabelOutside;
-    public RalteTec.GeoMap.RegPlaceType Type;
+    public int Type;
 }
-internal struct CGResource3D { }
-internal struct CGResource3DClasses { }
-internal struct CGResource3DLibrary { }
-internal struct CGResource3Ds { }
+public struct CGResource3D { }
+public struct CGResource3DClasses { }
+public struct CGResource3DLibrary { }
+public struct CGResource3Ds { }
 internal struct CGRvsTool { }
 internal struct CGScaleBarElement { }
 internal struct CGScaleBarStyle { }
@@ -312,23 +377,20 @@ internal struct CGScreenDisplay { }
 internal struct CGSelectSet { }
 internal struct CGSFeatureLayer { }
 internal struct CGSimpleTheme { }
-internal struct CGSketchEventArgs { }
-internal struct CGSketchNode { }
 internal struct CGSnapEventArgs { }
 internal struct CGSnaptor { }
-internal struct CGSQLBlock { }
-internal struct CGSRSGroup { }
-internal struct CGSRSItem { }
-internal struct CGSRSManager { }
-internal struct CGStatData { }
+internal struct CGSRSGroup { public CGSRSItem Base; }
+/// <summary>A resource item keeps its name (a malloc copy) as the kernel's item does.</summary>
+public unsafe struct CGSRSItem { public sbyte* Name; }
+public struct CGSRSManager { }
 internal struct CGStrArray { }
-internal struct CGStyleLibrary { }
-internal struct CGStyles { }
-internal struct CGSurfaceSymbol3D { }
-internal struct CGSurSymbolItem { }
+public struct CGStyleLibrary { }
+public struct CGStyles { }
+public struct CGSurfaceSymbol3D { }
+public struct CGSurSymbolItem { }
 internal struct CGSwitchTmpl { }
-internal struct CGSymbol3D { }
-internal struct CGSymbol3DLibrary { }
+public struct CGSymbol3D { }
+public struct CGSymbol3DLibrary { }
 internal struct CGSymbolClasses { }
 internal struct CGSymbolLibrary { }
 internal struct CGSymbols { }
@@ -336,42 +398,48 @@ internal struct CGSysLibConvert { }
 internal struct CGSystemLibrary { }
 internal struct CGSystemLibrarys { }
 internal struct CGTableElement { }
-internal struct CGTextElement
+/// <summary>A text element of a layout: it keeps its text, spacing and alignment; its text style is the kernel's.</summary>
+internal unsafe struct CGTextElement
 {
-    public int GetAlign;
-    public int GetSpace;
-    public int GetText;
-    public int GetTextInfo;
-    public int SetAlign;
-    public int SetSpace;
-    public int SetText;
+    public sbyte* Text;
+    public float Space;
+    public sbyte Align;
+    public sbyte* GetText() => Text;
+    public void SetText(sbyte* text) => Module1.KeepString(ref Text, text);
+    public float GetSpace() => Space;
+    public void SetSpace(float value) => Space = value;
+    public sbyte GetAlign() => Align;
+    public void SetAlign(sbyte value) => Align = value;
+    public int GetTextInfo(ANN_STR_INFO* info) => 0;
 }
 internal struct CGThemeCalculator { }
-internal struct CGThemeInfo
+/// <summary>A theme item: a 256-byte caption, then visibility and the scale range (the code reads each by address).</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 280)]
+public struct CGThemeInfo
 {
-    public int Caption;
-    public int IsVisible;
-    public int MaxScale;
-    public int MinScale;
+    [System.Runtime.InteropServices.FieldOffset(0)] public sbyte Caption;
+    [System.Runtime.InteropServices.FieldOffset(256)] public sbyte IsVisible;
+    [System.Runtime.InteropServices.FieldOffset(264)] public double MinScale;
+    [System.Runtime.InteropServices.FieldOffset(272)] public double MaxScale;
 }
 internal struct CGThemes { }
 internal struct CGTileCache { }
-internal struct CGToolEventArgs { }
-internal struct CGTransformation { }
 internal struct CGTrueTypeFont { }
-internal struct CGTrueTypeSymbol { }
+internal struct CGTrueTypeSymbol { public GSymbol Base; public ushort Code; }
 internal struct CGTTFSymbolItem { }
 internal struct CGUnGroupLegend { }
 internal struct CGUniqueTheme { }
+/// <summary>A unique theme item: the theme item head, then a 256-byte value.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Explicit, Size = 536)]
 internal struct CGUniqueThemeInfo
 {
-    public int Value;
+    [System.Runtime.InteropServices.FieldOffset(280)] public sbyte Value;
 }
 internal struct CGUserDrawGeoInfo { }
 internal struct CGVectorAtomOperData { }
 internal struct CGVectorFont { }
-internal struct CGVectorSymbol { }
-internal struct CGViewPort { }
+internal struct CGVectorSymbol { public GSymbol Base; }
+public struct CGViewPort { }
 internal struct ChartThemeRepresentInfo
 {
     public int AnnInfoLabel;
@@ -404,8 +472,8 @@ internal unsafe struct CheckInf
 {
     public int bFirstLeft;
     public int bFirstRight;
-    public void* c_Info;
-    public int gdNearDot;
+    public sbyte* c_Info;
+    public D_DOT gdNearDot;
     public int iLeftId;
     public int iRightId;
     public void* LeftLin;
@@ -413,18 +481,19 @@ internal unsafe struct CheckInf
 }
 internal struct CMakeTileListener { }
 internal struct CMidAxis2TopReg { }
-internal struct CMPStatTable { }
+/// <summary>A crossing record: cross point at 0, two ints at 16 and 20, two points at 24 and 40, two ints at 56 and 60.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)]
 internal struct CrossStruct { }
-internal struct CSketchListener { }
 internal struct CTileHDF { }
 internal struct CurveSimpleParam { }
-internal struct GAtomOperData { }
-internal struct GBaseLegendItem { }
+public struct GAtomOperData { }
+public struct GBaseLegendItem { }
+/// <summary>Display settings of a tile cache: flags and numbers, a 64-byte name at 16.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 80)]
 internal struct GCachDisplayInfo { }
-internal struct GCanvas { }
+public struct GCanvas { }
 internal struct GColorTransformation { }
-internal struct GCustomBaseInfo { }
-internal struct GDecoration { }
+public struct GDecoration { }
 internal struct GDisplayDevice { }
 internal unsafe struct GDistrNodeData
 {
@@ -437,17 +506,20 @@ internal unsafe struct GDistrNodeData
     public int Range;
     public sbyte* Reserve;
 }
-internal struct GDocumentItem { }
+public struct GDocumentItem { }
+/// <summary>The default edit parameters: doubles from 0, short at 0x34, ints at 0x40 to 0x48, a 64-byte text at 0x4c.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 144)]
 internal struct GEditDefParam { }
-internal struct GElement
+/// <summary>A layout element; the listeners it tells of its events are the kernel's.</summary>
+public unsafe struct GElement
 {
-    public int AddListener;
-    public int DelListener;
+    internal void AddListener(CGeoMapListener* listener, global::EventType type) { }
+    internal void DelListener(CGeoMapListener* listener, global::EventType type) { }
 }
-internal struct GEventArgs { }
-internal struct GFont { }
+public struct GEventArgs { }
+public struct GFont { }
 internal struct GFourClrInfo { }
-internal struct GLayer { }
+internal partial struct GLayer { }
 internal struct GLayerRender { }
 internal unsafe struct GLegInfo
 {
@@ -458,13 +530,13 @@ internal unsafe struct GLegInfo
     public double GapGroups;
     public double GapItems;
     public double GapLayertitleItem;
-    public char* GapReserved;
+    public fixed sbyte GapReserved[64];
     public double GapSecond;
     public double GapTitleLayertitle;
     public double GapToFrame;
     public double PatchHeight;
     public double PatchWidth;
-    public char* Reserved;
+    public fixed sbyte Reserved[64];
 }
 internal struct GLegItemIndex
 {
@@ -476,7 +548,7 @@ internal struct GLegItemInfo { }
 internal unsafe struct GLegItemPatchInfo
 {
     public int Inf;
-    public char* Reserved;
+    public fixed sbyte Reserved[64];
 }
 internal struct GLegLayerInfo { }
 internal unsafe struct GLegPatchCommInfo
@@ -486,7 +558,7 @@ internal unsafe struct GLegPatchCommInfo
     public int FrameClr;
     public double PatchHeight;
     public double PatchWidth;
-    public char* Reserved;
+    public fixed sbyte Reserved[64];
     public bool ShowBackClr;
     public bool ShowPatchFrame;
 }
@@ -497,8 +569,17 @@ internal struct GLevelInfo
     public double Scale;
 }
 internal struct GListener { }
-internal struct GMapServer { }
-internal struct GMatrixCell { }
+public struct GMapServer { }
+/// <summary>A legend matrix cell: it keeps its format, frame and interior settings as set.</summary>
+internal struct GMatrixCell
+{
+    public int FormatType;
+    public int DispFrame;
+    public int FrameClr;
+    public double FrameWidth;
+    public int DispInterior;
+    public int InteriorClr;
+}
 internal struct GPictureInfo
 {
     public int BackClr;
@@ -507,11 +588,13 @@ internal struct GPictureInfo
     public int GroupSize;
     public int JpgRate;
     public int PicHigh;
-    public RalteTec.GeoMap.PictureType PicType;
+    public int PicType;
     public int PicWide;
     public int QualityMode;
     public int Resolution;
 }
+/// <summary>A grid image's settings: a short kind at 0, numbers from 4 to 52, 32 bytes of text at 56.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 88)]
 internal struct Grid_Img_Info { }
 internal struct GSimpleChartData { }
 internal struct GSimpleChartInfo { }
@@ -520,23 +603,49 @@ internal unsafe struct GSnapDefParam
     public int CaptureRadius;
     public bool EnableSnaptor;
     public int FONTCOLOR;
-    public sbyte* FONTNAME;
+    public fixed sbyte FONTNAME[64];
     public int FONTSIZE;
     public bool IsShowSnapInfo;
-    public sbyte* RES;
+    public fixed sbyte RES[64];
     public int SnaptorType;
 }
 internal struct GStatChartInfo { }
-internal struct GStyle { }
-internal struct GSymbol { }
-internal struct GSymbolItem { }
+public struct GStyle { }
+/// <summary>Every native symbol starts with its geometry type (a SymbolGeomType), given when it is made.</summary>
+public struct GSymbol { public int GeomType; }
+public struct GSymbolItem { }
 internal struct GTheme { }
-internal struct GTileCache { }
+public struct GTileCache { }
+/// <summary>A tile cache head: levels from 72, 21 of 64 bytes; title, author and remark texts of 128 bytes from 1448.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 1832)]
 internal struct GTileHeadInfo { }
+/// <summary>One level of a tile cache head.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 64)]
 internal struct GTileLevelInfo { }
-internal struct GVectorLabel { }
+/// <summary>
+/// A vector label. It keeps what it is given: its kind (set when it is made), visibility, name,
+/// priority, geometry kind, offsets, flags, the placement settings and the leader line style.
+/// </summary>
+internal unsafe struct GVectorLabel
+{
+    public int Type;
+    public int Visible;
+    public sbyte* Name;
+    public int Priority;
+    public int GeomType;
+    public int XOffset;
+    public int YOffset;
+    public int ClientOutSide;
+    public int LeaderLine;
+    public CGPointPlaceInfo PntPlace;
+    public CGLinePlaceInfo LinPlace;
+    public CGRegionPlaceInfo RegPlace;
+    public LINSTYLE_INFOstruct LeaderLinInfo;
+}
 internal struct GVectorLayer { }
-internal struct GVectorTheme { }
+public struct GVectorTheme { }
+/// <summary>The default view parameters: flags from 0, an int at 4 and 8, a double at 0x10, a 64-byte text at 0x18.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 88)]
 internal struct GViewDefParam { }
 internal struct HBITMAP__ { }
 internal struct HDC__ { }
@@ -545,11 +654,17 @@ internal struct LAYERSTYLE_INFO { }
 internal struct MapFrmNoInfo { }
 internal struct Memory_Info { }
 internal struct MidAxisParam { }
-internal struct NativeObjectIds { }
-internal struct NativeSelectSet
+/// <summary>A selection of map data: layer and ID pairs, filled by the kernel.</summary>
+internal unsafe struct NativeSelectSet
 {
-    public int GetAt;
-    public int GetCount;
+    public int GetCount() => 0;
+    public SelectSetItem* GetAt(int index) => null;
+}
+/// <summary>One selected item: its layer and its ID.</summary>
+internal struct SelectSetItem
+{
+    public long ID;
+    public System.IntPtr LayPtr;
 }
 internal struct ObjectIdsNative { }
 internal struct S_DOT
@@ -557,7 +672,6 @@ internal struct S_DOT
     public short X;
     public short Y;
 }
-internal struct sfcls_Topo_Att { }
 internal struct SGBarTeamInfo { }
 internal struct SGBaseInfo
 {
@@ -638,8 +752,8 @@ internal struct SGCoordInfo
 }
 internal struct SGCoordPos
 {
-    public byte AlignGrid;
-    public byte AlignMargin;
+    public sbyte AlignGrid;
+    public sbyte AlignMargin;
     public float SpaceGrid1;
     public float SpaceGrid2;
     public float SpaceMargin;
@@ -650,8 +764,8 @@ internal struct SGCornerNoteInfo
 }
 internal struct SGCornerNotePos
 {
-    public byte AlignMargin;
-    public byte SpaceWith;
+    public sbyte AlignMargin;
+    public sbyte SpaceWith;
     public float SpaceX;
     public float SpaceY;
 }
@@ -659,8 +773,8 @@ internal struct SGDataLabelInfo
 {
     public sbyte DispName;
     public sbyte LeadLine;
-    public byte Separate;
-    public byte Type;
+    public sbyte Separate;
+    public sbyte Type;
 }
 internal struct SGDeclinationDiagramInfo
 {
@@ -685,7 +799,7 @@ internal struct SGGradeLegendInfo
     public int TitleInfo;
     public int Type;
 }
-internal struct SGGridInfo
+internal unsafe struct SGGridInfo
 {
     public byte Coord;
     public int Cxy;
@@ -709,13 +823,13 @@ internal struct SGGridInfo
     public byte MidNoteY;
     public short Nx;
     public short Ny;
-    public int SubCoord;
-    public int SubDigitX;
-    public int SubDigitY;
-    public int SubGraduate;
-    public int SubGraduateClr;
-    public int SubGraduateLen;
-    public int SubGraduateWid;
+    public fixed sbyte SubCoord[3];
+    public fixed short SubDigitX[3];
+    public fixed short SubDigitY[3];
+    public fixed sbyte SubGraduate[3];
+    public fixed int SubGraduateClr[3];
+    public fixed float SubGraduateLen[3];
+    public fixed float SubGraduateWid[3];
     public double Sx;
     public double Sy;
     public int Type;
@@ -726,9 +840,9 @@ internal struct SGHCoordInfo
     public float GapGradLines;
     public short GradInterval;
     public float GradLen;
-    public byte GradLineStyle;
+    public sbyte GradLineStyle;
     public float GradSubLen;
-    public byte GridLineStyle;
+    public sbyte GridLineStyle;
     public sbyte Is3DMode;
     public sbyte IsDispAxisName;
     public sbyte IsDispLabel;
@@ -757,11 +871,13 @@ internal struct SGLaceBorderSubInfo
     public double Offset;
     public int pntinfo;
 }
+/// <summary>A corner note of a lace: its position and point style; LaceInfo steps over the corners 72 bytes at a time.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 72)]
 internal struct SGLaceCornerSubInfo
 {
-    public int pntinfo;
     public double X;
     public double Y;
+    public PNTSYMBOL_INFOstruct pntinfo;
 }
 internal struct SGLaceLineInfo
 {
@@ -798,7 +914,7 @@ internal struct SGMagNorthLineInfo
 internal struct SGMarginLineInfo
 {
     public int Color;
-    public byte Type;
+    public sbyte Type;
     public float Width;
 }
 internal struct SGPieTeamInfo { }
@@ -879,12 +995,11 @@ internal struct SGZoneInfo
 {
     public int LineClr;
     public float LineWid;
-    public byte Style;
+    public sbyte Style;
     public double X;
     public double Y;
 }
 internal struct SimpleParam { }
-internal struct StatValBlock { }
 internal struct Tag_ContourGenStru
 {
     public byte bModifyElev;
@@ -906,7 +1021,7 @@ internal unsafe struct tag_LEGEND_INFO
     public int Code;
     public sbyte* Describe;
     public int FClassID;
-    public RalteTec.GeoMap.LegendBoardItemType fType;
+    public int fType;
     public sbyte* Name;
     public int Record;
     public sbyte* UnUsed;
@@ -922,9 +1037,9 @@ internal unsafe struct tag_PICKUPCLN_INFO
     public sbyte* DefaultDesc;
     public sbyte* DefaultName;
     public short DescFldNo;
-    public byte DescTye;
+    public sbyte DescTye;
     public short NameFldNo;
-    public byte NameTye;
+    public sbyte NameTye;
     public int player;
 }
 internal struct Tag_PntCheck
@@ -947,15 +1062,83 @@ internal struct tag_VISUALINFO
 }
 internal struct tagBITMAPINFO
 {
-    public int bmiHeader;
+    public tagBITMAPINFOHEADER bmiHeader;
 }
+/// <summary>A map set log message: text pointer (32 bits) at 0, polygon number at 4, current number at 8.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 12)]
 internal struct tagMSG_LOG { }
-namespace std
+/// <summary>The kernel's event numbers; they run as the public RalteTec.GeoMap.EventType's (FireEvent casts one to the
+/// other). The document items' events count from emEvtDocumentItem; those the public enum lacks have the stand-in's own numbers.</summary>
+internal enum EventType
 {
-    internal struct DpContainer { }
-    internal struct NativeBlockA2 { }
-    internal struct NativeBlockB2 { }
-    internal struct NativeBlockD { }
+    en_AddElement = 36,
+    en_PreRemoveElement = 37,
+    emEvtDocumentItem = 37,
+    en_PostRemoveElement = 38,
+    en_ChangeElementOrder = 39,
+    enumMapPropertyChanged = 40,
+    LayerPropertyChanged = 40,
+    enumMapInsertLayer = 41,
+    GroupLayerInsertLayer = 41,
+    enumMapRemoveLayer = 42,
+    GroupLayerRemoveLayer = 42,
+    enumMapMoveLayer = 43,
+    GroupLayerMoveLayer = 43,
+    SelectSetChanged = 51,
+    EVENT_SELECT_SET_CHANGED = 51,
+    BeforeRedoUndo = 52,
+    AfterRedoUndo = 53,
+    EventClassLayerNFeature = 54,
+    EventElementBeDeath = 55,
+    InsertMap = 56,
+    RemoveMap = 57,
+    enumMapEvents = 58,
+    sketchnode_free = 59,
+}
+/// <summary>Kind of a font library; its values are those of RalteTec.GeoMap.FontLibType, cast to each other.</summary>
+internal enum FontLibraryType
+{
+    VectorFont = 1,
+    TrueTypeFont = 2,
+}
+/// <summary>The kernel's standard map scales, as RalteTec.GeoMap.ScaleType passes them (narrowed to short).</summary>
+internal enum StdScaleType : short { }
+/// <summary>The kernel's symbol kinds; cast value for value to RalteTec.GeoMap.SymbolType.</summary>
+internal enum SymbolType
+{
+    PntVector = 257,
+    PntRaster = 258,
+    PntTrueType = 260,
+    PntGIF = 264,
+    LinVector = 513,
+    RegVector = 1025,
+    RegRaster = 1026,
+    RegTrueType = 1028,
+}
+// The kernel's enums that the code only casts the public enums of the same names to and from.
+internal enum SymbolGeomType { }
+internal enum ChartType { }
+internal enum BookMarkType { }
+internal enum ElementAlignType { }
+internal enum ElementMakeSameType { }
+internal enum ElementDistributeType { }
+internal enum PrintStyle { }
+internal enum LayerState { }
+internal enum DistrType { }
+internal enum LabelGeomType { }
+/// <summary>A theme's label position: int id at 0, double x at 8, double y at 16 (ChartTheme writes it by offset).</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 24)]
+internal struct ThemePos { }
+/// <summary>The common head of a legend matrix cell's record.</summary>
+internal struct BaseCellInfo
+{
+    public int Type;
+    public int FType;
+    public byte DispFrame;
+    public int FrameClr;
+    public int FrameWidth;
+    public byte DrawBack;
+    public int BackClr;
 }
 internal unsafe partial class Module1
 {
@@ -963,10 +1146,9 @@ internal unsafe partial class Module1
     internal static double _Cal_2PIAngle1(double x0, double y0, double x1, double y1) => default;
     internal static bool _IsTileHDF_V201110(sbyte* pPath) => default;
     internal static void AddListenerCallback(CGeoMapListener* listener, void* arg1, object insertMap) { }
-    internal static double* AllocUnmanaged(uint arg0) => default;
+    internal static double* AllocUnmanaged(uint size) => (double*)malloc(size);
     internal static bool API_CalFrmRangeByFrmNo(sbyte* pSrc, D_RECT* pRect) => default;
-    internal static sbyte* API_CalMapFrmNoByLonLat(double lon, double lat, object arg2, bool bRight, bool bTop) => default;
-    internal static int API_ChartTheme_SetThemePos(CGChartTheme* ptNative, int num, object pPosArray) => default;
+    internal static sbyte* API_CalMapFrmNoByLonLat(double lon, double lat, StdScaleType scale, bool bRight, bool bTop) => default;
     internal static sbyte* API_CvtNewMapFrmNo2Old(sbyte* pSrc) => default;
     internal static sbyte* API_CvtOldMapFrmNo2New(sbyte* pSrc) => default;
     internal static int append_stat_data(NativeChartHandle native, GSimpleChartData* nativeSrc) => default;
@@ -1013,7 +1195,6 @@ internal unsafe partial class Module1
     internal static int CGEditXORDraw_DrawZoomHandle_10006F40(CGEditXORDraw* native, D_RECT* rcPtr, double rad) => default;
     internal static int CGEditXORDraw_EndAndBlt_10006820(CGEditXORDraw* native) => default;
     internal static int CGEditXORDraw_EndNoBlt_10006830(CGEditXORDraw* native) => default;
-    internal static RalteTec.GeoMap.EditUtility.MirrorMode CGEditXORDraw_GetMirrorMode_10006BC0(CGEditXORDraw* native) => default;
     internal static int CGEditXORDraw_HighDisplayDotArray_10007690(CGEditXORDraw* native, D_DOT* arg1, object arg2, double radius, int iMirror) => default;
     internal static int CGEditXORDraw_RotateSelectSet_10008BE0(CGEditXORDraw* native, double dCenterX, double dCenterY, double dAngle, CGSelectSet* pSelectset, bool bProjTrans, MAP_SRSstruct* pSrs) => default;
     internal static int CGEditXORDraw_SetBrush_100072E0(CGEditXORDraw* native, int backColor, int patternNo, double patternHeight, int foreColor, float patternAng) => default;
@@ -1032,7 +1213,7 @@ internal unsafe partial class Module1
     internal static void CGLaceStyle_GetLaceInfo(CGLaceStyle* nativeex, CGLaceInfo* pInfo) { }
     internal static int CGNorthArrowStyle_SetInfo(CGNorthArrowStyle* nativeex, GSymbol* pSymbol, int color, float angle) => default;
     internal static int CGStyleLibrary_Close(CGStyleLibrary* native) => default;
-    internal static CGStyleLibrary* CGStyleLibrary_Create() => default;
+    internal static CGStyleLibrary* CGStyleLibrary_Create() => (CGStyleLibrary*)@new((uint)sizeof(CGStyleLibrary));
     internal static int CGStyleLibrary_GetStyleNums(CGStyleLibrary* native) => default;
     internal static CGStyles* CGStyleLibrary_GetStyles(CGStyleLibrary* native, int index) => default;
     internal static int CGStyleLibrary_Save(CGStyleLibrary* native) => default;
@@ -1049,32 +1230,62 @@ internal unsafe partial class Module1
     internal static int ClearLegendLayers(CGGroupItem* native) => default;
     internal static void ClearVariant(CGVariant* a) { }
     internal static int Close(CGSymbolLibrary* native) => default;
-    internal static void Color_Copy(CGColor* native, CGColor* native2) { }
-    internal static byte Color_GetB(CGColor* native) => default;
-    internal static byte Color_GetBaseBlack(CGColor* native) => default;
-    internal static byte Color_GetBaseCyan(CGColor* native) => default;
-    internal static byte Color_GetBaseMagenta(CGColor* native) => default;
-    internal static byte Color_GetBaseYellow(CGColor* native) => default;
-    internal static byte Color_GetBlack(CGColor* native) => default;
+    /// <summary>Copies a colour over another, with its own copy of the name.</summary>
+    internal static void Color_Copy(CGColor* dest, CGColor* src)
+    {
+        if (dest == null || src == null || dest == src) return;
+        sbyte* name = dest->Name;
+        *dest = *src;
+        dest->Name = name;
+        KeepString(ref dest->Name, src->Name);
+    }
+    internal static byte Color_GetB(CGColor* native) => native == null ? (byte)0 : native->B;
+    internal static byte Color_GetBaseBlack(CGColor* native) => native == null ? (byte)0 : native->BaseK;
+    internal static byte Color_GetBaseCyan(CGColor* native) => native == null ? (byte)0 : native->BaseC;
+    internal static byte Color_GetBaseMagenta(CGColor* native) => native == null ? (byte)0 : native->BaseM;
+    internal static byte Color_GetBaseYellow(CGColor* native) => native == null ? (byte)0 : native->BaseY;
+    internal static byte Color_GetBlack(CGColor* native) => native == null ? (byte)0 : native->K;
     internal static CGColorLibrary* Color_GetColorLibrary(CGColor* native) => default;
-    internal static int Color_GetColorNo(CGColor* native) => default;
-    internal static byte Color_GetCyan(CGColor* native) => default;
-    internal static byte Color_GetG(CGColor* native) => default;
-    internal static byte Color_GetMagenta(CGColor* native) => default;
-    internal static sbyte* Color_GetName(CGColor* native) => default;
-    internal static byte Color_GetR(CGColor* native) => default;
-    internal static uint Color_GetRGBValue(CGColor* native) => default;
-    internal static int Color_GetSpecialColorCount(CGColor* native) => default;
-    internal static byte Color_GetSpecialColorValue(CGColor* native, int index) => default;
-    internal static byte Color_GetYellow(CGColor* native) => default;
+    internal static int Color_GetColorNo(CGColor* native) => native == null ? 0 : native->ColorNo;
+    internal static byte Color_GetCyan(CGColor* native) => native == null ? (byte)0 : native->C;
+    internal static byte Color_GetG(CGColor* native) => native == null ? (byte)0 : native->G;
+    internal static byte Color_GetMagenta(CGColor* native) => native == null ? (byte)0 : native->M;
+    internal static sbyte* Color_GetName(CGColor* native) => native == null ? null : native->Name;
+    internal static byte Color_GetR(CGColor* native) => native == null ? (byte)0 : native->R;
+    /// <summary>The RGB value packed with red in the low byte, then green, then blue.</summary>
+    internal static uint Color_GetRGBValue(CGColor* native) => native == null ? 0u : (uint)(native->R | (native->G << 8) | (native->B << 16));
+    internal static int Color_GetSpecialColorCount(CGColor* native) => native == null ? 0 : native->SpecialCount;
+    internal static byte Color_GetSpecialColorValue(CGColor* native, int index) => native == null || index < 0 || index >= native->SpecialCount ? (byte)0 : native->Special[index];
+    internal static byte Color_GetYellow(CGColor* native) => native == null ? (byte)0 : native->Y;
     internal static int Color_Restore(CGColor* native) => default;
-    internal static int Color_SetBaseCMYK(CGColor* native, byte c, byte m, byte y, byte k) => default;
-    internal static int Color_SetCMYK(CGColor* native, byte c, byte m, byte y, byte k) => default;
-    internal static void Color_SetColorNo(CGColor* native, int value) { }
-    internal static void Color_SetName(CGColor* native, sbyte* text) { }
-    internal static int Color_SetRGB(CGColor* native, byte r, byte g, byte b) => default;
-    internal static void Color_SetSpecialColorCount(CGColor* native, int value) { }
-    internal static int Color_SetSpecialColorValue(CGColor* native, int index, byte val) => default;
+    internal static int Color_SetBaseCMYK(CGColor* native, byte c, byte m, byte y, byte k)
+    {
+        if (native == null) return 0;
+        native->BaseC = c; native->BaseM = m; native->BaseY = y; native->BaseK = k;
+        return 1;
+    }
+    internal static int Color_SetCMYK(CGColor* native, byte c, byte m, byte y, byte k)
+    {
+        if (native == null) return 0;
+        native->C = c; native->M = m; native->Y = y; native->K = k;
+        return 1;
+    }
+    internal static void Color_SetColorNo(CGColor* native, int value) { if (native != null) native->ColorNo = value; }
+    internal static void Color_SetName(CGColor* native, sbyte* text) { if (native != null) KeepString(ref native->Name, text); }
+    internal static int Color_SetRGB(CGColor* native, byte r, byte g, byte b)
+    {
+        if (native == null) return 0;
+        native->R = r; native->G = g; native->B = b;
+        return 1;
+    }
+    /// <summary>Sets how many special colour values there are (0 to 16).</summary>
+    internal static void Color_SetSpecialColorCount(CGColor* native, int value) { if (native != null && value >= 0 && value <= 16) native->SpecialCount = value; }
+    internal static int Color_SetSpecialColorValue(CGColor* native, int index, byte val)
+    {
+        if (native == null || index < 0 || index >= native->SpecialCount) return 0;
+        native->Special[index] = val;
+        return 1;
+    }
     internal static int Color_UpdateToLib(CGColor* native) => default;
     internal static CGMapDecoration* CommonMapDecorationEnterSuperMode(CGCommonMapDecoration* native) => default;
     internal static int CompoundCalculate(CGDecorationCompound* nativeex) => default;
@@ -1085,10 +1296,10 @@ internal unsafe partial class Module1
     internal static int CompoundSetLocation(CGDecorationCompound* nativeex, sbyte* sName, double px, double py, sbyte* sXi, sbyte* sXj, sbyte* sXiRef, sbyte* sXjRef, double pxref, double dx, sbyte* sYi, sbyte* sYj, sbyte* sYiRef, sbyte* sYjRef, double pyref, double dy, sbyte angle) => default;
     internal static int ContourInsertGetInsertedLine(CGContourInerInsert* arg0, int lIndex, CVarLine* pVarLine, CMultiLine* pContourMultiLin) => default;
     internal static void CopyInternal(GBaseLegendItem* native, GBaseLegendItem* native2) { }
-    internal static void CopyNativeTypeFour(std.NativeCopyTypeFour* a, std.NativeCopyTypeFour* t) { }
-    internal static void CopyNativeTypeOne(std.NativeCopyTypeOne* a, std.NativeCopyTypeOne* t) { }
-    internal static void CopyNativeTypeThree(std.NativeCopyTypeThree* a, std.NativeCopyTypeThree* t) { }
-    internal static void CopyNativeTypeTwo(std.NativeCopyTypeTwo* a, std.NativeCopyTypeTwo* t) { }
+    internal static void CopyNativeTypeFour(std.NativeCopyTypeFour* a, std.NativeCopyTypeFour* t) { if (a != null && t != null && a != t) *a = *t; }
+    internal static void CopyNativeTypeOne(std.NativeCopyTypeOne* a, std.NativeCopyTypeOne* t) { if (a != null && t != null && a != t) *a = *t; }
+    internal static void CopyNativeTypeThree(std.NativeCopyTypeThree* a, std.NativeCopyTypeThree* t) { if (a != null && t != null && a != t) *a = *t; }
+    internal static void CopyNativeTypeTwo(std.NativeCopyTypeTwo* a, std.NativeCopyTypeTwo* t) { if (a != null && t != null && a != t) *a = *t; }
     internal static void CopyVariant(CGVariant* a, CGVariant* t) { }
     internal static void CoTaskMemFree(void* filePath) { }
     internal static int Count(CGLayout* native) => default;
@@ -1096,20 +1307,19 @@ internal unsafe partial class Module1
     internal static void cra(CGFontLibrary* native, int arg1) { }
     internal static void crb(CGSymbols* pData, uint arg1) { }
     internal static void crc(CGSymbolClasses* pData, uint arg1) { }
-    internal static CGChartRender* CreateChartRender() => default;
-    internal static GColorTransformation* CreateColorTransformation(sbyte engine) => default;
+    internal static CGChartRender* CreateChartRender() => (CGChartRender*)@new((uint)sizeof(CGChartRender));
+    internal static GColorTransformation* CreateColorTransformation(sbyte engine) => (GColorTransformation*)@new((uint)sizeof(GColorTransformation));
     internal static void CRecord_Assign(int* arg0, CRecord* pRecord) { }
-    internal static bool crm(object listener) => default;
-    internal static void crv(CGLayerEnum* ptr, uint arg1) { }
+    internal static bool crm(CSelectSetListener* listener) => listener != null && listener->IsValid();
+    internal static void crv(CGLayerEnum* ptr, uint arg1) => free(ptr);
     internal static void crw(CTileHDF* ptr, uint arg1) { }
     internal static void* crx(CGDistributedFile* dist, int arg1) => default;
     internal static void* cry(CGDistributedClip* dist, int arg1) => default;
-    internal static void crz(CGNewClipStandard* p, uint arg1) { }
+    internal static void crz(CGNewClipStandard* p, uint arg1) { if ((arg1 & 1) != 0) @delete(p); }
     internal static int csf(NativeSelectSet* items) => default;
-    internal static int csg(NativeSelectSet* items, int i) => default;
-    internal static void csp(GCustomBaseInfo* arg0, GCustomBaseInfo* native) { }
+    internal static SelectSetItem* csg(NativeSelectSet* items, int i) => default;
+    internal static void csp(GCustomBaseInfo* arg0, GCustomBaseInfo* native) { if (arg0 != null && native != null && arg0 != native) *arg0 = *native; }
     internal static void csu(CGMultiClassThemeInfo* ptr, uint arg1) { }
-    internal static void ctj(CGStatData* ptr, uint arg1) { }
     internal static void cuw(CGSnaptor* t, uint arg1) { }
     internal static D_DOT* CVarLine_GetBuf(CVarLine* cvarLineStruct) => default;
     internal static int CVarLine_GetNum(CVarLine* cvarLineStruct) => default;
@@ -1117,7 +1327,7 @@ internal unsafe partial class Module1
     internal static void cvm(NativeRecord* record) { }
     internal static sbyte* CvtStrToHTML(sbyte* pText, short zt, short zx, double ztHiWi, int ztClr, int space, sbyte hvpl, int bkClr, int angle) => default;
     internal static void cvw(CGEditXORDraw* ptr, uint arg1) { }
-    internal static void cvy(CGisEnvironment* ptr, uint arg1) { }
+    internal static void cvy(CGisEnvironment* ptr, uint arg1) => free(ptr);
     internal static void cvz(CGJoinEdge* ptr, uint arg1) { }
     internal static int CXChangePatchHW(CGLegendItem* native, double height, double width) => default;
     internal static int CXGetLegItemInfo(CGLegendItem* native, GLegItemInfo* pInfo) => default;
@@ -1151,11 +1361,8 @@ internal unsafe partial class Module1
     internal static int CXSetLegItemPatchInfo(CGLegendItem* native, GLegPatchCommInfo* arg1) => default;
     internal static int CXSetPatchBKClr(CGLegendItem* native, uint bKClr) => default;
     internal static int CXSetPatchFrameClr(CGLegendItem* native, uint frameClr) => default;
-    internal static bool cyf(CGeoMapListener* listener) => default;
-    internal static int cys(StatValBlock* arg0) => default;
-    internal static void cyt(StatValBlock* pVarVals) { }
-    internal static double cyu(StatValBlock* arg0, int j) => default;
-    internal static void cyv(StatValBlock* arg0, double val) { }
+    /// <summary>Whether a wrapper's listener is there and working.</summary>
+    internal static bool cyf(CGeoMapListener* listener) => listener != null && listener->IsWorking();
     internal static int DataCheck_CheckCrossLine(CGDataCheck* native, CSFeatureCls* pSFcls, ObjectIdsNative* idParts, ObjectIdsNative* ret) => default;
     internal static int DataCheck_CheckDangleDotLine(CGDataCheck* native, CSFeatureCls* origClass, ObjectIdsNative* idParts, ObjectIdsNative* ret) => default;
     internal static int DataCheck_CheckDangleLine(CGDataCheck* native, CSFeatureCls* pSFcls, ObjectIdsNative* idParts, ObjectIdsNative* ret) => default;
@@ -1219,14 +1426,20 @@ internal unsafe partial class Module1
     internal static int DataCheck_GetRegReg_MustCoveredBy(CGDataCheck* native, CSFeatureCls* sFclsSor, CSFeatureCls* sFclsDes, long objID, CMultiPolygon* pMulPolygon) => default;
     internal static int DataCheck_GetRegReg_NotOverLapInfo(CGDataCheck* native, CSFeatureCls* sFclsSor, CSFeatureCls* sFclsDes, ObjectIdsNative* idList, CMultiPolygon* pMulPolygon) => default;
     internal static void DataCheck_SetTolerance(CGDataCheck* native, double tol) { }
-    internal static void Delete(GElpTransParam* direct) { }
+    internal static void Delete(GElpTransParam* direct) => @delete(direct);
     internal static void* Delete(CGPrinter* old, uint arg1) => default;
     internal static void delete_arr(CGSwitchTmpl* p) { }
     internal static void delete_voidArray(sbyte* pItemname) { }
     internal static void DeleteBaseLegItemEnum(CGBaseLegendItemEnum* pTmp, uint arg1) { }
     internal static void DeleteChartSerialData(SGChartSerialData* ptr, uint arg1) { }
-    internal static void DeleteColor(CGColor* native, uint arg1) { }
-    internal static void DeleteColorTransformation(GColorTransformation* native) { }
+    /// <summary>The kernel's deleting destructor of a colour: frees its name and itself.</summary>
+    internal static void DeleteColor(CGColor* native, uint flags)
+    {
+        if (native == null) return;
+        if (native->Name != null) free(native->Name);
+        @delete(native);
+    }
+    internal static void DeleteColorTransformation(GColorTransformation* native) => @delete(native);
     internal static void DeleteCommonMapDecoration(CGCommonMapDecoration* native, uint arg1) { }
     internal static void DeleteContourInerInsert(CGContourInerInsert* p, uint arg1) { }
     internal static void DeleteDataCheck(CGDataCheck* native, int arg1) { }
@@ -1242,29 +1455,29 @@ internal unsafe partial class Module1
     internal static RalteTec.GeoMap.DeviceType Display_GetDeviceType(CGDisplay* arg0) => default;
     internal static void DisposeNative(CGRvsTool* native) { }
     internal static bool dkh(CGCircleSymbolItem* extnative) => default;
-    internal static int dkl(CGPolyLinSymbolItem* extnative) => default;
-    internal static int dkm(CGPolyLinSymbolItem* extnative) => default;
+    internal static global::LineCapStyle dkl(CGPolyLinSymbolItem* extnative) => default;
+    internal static global::LineJoinStyle dkm(CGPolyLinSymbolItem* extnative) => default;
     internal static int dmz(CGCircleSymbolItem* extnative) => default;
     internal static S_DOT* dna(CGCircleSymbolItem* extnative) => default;
     internal static int dnb(CGPolyLinSymbolItem* extnative) => default;
     internal static int* dnc(CGPolyLinSymbolItem* extnative) => default;
     internal static S_DOT* dnd(CGPolyLinSymbolItem* extnative) => default;
     internal static int dnz(CGPolyLinSymbolItem* extnative, S_DOT* desdot, int* desne, int tempne) => default;
-    internal static void doa(CGPolyLinSymbolItem* extnative, object data_value) { }
-    internal static void dob(CGPolyLinSymbolItem* extnative, object data_value) { }
+    internal static void doa(CGPolyLinSymbolItem* extnative, global::LineCapStyle data_value) { }
+    internal static void dob(CGPolyLinSymbolItem* extnative, global::LineJoinStyle data_value) { }
     internal static void don(CGCircleSymbolItem* extnative, bool value) { }
     internal static sbyte* dqh(uint len) => default;
     internal static int Draw(NativeChartHandle native, double x, double y, CGDisplay* nativeSrc, int posFlag) => default;
     internal static void ebd(CATT_STRU* arg0, CATT_STRU* ptr) { }
-    internal static CGCustomRenderManager* ebf() => default;
+    internal static CGCustomRenderManager* ebf() => (CGCustomRenderManager*)@new((uint)sizeof(CGCustomRenderManager));
     internal static int ebg(CGCustomRenderManager* native, GCustomBaseInfo* info, GLayerRender* render) => default;
     internal static int ebj(CGCustomRenderManager* native, short dataType) => default;
     internal static int ebk(CGCustomRenderManager* native) => default;
     internal static int* ebl(CGCommonEventArgs* native) => default;
     internal static int ebm(CGCommonEventArgs* native) => default;
-    internal static GTileCache* ebn() => default;
-    internal static void ebo(CGEvents* native, GListener* listener, object selectSetChanged) { }
-    internal static void ebp(CGEvents* native, GListener* listener, object selectSetChanged) { }
+    internal static GTileCache* ebn() => (GTileCache*)@new((uint)sizeof(GTileCache));
+    internal static void ebo(CGEvents* native, GListener* listener, global::EventType type) { }
+    internal static void ebp(CGEvents* native, GListener* listener, global::EventType type) { }
     internal static NativeSelectSet* ebq(CGSelectSet* native) => default;
     internal static int ECntDecorationMapFrameClearGrid(CGDecorationMapFrame* nativeex) => default;
     internal static int ECntDecorationMapFrameClearInfo(CGDecorationMapFrame* nativeex) => default;
@@ -1318,7 +1531,7 @@ internal unsafe partial class Module1
     internal static int ECntLaceGetInfo(CGLace* native, CGLaceInfo* pInfo) => default;
     internal static void ECntLaceInfoCopy(CGLaceInfo* native, CGLaceInfo* native2) { }
     internal static void ecr(CGCircleSymbolItem* extnative, CGCircleSymbolItem* extnative2) { }
-    internal static CGLaceInfo* ECreate(int arg0) => default;
+    internal static CGLaceInfo* ECreate(int size) => (CGLaceInfo*)@new((uint)size);
     internal static void ecs(CGPolyLinSymbolItem* extnative, CGPolyLinSymbolItem* extnative2) { }
     internal static void ecw(CGTrueTypeFont* extnative, CGTrueTypeFont* extnative2) { }
     internal static void ecz(CGVectorFont* extnative, CGVectorFont* extnative2) { }
@@ -1333,17 +1546,16 @@ internal unsafe partial class Module1
     internal static int elx(CGChartElement* ptNative, sbyte* str) => default;
     internal static void ely(CGChartElement* ptNative, bool value) { }
     internal static bool elz(CGChartElement* ptNative) => default;
-    internal static int eme(CGChartElement* ptNative) => default;
-    internal static void emf(CGChartElement* ptNative, int value) { }
-    internal static int emh(CGChartElement* ptNative, sbyte seriesCls) => default;
+    internal static int eme(CGChartElement* ptNative) => ptNative == null ? 0 : ptNative->SeriesModeClrIndex;
+    internal static void emf(CGChartElement* ptNative, int value) { if (ptNative != null) ptNative->SeriesModeClrIndex = value; }
+    internal static int emh(CGChartElement* ptNative, sbyte seriesCls)
+    {
+        if (ptNative == null) return 0;
+        ptNative->SeriesClsMode = seriesCls;
+        return 1;
+    }
     internal static int emj(CGChartElement* ptNative, double spaceTitle, double spaceLegend) => default;
-    internal static char* emo(object arg0, int i) => default;
-    internal static int emp(object arg0) => default;
     internal static void ExplicitReleaseObject(void* pTitle) { }
-    internal static int fgd(CGSketchEventArgs* ptNative) => default;
-    internal static int fge(CGSketchEventArgs* ptNative) => default;
-    internal static int fgh(CGToolEventArgs* ptNative) => default;
-    internal static int fgi(CGToolEventArgs* ptNative) => default;
     internal static int fgl(CGSnapEventArgs* ptNative) => default;
     internal static long fgm(CGSnapEventArgs* ptNative) => default;
     internal static D_DOT* fgn(CGSnapEventArgs* ptNative) => default;
@@ -1370,9 +1582,6 @@ internal unsafe partial class Module1
     internal static double flj(CGSnaptor* arg0) => default;
     internal static int fmh(CGisEnvironment* ptr, sbyte* hsa) => default;
     internal static int fmi(CGisEnvironment* ptr, sbyte* hsa) => default;
-    internal static int fmm(CGisEnvironment* ptr, GViewDefParam* prd2) => default;
-    internal static int fmn(CGisEnvironment* ptr, GEditDefParam* prd2) => default;
-    internal static int fmo(CGisEnvironment* ptr, GEditDefParam* prd2) => default;
     internal static int fmp(CGisEnvironment* ptr, ANN_STR_INFO* ppn7, CRecord* prd2) => default;
     internal static int fmq(CGisEnvironment* ptr, PATTERN_INFOstruct* ppn6, CRecord* prd2) => default;
     internal static int fmr(CGisEnvironment* ptr, LINSTYLE_INFOstruct* ppn5, CRecord* prd2) => default;
@@ -1386,7 +1595,7 @@ internal unsafe partial class Module1
     internal static int FrameViewPortUpdateTransformation(CGFrameViewPort* native) => default;
     internal static void free_unmanagedmemory(sbyte* str_ptr_) { }
     internal static int FreeRegMergeOperHandle(CMidAxis2TopReg* arg0) => default;
-    internal static void FreeUnmanaged(sbyte* pwhereClause) { }
+    internal static void FreeUnmanaged(sbyte* pwhereClause) => free(pwhereClause);
     internal static void FreeUnmanagedMemory(sbyte* ptr) { }
     internal static void FreeUnManageMemory(void* chrTemp) { }
     internal static int fwc(CGSurfaceSymbol3D* native) => default;
@@ -1469,12 +1678,12 @@ internal unsafe partial class Module1
     internal static int gdy(CGChangeElementOrderArgs* arg0) => default;
     internal static int gdz(CGChangeElementOrderArgs* arg0) => default;
     internal static CGLayout* geb(CGElementArgs* arg0) => default;
-    internal static int gec(object arg0) => default;
-    internal static int ged(object arg0) => default;
-    internal static int gee(object arg0) => default;
-    internal static GLayer* gef(object arg0) => default;
-    internal static GLayer* geg(object arg0) => default;
-    internal static GLayer* geh(object arg0) => default;
+    internal static int gec(CGGroupLayerEventArgs* arg0) => default;
+    internal static int ged(CGGroupLayerEventArgs* arg0) => default;
+    internal static int gee(CGGroupLayerEventArgs* arg0) => default;
+    internal static GLayer* gef(CGGroupLayerEventArgs* arg0) => default;
+    internal static GLayer* geg(CGGroupLayerEventArgs* arg0) => default;
+    internal static GLayer* geh(CGGroupLayerEventArgs* arg0) => default;
     internal static int GenOperAnomalyPolygonSimple(CGBaseGenOper* arg0, CAnyPolygon* pInPolygon, CAnyPolygon* pOutPolygon, CurveSimpleParam* pExpPolygon) => default;
     internal static int GenOperBuilding2Platelet(CGBaseGenOper* arg0, CAnyPolygon* pInPolygon, Building2PlateletParam* pbuilding2platelet) => default;
     internal static int GenOperContourLinSimple(CGBaseGenOper* arg0, CAnyLine* pInLine, SimpleParam* pContourLinSimpleParam) => default;
@@ -1546,8 +1755,8 @@ internal unsafe partial class Module1
     internal static int GetSymbolByIndex(CGSymbolLibrary* native, int index, GSymbol* pnativepSymbol) => default;
     internal static int GetSymbolCount(CGSymbolLibrary* native) => default;
     internal static CGSymbolLibrary* GetSymbolLibrary(CGSystemLibrary* native) => default;
-    internal static int GetSymbolType(CGSymbolLibrary* native, int index) => default;
-    internal static int GetSymbolType(CGSymbolLibrary* native, object geomType, int symbolNo, int symbolSubNo) => default;
+    internal static global::SymbolType GetSymbolType(CGSymbolLibrary* native, int index) => default;
+    internal static int GetSymbolType(CGSymbolLibrary* native, global::SymbolGeomType geomType, int symbolNo, int symbolSubNo) => default;
     internal static CGSystemLibrary* GetSysLibByID(CGSystemLibrarys* native, int index) => default;
     internal static CGSystemLibrary* GetSystemLibrary(CGSymbolLibrary* native) => default;
     internal static CGSystemLibrarys* GetSystemLibrarys() => default;
@@ -1679,33 +1888,42 @@ internal unsafe partial class Module1
     internal static int gkx(CGSelectSet* native, CGSelectSet* other, object mode) => default;
     internal static void gla(CGSelectSet* native) { }
     internal static void GListener_SetEventCallback(CGeoMapListener* listener, void* arg1, object layerPropertyChanged) { }
-    internal static GMatrixCell* gly() => default;
+    internal static GMatrixCell* gly() => NewCell();
     internal static RalteTec.GeoObjects.Geometry.IGeometry gm_GetObjInfo(object arg0) => default;
-    internal static GMatrixCell* gmf() => default;
-    internal static GMatrixCell* gmm() => default;
-    internal static GMatrixCell* gmx() => default;
-    internal static GMatrixCell* gng() => default;
-    internal static GVectorLabel* gob() => default;
-    internal static GVectorLabel* goo() => default;
-    internal static GVectorLabel* goz() => default;
-    internal static GVectorLabel* gpc() => default;
-    internal static int gqc(GVectorLabel* native) => default;
-    internal static void gqd(GVectorLabel* native, bool value) { }
-    internal static bool gqe(GVectorLabel* native) => default;
-    internal static void gqf(GVectorLabel* native, bool value) { }
-    internal static bool gqg(GVectorLabel* native) => default;
-    internal static void gqh(GVectorLabel* native, int value) { }
-    internal static int gqi(GVectorLabel* native) => default;
-    internal static void gqj(GVectorLabel* native, int value) { }
-    internal static int gqk(GVectorLabel* native) => default;
-    internal static void gql(GVectorLabel* native, CGRegionPlaceInfo* hmap) { }
-    internal static CGRegionPlaceInfo* gqm(GVectorLabel* native) => default;
-    internal static void gqn(GVectorLabel* native, CGLinePlaceInfo* hmap) { }
-    internal static CGLinePlaceInfo* gqo(GVectorLabel* native) => default;
-    internal static void gqp(GVectorLabel* native, CGPointPlaceInfo* hmap) { }
-    internal static CGPointPlaceInfo* gqq(GVectorLabel* native) => default;
-    internal static void gqr(GVectorLabel* native, object value) { }
-    internal static RalteTec.GeoMap.LabelGeomType gqs(GVectorLabel* native) => default;
+    internal static GMatrixCell* gmf() => NewCell();
+    internal static GMatrixCell* gmm() => NewCell();
+    internal static GMatrixCell* gmx() => NewCell();
+    internal static GMatrixCell* gng() => NewCell();
+    private static GMatrixCell* NewCell() => (GMatrixCell*)@new((uint)sizeof(GMatrixCell));
+    internal static GVectorLabel* gob() => NewLabel(RalteTec.GeoMap.LabelType.MultiClassLabel);
+    internal static GVectorLabel* goo() => NewLabel(RalteTec.GeoMap.LabelType.RangeLabel);
+    internal static GVectorLabel* goz() => NewLabel(RalteTec.GeoMap.LabelType.UniqueLabel);
+    internal static GVectorLabel* gpc() => NewLabel(RalteTec.GeoMap.LabelType.SimpleLabel);
+    /// <summary>A new label of the given kind, visible.</summary>
+    private static GVectorLabel* NewLabel(RalteTec.GeoMap.LabelType type)
+    {
+        GVectorLabel* p = (GVectorLabel*)@new((uint)sizeof(GVectorLabel));
+        p->Type = (int)type;
+        p->Visible = 1;
+        return p;
+    }
+    internal static LINSTYLE_INFOstruct* gqc(GVectorLabel* native) => native == null ? null : &native->LeaderLinInfo;
+    internal static void gqd(GVectorLabel* native, bool value) { if (native != null) native->LeaderLine = value ? 1 : 0; }
+    internal static bool gqe(GVectorLabel* native) => native != null && native->LeaderLine != 0;
+    internal static void gqf(GVectorLabel* native, bool value) { if (native != null) native->ClientOutSide = value ? 1 : 0; }
+    internal static bool gqg(GVectorLabel* native) => native != null && native->ClientOutSide != 0;
+    internal static void gqh(GVectorLabel* native, int value) { if (native != null) native->YOffset = value; }
+    internal static int gqi(GVectorLabel* native) => native == null ? 0 : native->YOffset;
+    internal static void gqj(GVectorLabel* native, int value) { if (native != null) native->XOffset = value; }
+    internal static int gqk(GVectorLabel* native) => native == null ? 0 : native->XOffset;
+    internal static void gql(GVectorLabel* native, CGRegionPlaceInfo* hmap) { if (native != null && hmap != null) native->RegPlace = *hmap; }
+    internal static CGRegionPlaceInfo* gqm(GVectorLabel* native) => native == null ? null : &native->RegPlace;
+    internal static void gqn(GVectorLabel* native, CGLinePlaceInfo* hmap) { if (native != null && hmap != null) native->LinPlace = *hmap; }
+    internal static CGLinePlaceInfo* gqo(GVectorLabel* native) => native == null ? null : &native->LinPlace;
+    internal static void gqp(GVectorLabel* native, CGPointPlaceInfo* hmap) { if (native != null && hmap != null) native->PntPlace = *hmap; }
+    internal static CGPointPlaceInfo* gqq(GVectorLabel* native) => native == null ? null : &native->PntPlace;
+    internal static void gqr(GVectorLabel* native, global::LabelGeomType value) { if (native != null) native->GeomType = (int)value; }
+    internal static RalteTec.GeoMap.LabelGeomType gqs(GVectorLabel* native) => native == null ? default : (RalteTec.GeoMap.LabelGeomType)native->GeomType;
     internal static void GradeLegendClearItems(CGDecorationGradeLegend* nativeex) { }
     internal static sbyte* GradeLegendGetTitle(CGDecorationGradeLegend* nativeex) => default;
     internal static sbyte* GradeLegendGetUnit(CGDecorationGradeLegend* nativeex) => default;
@@ -1751,7 +1969,7 @@ internal unsafe partial class Module1
     internal static int hhd(CGGraphicsData* pThis, MAP_SRSstruct* arg1) => default;
     internal static void hhf(CGGraphicsData* pMap, object value) { }
     internal static RalteTec.GeoMap.LayerState hhg(CGGraphicsData* ptr) => default;
-    internal static GDocumentItem* hhj() => default;
+    internal static GDocumentItem* hhj() => (GDocumentItem*)@new((uint)sizeof(GDocumentItem));
     internal static GLayer* hur(CGLayerEnum* arg0) => default;
     internal static GLayer* hus(CGLayerEnum* arg0) => default;
     internal static int hut(CGLayerEnum* arg0) => default;
@@ -1765,10 +1983,10 @@ internal unsafe partial class Module1
     internal static int iqy(CGSymbolClasses* native, int index, sbyte* numPtr) => default;
     internal static int iqz(CGSymbolClasses* native) => default;
     internal static CGSymbolLibrary* ira(CGSymbolClasses* native) => default;
-    internal static int irc(CGSymbols* native, object geomType, int symbolNo, int symbolSubNo) => default;
-    internal static int ird(CGSymbols* native, object geomType, int symbolNo, GSymbol* arg3, int symbolSubNo) => default;
+    internal static int irc(CGSymbols* native, global::SymbolGeomType geomType, int symbolNo, int symbolSubNo) => default;
+    internal static int ird(CGSymbols* native, global::SymbolGeomType geomType, int symbolNo, GSymbol* arg3, int symbolSubNo) => default;
     internal static int ire(CGSymbols* native, int index, GSymbol* arg2) => default;
-    internal static RalteTec.GeoMap.SymbolType irf(CGSymbols* native, int index) => default;
+    internal static global::SymbolType irf(CGSymbols* native, int index) => default;
     internal static int irg(CGSymbols* native) => default;
     internal static CGSymbolLibrary* irh(CGSymbols* native) => default;
     internal static void isc(CGPolyLinSymbolItem* extnative, bool value) { }
@@ -1782,11 +2000,15 @@ internal unsafe partial class Module1
     internal static int isk(CGFontLibrary* native, int lNo) => default;
     internal static int isl(CGFontLibrary* native, sbyte* pstrSc, GFont* ptrf) => default;
     internal static bool IsLegItemCanChangePatchHW(CGLegendItem* native) => default;
-    internal static bool IsListenerAlive(CGeoMapListener* listener) => default;
+    internal static bool IsListenerAlive(CGeoMapListener* listener) => listener != null && listener->IsWorking();
     internal static int ism(CGFontLibrary* native, int no, GFont* p1) => default;
     internal static int isn(CGFontLibrary* native) => default;
-    internal static void iso(CGFontLibrary* native, object value) { }
-    internal static int isp(CGFontLibrary* native) => default;
+    /// <summary>A font library keeps its kind as set.</summary>
+    internal static void iso(CGFontLibrary* native, FontLibraryType value)
+    {
+        if (native != null) native->LibType = value;
+    }
+    internal static FontLibraryType isp(CGFontLibrary* native) => native == null ? default : native->LibType;
     internal static CGSystemLibrary* isq(CGFontLibrary* native) => default;
     internal static sbyte* isr(CGFontLibrary* native) => default;
     internal static bool IsRegisted(CGeoMapListener* listener) => default;
@@ -1847,10 +2069,9 @@ internal unsafe partial class Module1
     internal static int MapDecorationSetLocation(CGMapDecoration* native, sbyte* sName, double px, double py, sbyte* sXi, sbyte* sXj, sbyte* sXiRef, sbyte* sXjRef, double pxref, double dx, sbyte* sYi, sbyte* sYj, sbyte* sYiRef, sbyte* sYjRef, double pyref, double dy, sbyte angle) => default;
     internal static void MyFree(void* strName) { }
     internal static byte* new_voidArray(uint number) => default;
-    internal static GElpTransParam* NewGElpTransParam(RalteTec.GeoObjects.SpatialRef.ElpTransParam directParam) => default;
-    internal static CGGridStyle* NewGridStyle() => default;
-    internal static CGMapGrid* NewMapGrid() => default;
-    internal static CGRvsTool* NewNative(CGRasterLayer* arg0) => default;
+    internal static CGGridStyle* NewGridStyle() => (CGGridStyle*)@new((uint)sizeof(CGGridStyle));
+    internal static CGMapGrid* NewMapGrid() => (CGMapGrid*)@new((uint)sizeof(CGMapGrid));
+    internal static CGRvsTool* NewNative(CGRasterLayer* layer) => (CGRvsTool*)@new((uint)sizeof(CGRvsTool));
     internal static int NewSymLibToOld(CGSysLibConvert* native, sbyte* newlib, sbyte* pntlib, sbyte* linlib, sbyte* patlib, sbyte* index) => default;
     internal static int OldSymLibToNew(CGSysLibConvert* native, sbyte* newlib, sbyte* pntlib, sbyte* linlib, sbyte* patlib) => default;
     internal static int OnHScroll(CGLayoutViewPort* native, object code, int pos) => default;
@@ -1866,14 +2087,19 @@ internal unsafe partial class Module1
     internal static int rasRangeTheme_AddItem(CGRasRangeTheme* pRasRangeTheme, object pItemptr) => default;
     internal static int rasRangeTheme_Clear(CGRasRangeTheme* pRasRangeTheme) => default;
     internal static int rasRangeTheme_GetBandNo(CGRasRangeTheme* pRasRangeTheme) => default;
-    internal static int rasRangeTheme_GetItem(CGRasRangeTheme* pRasRangeTheme, int index) => default;
-    internal static int rasRangeTheme_GetThemeInfor(CGRasRangeTheme* pRasRangeTheme) => default;
+    internal static RasRangeThemeInfo* rasRangeTheme_GetItem(CGRasRangeTheme* pRasRangeTheme, int index) => default;
+    internal static RasRangeThemeInfo* rasRangeTheme_GetThemeInfor(CGRasRangeTheme* pRasRangeTheme) => default;
     internal static int rasRangeTheme_IndexOf(CGRasRangeTheme* pRasRangeTheme, sbyte* pItemname) => default;
     internal static int rasRangeTheme_Remove(CGRasRangeTheme* pRasRangeTheme, int index) => default;
     internal static void rasRangeTheme_SetBandNo(CGRasRangeTheme* pRasRangeTheme, int bandNo) { }
     internal static int rasRangeTheme_SetItem(CGRasRangeTheme* pRasRangeTheme, int index, object pItemptr) => default;
     internal static void rasRGBTheme_SetRGBBands(CGRasRGBTheme* pRasRGBTheme, int rBandNo, int gBandNo, int bBandNo) { }
-    internal static void RasterLut_Clone(NativeLutHandle native, NativeLutHandle native2) { }
+    internal static void RasterLut_Clone(NativeLutHandle native, NativeLutHandle native2)
+    {
+        CGRasterLut* dst = native;
+        CGRasterLut* src = native2;
+        if (dst != null && src != null && dst != src) *dst = *src;
+    }
     internal static int RasterLut_GetLutByIndex(NativeLutHandle native, int index, byte* data_R, byte* data_G, byte* data_B) => default;
     internal static sbyte* RasterLut_GetLutFileName(NativeLutHandle native, int index) => default;
     internal static int RasterLut_GetLutFileNum(NativeLutHandle native) => default;
@@ -1881,8 +2107,8 @@ internal unsafe partial class Module1
     internal static void RasterLut_SetLutNum(NativeLutHandle native, int lutNum) { }
     internal static void RasterPrintLayout(object arg0, sbyte* ptr, object style) { }
     internal static int rasUniqueTheme_GetBandNo(CGRasUniqueTheme* pRasUniqueTheme) => default;
-    internal static int rasUniqueTheme_GetItem(CGRasUniqueTheme* pRasUniqueTheme, int index) => default;
-    internal static int rasUniqueTheme_GetThemeInfor(CGRasUniqueTheme* pRasUniqueTheme) => default;
+    internal static RasUniqueThemeInfo* rasUniqueTheme_GetItem(CGRasUniqueTheme* pRasUniqueTheme, int index) => default;
+    internal static RasUniqueThemeInfo* rasUniqueTheme_GetThemeInfor(CGRasUniqueTheme* pRasUniqueTheme) => default;
     internal static int rasUniqueTheme_IndexOf(CGRasUniqueTheme* pRasUniqueTheme, sbyte* pItemname) => default;
     internal static void rasUniqueTheme_SetBandNo(CGRasUniqueTheme* pRasUniqueTheme, int bandNo) { }
     internal static int rasUniqueTheme_SetItem(CGRasUniqueTheme* pRasUniqueTheme, int index, object pItemptr) => default;
@@ -2029,4 +2255,195 @@ internal unsafe partial class Module1
     internal static int ZoomToSelectSet(CGLayoutViewPort* native) => default;
     internal static int ZoomToWhole(CGLayoutViewPort* native) => default;
     internal static int ZoomToWidth(CGLayoutViewPort* native) => default;
+    internal static CGBookMark* CG_BookMarks_GetItem(CGBookMarks* native, int index) => default;
+    internal static int CG_BookMarks_GetMarksCount(CGBookMarks* native) => default;
+    internal static int CG_BookMarks_IndexOf(CGBookMarks* native, sbyte* uname) => default;
+    internal static int CG_BookMarks_MoveTo(CGBookMarks* native, int fromIndex, int toIndex) => default;
+    internal static int CG_BookMarks_RemoveAllItems(CGBookMarks* native) => default;
+    internal static int CG_BookMarks_RemoveItem(CGBookMarks* native, int index) => default;
+    internal static int CG_BookMarks_RemoveItemByName(CGBookMarks* native, sbyte* uname) => default;
+    internal static int CGDecorationColorTable_AddColor(CGDecorationColorTable* nativeex, int color) => default;
+    internal static int CGDecorationColorTable_AddLabel(CGDecorationColorTable* nativeex, sbyte* sLabel) => default;
+    internal static int CGDecorationColorTable_ClearColors(CGDecorationColorTable* nativeex) => default;
+    internal static int CGDecorationColorTable_ClearLabels(CGDecorationColorTable* nativeex) => default;
+    internal static int CGDecorationColorTable_GetColor(CGDecorationColorTable* nativeex, int index) => default;
+    internal static int CGDecorationColorTable_GetColorNum(CGDecorationColorTable* nativeex) => default;
+    internal static sbyte* CGDecorationColorTable_GetLabel(CGDecorationColorTable* nativeex, int index) => default;
+    internal static int CGDecorationColorTable_GetLabelNum(CGDecorationColorTable* nativeex) => default;
+    internal static sbyte* CGDecorationColorTable_GetTitle(CGDecorationColorTable* nativeex) => default;
+    internal static sbyte* CGDecorationColorTable_GetUnit(CGDecorationColorTable* nativeex) => default;
+    internal static void CGDecorationColorTable_SetTitle(CGDecorationColorTable* nativeex, sbyte* bstr) { }
+    internal static void CGDecorationColorTable_SetUnit(CGDecorationColorTable* nativeex, sbyte* bstr) { }
+    internal static int CGDecorationHeightTable_AddItem(CGDecorationHeightTable* nativeex, int height, int color) => default;
+    internal static int CGDecorationHeightTable_ClearItems(CGDecorationHeightTable* nativeex) => default;
+    internal static sbyte* CGDecorationHeightTable_GetTitle(CGDecorationHeightTable* nativeex) => default;
+    internal static int CGDecorationHeightTable_SetItemEx(CGDecorationHeightTable* nativeex, int color, sbyte flag) => default;
+    internal static void CGDecorationHeightTable_SetTitle(CGDecorationHeightTable* nativeex, sbyte* bstr) { }
+    internal static int CGDecorationLine_GetInfo(CGDecorationLine* nativeex, LINSTYLE_INFOstruct* inf) => default;
+    internal static sbyte* CGDecorationLinkTable_GetText(CGDecorationLinkTable* nativeex, short index) => default;
+    internal static int CGDecorationLinkTable_SetText(CGDecorationLinkTable* nativeex, sbyte* o_lefttop, sbyte* o_centertop, sbyte* o_righttop, sbyte* o_leftcenter, sbyte* o_rightcenter, sbyte* o_leftbottom, sbyte* o_centerbottom, sbyte* o_rightbottom) => default;
+    internal static sbyte* CGDecorationPicture_GetFilePath(CGDecorationPicture* nativeex) => default;
+    internal static int CGDecorationPicture_SetFilePath(CGDecorationPicture* nativeex, sbyte* filePath) => default;
+    internal static int CGDecorationPicture_SetFixedAspectRatio(CGDecorationPicture* nativeex, bool bFixed) => default;
+    internal static int CGDecorationPicture_SetSize(CGDecorationPicture* nativeex, double width, double height) => default;
+    internal static int CGDecorationPolygon_GetInfo(CGDecorationPolygon* nativeex, PATTERN_INFOstruct* inf) => default;
+    internal static byte CGDecorationScaleBar_GetBarAdjustMode(CGDecorationScaleBar* nativeex) => default;
+    internal static int CGDecorationScaleBar_GetScaleDenominator(CGDecorationScaleBar* nativeex) => default;
+    internal static void CGDecorationScaleBar_PutBarAdjustMode(CGDecorationScaleBar* nativeex, sbyte value) { }
+    internal static void CGDecorationScaleBar_PutScaleDenominator(CGDecorationScaleBar* nativeex, int value) { }
+    internal static sbyte* CGDecorationSimpleTable_GetCellText(CGDecorationSimpleTable* nativeex, int rowindex, int columnindex) => default;
+    internal static int CGDecorationSimpleTable_GetColumnNum(CGDecorationSimpleTable* nativeex) => default;
+    internal static double CGDecorationSimpleTable_GetColumnWidth(CGDecorationSimpleTable* nativeex, int index) => default;
+    internal static double CGDecorationSimpleTable_GetRowHeight(CGDecorationSimpleTable* nativeex, int index) => default;
+    internal static int CGDecorationSimpleTable_GetRowNum(CGDecorationSimpleTable* nativeex) => default;
+    internal static int CGDecorationSimpleTable_New(CGDecorationSimpleTable* nativeex, int rownum, int columnnum) => default;
+    internal static int CGDecorationSimpleTable_SetCellText(CGDecorationSimpleTable* nativeex, int rowindex, int columnindex, sbyte* o_text) => default;
+    internal static int CGDecorationSimpleTable_SetColumnWidth(CGDecorationSimpleTable* nativeex, int index, double width) => default;
+    internal static int CGDecorationSimpleTable_SetRowHeight(CGDecorationSimpleTable* nativeex, int index, double height) => default;
+    internal static int CGDecorationTable_AddColumns(CGDecorationTable* nativeex, int num) => default;
+    internal static int CGDecorationTable_AddRows(CGDecorationTable* nativeex, int num) => default;
+    internal static sbyte* CGDecorationTable_GetCellText(CGDecorationTable* nativeex, int rowindex, int columnindex) => default;
+    internal static int CGDecorationTable_GetColumnNum(CGDecorationTable* nativeex) => default;
+    internal static double CGDecorationTable_GetColumnWidth(CGDecorationTable* nativeex, int index) => default;
+    internal static double CGDecorationTable_GetRowHeight(CGDecorationTable* nativeex, int index) => default;
+    internal static int CGDecorationTable_GetRowNum(CGDecorationTable* nativeex) => default;
+    internal static int CGDecorationTable_ImportFromExcelFile(CGDecorationTable* nativeex, sbyte* fileName, sbyte* sheetindex) => default;
+    internal static int CGDecorationTable_InsertColumns(CGDecorationTable* nativeex, int index, int num) => default;
+    internal static int CGDecorationTable_InsertRows(CGDecorationTable* nativeex, int index, int num) => default;
+    internal static int CGDecorationTable_New(CGDecorationTable* nativeex, int lRowNum, int lColumnNum) => default;
+    internal static int CGDecorationTable_RemoveAllCells(CGDecorationTable* nativeex) => default;
+    internal static int CGDecorationTable_RemoveColumns(CGDecorationTable* nativeex, int index, int num) => default;
+    internal static int CGDecorationTable_RemoveRows(CGDecorationTable* nativeex, int index, int num) => default;
+    internal static int CGDecorationTable_SaveAsExcelFile(CGDecorationTable* nativeex, sbyte* fileName) => default;
+    internal static int CGDecorationTable_SetCellText(CGDecorationTable* nativeex, int rowindex, int columnindex, sbyte* text) => default;
+    internal static int CGDecorationTable_SetCellTextInfo(CGDecorationTable* nativeex, int rowindex, int columnindex, sbyte* fontName, double size, uint o_color, bool bold, bool italic) => default;
+    internal static int CGDecorationTable_SetColumnWidth(CGDecorationTable* nativeex, int index, double width) => default;
+    internal static int CGDecorationTable_SetRowHeight(CGDecorationTable* nativeex, int index, double height) => default;
+    internal static int CGGisSketchList_DeleteAllNode(CGGisSketchList* native) => default;
+    internal static int CGGisSketchList_DeleteNode(CGGisSketchList* native, int index) => default;
+    internal static int CGGisSketchList_GetActiveNode(CGGisSketchList* native) => default;
+    internal static CGSketchNode* CGGisSketchList_GetAt(CGGisSketchList* native, int index) => default;
+    internal static int CGGisSketchList_GetCount(CGGisSketchList* native) => default;
+    internal static int CGGisSketchList_GetIndex(CGGisSketchList* native, CGSketchNode* arg1) => default;
+    internal static void CGGisSketchList_SetActiveNode(CGGisSketchList* native, int value) { }
+    internal static int CGGisSketchList_UpdateLayerSketch(CGGisSketchList* native) => default;
+    internal static sbyte* dkc(CGAnnSymbolItem* extnative) => default;
+    internal static ANN_STR_INFO* dmq(CGAnnSymbolItem* extnative) => default;
+    internal static S_DOT* dmr(CGAnnSymbolItem* extnative) => default;
+    internal static double dms(CGArcSymbolItem* extnative) => default;
+    internal static double dmt(CGArcSymbolItem* extnative) => default;
+    internal static int dmu(CGArcSymbolItem* extnative) => default;
+    internal static S_DOT* dmv(CGArcSymbolItem* extnative) => default;
+    internal static int Document_Close(CGDocument* pDoc, bool save) => default;
+    internal static sbyte* Document_GetAuthor(CGDocument* pDoc) => default;
+    internal static sbyte* Document_GetCategory(CGDocument* pDoc) => default;
+    internal static sbyte* Document_GetComments(CGDocument* pDoc) => default;
+    internal static sbyte* Document_GetFilePath(CGDocument* pDoc) => default;
+    internal static sbyte* Document_GetKeywords(CGDocument* pDoc) => default;
+    internal static CGLayout* Document_GetLayout(CGDocument* pDoc) => default;
+    internal static CGMaps* Document_GetMaps(CGDocument* pDoc) => default;
+    internal static CGScenes* Document_GetScenes(CGDocument* pDoc) => default;
+    internal static sbyte* Document_GetSubject(CGDocument* pDoc) => default;
+    internal static sbyte* Document_GetTitle(CGDocument* pDoc) => default;
+    internal static sbyte* Document_GetVersion(CGDocument* pDoc) => default;
+    internal static bool Document_IsNew(CGDocument* pDoc) => default;
+    internal static int Document_New(CGDocument* pDoc) => default;
+    internal static int Document_Open(CGDocument* pDoc, sbyte* filePre) => default;
+    internal static int Document_Save(CGDocument* pDoc) => default;
+    internal static int Document_SaveAs(CGDocument* pDoc, sbyte* pFilePath) => default;
+    internal static void Document_SetAuthor(CGDocument* pDoc, sbyte* pAuthor) { }
+    internal static void Document_SetCategory(CGDocument* pDoc, sbyte* pCategory) { }
+    internal static void Document_SetComments(CGDocument* pDoc, sbyte* pComments) { }
+    internal static void Document_SetKeywords(CGDocument* pDoc, sbyte* pKeywords) { }
+    internal static void Document_SetSubject(CGDocument* pDoc, sbyte* pSubject) { }
+    internal static void Document_SetTitle(CGDocument* pDoc, sbyte* pTitle) { }
+    internal static void ece(CGGIFSymbol* extnative, CGGIFSymbol* extnative2) { }
+    internal static void eco(CGArcSymbolItem* extnative, CGArcSymbolItem* extnative2) { }
+    internal static void ecp(CGAnnSymbolItem* extnative, CGAnnSymbolItem* extnative2) { }
+    internal static void ElementSelectSet_real_delete(CGElementSelectSet* ptr, int arg1) { }
+    internal static void GeoEventsConnect(CGEvents* arg0, GListener* listener, global::EventType type) { }
+    internal static void GeoEventsDisConnect(CGEvents* arg0, GListener* listener, global::EventType type) { }
+    internal static bool GListener_isProValid(CGeoMapListener* listener) => listener != null && listener->IsWorking();
+    internal static void GListenerAttachCallback(CGeoMapListener* listener, void* arg1, global::EventType type) { }
+    internal static bool GListenerIsStopMsg(CGeoMapListener* listener) => listener != null && listener->StopMsg != 0;
+    internal static void GListenerSetStopMsg(CGeoMapListener* listener, bool stop)
+    {
+        if (listener != null) listener->StopMsg = stop ? 1 : 0;
+    }
+    internal static int irj(CGGIFSymbol* extnative, byte* numPtr, int num) => default;
+    internal static int irk(CGGIFSymbol* extnative, sbyte* numPtr) => default;
+    internal static int MoveToFirst(CGLegendLayerEnum* arg0) => default;
+    internal static int MoveToLast(CGLegendLayerEnum* arg0) => default;
+    internal static CGLegendLayer* Next(CGLegendLayerEnum* arg0) => default;
+    internal static CGLegendLayer* Prev(CGLegendLayerEnum* arg0) => default;
+    internal static int Size(CGBaseLegendItemEnum* arg0) => default;
+    internal static S_DOT* TlsAlloc(uint size) => (S_DOT*)malloc(size);
+    internal static void TlsFree(void* numPtr) => free(numPtr);
+    /// <summary>Whether the history listener is there to use.</summary>
+    internal static bool cum(CEdidtHistoryListener* listener) => listener != null;
+    internal static int fjg(CGEditHistory* native, int index) => default;
+    internal static bool fjf(CGEditHistory* native, void* env) => default;
+    internal static void cuo(CEdidtHistoryListener* listener, void* callback, global::EventType type) { }
+    /// <summary>The kernel's deleting destructor: frees the object and hands back its address.</summary>
+    internal static void* delete(void* ptr, uint flags)
+    {
+        @delete(ptr);
+        return ptr;
+    }
+    internal static void Delete(CGBaseLegendItemEnum* native) => @delete(native);
+    internal static void Delete(CGGroupItemEnum* native) => @delete(native);
+    internal static void Delete(CGLegendLayerEnum* native) => @delete(native);
+    internal static void* Delete(CGMapDispose* native, uint flags) => delete(native, flags);
+    internal static int API_ChartTheme_SetThemePos(CGChartTheme* ptNative, int num, ThemePos* pPosArray) => default;
+    internal static int ReOpen(CGSymbolLibrary* native) => default;
+    internal static int ReOpen(CGSystemLibrary* native) => default;
+    /// <summary>The kernel's copy of a decoration: a new object with the same memory.</summary>
+    internal static GDecoration* DecorationClone(GDecoration* native)
+    {
+        if (native == null) return null;
+        GDecoration* copy = (GDecoration*)@new((uint)sizeof(GDecoration));
+        memcpy(copy, native, (uint)sizeof(GDecoration));
+        return copy;
+    }
+    internal static int DecorationGetSize(GDecoration* native, double* width, double* height) => default;
+    internal static void DecorationDelete(GDecoration* native) => @delete(native);
+    internal static int GStyle_FromXML(GStyle* native, sbyte* xml) => default;
+    internal static sbyte* GStyle_ToXML(GStyle* native) => default;
+    internal static int MoveToFirst(CGBaseLegendItemEnum* native) => default;
+    internal static int MoveToLast(CGBaseLegendItemEnum* native) => default;
+    internal static GBaseLegendItem* Next(CGBaseLegendItemEnum* native) => default;
+    internal static GBaseLegendItem* Prev(CGBaseLegendItemEnum* native) => default;
+    internal static int PrintToRasterFileByDll(sbyte* fileName, global::PrintStyle style) => default;
+    internal static long GCanvas_Draw(GCanvas* canvas, int kind, void* geometry, sbyte* text, void* info, sbyte* tag, sbyte* reserve) => default;
+    internal static double GetMapScaleByDisplayScale(MAP_SRSstruct* srs, double displayScale, int dpi) => default;
+    internal static double GetDisplayScaleByMapScale(MAP_SRSstruct* srs, double mapScale, int dpi) => default;
+    internal static int isl(CGFontLibrary* native, int index, GFont* font) => default;
+    internal static sbyte* GetFilePath(CGSymbolLibrary* native) => default;
+    internal static void FreeUnmanaged(double* ptr) => free(ptr);
+    internal static int CGDecorationTable_ImportFromExcelFile(CGDecorationTable* nativeex, sbyte* fileName, int sheetIndex) => default;
+    internal static int isj(CGFontLibrary* native, int index) => default;
+    /// <summary>A new GIF symbol of the given geometry type.</summary>
+    internal static CGGIFSymbol* CGGIFSymbol_New(global::SymbolGeomType geomType)
+    {
+        CGGIFSymbol* p = (CGGIFSymbol*)@new((uint)sizeof(CGGIFSymbol));
+        p->Base.GeomType = (int)geomType;
+        return p;
+    }
+    /// <summary>Keeps a malloc copy of a zero-ended string in slot, freeing the one kept before.</summary>
+    internal static void KeepString(ref sbyte* slot, sbyte* value)
+    {
+        sbyte* old = slot;
+        if (value == null)
+        {
+            slot = null;
+        }
+        else
+        {
+            uint n = strlen(value) + 1;
+            slot = (sbyte*)malloc(n);
+            memcpy(slot, value, n);
+        }
+        if (old != null) free(old);
+    }
+    internal static double CalcTileLogicSizeByMapScale(MAP_SRSstruct* srs, int tileWidth, double mapScale, int dpi) => default;
 }

@@ -418,6 +418,46 @@ namespace RalteTec.GeoDataBase
         }
 
         /// <summary>
+        /// 取某类型的全部数据类ID
+        /// </summary>
+        /// <param name="type">数据类类型</param>
+        /// <param name="dsID">要素数据集ID，0为不属于任何要素数据集的类</param>
+        /// <returns>ID列表；数据库未打开时为null</returns>
+        public unsafe System.Collections.Generic.List<int> GetXclses(XClsType type, int dsID)
+        {
+            if ((CGDataBase*)this.m_native == null)
+            {
+                return null;
+            }
+            CGDataBase* gdb = DataBaseHandle.op_MemberSelection(this.m_native);
+            System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
+            int n = Module1.gdb_GetXClsCount(gdb, (short)type, dsID);
+            for (int i = 0; i < n; i++)
+            {
+                ids.Add(Module1.gdb_GetXClsID(gdb, (short)type, dsID, i));
+            }
+            return ids;
+        }
+
+        /// <summary>
+        /// 取数据类名称
+        /// </summary>
+        /// <param name="type">数据类类型</param>
+        /// <param name="xclsID">数据类ID</param>
+        /// <returns>名称，不存在时为null</returns>
+        public unsafe string GetXclsName(XClsType type, int xclsID)
+        {
+            if ((CGDataBase*)this.m_native == null || xclsID < 1)
+            {
+                return null;
+            }
+            sbyte* text = Module1.gdb_NewText();
+            int ret = Module1.gdb_GetXClsName(DataBaseHandle.op_MemberSelection(this.m_native), (short)type, xclsID, text, Module1.GDB_TEXT_LEN);
+            string name = Module1.gdb_TakeText(text);
+            return ret > 0 ? name : null;
+        }
+
+        /// <summary>
         /// 创建要素数据集
         /// </summary>
         /// <param name="name">名称</param>

@@ -124,6 +124,68 @@ namespace RalteTec.GeoDataBase
             return true;
         }
 
+        /// <summary>
+        /// 创建对象类
+        /// </summary>
+        /// <param name="name">类名，不可为空</param>
+        /// <param name="dsID">要素数据集ID，0为不放入要素数据集</param>
+        /// <param name="srID">空间参考ID</param>
+        /// <param name="fields">属性结构，null为无属性字段</param>
+        /// <returns>新类的ID，失败时为0</returns>
+        public virtual unsafe int Create(string name, int dsID, int srID, Fields fields)
+        {
+            if (((CObjectCls*) this.m_native == null) || (this.m_gdb == null) || string.IsNullOrEmpty(name))
+            {
+                return 0;
+            }
+            sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA(name);
+            if (c == null)
+            {
+                return 0;
+            }
+            CATT_STRU* stru = (fields == null) ? null : (CATT_STRU*) fields.Handle.ToPointer();
+            int id = Module1.ocls_Create((CObjectCls*) this.m_native, this.m_gdb, c, dsID, srID, stru);
+            Module1.dyb((void*) c);
+            return id;
+        }
+
+        /// <summary>
+        /// 删除对象类，按ID（int）或类名（string）；其它值、空参数或不存在的类名为false
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public static unsafe bool Remove(DataBase gdb, object xclsVal)
+        {
+            if ((gdb == null) || (xclsVal == null))
+            {
+                return false;
+            }
+            CGDataBase* pGdb = (CGDataBase*) gdb.Handle.ToPointer();
+            if (pGdb == null)
+            {
+                return false;
+            }
+            int id = 0;
+            if (xclsVal is string)
+            {
+                sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA((string) xclsVal);
+                if (c == null)
+                {
+                    return false;
+                }
+                id = Module1.dyv(pGdb, (short) XClsType.OCls, c);
+                Module1.dyb((void*) c);
+            }
+            else if (xclsVal is int)
+            {
+                id = (int) xclsVal;
+            }
+            if (id < 1)
+            {
+                return false;
+            }
+            return Module1.ocls_Remove(pGdb, id) > 0;
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool Archive(DataBase gdb, string name)
         {

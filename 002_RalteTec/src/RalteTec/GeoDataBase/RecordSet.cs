@@ -215,32 +215,33 @@ namespace RalteTec.GeoDataBase
         }
 
         /// <summary>
-        /// 移到第一条记录；结果集为空时游标停在末尾
+        /// 移到第一条记录；结果集为空时游标停在末尾并返回false
         /// </summary>
-        public void MoveFirst()
+        public bool MoveFirst()
         {
             m_curpos = (Count > 0) ? 0 : -1;
+            return m_curpos >= 0;
         }
 
         /// <summary>
-        /// 移到下一条记录；越过最后一条时游标停在末尾。未定位的游标先移到第一条
+        /// 移到下一条记录；越过最后一条时游标停在末尾并返回false。未定位的游标先移到第一条
         /// </summary>
-        public void MoveNext()
+        public bool MoveNext()
         {
             if (m_curpos == -100)
             {
-                MoveFirst();
-                return;
+                return MoveFirst();
             }
             if (m_curpos < 0)
             {
-                return;
+                return false;
             }
             m_curpos++;
             if (m_curpos >= Count)
             {
                 m_curpos = -1;
             }
+            return m_curpos >= 0;
         }
 
         /// <summary>

@@ -103,6 +103,79 @@ namespace RalteTec.GeoDataBase
             return this.Open(id, verID);
         }
 
+        /// <summary>
+        /// 创建简单要素类
+        /// </summary>
+        /// <param name="name">类名，不可为空</param>
+        /// <param name="type">几何类型</param>
+        /// <returns>新类的ID，失败时为0</returns>
+        public unsafe int Create(string name, GeomType type)
+        {
+            return this.Create(name, type, 0, 0, null);
+        }
+
+        public unsafe int Create(string name, GeomType type, int dsID, int srID)
+        {
+            return this.Create(name, type, dsID, srID, null);
+        }
+
+        /// <param name="dsID">要素数据集ID，0为不放入要素数据集</param>
+        /// <param name="srID">空间参考ID</param>
+        /// <param name="fields">属性结构，null为无属性字段</param>
+        public virtual unsafe int Create(string name, GeomType type, int dsID, int srID, Fields fields)
+        {
+            if ((this.m_gdb == null) || ((CSFeatureCls*) this.m_native == null) || string.IsNullOrEmpty(name))
+            {
+                return 0;
+            }
+            sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA(name);
+            if (c == null)
+            {
+                return 0;
+            }
+            CATT_STRU* stru = (fields == null) ? null : (CATT_STRU*) fields.Handle.ToPointer();
+            int id = Module1.sfcls_Create((CSFeatureCls*) this.m_native, this.m_gdb, c, (int) type, dsID, srID, stru);
+            Module1.dyb((void*) c);
+            return id;
+        }
+
+        /// <summary>
+        /// 删除简单要素类，按ID（int）或类名（string）；其它值、空参数或不存在的类名为false
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public static unsafe bool Remove(DataBase gdb, object xclsVal)
+        {
+            if ((gdb == null) || (xclsVal == null))
+            {
+                return false;
+            }
+            CGDataBase* pGdb = (CGDataBase*) gdb.Handle.ToPointer();
+            if (pGdb == null)
+            {
+                return false;
+            }
+            int id = 0;
+            if (xclsVal is string)
+            {
+                sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA((string) xclsVal);
+                if (c == null)
+                {
+                    return false;
+                }
+                id = Module1.dyv(pGdb, (short) XClsType.SFCls, c);
+                Module1.dyb((void*) c);
+            }
+            else if (xclsVal is int)
+            {
+                id = (int) xclsVal;
+            }
+            if (id < 1)
+            {
+                return false;
+            }
+            return Module1.sfcls_Remove(pGdb, id) > 0;
+        }
+
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool SyncMetadata()
         {

@@ -229,6 +229,39 @@ namespace RalteTec.GeoDataBase
         }
 
         /** 
+        * @brief 打开指定名称的地理数据库
+        * @param name 数据库名称
+        * @return 数据库对象，名称不存在时为null
+        **/
+
+        public DataBase OpenGDB(string name)
+        {
+            return OpenGDB(GetDBID(name));
+        }
+
+        /** 
+        * @brief 服务器上所有地理数据库的ID；未连接时为空
+        **/
+
+        public System.Collections.Generic.List<int> GDBIDs
+        {
+            get
+            {
+                System.Collections.Generic.List<int> ids = new System.Collections.Generic.List<int>();
+                if ((CGDBServer*)mNatve == null)
+                {
+                    return ids;
+                }
+                int n = Module1.gdbsvr_GetDBCount((CGDBServer*)mNatve);
+                for (int i = 0; i < n; i++)
+                {
+                    ids.Add(Module1.gdbsvr_GetDBID((CGDBServer*)mNatve, i));
+                }
+                return ids;
+            }
+        }
+
+        /** 
         * @brief 根据数据库名称获得数据库ID
         * @param name 数据库名称
         * @return 数据库ID

@@ -298,7 +298,7 @@ internal class TileLevelInfoPointer : IDisposable {
   }
 }
 namespace RalteTec.GeoMap {
-  public class GeoGTileLevelInfo : IDisposable {
+  public partial class GeoGTileLevelInfo : IDisposable {
     private readonly TileLevelInfoPointer m_native;
     private RalteTec.GeoObjects.Geometry.Rect m_rect;
     public unsafe IntPtr Handle {
@@ -499,7 +499,7 @@ internal class TileHeadInfoPointer : IDisposable {
   }
 }
 namespace RalteTec.GeoMap {
-  public class GeoGTileHeadInfo : IDisposable {
+  public partial class GeoGTileHeadInfo : IDisposable {
     private readonly TileHeadInfoPointer m_native;
     public unsafe IntPtr Handle {
       get {

@@ -15,7 +15,7 @@ namespace RalteTec.GeoMap
         {
             AnnSymbolItem item1 = null;
             item1 = new AnnSymbolItem();
-            GeoMapWrapper.ecp(item1.m_extnative, this.m_extnative);
+            Module1.ecp(item1.m_extnative, this.m_extnative);
             return item1;
         }
 
@@ -30,7 +30,7 @@ namespace RalteTec.GeoMap
                 {
                     return string.Empty;
                 }
-                sbyte* numPtr = GeoMapWrapper.dkc(this.m_extnative);
+                sbyte* numPtr = Module1.dkc(this.m_extnative);
                 if (numPtr == null)
                 {
                     return string.Empty;
@@ -52,7 +52,7 @@ namespace RalteTec.GeoMap
                 {
                     return null;
                 }
-                ANN_STR_INFO* infoPtr = GeoMapWrapper.dmq(this.m_extnative);
+                ANN_STR_INFO* infoPtr = Module1.dmq(this.m_extnative);
                 if (infoPtr == null)
                 {
                     return null;
@@ -66,21 +66,21 @@ namespace RalteTec.GeoMap
         /// Returns a new dot copied from native memory, or null when the item or its position is
         /// absent.
         /// </summary>
-        public unsafe RalteTec.GeoObjects.Geometry.SDot Position
+        public unsafe SDot Position
         {
             get
             {
-                RalteTec.GeoObjects.Geometry.SDot dot1 = null;
+                SDot dot1 = null;
                 if (this.m_extnative == null)
                 {
                     return null;
                 }
-                S_DOT* t = GeoMapWrapper.dmr(this.m_extnative);
+                S_DOT* t = Module1.dmr(this.m_extnative);
                 if (t == null)
                 {
                     return null;
                 }
-                dot1 = new RalteTec.GeoObjects.Geometry.SDot();
+                dot1 = new SDot();
                 dot1.X = t->X;
                 dot1.Y = t->Y;
                 return dot1;

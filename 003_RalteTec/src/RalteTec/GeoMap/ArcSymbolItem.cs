@@ -13,7 +13,7 @@ namespace RalteTec.GeoMap
         {
             ArcSymbolItem item1 = null;
             item1 = new ArcSymbolItem();
-            GeoMapWrapper.eco(item1.m_extnative, this.m_extnative);
+            Module1.eco(item1.m_extnative, this.m_extnative);
             return item1;
         }
 
@@ -21,21 +21,21 @@ namespace RalteTec.GeoMap
 		/// Returns a copy of the centre as a new dot; null when the item is detached or the native
 		/// centre is missing.
 		/// </summary>
-		public unsafe RalteTec.GeoObjects.Geometry.SDot Center
+		public unsafe SDot Center
         {
             get
             {
-                RalteTec.GeoObjects.Geometry.SDot dot1 = null;
+                SDot dot1 = null;
                 if (this.m_extnative == null)
                 {
                     return null;
                 }
-                S_DOT* t = GeoMapWrapper.dmv(this.m_extnative);
+                S_DOT* t = Module1.dmv(this.m_extnative);
                 if (t == null)
                 {
                     return null;
                 }
-                dot1 = new RalteTec.GeoObjects.Geometry.SDot();
+                dot1 = new SDot();
                 dot1.X = t->X;
                 dot1.Y = t->Y;
                 return dot1;
@@ -54,7 +54,7 @@ namespace RalteTec.GeoMap
                 {
                     return 0;
                 }
-                return GeoMapWrapper.dmu(this.m_extnative);
+                return Module1.dmu(this.m_extnative);
             }
         }
 
@@ -66,7 +66,7 @@ namespace RalteTec.GeoMap
                 {
                     return 0.0;
                 }
-                return GeoMapWrapper.dmt(this.m_extnative);
+                return Module1.dmt(this.m_extnative);
             }
         }
 
@@ -78,7 +78,7 @@ namespace RalteTec.GeoMap
                 {
                     return 0.0;
                 }
-                return GeoMapWrapper.dms(this.m_extnative);
+                return Module1.dms(this.m_extnative);
             }
         }
 	}

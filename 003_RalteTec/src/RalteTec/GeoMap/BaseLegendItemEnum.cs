@@ -41,7 +41,7 @@ namespace RalteTec.GeoMap
             }
 
             // A native result of zero or less, such as from an empty list, gives false.
-            int bRet = LegendNative.MoveToFirst(BaseLegendItemEnumPointer.MemberSelection(this.m_native));
+            int bRet = Module1.MoveToFirst(BaseLegendItemEnumPointer.MemberSelection(this.m_native));
             if (bRet <= 0)
             {
                 return false;
@@ -61,7 +61,7 @@ namespace RalteTec.GeoMap
                 return false;
             }
 
-            int bRet = LegendNative.MoveToLast(BaseLegendItemEnumPointer.MemberSelection(this.m_native));
+            int bRet = Module1.MoveToLast(BaseLegendItemEnumPointer.MemberSelection(this.m_native));
             if (bRet <= 0)
             {
                 return false;
@@ -82,7 +82,7 @@ namespace RalteTec.GeoMap
             }
 
             GBaseLegendItem* pBaseItem = null;
-            pBaseItem = LegendNative.Next(BaseLegendItemEnumPointer.MemberSelection(this.m_native));
+            pBaseItem = Module1.Next(BaseLegendItemEnumPointer.MemberSelection(this.m_native));
 
             if (pBaseItem == null)
             {
@@ -90,7 +90,7 @@ namespace RalteTec.GeoMap
             }
 
             // Turns the raw base item into its concrete managed wrapper type.
-            return LegendNative.GetLegendItem(pBaseItem);
+            return Module1.GetLegendItem(pBaseItem);
         }
 
         /// <summary>
@@ -105,14 +105,14 @@ namespace RalteTec.GeoMap
             }
 
             GBaseLegendItem* pBaseItem = null;
-            pBaseItem = LegendNative.Prev(BaseLegendItemEnumPointer.MemberSelection(this.m_native));
+            pBaseItem = Module1.Prev(BaseLegendItemEnumPointer.MemberSelection(this.m_native));
 
             if (pBaseItem == null)
             {
                 return null;
             }
 
-            return LegendNative.GetLegendItem(pBaseItem);
+            return Module1.GetLegendItem(pBaseItem);
         }
         #endregion 访问者
         #region 图例枚举类项
@@ -128,7 +128,7 @@ namespace RalteTec.GeoMap
             }
 
             // Returns zero when no native enumerator is attached.
-            return (LegendNative.Size(BaseLegendItemEnumPointer.MemberSelection(m_native)));
+            return (Module1.Size(BaseLegendItemEnumPointer.MemberSelection(m_native)));
         }
         #endregion
         #region IDispose

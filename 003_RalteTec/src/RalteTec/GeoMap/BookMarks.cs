@@ -6,7 +6,7 @@ namespace RalteTec.GeoMap
     /// Wraps the native bookmark list. Every member first checks whether the native pointer is null
     /// and then returns a neutral value (0, false or null) instead of calling into the engine.
     /// </summary>
-    public class BookMarks : IDisposable
+    public partial class BookMarks : IDisposable
     {
         private readonly BookMarksHandle m_native;
 
@@ -22,7 +22,7 @@ namespace RalteTec.GeoMap
                 unsafe
                 {
                     // A missing native list reports zero bookmarks rather than throwing.
-                    return (CGBookMarks*)m_native == null ? 0 : PInvoke.CG_BookMarks_GetMarksCount(m_native);
+                    return (CGBookMarks*)m_native == null ? 0 : Module1.CG_BookMarks_GetMarksCount(m_native);
                 }
             }
         }
@@ -48,7 +48,7 @@ namespace RalteTec.GeoMap
                 if (uname == null)
                     return false;
 
-                int ret = PInvoke.CG_BookMarks_RemoveItemByName(m_native, uname);
+                int ret = Module1.CG_BookMarks_RemoveItemByName(m_native, uname);
                 // The converted ANSI string belongs to this method and is freed right after the
                 // call, whether or not the removal succeeded.
                 Module1.delete(uname);
@@ -56,7 +56,7 @@ namespace RalteTec.GeoMap
 
                 // The wrapper's handle is cleared even when the removal failed. If the lookup
                 // found no item, GetItem returns null and this line throws.
-                bookmark.m_native = IntPtr.Zero;
+                bookmark.m_native = null;
 
                 return ret > 0;
             }
@@ -72,12 +72,12 @@ namespace RalteTec.GeoMap
 
                 // The wrapper's handle is cleared only after the native removal succeeds. If the
                 // index matched no item, GetItem returns null and this line throws.
-                int ret = PInvoke.CG_BookMarks_RemoveItem(m_native, index);
+                int ret = Module1.CG_BookMarks_RemoveItem(m_native, index);
 
                 if (ret <= 0)
                     return false;
 
-                bookmark.m_native = IntPtr.Zero;
+                bookmark.m_native = null;
                 return true;
             }
         }
@@ -97,7 +97,7 @@ namespace RalteTec.GeoMap
                 if (uname == null)
                     return 0;
 
-                int ret = PInvoke.CG_BookMarks_IndexOf(m_native, uname);
+                int ret = Module1.CG_BookMarks_IndexOf(m_native, uname);
                 Module1.delete(uname);
                 uname = null;
 
@@ -109,7 +109,7 @@ namespace RalteTec.GeoMap
         {
             unsafe
             {
-                return (CGBookMarks*)m_native == null ? false : PInvoke.CG_BookMarks_RemoveAllItems(m_native) > 0;
+                return (CGBookMarks*)m_native == null ? false : Module1.CG_BookMarks_RemoveAllItems(m_native) > 0;
             }
         }
 
@@ -120,7 +120,7 @@ namespace RalteTec.GeoMap
                 if ((CGBookMarks*)m_native == null)
                     return null;
                 CGBookMark* pBookMark = null;
-                pBookMark = PInvoke.CG_BookMarks_GetItem(m_native, index);
+                pBookMark = Module1.CG_BookMarks_GetItem(m_native, index);
                 // Each call builds a new wrapper around the same native item, so two calls never
                 // return the same instance.
                 return pBookMark == null ? null : new BookMark(new IntPtr(pBookMark));
@@ -133,7 +133,7 @@ namespace RalteTec.GeoMap
             {
                 return (CGBookMarks*)m_native == null
                     ? false
-                    : PInvoke.CG_BookMarks_MoveTo(m_native, fromIndex, toIndex) > 0;
+                    : Module1.CG_BookMarks_MoveTo(m_native, fromIndex, toIndex) > 0;
             }
         }
 

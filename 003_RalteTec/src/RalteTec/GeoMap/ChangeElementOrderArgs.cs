@@ -3,7 +3,7 @@ using System;
 namespace RalteTec.GeoMap
 {
 	/// <summary><para>文档改变文档中的元素事件参数</para></summary>
-	public class ChangeElementOrderArgs : IDisposable
+	public partial class ChangeElementOrderArgs : IDisposable
 	{
 		private readonly ChangeElementOrderArgsHandle m_native;
 		/// <summary><para>移动的元素原来的序号。</para></summary>

@@ -7,7 +7,7 @@ namespace RalteTec.GeoMap
     /// <summary>
     /// Exposes one native chart legend record as properties at fixed byte offsets.
     /// </summary>
-    public class ChartLegendInfo : IDisposable
+    public partial class ChartLegendInfo : IDisposable
     {
         private readonly unsafe ChartLegendInfoHandle m_native; //SGChartLegendInfo
 

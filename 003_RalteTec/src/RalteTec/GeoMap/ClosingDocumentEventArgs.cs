@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace RalteTec.GeoMap
 {
 	/// <summary><para>关闭文档事件参数</para></summary>
-	public class ClosingDocumentEventArgs : IDisposable
+	public partial class ClosingDocumentEventArgs : IDisposable
 	{
 		private readonly CommonEventArgsHandle m_native;
 		/// <summary>

@@ -12,7 +12,7 @@ namespace RalteTec.GeoMap
 		protected unsafe CGCommonEventArgs* m_ptNative;
 
 		public unsafe CommonEventArgs(int handle)
-			: base(handle)
+			: base(new IntPtr(handle))
 		{
 			// Stays 0 only if the body throws, so the finally block disposes the base object just
 			// in that case.

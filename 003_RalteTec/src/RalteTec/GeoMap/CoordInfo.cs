@@ -7,7 +7,7 @@ namespace RalteTec.GeoMap
     /// Managed copy of the native SGCoordInfo coordinate-note settings, with three nested text
     /// styles held as separate objects.
     /// </summary>
-    public unsafe class CoordInfo
+    public unsafe partial class CoordInfo
     {
         #region 坐标注记信息
         public byte Unit;

@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationColorTable.
 	/// </summary>
-	public unsafe class DecorationColorTable : Decoration
+	public unsafe partial class DecorationColorTable : Decoration
 	{
 		#region ... Fields ...
 
@@ -42,7 +42,7 @@ namespace RalteTec.GeoMap
             {
                 if (null != m_nativeex)
                 {
-                    sbyte* title = RALTETEC_6X.CGDecorationColorTable_GetTitle(m_nativeex);
+                    sbyte* title = Module1.CGDecorationColorTable_GetTitle(m_nativeex);
 
                     if (null != title)
                     {
@@ -63,7 +63,7 @@ namespace RalteTec.GeoMap
                     {
                         // The buffer is freed right after the call, so the native side must copy
                         // the text.
-                        RALTETEC_6X.CGDecorationColorTable_SetTitle(m_nativeex, bstr);
+                        Module1.CGDecorationColorTable_SetTitle(m_nativeex, bstr);
                         if (bstr != null)
                         {
                             Module1.CoTaskMemFree((void*)bstr);
@@ -85,7 +85,7 @@ namespace RalteTec.GeoMap
             {
                 if (null != m_nativeex)
                 {
-                    sbyte* unit = RALTETEC_6X.CGDecorationColorTable_GetUnit(m_nativeex);
+                    sbyte* unit = Module1.CGDecorationColorTable_GetUnit(m_nativeex);
 
                     if (null != unit)
                     {
@@ -105,7 +105,7 @@ namespace RalteTec.GeoMap
                     {
                         // The unit buffer is freed after the call, so the native side must keep
                         // its own copy.
-                        RALTETEC_6X.CGDecorationColorTable_SetUnit(m_nativeex, bstr);
+                        Module1.CGDecorationColorTable_SetUnit(m_nativeex, bstr);
                         if (bstr != null)
                         {
                             Module1.CoTaskMemFree((void*)bstr);
@@ -127,7 +127,7 @@ namespace RalteTec.GeoMap
                 return 0;
             }
 
-            return RALTETEC_6X.CGDecorationColorTable_AddColor(m_nativeex, color);
+            return Module1.CGDecorationColorTable_AddColor(m_nativeex, color);
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace RalteTec.GeoMap
                 return 0;
             }
 
-            return RALTETEC_6X.CGDecorationColorTable_GetColor(m_nativeex, index);
+            return Module1.CGDecorationColorTable_GetColor(m_nativeex, index);
         }
 
         /// <summary>
@@ -157,7 +157,7 @@ namespace RalteTec.GeoMap
 
             sbyte* sLabel = Module1.ManagedString2UnmanagedStringA(label);
 
-            int hr = RALTETEC_6X.CGDecorationColorTable_AddLabel(m_nativeex, sLabel);
+            int hr = Module1.CGDecorationColorTable_AddLabel(m_nativeex, sLabel);
             if (sLabel != null)
             {
                 Module1.CoTaskMemFree((void*)sLabel);
@@ -178,7 +178,7 @@ namespace RalteTec.GeoMap
                 return null;
             }
 
-            sbyte* olabel = RALTETEC_6X.CGDecorationColorTable_GetLabel(m_nativeex, index);
+            sbyte* olabel = Module1.CGDecorationColorTable_GetLabel(m_nativeex, index);
 
             if (null == olabel)
             {
@@ -198,7 +198,7 @@ namespace RalteTec.GeoMap
                 return 0;
             }
 
-            return RALTETEC_6X.CGDecorationColorTable_GetColorNum(m_nativeex);
+            return Module1.CGDecorationColorTable_GetColorNum(m_nativeex);
         }
 
         public int GetLabelNum()
@@ -208,7 +208,7 @@ namespace RalteTec.GeoMap
                 return 0;
             }
 
-            return RALTETEC_6X.CGDecorationColorTable_GetLabelNum(m_nativeex);
+            return Module1.CGDecorationColorTable_GetLabelNum(m_nativeex);
 
         }
 
@@ -223,7 +223,7 @@ namespace RalteTec.GeoMap
                 return false;
             }
 
-            if ( RALTETEC_6X.CGDecorationColorTable_ClearColors(m_nativeex) > 0 )
+            if ( Module1.CGDecorationColorTable_ClearColors(m_nativeex) > 0 )
             {
                 return true;
             }
@@ -242,7 +242,7 @@ namespace RalteTec.GeoMap
                 return false;
             }
 
-            if ( RALTETEC_6X.CGDecorationColorTable_ClearLabels(m_nativeex) > 0 )
+            if ( Module1.CGDecorationColorTable_ClearLabels(m_nativeex) > 0 )
             {
                 return true;
             }

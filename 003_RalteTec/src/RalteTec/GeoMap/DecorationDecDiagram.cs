@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationDecDiagram.
 	/// </summary>
-	public unsafe class DecorationDecDiagram : Decoration
+	public unsafe partial class DecorationDecDiagram : Decoration
 	{
 		#region ... Fields ...
 

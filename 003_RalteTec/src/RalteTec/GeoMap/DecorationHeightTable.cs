@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationHeightTable.
 	/// </summary>
-	public unsafe class DecorationHeightTable : Decoration
+	public unsafe partial class DecorationHeightTable : Decoration
 	{
 		#region ... Fields ...
 
@@ -44,7 +44,7 @@ namespace RalteTec.GeoMap
             {
                 if (null != m_nativeex)
                 {
-                    sbyte* title = RALTETEC_6X.CGDecorationHeightTable_GetTitle(m_nativeex);
+                    sbyte* title = Module1.CGDecorationHeightTable_GetTitle(m_nativeex);
 
                     if (null != title)
                     {
@@ -65,7 +65,7 @@ namespace RalteTec.GeoMap
                     {
                         // The buffer is freed right after the call, so the native side must copy
                         // the title and not keep the pointer.
-                        RALTETEC_6X.CGDecorationHeightTable_SetTitle(m_nativeex, bstr);
+                        Module1.CGDecorationHeightTable_SetTitle(m_nativeex, bstr);
                         if (bstr != null)
                         {
                             Module1.CoTaskMemFree((void*)bstr);
@@ -88,7 +88,7 @@ namespace RalteTec.GeoMap
                 return 0;
             }
 
-            return RALTETEC_6X.CGDecorationHeightTable_AddItem(m_nativeex, height, color);
+            return Module1.CGDecorationHeightTable_AddItem(m_nativeex, height, color);
         }
 
         public int SetItemEx(int color, byte flag)
@@ -99,7 +99,7 @@ namespace RalteTec.GeoMap
             }
 
             // flag crosses as sbyte, so values above 127 arrive as negative numbers.
-            return RALTETEC_6X.CGDecorationHeightTable_SetItemEx(m_nativeex, color, (sbyte)flag);
+            return Module1.CGDecorationHeightTable_SetItemEx(m_nativeex, color, (sbyte)flag);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -111,7 +111,7 @@ namespace RalteTec.GeoMap
             }
 
             // Only a native result above zero counts as success.
-            if ( RALTETEC_6X.CGDecorationHeightTable_ClearItems(m_nativeex) > 0 )
+            if ( Module1.CGDecorationHeightTable_ClearItems(m_nativeex) > 0 )
             {
                 return true;
             }

@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationLine.
 	/// </summary>
-	public unsafe class DecorationLine :Decoration
+	public unsafe partial class DecorationLine :Decoration
 	{
 		#region ... Fields ...
 
@@ -55,7 +55,7 @@ namespace RalteTec.GeoMap
             LINSTYLE_INFOstruct* inf = (LINSTYLE_INFOstruct*)Info.Handle.ToPointer();
 
 
-			if ( RALTETEC_6X.CGDecorationLine_GetInfo(m_nativeex, inf) <= 0 )
+			if ( Module1.CGDecorationLine_GetInfo(m_nativeex, inf) <= 0 )
 			{
 				return null;
 			}

@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationLinkTable.
 	/// </summary>
-	public unsafe class DecorationLinkTable:Decoration
+	public unsafe partial class DecorationLinkTable:Decoration
 	{
         #region ... Fields ...
 
@@ -66,7 +66,7 @@ namespace RalteTec.GeoMap
 
             // The success branch frees every buffer before returning true, so nothing leaks when
             // the call succeeds.
-            if ( RALTETEC_6X.CGDecorationLinkTable_SetText(m_nativeex, o_lefttop, o_centertop, o_righttop, o_leftcenter, o_rightcenter, o_leftbottom, o_centerbottom, o_rightbottom) > 0 )
+            if ( Module1.CGDecorationLinkTable_SetText(m_nativeex, o_lefttop, o_centertop, o_righttop, o_leftcenter, o_rightcenter, o_leftbottom, o_centerbottom, o_rightbottom) > 0 )
             {
                 if (o_lefttop != null)
 		        {
@@ -171,7 +171,7 @@ namespace RalteTec.GeoMap
                 return string.Empty;
             }
 
-            sbyte* text = RALTETEC_6X.CGDecorationLinkTable_GetText(m_nativeex, index);
+            sbyte* text = Module1.CGDecorationLinkTable_GetText(m_nativeex, index);
 
             return Module1.UnManagedString2ManagedStringA(text);
         }

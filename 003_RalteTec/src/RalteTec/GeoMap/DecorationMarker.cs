@@ -64,7 +64,7 @@ namespace RalteTec.GeoMap
             // Allocates a PntInfo block that the native call fills with the marker's symbol data.
             _info = new RalteTec.GeoObjects.Info.PntInfo();
             PNTSYMBOL_INFOstruct* pInfo;
-            pInfo = (PNTSYMBOL_INFOstruct*)_info.Handle.ToPointer();
+            pInfo = (PNTSYMBOL_INFOstruct*)_info.Handle;
 
             // Zero or less means failure; the allocated PntInfo is then dropped without being
             // disposed.

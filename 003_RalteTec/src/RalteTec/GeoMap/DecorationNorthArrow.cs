@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationNorthArrow.
 	/// </summary>
-	public unsafe class DecorationNorthArrow : Decoration
+	public unsafe partial class DecorationNorthArrow : Decoration
 	{
 		#region ... Fields ...
 

@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationPicture.
 	/// </summary>
-	public unsafe class DecorationPicture : Decoration
+	public unsafe partial class DecorationPicture : Decoration
 	{
 		#region ... Fields ...
 
@@ -50,7 +50,7 @@ namespace RalteTec.GeoMap
 			// afterwards.
 			sbyte* FilePath = Module1.ManagedString2UnmanagedStringA(path);
 
-			if ( RALTETEC_6X.CGDecorationPicture_SetFilePath(m_nativeex, FilePath) > 0 )
+			if ( Module1.CGDecorationPicture_SetFilePath(m_nativeex, FilePath) > 0 )
 			{
 				bFlag = true;
 			}
@@ -76,7 +76,7 @@ namespace RalteTec.GeoMap
 				return string.Empty;
 			}
 
-			sbyte* FilePath = RALTETEC_6X.CGDecorationPicture_GetFilePath(m_nativeex);
+			sbyte* FilePath = Module1.CGDecorationPicture_GetFilePath(m_nativeex);
 
 			return Module1.UnManagedString2ManagedStringA(FilePath);
 		}
@@ -90,7 +90,7 @@ namespace RalteTec.GeoMap
 			}
 
 			// Only a native result above zero counts as success.
-			if ( RALTETEC_6X.CGDecorationPicture_SetSize(m_nativeex, width, height) > 0 )
+			if ( Module1.CGDecorationPicture_SetSize(m_nativeex, width, height) > 0 )
 			{
 				return true;
 			}
@@ -105,7 +105,7 @@ namespace RalteTec.GeoMap
 				return false;
 			}
 
-			if ( RALTETEC_6X.CGDecorationPicture_SetFixedAspectRatio(m_nativeex, bFixed) > 0 )
+			if ( Module1.CGDecorationPicture_SetFixedAspectRatio(m_nativeex, bFixed) > 0 )
 			{
 				return true;
 			}

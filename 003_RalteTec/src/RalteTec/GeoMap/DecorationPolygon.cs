@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationPolygon.
 	/// </summary>
-	public unsafe class DecorationPolygon:Decoration
+	public unsafe partial class DecorationPolygon:Decoration
 	{
 		#region ... Fields ...
 
@@ -53,7 +53,7 @@ namespace RalteTec.GeoMap
             PATTERN_INFOstruct* inf = (PATTERN_INFOstruct*)Info.Handle.ToPointer();
 
 
-			if ( RALTETEC_6X.CGDecorationPolygon_GetInfo(m_nativeex, inf) <= 0 )
+			if ( Module1.CGDecorationPolygon_GetInfo(m_nativeex, inf) <= 0 )
 			{
 				return null;
 			}

@@ -12,7 +12,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationScaleBar.
 	/// </summary>
-	public unsafe class DecorationScaleBar : Decoration
+	public unsafe partial class DecorationScaleBar : Decoration
 	{
 		#region ... Fields ...
 
@@ -41,12 +41,12 @@ namespace RalteTec.GeoMap
         {
             get
             {
-                return (null == m_nativeex) ? 0 : RALTETEC_6X.CGDecorationScaleBar_GetScaleDenominator(m_nativeex);
+                return (null == m_nativeex) ? 0 : Module1.CGDecorationScaleBar_GetScaleDenominator(m_nativeex);
             }
             set
             {
                 if (null != m_nativeex)
-                    RALTETEC_6X.CGDecorationScaleBar_PutScaleDenominator(m_nativeex, value);
+                    Module1.CGDecorationScaleBar_PutScaleDenominator(m_nativeex, value);
 
             }
         }
@@ -60,12 +60,12 @@ namespace RalteTec.GeoMap
         {
             get
             {
-                return (null == m_nativeex) ? (byte)0 : (byte)RALTETEC_6X.CGDecorationScaleBar_GetBarAdjustMode(m_nativeex);
+                return (null == m_nativeex) ? (byte)0 : (byte)Module1.CGDecorationScaleBar_GetBarAdjustMode(m_nativeex);
             }
             set
             {
                 if (null != m_nativeex)
-                    RALTETEC_6X.CGDecorationScaleBar_PutBarAdjustMode(m_nativeex, (sbyte)value);
+                    Module1.CGDecorationScaleBar_PutBarAdjustMode(m_nativeex, (sbyte)value);
 
             }
         }

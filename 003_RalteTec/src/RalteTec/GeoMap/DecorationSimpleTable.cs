@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationSimpleTable.
 	/// </summary>
-	public unsafe class DecorationSimpleTable : Decoration
+	public unsafe partial class DecorationSimpleTable : Decoration
 	{
 		#region ... Fields ...
 
@@ -43,7 +43,7 @@ namespace RalteTec.GeoMap
                 return 0;
             }
 
-            return RALTETEC_6X.CGDecorationSimpleTable_New(m_nativeex, rownum, columnnum);
+            return Module1.CGDecorationSimpleTable_New(m_nativeex, rownum, columnnum);
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace RalteTec.GeoMap
                 return 0;
             }
 
-            return RALTETEC_6X.CGDecorationSimpleTable_GetRowNum(m_nativeex);
+            return Module1.CGDecorationSimpleTable_GetRowNum(m_nativeex);
         }
 
         public int GetColumnNum()
@@ -66,7 +66,7 @@ namespace RalteTec.GeoMap
                 return 0;
             }
 
-            return RALTETEC_6X.CGDecorationSimpleTable_GetColumnNum(m_nativeex);
+            return Module1.CGDecorationSimpleTable_GetColumnNum(m_nativeex);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -82,7 +82,7 @@ namespace RalteTec.GeoMap
             sbyte* o_text = Module1.ManagedString2UnmanagedStringA(text);
 
             // The result is kept in hr so that the free below runs before returning.
-            int hr = RALTETEC_6X.CGDecorationSimpleTable_SetCellText(m_nativeex, rowindex, columnindex, o_text);
+            int hr = Module1.CGDecorationSimpleTable_SetCellText(m_nativeex, rowindex, columnindex, o_text);
 
             if (null != o_text)
             {
@@ -105,7 +105,7 @@ namespace RalteTec.GeoMap
                 return string.Empty;
             }
 
-            sbyte *text = RALTETEC_6X.CGDecorationSimpleTable_GetCellText(m_nativeex, rowindex, columnindex);
+            sbyte *text = Module1.CGDecorationSimpleTable_GetCellText(m_nativeex, rowindex, columnindex);
             if (null == text)
             {
                 return string.Empty;
@@ -124,7 +124,7 @@ namespace RalteTec.GeoMap
 
             // Valid index ranges are checked on the native side, and any rejection shows up as a
             // false return.
-            int hr = RALTETEC_6X.CGDecorationSimpleTable_SetRowHeight(m_nativeex, index, height);
+            int hr = Module1.CGDecorationSimpleTable_SetRowHeight(m_nativeex, index, height);
 
             return (hr > 0) ? true : false;
 
@@ -140,7 +140,7 @@ namespace RalteTec.GeoMap
                 return 0;
             }
 
-            return RALTETEC_6X.CGDecorationSimpleTable_GetRowHeight(m_nativeex, index);
+            return Module1.CGDecorationSimpleTable_GetRowHeight(m_nativeex, index);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
@@ -151,7 +151,7 @@ namespace RalteTec.GeoMap
                 return false;
             }
 
-            int hr = RALTETEC_6X.CGDecorationSimpleTable_SetColumnWidth(m_nativeex, index, width);
+            int hr = Module1.CGDecorationSimpleTable_SetColumnWidth(m_nativeex, index, width);
 
             return (hr > 0) ? true : false;
         }
@@ -166,7 +166,7 @@ namespace RalteTec.GeoMap
                 return 0;
             }
 
-            return RALTETEC_6X.CGDecorationSimpleTable_GetColumnWidth(m_nativeex, index);
+            return Module1.CGDecorationSimpleTable_GetColumnWidth(m_nativeex, index);
         }
 
 		#endregion

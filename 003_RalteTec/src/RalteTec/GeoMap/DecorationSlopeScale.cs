@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationSlopeScale.
 	/// </summary>
-	public unsafe class DecorationSlopeScale : Decoration
+	public unsafe partial class DecorationSlopeScale : Decoration
 	{
 		#region ... Fields ...
 

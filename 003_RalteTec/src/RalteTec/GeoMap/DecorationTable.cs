@@ -11,7 +11,7 @@ namespace RalteTec.GeoMap
 	/// <summary>
 	/// Summary description for DecorationTable.
 	/// </summary>
-	public unsafe class DecorationTable : Decoration
+	public unsafe partial class DecorationTable : Decoration
 	{
 		#region ... Fields ...
 
@@ -50,7 +50,7 @@ namespace RalteTec.GeoMap
 
 			// The file name buffer is freed after the call whatever hr is, so the native side must
 			// not keep the pointer.
-			int hr = RALTETEC_6X.CGDecorationTable_ImportFromExcelFile(m_nativeex, fileName, sheetindex);
+			int hr = Module1.CGDecorationTable_ImportFromExcelFile(m_nativeex, fileName, sheetindex);
             if (fileName != null)
             {
                 Module1.CoTaskMemFree((void*)fileName);
@@ -73,7 +73,7 @@ namespace RalteTec.GeoMap
 			// from one conversion does not affect freeing the other.
 			sbyte* SheetName = Module1.ManagedString2UnmanagedStringA(sheetname);
 
-			int hr = RALTETEC_6X.CGDecorationTable_ImportFromExcelFile(m_nativeex, fileName, SheetName);
+			int hr = Module1.CGDecorationTable_ImportFromExcelFile(m_nativeex, fileName, SheetName);
             if (fileName != null)
             {
                 Module1.CoTaskMemFree((void*)fileName);
@@ -99,7 +99,7 @@ namespace RalteTec.GeoMap
 			sbyte* FileName = Module1.ManagedString2UnmanagedStringA(filename);
 
 			// Only a native result above zero is reported as a successful save.
-			int hr = RALTETEC_6X.CGDecorationTable_SaveAsExcelFile(m_nativeex, FileName);
+			int hr = Module1.CGDecorationTable_SaveAsExcelFile(m_nativeex, FileName);
             if (FileName != null)
             {
                 Module1.CoTaskMemFree((void*)FileName);
@@ -119,7 +119,7 @@ namespace RalteTec.GeoMap
 				return 0;
 			}
 
-			return RALTETEC_6X.CGDecorationTable_New(m_nativeex, lRowNum, lColumnNum);
+			return Module1.CGDecorationTable_New(m_nativeex, lRowNum, lColumnNum);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -133,7 +133,7 @@ namespace RalteTec.GeoMap
 			sbyte* Text = Module1.ManagedString2UnmanagedStringA(text);
 
 			// Text is freed right after the call, so the native cell must take its own copy.
-			int hr = RALTETEC_6X.CGDecorationTable_SetCellText(m_nativeex, rowindex, columnindex, Text);
+			int hr = Module1.CGDecorationTable_SetCellText(m_nativeex, rowindex, columnindex, Text);
             if (Text != null)
             {
                 Module1.CoTaskMemFree((void*)Text);
@@ -152,7 +152,7 @@ namespace RalteTec.GeoMap
 
             // The native string is borrowed and not freed here. A null pointer becomes an empty
             // string.
-            sbyte* text = RALTETEC_6X.CGDecorationTable_GetCellText(m_nativeex, rowindex, columnindex);
+            sbyte* text = Module1.CGDecorationTable_GetCellText(m_nativeex, rowindex, columnindex);
 
             if (text == null)
 			{
@@ -173,7 +173,7 @@ namespace RalteTec.GeoMap
 				return 0;
 			}
 
-			return RALTETEC_6X.CGDecorationTable_AddRows(m_nativeex, num);
+			return Module1.CGDecorationTable_AddRows(m_nativeex, num);
 		}
 
 		/// <summary>
@@ -186,7 +186,7 @@ namespace RalteTec.GeoMap
 				return 0;
 			}
 
-			return RALTETEC_6X.CGDecorationTable_InsertRows(m_nativeex, index, num);
+			return Module1.CGDecorationTable_InsertRows(m_nativeex, index, num);
 		}
 
 		public int AddColumns(int num)
@@ -196,7 +196,7 @@ namespace RalteTec.GeoMap
 				return 0;
 			}
 
-			return RALTETEC_6X.CGDecorationTable_AddColumns(m_nativeex, num);
+			return Module1.CGDecorationTable_AddColumns(m_nativeex, num);
 		}
 
 		public int InsertColumns(int index, int num)
@@ -206,7 +206,7 @@ namespace RalteTec.GeoMap
 				return 0;
 			}
 
-			return RALTETEC_6X.CGDecorationTable_InsertColumns(m_nativeex, index, num);
+			return Module1.CGDecorationTable_InsertColumns(m_nativeex, index, num);
 		}
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace RalteTec.GeoMap
 				return false;
 			}
 
-			int hr = RALTETEC_6X.CGDecorationTable_RemoveRows(m_nativeex, index, num);
+			int hr = Module1.CGDecorationTable_RemoveRows(m_nativeex, index, num);
 
 			return (hr > 0) ? true : false;
 		}
@@ -234,7 +234,7 @@ namespace RalteTec.GeoMap
 				return false;
 			}
 
-			int hr = RALTETEC_6X.CGDecorationTable_RemoveColumns(m_nativeex, index, num);
+			int hr = Module1.CGDecorationTable_RemoveColumns(m_nativeex, index, num);
 
 			return (hr > 0) ? true : false;
 		}
@@ -249,7 +249,7 @@ namespace RalteTec.GeoMap
 
 			// Clears the cell contents through the native object. Success requires a native result
 			// above zero.
-			int hr = RALTETEC_6X.CGDecorationTable_RemoveAllCells(m_nativeex);
+			int hr = Module1.CGDecorationTable_RemoveAllCells(m_nativeex);
 
 			return (hr > 0) ? true : false;
 
@@ -264,7 +264,7 @@ namespace RalteTec.GeoMap
             {
                 if (null != m_nativeex)
                 {
-                    return RALTETEC_6X.CGDecorationTable_GetRowNum(m_nativeex);
+                    return Module1.CGDecorationTable_GetRowNum(m_nativeex);
                 }
                 return 0;
             }
@@ -277,7 +277,7 @@ namespace RalteTec.GeoMap
             {
                 if (null != m_nativeex)
                 {
-                    return RALTETEC_6X.CGDecorationTable_GetColumnNum(m_nativeex);
+                    return Module1.CGDecorationTable_GetColumnNum(m_nativeex);
                 }
                 return 0;
             }
@@ -295,7 +295,7 @@ namespace RalteTec.GeoMap
 				return 0;
 			}
 
-			return RALTETEC_6X.CGDecorationTable_GetRowHeight(m_nativeex, index);
+			return Module1.CGDecorationTable_GetRowHeight(m_nativeex, index);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -306,7 +306,7 @@ namespace RalteTec.GeoMap
 				return false;
 			}
 
-			int hr = RALTETEC_6X.CGDecorationTable_SetRowHeight(m_nativeex, index, height);
+			int hr = Module1.CGDecorationTable_SetRowHeight(m_nativeex, index, height);
 
 			return (hr > 0) ? true : false;
 		}
@@ -321,7 +321,7 @@ namespace RalteTec.GeoMap
 				return 0;
 			}
 
-			return RALTETEC_6X.CGDecorationTable_GetColumnWidth(m_nativeex, index);
+			return Module1.CGDecorationTable_GetColumnWidth(m_nativeex, index);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -332,7 +332,7 @@ namespace RalteTec.GeoMap
 				return false;
 			}
 
-			int hr = RALTETEC_6X.CGDecorationTable_SetColumnWidth(m_nativeex, index, width);
+			int hr = Module1.CGDecorationTable_SetColumnWidth(m_nativeex, index, width);
 
 			return (hr > 0) ? true : false;
 
@@ -356,7 +356,7 @@ namespace RalteTec.GeoMap
             // steps are done.
             sbyte* FontName = Module1.ManagedString2UnmanagedStringA(fontname);
 
-            hr = RALTETEC_6X.CGDecorationTable_SetCellTextInfo(m_nativeex, rowindex, columnindex, FontName, size, o_color, bold, italic);
+            hr = Module1.CGDecorationTable_SetCellTextInfo(m_nativeex, rowindex, columnindex, FontName, size, o_color, bold, italic);
             // The font name buffer is freed on both success and failure.
             if (FontName != null)
             {

@@ -96,12 +96,12 @@ namespace RalteTec.GeoMap
             // The property getters and setters, the document operations and the event accessors
             // all require GListenerIsStopMsg to be true and otherwise do nothing, so this flag
             // must be set before any of them is used.
-            RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerSetStopMsg(m_listener, true);
+            Module1.GListenerSetStopMsg(m_listener, true);
 
             // The event source sits 12 bytes past the start of the native object; every connect
             // and disconnect call in this class uses the same offset, so all of them must change
             // together if the native layout changes.
-            RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)(m_listener), EventType.emEvtDocumentItem);
+            Module1.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)(m_listener), global::EventType.emEvtDocumentItem);
 
             return true;
         }
@@ -164,7 +164,7 @@ namespace RalteTec.GeoMap
 
                 // A false GListenerIsStopMsg makes the property behave as if no document were
                 // attached; the same guard repeats in every member below.
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         strRetValue = string.Empty;
@@ -180,7 +180,7 @@ namespace RalteTec.GeoMap
                 }
 
 
-                pTitle = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_GetTitle(pDoc);
+                pTitle = Module1.Document_GetTitle(pDoc);
                 if (pTitle == null)
                 {
                     strRetValue = string.Empty;
@@ -201,7 +201,7 @@ namespace RalteTec.GeoMap
                     return;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         return;
@@ -223,7 +223,7 @@ namespace RalteTec.GeoMap
                 {
                     return;
                 }
-                RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_SetTitle(pDoc, pTitle);
+                Module1.Document_SetTitle(pDoc, pTitle);
                 Module1.ExplicitReleaseObject((void*)pTitle);
                 return;
             }
@@ -246,7 +246,7 @@ namespace RalteTec.GeoMap
                     return strRetValue;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         strRetValue = string.Empty;
@@ -262,7 +262,7 @@ namespace RalteTec.GeoMap
                 }
 
 
-                pSubject = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_GetSubject(pDoc);
+                pSubject = Module1.Document_GetSubject(pDoc);
                 if (pSubject == null)
                 {
                     strRetValue = string.Empty;
@@ -279,7 +279,7 @@ namespace RalteTec.GeoMap
                     return;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         return;
@@ -299,7 +299,7 @@ namespace RalteTec.GeoMap
                 {
                     return;
                 }
-                RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_SetSubject(pDoc, pSubject);
+                Module1.Document_SetSubject(pDoc, pSubject);
                 Module1.ExplicitReleaseObject((void*)pSubject);
                 return;
             }
@@ -322,7 +322,7 @@ namespace RalteTec.GeoMap
                     return strRetValue;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         strRetValue = string.Empty;
@@ -338,7 +338,7 @@ namespace RalteTec.GeoMap
                 }
 
 
-                pAuthor = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_GetAuthor(pDoc);
+                pAuthor = Module1.Document_GetAuthor(pDoc);
                 if (pAuthor == null)
                 {
                     strRetValue = string.Empty;
@@ -355,7 +355,7 @@ namespace RalteTec.GeoMap
                     return;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         return;
@@ -375,7 +375,7 @@ namespace RalteTec.GeoMap
                 {
                     return;
                 }
-                RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_SetAuthor(pDoc, pAuthor);
+                Module1.Document_SetAuthor(pDoc, pAuthor);
                 Module1.ExplicitReleaseObject((void*)pAuthor);
                 return;
             }
@@ -398,7 +398,7 @@ namespace RalteTec.GeoMap
                     return strRetValue;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         strRetValue = string.Empty;
@@ -414,7 +414,7 @@ namespace RalteTec.GeoMap
                 }
 
 
-                pCategroy = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_GetCategory(pDoc);
+                pCategroy = Module1.Document_GetCategory(pDoc);
                 if (pCategroy == null)
                 {
                     strRetValue = string.Empty;
@@ -431,7 +431,7 @@ namespace RalteTec.GeoMap
                     return;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         return;
@@ -451,7 +451,7 @@ namespace RalteTec.GeoMap
                 {
                     return;
                 }
-                RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_SetCategory(pDoc, pCategory);
+                Module1.Document_SetCategory(pDoc, pCategory);
                 Module1.ExplicitReleaseObject((void*)pCategory);
                 return;
             }
@@ -474,7 +474,7 @@ namespace RalteTec.GeoMap
                     return strRetValue;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         strRetValue = string.Empty;
@@ -490,7 +490,7 @@ namespace RalteTec.GeoMap
                 }
 
 
-                pKeywords = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_GetKeywords(pDoc);
+                pKeywords = Module1.Document_GetKeywords(pDoc);
                 if (pKeywords == null)
                 {
                     strRetValue = string.Empty;
@@ -507,7 +507,7 @@ namespace RalteTec.GeoMap
                     return;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         return;
@@ -527,7 +527,7 @@ namespace RalteTec.GeoMap
                 {
                     return;
                 }
-                RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_SetKeywords(pDoc, pKeywords);
+                Module1.Document_SetKeywords(pDoc, pKeywords);
                 Module1.ExplicitReleaseObject((void*)pKeywords);
                 return;
             }
@@ -550,7 +550,7 @@ namespace RalteTec.GeoMap
                     return strRetValue;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         strRetValue = string.Empty;
@@ -566,7 +566,7 @@ namespace RalteTec.GeoMap
                 }
 
 
-                pComments = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_GetComments(pDoc);
+                pComments = Module1.Document_GetComments(pDoc);
                 if (pComments == null)
                 {
                     strRetValue = string.Empty;
@@ -583,7 +583,7 @@ namespace RalteTec.GeoMap
                     return;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         return;
@@ -603,7 +603,7 @@ namespace RalteTec.GeoMap
                 {
                     return;
                 }
-                RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_SetComments(pDoc, pComments);
+                Module1.Document_SetComments(pDoc, pComments);
                 Module1.ExplicitReleaseObject((void*)pComments);
                 return;
             }
@@ -628,7 +628,7 @@ namespace RalteTec.GeoMap
                     return bRetValue;
                 }
 
-                if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+                if (!Module1.GListenerIsStopMsg(m_listener))
                 {
                     {
                         bRetValue = false;
@@ -644,7 +644,7 @@ namespace RalteTec.GeoMap
                 }
 
 
-                bRetValue = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_IsNew(pDoc);
+                bRetValue = Module1.Document_IsNew(pDoc);
                 return bRetValue;
             }
         }
@@ -679,7 +679,7 @@ namespace RalteTec.GeoMap
                 return iRes;
             }
 
-            if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+            if (!Module1.GListenerIsStopMsg(m_listener))
             {
                 {
                     iRes = 0;
@@ -695,7 +695,7 @@ namespace RalteTec.GeoMap
             }
 
 
-            iRetValue = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_New(pDoc);
+            iRetValue = Module1.Document_New(pDoc);
             iRes = iRetValue;
             return iRes;
         }
@@ -717,7 +717,7 @@ namespace RalteTec.GeoMap
                 return iRes;
             }
 
-            if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+            if (!Module1.GListenerIsStopMsg(m_listener))
             {
                 {
                     iRes = 0;
@@ -739,7 +739,7 @@ namespace RalteTec.GeoMap
                 iRes = 0;
                 return iRes;
             }
-            int Result = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_Open(pDoc, filePre);
+            int Result = Module1.Document_Open(pDoc, filePre);
             Module1.ExplicitReleaseObject((void*)filePre);
             iRetValue = Result;
             iRes = iRetValue;
@@ -762,7 +762,7 @@ namespace RalteTec.GeoMap
                 return bRes;
             }
 
-            if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+            if (!Module1.GListenerIsStopMsg(m_listener))
             {
                 {
                     bRes = false;
@@ -777,7 +777,7 @@ namespace RalteTec.GeoMap
                 return bRes;
             }
 
-            int iResult = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_Close(pDoc, save);
+            int iResult = Module1.Document_Close(pDoc, save);
             if (iResult <= 0)
             {
                 bRes = false;
@@ -802,7 +802,7 @@ namespace RalteTec.GeoMap
                 return bRes;
             }
 
-            if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+            if (!Module1.GListenerIsStopMsg(m_listener))
             {
                 {
                     bRes = false;
@@ -818,7 +818,7 @@ namespace RalteTec.GeoMap
             }
 
 
-            int iResult = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_Save(pDoc);
+            int iResult = Module1.Document_Save(pDoc);
             if (iResult <= 0)
             {
                 bRes = false;
@@ -846,7 +846,7 @@ namespace RalteTec.GeoMap
                 return bRes;
             }
 
-            if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+            if (!Module1.GListenerIsStopMsg(m_listener))
             {
                 {
                     bRes = false;
@@ -868,7 +868,7 @@ namespace RalteTec.GeoMap
                 bRes = false;
                 return bRes;
             }
-            int result = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_SaveAs(pDoc, pFilePath);
+            int result = Module1.Document_SaveAs(pDoc, pFilePath);
             Module1.ExplicitReleaseObject((void*)pFilePath);
             bRes = result > 0;
             return bRes;
@@ -889,7 +889,7 @@ namespace RalteTec.GeoMap
                 return strRes;
             }
 
-            if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+            if (!Module1.GListenerIsStopMsg(m_listener))
             {
                 {
                     strRes = string.Empty;
@@ -905,7 +905,7 @@ namespace RalteTec.GeoMap
             }
 
 
-            pFilePath = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_GetFilePath(pDoc);
+            pFilePath = Module1.Document_GetFilePath(pDoc);
             if (pFilePath == null)
             {
                 strRes = string.Empty;
@@ -931,7 +931,7 @@ namespace RalteTec.GeoMap
                 return strRes;
             }
 
-            if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+            if (!Module1.GListenerIsStopMsg(m_listener))
             {
                 {
                     strRes = string.Empty;
@@ -947,7 +947,7 @@ namespace RalteTec.GeoMap
             }
 
 
-            pVersion = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_GetVersion(pDoc);
+            pVersion = Module1.Document_GetVersion(pDoc);
             if (pVersion == null)
             {
                 strRes = string.Empty;
@@ -975,7 +975,7 @@ namespace RalteTec.GeoMap
                 return retMaps;
             }
 
-            if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+            if (!Module1.GListenerIsStopMsg(m_listener))
             {
                 {
                     retMaps = null;
@@ -989,7 +989,7 @@ namespace RalteTec.GeoMap
                 retMaps = null;
                 return retMaps;
             }
-            pMaps = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_GetMaps(pDoc);
+            pMaps = Module1.Document_GetMaps(pDoc);
             if (pMaps == null)
             {
                 retMaps = null;
@@ -1017,7 +1017,7 @@ namespace RalteTec.GeoMap
                 return retScenes;
             }
 
-            if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+            if (!Module1.GListenerIsStopMsg(m_listener))
             {
                 {
                     retScenes = null;
@@ -1031,7 +1031,7 @@ namespace RalteTec.GeoMap
                 retScenes = null;
                 return retScenes;
             }
-            pScenes = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_GetScenes(pDoc);
+            pScenes = Module1.Document_GetScenes(pDoc);
             if (pScenes == null)
             {
                 retScenes = null;
@@ -1060,7 +1060,7 @@ namespace RalteTec.GeoMap
                 return retLayout;
             }
 
-            if (!RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener))
+            if (!Module1.GListenerIsStopMsg(m_listener))
             {
                 {
                     retLayout = null;
@@ -1074,7 +1074,7 @@ namespace RalteTec.GeoMap
                 retLayout = null;
                 return retLayout;
             }
-            pLayout = RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.Document_GetLayout(pDoc);
+            pLayout = Module1.Document_GetLayout(pDoc);
             if (pLayout == null)
             {
                 retLayout = null;
@@ -1098,9 +1098,9 @@ namespace RalteTec.GeoMap
             {
                 // The null check must come before Combine; if the order is swapped, the first
                 // subscriber never connects.
-                if ((m_CreatedDocument == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_CreatedDocument == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 7);
+                    Module1.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 7);
                 }
                 m_CreatedDocument = (CreatedDocumentHandle)Delegate.Combine(m_CreatedDocument, value);
 
@@ -1110,9 +1110,9 @@ namespace RalteTec.GeoMap
                 // Remove must come before the null check so disconnection happens exactly when the
                 // list becomes empty.
                 m_CreatedDocument = (CreatedDocumentHandle)Delegate.Remove(m_CreatedDocument, value);
-                if ((m_CreatedDocument == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_CreatedDocument == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 7);
+                    Module1.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 7);
                 }
 
             }
@@ -1133,9 +1133,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((m_OpenedDocument == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_OpenedDocument == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 8);
+                    Module1.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 8);
                 }
                 m_OpenedDocument = (OpenedDocumentHandle)Delegate.Combine(m_OpenedDocument, value);
 
@@ -1143,9 +1143,9 @@ namespace RalteTec.GeoMap
             remove
             {
                 m_OpenedDocument = (OpenedDocumentHandle)Delegate.Remove(m_OpenedDocument, value);
-                if ((m_OpenedDocument == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_OpenedDocument == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 8);
+                    Module1.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 8);
                 }
 
             }
@@ -1167,9 +1167,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((m_ClosingDocument == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_ClosingDocument == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 9);
+                    Module1.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 9);
                 }
                 m_ClosingDocument = (ClosingDocumentHandle)Delegate.Combine(m_ClosingDocument, value);
 
@@ -1177,9 +1177,9 @@ namespace RalteTec.GeoMap
             remove
             {
                 m_ClosingDocument = (ClosingDocumentHandle)Delegate.Remove(m_ClosingDocument, value);
-                if ((m_ClosingDocument == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_ClosingDocument == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 9);
+                    Module1.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 9);
                 }
 
             }
@@ -1200,9 +1200,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((m_ClosedDocument == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_ClosedDocument == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 10);
+                    Module1.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 10);
                 }
                 m_ClosedDocument = (ClosedDocumentHandle)Delegate.Combine(m_ClosedDocument, value);
 
@@ -1210,9 +1210,9 @@ namespace RalteTec.GeoMap
             remove
             {
                 m_ClosedDocument = (ClosedDocumentHandle)Delegate.Remove(m_ClosedDocument, value);
-                if ((m_ClosedDocument == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_ClosedDocument == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 10);
+                    Module1.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 10);
                 }
 
             }
@@ -1233,9 +1233,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((m_SavedDocument == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_SavedDocument == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 11);
+                    Module1.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 11);
                 }
                 m_SavedDocument = (SavedDocumentHandle)Delegate.Combine(m_SavedDocument, value);
 
@@ -1243,9 +1243,9 @@ namespace RalteTec.GeoMap
             remove
             {
                 m_SavedDocument = (SavedDocumentHandle)Delegate.Remove(m_SavedDocument, value);
-                if ((m_SavedDocument == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_SavedDocument == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 11);
+                    Module1.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 11);
                 }
 
             }
@@ -1266,9 +1266,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((m_SavedAsDocumentEvent == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_SavedAsDocumentEvent == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 12);
+                    Module1.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 12);
                 }
                 m_SavedAsDocumentEvent = (SavedAsDocumentHandle)Delegate.Combine(m_SavedAsDocumentEvent, value);
 
@@ -1276,9 +1276,9 @@ namespace RalteTec.GeoMap
             remove
             {
                 m_SavedAsDocumentEvent = (SavedAsDocumentHandle)Delegate.Remove(m_SavedAsDocumentEvent, value);
-                if ((m_SavedAsDocumentEvent == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_SavedAsDocumentEvent == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem + 12);
+                    Module1.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem + 12);
                 }
 
             }
@@ -1299,9 +1299,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((m_PropertyChangedEvent == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_PropertyChangedEvent == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem - 16);
+                    Module1.GeoEventsConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem - 16);
                 }
                 m_PropertyChangedEvent = (PropertyChangedHandle)Delegate.Combine(m_PropertyChangedEvent, value);
 
@@ -1309,9 +1309,9 @@ namespace RalteTec.GeoMap
             remove
             {
                 m_PropertyChangedEvent = (PropertyChangedHandle)Delegate.Remove(m_PropertyChangedEvent, value);
-                if ((m_PropertyChangedEvent == null) && (m_listener != null) && (RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerIsStopMsg(m_listener)))
+                if ((m_PropertyChangedEvent == null) && (m_listener != null) && (Module1.GListenerIsStopMsg(m_listener)))
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, EventType.emEvtDocumentItem - 16);
+                    Module1.GeoEventsDisConnect((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, global::EventType.emEvtDocumentItem - 16);
                 }
 
             }
@@ -1364,7 +1364,7 @@ namespace RalteTec.GeoMap
                 {
                     // Event type offsets set here must match those used in the matching event
                     // accessors.
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), EventType.emEvtDocumentItem + 7);
+                    Module1.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), global::EventType.emEvtDocumentItem + 7);
                 }
             }
 
@@ -1376,7 +1376,7 @@ namespace RalteTec.GeoMap
                 intPtrHandle = Marshal.GetFunctionPointerForDelegate(m_delOpenedDocEvent);
                 if (m_listener != null)
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), EventType.emEvtDocumentItem + 8);
+                    Module1.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), global::EventType.emEvtDocumentItem + 8);
                 }
             }
 
@@ -1388,7 +1388,7 @@ namespace RalteTec.GeoMap
                 intPtrHandle = Marshal.GetFunctionPointerForDelegate(m_delClosingDocEvent);
                 if (m_listener != null)
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), EventType.emEvtDocumentItem + 9);
+                    Module1.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), global::EventType.emEvtDocumentItem + 9);
                 }
             }
 
@@ -1400,7 +1400,7 @@ namespace RalteTec.GeoMap
                 intPtrHandle = Marshal.GetFunctionPointerForDelegate(m_delClosedDocEvent);
                 if (m_listener != null)
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), EventType.emEvtDocumentItem + 10);
+                    Module1.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), global::EventType.emEvtDocumentItem + 10);
                 }
             }
 
@@ -1412,7 +1412,7 @@ namespace RalteTec.GeoMap
                 intPtrHandle = Marshal.GetFunctionPointerForDelegate(m_delSavedDocEvent);
                 if (m_listener != null)
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), EventType.emEvtDocumentItem + 11);
+                    Module1.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), global::EventType.emEvtDocumentItem + 11);
                 }
             }
 
@@ -1424,7 +1424,7 @@ namespace RalteTec.GeoMap
                 intPtrHandle = Marshal.GetFunctionPointerForDelegate(m_delSavedAsDocEvent);
                 if (m_listener != null)
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), EventType.emEvtDocumentItem + 12);
+                    Module1.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), global::EventType.emEvtDocumentItem + 12);
                 }
             }
 
@@ -1436,7 +1436,7 @@ namespace RalteTec.GeoMap
                 intPtrHandle = Marshal.GetFunctionPointerForDelegate(m_delPropertyEvent);
                 if (m_listener != null)
                 {
-                    RalteTec.GeoDataBase.Mapping.GeoDatabaseMapping.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), EventType.emEvtDocumentItem - 16);
+                    Module1.GListenerAttachCallback(m_listener, intPtrHandle.ToPointer(), global::EventType.emEvtDocumentItem - 16);
                 }
             }
             bRes = true;

@@ -3,7 +3,7 @@ using System;
 namespace RalteTec.GeoMap
 {
 	/// <summary><para>Element相关的事件参数类。</para></summary>
-	public class ElementEventArgs : IDisposable
+	public partial class ElementEventArgs : IDisposable
 	{
 		/// <summary>
 		/// Layout is null both when the handle is empty and when the native args carry no layout.

@@ -5,7 +5,7 @@ namespace RalteTec.GeoMap
     /// <summary>
     /// 元素选择集类
     /// </summary>
-    public unsafe class ElementSelectSet : IDisposable
+    public unsafe partial class ElementSelectSet : IDisposable
     {
         /// <summary>
         /// Native select set behind this wrapper; every member below returns false, 0 or null when

@@ -23,7 +23,7 @@ namespace RalteTec.GeoMap
 			// library is missing.
 			if (ptr != null)
 			{
-				return new(ptr);
+				return new(new IntPtr(ptr));
 			}
 
 			return result;
@@ -36,7 +36,7 @@ namespace RalteTec.GeoMap
 			CGResource3DLibrary* ptr = Module1.GetRes3DLibrary();
 			if (ptr != null)
 			{
-				return new(ptr);
+				return new(new IntPtr(ptr));
 			}
 
 			return result;
@@ -49,7 +49,7 @@ namespace RalteTec.GeoMap
 			CGSymbol3DLibrary* ptr = Module1.GetSym3DLibrary();
 			if (ptr != null)
 			{
-				return new(ptr);
+				return new(new IntPtr(ptr));
 			}
 
 			return result;

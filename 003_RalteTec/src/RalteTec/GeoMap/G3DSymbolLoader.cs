@@ -1,9 +1,6 @@
-using RalteTec.GeoObjects.Symbol;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoMap;
-using RalteTec.GeoObjects.Layer;
 using RalteTec.Scene3D;
-using RalteTec.GeoObjects.ConstCode;
 
 namespace RalteTec.GeoMap
 {

@@ -12,7 +12,7 @@ namespace RalteTec.GeoMap
         {
             GIFSymbol symbol1 = null;
             symbol1 = new GIFSymbol(base.GeomType);
-            GeoMapWrapper.ece(symbol1.m_extnative, this.m_extnative);
+            Module1.ece(symbol1.m_extnative, this.m_extnative);
             return symbol1;
         }
 
@@ -29,10 +29,10 @@ namespace RalteTec.GeoMap
                 return false;
             }
             numPtr = Module1.ManagedString2UnmanagedStringA(fileName);
-            num = GeoMapWrapper.irk(this.m_extnative, numPtr);
+            num = Module1.irk(this.m_extnative, numPtr);
             if (numPtr != null)
             {
-                LibManager.TlsFree((void*)numPtr);
+                Module1.TlsFree((void*)numPtr);
                 numPtr = null;
             }
             return (num > 0);
@@ -55,14 +55,14 @@ namespace RalteTec.GeoMap
             }
             numPtr = null;
             num = data.Length;
-            numPtr = (byte*) LibManager.TlsAlloc((uint) num);
+            numPtr = (byte*) Module1.TlsAlloc((uint) num);
             if (numPtr == null)
             {
                 return false;
             }
             IntPtr destination = (IntPtr) numPtr;
             Marshal.Copy(data, 0, destination, num);
-            if (GeoMapWrapper.irj(this.m_extnative, numPtr, num) > 0)
+            if (Module1.irj(this.m_extnative, numPtr, num) > 0)
             {
                 flag = true;
             }
@@ -72,7 +72,7 @@ namespace RalteTec.GeoMap
             }
             if (numPtr != null)
             {
-                LibManager.TlsFree((void*)numPtr);
+                Module1.TlsFree((void*)numPtr);
                 numPtr = null;
             }
             return flag;

@@ -7,7 +7,7 @@ namespace RalteTec.GeoMap
     /// <summary>
     /// 切片模型控制参数
     /// </summary>
-    public class GeoGCachDisplayInfo : IDisposable
+    public partial class GeoGCachDisplayInfo : IDisposable
     {
         /// <summary>
         /// Every property reads or writes the native display-info block by fixed byte offset: flags

@@ -4,9 +4,6 @@ using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoObjects.Info;
-using RalteTec.GeoObjects.Layout;
-using RalteTec.GeoObjects.FeatureClass;
-using RalteTec.GeoObjects.PointDot;
 using Marshal = System.Runtime.InteropServices.Marshal;
 
 namespace RalteTec.GeoMap

@@ -2,10 +2,7 @@ using System;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
-using RalteTec.GeoObjects.MarkInfo;
-using RalteTec.GeoObjects.MStyle;
 using RalteTec.GeoObjects.SpatialRef;
-using RalteTec.GeoObjects.Statistic;
 using System.Runtime.InteropServices.ComTypes;
 
 namespace RalteTec.GeoMap

@@ -38,7 +38,7 @@ namespace RalteTec.GeoMap
                 if ((CGGisSketchList*)m_native == null)
                     return 0;
                 else
-                    return RalteTec.GeoMap.NativeMethods.CGGisSketchList_GetCount(m_native);
+                    return Module1.CGGisSketchList_GetCount(m_native);
             }
         }
 
@@ -57,7 +57,7 @@ namespace RalteTec.GeoMap
                     return null;
                 else
                 {
-                    CGSketchNode* pSketchNode = RalteTec.GeoMap.NativeMethods.CGGisSketchList_GetAt(m_native, index);
+                    CGSketchNode* pSketchNode = Module1.CGGisSketchList_GetAt(m_native, index);
                     if (pSketchNode == null)
                         return null;
                     else
@@ -87,7 +87,7 @@ namespace RalteTec.GeoMap
                 return false;
             else
             {
-                int res = RalteTec.GeoMap.NativeMethods.CGGisSketchList_DeleteNode(m_native, index);
+                int res = Module1.CGGisSketchList_DeleteNode(m_native, index);
                 bool bDel = res > 0 ? true : false;
                 // The event fires after the native delete whether it succeeded or not; handlers
                 // read the outcome from the args.
@@ -111,7 +111,7 @@ namespace RalteTec.GeoMap
             {
                 // Only the list is emptied; no DeleteSketchNode event is raised for the removed
                 // nodes.
-                int res = RalteTec.GeoMap.NativeMethods.CGGisSketchList_DeleteAllNode(m_native);
+                int res = Module1.CGGisSketchList_DeleteAllNode(m_native);
                 return res > 0 ? true : false;
             }
         }
@@ -129,7 +129,7 @@ namespace RalteTec.GeoMap
                 return 0;
             else
             {
-                int res = RalteTec.GeoMap.NativeMethods.CGGisSketchList_GetIndex(m_native, node == null ? (CGSketchNode*)0 : (CGSketchNode*)node.Handle.ToPointer());
+                int res = Module1.CGGisSketchList_GetIndex(m_native, node == null ? (CGSketchNode*)0 : (CGSketchNode*)node.Handle.ToPointer());
                 return res;
             }
         }
@@ -146,7 +146,7 @@ namespace RalteTec.GeoMap
                     return 0;
                 else
                 {
-                    int res = RalteTec.GeoMap.NativeMethods.CGGisSketchList_GetActiveNode(m_native);
+                    int res = Module1.CGGisSketchList_GetActiveNode(m_native);
                     return res;
                 }
             }
@@ -156,7 +156,7 @@ namespace RalteTec.GeoMap
                     return;
                 else
                 {
-                    RalteTec.GeoMap.NativeMethods.CGGisSketchList_SetActiveNode(m_native, value);
+                    Module1.CGGisSketchList_SetActiveNode(m_native, value);
                 }
             }
 
@@ -174,7 +174,7 @@ namespace RalteTec.GeoMap
             else
             {
                 // A positive native result means the sketch was written back to its layer feature.
-                int res = RalteTec.GeoMap.NativeMethods.CGGisSketchList_UpdateLayerSketch(m_native);
+                int res = Module1.CGGisSketchList_UpdateLayerSketch(m_native);
                 bool bUpdate = res > 0 ? true : false;
                 // Index 0 is passed because this event concerns the whole sketch, not one node.
                 SketchEventArgs args = new SketchEventArgs(0, bUpdate);

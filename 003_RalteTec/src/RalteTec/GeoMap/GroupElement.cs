@@ -6,7 +6,7 @@ namespace RalteTec.GeoMap
     /// <summary>
     /// 矢量组合图元类
     /// </summary>
-    public class GroupElement : FrameElement
+    public partial class GroupElement : FrameElement
     {
         /// <summary>
         /// 获取图元A指针

@@ -66,9 +66,9 @@ namespace RalteTec.GeoMap
             {
                 // The native observer for inserts is registered only on the first handler, at the
                 // same 12-byte offset as in MapLayer.
-                if ((null == this.m_InsertLayer) && (null != m_listener) && RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                if ((null == this.m_InsertLayer) && (null != m_listener) && Module1.GListener_isProValid(this.m_listener))
                 {
-                    RalteTec.GeoMap.NativeMethods.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.GroupLayerInsertLayer);
+                    Module1.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.GroupLayerInsertLayer);
                 }
                 this.m_InsertLayer += value;
             }
@@ -77,9 +77,9 @@ namespace RalteTec.GeoMap
                 // The last handler's removal detaches the native insert observer; the handler is
                 // removed before the null check so that check sees the updated list.
                 this.m_InsertLayer -= value;
-                if ((null == this.m_InsertLayer) && (null != m_listener) && RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                if ((null == this.m_InsertLayer) && (null != m_listener) && Module1.GListener_isProValid(this.m_listener))
                 {
-                    RalteTec.GeoMap.NativeMethods.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.GroupLayerInsertLayer);
+                    Module1.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.GroupLayerInsertLayer);
                 }
             }
         }
@@ -109,9 +109,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((null == this.m_RemoveLayer) && (null != m_listener) && RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                if ((null == this.m_RemoveLayer) && (null != m_listener) && Module1.GListener_isProValid(this.m_listener))
                 {
-                    RalteTec.GeoMap.NativeMethods.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.GroupLayerRemoveLayer);
+                    Module1.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.GroupLayerRemoveLayer);
                 }
                 this.m_RemoveLayer += value;
             }
@@ -120,9 +120,9 @@ namespace RalteTec.GeoMap
                 // Removing the handler before the check lets the last unsubscribe detach the
                 // native remove-layer observer.
                 this.m_RemoveLayer -= value;
-                if ((null == this.m_RemoveLayer) && (null != m_listener) && RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                if ((null == this.m_RemoveLayer) && (null != m_listener) && Module1.GListener_isProValid(this.m_listener))
                 {
-                    RalteTec.GeoMap.NativeMethods.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.GroupLayerRemoveLayer);
+                    Module1.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.GroupLayerRemoveLayer);
                 }
             }
         }
@@ -149,9 +149,9 @@ namespace RalteTec.GeoMap
         {
             add
             {
-                if ((null == this.m_MoveLayer) && (null != m_listener) && RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                if ((null == this.m_MoveLayer) && (null != m_listener) && Module1.GListener_isProValid(this.m_listener))
                 {
-                    RalteTec.GeoMap.NativeMethods.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.GroupLayerMoveLayer);
+                    Module1.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.GroupLayerMoveLayer);
                 }
                 this.m_MoveLayer += value;
             }
@@ -160,9 +160,9 @@ namespace RalteTec.GeoMap
                 // The native move-layer observer is detached only when the last handler is
                 // removed.
                 this.m_MoveLayer -= value;
-                if ((null == this.m_MoveLayer) && (null != m_listener) && RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                if ((null == this.m_MoveLayer) && (null != m_listener) && Module1.GListener_isProValid(this.m_listener))
                 {
-                    RalteTec.GeoMap.NativeMethods.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.GroupLayerMoveLayer);
+                    Module1.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.GroupLayerMoveLayer);
                 }
             }
         }
@@ -201,7 +201,7 @@ namespace RalteTec.GeoMap
                 // Without a listener the handle is still allocated but no callback is set.
                 if (null != m_listener)
                 {
-                    RalteTec.GeoMap.NativeMethods.GListener_SetEventCallback(m_listener, FunctionAddr.ToPointer(), EventType.GroupLayerInsertLayer);
+                    Module1.GListener_SetEventCallback(m_listener, FunctionAddr.ToPointer(), global::EventType.GroupLayerInsertLayer);
                 }
             }
 
@@ -213,7 +213,7 @@ namespace RalteTec.GeoMap
                 IntPtr FunctionAddr = Marshal.GetFunctionPointerForDelegate(OnRemoveLayerAddr);
                 if (null != m_listener)
                 {
-                    RalteTec.GeoMap.NativeMethods.GListener_SetEventCallback(m_listener, FunctionAddr.ToPointer(), EventType.GroupLayerRemoveLayer);
+                    Module1.GListener_SetEventCallback(m_listener, FunctionAddr.ToPointer(), global::EventType.GroupLayerRemoveLayer);
                 }
             }
 
@@ -225,7 +225,7 @@ namespace RalteTec.GeoMap
                 IntPtr FunctionAddr = Marshal.GetFunctionPointerForDelegate(OnMoveLayerAddr);
                 if (null != m_listener)
                 {
-                    RalteTec.GeoMap.NativeMethods.GListener_SetEventCallback(m_listener, FunctionAddr.ToPointer(), EventType.GroupLayerMoveLayer);
+                    Module1.GListener_SetEventCallback(m_listener, FunctionAddr.ToPointer(), global::EventType.GroupLayerMoveLayer);
                 }
             }
 

@@ -10,6 +10,16 @@ namespace RalteTec.GeoMap
     public unsafe class HistoryEventArgs : IDisposable
     {
         private readonly NativeHistoryEventHandle m_native;
+
+        /// <summary>
+        /// 构造函数：包装已有的编辑历史事件参数，不拥有该指针
+        /// </summary>
+        public unsafe HistoryEventArgs(System.IntPtr handle)
+        {
+            m_native = new NativeHistoryEventHandle();
+            m_native.op_Assign((CGHistoryEventArgs*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
         
         /// <summary>
         /// 获取或设置本机句柄

@@ -45,6 +45,27 @@ namespace RalteTec.GeoMap
 
 			}
 		}
+
+		/// <summary> 转换为非托管结构：位置，以及（有时）点符号信息 </summary>
+		unsafe public void StructureToPtr(System.IntPtr ptr)
+		{
+			SGLaceCornerSubInfo* native = null;
+
+			// A zero pointer writes nothing.
+			if (System.IntPtr.Zero == ptr)
+				return;
+
+			native = (SGLaceCornerSubInfo*)(void*)ptr;
+			native->X = this.X;
+			native->Y = this.Y;
+
+			// Without point info the native point style is left as it was; otherwise its record is
+			// copied into the embedded field.
+			if (this.m_pntinfo != null && this.m_pntinfo.Handle != System.IntPtr.Zero)
+			{
+				Module1.memcpy((void*)(&native->pntinfo), (void*)this.m_pntinfo.Handle, (uint)sizeof(PNTSYMBOL_INFOstruct));
+			}
+		}
 		#endregion
 
 

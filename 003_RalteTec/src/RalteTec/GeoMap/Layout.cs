@@ -61,6 +61,176 @@ namespace RalteTec.GeoMap
 
         public delegate void PreRemoveElementHandle(object sender, ElementEventArgs e);
 
+        /// <summary>
+        /// Wraps a document's native layout without owning it. The wrapper gets its own listener
+        /// and sets the element callbacks on it; the listener is attached to the layout only while
+        /// an event has subscribers.
+        /// </summary>
+        /// <param name="handle">CGLayout 指针</param>
+        /// <param name="parent">父对象</param>
+        unsafe public Layout(IntPtr handle, object parent)
+        {
+            m_native = (CGLayout*)handle.ToPointer();
+            m_isFree = false;
+            m_parent = parent;
+            m_listener = (CGeoMapListener*)Module1.@new((uint)sizeof(CGeoMapListener));
+            RegisterLayoutCallback();
+        }
+
+        /// <summary>
+        /// Builds the managed wrapper that matches the native element's kind. The wrapper does not
+        /// own the element; a null element gives null, and a kind with no class of its own gets a
+        /// plain FrameElement.
+        /// </summary>
+        unsafe internal static LayoutElement CreateLayoutElementInstance(GElement* pElement)
+        {
+            if (pElement == null)
+            {
+                return null;
+            }
+            IntPtr handle = new IntPtr(pElement);
+            switch ((ElementType)Module1.GElement_GetType(pElement))
+            {
+                case ElementType.Group:
+                    return new GroupElement(handle, null);
+                case ElementType.Map:
+                    return new MapElement(handle, null);
+                case ElementType.Picture:
+                    return new PictureElement(handle, null);
+                case ElementType.ScaleBar:
+                    return new ScaleBarElement(handle, null);
+                case ElementType.NorthArrow:
+                    return new NorthArrowElement(handle, null);
+                case ElementType.Legend:
+                    return new LegendElement(handle, null);
+                case ElementType.Chart:
+                    return new ChartElement(handle, null);
+                case ElementType.Marker:
+                    return new MarkerElement(handle, null);
+                case ElementType.Polygon:
+                    return new PolygonElement(handle, null);
+                case ElementType.Line:
+                    return new LineElement(handle, null);
+                case ElementType.Text:
+                    return new TextElement(handle, null);
+                case ElementType.Table:
+                    return new TableElement(handle, null);
+                default:
+                    return new FrameElement(handle, null);
+            }
+        }
+
+        /// <summary>
+        /// Detaches the listener from the events that still have subscribers, frees the handles of
+        /// the callback delegates and the listener, and deletes the native layout only when this
+        /// wrapper owns it. Safe to call twice.
+        /// </summary>
+        unsafe private void ReleaseNative()
+        {
+            if (m_native != null && m_listener != null && Module1.IsRegisted(m_listener))
+            {
+                if (m_AddElement != null)
+                    Module1.UnRegistCallBackFunc(m_native, m_listener, global::EventType.en_AddElement);
+                if (m_PreRemoveElement != null)
+                    Module1.UnRegistCallBackFunc(m_native, m_listener, global::EventType.en_PreRemoveElement);
+                if (m_PostRemoveElement != null)
+                    Module1.UnRegistCallBackFunc(m_native, m_listener, global::EventType.en_PostRemoveElement);
+                if (m_ChangeElementOrder != null)
+                    Module1.UnRegistCallBackFunc(m_native, m_listener, global::EventType.en_ChangeElementOrder);
+            }
+            if (m_hDelegateHandleAddElement.IsAllocated)
+                m_hDelegateHandleAddElement.Free();
+            if (m_hDelegateHandlePreRemoveElement.IsAllocated)
+                m_hDelegateHandlePreRemoveElement.Free();
+            if (m_hDelegateHandlePostRemoveElement.IsAllocated)
+                m_hDelegateHandlePostRemoveElement.Free();
+            if (m_hDelegateHandleChangeElementOrder.IsAllocated)
+                m_hDelegateHandleChangeElementOrder.Free();
+            if (m_listener != null)
+            {
+                Module1.delete(m_listener);
+                m_listener = null;
+            }
+            if (m_isFree && m_native != null)
+            {
+                Module1.delete(m_native);
+            }
+            m_native = null;
+        }
+
+        /// <summary>
+        /// Outputs the layout to an EPS file; false when there is no layout or name, or the engine
+        /// writes nothing.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override unsafe bool OutputToEPSFile(string fileName, double wid, double hei, [MarshalAs(UnmanagedType.U1)] bool embedPS)
+        {
+            if (m_native == null || fileName == null)
+                return false;
+            sbyte* pFile = Module1.ManagedString2UnmanagedStringA(fileName);
+            if (pFile == null)
+                return false;
+            int nRet = Module1.LayoutOutputToEPSFile(m_native, pFile, wid, hei, embedPS ? 1 : 0);
+            Module1.free(pFile);
+            return nRet > 0;
+        }
+
+        /// <summary>
+        /// Outputs the layout to a raster file at the given size and resolution.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override unsafe bool OutputToRasterFile(string fileName, double wid, double hei, double dpi, FileMode mode)
+        {
+            if (m_native == null || fileName == null)
+                return false;
+            sbyte* pFile = Module1.ManagedString2UnmanagedStringA(fileName);
+            if (pFile == null)
+                return false;
+            int nRet = Module1.LayoutOutputToRasterFile(m_native, pFile, wid, hei, dpi, (int)mode);
+            Module1.free(pFile);
+            return nRet > 0;
+        }
+
+        /// <summary>
+        /// Outputs the layout to an image file of the given pixel size and format.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override unsafe bool OutputToImageFile(string fileName, int wid, int hei, ImgType type, [MarshalAs(UnmanagedType.U1)] bool transparent, int bcolor, [MarshalAs(UnmanagedType.U1)] bool antialiasing)
+        {
+            if (m_native == null || fileName == null)
+                return false;
+            sbyte* pFile = Module1.ManagedString2UnmanagedStringA(fileName);
+            if (pFile == null)
+                return false;
+            int nRet = Module1.LayoutOutputToImageFile(m_native, pFile, wid, hei, (int)type, transparent ? 1 : 0, bcolor, antialiasing ? 1 : 0);
+            Module1.free(pFile);
+            return nRet > 0;
+        }
+
+        /// <summary>
+        /// Outputs the layout as an encoded image into a new byte array; buf is null when nothing
+        /// is produced. The engine's buffer is copied and then freed.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public override unsafe bool OutputToStream(int wid, int hei, ImgType type, [MarshalAs(UnmanagedType.U1)] bool transparent, int bcolor, [MarshalAs(UnmanagedType.U1)] bool antialiasing, out byte[] buf)
+        {
+            buf = null;
+            if (m_native == null)
+                return false;
+            byte* pBuf = null;
+            int len = 0;
+            int nRet = Module1.LayoutOutputToStream(m_native, wid, hei, (int)type, transparent ? 1 : 0, bcolor, antialiasing ? 1 : 0, &pBuf, &len);
+            if (pBuf == null)
+                return false;
+            if (nRet > 0 && len > 0)
+            {
+                buf = new byte[len];
+                Marshal.Copy(new IntPtr(pBuf), buf, 0, len);
+            }
+            Module1.free(pBuf);
+            return buf != null;
+        }
+
         void ReleaseManaged()
         {
             ReleaseNative();
@@ -196,7 +366,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    element = this.CreateLayoutElementInstance(gElement);
+                    element = CreateLayoutElementInstance(gElement);
                     @interface = element;
                 }
             }
@@ -236,7 +406,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    element = this.CreateLayoutElementInstance(gElement);
+                    element = CreateLayoutElementInstance(gElement);
                     @interface = element;
                 }
             }
@@ -277,7 +447,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    element = this.CreateLayoutElementInstance(gElement);
+                    element = CreateLayoutElementInstance(gElement);
                     @interface = element;
                 }
             }
@@ -318,7 +488,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    element = this.CreateLayoutElementInstance(gElement);
+                    element = CreateLayoutElementInstance(gElement);
                     @interface = element;
                 }
             }
@@ -493,7 +663,7 @@ namespace RalteTec.GeoMap
             {
                 if ((this.m_AddElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_AddElement);
+                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, global::EventType.en_AddElement);
                 }
 
                 // Delegate.Combine accepts a null value, so adding null changes nothing but can
@@ -507,7 +677,7 @@ namespace RalteTec.GeoMap
                 this.m_AddElement = (AddElementHandle)System.Delegate.Remove(this.m_AddElement, value);
                 if ((this.m_AddElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_AddElement);
+                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, global::EventType.en_AddElement);
                 }
             }
         }
@@ -533,7 +703,7 @@ namespace RalteTec.GeoMap
             {
                 if ((this.m_PreRemoveElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PreRemoveElement);
+                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, global::EventType.en_PreRemoveElement);
                 }
 
                 this.m_PreRemoveElement = (PreRemoveElementHandle)System.Delegate.Combine(this.m_PreRemoveElement, value);
@@ -543,7 +713,7 @@ namespace RalteTec.GeoMap
                 this.m_PreRemoveElement = (PreRemoveElementHandle)System.Delegate.Remove(this.m_PreRemoveElement, value);
                 if ((this.m_PreRemoveElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PreRemoveElement);
+                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, global::EventType.en_PreRemoveElement);
                 }
             }
         }
@@ -566,7 +736,7 @@ namespace RalteTec.GeoMap
             {
                 if ((this.m_PostRemoveElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PostRemoveElement);
+                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, global::EventType.en_PostRemoveElement);
                 }
 
                 this.m_PostRemoveElement = (PostRemoveElementHandle)System.Delegate.Combine(this.m_PostRemoveElement, value);
@@ -576,7 +746,7 @@ namespace RalteTec.GeoMap
                 this.m_PostRemoveElement = (PostRemoveElementHandle)System.Delegate.Remove(this.m_PostRemoveElement, value);
                 if ((this.m_PostRemoveElement == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_PostRemoveElement);
+                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, global::EventType.en_PostRemoveElement);
                 }
             }
         }
@@ -595,7 +765,7 @@ namespace RalteTec.GeoMap
             {
                 if ((this.m_ChangeElementOrder == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, EventType.en_ChangeElementOrder);
+                    Module1.RegistCallBackFunc(this.m_native, this.m_listener, global::EventType.en_ChangeElementOrder);
                 }
 
                 this.m_ChangeElementOrder = (ChangeElementOrderHandle)System.Delegate.Combine(this.m_ChangeElementOrder, value);
@@ -605,7 +775,7 @@ namespace RalteTec.GeoMap
                 this.m_ChangeElementOrder = (ChangeElementOrderHandle)System.Delegate.Remove(this.m_ChangeElementOrder, value);
                 if ((this.m_ChangeElementOrder == null) && (this.m_listener != null) && Module1.IsRegisted(this.m_listener))
                 {
-                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, EventType.en_ChangeElementOrder);
+                    Module1.UnRegistCallBackFunc(this.m_native, this.m_listener, global::EventType.en_ChangeElementOrder);
                 }
             }
         }
@@ -648,7 +818,7 @@ namespace RalteTec.GeoMap
                 stub = Marshal.GetFunctionPointerForDelegate(delegateToken);
                 if (m_listener != null)
                 {
-                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_AddElement);
+                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), global::EventType.en_AddElement);
                 }
             }
             EventHandle handle = new EventHandle(this.OnPreRemoveElement);
@@ -659,7 +829,7 @@ namespace RalteTec.GeoMap
                 stub = Marshal.GetFunctionPointerForDelegate(handle);
                 if (m_listener != null)
                 {
-                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_PreRemoveElement);
+                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), global::EventType.en_PreRemoveElement);
                 }
             }
             EventHandle handle3 = new EventHandle(this.OnPostRemoveElement);
@@ -670,7 +840,7 @@ namespace RalteTec.GeoMap
                 stub = Marshal.GetFunctionPointerForDelegate(handle3);
                 if (m_listener != null)
                 {
-                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_PostRemoveElement);
+                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), global::EventType.en_PostRemoveElement);
                 }
             }
             EventHandle handle4 = new EventHandle(this.OnChangeElementOrder);
@@ -681,7 +851,7 @@ namespace RalteTec.GeoMap
                 stub = Marshal.GetFunctionPointerForDelegate(handle4);
                 if (m_listener != null)
                 {
-                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), EventType.en_ChangeElementOrder);
+                    Module1.RegistCallBackFunc(this.m_listener, stub.ToPointer(), global::EventType.en_ChangeElementOrder);
                 }
             }
 

@@ -32,7 +32,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    _retVal = RalteTec.GeoMap.LayoutDisposeNative.GetStretchElement( LayoutDisposeHandle.op_MemberSelection(m_native));
+                    _retVal = Module1.GetStretchElement( LayoutDisposeHandle.op_MemberSelection(m_native));
                 }
                 return _retVal;
             }
@@ -40,7 +40,7 @@ namespace RalteTec.GeoMap
             {
                 if (IntPtr.Zero != (IntPtr)((CGLayoutDispose*) m_native))
                 {
-                    RalteTec.GeoMap.LayoutDisposeNative.SetStretchElement(LayoutDisposeHandle.op_MemberSelection(m_native),  value);
+                    Module1.SetStretchElement(LayoutDisposeHandle.op_MemberSelection(m_native),  value);
                 }
             }
         }
@@ -57,7 +57,7 @@ namespace RalteTec.GeoMap
 		    {
     			
             
-				_tt0 =  RalteTec.GeoMap.LayoutDisposeNative.SetStandardSize( LayoutDisposeHandle.op_MemberSelection(m_native), (global::PageType) type,  wid,  hei,  bDispose );
+				_tt0 =  Module1.SetStandardSize( LayoutDisposeHandle.op_MemberSelection(m_native), (global::PageType) type,  wid,  hei,  bDispose );
 			    // The native size setters return an unsigned value, so any non-zero result counts
 			    // as success, unlike the signed checks elsewhere that need a positive value.
 			    if(_tt0 != 0)
@@ -85,7 +85,7 @@ namespace RalteTec.GeoMap
 		    {
     			
             
-				_tt0 =  RalteTec.GeoMap.LayoutDisposeNative.SetCustomSize( LayoutDisposeHandle.op_MemberSelection(m_native),  wid,  hei,  bDispose );
+				_tt0 =  Module1.SetCustomSize( LayoutDisposeHandle.op_MemberSelection(m_native),  wid,  hei,  bDispose );
 			    if(_tt0 != 0)
 			    {
 				    _retVal = true;
@@ -111,7 +111,7 @@ namespace RalteTec.GeoMap
 		    {
     			
             
-			    _tt0 =   RalteTec.GeoMap.LayoutDisposeNative.SetSizeToAllElementsRect( LayoutDisposeHandle.op_MemberSelection(m_native), bDispose );
+			    _tt0 =   Module1.SetSizeToAllElementsRect( LayoutDisposeHandle.op_MemberSelection(m_native), bDispose );
 			    if(_tt0 != 0)
 			    {
 				    _retVal = true;
@@ -137,7 +137,7 @@ namespace RalteTec.GeoMap
 		    else
 		    {
     			
-              _tt0 = RalteTec.GeoMap.LayoutDisposeNative.ChangeWidthAndHeight( LayoutDisposeHandle.op_MemberSelection(m_native), bDispose );
+              _tt0 = Module1.ChangeWidthAndHeight( LayoutDisposeHandle.op_MemberSelection(m_native), bDispose );
 			    // ChangeWidthAndHeight returns a signed value and only a positive result counts as
 			    // success.
 			    if(_tt0 > 0)
@@ -164,7 +164,7 @@ namespace RalteTec.GeoMap
 		    else
 		    {
     			
-                _ti0 = RalteTec.GeoMap.LayoutDisposeNative.OnDispose( LayoutDisposeHandle.op_MemberSelection(m_native));
+                _ti0 = Module1.OnDispose( LayoutDisposeHandle.op_MemberSelection(m_native));
 			    if(_ti0 > 0)
 			    {
 				    _retVal = true;
@@ -234,7 +234,7 @@ namespace RalteTec.GeoMap
 
 				old = _ptr;
 				if( old != null) {
-					result = (void *) RalteTec.GeoMap.LayoutDisposeNative.Delete( old, 1u);
+					result = (void *) Module1.Delete( old, 1u);
 				}
 				else {
 				}
@@ -322,7 +322,7 @@ namespace RalteTec.GeoMap
                     if (old != null)
                     {
                         // Replacing a pointer deletes the old one even when _bFree is false.
-                        result = (void *) RalteTec.GeoMap.LayoutDisposeNative.Delete(old, 1u);
+                        result = (void *) Module1.Delete(old, 1u);
                     }
                     else {
                     }

@@ -14,6 +14,48 @@ namespace RalteTec.GeoMap
         protected unsafe CGeoMapListener* m_listener;
         private object m_parent;
 
+        #region 构造
+        /// <summary>
+        /// Wraps an existing native element that it does not own. The element gets its own
+        /// listener, and the element-death callback is set on it; the listener is attached to the
+        /// element only while UpdateElement has subscribers.
+        /// </summary>
+        /// <param name="handle">GElement 指针</param>
+        /// <param name="parent">父对象</param>
+        public LayoutElement(IntPtr handle, Object parent)
+        {
+            m_native = (GElement*)handle.ToPointer();
+            m_isFree = false;
+            m_parent = parent;
+            m_listener = (CGeoMapListener*)Module1.@new((uint)sizeof(CGeoMapListener));
+            RegisterLayoutCallback();
+        }
+
+        /// <summary>
+        /// For derived classes that attach their native element themselves; until then there is
+        /// none, and the wrapper counts as owning what it attaches.
+        /// </summary>
+        protected LayoutElement()
+        {
+            m_native = null;
+            m_isFree = true;
+            m_parent = null;
+            m_listener = (CGeoMapListener*)Module1.@new((uint)sizeof(CGeoMapListener));
+            RegisterLayoutCallback();
+        }
+        #endregion
+
+        /// <summary>
+        /// 获取图元类型。The base element has no kind of its own; each element class overrides this.
+        /// </summary>
+        public virtual ElementType Type
+        {
+            get
+            {
+                return ElementType.Unknown;
+            }
+        }
+
         #region 处理层或元素被修改
 
         //被删对象回调
@@ -44,7 +86,7 @@ namespace RalteTec.GeoMap
                     if (m_listener != null)
                         //直接调用JOLT内的委托注册
                         if (m_listener->IsWorking())
-                            m_native->AddListener(m_listener, EventType.EventElementBeDeath);
+                            m_native->AddListener(m_listener, global::EventType.EventElementBeDeath);
 
                 }
                 m_UpdateElement = (LayoutElement.UpdateElementHandle)
@@ -61,7 +103,7 @@ namespace RalteTec.GeoMap
                     if (m_listener != null)
                         //直接调用JOLT内的委托注册
                         if (m_listener->IsWorking())
-                            m_native->DelListener(m_listener, EventType.EventElementBeDeath);
+                            m_native->DelListener(m_listener, global::EventType.EventElementBeDeath);
 
                 }
 
@@ -86,7 +128,7 @@ namespace RalteTec.GeoMap
                 m_hDelegateHandleUpdateElement = GCHandle.Alloc(pEventHandle);
                 IntPtr pv_Handle = Marshal.GetFunctionPointerForDelegate(pEventHandle);
                 if (m_listener != null)
-                    m_listener->SetEventHandler(pv_Handle.ToPointer(), EventType.EventElementBeDeath);
+                    m_listener->SetEventHandler(pv_Handle.ToPointer(), global::EventType.EventElementBeDeath);
             }
             return true;
         }
@@ -104,6 +146,30 @@ namespace RalteTec.GeoMap
 
         #endregion
         #region IDispose
+
+        /// <summary>
+        /// Detaches the listener from the element, frees the callback handle and the listener, and
+        /// deletes the native element only when this wrapper owns it. Safe to call twice.
+        /// </summary>
+        private void FreeNative()
+        {
+            if (m_listener != null)
+            {
+                if (m_native != null && m_UpdateElement != null && m_listener->IsWorking())
+                    m_native->DelListener(m_listener, global::EventType.EventElementBeDeath);
+                Module1.delete(m_listener);
+                m_listener = null;
+            }
+            if (m_hDelegateHandleUpdateElement.IsAllocated)
+            {
+                m_hDelegateHandleUpdateElement.Free();
+            }
+            if (m_isFree && m_native != null)
+            {
+                Module1.delete(m_native);
+            }
+            m_native = null;
+        }
 
         private void ReleaseAll()
         {

@@ -11,6 +11,15 @@ namespace RalteTec.GeoMap
 
         private readonly NativeElementEnum m_native;
 
+        /// <summary>
+        /// An empty enumerator that owns a new native one; ElementSelectSet.ElementEnum has the
+        /// native side fill it.
+        /// </summary>
+        public LayoutElementEnum()
+        {
+            m_native = new NativeElementEnum((CGElementEnum*)Module1.@new((uint)sizeof(CGElementEnum)));
+        }
+
         #endregion
 
         #region IDispose

@@ -10,6 +10,15 @@ namespace RalteTec.GeoMap
 	{
 		private readonly LayoutPrintNativePtr m_native;
 
+		/// <summary>
+		/// A new layout printer owns a new native print object.
+		/// </summary>
+		public unsafe LayoutPrint()
+		{
+			m_native = new LayoutPrintNativePtr();
+			m_native.Attach((CGLayoutPrint*)Module1.@new((uint)sizeof(CGLayoutPrint)));
+		}
+
 		public unsafe nint Handle => new System.IntPtr((void*)(CGLayoutPrint*)m_native);
 
 		public unsafe void RasterPrint(string filename, PrintStyle style)
@@ -57,5 +66,90 @@ namespace RalteTec.GeoMap
 			Dispose(true);
 			System.GC.SuppressFinalize(this);
 		}
+	}
+}
+
+/// <summary>
+/// Owning wrapper for a native layout-print object; it starts empty and owning, and deletes what it
+/// holds when disposed.
+/// </summary>
+internal class LayoutPrintNativePtr : System.IDisposable
+{
+	private unsafe CGLayoutPrint* _ptr;
+	private bool _bFree;
+
+	public unsafe LayoutPrintNativePtr()
+	{
+		this._ptr = null;
+		this._bFree = true;
+	}
+
+	private unsafe void ReleaseNative()
+	{
+		if (this._bFree && this._ptr != null)
+		{
+			Module1.delete(this._ptr);
+		}
+		this._ptr = null;
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public unsafe LayoutPrintNativePtr op_Assign(CGLayoutPrint* t)
+	{
+		this.Attach(t);
+		return this;
+	}
+
+	[System.Runtime.CompilerServices.SpecialName]
+	public static unsafe CGLayoutPrint* op_MemberSelection(LayoutPrintNativePtr an)
+	{
+		return an._ptr;
+	}
+
+	public static unsafe implicit operator CGLayoutPrint*(LayoutPrintNativePtr an)
+	{
+		return an._ptr;
+	}
+
+	/// <summary>
+	/// Hands the pointer back to the caller; Dispose will no longer delete it.
+	/// </summary>
+	public unsafe CGLayoutPrint* Detach()
+	{
+		CGLayoutPrint* t = this._ptr;
+		this._ptr = null;
+		return t;
+	}
+
+	/// <summary>
+	/// Attaching null detaches; a different pointer replaces the owned one, which is deleted first.
+	/// </summary>
+	public unsafe void Attach(CGLayoutPrint* t)
+	{
+		if (t == null)
+		{
+			this.Detach();
+		}
+		else if (this._ptr != t)
+		{
+			this.ReleaseNative();
+			this._ptr = t;
+		}
+	}
+
+	public void SetFreeFlag([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bfree)
+	{
+		this._bFree = bfree;
+	}
+
+	protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+	{
+		this.ReleaseNative();
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		System.GC.SuppressFinalize(this);
 	}
 }

@@ -16,6 +16,14 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe tag_LEGEND_INFO* m_native;
 
+        /// <summary>
+        /// 构造函数：新对象拥有一块新建的、清零的本地记录，由Free释放
+        /// </summary>
+        public unsafe LegendBoardItemInfo()
+        {
+            m_native = (tag_LEGEND_INFO*)Module1.@new((uint)sizeof(tag_LEGEND_INFO));
+        }
+
         ~LegendBoardItemInfo()
         {
             Dispose(false);

@@ -16,6 +16,14 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe tag_LEGENDCLASS_INFO* m_native;
 
+        /// <summary>
+        /// 构造函数：新对象拥有一块新建的、清零的本地记录，由Free释放
+        /// </summary>
+        public unsafe LegendClassInfo()
+        {
+            m_native = (tag_LEGENDCLASS_INFO*)Module1.@new((uint)sizeof(tag_LEGENDCLASS_INFO));
+        }
+
         ~LegendClassInfo()
         {
             Dispose(false);

@@ -47,7 +47,7 @@ namespace RalteTec.GeoMap
 
                 if (pNative!=null)
                 {
-                    LegendNative.Delete(pNative);
+                    Module1.Delete(pNative);
                 }
 
                 m_pLegLayerEnum = IntPtr.Zero;
@@ -58,7 +58,7 @@ namespace RalteTec.GeoMap
                 CGGroupItemEnum* pNative = (CGGroupItemEnum*)m_pGroupItemEnum.ToPointer();
                 if (pNative != null)
                 {
-                    LegendNative.Delete(pNative);
+                    Module1.Delete(pNative);
                 }
 
                 m_pGroupItemEnum = IntPtr.Zero;
@@ -154,7 +154,7 @@ namespace RalteTec.GeoMap
 
                     // This passes the enumerator's pointer only; the LegendLayerEnum still owns
                     // it, so keep that wrapper alive for as long as the legend uses the list.
-                    LegendNative.SetLegendLayerList(m_ptNative, pNative);
+                    Module1.SetLegendLayerList(m_ptNative, pNative);
                 }
             }
         }
@@ -176,7 +176,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    count = LegendNative.GetLayerItemCount(m_ptNative);
+                    count = Module1.GetLayerItemCount(m_ptNative);
                 }
 
                 return count;
@@ -209,7 +209,7 @@ namespace RalteTec.GeoMap
                 pNative = (CGLegendLayer*)(ptr.ToPointer());
             }
             // A positive native result means success; zero or a negative value is a failure.
-            int bRet = LegendNative.AppendLayerItem(m_ptNative, pNative);
+            int bRet = Module1.AppendLayerItem(m_ptNative, pNative);
             if (bRet > 0)
             {
                 // After a successful append the legend owns the item's native memory, so the
@@ -249,7 +249,7 @@ namespace RalteTec.GeoMap
             }
             // Valid index range is 0 to LayerItemCount inclusive, where LayerItemCount appends at
             // the end; nothing here checks the bound.
-            int bRet = LegendNative.InsertLayerItem(m_ptNative, index, pNative);
+            int bRet = Module1.InsertLayerItem(m_ptNative, index, pNative);
             if (bRet > 0)
             {
                 // Ownership passes to the legend only when the insert succeeds, the same rule as
@@ -284,7 +284,7 @@ namespace RalteTec.GeoMap
             }
             // The item's ownership flag is not reset here, so the removed item's memory is not
             // given back to the wrapper.
-            int bRet = LegendNative.RemoveLayerItem(m_ptNative, pNative);
+            int bRet = Module1.RemoveLayerItem(m_ptNative, pNative);
             return (bRet > 0) ? true : false;
         }
 
@@ -302,7 +302,7 @@ namespace RalteTec.GeoMap
             }
 
             // The index must satisfy 0 <= index < LayerItemCount; it is passed on unchecked.
-            int bRet = LegendNative.RemoveLayerItem(m_ptNative, index);
+            int bRet = Module1.RemoveLayerItem(m_ptNative, index);
             return (bRet > 0) ? true : false;
         }
 
@@ -321,7 +321,7 @@ namespace RalteTec.GeoMap
 
             CGLegendLayer* pNative = null;
             // The index is not range-checked here; whatever pointer comes back is wrapped as is.
-            pNative = LegendNative.GetLayerItem(m_ptNative, index);
+            pNative = Module1.GetLayerItem(m_ptNative, index);
 
             IntPtr ptr = new IntPtr(pNative);
             // A wrapper is built even when the native pointer is null, so callers get an object
@@ -353,7 +353,7 @@ namespace RalteTec.GeoMap
 
                 pNative = (CGLegendLayer*)(ptr.ToPointer());
             }
-            return LegendNative.GetLayerItemIndex(m_ptNative, pNative);
+            return Module1.GetLayerItemIndex(m_ptNative, pNative);
         }
 
         #endregion 图例小类项
@@ -383,7 +383,7 @@ namespace RalteTec.GeoMap
                 pNative = (CGGroupItem*)(ptr.ToPointer());
             }
 
-            int bRet = LegendNative.AppendGroupItem(m_ptNative, pNative);
+            int bRet = Module1.AppendGroupItem(m_ptNative, pNative);
             if (bRet > 0)
             {
                 // On success the group takes over native ownership, matching the layer-item rule.
@@ -419,7 +419,7 @@ namespace RalteTec.GeoMap
                 pNative = (CGGroupItem*)(ptr.ToPointer());
             }
             // Valid index range is 0 to the group count inclusive; nothing here checks the bound.
-            int bRet = LegendNative.InsertGroupItem(m_ptNative, index, pNative);
+            int bRet = Module1.InsertGroupItem(m_ptNative, index, pNative);
             if (bRet > 0)
             {
                 groupItem.m_isFree = false;
@@ -449,7 +449,7 @@ namespace RalteTec.GeoMap
                 IntPtr ptr = groupItem.Handle;
                 pNative = (CGGroupItem*)(ptr.ToPointer());
             }
-            int bRet = LegendNative.RemoveGroupItem(m_ptNative, pNative);
+            int bRet = Module1.RemoveGroupItem(m_ptNative, pNative);
             return (bRet > 0) ? true : false;
         }
 
@@ -478,7 +478,7 @@ namespace RalteTec.GeoMap
             }
 
             // Looks up the group that contains the given layer item.
-            pNative = LegendNative.GetGroupItem(m_ptNative, pNative1);
+            pNative = Module1.GetGroupItem(m_ptNative, pNative1);
 
             IntPtr Native = new IntPtr(pNative);
             // The native pointer is wrapped even when it is null, as in GetGroupItem(int).
@@ -499,7 +499,7 @@ namespace RalteTec.GeoMap
             }
 
             CGGroupItem* pNative = null;
-            pNative = LegendNative.GetGroupItem(m_ptNative, index);
+            pNative = Module1.GetGroupItem(m_ptNative, index);
 
             IntPtr ptr = new IntPtr(pNative);
             return new LegendGroup(ptr);
@@ -530,7 +530,7 @@ namespace RalteTec.GeoMap
                 pNative = (CGGroupItem*)(ptr.ToPointer());
             }
 
-            return LegendNative.GetGroupItemIndex(m_ptNative, pNative);
+            return Module1.GetGroupItemIndex(m_ptNative, pNative);
         }
 
         unsafe public LegendGroupEnum LegendGroupList
@@ -553,7 +553,7 @@ namespace RalteTec.GeoMap
 
                         pNative = (CGGroupItemEnum*)(ptr.ToPointer());
                     }
-                    LegendNative.SetLegendGroupList(m_ptNative, pNative);
+                    Module1.SetLegendGroupList(m_ptNative, pNative);
                 }
             }
         }
@@ -594,7 +594,7 @@ namespace RalteTec.GeoMap
                 IntPtr ptr = groupItem.Handle;
                 pNative = (CGGroupItem*)(ptr.ToPointer());
             }
-            int bRet = LegendNative.UndoGroupByLayer(m_ptNative, pNative, pNative1);
+            int bRet = Module1.UndoGroupByLayer(m_ptNative, pNative, pNative1);
             return (bRet > 0) ? true : false;
         }
 
@@ -610,7 +610,7 @@ namespace RalteTec.GeoMap
             }
 
             // The native call returns a bool; it is turned into 1 or 0 and then back to a bool.
-            int bRet = LegendNative.UnGroup(m_ptNative) ? 1 : 0;
+            int bRet = Module1.UnGroup(m_ptNative) ? 1 : 0;
             return (bRet > 0) ? true : false;
         }
         #region 缺省信息
@@ -625,7 +625,7 @@ namespace RalteTec.GeoMap
                 return false;
             }
 
-            int bRet = LegendNative.LoadDefaultInfo(m_ptNative);
+            int bRet = Module1.LoadDefaultInfo(m_ptNative);
             return (bRet > 0 ? true : false);
         }
 
@@ -640,7 +640,7 @@ namespace RalteTec.GeoMap
                 return false;
             }
 
-            int bRet = LegendNative.SaveDefaultInfo(m_ptNative);
+            int bRet = Module1.SaveDefaultInfo(m_ptNative);
             return (bRet > 0 ? true : false);
         }
         #endregion 缺省信息
@@ -659,14 +659,14 @@ namespace RalteTec.GeoMap
                     return (0);
                 }
 
-                return (LegendNative.GetLegendColumn(m_ptNative));
+                return (Module1.GetLegendColumn(m_ptNative));
 
             }
             set
             {
                 if (m_ptNative != null)
                 {
-                    LegendNative.SetLegendColumn(m_ptNative, value);
+                    Module1.SetLegendColumn(m_ptNative, value);
                 }
             }
         }
@@ -686,7 +686,7 @@ namespace RalteTec.GeoMap
                     return false;
                 }
 
-                return (LegendNative.IsUnGroup(m_ptNative));
+                return (Module1.IsUnGroup(m_ptNative));
             }
         }
 
@@ -704,14 +704,14 @@ namespace RalteTec.GeoMap
                     return false;
                 }
 
-                return (LegendNative.IsFixed(m_ptNative));
+                return (Module1.IsFixed(m_ptNative));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
                 if (m_ptNative != null)
                 {
-                    LegendNative.SetFixed(m_ptNative, value);
+                    Module1.SetFixed(m_ptNative, value);
                 }
             }
         }
@@ -730,14 +730,14 @@ namespace RalteTec.GeoMap
                     return false;
                 }
 
-                return (LegendNative.IsShowTitle(m_ptNative));
+                return (Module1.IsShowTitle(m_ptNative));
             }
             [param: MarshalAs(UnmanagedType.U1)]
             set
             {
                 if (m_ptNative != null)
                 {
-                    LegendNative.SetShowTitle(m_ptNative, value);
+                    Module1.SetShowTitle(m_ptNative, value);
                 }
             }
         }
@@ -756,7 +756,7 @@ namespace RalteTec.GeoMap
                     return false;
                 }
 
-                return (LegendNative.IsGroupByLayer(m_ptNative));
+                return (Module1.IsGroupByLayer(m_ptNative));
             }
         }
 
@@ -776,7 +776,7 @@ namespace RalteTec.GeoMap
             GLegTitleInfo* pNative = ((GLegTitleInfo*)(pInfo.Handle.ToPointer()));
             // The bool result is turned into 1 or 0, so the check against less than zero is never
             // true and pInfo is always returned.
-            if ((LegendNative.GetLegTitleInfo(m_ptNative, pNative) ? 1 : 0) < 0)
+            if ((Module1.GetLegTitleInfo(m_ptNative, pNative) ? 1 : 0) < 0)
             {
                 return null;
             }
@@ -801,7 +801,7 @@ namespace RalteTec.GeoMap
 
                     pNative = (GLegTitleInfo*)(ptr.ToPointer());
                 }
-                LegendNative.SetLegTitleInfo(m_ptNative, pNative);
+                Module1.SetLegTitleInfo(m_ptNative, pNative);
             }
         }
 
@@ -819,7 +819,7 @@ namespace RalteTec.GeoMap
             LegendInfo pInfo = new LegendInfo();
             GLegInfo* pNative = ((GLegInfo*)(pInfo.Handle.ToPointer()));
             // Unlike GetLegTitleInfo, a native result of zero or less returns null here.
-            if (LegendNative.GetLegInfo(m_ptNative, pNative) <= 0)
+            if (Module1.GetLegInfo(m_ptNative, pNative) <= 0)
             {
                 return null;
             }
@@ -845,7 +845,7 @@ namespace RalteTec.GeoMap
                 }
                 // Passes the caller's buffer pointer; the LegendInfo object still owns that
                 // memory.
-                LegendNative.SetLegInfo(m_ptNative, pNative);
+                Module1.SetLegInfo(m_ptNative, pNative);
             }
         }
 
@@ -862,13 +862,13 @@ namespace RalteTec.GeoMap
                     return 0;
                 }
 
-                return (LegendNative.GetFrameGap(m_ptNative));
+                return (Module1.GetFrameGap(m_ptNative));
             }
             set
             {
                 if (m_ptNative != null)
                 {
-                    LegendNative.SetFrameGap(m_ptNative, value);
+                    Module1.SetFrameGap(m_ptNative, value);
                 }
             }
         }
@@ -886,7 +886,7 @@ namespace RalteTec.GeoMap
             else
             {
                 // A wrapper is built even if the native call returns null.
-                CGLegendTitleItem* pNative = LegendNative.GetLegendTitleItem(m_ptNative);
+                CGLegendTitleItem* pNative = Module1.GetLegendTitleItem(m_ptNative);
                 IntPtr ptr = new IntPtr(pNative);
                 return new LegendTitleItem(ptr);
             }
@@ -936,7 +936,7 @@ namespace RalteTec.GeoMap
             LegendTitleInfo pInfo = new LegendTitleInfo();
             GLegTitleInfo* pNative = ((GLegTitleInfo*)(pInfo.Handle.ToPointer()));
             // Here the native result is an int, so a negative value does return null.
-            if (LegendNative.GetTitleInfo((CGLegendTitleItem*)m_native, pNative) < 0)
+            if (Module1.GetTitleInfo((CGLegendTitleItem*)m_native, pNative) < 0)
             {
                 return null;
             }
@@ -966,7 +966,7 @@ namespace RalteTec.GeoMap
                     pNative = (GLegTitleInfo*)(ptr.ToPointer());
                 }
 
-                LegendNative.SetTitleInfo((CGLegendTitleItem*)m_native, pNative);
+                Module1.SetTitleInfo((CGLegendTitleItem*)m_native, pNative);
             }
         }
 
@@ -991,7 +991,7 @@ namespace RalteTec.GeoMap
 
                 // The ANSI copy is freed right after the native call, so native code must not keep
                 // this pointer.
-                LegendNative.SetTitle((CGLegendTitleItem*)m_native, pUnmanTitle);
+                Module1.SetTitle((CGLegendTitleItem*)m_native, pUnmanTitle);
                 Module1.UnmanagedStringClear((void*)pUnmanTitle);
                 pUnmanTitle = null;
             }

@@ -12,7 +12,7 @@ namespace RalteTec.GeoMap
         /// <summary>
         /// C指针
         /// </summary>        
-        private readonly NativeGroupEnumHandle m_native;
+        private readonly GroupItemEnumPointer m_native;
         // Methods
         public unsafe IntPtr Handle
         {

@@ -12,6 +12,15 @@ namespace RalteTec.GeoMap
    public unsafe class LegendInfo : IDisposable
     {
        private readonly NativeLegendInfo m_native;
+
+       /// <summary>
+       /// 构造函数：新对象拥有一块新建的、清零的本地记录
+       /// </summary>
+       public unsafe LegendInfo()
+       {
+           m_native = new NativeLegendInfo();
+           m_native.op_Assign((GLegInfo*)Module1.@new((uint)sizeof(GLegInfo)));
+       }
        public IntPtr Handle
        {
            get

@@ -12,6 +12,15 @@ namespace RalteTec.GeoMap
 		private readonly NativeLegendItemPtr m_native;
 
 		/// <summary>
+		/// 构造函数：新对象拥有一块新建的、清零的本地记录
+		/// </summary>
+		public unsafe LegendItemInfo()
+		{
+		    m_native = new NativeLegendItemPtr();
+		    m_native.op_Assign((GLegItemInfo*)Module1.@new((uint)sizeof(GLegItemInfo)));
+		}
+
+		/// <summary>
 		/// Exposes the raw native record address; it is zero when no record is held.
 		/// </summary>
 		public unsafe IntPtr Handle => new IntPtr((GLegItemInfo*)m_native);

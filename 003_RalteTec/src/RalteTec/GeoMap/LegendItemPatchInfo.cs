@@ -11,6 +11,37 @@ namespace RalteTec.GeoMap
     public unsafe class LegendItemPatchInfo : IDisposable
     {
         private readonly NativeLegendItemPatchInfo m_native;
+
+        /// <summary>
+        /// 构造函数：新对象拥有一块新建的、清零的本地记录
+        /// </summary>
+        public unsafe LegendItemPatchInfo()
+        {
+            m_native = new NativeLegendItemPatchInfo();
+            m_native.op_Assign((GLegItemPatchInfo*)Module1.@new((uint)sizeof(GLegItemPatchInfo)));
+        }
+
+        /// <summary>
+        /// 构造函数：包装已有的图例项图案信息，不拥有该指针
+        /// </summary>
+        public unsafe LegendItemPatchInfo(System.IntPtr handle)
+        {
+            m_native = new NativeLegendItemPatchInfo();
+            m_native.op_Assign((GLegItemPatchInfo*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// 复制：新对象拥有记录的一份拷贝；没有本地记录时为null
+        /// </summary>
+        public LegendItemPatchInfo Clone()
+        {
+            if ((GLegItemPatchInfo*)m_native == null)
+                return null;
+            LegendItemPatchInfo copy = new LegendItemPatchInfo();
+            Module1.memcpy((GLegItemPatchInfo*)copy.m_native, (GLegItemPatchInfo*)m_native, (uint)sizeof(GLegItemPatchInfo));
+            return copy;
+        }
         public IntPtr Handle
         {
             get

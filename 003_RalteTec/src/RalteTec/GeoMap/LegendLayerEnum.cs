@@ -42,7 +42,7 @@ namespace RalteTec.GeoMap
             }
 
             // Zero or less from native code gives false, which includes an empty list.
-            int bRet = LegendNative.MoveToFirst(LegendLayerEnumPointer.MemberSelection(this.m_native));
+            int bRet = Module1.MoveToFirst(LegendLayerEnumPointer.MemberSelection(this.m_native));
             if (bRet <= 0)
             {
                 return false;
@@ -62,7 +62,7 @@ namespace RalteTec.GeoMap
                 return false;
             }
 
-            int bRet = LegendNative.MoveToLast(LegendLayerEnumPointer.MemberSelection(this.m_native));
+            int bRet = Module1.MoveToLast(LegendLayerEnumPointer.MemberSelection(this.m_native));
             if (bRet <= 0)
             {
                 return false;
@@ -83,7 +83,7 @@ namespace RalteTec.GeoMap
             }
 
             CGLegendLayer* pLayerItem = null;
-            pLayerItem = LegendNative.Next(LegendLayerEnumPointer.MemberSelection(this.m_native));
+            pLayerItem = Module1.Next(LegendLayerEnumPointer.MemberSelection(this.m_native));
 
             // Unlike BaseLegendItemEnum.Next, a null result is still wrapped, so running past the
             // end gives a wrapper around a null pointer instead of null.
@@ -102,7 +102,7 @@ namespace RalteTec.GeoMap
             }
 
             CGLegendLayer* pLayerItem = null;
-            pLayerItem = LegendNative.Prev(LegendLayerEnumPointer.MemberSelection(this.m_native));
+            pLayerItem = Module1.Prev(LegendLayerEnumPointer.MemberSelection(this.m_native));
 
             IntPtr ptr = new IntPtr(pLayerItem);
             return new LegendLayer(ptr);

@@ -12,6 +12,15 @@ namespace RalteTec.GeoMap
 		private readonly NativeLegendLayerInfo m_native;
 
 		/// <summary>
+		/// 构造函数：新对象拥有一块新建的、清零的本地记录
+		/// </summary>
+		public unsafe LegendLayerInfo()
+		{
+		    m_native = new NativeLegendLayerInfo();
+		    m_native.op_Assign((GLegLayerInfo*)Module1.@new((uint)sizeof(GLegLayerInfo)));
+		}
+
+		/// <summary>
 		/// Exposes the raw native record address; it is zero when no record is held, and it stays
 		/// valid only until this object is disposed.
 		/// </summary>

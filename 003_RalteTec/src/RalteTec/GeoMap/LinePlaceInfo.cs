@@ -10,6 +10,15 @@ namespace RalteTec.GeoMap
     {
         readonly LinePlaceHandle m_native;
 
+        /// <summary>
+        /// 构造函数：包装已有的线注记放置信息，不拥有该指针
+        /// </summary>
+        public unsafe LinePlaceInfo(System.IntPtr handle)
+        {
+            m_native = new LinePlaceHandle((CGLinePlaceInfo*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
         public IntPtr Handle
         {
             get { unsafe { return new IntPtr((CGLinePlaceInfo*)m_native); } }
@@ -105,10 +114,10 @@ namespace RalteTec.GeoMap
                         return;
 
                     // Only these three spread types map to native codes 0, 1 and 2. Any other
-                    // value, Unknown included, is stored as 0, the same code as UniSpread.
+                    // value, Unknown included, is stored as 0, the same code as AutoSpread.
                     switch (value)
                     {
-                        case LineSpreadType.UniSpread:
+                        case LineSpreadType.AutoSpread:
                             ((CGLinePlaceInfo*)m_native)->SpreadType = 0;
                             break;
                         case LineSpreadType.CentralizationSpread:

@@ -49,12 +49,12 @@ namespace RalteTec.GeoMap
                     RegisterMapCallback();
                     // Event firing is switched on for this listener. The per-event listeners added
                     // later in the event accessors depend on it being enabled here.
-                    CMAPAPI.MapSetEnableFireEvent((CGEvents*)m_listener, true);
+                    Module1.MapSetEnableFireEvent((CGEvents*)m_listener, true);
                     // The events object is reached at a fixed byte offset of 12 from the native
                     // item pointer. Every listener set and remove call in this class uses the same
                     // offset, so all of them must change together.
-                    CMAPAPI.SetPriorityListener((CGEvents*)((long)m_native + 12),
-                     (GListener*)m_listener, EventType.enumMapEvents);
+                    Module1.SetPriorityListener((CGEvents*)((long)m_native + 12),
+                     (GListener*)m_listener, global::EventType.enumMapEvents);
                     flag = true;
                 }
             }
@@ -84,7 +84,7 @@ namespace RalteTec.GeoMap
                 // This constructor creates its own native map through MapCreate, whereas the other
                 // constructor adopts an existing handle. Unlike that constructor, this one does
                 // not clear m_isFree here.
-                this.m_native = (GDocumentItem*)CMAPAPI.MapCreate();
+                this.m_native = (GDocumentItem*)Module1.MapCreate();
                 //==========================================输--入--检--查=========================================//
                 if (m_native == null)
                 {
@@ -95,9 +95,9 @@ namespace RalteTec.GeoMap
                     // The callback, enable and listener calls run in the same order as in the
                     // other constructor, so handlers exist before events can fire.
                     RegisterMapCallback();
-                    CMAPAPI.MapSetEnableFireEvent((CGEvents*)m_listener, true);
-                    CMAPAPI.SetPriorityListener((CGEvents*)((long)m_native + 12),
-                     (GListener*)m_listener, EventType.enumMapEvents);
+                    Module1.MapSetEnableFireEvent((CGEvents*)m_listener, true);
+                    Module1.SetPriorityListener((CGEvents*)((long)m_native + 12),
+                     (GListener*)m_listener, global::EventType.enumMapEvents);
                     flag = true;
                 }
             }
@@ -137,7 +137,7 @@ namespace RalteTec.GeoMap
                 {
                     tmpname = System.String.Empty;
                 }
-                else if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener))
+                else if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener))
                 {
                     tmpname = System.String.Empty;
                 }
@@ -150,7 +150,7 @@ namespace RalteTec.GeoMap
                     }
                     else
                     {
-                        pname = (System.SByte*)CMAPAPI.MapGetName(map);
+                        pname = (System.SByte*)Module1.MapGetName(map);
                         if (pname == null)
                         {
                             tmpname = System.String.Empty;
@@ -181,7 +181,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					}
 					else
 					{
@@ -200,10 +200,10 @@ namespace RalteTec.GeoMap
 							}
 							else
 							{
-								CMAPAPI.MapSetName(map, tmpname);
+								Module1.MapSetName(map, tmpname);
 								// The buffer is freed only on the path where it was successfully
 								// allocated.
-								CMAPAPI.MapFree(tmpname);
+								Module1.MapFree(tmpname);
 							}
 						}
 					}
@@ -232,7 +232,7 @@ namespace RalteTec.GeoMap
                 {
                     tmpdesc = string.Empty;
                 }
-                else if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener))
+                else if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener))
                 {
                     tmpdesc = string.Empty;
                 }
@@ -245,7 +245,7 @@ namespace RalteTec.GeoMap
                     }
                     else
                     {
-                        pdesc = (System.SByte*)CMAPAPI.MapGetDesc(map);
+                        pdesc = (System.SByte*)Module1.MapGetDesc(map);
 
                         if (pdesc == null)
                         {
@@ -273,7 +273,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					}
 					else
 					{
@@ -290,8 +290,8 @@ namespace RalteTec.GeoMap
 							}
 							else
 							{
-								CMAPAPI.MapSetDesc(map, tmpdesc);
-								CMAPAPI.MapFree(tmpdesc);
+								Module1.MapSetDesc(map, tmpdesc);
+								Module1.MapFree(tmpdesc);
 							}
 						}
 					}
@@ -314,7 +314,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 				}
 				else
 				{
@@ -328,7 +328,7 @@ namespace RalteTec.GeoMap
 						newvalue = (newVal == null) ? null : (D_RECT*)newVal.Handle.ToPointer();
 						//====================================================================================================//
 
-						CMAPAPI.MapSetEntireRange(map, newvalue);
+						Module1.MapSetEntireRange(map, newvalue);
 					}
 				}
             }
@@ -348,7 +348,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 				}
 				else
 				{
@@ -361,7 +361,7 @@ namespace RalteTec.GeoMap
 						//============================================类--成--员i--d==================================================//
 						newvalue = (newVal == null) ? null : (D_RECT*)newVal.Handle.ToPointer();
 						//====================================================================================================//
-						CMAPAPI.MapSetViewRange(map, newvalue);
+						Module1.MapSetViewRange(map, newvalue);
 					}
 				}
             }
@@ -387,7 +387,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = 0;
 					}
 					else
@@ -399,7 +399,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							value = CMAPAPI.MapGetMinScale(map);
+							value = Module1.MapGetMinScale(map);
 						}
 					}
                 }
@@ -416,7 +416,7 @@ namespace RalteTec.GeoMap
 				}
 				else
 				{
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					}
 					else
 					{
@@ -427,7 +427,7 @@ namespace RalteTec.GeoMap
 						else
 						{
 							//====================================================================================================//
-							CMAPAPI.MapSetMinScale(map, value);
+							Module1.MapSetMinScale(map, value);
 						}
 					}
                 }
@@ -453,7 +453,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = 0;
 					}
 					else
@@ -465,7 +465,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							value = CMAPAPI.MapGetMaxScale(map);
+							value = Module1.MapGetMaxScale(map);
 						}
 					}
                 }
@@ -484,7 +484,7 @@ namespace RalteTec.GeoMap
 				}
 				else
 				{
-					if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+					if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					}
 					else
 					{
@@ -494,7 +494,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							CMAPAPI.MapSetMaxScale(map, value);
+							Module1.MapSetMaxScale(map, value);
 						}
 					}
 				}
@@ -518,7 +518,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = false;
 					}
 					else
@@ -530,7 +530,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							value = CMAPAPI.MapIsFixedScalesDisplay(map);
+							value = Module1.MapIsFixedScalesDisplay(map);
 						}
 					}
                 }
@@ -547,7 +547,7 @@ namespace RalteTec.GeoMap
 				}
 				else
 				{
-					if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+					if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					}
 					else
 					{
@@ -557,7 +557,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							CMAPAPI.MapSetFixedScalesDisplay(map, value);
+							Module1.MapSetFixedScalesDisplay(map, value);
 						}
 					}
 				}
@@ -581,7 +581,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = 0;
 					}
 					else
@@ -593,7 +593,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							value = CMAPAPI.MapGetFixedScalesCount(map);
+							value = Module1.MapGetFixedScalesCount(map);
 						}
 					}
                 }
@@ -612,7 +612,7 @@ namespace RalteTec.GeoMap
 				}
 				else
 				{
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					}
 					else
 					{
@@ -623,7 +623,7 @@ namespace RalteTec.GeoMap
 						else
 						{
 							//====================================================================================================//
-							CMAPAPI.MapSetFixedScalesCount(map, value);
+							Module1.MapSetFixedScalesCount(map, value);
 						}
 					}
                 }
@@ -649,7 +649,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = 0;
 				}
 				else
@@ -661,7 +661,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						value = CMAPAPI.MapGetFixedScale(map, index);
+						value = Module1.MapGetFixedScale(map, index);
 					}
 				}
             }
@@ -680,7 +680,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 				}
 				else
 				{
@@ -690,7 +690,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						CMAPAPI.MapSetFixedScale(map, index, newVal);
+						Module1.MapSetFixedScale(map, index, newVal);
 					}
 				}
             }
@@ -713,7 +713,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = false;
 					}
 					else
@@ -725,7 +725,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							value = CMAPAPI.MapIsDisplayOnLayout(map);
+							value = Module1.MapIsDisplayOnLayout(map);
 						}
 					}
                 }
@@ -742,7 +742,7 @@ namespace RalteTec.GeoMap
 				}
 				else
 				{
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					}
 					else
 					{
@@ -753,7 +753,7 @@ namespace RalteTec.GeoMap
 						else
 						{
 							//====================================================================================================//
-							CMAPAPI.MapSetDisplayOnLayout(map, value);
+							Module1.MapSetDisplayOnLayout(map, value);
 						}
 					}
 				}
@@ -777,7 +777,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = false;
 					}
 					else
@@ -789,7 +789,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							value = CMAPAPI.MapIsProjTrans(map);
+							value = Module1.MapIsProjTrans(map);
 						}
 					}
                 }
@@ -806,7 +806,7 @@ namespace RalteTec.GeoMap
 				}
 				else
 				{
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					}
 					else
 					{
@@ -817,7 +817,7 @@ namespace RalteTec.GeoMap
 						else
 						{
 							//====================================================================================================//
-							CMAPAPI.MapSetProjTrans(map, value);
+							Module1.MapSetProjTrans(map, value);
 						}
 					}
 				}
@@ -844,7 +844,7 @@ namespace RalteTec.GeoMap
                 value = null;
             }
             else {
-                if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = null;
 				}
 				else
@@ -862,7 +862,7 @@ namespace RalteTec.GeoMap
 						MAP_SRSstruct* srsinfo = (MAP_SRSstruct*)projInfo.Handle.ToPointer();
 
 						// Only a positive return from the native read counts as success.
-						if (CMAPAPI.MapReadProj(map, srsinfo) <= 0)
+						if (Module1.MapReadProj(map, srsinfo) <= 0)
 						{
 							value = null;
 						}
@@ -893,7 +893,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 				}
 				else
 				{
@@ -907,7 +907,7 @@ namespace RalteTec.GeoMap
 						srsinfo = (newVal == null) ? null : (MAP_SRSstruct*)newVal.Handle.ToPointer();
 						//====================================================================================================================//
 
-						CMAPAPI.MapSetProjTrans(map, srsinfo);
+						Module1.MapSetProjTrans(map, srsinfo);
 					}
 				}
             }
@@ -938,7 +938,7 @@ namespace RalteTec.GeoMap
 				}
 				else
 				{
-					if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+					if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = null;
 					}
 					else
@@ -957,7 +957,7 @@ namespace RalteTec.GeoMap
 
 							// A native result of 0 or less means no spatial reference could be
 							// read, and the property returns null.
-							if (CMAPAPI.MapReadSRS(map, srsinfo) <= 0)
+							if (Module1.MapReadSRS(map, srsinfo) <= 0)
 							{
 								value = null;
 							}
@@ -995,7 +995,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-                    if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+                    if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = 0;
 					}
 					else
@@ -1007,7 +1007,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							value = CMAPAPI.MapGetLayerCount(map);
+							value = Module1.MapGetLayerCount(map);
 						}
 					}
                 }
@@ -1036,7 +1036,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-					if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+					if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = null;
 					}
 					else
@@ -1055,7 +1055,7 @@ namespace RalteTec.GeoMap
 							//*************************************************参--变--量--实--现*************************************************//
 							CGLayerEnum* layerenum = (value == null) ? null : (CGLayerEnum*)value.Handle.ToPointer();
 							//**************************************************************************************************************//
-							if (CMAPAPI.MapGetLayerEnum(map, layerenum) <= 0)
+							if (Module1.MapGetLayerEnum(map, layerenum) <= 0)
 							{
 								value = null;
 							}
@@ -1087,7 +1087,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-					if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+					if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = false;
 					}
 					else
@@ -1099,7 +1099,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							value = CMAPAPI.MapIsCustomEntireRange(map);
+							value = Module1.MapIsCustomEntireRange(map);
 						}
 					}
                 }
@@ -1117,7 +1117,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-					if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+					if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					}
 					else
 					{
@@ -1127,7 +1127,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							CMAPAPI.MapSetIsCustomEntireRange(map, value);
+							Module1.MapSetIsCustomEntireRange(map, value);
 						}
 					}
                 }
@@ -1156,7 +1156,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-					if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+					if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = 0;
 					}
 					else
@@ -1168,7 +1168,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							value = CMAPAPI.MapGetSymbolScale(map);
+							value = Module1.MapGetSymbolScale(map);
 						}
 					}
                 }
@@ -1194,7 +1194,7 @@ namespace RalteTec.GeoMap
                 CGMap* map = null;
                 //  CGMap* map 需要转化为CGMap*map,用于接受C++代码 MapGetLayer
                 GLayer* layer = null;
-                //  GLayer* layer 需要转化为MapLayer* layer 返回值 通过 CMAPAPI.MapGetLayer(map, index)获得
+                //  GLayer* layer 需要转化为MapLayer* layer 返回值 通过 Module1.MapGetLayer(map, index)获得
                 IntPtr intprt;
                 //接受 layer返回值指针 通过static MapLayer GetLayerInstance(IntPtr handle)
                 //方法获得managed值
@@ -1213,7 +1213,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-					if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+					if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = null;
 					}
 					else
@@ -1225,7 +1225,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							layer = CMAPAPI.MapGetLayer(map, index);
+							layer = Module1.MapGetLayer(map, index);
 							if (layer == null)
 							{
 								value = null;
@@ -1236,7 +1236,7 @@ namespace RalteTec.GeoMap
 
 								// GetLayerInstance turns the native layer pointer into a MapLayer.
 								// A null native layer has already returned null above.
-								value = GetLayerInstance(intprt);
+								value = MapLayer.GetLayerInstance(intprt);
 							}
 						}
 					}
@@ -1274,7 +1274,7 @@ namespace RalteTec.GeoMap
                 }
                 else
                 {
-					if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+					if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 						value = null;
 					}
 					else
@@ -1286,7 +1286,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							gd = CMAPAPI.MapGetGraphicsData(map);
+							gd = Module1.MapGetGraphicsData(map);
 							if (gd == null)
 							{
 								value = null;
@@ -1335,7 +1335,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = false;
 				}
 				else
@@ -1347,7 +1347,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						iReturn = CMAPAPI.MapRemoveLayerByIndex(map, index);
+						iReturn = Module1.MapRemoveLayerByIndex(map, index);
 
 						// The native call reports success with a positive return value. Zero or a
 						// negative value maps to false.
@@ -1385,7 +1385,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = false;
 				}
 				else
@@ -1405,7 +1405,7 @@ namespace RalteTec.GeoMap
 						}
 						else
 						{
-							iReturn = CMAPAPI.MapRemoveLayerByIndexEx(map, fromIndex, count);
+							iReturn = Module1.MapRemoveLayerByIndexEx(map, fromIndex, count);
 							value = (iReturn > 0) ? true : false;
 						}
 					}
@@ -1436,7 +1436,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = false;
 				}
 				else
@@ -1450,7 +1450,7 @@ namespace RalteTec.GeoMap
 					{
 						// The result reflects the native return only. When there are no layers,
 						// success depends on what MapRemoveAll reports.
-						iReturn = CMAPAPI.MapRemoveAll(map);
+						iReturn = Module1.MapRemoveAll(map);
 						value = (iReturn > 0) ? true : false;
 					}
 				}
@@ -1485,7 +1485,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = -1;
 				}
 				else
@@ -1507,10 +1507,10 @@ namespace RalteTec.GeoMap
 							// The native index is returned as is, so a missing layer gives
 							// whatever the native lookup reports. Callers should treat negative
 							// values as not found.
-							index = CMAPAPI.MapGetLayerIndexByName(map, tmpname);
+							index = Module1.MapGetLayerIndexByName(map, tmpname);
 							// The name buffer is freed before returning, on every path where it
 							// was allocated.
-							CMAPAPI.MapFree(tmpname);
+							Module1.MapFree(tmpname);
 							value = index;
 						}
 					}
@@ -1542,7 +1542,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = false;
 				}
 				else
@@ -1554,7 +1554,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						iReturn = CMAPAPI.MapMoveToBottom(map, index);
+						iReturn = Module1.MapMoveToBottom(map, index);
 						value = (iReturn > 0) ? true : false;
 					}
 				}
@@ -1586,7 +1586,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = false;
 				}
 				else
@@ -1598,7 +1598,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						iReturn = CMAPAPI.MapMoveToTop(map, index);
+						iReturn = Module1.MapMoveToTop(map, index);
 						value = (iReturn > 0) ? true : false;
 					}
 				}
@@ -1630,7 +1630,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = false;
 				}
 				else
@@ -1643,7 +1643,7 @@ namespace RalteTec.GeoMap
 					else
 					{
 										// A positive native result means the layer moved.
-										iReturn = CMAPAPI.MapMoveToDown(map, index);
+										iReturn = Module1.MapMoveToDown(map, index);
 										value = (iReturn > 0) ? true : false;
 					}
 				}
@@ -1675,7 +1675,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = false;
 				}
 				else
@@ -1687,7 +1687,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						iReturn = CMAPAPI.MapMoveToUp(map, index);
+						iReturn = Module1.MapMoveToUp(map, index);
 						value = (iReturn > 0) ? true : false;
 					}
 				}
@@ -1724,7 +1724,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = false;
 				}
 				else if (fromIndex == toIndex)
@@ -1740,7 +1740,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						iReturn = CMAPAPI.MapMoveLayerFromIndexToIndex(map, fromIndex, toIndex);
+						iReturn = Module1.MapMoveLayerFromIndexToIndex(map, fromIndex, toIndex);
 						value = (iReturn > 0) ? true : false;
 					}
 				}
@@ -1777,7 +1777,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = false;
 				}
 				else
@@ -1793,7 +1793,7 @@ namespace RalteTec.GeoMap
 						//======================================参--数--类--型--转--化==============================================//
 						displaystruct = (display == null) ? null : (CGDisplay*)display.Handle.ToPointer();
 						//====================================================================================================//
-						iRetoun = CMAPAPI.MapDrawTheme(map, displaystruct);
+						iRetoun = Module1.MapDrawTheme(map, displaystruct);
 						// Drawing reports success only for a positive native return.
 						value = (iRetoun > 0) ? true : false;
 					}
@@ -1829,7 +1829,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = false;
 				}
 				else
@@ -1844,7 +1844,7 @@ namespace RalteTec.GeoMap
 						//======================================参--数--类--型--转--化==============================================//
 						displaystruct = (display == null) ? null : (CGDisplay*)display.Handle.ToPointer();
 						//====================================================================================================//
-						iRetoun = CMAPAPI.MapDrawLabel(map, displaystruct);
+						iRetoun = Module1.MapDrawLabel(map, displaystruct);
 						// A positive native return value means the labels were drawn.
 						value = (iRetoun > 0) ? true : false;
 					}
@@ -1873,7 +1873,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = null;
 				}
 				else
@@ -1886,7 +1886,7 @@ namespace RalteTec.GeoMap
 					else
 					{
 						//==================================方--法--实--现======================================//
-						tmpCPolygon = CMAPAPI.MapGetOutputDataRange(map);
+						tmpCPolygon = Module1.MapGetOutputDataRange(map);
 						//======================================参--数--类--型--转--化==============================================//
 
 						if (tmpCPolygon != null)
@@ -1897,7 +1897,7 @@ namespace RalteTec.GeoMap
 							GeoPolygon tmppolygon = new GeoPolygon();
 
 							CAnyPolygon* pGeoAnyPolygon = (CAnyPolygon*)tmppolygon.Handle.ToPointer();
-							CMAPAPI.CAnyPolygonInitFromPolygon(pGeoAnyPolygon, tmpCPolygon);
+							Module1.CAnyPolygonInitFromPolygon(pGeoAnyPolygon, tmpCPolygon);
 							value = tmppolygon;
 
 						}
@@ -1939,7 +1939,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = null;
 				}
 				else
@@ -1951,7 +1951,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						tmpCGBookMarks = CMAPAPI.MapGetBookMarks(map);
+						tmpCGBookMarks = Module1.MapGetBookMarks(map);
 						if (tmpCGBookMarks == null)
 						{
 							value = null;
@@ -2000,7 +2000,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = null;
 				}
 				else
@@ -2012,7 +2012,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						tmpCGSelectSet = CMAPAPI.MapGetSelectSet(map);
+						tmpCGSelectSet = Module1.MapGetSelectSet(map);
 						if (tmpCGSelectSet == null)
 						{
 							value = null;
@@ -2060,7 +2060,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = 0;
 				}
 				else
@@ -2073,7 +2073,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						iReturn = CMAPAPI.MapSetRotateCenter(map, x, y);
+						iReturn = Module1.MapSetRotateCenter(map, x, y);
 						// The native return code is passed through unchanged.
 						value = iReturn;
 					}
@@ -2110,7 +2110,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = 0;
 				}
 				else
@@ -2123,7 +2123,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						iReturn = CMAPAPI.MapSetRotateAngle(map, angle);
+						iReturn = Module1.MapSetRotateAngle(map, angle);
 						value = iReturn;
 					}
 				}
@@ -2155,7 +2155,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-				if (!CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener)) {
+				if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener)) {
 					value = 0;
 				}
 				else
@@ -2168,7 +2168,7 @@ namespace RalteTec.GeoMap
 					}
 					else
 					{
-						value = CMAPAPI.MapGetRotateAngle(map);
+						value = Module1.MapGetRotateAngle(map);
 					}
 				}
             }
@@ -2206,10 +2206,10 @@ namespace RalteTec.GeoMap
 				// is, when the delegate list goes from null to non-null. Later adds just combine
 				// delegates, so the native side is subscribed only once.
 				if (m_PropertyChanged == null && m_listener != null &&
-					CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener))
+					Module1.MapIsPriorityListeners((CGEvents*)m_listener))
 				{
-					CMAPAPI.SetPriorityListener((CGEvents*)((long)m_native + 12),
-						(GListener*)m_listener, EventType.enumMapPropertyChanged);
+					Module1.SetPriorityListener((CGEvents*)((long)m_native + 12),
+						(GListener*)m_listener, global::EventType.enumMapPropertyChanged);
 				}
                 // Handlers are combined even when the native attach above was skipped, for example
                 // when there is no listener. Such handlers stay registered but are never invoked
@@ -2225,10 +2225,10 @@ namespace RalteTec.GeoMap
                 m_PropertyChanged = (PropertyChangeHandle)System.Delegate.Remove(m_PropertyChanged, value);
 
                 if (m_PropertyChanged == null && m_listener != null &&
-					CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener))
+					Module1.MapIsPriorityListeners((CGEvents*)m_listener))
                 {
-					CMAPAPI.RemovePriorityListener((CGEvents*)((long)m_native + 12),
-						(GListener*)m_listener, EventType.enumMapPropertyChanged);
+					Module1.RemovePriorityListener((CGEvents*)((long)m_native + 12),
+						(GListener*)m_listener, global::EventType.enumMapPropertyChanged);
                 }
 
             }
@@ -2263,10 +2263,10 @@ namespace RalteTec.GeoMap
 				// Insert-layer events follow the same first-subscriber rule as PropertyChanged:
 				// the native listener is attached on the transition from null.
 				if (m_InsertLayer == null && m_listener != null &&
-					CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener))
+					Module1.MapIsPriorityListeners((CGEvents*)m_listener))
 				{
-					CMAPAPI.SetPriorityListener((CGEvents*)((long)m_native + 12),
-						(GListener*)m_listener, EventType.enumMapInsertLayer);
+					Module1.SetPriorityListener((CGEvents*)((long)m_native + 12),
+						(GListener*)m_listener, global::EventType.enumMapInsertLayer);
 				}
                 m_InsertLayer = (InsertLayerHandle)System.Delegate.Combine(m_InsertLayer, value);
             }
@@ -2277,10 +2277,10 @@ namespace RalteTec.GeoMap
                 // The native insert-layer listener is detached only when the last managed handler
                 // has been removed.
                 if (m_InsertLayer == null && m_listener != null &&
-					CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener))
+					Module1.MapIsPriorityListeners((CGEvents*)m_listener))
                 {
-					CMAPAPI.RemovePriorityListener((CGEvents*)((long)m_native + 12),
-						(GListener*)m_listener, EventType.enumMapInsertLayer);
+					Module1.RemovePriorityListener((CGEvents*)((long)m_native + 12),
+						(GListener*)m_listener, global::EventType.enumMapInsertLayer);
                 }
 
             }
@@ -2311,10 +2311,10 @@ namespace RalteTec.GeoMap
 				// Remove-layer events attach the native listener only for the first managed
 				// subscriber.
 				if (m_RemoveLayer == null && m_listener != null &&
-					CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener))
+					Module1.MapIsPriorityListeners((CGEvents*)m_listener))
 				{
-					CMAPAPI.SetPriorityListener((CGEvents*)((long)m_native + 12),
-						(GListener*)m_listener, EventType.enumMapRemoveLayer);
+					Module1.SetPriorityListener((CGEvents*)((long)m_native + 12),
+						(GListener*)m_listener, global::EventType.enumMapRemoveLayer);
 				}
 
                 m_RemoveLayer = (RemoveLayerHandle)System.Delegate.Combine(m_RemoveLayer, value);
@@ -2326,10 +2326,10 @@ namespace RalteTec.GeoMap
                 m_RemoveLayer = (RemoveLayerHandle)System.Delegate.Remove(m_RemoveLayer, value);
                 // The native remove-layer listener is detached once no managed handler remains.
                 if (m_RemoveLayer == null && m_listener != null &&
-					CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener))
+					Module1.MapIsPriorityListeners((CGEvents*)m_listener))
                 {
-					CMAPAPI.RemovePriorityListener((CGEvents*)((long)m_native + 12),
-						(GListener*)m_listener, EventType.enumMapRemoveLayer);
+					Module1.RemovePriorityListener((CGEvents*)((long)m_native + 12),
+						(GListener*)m_listener, global::EventType.enumMapRemoveLayer);
                 }
 
             }
@@ -2361,10 +2361,10 @@ namespace RalteTec.GeoMap
 				// m_MoveLayer is public, and assigning it directly bypasses this attach and detach
 				// logic.
 				if (m_MoveLayer == null && m_listener != null &&
-					CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener))
+					Module1.MapIsPriorityListeners((CGEvents*)m_listener))
 				{
-					CMAPAPI.SetPriorityListener((CGEvents*)((long)m_native + 12),
-						(GListener*)m_listener, EventType.enumMapMoveLayer);
+					Module1.SetPriorityListener((CGEvents*)((long)m_native + 12),
+						(GListener*)m_listener, global::EventType.enumMapMoveLayer);
 				}
                 m_MoveLayer = (MoveLayerHandle)System.Delegate.Combine(m_MoveLayer, value);
             }
@@ -2375,10 +2375,10 @@ namespace RalteTec.GeoMap
 				// Detaches the native move-layer listener after the last handler is removed
 				// through the event accessor.
 				if (m_MoveLayer == null && m_listener != null &&
-					CMAPAPI.MapIsPriorityListeners((CGEvents*)m_listener))
+					Module1.MapIsPriorityListeners((CGEvents*)m_listener))
 				{
-					CMAPAPI.RemovePriorityListener((CGEvents*)((long)m_native + 12),
-						(GListener*)m_listener, EventType.enumMapMoveLayer);
+					Module1.RemovePriorityListener((CGEvents*)((long)m_native + 12),
+						(GListener*)m_listener, global::EventType.enumMapMoveLayer);
 				}
             }
         }
@@ -2433,7 +2433,7 @@ namespace RalteTec.GeoMap
 				// Registration is skipped when there is no listener. The handle is still
 				// allocated, so the four GCHandle fields are set however this check turns out.
 				if (m_listener != null) {
-					CMAPAPI.RegisterMapEventCallBack(m_listener, funcPointer.ToPointer(), EventType.enumMapPropertyChanged);
+					Module1.RegisterMapEventCallBack(m_listener, funcPointer.ToPointer(), global::EventType.enumMapPropertyChanged);
 				}
             }
 
@@ -2444,7 +2444,7 @@ namespace RalteTec.GeoMap
                 this.m_hDelegateHandleInsertLayer = hlocal;
                 funcPointer = System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(h_InsL);
 				if (m_listener != null) {
-					CMAPAPI.RegisterMapEventCallBack(m_listener, funcPointer.ToPointer(), EventType.enumMapInsertLayer);
+					Module1.RegisterMapEventCallBack(m_listener, funcPointer.ToPointer(), global::EventType.enumMapInsertLayer);
 				}
             }
 
@@ -2455,7 +2455,7 @@ namespace RalteTec.GeoMap
                 this.m_hDelegateHandleRemoveLayer = hlocal;
                 funcPointer = System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(h_RemoveL);
 				if (m_listener != null) {
-					CMAPAPI.RegisterMapEventCallBack(m_listener, funcPointer.ToPointer(), EventType.enumMapRemoveLayer);
+					Module1.RegisterMapEventCallBack(m_listener, funcPointer.ToPointer(), global::EventType.enumMapRemoveLayer);
 				}
             }
 
@@ -2466,7 +2466,7 @@ namespace RalteTec.GeoMap
                 this.m_hDelegateHandleMoveLayer = hlocal;
                 funcPointer = System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(h_MoveL);
 				if (m_listener != null) {
-					CMAPAPI.RegisterMapEventCallBack(m_listener, funcPointer.ToPointer(), EventType.enumMapMoveLayer);
+					Module1.RegisterMapEventCallBack(m_listener, funcPointer.ToPointer(), global::EventType.enumMapMoveLayer);
 				}
             }
 
@@ -2543,6 +2543,123 @@ namespace RalteTec.GeoMap
         #endregion
 
         #endregion
+
+        #region 地图范围
+        /// <summary>
+        /// 获得地图的初始范围
+        /// </summary>
+        /// <remarks>
+        /// Each read returns a new Rect filled from the native map; null when the map is unusable.
+        /// </remarks>
+        public unsafe Rect Range
+        {
+            get
+            {
+                if (m_native == null || m_listener == null)
+                {
+                    return null;
+                }
+                if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener))
+                {
+                    return null;
+                }
+                CGMap* map = (CGMap*)m_native;
+                Rect rc = new Rect();
+                Module1.MapGetEntireRange(map, (D_RECT*)rc.Handle.ToPointer());
+                return rc;
+            }
+        }
+        #endregion
+
+        #region 添加图层
+        /// <summary>
+        /// 在地图的末尾添加图层
+        /// </summary>
+        /// <param name="layer">要添加的图层</param>
+        /// <returns>添加的图层的索引，失败时为-1</returns>
+        public unsafe int Append(MapLayer layer)
+        {
+            if (m_native == null || m_listener == null || layer == null)
+            {
+                return -1;
+            }
+            if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener))
+            {
+                return -1;
+            }
+            GLayer* pLayer = (GLayer*)layer.Handle.ToPointer();
+            if (pLayer == null)
+            {
+                return -1;
+            }
+            return Module1.MapAppendLayer((CGMap*)m_native, pLayer);
+        }
+        #endregion
+
+        #region 选择
+        /// <summary>
+        /// 在地图的图层上进行选择
+        /// </summary>
+        /// <param name="def">查询条件</param>
+        /// <param name="bLogCoord">查询条件中的几何是否为逻辑坐标</param>
+        /// <param name="trans">坐标转换对象，可为null</param>
+        /// <param name="opt">选择选项</param>
+        /// <returns>选择集，失败时为null</returns>
+        public unsafe SelectSet Select(QueryDef def, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bLogCoord, Transformation trans, SelectOption opt)
+        {
+            if (m_native == null || m_listener == null || def == null || opt == null)
+            {
+                return null;
+            }
+            if (!Module1.MapIsPriorityListeners((CGEvents*)m_listener))
+            {
+                return null;
+            }
+            void* pTrans = trans == null ? null : trans.Handle.ToPointer();
+            CGSelectSet* pSet = Module1.MapSelect((CGMap*)m_native, def.Handle.ToPointer(), bLogCoord ? 1 : 0, pTrans,
+                (int)opt.LayerCtrl, (int)opt.DataType, (int)opt.SelMode, (int)opt.UnMode);
+            if (pSet == null)
+            {
+                return null;
+            }
+            return new SelectSet(new IntPtr(pSet));
+        }
+        #endregion
+
+        /// <summary>
+        /// Detaches the listener from the map's events, frees the handles that keep the callback
+        /// delegates alive, and deletes the native map when this wrapper created it (m_isFree).
+        /// Safe to call twice: the handles and the pointer are cleared.
+        /// </summary>
+        private unsafe void ReleaseUnmanaged()
+        {
+            if (m_native != null && m_listener != null && Module1.MapIsPriorityListeners((CGEvents*)m_listener))
+            {
+                Module1.RemovePriorityListener((CGEvents*)((long)m_native + 12),
+                    (GListener*)m_listener, global::EventType.enumMapEvents);
+            }
+            if (m_hDelegateHandlePropertyChanged.IsAllocated)
+            {
+                m_hDelegateHandlePropertyChanged.Free();
+            }
+            if (m_hDelegateHandleInsertLayer.IsAllocated)
+            {
+                m_hDelegateHandleInsertLayer.Free();
+            }
+            if (m_hDelegateHandleRemoveLayer.IsAllocated)
+            {
+                m_hDelegateHandleRemoveLayer.Free();
+            }
+            if (m_hDelegateHandleMoveLayer.IsAllocated)
+            {
+                m_hDelegateHandleMoveLayer.Free();
+            }
+            if (m_isFree && m_native != null)
+            {
+                Module1.MapDelete((CGMap*)m_native);
+            }
+            m_native = null;
+        }
 
         /// <summary>
         /// Managed release only forwards to ReleaseUnmanaged, so the disposing and finalizer paths

@@ -84,6 +84,14 @@ namespace RalteTec.GeoMap
 public partial class CustomBaseInfo : IDisposable
 {
         private readonly NativeCustomBaseInfoPtr m_native;
+        /// <summary>
+        /// A new descriptor owns zeroed native memory of the descriptor's size.
+        /// </summary>
+        public unsafe CustomBaseInfo()
+        {
+            this.m_native = new NativeCustomBaseInfoPtr();
+            this.m_native.Attach((global::GCustomBaseInfo*)global::Module1.@new((uint)sizeof(global::GCustomBaseInfo)));
+        }
         public unsafe IntPtr Handle
         {
             get
@@ -313,6 +321,41 @@ public partial class DocumentItem : IDisposable
         protected unsafe global::GDocumentItem* m_native;
         public Boolean m_isFree;
         protected unsafe global::CGeoMapListener* m_listener;
+        /// <summary>
+        /// Every document item gets its own native listener, which the subclasses register for the
+        /// item's events; no native item is attached yet, and the item counts as free until a
+        /// subclass adopts a pointer it does not own.
+        /// </summary>
+        protected unsafe DocumentItem()
+        {
+            this.m_native = null;
+            this.m_isFree = true;
+            this.m_listener = (global::CGeoMapListener*)global::Module1.@new((uint)sizeof(global::CGeoMapListener));
+        }
+        /// <summary>
+        /// The kind of document item, as the native item reports it; 0 when there is no native item.
+        /// </summary>
+        public virtual unsafe DocItemType DocItemType
+        {
+            get
+            {
+                if (this.m_native == null)
+                {
+                    return (DocItemType)0;
+                }
+                return (DocItemType)global::Module1.GDocumentItem_GetType(this.m_native);
+            }
+        }
+        /// <summary>
+        /// Reads a named property of the native item. A plain document item keeps no named
+        /// properties, so it reports none; the item types that have some override this.
+        /// </summary>
+        [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+        protected virtual bool GetProperty(String name, out Object value)
+        {
+            value = null;
+            return false;
+        }
         private unsafe void ReleaseListener()
         {
             if (this.m_listener != null)

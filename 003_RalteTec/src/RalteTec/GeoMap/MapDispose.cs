@@ -41,7 +41,7 @@ namespace RalteTec.GeoMap
             {
                 // The managed StandardScale is cast straight to the native enum, so both enums
                 // must keep the same underlying values.
-                int flag = MapDisposeDllAPI.SetSizeToStandardScale(MapDisposeHandle.op_MemberSelection(m_native), (global::StandardScale)lScale, bDispose, bRestore) > 0 ? 1 : 0;
+                int flag = Module1.SetSizeToStandardScale(MapDisposeHandle.op_MemberSelection(m_native), (global::StandardScale)lScale, bDispose, bRestore) > 0 ? 1 : 0;
                 rs = flag != 0 ? true : false;
             }
 
@@ -63,7 +63,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                int flag = MapDisposeDllAPI.SetCustomSize(MapDisposeHandle.op_MemberSelection(m_native), wid, hei, bDispose, bRestore) > 0 ? 1 : 0;
+                int flag = Module1.SetCustomSize(MapDisposeHandle.op_MemberSelection(m_native), wid, hei, bDispose, bRestore) > 0 ? 1 : 0;
                 rs = flag != 0 ? true : false;
             }
 
@@ -85,7 +85,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                int flag = MapDisposeDllAPI.SetSizeFromDataRange(MapDisposeHandle.op_MemberSelection(m_native), bDispose, bRestore) > 0 ? 1 : 0;
+                int flag = Module1.SetSizeFromDataRange(MapDisposeHandle.op_MemberSelection(m_native), bDispose, bRestore) > 0 ? 1 : 0;
                 rs = flag != 0 ? true : false;
             }
 
@@ -107,7 +107,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                int flag = MapDisposeDllAPI.SetSizeFromZoomDataRange(MapDisposeHandle.op_MemberSelection(m_native), dZoomScale, bDispose, bRestore) > 0 ? 1 : 0;
+                int flag = Module1.SetSizeFromZoomDataRange(MapDisposeHandle.op_MemberSelection(m_native), dZoomScale, bDispose, bRestore) > 0 ? 1 : 0;
                 rs = flag != 0 ? true : false;
             }
 
@@ -125,7 +125,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                int flag = MapDisposeDllAPI.ChangeWidthAndHeight(MapDisposeHandle.op_MemberSelection(m_native), bDispose, bRestore) > 0 ? 1 : 0;
+                int flag = Module1.ChangeWidthAndHeight(MapDisposeHandle.op_MemberSelection(m_native), bDispose, bRestore) > 0 ? 1 : 0;
                 rs = flag != 0 ? true : false;
             }
 
@@ -147,7 +147,7 @@ namespace RalteTec.GeoMap
             }
             else
             {
-                int flag = MapDisposeDllAPI.OnDispose(MapDisposeHandle.op_MemberSelection(m_native), bRestore) != 0 ? 1 : 0;
+                int flag = Module1.OnDispose(MapDisposeHandle.op_MemberSelection(m_native), bRestore) != 0 ? 1 : 0;
                 rs = flag != 0 ? true : false;
             }
 

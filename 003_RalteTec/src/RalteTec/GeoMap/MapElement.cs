@@ -16,6 +16,17 @@ namespace RalteTec.GeoMap
         private unsafe CGMapElement* m_ptNative;
 
         /// <summary>
+        /// 构造函数：包装已有的非托管图元（不拥有该指针）
+        /// </summary>
+        /// <param name="handle">图元句柄</param>
+        /// <param name="parent">父对象</param>
+        public unsafe MapElement(IntPtr handle, object parent)
+            : base(handle, parent)
+        {
+            m_ptNative = (CGMapElement*)handle.ToPointer();
+        }
+
+        /// <summary>
         /// 获取图元在内存中的指针
         /// </summary>
         /// <returns>图元指针</returns>
@@ -205,7 +216,7 @@ namespace RalteTec.GeoMap
 
                 // The grid style is allocated natively and handed to GridStyle, which then holds
                 // it.
-                CGGridStyle* pGridStyle = JMemTrace.Jmem_CreateGridStyle();
+                CGGridStyle* pGridStyle = Module1.Jmem_CreateGridStyle();
                 // Only the pointer and listener are checked here, not whether the listener is
                 // working.
                 m_ptNative->GetGridStyle(pGridStyle);

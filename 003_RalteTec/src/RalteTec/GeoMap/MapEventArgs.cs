@@ -6,6 +6,16 @@ namespace RalteTec.GeoMap
 	public class MapEventArgs : IDisposable
 	{
 		private readonly MapEventArgsHandle m_native;
+		/// <summary>
+		/// Wraps the native event arguments handed to a callback; they belong to the native side,
+		/// so the wrapper does not free them.
+		/// </summary>
+		public unsafe MapEventArgs(IntPtr handle)
+		{
+			this.m_native = new MapEventArgsHandle();
+			this.m_native.op_Assign((CGMapEventArgs*)handle.ToPointer());
+			this.m_native.SetFreeFlag(false);
+		}
 		/// <summary><para>返回发生事件的Map。</para></summary>
 		public unsafe Map Map
 		{

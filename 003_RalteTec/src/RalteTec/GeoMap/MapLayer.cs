@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using RalteTec.GeoMap;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoObjects.Geometry;
+using RalteTec.GeoObjects.SpatialRef;
 namespace RalteTec.GeoMap
 {
     /// <summary>
@@ -14,7 +15,7 @@ namespace RalteTec.GeoMap
         /// <summary>
         /// C++类的构造函数，用来构造新图层对象的非托管指针。
         /// </summary>
-        protected MapLayer()
+        protected unsafe MapLayer()
 		{
 			// bSuccess stays false if any step below throws, so the finally block releases the
 			// base object before the exception leaves the constructor.
@@ -40,12 +41,157 @@ namespace RalteTec.GeoMap
             }
         }
 
+        /// <summary>
+        /// Wraps an existing native layer: the callback and listener set-up of the parameterless
+        /// constructor, then the caller's pointer is adopted without being owned.
+        /// </summary>
+        /// <param name="handle">GLayer 指针</param>
+        /// <param name="parent">父对象</param>
+        protected unsafe MapLayer(IntPtr handle, object parent)
+            : this()
+        {
+            this.m_native = (GDocumentItem*)handle.ToPointer();
+            this.m_isFree = false;
+        }
+
+        /// <summary>
+        /// Builds the managed wrapper that matches the native layer's type: a group layer, a raster
+        /// layer, a vector layer for the vector kinds, or a plain MapLayer for any other type.
+        /// A null handle gives null.
+        /// </summary>
+        internal static unsafe MapLayer GetLayerInstance(IntPtr handle)
+        {
+            GLayer* pLayer = (GLayer*)handle.ToPointer();
+            if (pLayer == null)
+            {
+                return null;
+            }
+            switch ((LayerType)Module1.GLayer_GetType(pLayer))
+            {
+                case LayerType.Group:
+                    return new GroupLayer(handle, null);
+                case LayerType.Raster:
+                    return new RasterLayer(handle, null);
+                case LayerType.SFeature:
+                case LayerType.Annotation:
+                case LayerType.V6xFile:
+                case LayerType.CAD:
+                case LayerType.GeomNet:
+                    return new VectorLayer(handle, null);
+                default:
+                    return new MapLayer(handle, null);
+            }
+        }
+
+        /// <summary>
+        /// <para>图层是否有效：有非托管图层对象并且其监听者可用。</para>
+        /// </summary>
+        public unsafe bool IsValid
+        {
+            get
+            {
+                return m_native != null && m_listener != null && Module1.GListener_isProValid(this.m_listener);
+            }
+        }
+
+        /// <summary>
+        /// <para>图层名称</para>
+        /// </summary>
+        public unsafe string Name
+        {
+            get
+            {
+                if (!this.IsValid)
+                {
+                    return string.Empty;
+                }
+                sbyte* pName = Module1.GLayer_GetName((GLayer*)m_native);
+                if (pName == null)
+                {
+                    return string.Empty;
+                }
+                return Module1.UnManagedString2ManagedStringA(pName);
+            }
+            set
+            {
+                if (!this.IsValid)
+                {
+                    return;
+                }
+                sbyte* pName = Module1.ManagedString2UnmanagedStringA(value == null ? string.Empty : value);
+                if (pName == null)
+                {
+                    return;
+                }
+                Module1.GLayer_SetName((GLayer*)m_native, pName);
+                Module1.free(pName);
+            }
+        }
+
+        /// <summary>
+        /// <para>图层状态</para>
+        /// </summary>
+        public unsafe LayerState State
+        {
+            get
+            {
+                if (!this.IsValid)
+                {
+                    return LayerState.UnVisible;
+                }
+                return (LayerState)Module1.GLayer_GetState((GLayer*)m_native);
+            }
+            set
+            {
+                if (!this.IsValid)
+                {
+                    return;
+                }
+                Module1.GLayer_SetState((GLayer*)m_native, (int)value);
+            }
+        }
+
+        /// <summary>
+        /// <para>获得图层的空间参考信息</para>
+        /// </summary>
+        /// <returns>空间参考信息，图层无效或没有空间参考时为null</returns>
+        public unsafe SRefData GetSrefInfo()
+        {
+            if (!this.IsValid)
+            {
+                return null;
+            }
+            SRefData sref = new SRefData();
+            if (Module1.GLayer_GetSrefInfo((GLayer*)m_native, (MAP_SRSstruct*)sref.Handle.ToPointer()) <= 0)
+            {
+                return null;
+            }
+            return sref;
+        }
+
+        /// <summary>
+        /// <para>为图层附加数据。基类图层不绑定数据，返回false；数据图层重写此方法。</para>
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public virtual bool AttachData(IBasCls data)
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// <para>获得图层附加的数据。基类图层不绑定数据，返回null。</para>
+        /// </summary>
+        public virtual IBasCls GetData()
+        {
+            return null;
+        }
+
         #region IDispose
         /// <summary>
         /// Shared cleanup for both dispose and finalize paths: detaches the native observer, then
         /// frees the GC handle that keeps the callback delegate alive.
         /// </summary>
-        private unsafe void __OnFinalize()
+        protected unsafe void __OnFinalize()
         {
             // The observer is only registered while at least one PropertyChanged handler exists,
             // so removal is skipped when the list is empty, matching the add/remove accessors.
@@ -53,7 +199,7 @@ namespace RalteTec.GeoMap
             {
                 // The observer list sits 12 bytes into the native object; this offset must match
                 // the one used in the event accessors or removal targets the wrong memory.
-                Module1.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.LayerPropertyChanged);
+                Module1.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.LayerPropertyChanged);
             }
             // The handle is freed only after the observer is removed, so native code cannot call
             // back through a delegate that is about to be collected.
@@ -121,7 +267,7 @@ namespace RalteTec.GeoMap
 				{
 					// Same 12-byte offset into the native object as in __OnFinalize and the remove
 					// accessor.
-					Module1.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.LayerPropertyChanged);
+					Module1.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.LayerPropertyChanged);
 				}
                 m_PropertyChanged += value;
             }
@@ -132,7 +278,7 @@ namespace RalteTec.GeoMap
                 m_PropertyChanged -= value;
                 if ((null == this.m_PropertyChanged) && (null != m_listener) && Module1.GListener_isProValid(this.m_listener))
                 {
-					Module1.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, EventType.LayerPropertyChanged);
+					Module1.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.LayerPropertyChanged);
                 }
             }
         }
@@ -151,7 +297,7 @@ namespace RalteTec.GeoMap
         /// a failed registration leaves the layer without property notices.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-		private bool RegisterLayerCallback()
+		private unsafe bool RegisterLayerCallback()
 		{
 			DocumentItem.EventHandle eventHandle = null;
 			eventHandle = null;
@@ -172,7 +318,7 @@ namespace RalteTec.GeoMap
             }
 			unsafe
 			{
-				Module1.GListener_SetEventCallback(m_listener, functionPointerForDelegate.ToPointer(), EventType.LayerPropertyChanged);
+				Module1.GListener_SetEventCallback(m_listener, functionPointerForDelegate.ToPointer(), global::EventType.LayerPropertyChanged);
 			}
 			return true;
         }

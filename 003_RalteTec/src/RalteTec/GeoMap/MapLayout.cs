@@ -20,6 +20,55 @@ namespace RalteTec.GeoMap
 
 		#endregion // creator
 
+		/// <summary>
+		/// Wraps an existing native decoration that it does not own (m_isFree is false).
+		/// </summary>
+		public unsafe DecorationSimpleLegend(IntPtr handle) : base(handle)
+		{
+			m_nativeex = (CGDecorationSimpleLegend*)handle.ToPointer();
+		}
+
+		/// <summary>
+		/// 克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.
+		/// </summary>
+		public override unsafe Decoration Clone()
+		{
+			if (m_nativeex == null)
+				return null;
+			GDecoration* pCopy = Module1.DecorationClone(m_native);
+			if (pCopy == null)
+				return null;
+			DecorationSimpleLegend copy = new DecorationSimpleLegend(new IntPtr(pCopy));
+			copy.m_isFree = true;
+			return copy;
+		}
+
+		/// <summary>
+		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
+		/// </summary>
+		public override unsafe int GetSize(out double width, out double height)
+		{
+			double w = 0.0;
+			double h = 0.0;
+			int nRet = 0;
+			if (m_nativeex != null)
+				nRet = Module1.DecorationGetSize(m_native, &w, &h);
+			width = w;
+			height = h;
+			return nRet;
+		}
+
+		/// <summary>
+		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
+		/// second call does nothing.
+		/// </summary>
+		private unsafe void Dispose_DecorationSimpleLegend_UnManaged()
+		{
+			if (m_isFree && m_nativeex != null)
+				Module1.DecorationDelete(m_native);
+			m_nativeex = null;
+		}
+
 		#region property
 
 		public unsafe string Title
@@ -229,6 +278,55 @@ namespace RalteTec.GeoMap
 
         #endregion // creator
 
+		/// <summary>
+		/// Wraps an existing native decoration that it does not own (m_isFree is false).
+		/// </summary>
+		public unsafe DecorationGISData(IntPtr handle) : base(handle)
+		{
+			m_nativeex = (CGDecorationGISData*)handle.ToPointer();
+		}
+
+		/// <summary>
+		/// 克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.
+		/// </summary>
+		public override unsafe Decoration Clone()
+		{
+			if (m_nativeex == null)
+				return null;
+			GDecoration* pCopy = Module1.DecorationClone(m_native);
+			if (pCopy == null)
+				return null;
+			DecorationGISData copy = new DecorationGISData(new IntPtr(pCopy));
+			copy.m_isFree = true;
+			return copy;
+		}
+
+		/// <summary>
+		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
+		/// </summary>
+		public override unsafe int GetSize(out double width, out double height)
+		{
+			double w = 0.0;
+			double h = 0.0;
+			int nRet = 0;
+			if (m_nativeex != null)
+				nRet = Module1.DecorationGetSize(m_native, &w, &h);
+			width = w;
+			height = h;
+			return nRet;
+		}
+
+		/// <summary>
+		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
+		/// second call does nothing.
+		/// </summary>
+		private unsafe void Dispose_DecorationGISData_UnManaged()
+		{
+			if (m_isFree && m_nativeex != null)
+				Module1.DecorationDelete(m_native);
+			m_nativeex = null;
+		}
+
         #region public method
 
         [return: MarshalAs (UnmanagedType.U1)]
@@ -435,6 +533,66 @@ namespace RalteTec.GeoMap
 
 		#endregion // creator
 
+		/// <summary>
+		/// Wraps an existing native decoration that it does not own (m_isFree is false).
+		/// </summary>
+		public unsafe DecorationShapeRectangle(IntPtr handle) : base(handle)
+		{
+			m_nativeex = (CGDecorationShapeRectangle*)handle.ToPointer();
+		}
+
+		/// <summary>
+		/// 克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.
+		/// </summary>
+		public override unsafe Decoration Clone()
+		{
+			if (m_nativeex == null)
+				return null;
+			GDecoration* pCopy = Module1.DecorationClone(m_native);
+			if (pCopy == null)
+				return null;
+			DecorationShapeRectangle copy = new DecorationShapeRectangle(new IntPtr(pCopy));
+			copy.m_isFree = true;
+			return copy;
+		}
+
+		/// <summary>
+		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
+		/// </summary>
+		public override unsafe int GetSize(out double width, out double height)
+		{
+			double w = 0.0;
+			double h = 0.0;
+			int nRet = 0;
+			if (m_nativeex != null)
+				nRet = Module1.DecorationGetSize(m_native, &w, &h);
+			width = w;
+			height = h;
+			return nRet;
+		}
+
+		/// <summary>
+		/// Whether the shape is drawn with a base line; false when there is no native decoration.
+		/// </summary>
+		[return: MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)]
+		public override unsafe bool HaveBaseLine()
+		{
+			if (m_nativeex == null)
+				return false;
+			return Module1.DecorationShapeHaveBaseLine(m_native) > 0;
+		}
+
+		/// <summary>
+		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
+		/// second call does nothing.
+		/// </summary>
+		private unsafe void Dispose_DecorationShapeRectangle_UnManaged()
+		{
+			if (m_isFree && m_nativeex != null)
+				Module1.DecorationDelete(m_native);
+			m_nativeex = null;
+		}
+
 		#region Dispose
         private void Dispose_DecorationShapeRectangle()
         {
@@ -477,6 +635,66 @@ namespace RalteTec.GeoMap
 		private unsafe CGDecorationShapeTriangle* m_nativeex;
         
 		#endregion // creator
+
+		/// <summary>
+		/// Wraps an existing native decoration that it does not own (m_isFree is false).
+		/// </summary>
+		public unsafe DecorationShapeTriangle(IntPtr handle) : base(handle)
+		{
+			m_nativeex = (CGDecorationShapeTriangle*)handle.ToPointer();
+		}
+
+		/// <summary>
+		/// 克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.
+		/// </summary>
+		public override unsafe Decoration Clone()
+		{
+			if (m_nativeex == null)
+				return null;
+			GDecoration* pCopy = Module1.DecorationClone(m_native);
+			if (pCopy == null)
+				return null;
+			DecorationShapeTriangle copy = new DecorationShapeTriangle(new IntPtr(pCopy));
+			copy.m_isFree = true;
+			return copy;
+		}
+
+		/// <summary>
+		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
+		/// </summary>
+		public override unsafe int GetSize(out double width, out double height)
+		{
+			double w = 0.0;
+			double h = 0.0;
+			int nRet = 0;
+			if (m_nativeex != null)
+				nRet = Module1.DecorationGetSize(m_native, &w, &h);
+			width = w;
+			height = h;
+			return nRet;
+		}
+
+		/// <summary>
+		/// Whether the shape is drawn with a base line; false when there is no native decoration.
+		/// </summary>
+		[return: MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)]
+		public override unsafe bool HaveBaseLine()
+		{
+			if (m_nativeex == null)
+				return false;
+			return Module1.DecorationShapeHaveBaseLine(m_native) > 0;
+		}
+
+		/// <summary>
+		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
+		/// second call does nothing.
+		/// </summary>
+		private unsafe void Dispose_DecorationShapeTriangle_UnManaged()
+		{
+			if (m_isFree && m_nativeex != null)
+				Module1.DecorationDelete(m_native);
+			m_nativeex = null;
+		}
 
 		#region Dispose
         private void Dispose_DecorationShapeTriangle()
@@ -546,6 +764,66 @@ namespace RalteTec.GeoMap
         
 		#endregion // creator
 
+		/// <summary>
+		/// Wraps an existing native decoration that it does not own (m_isFree is false).
+		/// </summary>
+		public unsafe DecorationShapeCircle(IntPtr handle) : base(handle)
+		{
+			m_nativeex = (CGDecorationShapeCircle*)handle.ToPointer();
+		}
+
+		/// <summary>
+		/// 克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.
+		/// </summary>
+		public override unsafe Decoration Clone()
+		{
+			if (m_nativeex == null)
+				return null;
+			GDecoration* pCopy = Module1.DecorationClone(m_native);
+			if (pCopy == null)
+				return null;
+			DecorationShapeCircle copy = new DecorationShapeCircle(new IntPtr(pCopy));
+			copy.m_isFree = true;
+			return copy;
+		}
+
+		/// <summary>
+		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
+		/// </summary>
+		public override unsafe int GetSize(out double width, out double height)
+		{
+			double w = 0.0;
+			double h = 0.0;
+			int nRet = 0;
+			if (m_nativeex != null)
+				nRet = Module1.DecorationGetSize(m_native, &w, &h);
+			width = w;
+			height = h;
+			return nRet;
+		}
+
+		/// <summary>
+		/// Whether the shape is drawn with a base line; false when there is no native decoration.
+		/// </summary>
+		[return: MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)]
+		public override unsafe bool HaveBaseLine()
+		{
+			if (m_nativeex == null)
+				return false;
+			return Module1.DecorationShapeHaveBaseLine(m_native) > 0;
+		}
+
+		/// <summary>
+		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
+		/// second call does nothing.
+		/// </summary>
+		private unsafe void Dispose_DecorationShapeCircle_UnManaged()
+		{
+			if (m_isFree && m_nativeex != null)
+				Module1.DecorationDelete(m_native);
+			m_nativeex = null;
+		}
+
 		#region Dispose
        
         private void Dispose_DecorationShapeCircle()
@@ -590,6 +868,66 @@ namespace RalteTec.GeoMap
         
 		#endregion // creator
 
+		/// <summary>
+		/// Wraps an existing native decoration that it does not own (m_isFree is false).
+		/// </summary>
+		public unsafe DecorationShapeSemicircle(IntPtr handle) : base(handle)
+		{
+			m_nativeex = (CGDecorationShapeSemicircle*)handle.ToPointer();
+		}
+
+		/// <summary>
+		/// 克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.
+		/// </summary>
+		public override unsafe Decoration Clone()
+		{
+			if (m_nativeex == null)
+				return null;
+			GDecoration* pCopy = Module1.DecorationClone(m_native);
+			if (pCopy == null)
+				return null;
+			DecorationShapeSemicircle copy = new DecorationShapeSemicircle(new IntPtr(pCopy));
+			copy.m_isFree = true;
+			return copy;
+		}
+
+		/// <summary>
+		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
+		/// </summary>
+		public override unsafe int GetSize(out double width, out double height)
+		{
+			double w = 0.0;
+			double h = 0.0;
+			int nRet = 0;
+			if (m_nativeex != null)
+				nRet = Module1.DecorationGetSize(m_native, &w, &h);
+			width = w;
+			height = h;
+			return nRet;
+		}
+
+		/// <summary>
+		/// Whether the shape is drawn with a base line; false when there is no native decoration.
+		/// </summary>
+		[return: MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)]
+		public override unsafe bool HaveBaseLine()
+		{
+			if (m_nativeex == null)
+				return false;
+			return Module1.DecorationShapeHaveBaseLine(m_native) > 0;
+		}
+
+		/// <summary>
+		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
+		/// second call does nothing.
+		/// </summary>
+		private unsafe void Dispose_DecorationShapeSemicircle_UnManaged()
+		{
+			if (m_isFree && m_nativeex != null)
+				Module1.DecorationDelete(m_native);
+			m_nativeex = null;
+		}
+
 		#region Dispose
         private void Dispose_DecorationShapeSemicircle()
         {
@@ -632,6 +970,55 @@ namespace RalteTec.GeoMap
 		private unsafe CGDecorationGradeLegend* m_nativeex;
 
 		#endregion // creator
+
+		/// <summary>
+		/// Wraps an existing native decoration that it does not own (m_isFree is false).
+		/// </summary>
+		public unsafe DecorationGradeLegend(IntPtr handle) : base(handle)
+		{
+			m_nativeex = (CGDecorationGradeLegend*)handle.ToPointer();
+		}
+
+		/// <summary>
+		/// 克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.
+		/// </summary>
+		public override unsafe Decoration Clone()
+		{
+			if (m_nativeex == null)
+				return null;
+			GDecoration* pCopy = Module1.DecorationClone(m_native);
+			if (pCopy == null)
+				return null;
+			DecorationGradeLegend copy = new DecorationGradeLegend(new IntPtr(pCopy));
+			copy.m_isFree = true;
+			return copy;
+		}
+
+		/// <summary>
+		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
+		/// </summary>
+		public override unsafe int GetSize(out double width, out double height)
+		{
+			double w = 0.0;
+			double h = 0.0;
+			int nRet = 0;
+			if (m_nativeex != null)
+				nRet = Module1.DecorationGetSize(m_native, &w, &h);
+			width = w;
+			height = h;
+			return nRet;
+		}
+
+		/// <summary>
+		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
+		/// second call does nothing.
+		/// </summary>
+		private unsafe void Dispose_DecorationGradeLegend_UnManaged()
+		{
+			if (m_isFree && m_nativeex != null)
+				Module1.DecorationDelete(m_native);
+			m_nativeex = null;
+		}
 
 		#region property
 		
@@ -766,6 +1153,55 @@ namespace RalteTec.GeoMap
 		private unsafe CGDecorationCompound* m_nativeex;
 
 		#endregion // creator
+
+		/// <summary>
+		/// Wraps an existing native decoration that it does not own (m_isFree is false).
+		/// </summary>
+		public unsafe DecorationCompound(IntPtr handle) : base(handle)
+		{
+			m_nativeex = (CGDecorationCompound*)handle.ToPointer();
+		}
+
+		/// <summary>
+		/// 克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.
+		/// </summary>
+		public override unsafe Decoration Clone()
+		{
+			if (m_nativeex == null)
+				return null;
+			GDecoration* pCopy = Module1.DecorationClone(m_native);
+			if (pCopy == null)
+				return null;
+			DecorationCompound copy = new DecorationCompound(new IntPtr(pCopy));
+			copy.m_isFree = true;
+			return copy;
+		}
+
+		/// <summary>
+		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
+		/// </summary>
+		public override unsafe int GetSize(out double width, out double height)
+		{
+			double w = 0.0;
+			double h = 0.0;
+			int nRet = 0;
+			if (m_nativeex != null)
+				nRet = Module1.DecorationGetSize(m_native, &w, &h);
+			width = w;
+			height = h;
+			return nRet;
+		}
+
+		/// <summary>
+		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
+		/// second call does nothing.
+		/// </summary>
+		private unsafe void Dispose_DecorationCompound_UnManaged()
+		{
+			if (m_isFree && m_nativeex != null)
+				Module1.DecorationDelete(m_native);
+			m_nativeex = null;
+		}
 
 		#region public method
 

@@ -14,6 +14,40 @@ namespace RalteTec.GeoMap
         public delegate void InsertMapHandle(object sender, MapsEventArgs e);
         public delegate void RemoveMapHandle(object sender, MapsEventArgs e);
 
+        /// <summary>
+        /// Wraps the native map collection of a document without owning it. The callbacks are
+        /// registered on the listener first, then the listener is attached to the collection's
+        /// insert and remove events (the events object sits 12 bytes into the native object, as
+        /// for the other document items). A null handle leaves an empty, inert collection.
+        /// </summary>
+        public unsafe Maps(IntPtr handle, object parent)
+            : base()
+        {
+            bool flag = false;
+            try
+            {
+                m_parent = parent;
+                m_InsertMap = null;
+                m_RemoveMap = null;
+                m_native = (GDocumentItem*)handle.ToPointer();
+                if (m_native != null)
+                {
+                    m_isFree = false;
+                    RegisterMapsCallback();
+                    Module1.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.InsertMap);
+                    Module1.CGEvents_registerObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.RemoveMap);
+                }
+                flag = true;
+            }
+            finally
+            {
+                if (!flag)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+
         public unsafe int Count
         {
             get
@@ -87,7 +121,7 @@ namespace RalteTec.GeoMap
                 m_hDelegateHandleInsertMap = GCHandle.Alloc(insertHandler);
                 callback = Marshal.GetFunctionPointerForDelegate(insertHandler);
                 if (m_listener != null)
-                    Module1.AddListenerCallback(m_listener, callback.ToPointer(), EventType.InsertMap);
+                    Module1.AddListenerCallback(m_listener, callback.ToPointer(), global::EventType.InsertMap);
             }
 
             DocumentItem.EventHandle removeHandler = new DocumentItem.EventHandle(OnRemoveMap);
@@ -98,7 +132,7 @@ namespace RalteTec.GeoMap
                 m_hDelegateHandleRemoveMap = GCHandle.Alloc(removeHandler);
                 callback = Marshal.GetFunctionPointerForDelegate(removeHandler);
                 if (m_listener != null)
-                    Module1.AddListenerCallback(m_listener, callback.ToPointer(), EventType.RemoveMap);
+                    Module1.AddListenerCallback(m_listener, callback.ToPointer(), global::EventType.RemoveMap);
             }
 
             return true;
@@ -117,6 +151,27 @@ namespace RalteTec.GeoMap
         {
             if (lParam != null)
                 raise_RemoveMap(this, new MapsEventArgs(new IntPtr(lParam)));
+        }
+
+        /// <summary>
+        /// Detaches the listener from the collection's events, then frees the handles that keep
+        /// the callback delegates alive. Safe to call twice.
+        /// </summary>
+        private unsafe void UnRegisterMapsCallback()
+        {
+            if (m_native != null && m_listener != null && Module1.IsListenerAlive(m_listener))
+            {
+                Module1.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.InsertMap);
+                Module1.CGEvents_removeObserver((CGEvents*)((byte*)m_native + 12), m_listener, global::EventType.RemoveMap);
+            }
+            if (m_hDelegateHandleInsertMap.IsAllocated)
+            {
+                m_hDelegateHandleInsertMap.Free();
+            }
+            if (m_hDelegateHandleRemoveMap.IsAllocated)
+            {
+                m_hDelegateHandleRemoveMap.Free();
+            }
         }
 
         private void ReleaseMaps()

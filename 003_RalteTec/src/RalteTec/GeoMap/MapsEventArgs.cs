@@ -6,6 +6,16 @@ namespace RalteTec.GeoMap
 	public class MapsEventArgs : IDisposable
 	{
 		private readonly MapsEventArgsHandle m_native;
+		/// <summary>
+		/// Wraps the native event arguments handed to a callback; they belong to the native side,
+		/// so the wrapper does not free them.
+		/// </summary>
+		public unsafe MapsEventArgs(IntPtr handle)
+		{
+			this.m_native = new MapsEventArgsHandle();
+			this.m_native.op_Assign((CGMapsArgs*)handle.ToPointer());
+			this.m_native.SetFreeFlag(false);
+		}
 		/// <summary><para>返回发生事件的Maps。</para></summary>
 		public unsafe Maps Maps
 		{

@@ -18,7 +18,13 @@ namespace RalteTec.GeoMap
          * Constructor
          */
         #region Constructor
-
+        /// <summary>
+        /// 构造函数：新的内存信息对象拥有一块清零的非托管结构
+        /// </summary>
+        public unsafe MemoryInfo()
+        {
+            m_native = (Memory_Info*)Module1.@new((uint)sizeof(Memory_Info));
+        }
         #endregion // Constructor
 
         /*
@@ -68,6 +74,18 @@ namespace RalteTec.GeoMap
         }
 
         #endregion // Properties
+
+        /// <summary>
+        /// Frees the owned native structure; the pointer is cleared, so a second call does nothing.
+        /// </summary>
+        private unsafe void FreeNativePointer()
+        {
+            if (m_native != null)
+            {
+                Module1.delete(m_native);
+                m_native = null;
+            }
+        }
 
         private void ReleaseResources()
         {

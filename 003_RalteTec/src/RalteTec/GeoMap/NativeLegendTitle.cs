@@ -347,6 +347,15 @@ namespace RalteTec.GeoMap
         /// </summary>
         private readonly NativeLegendTitle m_native;
 
+        /// <summary>
+        /// 构造函数：新对象拥有一块新建的、清零的本地记录
+        /// </summary>
+        public unsafe LegendTitleInfo()
+        {
+            m_native = new NativeLegendTitle();
+            m_native.Assign((GLegTitleInfo*)Module1.@new((uint)sizeof(GLegTitleInfo)));
+        }
+
         #endregion
 
         #region IDisposable 成员

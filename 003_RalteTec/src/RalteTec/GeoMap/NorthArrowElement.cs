@@ -15,6 +15,17 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe CGNorthArrowElement* m_ptNative;
 
+        /// <summary>
+        /// 构造函数：包装已有的非托管图元（不拥有该指针）
+        /// </summary>
+        /// <param name="handle">图元句柄</param>
+        /// <param name="parent">父对象</param>
+        public unsafe NorthArrowElement(IntPtr handle, object parent)
+            : base(handle, parent)
+        {
+            m_ptNative = (CGNorthArrowElement*)handle.ToPointer();
+        }
+
         #endregion
 
         #region Properties

@@ -11,6 +11,15 @@ namespace RalteTec.GeoMap
     public unsafe class PatchCommInfo : IDisposable
     {
         private readonly NativeLegendPatchComm m_native;
+
+        /// <summary>
+        /// 构造函数：新对象拥有一块新建的、清零的本地记录
+        /// </summary>
+        public unsafe PatchCommInfo()
+        {
+            m_native = new NativeLegendPatchComm();
+            m_native.Assign((GLegPatchCommInfo*)Module1.@new((uint)sizeof(GLegPatchCommInfo)));
+        }
         public IntPtr Handle
         {
             get

@@ -10,6 +10,15 @@ namespace RalteTec.GeoMap
     {
         readonly PointPlaceHandle m_native;
 
+        /// <summary>
+        /// 构造函数：包装已有的点注记放置信息，不拥有该指针
+        /// </summary>
+        public unsafe PointPlaceInfo(System.IntPtr handle)
+        {
+            m_native = new PointPlaceHandle((CGPointPlaceInfo*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
         public IntPtr Handle
         {
             get { unsafe { return new IntPtr((CGPointPlaceInfo*)m_native); } }

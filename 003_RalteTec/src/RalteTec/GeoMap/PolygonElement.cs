@@ -14,6 +14,17 @@ namespace RalteTec.GeoMap
         private unsafe CGPolygonElement* m_ptNative;
 
         /// <summary>
+        /// 构造函数：包装已有的非托管图元（不拥有该指针）
+        /// </summary>
+        /// <param name="handle">图元句柄</param>
+        /// <param name="parent">父对象</param>
+        public unsafe PolygonElement(IntPtr handle, object parent)
+            : base(handle, parent)
+        {
+            m_ptNative = (CGPolygonElement*)handle.ToPointer();
+        }
+
+        /// <summary>
         /// 获取图元在内存中的指针
         /// </summary>
         /// <returns>图元指针</returns>

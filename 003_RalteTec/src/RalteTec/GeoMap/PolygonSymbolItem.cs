@@ -8,6 +8,25 @@ namespace RalteTec.GeoMap
 		private unsafe CGPolygonSymbolItem* m_extnative;
 
 		/// <summary>
+		/// A new, empty polygon item, owned by this wrapper.
+		/// </summary>
+		public unsafe PolygonSymbolItem()
+		{
+			this.m_extnative = (CGPolygonSymbolItem*)Module1.@new((uint)sizeof(CGPolygonSymbolItem));
+			this.m_native = (GSymbolItem*)this.m_extnative;
+			this.m_bfree = true;
+		}
+
+		/// <summary>
+		/// Wraps a native polygon item that it does not own.
+		/// </summary>
+		public unsafe PolygonSymbolItem(System.IntPtr handle)
+			: base(handle)
+		{
+			this.m_extnative = (CGPolygonSymbolItem*)handle.ToPointer();
+		}
+
+		/// <summary>
 		/// Copies the native item into a freshly constructed wrapper; the copy's success is not
 		/// checked, so the clone is returned even if the native copy failed.
 		/// </summary>
@@ -15,7 +34,7 @@ namespace RalteTec.GeoMap
         {
             PolygonSymbolItem item1 = null;
             item1 = new PolygonSymbolItem();
-            GeoMapWrapper.ecq(item1.m_extnative, this.m_extnative);
+            Module1.ecq(item1.m_extnative, this.m_extnative);
             return item1;
         }
 
@@ -46,7 +65,7 @@ namespace RalteTec.GeoMap
             {
                 num2 = uint.MaxValue;
             }
-            t = (S_DOT*) LibManager.TlsAlloc(num2);
+            t = (S_DOT*) Module1.TlsAlloc(num2);
             if (t == null)
             {
                 return false;
@@ -61,7 +80,7 @@ namespace RalteTec.GeoMap
             {
                 num6 = uint.MaxValue;
             }
-            numPtr = (int*) LibManager.TlsAlloc(num6);
+            numPtr = (int*) Module1.TlsAlloc(num6);
             // If the counts buffer could not be allocated, num3 stays 0 and the method reports
             // false after freeing the dots buffer.
             if (numPtr != null)
@@ -77,18 +96,18 @@ namespace RalteTec.GeoMap
                 }
                 // Only the ring count is passed; the native side takes the number of dots from the
                 // counts in ne.
-                num3 = GeoMapWrapper.dog(this.m_extnative, t, numPtr, length);
+                num3 = Module1.dog(this.m_extnative, t, numPtr, length);
             }
             // Both temporary buffers are freed on every path after allocation, in reverse order of
             // allocation.
             if (numPtr != null)
             {
-                LibManager.TlsFree(numPtr);
+                Module1.TlsFree(numPtr);
 				numPtr = null;
             }
             if (t != null)
             {
-                LibManager.TlsFree(t);
+                Module1.TlsFree(t);
 				t = null;
             }
             if (num3 > 0)
@@ -115,9 +134,9 @@ namespace RalteTec.GeoMap
             {
                 return null;
             }
-            S_DOT* t = GeoMapWrapper.dmy(this.m_extnative);
-            int* numPtr = GeoMapWrapper.dmx(this.m_extnative);
-            int num2 = GeoMapWrapper.dmw(this.m_extnative);
+            S_DOT* t = Module1.dmy(this.m_extnative);
+            int* numPtr = Module1.dmx(this.m_extnative);
+            int num2 = Module1.dmw(this.m_extnative);
             int num5 = 0;
             // A detached item, missing native buffers or zero rings all yield null rather than an
             // empty array.
@@ -161,8 +180,8 @@ namespace RalteTec.GeoMap
             {
                 return null;
             }
-            int* numPtr = GeoMapWrapper.dmx(this.m_extnative);
-            int num2 = GeoMapWrapper.dmw(this.m_extnative);
+            int* numPtr = Module1.dmx(this.m_extnative);
+            int num2 = Module1.dmw(this.m_extnative);
             if ((numPtr == null) || (num2 < 1))
             {
                 ne2 = null;

@@ -10,6 +10,15 @@ namespace RalteTec.GeoMap
 	/// </summary>
 	public class ChartThemeRepresentInfo : IDisposable
 	{
+		/// <summary>
+		/// A new settings block: zeroed native memory that this object owns and frees on dispose.
+		/// </summary>
+		public unsafe ChartThemeRepresentInfo()
+		{
+			m_native = new ChartThemeRepresentInfoHandle();
+			m_native.op_Assign((global::ChartThemeRepresentInfo*)Module1.@new((uint)sizeof(global::ChartThemeRepresentInfo)));
+		}
+
 		public virtual IntPtr Handle
 		{
 			get
@@ -18,7 +27,7 @@ namespace RalteTec.GeoMap
 				{
 					// Exposes the raw native address; it is only valid while m_native is alive,
 					// and it is zero when the handle holds no pointer.
-					IntPtr result = new IntPtr((void*)(CGChartThemeRepresentInfo*)m_native);
+					IntPtr result = new IntPtr((void*)(global::ChartThemeRepresentInfo*)m_native);
 					return result;
 				}
 			}
@@ -32,7 +41,7 @@ namespace RalteTec.GeoMap
 				{
 					// When there is no native block, getters return a default (false, 0, 0.0,
 					// Unknown or null) instead of throwing.
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return false;
 					}
@@ -45,7 +54,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						// Setters silently drop the value when there is no native block, so a
 						// write can be lost without error.
@@ -62,7 +71,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return ChartLabelFormat.Unknown;
 					}
@@ -85,7 +94,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -111,7 +120,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0;
 					}
@@ -122,7 +131,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -137,7 +146,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return null;
 					}
@@ -156,7 +165,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0;
 					}
@@ -167,7 +176,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -182,7 +191,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0.0;
 					}
@@ -193,7 +202,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -208,7 +217,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0.0;
 					}
@@ -219,7 +228,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -234,7 +243,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0.0;
 					}
@@ -245,7 +254,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -260,7 +269,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0.0;
 					}
@@ -271,7 +280,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -286,7 +295,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0.0;
 					}
@@ -297,7 +306,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -312,7 +321,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0.0;
 					}
@@ -323,7 +332,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -338,7 +347,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0;
 					}
@@ -349,7 +358,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -364,7 +373,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return false;
 					}
@@ -375,7 +384,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -390,7 +399,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0;
 					}
@@ -401,7 +410,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -416,7 +425,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0;
 					}
@@ -427,7 +436,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -442,7 +451,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return false;
 					}
@@ -453,7 +462,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -468,7 +477,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0;
 					}
@@ -479,7 +488,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -494,7 +503,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0;
 					}
@@ -505,7 +514,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -520,7 +529,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0.0;
 					}
@@ -531,7 +540,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -546,7 +555,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0.0;
 					}
@@ -557,7 +566,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -572,7 +581,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0.0;
 					}
@@ -583,7 +592,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -598,7 +607,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0.0;
 					}
@@ -609,7 +618,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -624,7 +633,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return 0.0;
 					}
@@ -635,7 +644,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -650,7 +659,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return false;
 					}
@@ -661,7 +670,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}
@@ -676,7 +685,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return false;
 					}
@@ -687,7 +696,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((CGChartThemeRepresentInfo*)m_native == null)
+					if ((global::ChartThemeRepresentInfo*)m_native == null)
 					{
 						return;
 					}

@@ -23,6 +23,14 @@ namespace RalteTec.GeoMap
 		private readonly NativeDistributedClip m_native;
 		
 		#region 构造函数重载（类对象构造函数、析构函数）
+		/// <summary>
+		/// <para>  构造函数：新对象拥有一个新建的本地裁切对象</para>
+		/// </summary>
+		public unsafe GeoDistributedClip()
+		{
+			m_native = new NativeDistributedClip();
+			m_native.Attach((CGDistributedClip*)Module1.@new((uint)sizeof(CGDistributedClip)));
+		}
 		#endregion
 		
 		#region 操作方法（GeoError是UINT）
@@ -353,6 +361,14 @@ namespace RalteTec.GeoMap
 		#endregion
 		
 		#region 构造函数重载（类对象构造函数、析构函数）
+		/// <summary>
+		/// <para>  构造函数：新对象拥有一个新建的本地调入对象</para>
+		/// </summary>
+		public unsafe GeoNewClipStandard()
+		{
+			m_native = new ClipStandardHandle();
+			m_native.Attach((CGNewClipStandard*)Module1.@new((uint)sizeof(CGNewClipStandard)));
+		}
 		#endregion
 		
 		#region 操作方法（GeoError是UINT）

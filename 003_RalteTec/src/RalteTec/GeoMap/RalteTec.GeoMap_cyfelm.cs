@@ -10,6 +10,17 @@ namespace RalteTec.GeoMap
     public unsafe class ChartElement : MapSurroundElement
     {
         private unsafe CGChartElement* m_ptNative;
+
+        /// <summary>
+        /// 构造函数：包装已有的非托管图元（不拥有该指针）
+        /// </summary>
+        /// <param name="handle">图元句柄</param>
+        /// <param name="parent">父对象</param>
+        public unsafe ChartElement(IntPtr handle, object parent)
+            : base(handle, parent)
+        {
+            m_ptNative = (CGChartElement*)handle.ToPointer();
+        }
         public IntPtr Handle
         {
             get

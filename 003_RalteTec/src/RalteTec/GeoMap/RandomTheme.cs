@@ -8,6 +8,42 @@ namespace RalteTec.GeoMap
         private unsafe CGRandomTheme* m_ptNative;
         private Object m_parent;
 
+        /// <summary>
+        /// Wraps a native random theme owned by its theme list or layer; this wrapper does not free
+        /// it.
+        /// </summary>
+        public unsafe RandomTheme(IntPtr handle)
+        {
+            m_ptNative = (CGRandomTheme*)handle.ToPointer();
+            m_native = (GVectorTheme*)m_ptNative;
+            m_isFree = false;
+        }
+
+        /// <summary>
+        /// 获取主题类型
+        /// </summary>
+        public override ThemeType Type
+        {
+            get
+            {
+                return ThemeType.RandomTheme;
+            }
+        }
+
+        /// <summary>
+        /// Frees the native theme only when this wrapper owns it; both pointers are cleared, so a
+        /// second call does nothing.
+        /// </summary>
+        private unsafe void disconnect()
+        {
+            if (m_isFree && m_ptNative != null)
+            {
+                Module1.delete(m_ptNative);
+            }
+            m_ptNative = null;
+            m_native = null;
+        }
+
         #region Common-Part
         /// <summary>
         /// Both paths call disconnect; which path is taken makes no difference here.

@@ -10,6 +10,17 @@ namespace RalteTec.GeoMap
         /// Shadows the m_parent of other layer classes; each subclass keeps its own field.
         /// </summary>
         object m_parent;
+
+        /// <summary>
+        /// 构造函数：包装已有的非托管栅格图层（不拥有该指针）
+        /// </summary>
+        /// <param name="handle">图层指针</param>
+        /// <param name="parent">父对象</param>
+        public RasterLayer(System.IntPtr handle, object parent)
+            : base(handle, parent)
+        {
+            m_parent = parent;
+        }
         
         #region IDispose
         /// <summary>

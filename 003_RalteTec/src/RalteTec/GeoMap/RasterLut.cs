@@ -67,6 +67,36 @@ internal partial class NativeLutHandle : System.IDisposable
 	{
 		_bFree = bfree;
 	}
+
+	/// <summary>
+	/// Deletes the table when the handle owns it; the pointer is cleared, so a second call does
+	/// nothing.
+	/// </summary>
+	private unsafe void FreeNative()
+	{
+		if (_bFree && _ptr != null)
+		{
+			Module1.delete(_ptr);
+		}
+		_ptr = null;
+	}
+
+	/// <summary>
+	/// Attaching null detaches; a different pointer replaces the held one, which is released first
+	/// when owned.
+	/// </summary>
+	public unsafe void Attach(CGRasterLut* t)
+	{
+		if (t == null)
+		{
+			Detach();
+		}
+		else if (_ptr != t)
+		{
+			FreeNative();
+			_ptr = t;
+		}
+	}
 }
 
 namespace RalteTec.GeoMap
@@ -76,6 +106,13 @@ namespace RalteTec.GeoMap
 	public partial class RasterLut : System.IDisposable
 	{
 		private readonly NativeLutHandle m_native;
+
+		/// <summary> 构造函数：新的查找表拥有一个新建的本地对象 </summary>
+		public unsafe RasterLut()
+		{
+			m_native = new NativeLutHandle();
+			m_native.Attach((CGRasterLut*)Module1.@new((uint)sizeof(CGRasterLut)));
+		}
 
 		#region 函数定义
 		/// <summary> 获取本地对象指针 </summary>
@@ -153,7 +190,7 @@ namespace RalteTec.GeoMap
 		/// index为0－255 </summary>
 		/// <param name="index"> 索引</param> 
 		/// <returns>Color[]</returns> 
-		public unsafe Color[] GetLutByIndex(int index)
+		public unsafe System.Drawing.Color[] GetLutByIndex(int index)
 		{
 
 			int number;
@@ -162,7 +199,7 @@ namespace RalteTec.GeoMap
 			byte* data_G = null;
 			byte* data_B = null;
 
-			Color[] colors = null;
+			System.Drawing.Color[] colors = null;
 
 			if ((CGRasterLut*)m_native == null)
 			{
@@ -188,13 +225,13 @@ namespace RalteTec.GeoMap
 				// the buffers are still freed.
 				if (bret > 0)
 				{
-					colors = new Color[number];
+					colors = new System.Drawing.Color[number];
 
 					for (int i = 0; i < number; i++)
 					{
 						// Channels are combined as opaque colours, e.g. R=255, G=128, B=0 gives an
 						// orange with alpha 255.
-						colors[i] = Color.FromArgb((int)data_R[i], (int)data_G[i], (int)data_B[i]);
+						colors[i] = System.Drawing.Color.FromArgb((int)data_R[i], (int)data_G[i], (int)data_B[i]);
 					}
 				}
 

@@ -7,11 +7,21 @@ namespace RalteTec.GeoMap
     {
         private unsafe CGRasterSymbol* m_extnative;
 
+        /// <summary>
+        /// A new, empty raster symbol of the given geometry type, owned by this wrapper.
+        /// </summary>
+        public unsafe RasterSymbol(SymbolGeomType geomType)
+        {
+            this.m_extnative = Module1.CGRasterSymbol_New((global::SymbolGeomType) geomType);
+            this.NativeSymbol = (GSymbol*) this.m_extnative;
+            this.m_bfree = true;
+        }
+
         public unsafe RasterSymbol Clone()
         {
             RasterSymbol symbol1 = null;
             symbol1 = new RasterSymbol(base.GeomType);
-            GeoMapWrapper.eck(symbol1.m_extnative, this.m_extnative);
+            Module1.eck(symbol1.m_extnative, this.m_extnative);
             return symbol1;
         }
 
@@ -29,10 +39,10 @@ namespace RalteTec.GeoMap
                 return false;
             }
             numPtr = Module1.ManagedString2UnmanagedStringA(fileName);
-            num = GeoMapWrapper.irq(this.m_extnative, numPtr);
+            num = Module1.irq(this.m_extnative, numPtr);
             if (numPtr != null)
             {
-                LibManager.TlsFree((void*)numPtr);
+                Module1.TlsFree((void*)numPtr);
                 numPtr = null;
             }
             return (num > 0);
@@ -48,7 +58,7 @@ namespace RalteTec.GeoMap
             {
                 return 0;
             }
-            tagBITMAPINFO* infoPtr = GeoMapWrapper.irp(this.m_extnative);
+            tagBITMAPINFO* infoPtr = Module1.irp(this.m_extnative);
             if (infoPtr == null)
             {
                 return 0;
@@ -66,7 +76,7 @@ namespace RalteTec.GeoMap
             {
                 return 0;
             }
-            tagBITMAPINFO* infoPtr = GeoMapWrapper.irp(this.m_extnative);
+            tagBITMAPINFO* infoPtr = Module1.irp(this.m_extnative);
             if (infoPtr == null)
             {
                 return 0;
@@ -81,7 +91,7 @@ namespace RalteTec.GeoMap
             {
                 return false;
             }
-            return (GeoMapWrapper.iro(this.m_extnative, r, g, b) > 0);
+            return (Module1.iro(this.m_extnative, r, g, b) > 0);
         }
 	}
 }

@@ -423,6 +423,72 @@ namespace RalteTec.GeoMap
 				return (new System.IntPtr((void*)m_native));
 			}
 		}
+
+		/// <summary>
+		/// 序列化(利用XML)。Empty when there is no native theme or the engine gives no text.
+		/// </summary>
+		unsafe public override string ToXML()
+		{
+			if (m_native == null || m_listener == null)
+			{
+				return string.Empty;
+			}
+			sbyte* pXml = Module1.GRasterTheme_ToXML(m_native);
+			if (pXml == null)
+			{
+				return string.Empty;
+			}
+			return Module1.UnManagedString2ManagedStringA(pXml);
+		}
+
+		/// <summary>
+		/// 反序列化(利用XML)。The text crosses as a temporary ANSI copy, freed after the call.
+		/// </summary>
+		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+		unsafe public override bool FromXML(string strXML)
+		{
+			if (m_native == null || m_listener == null || strXML == null)
+			{
+				return false;
+			}
+			sbyte* pXml = Module1.ManagedString2UnmanagedStringA(strXML);
+			if (pXml == null)
+			{
+				return false;
+			}
+			int iRet = Module1.GRasterTheme_FromXML(m_native, pXml);
+			Module1.free(pXml);
+			return iRet > 0;
+		}
+
+		/// <summary>
+		/// Adopts a native raster theme owned by its layer (m_isFree false) and gives the wrapper
+		/// its own listener.
+		/// </summary>
+		unsafe protected void AttachNative(System.IntPtr handle)
+		{
+			m_native = (CGRasterTheme*)handle.ToPointer();
+			m_listener = (CGeoMapListener*)Module1.@new((uint)sizeof(CGeoMapListener));
+			m_isFree = false;
+		}
+
+		/// <summary>
+		/// Deletes the native theme only when this wrapper owns it, then frees the listener. Both
+		/// pointers are cleared, so a second call does nothing.
+		/// </summary>
+		unsafe protected void ReleaseNative()
+		{
+			if (m_isFree && m_native != null)
+			{
+				Module1.delete(m_native);
+			}
+			m_native = null;
+			if (m_listener != null)
+			{
+				Module1.delete(m_listener);
+				m_listener = null;
+			}
+		}
 	}
 	#endregion
 
@@ -432,6 +498,28 @@ namespace RalteTec.GeoMap
 	{
 		unsafe CGRasRangeTheme* m_pRasRangeTheme;
 		private object m_parent;
+
+		/// <summary> 从非托管的专题图指针构造（不拥有该指针） </summary>
+		public unsafe RasRangeTheme(System.IntPtr handle)
+		{
+			AttachNative(handle);
+			m_pRasRangeTheme = (CGRasRangeTheme*)handle.ToPointer();
+		}
+
+		/// <summary> 获取专题图类型 </summary>
+		public override ThemeType Type
+		{
+			get
+			{
+				return ThemeType.RasterRangeTheme;
+			}
+		}
+
+		private unsafe void FreeNative()
+		{
+			ReleaseNative();
+			m_pRasRangeTheme = null;
+		}
 
 		private void Release()
 		{
@@ -705,6 +793,28 @@ namespace RalteTec.GeoMap
 		unsafe CGRasUniqueTheme* m_pRasUniqueTheme;
 		private object m_parent;
 
+		/// <summary> 从非托管的专题图指针构造（不拥有该指针） </summary>
+		public unsafe RasUniqueTheme(System.IntPtr handle)
+		{
+			AttachNative(handle);
+			m_pRasUniqueTheme = (CGRasUniqueTheme*)handle.ToPointer();
+		}
+
+		/// <summary> 获取专题图类型 </summary>
+		public override ThemeType Type
+		{
+			get
+			{
+				return ThemeType.RasterUniqueTheme;
+			}
+		}
+
+		private unsafe void FreeNative()
+		{
+			ReleaseNative();
+			m_pRasUniqueTheme = null;
+		}
+
 		private void Release()
 		{
 			FreeNative();
@@ -906,6 +1016,28 @@ namespace RalteTec.GeoMap
 	{
 		unsafe CGRasRGBTheme* m_pRasRGBTheme;
 		private object m_parent;
+
+		/// <summary> 从非托管的专题图指针构造（不拥有该指针） </summary>
+		public unsafe RasRGBTheme(System.IntPtr handle)
+		{
+			AttachNative(handle);
+			m_pRasRGBTheme = (CGRasRGBTheme*)handle.ToPointer();
+		}
+
+		/// <summary> 获取专题图类型 </summary>
+		public override ThemeType Type
+		{
+			get
+			{
+				return ThemeType.RasterRGBTheme;
+			}
+		}
+
+		private unsafe void FreeNative()
+		{
+			ReleaseNative();
+			m_pRasRGBTheme = null;
+		}
 
 		private void Release()
 		{

@@ -10,6 +10,15 @@ namespace RalteTec.GeoMap
     {
         readonly RegionPlaceHandle m_native;
 
+        /// <summary>
+        /// 构造函数：包装已有的区注记放置信息，不拥有该指针
+        /// </summary>
+        public unsafe RegionPlaceInfo(System.IntPtr handle)
+        {
+            m_native = new RegionPlaceHandle((CGRegionPlaceInfo*)handle.ToPointer());
+            m_native.SetFreeFlag(false);
+        }
+
         public IntPtr Handle
         {
             get { unsafe { return new IntPtr((CGRegionPlaceInfo*)m_native); } }

@@ -23,6 +23,33 @@ namespace RalteTec.GeoMap
 		}
 
 		/// <summary>
+		/// 初始化Resource3D的新实例：拥有一个新建的、待本机填充的对象
+		/// </summary>
+		public unsafe Resource3D()
+		{
+			m_native = (CGResource3D*)Module1.@new((uint)sizeof(CGResource3D));
+			m_isFree = true;
+		}
+
+		/// <summary>
+		/// Whether this wrapper created, and so deletes, the native object.
+		/// </summary>
+		private bool m_isFree;
+
+		/// <summary>
+		/// Deletes the native object only when this wrapper created it; the pointer is cleared, so
+		/// a second call does nothing.
+		/// </summary>
+		private unsafe void DisposeNative()
+		{
+			if (m_isFree && m_native != null)
+			{
+				Module1.delete(m_native);
+			}
+			m_native = null;
+		}
+
+		/// <summary>
 		/// 释放托管资源
 		/// </summary>
 		private void ReleaseManagedResources()

@@ -22,6 +22,14 @@ namespace RalteTec.GeoMap
 		}
 
 		/// <summary>
+		/// The wrapped pointer belongs to the native side, so only the reference is dropped.
+		/// </summary>
+		private unsafe void DisposeNative()
+		{{
+			m_native = null;
+		}}
+
+		/// <summary>
 		/// 释放托管资源
 		/// </summary>
 		private void ReleaseManagedResources()

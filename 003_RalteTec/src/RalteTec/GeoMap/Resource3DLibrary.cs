@@ -31,6 +31,19 @@ namespace RalteTec.GeoMap
 		}
 
 		/// <summary>
+		/// Deletes the native library only when this wrapper owns it (m_bfree); the pointer is
+		/// cleared, so a second call does nothing.
+		/// </summary>
+		private unsafe void DisposeNative()
+		{{
+			if (m_bfree && m_native != null)
+			{{
+				Module1.delete(m_native);
+			}}
+			m_native = null;
+		}}
+
+		/// <summary>
 		/// 释放托管资源
 		/// </summary>
 		private void ReleaseManagedResources()

@@ -12,6 +12,24 @@ namespace RalteTec.GeoMap
     {        
         //真正C++对象的句柄
         private unsafe CGSRSGroup* m_extnative;    
+        /// <summary>
+        /// Wraps an existing native group without owning it; both pointers name the same object.
+        /// </summary>
+        public unsafe SRSGroup(IntPtr handle)
+            : base(handle)
+        {
+            m_extnative = (CGSRSGroup*)handle.ToPointer();
+        }
+        /// <summary>
+        /// A new, empty group: its native object is created here and freed with this object.
+        /// </summary>
+        public unsafe SRSGroup()
+            : base(IntPtr.Zero)
+        {
+            m_extnative = (CGSRSGroup*)Module1.@new((uint)sizeof(CGSRSGroup));
+            m_native = (CGSRSItem*)m_extnative;
+            m_isFree = true;
+        }
         //=====================================================
         /// <summary>
         /// 复制资源组。它复制出一个行为上完全相同的资源组对象。
@@ -25,7 +43,7 @@ namespace RalteTec.GeoMap
             par = new SRSGroup();
 
             // The native clone result is ignored, so a failed copy still returns the new wrapper.
-            CPPGeoMap.CGSRSGroup_Clone(par.m_extnative, m_extnative);        
+            Module1.CGSRSGroup_Clone(par.m_extnative, m_extnative);        
             return par;
         }
         //=====================================================
@@ -39,7 +57,7 @@ namespace RalteTec.GeoMap
             // consistent.
             if (m_extnative == null)
                 return 0;
-            return CPPGeoMap.CGSRSGroup_GetItemCount(m_extnative);
+            return Module1.CGSRSGroup_GetItemCount(m_extnative);
         }
         //=====================================================
         /// <summary>
@@ -54,7 +72,7 @@ namespace RalteTec.GeoMap
 
             // The index is passed to native code unchecked; an out-of-range index is expected to
             // come back as null.
-            CGSRSItem* pItemHandle = CPPGeoMap.CGSRSGroup_GetItem(m_extnative, index);
+            CGSRSItem* pItemHandle = Module1.CGSRSGroup_GetItem(m_extnative, index);
             if (pItemHandle == null)
                 return null;
 
@@ -73,7 +91,7 @@ namespace RalteTec.GeoMap
         {
             if (m_extnative == null)
                 return false;
-            int iRet = CPPGeoMap.CGSRSGroup_RemoveItem(m_extnative, index);
+            int iRet = Module1.CGSRSGroup_RemoveItem(m_extnative, index);
             // On failure the detailed reason comes from GeoGlobal's last-result call, not from
             // this bool.
             return iRet > 0 ? true : false;

@@ -9,7 +9,7 @@ namespace RalteTec.GeoMap
     public partial class SRSItem : IDisposable
     {
         //C++对象的句柄
-        protected unsafe CGSRSItem* m_native;
+        private protected unsafe CGSRSItem* m_native;
         // 是否释放非托管对象
         protected bool m_isFree = false;
         //=====================================================
@@ -31,6 +31,16 @@ namespace RalteTec.GeoMap
             // Explicit disposal takes the same path as the finalizer branch of Dispose(bool), so
             // both end in DoClose.
             DoClose();
+        }
+        /// <summary>
+        /// Frees the native item only when this object created it (m_isFree); the pointer is
+        /// cleared in every case.
+        /// </summary>
+        private unsafe void DoClose()
+        {
+            if (m_isFree && m_native != null)
+                Module1.delete(m_native);
+            m_native = null;
         }
         //=====================================================
         /// <summary>
@@ -61,10 +71,10 @@ namespace RalteTec.GeoMap
             // The managed string is converted to a native ANSI buffer that has to be released with
             // CS_free once the native call returns.
             sbyte* strTmp = Module1.ManagedString2UnmanagedStringA(strName);
-            int iRet = CPPGeoMap.CGSRSItem_SetName(m_native, strTmp);
+            int iRet = Module1.CGSRSItem_SetName(m_native, strTmp);
             // The buffer is freed before iRet is read, so the native side must not keep the
             // pointer after SetName returns.
-            if (strTmp != null) { CPPGeoMap.CS_free(strTmp); strTmp = null; }
+            if (strTmp != null) { Module1.CS_free(strTmp); strTmp = null; }
             // Only a positive native result counts as success; zero and negative values both map
             // to false.
             return iRet > 0 ? true : false;
@@ -78,7 +88,7 @@ namespace RalteTec.GeoMap
         {
             if (m_native == null)
                 return String.Empty;
-            sbyte* pszValue = CPPGeoMap.CGSRSItem_GetName(m_native);
+            sbyte* pszValue = Module1.CGSRSItem_GetName(m_native);
             // A null native string becomes String.Empty, so an empty name and a failed lookup look
             // the same to callers.
             if (pszValue == null)
@@ -98,7 +108,7 @@ namespace RalteTec.GeoMap
             if (m_native == null)
                 return false;
             // Returns the native flag as is; a null handle was already turned into false above.
-            return CPPGeoMap.CGSRSItem_IsGroup(m_native);
+            return Module1.CGSRSItem_IsGroup(m_native);
         }
         //=====================================================
         /// <summary>
@@ -111,7 +121,7 @@ namespace RalteTec.GeoMap
                 return null;
             // The native parent pointer is not checked for null, so a root item still yields a
             // non-null SRSGroup wrapper.
-            CGSRSGroup* pGroupHandle = CPPGeoMap.CGSRSItem_GetGroup(m_native);
+            CGSRSGroup* pGroupHandle = Module1.CGSRSItem_GetGroup(m_native);
             IntPtr ptrGroupItem = new IntPtr(pGroupHandle);
             return new SRSGroup(ptrGroupItem);
         }
@@ -128,9 +138,9 @@ namespace RalteTec.GeoMap
             // The XML text crosses to native code as an ANSI buffer, so characters outside the
             // active code page may not survive the trip.
             sbyte* strTmp = Module1.ManagedString2UnmanagedStringA(strXML);
-            int iRet = CPPGeoMap.CGSRSItem_FromXML(m_native, strTmp);
+            int iRet = Module1.CGSRSItem_FromXML(m_native, strTmp);
             // The buffer is released as soon as parsing returns, whatever the result of the parse.
-            if (strTmp != null) { CPPGeoMap.CS_free(strTmp); strTmp = null; }
+            if (strTmp != null) { Module1.CS_free(strTmp); strTmp = null; }
             return iRet > 0 ? true : false;
         }
         //=====================================================
@@ -142,7 +152,7 @@ namespace RalteTec.GeoMap
         {
             if (m_native == null)
                 return String.Empty;
-            sbyte* pszValue = CPPGeoMap.CGSRSItem_ToXML(m_native);
+            sbyte* pszValue = Module1.CGSRSItem_ToXML(m_native);
             // A null from native code means serialization failed, and callers see an empty string.
             if (pszValue == null)
                 return String.Empty;

@@ -9,7 +9,7 @@ namespace RalteTec.GeoMap
     public partial class SRSManager : IDisposable
     {
         //C++对象的句柄
-        protected unsafe CGSRSManager* m_native;
+        private protected unsafe CGSRSManager* m_native;
         // 是否释放非托管对象
         protected bool m_isFree = false;
         //=====================================================
@@ -28,6 +28,16 @@ namespace RalteTec.GeoMap
         private void DoDispose()
         {
             DoClose();
+        }
+        /// <summary>
+        /// Frees the native manager only when this object owns it; the pointer is cleared in
+        /// every case.
+        /// </summary>
+        private unsafe void DoClose()
+        {
+            if (m_isFree && m_native != null)
+                Module1.delete(m_native);
+            m_native = null;
         }
         //=====================================================
         /// <summary>
@@ -53,8 +63,8 @@ namespace RalteTec.GeoMap
             sbyte* strTmp = Module1.ManagedString2UnmanagedStringA(strPathName);
             // Open returns success only for a positive native code, and the path buffer is freed
             // right after the call.
-            int iRet = CPPGeoMap.CGSRSManager_Open(m_native, strTmp);
-            if (strTmp != null) { CPPGeoMap.CS_free(strTmp); strTmp = null; }
+            int iRet = Module1.CGSRSManager_Open(m_native, strTmp);
+            if (strTmp != null) { Module1.CS_free(strTmp); strTmp = null; }
             return iRet > 0 ? true : false;
         }
         //=====================================================
@@ -68,7 +78,7 @@ namespace RalteTec.GeoMap
                 return false;
             // Close works on the native document and does not dispose this wrapper; Dispose is
             // still required afterwards.
-            int iRet = CPPGeoMap.CGSRSManager_Close(m_native);
+            int iRet = Module1.CGSRSManager_Close(m_native);
             return iRet > 0 ? true : false;
         }
         //=====================================================
@@ -80,7 +90,7 @@ namespace RalteTec.GeoMap
         {
             if (m_native == null)
                 return false;
-            int iRet = CPPGeoMap.CGSRSManager_Save(m_native);
+            int iRet = Module1.CGSRSManager_Save(m_native);
             return iRet > 0 ? true : false;
         }
         //=====================================================
@@ -93,7 +103,7 @@ namespace RalteTec.GeoMap
             if (m_native == null)
                 return 0;
             // The count is of top-level subtrees only; nested groups are reached through SRSGroup.
-            return CPPGeoMap.CGSRSManager_GetItemCount(m_native);
+            return Module1.CGSRSManager_GetItemCount(m_native);
         }
         //=====================================================
         /// <summary>
@@ -107,7 +117,7 @@ namespace RalteTec.GeoMap
                 return null;
             // Valid indexes are 0 through GetItemCount()-1, and anything outside that range should
             // come back as null.
-            CGSRSGroup* pGroupHandle = CPPGeoMap.CGSRSManager_GetItem(m_native, index);
+            CGSRSGroup* pGroupHandle = Module1.CGSRSManager_GetItem(m_native, index);
             if (pGroupHandle == null)
                 return null;
             IntPtr ptItem = new IntPtr(pGroupHandle);
@@ -126,7 +136,7 @@ namespace RalteTec.GeoMap
         {
             if (m_native == null)
                 return false;
-            int iRet = CPPGeoMap.CGSRSManager_RemoveItem(m_native, index);
+            int iRet = Module1.CGSRSManager_RemoveItem(m_native, index);
             return iRet > 0 ? true : false;
         }
         //=====================================================
@@ -146,13 +156,13 @@ namespace RalteTec.GeoMap
             sbyte* strTmp = Module1.ManagedString2UnmanagedStringA(strURL);
             // A URL such as /group0/group00/item is resolved by native code, with each /
             // separating group levels.
-            CGSRSItem* pItemHandle = CPPGeoMap.CGSRSManager_GetItemByURL(m_native, strTmp);
+            CGSRSItem* pItemHandle = Module1.CGSRSManager_GetItemByURL(m_native, strTmp);
             if (pItemHandle != null)//已经检索到
             {
                 SRSItem oItem = null;
 
                 //判断检索到的东西是不是资源组                                                
-                if (CPPGeoMap.CGSRSItem_IsGroup(pItemHandle))//资源组
+                if (Module1.CGSRSItem_IsGroup(pItemHandle))//资源组
                 {
                     IntPtr ptItem = new IntPtr(pItemHandle);
                     oItem = new SRSGroup(ptItem);
@@ -164,11 +174,11 @@ namespace RalteTec.GeoMap
                 }
                 // The URL buffer has to be freed on both the found and not-found paths; each
                 // return frees it first.
-                if (strTmp != null) { CPPGeoMap.CS_free(strTmp); strTmp = null; }
+                if (strTmp != null) { Module1.CS_free(strTmp); strTmp = null; }
                 return oItem;
             }
             // The not-found path frees the same buffer before returning null.
-            if (strTmp != null) { CPPGeoMap.CS_free(strTmp); strTmp = null; }
+            if (strTmp != null) { Module1.CS_free(strTmp); strTmp = null; }
             return null;//没有查到
         }
         //=====================================================

@@ -201,6 +201,15 @@ namespace RalteTec.GeoMap
 
         private unsafe CGScaleBarElement* m_ptNative;
 
+        /// <summary>
+        /// 构造函数. Wraps a native scale bar element owned by its layout.
+        /// </summary>
+        public unsafe ScaleBarElement(IntPtr handle, object parent)
+            : base(handle, parent)
+        {
+            m_ptNative = (CGScaleBarElement*)handle.ToPointer();
+        }
+
         #endregion
 
         #region Properties

@@ -11,6 +11,43 @@ namespace RalteTec.GeoMap
   : Display
   {
     private unsafe CGScreenDisplay* m_ptNative;
+    /// <summary>
+    /// Wraps the screen display of a view; the view keeps it.
+    /// </summary>
+    public unsafe ScreenDisplay(IntPtr handle)
+      : base(handle)
+    {
+      m_ptNative = (CGScreenDisplay*)handle.ToPointer();
+    }
+    /// <summary>
+    /// Binds the display to a window's device context, drawn with the given method; the caller
+    /// keeps the context valid while the display draws.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    public unsafe bool SetWindowDevice(IntPtr hdc, DrawMethod method)
+    {
+      if (m_ptNative == null)
+      {
+        return false;
+      }
+      return Module1.ScreenDisplay_SetWindowDevice(m_ptNative, (HDC__*)hdc.ToPointer(), (global::DrawMethod)method) > 0;
+    }
+    /// <summary>
+    /// The display's transformation, wrapped without being owned; null when there is none.
+    /// </summary>
+    public unsafe Transformation GetTransformation()
+    {
+      if (m_ptNative == null)
+      {
+        return null;
+      }
+      CGTransformation* trans = Module1.ScreenDisplay_GetTransformation(m_ptNative);
+      if (trans == null)
+      {
+        return null;
+      }
+      return new Transformation(new IntPtr(trans));
+    }
     public unsafe IntPtr HWnd
     {
       get

@@ -39,6 +39,17 @@ namespace RalteTec.GeoMap
             }
         }
         /// <summary>
+        /// An event raised by a sketch list itself: a new native event, owned by this object, that
+        /// keeps the node index and the outcome.
+        /// </summary>
+        unsafe public SketchEventArgs(int nodeIndex, [MarshalAs(UnmanagedType.I1)] bool isSuccess)
+            : base()
+        {
+            m_ptNative = (CGSketchEventArgs*)Module1.@new((uint)sizeof(CGSketchEventArgs));
+            m_native = (GEventArgs*)m_ptNative;
+            Module1.SketchEventArgs_Set(m_ptNative, nodeIndex, isSuccess);
+        }
+        /// <summary>
         /// Both paths always end in the base dispose through finally, whatever the local free step
         /// does.
         /// </summary>

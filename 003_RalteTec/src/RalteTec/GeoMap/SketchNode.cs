@@ -19,6 +19,127 @@ namespace RalteTec.GeoMap
         private unsafe CSketchListener* m_listener;
 
         /// <summary>
+        /// Wraps a native node owned by its sketch list, and registers a listener of its own for
+        /// the node's release.
+        /// </summary>
+        public unsafe SketchNode(IntPtr handle)
+        {
+            this.m_native = new SketchNodeHandle();
+            this.m_native.op_Assign((CGSketchNode*) handle.ToPointer());
+            this.m_native.SetFreeFlag(false);
+            this.m_listener = (CSketchListener*) Module1.@new((uint) sizeof(CSketchListener));
+            if (((CGSketchNode*) this.m_native) != null)
+            {
+                CGSketchNode.AddListener((CGEvents*) SketchNodeHandle.op_MemberSelection(this.m_native), (GListener*) this.m_listener, global::EventType.sketchnode_free);
+            }
+        }
+
+        /// <summary>
+        /// Reads a named property of the native node. A sketch node keeps no named properties, so
+        /// it reports none.
+        /// </summary>
+        private bool GetProperty(string name, out object value)
+        {
+            value = null;
+            return false;
+        }
+
+        /// <summary>
+        /// Sets a named drawing property of the node (such as IsFill or IsBezier); false when the
+        /// node is unusable or does not take it.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool SetProperty(string name, object value)
+        {
+            if ((((CGSketchNode*) this.m_native) == null) || (this.m_listener == null) || string.IsNullOrEmpty(name))
+            {
+                return false;
+            }
+            if (!CSketchListener.Internal_IsValid((CSketchListener*) this.m_listener))
+            {
+                return false;
+            }
+            sbyte* pName = Module1.ManagedString2UnmanagedStringA(name);
+            double number = (value is bool) ? ((bool) value ? 1.0 : 0.0) : (value is IConvertible ? Convert.ToDouble(value) : 0.0);
+            int ret = CGSketchNode.SetProperty(SketchNodeHandle.op_MemberSelection(this.m_native), pName, number);
+            Module1.free(pName);
+            return ret > 0;
+        }
+
+        /// <summary>
+        /// Replaces the dot at index with the given one.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool UpdateDot(int index, Dot3D dot)
+        {
+            if ((((CGSketchNode*) this.m_native) == null) || (dot == null) || (this.m_listener == null))
+            {
+                return false;
+            }
+            if (!CSketchListener.Internal_IsValid((CSketchListener*) this.m_listener))
+            {
+                return false;
+            }
+            return CGSketchNode.UpdateDot(SketchNodeHandle.op_MemberSelection(this.m_native), index, dot.X, dot.Y, dot.Z) > 0;
+        }
+
+        /// <summary>
+        /// Gives the node the analytic shape (arc, circle, ellipse, rectangle) it stands for.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public unsafe bool SetAnlyarc(IGeoLine line)
+        {
+            if ((((CGSketchNode*) this.m_native) == null) || (line == null) || (this.m_listener == null))
+            {
+                return false;
+            }
+            if (!CSketchListener.Internal_IsValid((CSketchListener*) this.m_listener))
+            {
+                return false;
+            }
+            return CGSketchNode.SetAnlyarc(SketchNodeHandle.op_MemberSelection(this.m_native), (CAnyLine*) line.Handle.ToPointer()) > 0;
+        }
+
+        /// <summary>
+        /// The node's dots, one Dots per part, and its type as the kernel names it; false, with
+        /// null dots and None, when the node is unusable or holds no dots.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal unsafe bool GetDots(out System.Collections.Generic.List<Dots> dots, out global::NodeType type)
+        {
+            dots = null;
+            type = global::NodeType.None;
+            if ((((CGSketchNode*) this.m_native) == null) || (this.m_listener == null))
+            {
+                return false;
+            }
+            if (!CSketchListener.Internal_IsValid((CSketchListener*) this.m_listener))
+            {
+                return false;
+            }
+            CGSketchNode* node = SketchNodeHandle.op_MemberSelection(this.m_native);
+            type = CGSketchNode.GetType(node);
+            int partCount = CGSketchNode.GetPartNum(node);
+            if (partCount <= 0)
+            {
+                return false;
+            }
+            dots = new System.Collections.Generic.List<Dots>();
+            for (int i = 0; i < partCount; i++)
+            {
+                Dots part = new Dots();
+                int dotCount = CGSketchNode.GetPartDotNum(node, i);
+                for (int j = 0; j < dotCount; j++)
+                {
+                    D_DOT d = CGSketchNode.GetPartDot(node, i, j);
+                    part.Append(new Dot(d.x, d.y));
+                }
+                dots.Add(part);
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Finalizer path: releases only the listener and leaves m_native, a managed object, to its
         /// own finalization.
         /// </summary>

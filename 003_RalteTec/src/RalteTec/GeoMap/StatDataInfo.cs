@@ -16,11 +16,19 @@ namespace RalteTec.GeoMap
 		private readonly NativeStatDataPtr m_native;
 
 		/// <summary>
+		/// A new, empty statistics record owned by this object.
+		/// </summary>
+		public unsafe StatDataInfo()
+		{
+			m_native = new NativeStatDataPtr((CGStatData*)Module1.@new((uint)sizeof(CGStatData)));
+		}
+
+		/// <summary>
 		/// Raw address of the wrapped native structure, or IntPtr.Zero when nothing is attached.
 		/// </summary>
 		public IntPtr Handle
 		{
-			get { unsafe { return new IntPtr(m_native.Pointer); } }
+			get { unsafe { return new IntPtr(NativeStatDataPtr.op_MemberSelection(m_native)); } }
 		}
 
 		/// <summary>
@@ -32,18 +40,18 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return string.Empty;
 					}
-					return Module1.UnManagedString2ManagedStringA((sbyte*)(m_native.Pointer->TitleName));
+					return Module1.UnManagedString2ManagedStringA((sbyte*)(NativeStatDataPtr.op_MemberSelection(m_native)->TitleName));
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					if ((null == m_native.Pointer) || (null == value))
+					if ((null == NativeStatDataPtr.op_MemberSelection(m_native)) || (null == value))
 					{
 						return;
 					}
@@ -52,7 +60,7 @@ namespace RalteTec.GeoMap
 					{
 						// Copies at most 128 bytes including the terminator, so longer titles are
 						// cut to 127 characters rather than overrunning the fixed buffer.
-						Module1.lstrcpynA((sbyte*)(m_native.Pointer->TitleName), pcstrValue, 128);
+						Module1.lstrcpynA((sbyte*)(NativeStatDataPtr.op_MemberSelection(m_native)->TitleName), pcstrValue, 128);
 						// The temporary unmanaged copy is freed straight after copying, because
 						// the native field keeps its own bytes.
 						Module1.dic((void*)pcstrValue);
@@ -72,18 +80,18 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return string.Empty;
 					}
-					return Module1.UnManagedString2ManagedStringA((sbyte*)(m_native.Pointer->YAxisName));
+					return Module1.UnManagedString2ManagedStringA((sbyte*)(NativeStatDataPtr.op_MemberSelection(m_native)->YAxisName));
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					if ((null == m_native.Pointer) || (null == value))
+					if ((null == NativeStatDataPtr.op_MemberSelection(m_native)) || (null == value))
 					{
 						return;
 					}
@@ -92,7 +100,7 @@ namespace RalteTec.GeoMap
 					{
 						// Same 128-byte limit as the title: longer names are truncated, not
 						// rejected.
-						Module1.lstrcpynA((sbyte*)(m_native.Pointer->YAxisName), pcstrValue, 128);
+						Module1.lstrcpynA((sbyte*)(NativeStatDataPtr.op_MemberSelection(m_native)->YAxisName), pcstrValue, 128);
 						Module1.dic((void*)pcstrValue);
 						pcstrValue = null;
 					}
@@ -110,18 +118,18 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return string.Empty;
 					}
-					return Module1.UnManagedString2ManagedStringA((sbyte*)(m_native.Pointer->XAxisName));
+					return Module1.UnManagedString2ManagedStringA((sbyte*)(NativeStatDataPtr.op_MemberSelection(m_native)->XAxisName));
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					if ((null == m_native.Pointer) || (null == value))
+					if ((null == NativeStatDataPtr.op_MemberSelection(m_native)) || (null == value))
 					{
 						return;
 					}
@@ -130,7 +138,7 @@ namespace RalteTec.GeoMap
 					{
 						// Same 128-byte limit as the title: longer names are truncated, not
 						// rejected.
-						Module1.lstrcpynA((sbyte*)(m_native.Pointer->XAxisName), pcstrValue, 128);
+						Module1.lstrcpynA((sbyte*)(NativeStatDataPtr.op_MemberSelection(m_native)->XAxisName), pcstrValue, 128);
 						Module1.dic((void*)pcstrValue);
 						pcstrValue = null;
 					}
@@ -148,18 +156,18 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return string.Empty;
 					}
-					return Module1.UnManagedString2ManagedStringA((sbyte*)(m_native.Pointer->MainClsFldName));
+					return Module1.UnManagedString2ManagedStringA((sbyte*)(NativeStatDataPtr.op_MemberSelection(m_native)->MainClsFldName));
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					if ((null == m_native.Pointer) || (null == value))
+					if ((null == NativeStatDataPtr.op_MemberSelection(m_native)) || (null == value))
 					{
 						return;
 					}
@@ -168,7 +176,7 @@ namespace RalteTec.GeoMap
 					{
 						// Classification field names get only 64 bytes, so names over 63
 						// characters are truncated.
-						Module1.lstrcpynA((sbyte*)(m_native.Pointer->MainClsFldName), pcstrValue, 64);
+						Module1.lstrcpynA((sbyte*)(NativeStatDataPtr.op_MemberSelection(m_native)->MainClsFldName), pcstrValue, 64);
 						Module1.dic((void*)pcstrValue);
 						pcstrValue = null;
 					}
@@ -186,18 +194,18 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return string.Empty;
 					}
-					return Module1.UnManagedString2ManagedStringA((sbyte*)(m_native.Pointer->SubClsFldName));
+					return Module1.UnManagedString2ManagedStringA((sbyte*)(NativeStatDataPtr.op_MemberSelection(m_native)->SubClsFldName));
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					if ((null == m_native.Pointer) || (null == value))
+					if ((null == NativeStatDataPtr.op_MemberSelection(m_native)) || (null == value))
 					{
 						return;
 					}
@@ -205,7 +213,7 @@ namespace RalteTec.GeoMap
 					if (null != pcstrValue)
 					{
 						// Same 64-byte limit as the main classification field name.
-						Module1.lstrcpynA((sbyte*)(m_native.Pointer->SubClsFldName), pcstrValue, 64);
+						Module1.lstrcpynA((sbyte*)(NativeStatDataPtr.op_MemberSelection(m_native)->SubClsFldName), pcstrValue, 64);
 						Module1.dic((void*)pcstrValue);
 						pcstrValue = null;
 					}
@@ -223,24 +231,24 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return 0;
 					}
-					return m_native.Pointer->ClsFldCount;
+					return NativeStatDataPtr.op_MemberSelection(m_native)->ClsFldCount;
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return;
 					}
 					// Narrowed to short, so values outside -32768..32767 wrap, e.g. 40000 is
 					// stored as -25536.
-					m_native.Pointer->ClsFldCount = (short)value;
+					NativeStatDataPtr.op_MemberSelection(m_native)->ClsFldCount = (short)value;
 				}
 			}
 		}
@@ -254,24 +262,24 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return 0;
 					}
 					// Reads the stored count field directly; it can differ from the number of
 					// names that MainClsFlds returns.
-					return m_native.Pointer->MainClsFlds.FldCount;
+					return NativeStatDataPtr.op_MemberSelection(m_native)->MainClsFlds.FldCount;
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return;
 					}
-					m_native.Pointer->MainClsFlds.FldCount = value;
+					NativeStatDataPtr.op_MemberSelection(m_native)->MainClsFlds.FldCount = value;
 				}
 			}
 		}
@@ -285,7 +293,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return null;
 					}
@@ -296,9 +304,9 @@ namespace RalteTec.GeoMap
 					}
 					// Walks the native list item by item; an empty native list gives an empty
 					// list, while a missing native structure gives null.
-					for (int i = 0; i < Module1.emp(&(m_native.Pointer->MainClsFlds)); ++i)
+					for (int i = 0; i < Module1.emp(&(NativeStatDataPtr.op_MemberSelection(m_native)->MainClsFlds)); ++i)
 					{
-						string strMainClsFld = new string(Module1.emo(&(m_native.Pointer->MainClsFlds), i));
+						string strMainClsFld = new string(Module1.emo(&(NativeStatDataPtr.op_MemberSelection(m_native)->MainClsFlds), i));
 						if (null != strMainClsFld)
 						{
 							lstMainClsFlds.Add(strMainClsFld);
@@ -311,13 +319,13 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((null == m_native.Pointer) || (null == value))
+					if ((null == NativeStatDataPtr.op_MemberSelection(m_native)) || (null == value))
 					{
 						return;
 					}
 					// Clears the native list first, so assigning replaces the old names instead of
 					// appending to them.
-					Module1.emq(&(m_native.Pointer->MainClsFlds));
+					Module1.emq(&(NativeStatDataPtr.op_MemberSelection(m_native)->MainClsFlds));
 					for (int i = 0; i < value.Count; ++i)
 					{
 						sbyte* strMainClsFld = Module1.ManagedString2UnmanagedStringA(value[i]);
@@ -325,7 +333,7 @@ namespace RalteTec.GeoMap
 						// up shorter than value.
 						if (null != strMainClsFld)
 						{
-							Module1.elr(&(m_native.Pointer->MainClsFlds), strMainClsFld);
+							Module1.elr(&(NativeStatDataPtr.op_MemberSelection(m_native)->MainClsFlds), strMainClsFld);
 							Module1.dic((void*)strMainClsFld);
 							strMainClsFld = null;
 						}
@@ -343,7 +351,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return null;
 					}
@@ -352,9 +360,9 @@ namespace RalteTec.GeoMap
 					{
 						return null;
 					}
-					for (int i = 0; i < Module1.emp(&(m_native.Pointer->SubClsFlds)); ++i)
+					for (int i = 0; i < Module1.emp(&(NativeStatDataPtr.op_MemberSelection(m_native)->SubClsFlds)); ++i)
 					{
-						string strSubClsFld = new string(Module1.emo(&(m_native.Pointer->SubClsFlds), i));
+						string strSubClsFld = new string(Module1.emo(&(NativeStatDataPtr.op_MemberSelection(m_native)->SubClsFlds), i));
 						if (null != strSubClsFld)
 						{
 							lstSubClsFlds.Add(strSubClsFld);
@@ -367,18 +375,18 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((null == m_native.Pointer) || (null == value))
+					if ((null == NativeStatDataPtr.op_MemberSelection(m_native)) || (null == value))
 					{
 						return;
 					}
 					// Clears before refilling, as for MainClsFlds.
-					Module1.emq(&(m_native.Pointer->SubClsFlds));
+					Module1.emq(&(NativeStatDataPtr.op_MemberSelection(m_native)->SubClsFlds));
 					for (int i = 0; i < value.Count; ++i)
 					{
 						sbyte* strSubClsFld = Module1.ManagedString2UnmanagedStringA(value[i]);
 						if (null != strSubClsFld)
 						{
-							Module1.elr(&(m_native.Pointer->SubClsFlds), strSubClsFld);
+							Module1.elr(&(NativeStatDataPtr.op_MemberSelection(m_native)->SubClsFlds), strSubClsFld);
 							Module1.dic((void*)strSubClsFld);
 							strSubClsFld = null;
 						}
@@ -396,22 +404,22 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return 0;
 					}
-					return m_native.Pointer->VarFlds.FldCount;
+					return NativeStatDataPtr.op_MemberSelection(m_native)->VarFlds.FldCount;
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return;
 					}
-					m_native.Pointer->VarFlds.FldCount = value;
+					NativeStatDataPtr.op_MemberSelection(m_native)->VarFlds.FldCount = value;
 				}
 			}
 		}
@@ -425,7 +433,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return null;
 					}
@@ -434,9 +442,9 @@ namespace RalteTec.GeoMap
 					{
 						return null;
 					}
-					for (int i = 0; i < Module1.emp(&(m_native.Pointer->VarFlds)); ++i)
+					for (int i = 0; i < Module1.emp(&(NativeStatDataPtr.op_MemberSelection(m_native)->VarFlds)); ++i)
 					{
-						string strStatFld = new string(Module1.emo(&(m_native.Pointer->VarFlds), i));
+						string strStatFld = new string(Module1.emo(&(NativeStatDataPtr.op_MemberSelection(m_native)->VarFlds), i));
 						if (null != strStatFld)
 						{
 							lstStatFlds.Add(strStatFld);
@@ -449,19 +457,19 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((null == m_native.Pointer) || (null == value))
+					if ((null == NativeStatDataPtr.op_MemberSelection(m_native)) || (null == value))
 					{
 						return;
 					}
 					// Clears before refilling, so the assigned list replaces the previous value
 					// fields.
-					Module1.emq(&(m_native.Pointer->VarFlds));
+					Module1.emq(&(NativeStatDataPtr.op_MemberSelection(m_native)->VarFlds));
 					for (int i = 0; i < value.Count; ++i)
 					{
 						sbyte* strStatFld = Module1.ManagedString2UnmanagedStringA(value[i]);
 						if (null != strStatFld)
 						{
-							Module1.elr(&(m_native.Pointer->VarFlds), strStatFld);
+							Module1.elr(&(NativeStatDataPtr.op_MemberSelection(m_native)->VarFlds), strStatFld);
 							Module1.dic((void*)strStatFld);
 							strStatFld = null;
 						}
@@ -479,22 +487,22 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return 0;
 					}
-					return m_native.Pointer->VarVals.ValCount;
+					return NativeStatDataPtr.op_MemberSelection(m_native)->VarVals.ValCount;
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return;
 					}
-					m_native.Pointer->VarVals.ValCount = value;
+					NativeStatDataPtr.op_MemberSelection(m_native)->VarVals.ValCount = value;
 				}
 			}
 		}
@@ -508,7 +516,7 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return null;
 					}
@@ -521,7 +529,7 @@ namespace RalteTec.GeoMap
 					}
 					// The 64 blocks sit one after another starting at LinearVal, so block i is
 					// reached by pointer offset i.
-					StatValBlock* pVarVals = &(m_native.Pointer->VarVals.LinearVal);
+					StatValBlock* pVarVals = &(NativeStatDataPtr.op_MemberSelection(m_native)->VarVals.LinearVal);
 					if (null == pVarVals)
 					{
 						return null;
@@ -545,11 +553,11 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if ((null == m_native.Pointer) || (null == value))
+					if ((null == NativeStatDataPtr.op_MemberSelection(m_native)) || (null == value))
 					{
 						return;
 					}
-					StatValBlock* pVarVals = &(m_native.Pointer->VarVals.LinearVal);
+					StatValBlock* pVarVals = &(NativeStatDataPtr.op_MemberSelection(m_native)->VarVals.LinearVal);
 					if (null == pVarVals)
 					{
 						return;
@@ -598,22 +606,22 @@ namespace RalteTec.GeoMap
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return 0;
 					}
-					return m_native.Pointer->StatClrCount;
+					return NativeStatDataPtr.op_MemberSelection(m_native)->StatClrCount;
 				}
 			}
 			set
 			{
 				unsafe
 				{
-					if (null == m_native.Pointer)
+					if (null == NativeStatDataPtr.op_MemberSelection(m_native))
 					{
 						return;
 					}
-					m_native.Pointer->StatClrCount = value;
+					NativeStatDataPtr.op_MemberSelection(m_native)->StatClrCount = value;
 				}
 			}
 		}

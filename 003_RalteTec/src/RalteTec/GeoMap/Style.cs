@@ -41,7 +41,7 @@ namespace RalteTec.GeoMap
             }
         }
 
-        protected unsafe GStyle* m_native;
+        private protected unsafe GStyle* m_native;
         //! 当前对象是否申请了自由对象
         protected bool m_isFree;
        
@@ -63,7 +63,7 @@ namespace RalteTec.GeoMap
         /// Only clears the pointer; nothing native is released here. After this call, every
         /// null-guarded member behaves as if the style were empty.
         /// </summary>
-        private unsafe void free()
+        protected unsafe void free()
         {
             m_native = (GStyle*)0;
         }

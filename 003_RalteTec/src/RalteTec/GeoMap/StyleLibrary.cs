@@ -35,6 +35,17 @@ namespace RalteTec.GeoMap
             m_isFree = true;
         }
 
+        /// <summary>
+        /// Frees the native library only when this wrapper created it; the pointer is cleared in
+        /// every case, so a second call does nothing.
+        /// </summary>
+        private unsafe void free()
+        {
+            if (m_native != null && m_isFree)
+                Module1.delete(m_native);
+            m_native = null;
+        }
+
         private void ReleaseResources()
         {
             free();
@@ -183,7 +194,7 @@ namespace RalteTec.GeoMap
 
         }
 
-        protected unsafe CGStyleLibrary* m_native;
+        private protected unsafe CGStyleLibrary* m_native;
 
         //! 当前对象是否申请了自由对象
         protected bool m_isFree;

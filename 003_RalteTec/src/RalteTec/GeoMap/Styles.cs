@@ -13,7 +13,7 @@ namespace RalteTec.GeoMap
         /// <summary>
         /// The native style collection. When m_isFree is set, this wrapper owns it and destroys it.
         /// </summary>
-        protected unsafe CGStyles* m_native;
+        private protected unsafe CGStyles* m_native;
         //! 当前对象是否申请了自由对象
         protected bool m_isFree;
 

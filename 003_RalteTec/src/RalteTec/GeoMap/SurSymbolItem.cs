@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 		/// <summary>
 		/// 与本机交互的对象指针
 		/// </summary>
-		protected unsafe CGSurSymbolItem* m_native;
+		private protected unsafe CGSurSymbolItem* m_native;
 
 		/// <summary>
 		/// 初始化SurSymbolItem的新实例
@@ -20,6 +20,14 @@ namespace RalteTec.GeoMap
 		{
 			// Wraps the given pointer without taking a copy of it through any call shown here.
 			m_native = (CGSurSymbolItem*)handle.ToPointer();
+		}
+
+		/// <summary>
+		/// The item belongs to its surface symbol, so only the pointer is cleared here.
+		/// </summary>
+		private unsafe void DisposeNative()
+		{
+			m_native = null;
 		}
 
 		/// <summary>

@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 		/// <summary>
 		/// 与本机交互的对象指针
 		/// </summary>
-		protected unsafe CGSurfaceSymbol3D* m_native;
+		private protected unsafe CGSurfaceSymbol3D* m_native;
 
 		/// <summary>
 		/// 初始化SurfaceSymbol3D的新实例

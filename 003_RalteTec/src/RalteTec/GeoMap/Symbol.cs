@@ -1,12 +1,11 @@
 namespace RalteTec.GeoMap
 {
-    using GeoObjects.Symbol;
     using System;
     using System.Runtime.InteropServices;
 
     public partial class Symbol : IDisposable
     {
-        protected unsafe GSymbol* NativeSymbol;
+        private protected unsafe GSymbol* NativeSymbol;
         protected bool m_bfree;
 
         /// <summary>
@@ -31,6 +30,34 @@ namespace RalteTec.GeoMap
         private void DisposeNative()
         {
             this.jfd();
+        }
+
+        /// <summary>
+        /// Frees the native symbol only when this wrapper owns it; the pointer is cleared in every
+        /// case, so a second call does nothing.
+        /// </summary>
+        private unsafe void jfd()
+        {
+            if (this.m_bfree && this.NativeSymbol != null)
+            {
+                Module1.delete(this.NativeSymbol);
+            }
+            this.NativeSymbol = null;
+        }
+
+        /// <summary>
+        /// The geometry type the native symbol was made for; Unknown when there is none.
+        /// </summary>
+        public unsafe SymbolGeomType GeomType
+        {
+            get
+            {
+                if (this.NativeSymbol == null)
+                {
+                    return SymbolGeomType.Unknown;
+                }
+                return (SymbolGeomType) Module1.GSymbol_GetGeomType(this.NativeSymbol);
+            }
         }
 
         public unsafe IntPtr Handle

@@ -10,7 +10,7 @@ namespace RalteTec.GeoMap
 		/// <summary>
 		/// 与本机数据结构交互的对象
 		/// </summary>
-		protected unsafe CGSymbol3D* m_native_inner;
+		private protected unsafe CGSymbol3D* m_native_inner;
 
 		/// <summary>
 		/// 初始化Symbol3D的新实例
@@ -72,7 +72,7 @@ namespace RalteTec.GeoMap
 		/// <summary>
 		/// 释放本机资源
 		/// </summary>
-		private void DisposeNative()
+		protected void DisposeNative()
 		{
 		}
 

@@ -1,5 +1,4 @@
 using System;
-using RalteTec.GeoObjects.Symbol;
 using RalteTec.GeoObjects.Geometry;
 using System.Runtime.InteropServices;
 namespace RalteTec.GeoMap
@@ -30,6 +29,19 @@ namespace RalteTec.GeoMap
         #endregion
 
         #region IDispose的实现
+        /// <summary>
+        /// Frees the native library only when this wrapper owns it; the pointer is cleared in every
+        /// case, so the second call from the finalizer does nothing.
+        /// </summary>
+        private unsafe void DeleteHandle()
+        {
+            if (m_bfree && m_native != null)
+            {
+                Module1.delete(m_native);
+            }
+            m_native = null;
+        }
+
         // 释放对象
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -394,7 +406,7 @@ namespace RalteTec.GeoMap
             return Module1.G3DSMP_GetSymbolBaseNum( m_native, value13 );
         }
 
-        protected unsafe CGSymbol3DLibrary* m_native;		// 原生的符号库
+        private protected unsafe CGSymbol3DLibrary* m_native;		// 原生的符号库
         /// <summary>
         /// False for every instance built from a handle, so DeleteHandle is expected to leave the
         /// native library alone.

@@ -92,7 +92,7 @@ namespace RalteTec.GeoMap
             num = Module1.iqy(this.m_native, index, numPtr);
             if (numPtr != null)
             {
-                LibManager.TlsFree((void*)numPtr);
+                Module1.TlsFree((void*)numPtr);
 				numPtr = null;
             }
             return (num > 0);
@@ -126,7 +126,7 @@ namespace RalteTec.GeoMap
             num = Module1.iqw(this.m_native, numPtr);
             if (numPtr != null)
             {
-                LibManager.TlsFree((void*)numPtr);
+                Module1.TlsFree((void*)numPtr);
 				numPtr = null;
             }
             return num;
@@ -148,7 +148,7 @@ namespace RalteTec.GeoMap
             num = Module1.iqv(this.m_native, numPtr);
             if (numPtr != null)
             {
-                LibManager.TlsFree((void*)numPtr);
+                Module1.TlsFree((void*)numPtr);
                 numPtr = null;
             }
             return num;

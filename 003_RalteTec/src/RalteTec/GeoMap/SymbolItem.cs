@@ -43,6 +43,19 @@ namespace RalteTec.GeoMap
             UpDate();
         }
 
+        /// <summary>
+        /// Frees the native item only when this wrapper owns it; the pointer is cleared in every
+        /// case, so a second call does nothing.
+        /// </summary>
+        unsafe void UpDate ()
+        {
+            if(m_bfree && m_native != null)
+            {
+                Module1.delete(m_native);
+            }
+            m_native = null;
+        }
+
         protected virtual void Dispose ( bool bfree )
         {
             if(bfree)
@@ -58,7 +71,7 @@ namespace RalteTec.GeoMap
         /// <summary>
         /// Protected so the typed symbol items and their Clone methods can reach the native data.
         /// </summary>
-        protected unsafe GSymbolItem* m_native;
+        private protected unsafe GSymbolItem* m_native;
         protected bool m_bfree;
         #region 属性
 
@@ -299,6 +312,15 @@ namespace RalteTec.GeoMap
         }
         // 内部变量
         private unsafe CGPolyLinSymbolItem* m_extnative;
+
+        /// <summary>
+        /// A new, empty item owned by this wrapper.
+        /// </summary>
+        public unsafe PolyLinSymbolItem()
+        {
+            m_extnative = (CGPolyLinSymbolItem*) Module1.@new((uint) sizeof(CGPolyLinSymbolItem));
+            m_native = (GSymbolItem*) m_extnative;
+        }
     }
 
     public class CircleSymbolItem : SymbolItem
@@ -365,5 +387,14 @@ namespace RalteTec.GeoMap
         }
         // 内部变量
         private unsafe CGCircleSymbolItem* m_extnative;
+
+        /// <summary>
+        /// A new, empty item owned by this wrapper.
+        /// </summary>
+        public unsafe CircleSymbolItem()
+        {
+            m_extnative = (CGCircleSymbolItem*) Module1.@new((uint) sizeof(CGCircleSymbolItem));
+            m_native = (GSymbolItem*) m_extnative;
+        }
     }
 }

@@ -1,7 +1,6 @@
 namespace RalteTec.GeoMap
 {
     using GeoObjects.Geometry;
-    using GeoObjects.Symbol;
     using System;
     using System.Runtime.InteropServices;
 

@@ -7,34 +7,43 @@ namespace RalteTec.GeoMap
         private unsafe CGTTFSymbolItem* m_extnative;
 
         /// <summary>
+        /// A new, empty item owned by this wrapper.
+        /// </summary>
+        public unsafe TTFSymbolItem()
+        {
+            m_extnative = (CGTTFSymbolItem*) Module1.@new((uint) sizeof(CGTTFSymbolItem));
+            m_native = (GSymbolItem*) m_extnative;
+        }
+
+        /// <summary>
         /// Copies the native glyph item into a new wrapper; the copy result is unchecked.
         /// </summary>
         public unsafe TTFSymbolItem Clone()
         {
             TTFSymbolItem item1 = null;
             item1 = new TTFSymbolItem();
-            GeoMapWrapper.ecn(item1.m_extnative, this.m_extnative);
+            Module1.ecn(item1.m_extnative, this.m_extnative);
             return item1;
         }
 
 		/// <summary>
 		/// Returns a new dot copy of the anchor, or null when it is unavailable.
 		/// </summary>
-		public unsafe RalteTec.GeoObjects.Geometry.SDot AnchorPoint
+		public unsafe SDot AnchorPoint
         {
             get
             {
-                RalteTec.GeoObjects.Geometry.SDot dot1 = null;
+                SDot dot1 = null;
                 if (this.m_extnative == null)
                 {
                     return null;
                 }
-                S_DOT* t = GeoMapWrapper.dmp(this.m_extnative);
+                S_DOT* t = Module1.dmp(this.m_extnative);
                 if (t == null)
                 {
                     return null;
                 }
-                dot1 = new RalteTec.GeoObjects.Geometry.SDot();
+                dot1 = new SDot();
                 dot1.X = t->X;
                 dot1.Y = t->Y;
                 return dot1;
@@ -52,7 +61,7 @@ namespace RalteTec.GeoMap
                 {
                     return string.Empty;
                 }
-                sbyte* numPtr = GeoMapWrapper.djw(this.m_extnative);
+                sbyte* numPtr = Module1.djw(this.m_extnative);
                 return Module1.UnManagedString2ManagedStringA(numPtr);
             }
         }
@@ -68,7 +77,7 @@ namespace RalteTec.GeoMap
                 {
                     return 0;
                 }
-                return GeoMapWrapper.djv(this.m_extnative);
+                return Module1.djv(this.m_extnative);
             }
         }
 
@@ -80,7 +89,7 @@ namespace RalteTec.GeoMap
                 {
                     return 0;
                 }
-                return GeoMapWrapper.dka(this.m_extnative);
+                return Module1.dka(this.m_extnative);
             }
         }
 
@@ -92,7 +101,7 @@ namespace RalteTec.GeoMap
                 {
                     return 0;
                 }
-                return GeoMapWrapper.dkb(this.m_extnative);
+                return Module1.dkb(this.m_extnative);
             }
         }
     }

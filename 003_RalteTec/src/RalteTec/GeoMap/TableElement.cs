@@ -20,6 +20,15 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe CGTableElement* m_ptNative;
 
+        /// <summary>
+        /// 构造函数. Wraps a native table element owned by its layout.
+        /// </summary>
+        public unsafe TableElement(IntPtr handle, object parent)
+            : base(handle, parent)
+        {
+            m_ptNative = (CGTableElement*)handle.ToPointer();
+        }
+
         #endregion
 
         #region Properties

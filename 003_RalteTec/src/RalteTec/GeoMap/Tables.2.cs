@@ -187,6 +187,29 @@ namespace RalteTec.GeoMap
 public partial class PropertySet : IDisposable
 {
         private readonly NativePropertySetPtr m_native;
+        /// <summary>
+        /// Wraps a native property set owned by its object; disposing this wrapper leaves it.
+        /// </summary>
+        public unsafe PropertySet(IntPtr handle)
+        {
+            this.m_native = new NativePropertySetPtr((global::CGPropertySet*)handle.ToPointer());
+            this.m_native.SetFreeFlag(false);
+        }
+        /// <summary>
+        /// Looks a value up by name in the native set; false, with a null value, when the set has
+        /// none of that name.
+        /// </summary>
+        private unsafe Boolean GetProperty(String name, out Object value)
+        {
+            value = null;
+            global::CGVariant variant = default(global::CGVariant);
+            global::CGPropertySet* set = (global::CGPropertySet*)this.m_native;
+            sbyte* pName = global::Module1.ManagedString2UnmanagedStringA(name);
+            Int32 found = global::Module1.CGPropertySet_GetProperty(set, pName, &variant);
+            global::Module1.free(pName);
+            global::Module1.ClearVariant(&variant);
+            return found > 0;
+        }
         public unsafe IntPtr Handle
         {
             get
@@ -562,11 +585,53 @@ public partial class SelectSet : IDisposable
         }
         private unsafe delegate void EventHandler(void* lParam);
         public delegate void SelectSetChangedHandler(SelectSet e);
+        /// <summary>
+        /// Creates the native listener and sets the change callback on it; the GC handle keeps the
+        /// delegate alive while native code holds its function pointer, until
+        /// UnRegisterSelectSetCallback frees it.
+        /// </summary>
+        private unsafe Boolean RegisterSelectSetCallback()
+        {
+            this.m_listener = global::Module1.CreateSelectSetListener();
+            if (this.m_listener == null)
+            {
+                return false;
+            }
+            EventHandler handler = new EventHandler(this.OnSelectSetChanged);
+            this.m_hDelegateHandleSelectSetChanged = GCHandle.Alloc(handler);
+            IntPtr ip = Marshal.GetFunctionPointerForDelegate(handler);
+            this.m_listener->SetCallback(ip.ToPointer(), global::EventType.SelectSetChanged);
+            return true;
+        }
+        /// <summary>
+        /// Unhooks and deletes the listener, then frees the native set only when this wrapper owns
+        /// it.
+        /// </summary>
+        private unsafe void jfy()
+        {
+            this.UnRegisterSelectSetCallback();
+            if (this.m_isFree && this.m_native != null)
+            {
+                global::Module1.delete(this.m_native);
+            }
+            this.m_native = null;
+        }
 }
 
 public partial class LayerEnum : IDisposable
 {
         private readonly NativeLayerEnumPtr m_native;
+        /// <summary>
+        /// A new enumerator owning zeroed native memory, which the map initialises in place.
+        /// </summary>
+        public unsafe LayerEnum()
+        {
+            this.m_native = new NativeLayerEnumPtr((global::CGLayerEnum*)global::Module1.@new((uint)sizeof(global::CGLayerEnum)));
+        }
+        private MapLayer GetLayerInstance(IntPtr handle)
+        {
+            return MapLayer.GetLayerInstance(handle);
+        }
         public unsafe IntPtr Handle
         {
             get

@@ -15,6 +15,15 @@ namespace RalteTec.GeoMap
         private unsafe CGTextElement* m_ptNative;
 
         /// <summary>
+        /// 构造函数. Wraps a native text element owned by its layout.
+        /// </summary>
+        public TextElement(IntPtr handle, object parent)
+            : base(handle, parent)
+        {
+            m_ptNative = (CGTextElement*)handle.ToPointer();
+        }
+
+        /// <summary>
         /// 获取图元在内存中的指针
         /// </summary>
         /// <returns>图元指针</returns>

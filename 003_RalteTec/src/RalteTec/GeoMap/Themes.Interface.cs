@@ -4,7 +4,7 @@ using RalteTec.GeoObjects.Info;
 
 namespace RalteTec.GeoMap
 {
-	using static GeoMapModule;
+	using static Module1;
 
 	/// <summary>主题集类
 	///</summary>
@@ -252,6 +252,54 @@ namespace RalteTec.GeoMap
 		}
 
 		#endregion
+
+		/// <summary>
+		/// Wraps the native theme list of a map or layer; the list belongs to its owner, so this
+		/// wrapper does not free it.
+		/// </summary>
+		public unsafe Themes(IntPtr handle)
+		{
+			m_native = new ThemesHandle((CGThemes*)handle.ToPointer());
+			m_native.SetFreeFlag(false);
+		}
+
+		/// <summary>
+		/// Wraps a native theme in the managed class of its kind; a kind without a wrapper here
+		/// gives null.
+		/// </summary>
+		unsafe private static Theme CreateThemeByHandle(GTheme* pTheme)
+		{
+			if (pTheme == null)
+			{
+				return null;
+			}
+			IntPtr handle = new IntPtr(pTheme);
+			switch ((ThemeType)GTheme_GetType(pTheme))
+			{
+				case ThemeType.SimpleTheme:
+					return new SimpleTheme(handle);
+				case ThemeType.UniqueTheme:
+					return new UniqueTheme(handle);
+				case ThemeType.RangeTheme:
+					return new RangeTheme(handle);
+				case ThemeType.MultiExpClassTheme:
+					return new MultiClassTheme(handle);
+				case ThemeType.DotDensityTheme:
+					return new DotDensityTheme(handle);
+				case ThemeType.FourColorTheme:
+					return new FourColorTheme(handle);
+				case ThemeType.RandomTheme:
+					return new RandomTheme(handle);
+				case ThemeType.RasterRangeTheme:
+					return new RasRangeTheme(handle);
+				case ThemeType.RasterUniqueTheme:
+					return new RasUniqueTheme(handle);
+				case ThemeType.RasterRGBTheme:
+					return new RasRGBTheme(handle);
+				default:
+					return null;
+			}
+		}
 	}/* public class Themes*/
 
 	///<summary>
@@ -353,12 +401,12 @@ namespace RalteTec.GeoMap
         /// <summary>
         /// The common handle used by Handle; it may be null, and then Handle returns IntPtr.Zero.
         /// </summary>
-        protected unsafe GVectorTheme* m_native = null;
+        private protected unsafe GVectorTheme* m_native = null;
 		/// <summary>
 		/// Every derived member checks this listener with IsHandleValid before calling into the
 		/// native side.
 		/// </summary>
-		protected unsafe CGeoMapListener* m_listener = null;
+		private protected unsafe CGeoMapListener* m_listener = null;
         
 		/// <summary>
 		/// 获得主题的句柄
@@ -372,6 +420,42 @@ namespace RalteTec.GeoMap
 				hRet=mp;
 				return hRet;;
 			}
+		}
+
+		/// <summary>
+		/// 序列化(利用XML)。An empty string when there is no native theme or nothing comes back.
+		///</summary>
+		unsafe public override string ToXML()
+		{
+			if (m_native == null)
+			{
+				return string.Empty;
+			}
+			sbyte* pXml = GVectorTheme_ToXML(m_native);
+			if (pXml == null)
+			{
+				return string.Empty;
+			}
+			return UnManagedString2ManagedStringA(pXml);
+		}
+
+		/// <summary>
+		/// 反序列化(利用XML)。The text crosses as a temporary ANSI copy, freed after the call.
+		///</summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		unsafe public override bool FromXML(string strXML)
+		{
+			if (m_native == null || strXML == null)
+			{
+				return false;
+			}
+			sbyte* pXml = ManagedString2UnmanagedStringA(strXML);
+			int iRet = GVectorTheme_FromXML(m_native, pXml);
+			if (pXml != null)
+			{
+				GlobalFree((void*)pXml);
+			}
+			return iRet > 0;
 		}
 	} /*public abstract class VectorTheme*/
 
@@ -393,6 +477,38 @@ namespace RalteTec.GeoMap
         /// 简单显示主题可能是地图对象的属性，也可能是图层对象的属性
         /// </summary>
         private object m_parent = null;
+        /// <summary>
+        /// Wraps a native theme owned by its theme list or layer; this wrapper does not free it.
+        /// </summary>
+        public unsafe SimpleTheme(IntPtr handle)
+        {
+            m_ptNative = (CGSimpleTheme*)handle.ToPointer();
+            m_native = (GVectorTheme*)m_ptNative;
+            m_isFree = false;
+        }
+        /// <summary>
+        /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
+        /// case, so a second call does nothing.
+        /// </summary>
+        private unsafe void DestroyMap()
+        {
+            if (m_isFree && m_ptNative != null)
+            {
+                Module1.delete(m_ptNative);
+            }
+            m_ptNative = null;
+            m_native = null;
+        }
+        /// <summary>
+        /// 获取主题类型
+        /// </summary>
+        public override ThemeType Type
+        {
+            get
+            {
+                return ThemeType.SimpleTheme;
+            }
+        }
         #endregion
 
         #region IDisposable 成员
@@ -448,6 +564,38 @@ namespace RalteTec.GeoMap
         /// 四色图主题可能是地图对象的属性，也可能是图层对象的属性
         /// </summary>
         private object m_parent = null;
+        /// <summary>
+        /// Wraps a native theme owned by its theme list or layer; this wrapper does not free it.
+        /// </summary>
+        public unsafe FourColorTheme(IntPtr handle)
+        {
+            m_ptNative = (CGFourColorTheme*)handle.ToPointer();
+            m_native = (GVectorTheme*)m_ptNative;
+            m_isFree = false;
+        }
+        /// <summary>
+        /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
+        /// case, so a second call does nothing.
+        /// </summary>
+        private unsafe void DestroyMap()
+        {
+            if (m_isFree && m_ptNative != null)
+            {
+                Module1.delete(m_ptNative);
+            }
+            m_ptNative = null;
+            m_native = null;
+        }
+        /// <summary>
+        /// 获取主题类型
+        /// </summary>
+        public override ThemeType Type
+        {
+            get
+            {
+                return ThemeType.FourColorTheme;
+            }
+        }
         #endregion
 
         #region 公共方法
@@ -470,7 +618,7 @@ namespace RalteTec.GeoMap
                 return iRets;
             }
             // 检查句柄是否可用
-            if (!GeoMapModule.IsHandleValid(m_listener))
+            if (!Module1.IsHandleValid(m_listener))
             {
                 return iRets;
             }
@@ -518,7 +666,7 @@ namespace RalteTec.GeoMap
                 return ret;
             }
             // 检查句柄是否可用
-            if (!GeoMapModule.IsHandleValid(m_listener))
+            if (!Module1.IsHandleValid(m_listener))
             {
                 return ret;
             }
@@ -583,6 +731,38 @@ namespace RalteTec.GeoMap
         ///要素属性唯一值专题可能是地图对象的属性，也可能是图层对象的属性
         /// </summary>
         private object m_parent = null;
+        /// <summary>
+        /// Wraps a native theme owned by its theme list or layer; this wrapper does not free it.
+        /// </summary>
+        public unsafe UniqueTheme(IntPtr handle)
+        {
+            m_ptNative = (CGUniqueTheme*)handle.ToPointer();
+            m_native = (GVectorTheme*)m_ptNative;
+            m_isFree = false;
+        }
+        /// <summary>
+        /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
+        /// case, so a second call does nothing.
+        /// </summary>
+        private unsafe void DestroyMap()
+        {
+            if (m_isFree && m_ptNative != null)
+            {
+                Module1.delete(m_ptNative);
+            }
+            m_ptNative = null;
+            m_native = null;
+        }
+        /// <summary>
+        /// 获取主题类型
+        /// </summary>
+        public override ThemeType Type
+        {
+            get
+            {
+                return ThemeType.UniqueTheme;
+            }
+        }
         #endregion
         #region IDisposable 成员
         /// <summary>
@@ -629,7 +809,7 @@ namespace RalteTec.GeoMap
                     return;
                 }
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return;
                 }
@@ -658,7 +838,7 @@ namespace RalteTec.GeoMap
                     return string.Empty;
                 }
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return string.Empty;
                 }
@@ -695,7 +875,7 @@ namespace RalteTec.GeoMap
 					return -1;
 				}
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					return -1;
 				}
@@ -720,7 +900,7 @@ namespace RalteTec.GeoMap
                     return;
                 }
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return;
                 }
@@ -743,7 +923,7 @@ namespace RalteTec.GeoMap
                     return AllOtherDataItemInfoSource.DefaultThemeInfo;
                 }
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return AllOtherDataItemInfoSource.DefaultThemeInfo;
                 }
@@ -779,7 +959,7 @@ namespace RalteTec.GeoMap
 				return false ;
 			}
 			// 检查句柄是否可用
-			if (!GeoMapModule.IsHandleValid(m_listener))
+			if (!Module1.IsHandleValid(m_listener))
 			{
 				return false ;
 			}
@@ -819,7 +999,7 @@ namespace RalteTec.GeoMap
 			else
 			{
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					bRet=false; 
 				}
@@ -854,7 +1034,7 @@ namespace RalteTec.GeoMap
                 return -1;
             }
             // 检查句柄是否可用
-            if (!GeoMapModule.IsHandleValid(m_listener))
+            if (!Module1.IsHandleValid(m_listener))
             {
                 return -1;
             }
@@ -896,6 +1076,38 @@ namespace RalteTec.GeoMap
         ///范围专题可能是地图对象的属性，也可能是图层对象的属性
         /// </summary>
         private object m_parent = null;
+        /// <summary>
+        /// Wraps a native theme owned by its theme list or layer; this wrapper does not free it.
+        /// </summary>
+        public unsafe RangeTheme(IntPtr handle)
+        {
+            m_ptNative = (CGRangeTheme*)handle.ToPointer();
+            m_native = (GVectorTheme*)m_ptNative;
+            m_isFree = false;
+        }
+        /// <summary>
+        /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
+        /// case, so a second call does nothing.
+        /// </summary>
+        private unsafe void DestroyMap()
+        {
+            if (m_isFree && m_ptNative != null)
+            {
+                Module1.delete(m_ptNative);
+            }
+            m_ptNative = null;
+            m_native = null;
+        }
+        /// <summary>
+        /// 获取主题类型
+        /// </summary>
+        public override ThemeType Type
+        {
+            get
+            {
+                return ThemeType.RangeTheme;
+            }
+        }
         #endregion
         #region IDisposable 成员
         /// <summary>
@@ -940,7 +1152,7 @@ namespace RalteTec.GeoMap
                     return;
                 }
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return;
                 }
@@ -966,7 +1178,7 @@ namespace RalteTec.GeoMap
                     return string.Empty;
                 }
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return string.Empty;
                 }
@@ -1003,7 +1215,7 @@ namespace RalteTec.GeoMap
 				else
 				{
 					// 检查句柄是否可用
-					if (!GeoMapModule.IsHandleValid(m_listener))
+					if (!Module1.IsHandleValid(m_listener))
 					{
 						iRet=-1; 
 					}
@@ -1029,7 +1241,7 @@ namespace RalteTec.GeoMap
                     return;
                 }
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return;
                 }
@@ -1050,7 +1262,7 @@ namespace RalteTec.GeoMap
                     return AllOtherDataItemInfoSource.DataItemIntrinsicInfo;
                 }
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return AllOtherDataItemInfoSource.DataItemIntrinsicInfo;
                 }
@@ -1083,7 +1295,7 @@ namespace RalteTec.GeoMap
 			else
 			{
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					bRet=false;    
 				}
@@ -1116,7 +1328,7 @@ namespace RalteTec.GeoMap
 			else
 			{
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					return (iRet);
 				}
@@ -1157,6 +1369,38 @@ namespace RalteTec.GeoMap
         ///复合专题可能是地图对象的属性，也可能是图层对象的属性
         /// </summary>
         private object m_parent = null;
+        /// <summary>
+        /// Wraps a native theme owned by its theme list or layer; this wrapper does not free it.
+        /// </summary>
+        public unsafe MultiClassTheme(IntPtr handle)
+        {
+            m_ptNative = (CGMultiClassTheme*)handle.ToPointer();
+            m_native = (GVectorTheme*)m_ptNative;
+            m_isFree = false;
+        }
+        /// <summary>
+        /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
+        /// case, so a second call does nothing.
+        /// </summary>
+        private unsafe void DestroyMap()
+        {
+            if (m_isFree && m_ptNative != null)
+            {
+                Module1.delete(m_ptNative);
+            }
+            m_ptNative = null;
+            m_native = null;
+        }
+        /// <summary>
+        /// 获取主题类型
+        /// </summary>
+        public override ThemeType Type
+        {
+            get
+            {
+                return ThemeType.MultiExpClassTheme;
+            }
+        }
         #endregion
         #region IDisposable 成员
         /// <summary>
@@ -1202,7 +1446,7 @@ namespace RalteTec.GeoMap
                     return -1;
                 }
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return -1;
                 }
@@ -1227,7 +1471,7 @@ namespace RalteTec.GeoMap
                 }
 
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return -1;
                 }
@@ -1251,7 +1495,7 @@ namespace RalteTec.GeoMap
                 }
 
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return;
                 }
@@ -1272,7 +1516,7 @@ namespace RalteTec.GeoMap
                 }
 
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return AllOtherDataItemInfoSource.DataItemIntrinsicInfo; ;
                 }
@@ -1306,7 +1550,7 @@ namespace RalteTec.GeoMap
 			}
 
 			// 检查句柄是否可用
-			if (!GeoMapModule.IsHandleValid(m_listener))
+			if (!Module1.IsHandleValid(m_listener))
 			{
 				return -1;
 			}
@@ -1344,7 +1588,7 @@ namespace RalteTec.GeoMap
 			else
 			{
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					bRet=false; 
 				}
@@ -1385,7 +1629,7 @@ namespace RalteTec.GeoMap
 			}
 
 			// 检查句柄是否可用
-			if (!GeoMapModule.IsHandleValid(m_listener))
+			if (!Module1.IsHandleValid(m_listener))
 			{
 				return iRet;
 			}
@@ -1420,7 +1664,7 @@ namespace RalteTec.GeoMap
 			}
 
 			// 检查句柄是否可用
-			if (!GeoMapModule.IsHandleValid(m_listener))
+			if (!Module1.IsHandleValid(m_listener))
 			{
 				return string.Empty;
 			}
@@ -1460,7 +1704,7 @@ namespace RalteTec.GeoMap
             }
 
             // 检查句柄是否可用
-            if (!GeoMapModule.IsHandleValid(m_listener))
+            if (!Module1.IsHandleValid(m_listener))
             {
                 return false;
             }
@@ -1507,7 +1751,7 @@ namespace RalteTec.GeoMap
             }
 
             // 检查句柄是否可用
-            if (!GeoMapModule.IsHandleValid(m_listener))
+            if (!Module1.IsHandleValid(m_listener))
             {
                 return ClassItemType.Unknown;
             }
@@ -1554,7 +1798,7 @@ namespace RalteTec.GeoMap
 			else
 			{
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					bRet=false;  
 				}
@@ -1609,7 +1853,7 @@ namespace RalteTec.GeoMap
 			else
 			{
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					bRet=false; ;
 				}
@@ -1664,7 +1908,7 @@ namespace RalteTec.GeoMap
 			else
 			{
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					bRet=false; 
 				}
@@ -1720,7 +1964,7 @@ namespace RalteTec.GeoMap
 			else
 			{
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					return (iRet); 
 				}
@@ -1770,7 +2014,7 @@ namespace RalteTec.GeoMap
 			else
 			{
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					bRet=false; 
 				}
@@ -1814,7 +2058,7 @@ namespace RalteTec.GeoMap
 			else
 			{
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					return (iRet);
 				}
@@ -1869,7 +2113,7 @@ namespace RalteTec.GeoMap
 			}
 
 			// 检查句柄是否可用
-			if (!GeoMapModule.IsHandleValid(m_listener))
+			if (!Module1.IsHandleValid(m_listener))
 			{
 				return rclass; 
 			}
@@ -1973,7 +2217,7 @@ namespace RalteTec.GeoMap
 			else
 			{
 				// 检查句柄是否可用
-				if (!GeoMapModule.IsHandleValid(m_listener))
+				if (!Module1.IsHandleValid(m_listener))
 				{
 					bRet=false; 
 				}
@@ -2014,6 +2258,38 @@ namespace RalteTec.GeoMap
         ///点密度图专题可能是地图对象的属性，也可能是图层对象的属性
         /// </summary>
         private object m_parent = null;
+        /// <summary>
+        /// Wraps a native theme owned by its theme list or layer; this wrapper does not free it.
+        /// </summary>
+        public unsafe DotDensityTheme(IntPtr handle)
+        {
+            m_ptNative = (CGDotDensityTheme*)handle.ToPointer();
+            m_native = (GVectorTheme*)m_ptNative;
+            m_isFree = false;
+        }
+        /// <summary>
+        /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
+        /// case, so a second call does nothing.
+        /// </summary>
+        private unsafe void DestroyMap()
+        {
+            if (m_isFree && m_ptNative != null)
+            {
+                Module1.delete(m_ptNative);
+            }
+            m_ptNative = null;
+            m_native = null;
+        }
+        /// <summary>
+        /// 获取主题类型
+        /// </summary>
+        public override ThemeType Type
+        {
+            get
+            {
+                return ThemeType.DotDensityTheme;
+            }
+        }
         #endregion
         #region IDisposable 成员
         /// <summary>
@@ -2061,7 +2337,7 @@ namespace RalteTec.GeoMap
                 }
 
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return;
                 }
@@ -2088,7 +2364,7 @@ namespace RalteTec.GeoMap
                 }
 
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return string.Empty;
                 }
@@ -2121,7 +2397,7 @@ namespace RalteTec.GeoMap
                 }
 
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return;
                 }
@@ -2141,7 +2417,7 @@ namespace RalteTec.GeoMap
                 }
 
                 // 检查句柄是否可用
-                if (!GeoMapModule.IsHandleValid(m_listener))
+                if (!Module1.IsHandleValid(m_listener))
                 {
                     return 0;
                 }
@@ -2172,7 +2448,7 @@ namespace RalteTec.GeoMap
                 return null;
             }
             // 检查句柄是否可用
-            if (!GeoMapModule.IsHandleValid(m_listener))
+            if (!Module1.IsHandleValid(m_listener))
             {
                 return null;
             }
@@ -2203,7 +2479,7 @@ namespace RalteTec.GeoMap
                 return;
             }
             // 检查句柄是否可用
-            if (!GeoMapModule.IsHandleValid(m_listener))
+            if (!Module1.IsHandleValid(m_listener))
             {
                 return;
             }

@@ -46,6 +46,18 @@ namespace RalteTec.GeoMap
             }
         }
         /// <summary>
+        /// An event raised by a tool itself: a new native event, owned by this object, that keeps
+        /// the sub type; the geometry is the one given.
+        /// </summary>
+        unsafe public ToolEventArgs(int subType, RalteTec.GeoObjects.Geometry.IGeometry geom)
+            : base()
+        {
+            m_ptNative = (CGToolEventArgs*)Module1.@new((uint)sizeof(CGToolEventArgs));
+            m_native = (GEventArgs*)m_ptNative;
+            Module1.ToolEventArgs_SetSubType(m_ptNative, subType);
+            m_Geometry = geom;
+        }
+        /// <summary>
         /// The base dispose runs in finally so it happens even if the local free step throws.
         /// </summary>
         override protected void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)

@@ -15,6 +15,88 @@ namespace RalteTec.GeoMap
   : IDisposable
   {
     private readonly TransformationPtr m_native;
+    /// <summary>
+    /// Wraps a native transformation owned by its view; disposing this wrapper leaves it.
+    /// </summary>
+    public unsafe Transformation(IntPtr handle)
+    {
+      m_native = new TransformationPtr((CGTransformation*)handle.ToPointer());
+      m_native.SetFreeFlag(false);
+    }
+    /// <summary>
+    /// Window (device pixel) position to logical coordinates; the outputs are left as they are
+    /// when there is no native transformation.
+    /// </summary>
+    public unsafe void WpToLp(double wx, double wy, ref double lx, ref double ly)
+    {
+      if ((CGTransformation*)m_native == null)
+      {
+        return;
+      }
+      double x = lx, y = ly;
+      Module1.Transformation_WpToLp(TransformationPtr.op_MemberSelection(m_native), wx, wy, &x, &y);
+      lx = x;
+      ly = y;
+    }
+    /// <summary>
+    /// Logical coordinates to a window (device pixel) position.
+    /// </summary>
+    public unsafe void LpToWp(double lx, double ly, ref int wx, ref int wy)
+    {
+      if ((CGTransformation*)m_native == null)
+      {
+        return;
+      }
+      int x = wx, y = wy;
+      Module1.Transformation_LpToWp(TransformationPtr.op_MemberSelection(m_native), lx, ly, &x, &y);
+      wx = x;
+      wy = y;
+    }
+    /// <summary>
+    /// Map coordinates to logical coordinates.
+    /// </summary>
+    public unsafe void MpToLp(double mx, double my, ref double lx, ref double ly)
+    {
+      if ((CGTransformation*)m_native == null)
+      {
+        return;
+      }
+      double x = lx, y = ly;
+      Module1.Transformation_MpToLp(TransformationPtr.op_MemberSelection(m_native), mx, my, &x, &y);
+      lx = x;
+      ly = y;
+    }
+    /// <summary>
+    /// Logical coordinates to map coordinates.
+    /// </summary>
+    public unsafe void LpToMp(double lx, double ly, ref double mx, ref double my)
+    {
+      if ((CGTransformation*)m_native == null)
+      {
+        return;
+      }
+      double x = mx, y = my;
+      Module1.Transformation_LpToMp(TransformationPtr.op_MemberSelection(m_native), lx, ly, &x, &y);
+      mx = x;
+      my = y;
+    }
+    /// <summary>
+    /// The display origin and scales as last set; null when there is no native transformation.
+    /// </summary>
+    public unsafe DispParam GetDispParam()
+    {
+      if ((CGTransformation*)m_native == null)
+      {
+        return null;
+      }
+      double x = 0, y = 0, xScale = 0, yScale = 0;
+      Module1.Transformation_GetDispParam(TransformationPtr.op_MemberSelection(m_native), &x, &y, &xScale, &yScale);
+      DispParam param = new DispParam();
+      param.OriPos = new GeoObjects.Geometry.Dot(x, y);
+      param.XScale = xScale;
+      param.YScale = yScale;
+      return param;
+    }
     public unsafe IntPtr Handle
     {
       get
@@ -59,7 +141,9 @@ namespace RalteTec.GeoMap
       }
       // Wrapping the native pointer alone would share it; cloning detaches the returned object
       // from it.
-      return new GeoObjects.SpatialRef.SRefData(new IntPtr(sref)).Clone();
+      GeoObjects.SpatialRef.SRefData copy = new GeoObjects.SpatialRef.SRefData();
+      Module1.memcpy(copy.Handle.ToPointer(), sref, (uint)sizeof(MAP_SRSstruct));
+      return copy;
     }
     public unsafe void SetSourceSRef(GeoObjects.SpatialRef.SRefData newVal)
     {
@@ -82,7 +166,9 @@ namespace RalteTec.GeoMap
       {
         return null;
       }
-      return new GeoObjects.SpatialRef.SRefData(new IntPtr(sref)).Clone();
+      GeoObjects.SpatialRef.SRefData copy = new GeoObjects.SpatialRef.SRefData();
+      Module1.memcpy(copy.Handle.ToPointer(), sref, (uint)sizeof(MAP_SRSstruct));
+      return copy;
     }
     public unsafe void SetTargetSRef(GeoObjects.SpatialRef.SRefData newVal)
     {

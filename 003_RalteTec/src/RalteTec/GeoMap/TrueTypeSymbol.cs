@@ -6,11 +6,21 @@ namespace RalteTec.GeoMap
     {
         private unsafe CGTrueTypeSymbol* m_extnative;
 
+        /// <summary>
+        /// A new TrueType symbol of the given geometry type, owned by this wrapper.
+        /// </summary>
+        public unsafe TrueTypeSymbol(SymbolGeomType geomType)
+        {
+            this.m_extnative = Module1.CGTrueTypeSymbol_New((global::SymbolGeomType) geomType);
+            this.NativeSymbol = (GSymbol*) this.m_extnative;
+            this.m_bfree = true;
+        }
+
         public unsafe TrueTypeSymbol Clone()
         {
             TrueTypeSymbol symbol1 = null;
             symbol1 = new TrueTypeSymbol(base.GeomType);
-            GeoMapWrapper.ech(symbol1.m_extnative, this.m_extnative);
+            Module1.ech(symbol1.m_extnative, this.m_extnative);
             return symbol1;
         }
 
@@ -26,13 +36,13 @@ namespace RalteTec.GeoMap
                 {
                     return 0;
                 }
-                return GeoMapWrapper.irm(this.m_extnative);
+                return Module1.irm(this.m_extnative);
             }
             set
             {
                 if (this.m_extnative != null)
                 {
-                    GeoMapWrapper.irl(this.m_extnative, (ushort) value);
+                    Module1.irl(this.m_extnative, (ushort) value);
                 }
             }
         }

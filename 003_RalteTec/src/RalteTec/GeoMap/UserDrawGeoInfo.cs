@@ -80,7 +80,7 @@ namespace RalteTec.GeoMap
             PNTSYMBOL_INFOstruct* pInfo;
             if((object)newVal == null) pInfo = null;
             else
-                pInfo = (PNTSYMBOL_INFOstruct*)newVal.Handle.ToPointer();
+                pInfo = (PNTSYMBOL_INFOstruct*)newVal.Handle;
             Module1.SetUserDrawPntInfo(UserDrawGeoInfoHandle.op_MemberSelection(m_native), pInfo);
         }
 

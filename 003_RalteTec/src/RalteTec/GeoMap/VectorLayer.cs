@@ -10,6 +10,17 @@ namespace RalteTec.GeoMap
         /// Separate field per class; it is not shared with MapLayer or sibling layers.
         /// </summary>
         object m_parent;
+
+        /// <summary>
+        /// Wraps an existing native vector layer, which its map or select set owns.
+        /// </summary>
+        /// <param name="handle">GLayer 指针</param>
+        /// <param name="parent">父对象</param>
+        public VectorLayer(System.IntPtr handle, object parent)
+            : base(handle, parent)
+        {
+            this.m_parent = parent;
+        }
         
         #region IDispose
         /// <summary>
@@ -68,7 +79,7 @@ namespace RalteTec.GeoMap
                      {
                          return false;
                      }
-                     if (!RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                     if (!Module1.GListener_isProValid(this.m_listener))
                      {
                          return false;
                      }
@@ -90,7 +101,7 @@ namespace RalteTec.GeoMap
                      {
                          return;
                      }
-                     if (!RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                     if (!Module1.GListener_isProValid(this.m_listener))
                      {
                          return;
                      }
@@ -99,7 +110,7 @@ namespace RalteTec.GeoMap
                      {
                          return;
                      }
-                     RalteTec.GeoMap.NativeMethods.GVectorLayer_setSymbolShown(pLayer, value);
+                     Module1.GVectorLayer_setSymbolShown(pLayer, value);
                  }
              }
          }
@@ -119,7 +130,7 @@ namespace RalteTec.GeoMap
                      {
                          return false;
                      }
-                     if (!RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                     if (!Module1.GListener_isProValid(this.m_listener))
                      {
                          return false;
                      }
@@ -140,7 +151,7 @@ namespace RalteTec.GeoMap
                      {
                          return;
                      }
-                     if (!RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                     if (!Module1.GListener_isProValid(this.m_listener))
                      {
                          return;
                      }
@@ -149,7 +160,7 @@ namespace RalteTec.GeoMap
                      {
                          return;
                      }
-                     RalteTec.GeoMap.NativeMethods.GVectorLayer_setFollowZoom(pLayer, value);
+                     Module1.GVectorLayer_setFollowZoom(pLayer, value);
                  }
              }
          }
@@ -168,7 +179,7 @@ namespace RalteTec.GeoMap
                      {
                          return 0;
                      }
-                     if (!RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                     if (!Module1.GListener_isProValid(this.m_listener))
                      {
                          return 0;
                      }
@@ -190,7 +201,7 @@ namespace RalteTec.GeoMap
                      {
                          return;
                      }
-                     if (!RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                     if (!Module1.GListener_isProValid(this.m_listener))
                      {
                          return;
                      }
@@ -199,7 +210,7 @@ namespace RalteTec.GeoMap
                      {
                          return;
                      }
-                     RalteTec.GeoMap.NativeMethods.GVectorLayer_setMinVisibleGeomSize(pLayer, value);
+                     Module1.GVectorLayer_setMinVisibleGeomSize(pLayer, value);
                  }
              }
          }
@@ -219,7 +230,7 @@ namespace RalteTec.GeoMap
                      {
                          return 0;
                      }
-                     if (!RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                     if (!Module1.GListener_isProValid(this.m_listener))
                      {
                          return 0;
                      }
@@ -241,7 +252,7 @@ namespace RalteTec.GeoMap
                      {
                          return;
                      }
-                     if (!RalteTec.GeoMap.NativeMethods.GListener_isProValid(this.m_listener))
+                     if (!Module1.GListener_isProValid(this.m_listener))
                      {
                          return;
                      }
@@ -250,7 +261,7 @@ namespace RalteTec.GeoMap
                      {
                          return;
                      }
-                     RalteTec.GeoMap.NativeMethods.GVectorLayer_setTransparency(pLayer, value);
+                     Module1.GVectorLayer_setTransparency(pLayer, value);
                  }
              }
          }

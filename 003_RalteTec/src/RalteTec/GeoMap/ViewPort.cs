@@ -14,11 +14,20 @@ namespace RalteTec.GeoMap
         /// Shared base pointer; subclasses set it to their typed native pointer so Handle works for
         /// all view ports.
         /// </summary>
-        protected unsafe CGViewPort* m_native_bas;
+        private protected unsafe CGViewPort* m_native_bas;
         protected bool m_bfree;
         public unsafe ViewPort(IntPtr handle)
         {
             m_native_bas = (CGViewPort*)handle.ToPointer();
+            m_bfree = false;
+        }
+
+        /// <summary>
+        /// For the derived view ports, which set m_native_bas to their own typed pointer.
+        /// </summary>
+        protected unsafe ViewPort()
+        {
+            m_native_bas = null;
             m_bfree = false;
         }
 
@@ -27,6 +36,19 @@ namespace RalteTec.GeoMap
         private void Dispose_ViewPort()
         {
             Dispose_ViewPort_UnManaged();
+        }
+
+        /// <summary>
+        /// Frees the native view port only when this wrapper owns it; the pointer is cleared in
+        /// every case.
+        /// </summary>
+        private unsafe void Dispose_ViewPort_UnManaged()
+        {
+            if (m_bfree && m_native_bas != null)
+            {
+                Module1.delete(m_native_bas);
+            }
+            m_native_bas = null;
         }
 
         /// <summary>

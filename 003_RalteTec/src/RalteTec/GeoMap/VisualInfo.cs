@@ -15,6 +15,14 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe tag_VISUALINFO * m_native;
 
+        /// <summary>
+        /// New, zeroed display parameters owned by this object.
+        /// </summary>
+        public unsafe VisualInfo()
+        {
+            m_native = (tag_VISUALINFO*)Module1.@new((uint)sizeof(tag_VISUALINFO));
+        }
+
         ~VisualInfo()
         {
             Dispose(false);

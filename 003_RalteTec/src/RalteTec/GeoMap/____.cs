@@ -7,7 +7,7 @@ namespace RalteTec.GeoMap
     /// <summary>
     /// 矢量标注类
     /// </summary>
-    public abstract class VectorLabel : ILabel, IDisposable
+    public abstract partial class VectorLabel : ILabel, IDisposable
     {
         /// <summary>
         /// Owns the native label pointer; every member below checks it for null before calling into

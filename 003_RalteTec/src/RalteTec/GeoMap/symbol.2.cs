@@ -293,22 +293,22 @@ namespace RalteTec.GeoMap
 			// would write into the wrong object layout.
 			switch ((SymbolType)stype)
 			{ 
-			case SymbolType.Vector:
-			case SymbolType.Link:
-			case SymbolType.Parse:
+			case SymbolType.VectorPnt:
+			case SymbolType.VectorLin:
+			case SymbolType.VectorReg:
 				// Here the caller's geometry type is passed on; the index overload instead derives
 				// it from the symbol type.
 				psymbol = new VectorSymbol(geomType);
 				break;
-			case SymbolType.Raster:
-			case SymbolType.RasterParse:
+			case SymbolType.RasterPnt:
+			case SymbolType.RasterReg:
 				psymbol = new RasterSymbol(geomType);
 				break;
-			case  SymbolType.TT:
-			case  SymbolType.TTParse:
+			case  SymbolType.TrueTypePnt:
+			case  SymbolType.TrueTypeReg:
 				psymbol = new TrueTypeSymbol(geomType);
 				break;
-			case  SymbolType.Gif:
+			case  SymbolType.GIFPnt:
 				psymbol = new GIFSymbol(geomType);
 				break;
 			default:
@@ -355,28 +355,28 @@ namespace RalteTec.GeoMap
 			// Link means line, and Parse, RasterParse and TTParse mean region.
 			switch ((SymbolType)stype)
 			{ 
-			case SymbolType.Vector:
+			case SymbolType.VectorPnt:
 				psymbol = new VectorSymbol( SymbolGeomType.GeomPnt );
 				break;
-			case SymbolType.Link:
+			case SymbolType.VectorLin:
 				psymbol = new VectorSymbol(  SymbolGeomType.GeomLin);
 				break;
-			case SymbolType.Parse:
+			case SymbolType.VectorReg:
 				psymbol = new VectorSymbol(  SymbolGeomType.GeomReg );
 				break;
-			case SymbolType.Raster:
+			case SymbolType.RasterPnt:
 				psymbol = new RasterSymbol( SymbolGeomType.GeomPnt );
 				break;
-			case SymbolType.RasterParse:
+			case SymbolType.RasterReg:
 				psymbol = new RasterSymbol( SymbolGeomType.GeomReg );
 				break;
-			case SymbolType.TT:
+			case SymbolType.TrueTypePnt:
 				psymbol = new TrueTypeSymbol( SymbolGeomType.GeomPnt );
 				break;
-			case SymbolType.TTParse:
+			case SymbolType.TrueTypeReg:
 				psymbol = new TrueTypeSymbol( SymbolGeomType.GeomReg );
 				break;
-			case SymbolType.Gif:
+			case SymbolType.GIFPnt:
 				psymbol = new GIFSymbol( SymbolGeomType.GeomPnt );
 				break;
 			default:
@@ -1345,7 +1345,7 @@ namespace RalteTec.GeoMap
     /// <summary>
     /// 取地图日志类
     /// </summary>
-    public class MapSetLog  :IDisposable
+    public partial class MapSetLog  :IDisposable
     {
 
   /// <summary>

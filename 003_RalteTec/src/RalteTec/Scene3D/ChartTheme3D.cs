@@ -6,29 +6,6 @@ using RalteTec.GeoMap;
 
 namespace RalteTec.Scene3D
 {
-    #region Chart3DType 图表专题图类型
-    /// <summary>
-    /// <para>Chart3DType 图表专题图类型</para>
-    /// <para>用于指定图表专题图的类型</para>
-    /// </summary> 
-    public enum Chart3DType
-    {
-        /// <summary>
-        /// 未定义
-        /// </summary>
-        Type_Unknown = 0,
-
-        /// <summary>
-        /// 柱状图
-        /// </summary>
-        Type_3DBarChart = 1,
-
-        /// <summary>
-        /// 饼图
-        /// </summary>
-        Type_3DPieChart = 2
-    };
-    #endregion
 
     /// <summary>
     ///此类专门用于封装无数据库情况下的三维专题图，用于显示空间分析结果等与地图要素无OBJECTID关联的情况。 
@@ -89,7 +66,7 @@ namespace RalteTec.Scene3D
             try
             {
                 m_native_inner = (CG3DChartTheme*)(handle.ToPointer());
-                m_native = (CTypeDef.G3DTheme*)m_native_inner;
+                m_native = (G3DTheme*)m_native_inner;
             }
             catch
             {
@@ -110,13 +87,26 @@ namespace RalteTec.Scene3D
             {
                 // Creates and owns a new native chart theme. A failed creation disposes the base
                 // before rethrowing.
-                m_native_inner = MapSDK.CreateChartTheme3D();
-                m_native = (CTypeDef.G3DTheme*)m_native_inner;
+                m_native_inner = Module1.CreateChartTheme3D();
+                m_native = (G3DTheme*)m_native_inner;
             }
             catch
             {
                 base.Dispose(true);
                 throw;
+            }
+        }
+        /// <summary>
+        /// Frees the native theme only while this wrapper owns it; a wrapped or appended theme is
+        /// left to its owner.
+        /// </summary>
+        unsafe private void ReleaseNativeResources()
+        {
+            if (m_isFree && m_native_inner != null)
+            {
+                Module1.delete(m_native_inner);
+                m_native_inner = null;
+                m_native = null;
             }
         }
         unsafe private void InnerDispose()
@@ -153,7 +143,7 @@ namespace RalteTec.Scene3D
                     return Chart3DType.Type_Unknown;
                 // The native chart type is cast to Chart3DType, so the numeric values 0, 1 and 2
                 // must match the native enum.
-                CChart3DType type = MapSDK.get_chartType_G3DChartTheme(m_native_inner);
+                CChart3DType type = Module1.get_chartType_G3DChartTheme(m_native_inner);
                 return (Chart3DType)type;
             }
             set
@@ -163,7 +153,7 @@ namespace RalteTec.Scene3D
                 {
                     return;
                 }
-                MapSDK.set_chartType_G3DChartTheme(m_native_inner, (CChart3DType)value);
+                Module1.set_chartType_G3DChartTheme(m_native_inner, (CChart3DType)value);
             }
         }
         /// <summary>
@@ -177,7 +167,7 @@ namespace RalteTec.Scene3D
                 // theme.
                 if (m_native_inner == null)
                     return -1;
-                return MapSDK.get_chartCount_G3DChartTheme(m_native_inner);
+                return Module1.get_chartCount_G3DChartTheme(m_native_inner);
             }
         }
 	    /// <summary>
@@ -193,12 +183,12 @@ namespace RalteTec.Scene3D
                 {
                     return;
                 }
-                CGeoMap.ChartThemeRepresentInfo* pRepresentInfo = (RalteTec.GeoMap.CGeoMap.ChartThemeRepresentInfo*)(value.Handle);
+                CGeoMap.ChartThemeRepresentInfo* pRepresentInfo = (CGeoMap.ChartThemeRepresentInfo*)(value.Handle);
                 if (pRepresentInfo == null)
                 {
                     return;
                 }
-                MapSDK.set_themeRepresentInfo_G3DChartTheme(m_native_inner, pRepresentInfo);
+                Module1.set_themeRepresentInfo_G3DChartTheme(m_native_inner, pRepresentInfo);
             }
         }
         #endregion
@@ -224,7 +214,7 @@ namespace RalteTec.Scene3D
             }
             // A native result greater than 0 counts as success. A result of 0 or less maps to
             // false.
-            return MapSDK.AppendChartItem_G3DChartTheme(m_native_inner, pThemeInfo) > 0;
+            return Module1.AppendChartItem_G3DChartTheme(m_native_inner, pThemeInfo) > 0;
         }
         /// <summary>
         ///<para>插入结果图专题图的具体专题元素，以达到添加专题元素的效果</para>
@@ -244,7 +234,7 @@ namespace RalteTec.Scene3D
                 return false;
             }
             // index is passed unchecked. Success is a native result greater than 0.
-            return MapSDK.InsertChartItem_G3DChartTheme(m_native_inner, index, pThemeInfo) > 0;
+            return Module1.InsertChartItem_G3DChartTheme(m_native_inner, index, pThemeInfo) > 0;
         }
         /// <summary>
         ///<para>
@@ -259,7 +249,7 @@ namespace RalteTec.Scene3D
             {
                 return false;
             }
-            return MapSDK.Remove_G3DChartTheme(m_native_inner, index) > 0;
+            return Module1.Remove_G3DChartTheme(m_native_inner, index) > 0;
         }
 
         /// <summary>
@@ -273,12 +263,12 @@ namespace RalteTec.Scene3D
         {
             if (this.m_native_inner == null || strItemExpression == null) return -1;
             int retCode = -1;
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strItemExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strItemExpression);
             if (pStrExpression == null) return -1;
 
             // The expression buffer is freed after the lookup. -1 means not found or an error.
-            retCode = MapSDK.IndexOf_G3DChartTheme(m_native_inner, pStrExpression);
-            MapSDK.Free(pStrExpression);
+            retCode = Module1.IndexOf_G3DChartTheme(m_native_inner, pStrExpression);
+            Module1.Free(pStrExpression);
             return retCode;
         }
         /// <summary>
@@ -289,7 +279,7 @@ namespace RalteTec.Scene3D
         {
             if (m_native_inner == null)
                 return false;
-            return MapSDK.Clear_G3DChartTheme(m_native_inner) > 0;
+            return Module1.Clear_G3DChartTheme(m_native_inner) > 0;
         }
 
         /// <summary>
@@ -304,7 +294,7 @@ namespace RalteTec.Scene3D
         {
             if (m_native_inner == null)
                 return false;
-            return MapSDK.ExchangeItem_G3DChartTheme(m_native_inner, index1, index2) > 0;
+            return Module1.ExchangeItem_G3DChartTheme(m_native_inner, index1, index2) > 0;
         }
         #endregion
 

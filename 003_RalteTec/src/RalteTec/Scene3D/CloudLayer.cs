@@ -3,18 +3,22 @@ namespace RalteTec.Scene3D
 	using System.Runtime.InteropServices;
 	
 	using RalteTec.GeoObjects.Geometry;
-	using RalteTec.GeoObjects.Carto3D;
 	using RalteTec.GeoMap;
 	using RalteTec.GeoDataBase;
 	using RalteTec.GeoObjects;
-	using RalteTec.Common;
-	using RalteTec.Scene3D.Common;
 	
 	public partial class CloudLayer : G3DLayer
 	{
+		/// <summary>
+		/// The layer keeps no native pointer of its own; the base layer releases its listener.
+		/// </summary>
+		private void ReleaseNative()
+		{
+		}
+		
 		private void _Destroy()
 		{
-			jeb();
+			ReleaseNative();
 		}
 		
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -52,7 +56,7 @@ namespace RalteTec.Scene3D
 				try
 				{
 					// The finalizer releases the same native part as dispose.
-					jeb();
+					ReleaseNative();
 				}
 				finally
 				{

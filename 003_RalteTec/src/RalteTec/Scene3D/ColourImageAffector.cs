@@ -9,6 +9,11 @@ namespace RalteTec.Scene3D
 	{
 		private CG3DColourImageAffector* m_native_inner;
 
+		public override AffectorType GetAffectorType()
+		{
+			return AffectorType.ColourImage_Type;
+		}
+
 		public ColourImageAffector(IntPtr handle)
 		{
 			bool bb = false;
@@ -65,11 +70,11 @@ namespace RalteTec.Scene3D
 			if (m_native_inner == null) return;
 			// The native copy of the string is freed right after the call, so the native side must
 			// not keep the pointer.
-			sbyte* cImgName = NativeUtil.ManagedString2UnmanagedStringA(imgName);
+			sbyte* cImgName = Module1.ManagedString2UnmanagedStringA(imgName);
 			m_native_inner->SetImgPath(cImgName);
 			if (cImgName != null)
 			{
-				NativeUtil.Delete((void*)cImgName);
+				Module1.Delete((void*)cImgName);
 				cImgName = null;
 			}
 		}
@@ -82,7 +87,7 @@ namespace RalteTec.Scene3D
 			else
 			{
 				sbyte* cName = m_native_inner->GetImgName();
-				strName = NativeUtil.UnManagedString2ManagedStringA(cName);
+				strName = Module1.UnManagedString2ManagedStringA(cName);
 			}
 			return strName;
 		}

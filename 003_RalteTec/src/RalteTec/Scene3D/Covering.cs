@@ -31,6 +31,18 @@ namespace RalteTec.Scene3D
         }
 
         /// <summary>
+        /// Frees the native covering only when this wrapper owns it; a borrowed one is left to its owner.
+        /// </summary>
+        private unsafe void jss()
+        {
+            if (m_bfree && m_native != null)
+            {
+                Module1.delete(m_native);
+                m_native = null;
+            }
+        }
+
+        /// <summary>
         /// Protected virtual 析构函数，释放自己非托管资源。
         /// </summary>
         /// <remarks>
@@ -181,6 +193,18 @@ namespace RalteTec.Scene3D
         private void Release()
         {
             jsu();
+        }
+
+        /// <summary>
+        /// Frees the native terrain only when this wrapper owns it; a borrowed one is left to its owner.
+        /// </summary>
+        private unsafe void jsu()
+        {
+            if (m_bfree && m_native != null)
+            {
+                Module1.delete(m_native);
+                m_native = null;
+            }
         }
 
         /// <summary>
@@ -381,6 +405,18 @@ namespace RalteTec.Scene3D
         private void Release()
         {
             jsw();
+        }
+
+        /// <summary>
+        /// Frees the native model only when this wrapper owns it; a borrowed one is left to its owner.
+        /// </summary>
+        private unsafe void jsw()
+        {
+            if (m_bfree && m_native != null)
+            {
+                Module1.delete(m_native);
+                m_native = null;
+            }
         }
 
         /// <summary>
@@ -731,6 +767,18 @@ namespace RalteTec.Scene3D
         private void Release()
         {
             jsy();
+        }
+
+        /// <summary>
+        /// Frees the native model set only when this wrapper owns it; a borrowed one is left to its owner.
+        /// </summary>
+        private unsafe void jsy()
+        {
+            if (m_bfree && m_native != null)
+            {
+                Module1.delete(m_native);
+                m_native = null;
+            }
         }
 
         /// <summary>

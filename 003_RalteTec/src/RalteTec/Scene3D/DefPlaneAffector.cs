@@ -9,6 +9,11 @@ namespace RalteTec.Scene3D
 	{
 		private CG3DDefPlaneAffector* m_native_inner;
 
+		public override AffectorType GetAffectorType()
+		{
+			return AffectorType.DefPlane_Type;
+		}
+
 		public DefPlaneAffector(IntPtr handle)
 		{
 			bool bb = false;

@@ -9,6 +9,11 @@ namespace RalteTec.Scene3D
 	{
 		private CG3DDirRandomAffector* m_native_inner;
 
+		public override AffectorType GetAffectorType()
+		{
+			return AffectorType.DirRandom_Type;
+		}
+
 		public DirRandomAffector(IntPtr handle)
 		{
 			bool bb = false;

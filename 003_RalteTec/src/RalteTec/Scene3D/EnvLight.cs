@@ -31,6 +31,17 @@ namespace RalteTec.Scene3D
             }
         }
         /// <summary>
+        /// Frees the native light only when this wrapper owns it; a borrowed one is left to its owner.
+        /// </summary>
+        private unsafe void ReleaseNative()
+        {
+            if (this.m_bfree && this.m_native != null)
+            {
+                Module1.delete(this.m_native);
+                this.m_native = null;
+            }
+        }
+        /// <summary>
         /// Both branches end in ReleaseNative; disposing only adds the managed path ahead of it.
         /// </summary>
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

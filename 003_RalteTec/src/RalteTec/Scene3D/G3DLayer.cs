@@ -4,19 +4,61 @@ namespace RalteTec.Scene3D
 	using System.Runtime.InteropServices;
 	
 	using RalteTec.GeoObjects.Geometry;
-	using RalteTec.GeoObjects.Carto3D;
 	using RalteTec.GeoMap;
 	using RalteTec.GeoDataBase;
 	using RalteTec.GeoObjects;
-	using RalteTec.Common;
-	using RalteTec.Scene3D.Common;
 	
 	public partial class G3DLayer : RalteTec.GeoMap.DocumentItem
 	{
 		/// <summary>
 		/// Event code under which the native listener reports property changes.
 		/// </summary>
-		private const RalteTec.Common.EventType PropertyChangedEventType = (RalteTec.Common.EventType) 94;
+		private const global::EventType PropertyChangedEventType = (global::EventType) 94;
+
+		public delegate void PropertyChangeHandle(object sender, G3DLayerEventArgs e);
+
+		private PropertyChangeHandle m_PropertyChanged;
+
+		/// <summary>
+		/// Keeps the callback delegate alive while native code holds its function pointer.
+		/// </summary>
+		protected System.Runtime.InteropServices.GCHandle m_hDelegatePropertyChanged;
+
+		/// <summary>
+		/// Wraps a native layer pointer in a layer that does not own it; a zero handle gives null.
+		/// </summary>
+		internal static G3DLayer GetLayerInstance(System.IntPtr handle)
+		{
+			if (handle == System.IntPtr.Zero)
+				return null;
+			return new G3DLayer(handle.ToInt32());
+		}
+
+		/// <summary>
+		/// The managed layer binds no data class; the layer types that override this refuse data too.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool AttachData(RalteTec.GeoDataBase.IBasCls bascls)
+		{
+			return false;
+		}
+
+		public virtual RalteTec.GeoDataBase.IBasCls GetData()
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Detaches the native observer while handlers are still attached, then frees the GC handle
+		/// that keeps the callback delegate alive, so native code cannot call a collected delegate.
+		/// </summary>
+		private unsafe void ReleaseNative()
+		{
+			if (m_native != null && m_listener != null && Module1.czb(m_listener) && m_PropertyChanged != null)
+				Module1.dsy((CGEvents*)((sbyte*)m_native + 12), (GListener*)m_listener, PropertyChangedEventType);
+			if (m_hDelegatePropertyChanged.IsAllocated)
+				m_hDelegatePropertyChanged.Free();
+		}
 
 		protected unsafe G3DLayer()
 			: base()
@@ -42,6 +84,45 @@ namespace RalteTec.Scene3D
 			}
 		}
 		
+		/// <summary>
+		/// Binds an existing native layer and subscribes its listener to the layer's native event
+		/// source.
+		/// </summary>
+		public unsafe G3DLayer(int handle)
+		{
+			bool flag = false;
+			try
+			{
+				// A null handle returns early with flag already set, so the object stays alive
+				// without a native layer.
+				m_native = (GDocumentItem*)handle;
+				if (m_native == null)
+				{
+					flag = true;
+					return;
+				}
+
+				m_isFree = false;
+				// The callback is set before the listener is enabled and attached, so no event can
+				// arrive without a handler.
+				RegisterLayerCallback();
+				Module1.EnableListener(m_listener, true);
+				// The event source is read at a fixed offset of 12 bytes into the native document
+				// item.
+				Module1.AppendEventListener((CGEvents*)((nint)m_native + 12), (GListener*)m_listener);
+				flag = true;
+			}
+			finally
+			{
+				// flag is still false only if an earlier step threw, and then the partly built
+				// object is disposed.
+				if (!flag)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+
 		public override object GetProperty(string name)
 		{
 			object result;
@@ -50,7 +131,7 @@ namespace RalteTec.Scene3D
 			else
 			{
 				object propertyValue = null;
-				GetProperty(name, ref propertyValue);
+				GetProperty(name, out propertyValue);
 				result = propertyValue;
 			}
 			
@@ -60,7 +141,7 @@ namespace RalteTec.Scene3D
 		public virtual unsafe Terrain GetTerrain(RalteTec.GeoObjects.Geometry.Rect rc)
 		{
 			Terrain result;
-			Scene3D.G3DBaseLayer* pLayer = ((Scene3D.G3DBaseLayer*) 0);
+			G3DBaseLayer* pLayer = ((G3DBaseLayer*) 0);
 			// Returns null when the layer has no native object, no listener, no rectangle, or an
 			// inactive listener.
 			if (m_native == null || m_listener == null || rc == null)
@@ -69,7 +150,7 @@ namespace RalteTec.Scene3D
 				result = null;
 			else
 			{
-				pLayer = ((Scene3D.G3DBaseLayer*) m_native);
+				pLayer = ((G3DBaseLayer*) m_native);
 				result = null;
 			}
 			
@@ -86,7 +167,7 @@ namespace RalteTec.Scene3D
 				// join the delegate list.
 				if (m_PropertyChanged == null && m_listener != null && Module1.czb(m_listener) == true)
 				{
-					Module1.dsz(((RalteTec.Common.CGEvents*) (((sbyte*) m_native) + 12)), ((RalteTec.Common.GListener*) m_listener), PropertyChangedEventType);
+					Module1.dsz(((CGEvents*) (((sbyte*) m_native) + 12)), ((GListener*) m_listener), PropertyChangedEventType);
 				}
 				m_PropertyChanged = ((PropertyChangeHandle) System.Delegate.Combine(m_PropertyChanged, value));
 			}
@@ -96,7 +177,7 @@ namespace RalteTec.Scene3D
 				// The native subscription is dropped only after the last handler is removed.
 				if (m_PropertyChanged == null && m_listener != null && Module1.czb(m_listener) == true)
 				{
-					Module1.dsy(((RalteTec.Common.CGEvents*) (((sbyte*) m_native) + 12)), ((RalteTec.Common.GListener*) m_listener), PropertyChangedEventType);
+					Module1.dsy(((CGEvents*) (((sbyte*) m_native) + 12)), ((GListener*) m_listener), PropertyChangedEventType);
 				}
 			}
 		}
@@ -144,13 +225,15 @@ namespace RalteTec.Scene3D
 			return result;
 		}
 		
-		private void OnPropertyChanged(int lParam)
+		/// <summary>
+		/// A null payload is dropped, so no event is raised without data.
+		/// </summary>
+		unsafe void OnPropertyChanged(void* lParam)
 		{
-			// A zero argument carries no change data and raises no event.
-			if (lParam == 0)
-				return ;
-			
-			raise_PropertyChanged(this, new G3DLayerEventArgs(lParam));
+			if (lParam == null)
+				return;
+			System.IntPtr Value = new System.IntPtr(lParam);
+			raise_PropertyChanged(this, new G3DLayerEventArgs(Value));
 		}
 		
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)]
@@ -163,7 +246,7 @@ namespace RalteTec.Scene3D
 				{
 					// Native cleanup runs first, and the finally still releases base resources if
 					// it throws.
-					jdu();
+					ReleaseNative();
 				}
 				finally
 				{

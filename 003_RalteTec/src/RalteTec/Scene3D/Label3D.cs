@@ -31,6 +31,14 @@ namespace RalteTec.Scene3D
             this.m_native = Module1.CG3DLabel_Malloc();
         }
 
+        /// <summary>
+        /// Wraps a native label owned elsewhere, as the handle constructor does.
+        /// </summary>
+        internal unsafe Label3D(CG3DLabel* native)
+            : this(new IntPtr(native))
+        {
+        }
+
         ~Label3D()
         {
             this.Dispose(false);
@@ -54,6 +62,91 @@ namespace RalteTec.Scene3D
             if (this.m_native > null)
             {
                 this.m_bfree = autoFree;
+            }
+        }
+
+        /// <summary>
+        /// The label type the native label reports; Unknown when there is no native label.
+        /// </summary>
+        public unsafe GeoMap.LabelType Type
+        {
+            get
+            {
+                if (this.m_native == null)
+                {
+                    return GeoMap.LabelType.Unknown;
+                }
+                return (GeoMap.LabelType)Module1.CG3DLabel_GetLabelType(this.m_native);
+            }
+        }
+
+        public unsafe bool Visible
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                if (this.m_native == null)
+                {
+                    return false;
+                }
+                return Module1.CG3DLabel_GetVisible(this.m_native) != 0;
+            }
+            [param: MarshalAs(UnmanagedType.U1)]
+            set
+            {
+                if (this.m_native == null)
+                {
+                    return;
+                }
+                Module1.CG3DLabel_SetVisible(this.m_native, value ? 1 : 0);
+            }
+        }
+
+        /// <summary>
+        /// Returns an empty string when there is no native label.
+        /// </summary>
+        public unsafe string Name
+        {
+            get
+            {
+                if (this.m_native == null)
+                {
+                    return string.Empty;
+                }
+                return Module1.UnManagedString2ManagedStringA(Module1.CG3DLabel_GetName(this.m_native));
+            }
+            set
+            {
+                if (this.m_native == null)
+                {
+                    return;
+                }
+                sbyte* ptr = Module1.ManagedString2UnmanagedStringA(value);
+                Module1.CG3DLabel_SetName(this.m_native, ptr);
+                if (ptr != null)
+                {
+                    Module1.free(ptr);
+                }
+            }
+        }
+
+        public unsafe int Priority
+        {
+            get
+            {
+                if (this.m_native == null)
+                {
+                    return 0;
+                }
+                return Module1.CG3DLabel_GetPriority(this.m_native);
+            }
+            set
+            {
+                if (this.m_native == null)
+                {
+                    return;
+                }
+                Module1.CG3DLabel_SetPriority(this.m_native, value);
             }
         }
 
@@ -158,6 +251,17 @@ namespace RalteTec.Scene3D
                 return 0;
             }
             return Module1.CG3DLabel_GetNumericPrecision(this.m_native);
+        }
+        /// <summary>
+        /// Frees the native label only when this wrapper owns it; a borrowed one is left to its owner.
+        /// </summary>
+        private unsafe void ReleaseNative()
+        {
+            if (this.m_bfree && this.m_native != null)
+            {
+                Module1.delete(this.m_native);
+                this.m_native = null;
+            }
         }
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {

@@ -3,18 +3,22 @@ namespace RalteTec.Scene3D
 	using System.Runtime.InteropServices;
 	
 	using RalteTec.GeoObjects.Geometry;
-	using RalteTec.GeoObjects.Carto3D;
 	using RalteTec.GeoMap;
 	using RalteTec.GeoDataBase;
 	using RalteTec.GeoObjects;
-	using RalteTec.Common;
-	using RalteTec.Scene3D.Common;
 	
 	public partial class LabelLayer : G3DLayer
 	{
+		/// <summary>
+		/// The layer keeps no native pointer of its own; the base layer releases its listener.
+		/// </summary>
+		private void ReleaseNative()
+		{
+		}
+		
 		private void _Destroy()
 		{
-			jed();
+			ReleaseNative();
 		}
 		
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -45,7 +49,7 @@ namespace RalteTec.Scene3D
 				try
 				{
 					// The finalizer releases the same native part as dispose.
-					jed();
+					ReleaseNative();
 				}
 				finally
 				{

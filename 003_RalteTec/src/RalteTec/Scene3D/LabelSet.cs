@@ -112,6 +112,17 @@ namespace RalteTec.Scene3D
             // The native count is unsigned; the cast wraps values above int.MaxValue to negatives.
             return (int)Module1.CGLabelSet_RemoveAll(this.m_native);
         }
+        /// <summary>
+        /// Frees the native label set only when this wrapper owns it; a borrowed one is left to its owner.
+        /// </summary>
+        private unsafe void ReleaseNative()
+        {
+            if (this.m_bfree && this.m_native != null)
+            {
+                Module1.delete(this.m_native);
+                this.m_native = null;
+            }
+        }
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)

@@ -10,7 +10,7 @@ namespace RalteTec.Scene3D
 		/// <summary>
 		/// The native label theme, either taken from a handle or created by the engine.
 		/// </summary>
-		protected unsafe CG3DLabelTheme* m_native_inner;
+		private protected unsafe CG3DLabelTheme* m_native_inner;
 
 		/// <summary>
 		/// The int handle is used as a native pointer as it is, with no check that it is valid.
@@ -23,6 +23,18 @@ namespace RalteTec.Scene3D
 		public unsafe LabelTheme3D()
 		{
 			m_native_inner = (CG3DLabelTheme*)Module1.CreateLabelTheme3D();
+		}
+
+		/// <summary>
+		/// Frees the native label theme only while this wrapper owns it.
+		/// </summary>
+		private unsafe void ReleaseNative()
+		{
+			if (m_isFree && m_native_inner != null)
+			{
+				Module1.delete(m_native_inner);
+				m_native_inner = null;
+			}
 		}
 
 		private void ReleaseManaged()

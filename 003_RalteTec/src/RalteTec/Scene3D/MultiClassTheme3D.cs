@@ -73,7 +73,7 @@ namespace RalteTec.Scene3D
 				// If this cast or assignment throws, the base is disposed before the exception is
 				// passed on, so a half-built wrapper does not keep native state.
 				m_native_inner = (CG3DMultiClassTheme*)(handle.ToPointer());
-				m_native = (CTypeDef.G3DTheme*)m_native_inner;
+				m_native = (G3DTheme*)m_native_inner;
 			}
 			catch
 			{
@@ -96,8 +96,8 @@ namespace RalteTec.Scene3D
 			{
 				// Creates a new native theme, which this wrapper then owns. On failure the base is
 				// disposed before the exception is rethrown.
-				m_native_inner = MapSDK.CreateMultiClassTheme3D();
-				m_native = (CTypeDef.G3DTheme*)m_native_inner;
+				m_native_inner = Module1.CreateMultiClassTheme3D();
+				m_native = (G3DTheme*)m_native_inner;
 			}
 			catch
 			{
@@ -109,6 +109,19 @@ namespace RalteTec.Scene3D
 		/// Release runs through ReleaseNativeResources, the same path the finalizer branch of
 		/// Dispose uses.
 		/// </summary>
+		/// <summary>
+		/// Frees the native theme only while this wrapper owns it; a wrapped or appended theme is
+		/// left to its owner.
+		/// </summary>
+		unsafe private void ReleaseNativeResources()
+		{
+		    if (m_isFree && m_native_inner != null)
+		    {
+				Module1.delete(m_native_inner);
+				m_native_inner = null;
+				m_native = null;
+		    }
+		}
 		unsafe private void InnerDispose()
 		{
 			ReleaseNativeResources();
@@ -165,9 +178,9 @@ namespace RalteTec.Scene3D
             if (gemInfo != null)
             {
                 type = (int)gemInfo.Type;
-                MapSDK.SetThemeDataInfoType_G3DMultiClassTheme(m_native_inner, type);
+                Module1.SetThemeDataInfoType_G3DMultiClassTheme(m_native_inner, type);
             }
-            retcode = MapSDK.SetDefaultInfo0_G3DMultiClassTheme(m_native_inner, handle);
+            retcode = Module1.SetDefaultInfo0_G3DMultiClassTheme(m_native_inner, handle);
 			return retcode;
 
         }
@@ -185,13 +198,13 @@ namespace RalteTec.Scene3D
             int retCode = -1;
             // Each string method in this file marshals the managed string to a native ANSI buffer.
             // It frees that buffer after the native call and before returning.
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strExpression);
             if (pStrExpression == null) return -1;
 
 			// The native call's return value is passed through unchanged. Per the summary it is
 			// the new expression's index, or -1 on failure.
-			retCode = MapSDK.AddExpression_G3DMultiClassTheme(m_native_inner, pStrExpression, (CGeoMap.ClassItemType)itemType);
-			MapSDK.Free(pStrExpression);
+			retCode = Module1.AddExpression_G3DMultiClassTheme(m_native_inner, pStrExpression, (CGeoMap.ClassItemType)itemType);
+			Module1.Free(pStrExpression);
 			return retCode;
         }
 
@@ -207,11 +220,11 @@ namespace RalteTec.Scene3D
         {
             if (this.m_native_inner == null || strExpression == null) return -1;
             int retCode = -1;
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strExpression);
             if (pStrExpression == null) return -1;
 
-			retCode = MapSDK.RemoveExpression0_G3DMultiClassTheme(m_native_inner, pStrExpression);
-			MapSDK.Free(pStrExpression);
+			retCode = Module1.RemoveExpression0_G3DMultiClassTheme(m_native_inner, pStrExpression);
+			Module1.Free(pStrExpression);
 			return retCode;
 
         }
@@ -227,11 +240,11 @@ namespace RalteTec.Scene3D
         {
             if (this.m_native_inner == null || strExpression == null) return -1;
             int retCode = -1;
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strExpression);
             if (pStrExpression == null) return -1;
 
-            retCode = MapSDK.IndexOfExpression_G3DMultiClassTheme(m_native_inner, pStrExpression);
-            MapSDK.Free(pStrExpression);
+            retCode = Module1.IndexOfExpression_G3DMultiClassTheme(m_native_inner, pStrExpression);
+            Module1.Free(pStrExpression);
             return retCode;
         }
 		/// <summary>
@@ -240,7 +253,7 @@ namespace RalteTec.Scene3D
         unsafe public int GetExpressionCount()
         {
             if (this.m_native_inner == null) return 0;
-			return MapSDK.GetExpressionCount0_G3DMultiClassTheme(m_native_inner);
+			return Module1.GetExpressionCount0_G3DMultiClassTheme(m_native_inner);
         }
 		/// <summary>
 		/// 获取指定的分类表达式
@@ -251,8 +264,8 @@ namespace RalteTec.Scene3D
             if (this.m_native_inner == null) return null;
             // The returned native string is converted to managed form but not freed, so the native
             // theme keeps ownership of it.
-            sbyte* pStrExpression = MapSDK.GetExpression_G3DMultiClassTheme(m_native_inner, index);
-            return MapSDK.UnManagedString2ManagedStringA(pStrExpression);
+            sbyte* pStrExpression = Module1.GetExpression_G3DMultiClassTheme(m_native_inner, index);
+            return Module1.UnManagedString2ManagedStringA(pStrExpression);
         }
 		/// <summary>
 		/// 用以交换分类表达式在专题图内部的序号(排序号)
@@ -266,7 +279,7 @@ namespace RalteTec.Scene3D
 
             if (this.m_native_inner == null) return -1;
             // Indices are passed through unchecked. Range handling is left to the native call.
-            return MapSDK.ExchangeExpressions_G3DMultiClassTheme(m_native_inner, index1, index2);
+            return Module1.ExchangeExpressions_G3DMultiClassTheme(m_native_inner, index1, index2);
         }
 		/// <summary>
 		/// 获取指定的分类表达式的分类数据类别
@@ -278,12 +291,12 @@ namespace RalteTec.Scene3D
             // Unlike the other methods, there is no null check on strExpression here. Null is
             // returned on failure, so callers must test before casting to ClassItemType.
             if (this.m_native_inner == null) return null;
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strExpression);
             if (pStrExpression == null) return null;
             // The native enum value is cast straight to the managed ClassItemType, so the two
             // enums must keep matching numeric values.
-            RalteTec.GeoMap.ClassItemType classItemType = (RalteTec.GeoMap.ClassItemType)MapSDK.GetExpressionClassItemType_G3DMultiClassTheme(m_native_inner, pStrExpression);
-            MapSDK.Free(pStrExpression);
+            RalteTec.GeoMap.ClassItemType classItemType = (RalteTec.GeoMap.ClassItemType)Module1.GetExpressionClassItemType_G3DMultiClassTheme(m_native_inner, pStrExpression);
+            Module1.Free(pStrExpression);
             return classItemType;
 
         }
@@ -294,12 +307,12 @@ namespace RalteTec.Scene3D
         unsafe public int RemoveSubItem(string strExpression/* [in]*/, int index/* [in]*/)
         {
             if (this.m_native_inner == null || strExpression == null) return -1;
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strExpression);
             if (pStrExpression == null) return -1;
             // Removing a sub-item shifts the indices of those after it. For example, after
             // removing index 0 the old index 1 becomes 0.
-            int retCode = MapSDK.RemoveSubItem0_G3DMultiClassTheme(m_native_inner, pStrExpression, index);
-            MapSDK.Free(pStrExpression);
+            int retCode = Module1.RemoveSubItem0_G3DMultiClassTheme(m_native_inner, pStrExpression, index);
+            Module1.Free(pStrExpression);
             return retCode;
         }
 		/// <summary>
@@ -309,13 +322,13 @@ namespace RalteTec.Scene3D
         unsafe public int MergeSubItems(string strExpression/* [in]*/, int index/* [in]*/, int count/*[in]*/)
         {
             if (this.m_native_inner == null || strExpression == null) return -1;
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strExpression);
             if (pStrExpression == null) return -1;
 
             // Merges count consecutive sub-items starting at index. For example, index 0 and count
             // 2 join items 0 and 1 into one.
-            int retCode = MapSDK.MergeSubItems0_G3DMultiClassTheme(m_native_inner, pStrExpression, index, count);
-            MapSDK.Free(pStrExpression);
+            int retCode = Module1.MergeSubItems0_G3DMultiClassTheme(m_native_inner, pStrExpression, index, count);
+            Module1.Free(pStrExpression);
             return retCode;
         }
 		/// <summary>
@@ -325,13 +338,13 @@ namespace RalteTec.Scene3D
         unsafe public int SplitSubItem(string strExpression/* [in]*/, int index/* [in]*/, double splitValue/* [in]*/)
         {
             if (this.m_native_inner == null || strExpression == null) return -1;
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strExpression);
             if (pStrExpression == null) return -1;
 
             // splitValue is where the range at index is cut in two, so the sub-item count grows by
             // one on success.
-            int retCode = MapSDK.SplitSubItem0_G3DMultiClassTheme(m_native_inner, pStrExpression, index, splitValue);
-            MapSDK.Free(pStrExpression);
+            int retCode = Module1.SplitSubItem0_G3DMultiClassTheme(m_native_inner, pStrExpression, index, splitValue);
+            Module1.Free(pStrExpression);
             return retCode;
         }
 		/// <summary>
@@ -344,26 +357,26 @@ namespace RalteTec.Scene3D
         unsafe public int IndexOfSubItem(string strExpression/* [in]*/, string itemValue/* [in]*/)
         {
             if (this.m_native_inner == null || strExpression == null || itemValue == null) return -1;
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strExpression);
             if (pStrExpression == null) return -1;
 
-            sbyte* pItemValue = MapSDK.ManagedString2UnmanagedStringA(itemValue);
+            sbyte* pItemValue = Module1.ManagedString2UnmanagedStringA(itemValue);
             // If the second string fails to convert, the first buffer is freed before returning,
             // so neither early exit keeps a native allocation.
             if (pItemValue == null)
             {
                 if (pStrExpression != null)
                 {
-                    MapSDK.Free(pStrExpression);
+                    Module1.Free(pStrExpression);
                     pStrExpression = null;
                 }
                 return -1;
             }
 
-            int retCode = MapSDK.IndexOfSubItem_G3DMultiClassTheme(m_native_inner, pStrExpression, pItemValue);
+            int retCode = Module1.IndexOfSubItem_G3DMultiClassTheme(m_native_inner, pStrExpression, pItemValue);
 
-            MapSDK.Free(pStrExpression);
-            MapSDK.Free(pItemValue);
+            Module1.Free(pStrExpression);
+            Module1.Free(pItemValue);
 
             return retCode;
         }
@@ -374,11 +387,11 @@ namespace RalteTec.Scene3D
         unsafe public int ClearSubItems(string strExpression/* [in]*/)
         {
             if (this.m_native_inner == null || strExpression == null) return -1;
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strExpression);
             if (pStrExpression == null) return -1;
 
-            int retCode = MapSDK.ClearSubItems0_G3DMultiClassTheme(m_native_inner, pStrExpression);
-            MapSDK.Free(pStrExpression);
+            int retCode = Module1.ClearSubItems0_G3DMultiClassTheme(m_native_inner, pStrExpression);
+            Module1.Free(pStrExpression);
             return retCode;
         }
 		/// <summary>
@@ -388,10 +401,10 @@ namespace RalteTec.Scene3D
         unsafe public int GetSubItemCount(string strExpression/* [in]*/)
         {
             if (this.m_native_inner == null || strExpression == null) return 0;
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strExpression);
             if (pStrExpression == null) return 0;
-            int retCode = MapSDK.GetSubItemCount0_G3DMultiClassTheme(m_native_inner, pStrExpression);
-            MapSDK.Free(pStrExpression);
+            int retCode = Module1.GetSubItemCount0_G3DMultiClassTheme(m_native_inner, pStrExpression);
+            Module1.Free(pStrExpression);
             return retCode;
         }
 		/// <summary>
@@ -405,29 +418,29 @@ namespace RalteTec.Scene3D
         {
             if (this.m_native_inner == null || strExpression == null) return null;
             RalteTec.GeoMap.ClassItemValue imClassItemValue = null;
-            sbyte* pStrExpression = MapSDK.ManagedString2UnmanagedStringA(strExpression);
+            sbyte* pStrExpression = Module1.ManagedString2UnmanagedStringA(strExpression);
             if (pStrExpression == null) return null;
 
             // The native CClassItemValue is read by fixed byte offsets. Offset 0 holds the type as
             // an int, offset 4 holds the start value string, and offset 260 holds the end value
             // string. So the start field spans 256 bytes, from 4 to 260.
-            CClassItemValue* tmp = MapSDK.GetSubItemValue_G3DMultiClassTheme(m_native_inner, pStrExpression, index);
+            CClassItemValue* tmp = Module1.GetSubItemValue_G3DMultiClassTheme(m_native_inner, pStrExpression, index);
             if (((IntPtr)tmp) + 4 == IntPtr.Zero || ((IntPtr)tmp) + 260 == IntPtr.Zero)
             {
                 if (pStrExpression != null)
                 {
-                    MapSDK.Free(pStrExpression);
+                    Module1.Free(pStrExpression);
                     pStrExpression = null;
                 }
                 return null;
             }
             // Both strings are copied into managed form. The native item stays owned by the theme
             // and is not freed here.
-            imClassItemValue = new ClassItemValue();
+            imClassItemValue = new RalteTec.GeoMap.ClassItemValue();
             imClassItemValue.Type = (RalteTec.GeoMap.ClassItemType)(*((int*)tmp));
-            imClassItemValue.StartValue = MapSDK.UnManagedString2ManagedStringA((sbyte*)(((IntPtr)tmp) + 4));
-            imClassItemValue.EndValue = MapSDK.UnManagedString2ManagedStringA((sbyte*)(((IntPtr)tmp) + 260));
-            MapSDK.Free(pStrExpression);
+            imClassItemValue.StartValue = Module1.UnManagedString2ManagedStringA((sbyte*)(((IntPtr)tmp) + 4));
+            imClassItemValue.EndValue = Module1.UnManagedString2ManagedStringA((sbyte*)(((IntPtr)tmp) + 260));
+            Module1.Free(pStrExpression);
 
 
             return imClassItemValue;
@@ -442,7 +455,7 @@ namespace RalteTec.Scene3D
             if (this.m_native_inner == null) return -1;
             // maintainExistentStyle is passed to the native call, which returns the resulting
             // number of classes, or -1 on failure.
-            return MapSDK.MakeItems_G3DMultiClassTheme(m_native_inner, maintainExistentStyle);
+            return Module1.MakeItems_G3DMultiClassTheme(m_native_inner, maintainExistentStyle);
         }
 		/// <summary>
 		/// 获取专题图的包含的类属性值项的个数
@@ -452,7 +465,7 @@ namespace RalteTec.Scene3D
         {
             if (this.m_native_inner == null) return 0;
 
-            return MapSDK.GetItemCount_G3DMultiClassTheme(m_native_inner);
+            return Module1.GetItemCount_G3DMultiClassTheme(m_native_inner);
         }
 		/// <summary>
 		/// 设置专题图的某一个索引处对应的类属性值项
@@ -464,7 +477,7 @@ namespace RalteTec.Scene3D
 
             // The item's native handle is passed directly. The item must therefore stay alive, and
             // not be disposed, until this call returns.
-            return MapSDK.SetItem_G3DMultiClassTheme(m_native_inner, index, (CGeoMap.CMultiClassThemeInfo*)(item.Handle.ToPointer()));
+            return Module1.SetItem_G3DMultiClassTheme(m_native_inner, index, (CGeoMap.CMultiClassThemeInfo*)(item.Handle.ToPointer()));
         }
 		/// <summary>
 		/// 设置专题图内分类数据风格信息源的类型
@@ -482,7 +495,7 @@ namespace RalteTec.Scene3D
             else
                 infoType = CGeoMap.AllOtherDataItemInfoSource.E_MultiClassThemeInfo;
 
-            return MapSDK.SetAllOtherDataItemInfoSource_G3DMultiClassTheme(m_native_inner, (CGeoMap.AllOtherDataItemInfoSource)infoType);
+            return Module1.SetAllOtherDataItemInfoSource_G3DMultiClassTheme(m_native_inner, (CGeoMap.AllOtherDataItemInfoSource)infoType);
 
         }
 		/// <summary>
@@ -495,7 +508,7 @@ namespace RalteTec.Scene3D
 
             // The native result is cast straight to the managed enum, so the two enums must keep
             // matching values.
-            return (RalteTec.GeoMap.AllOtherDataItemInfoSource)MapSDK.GetAllOtherDataItemInfoSource_G3DMultiClassTheme(m_native_inner);
+            return (RalteTec.GeoMap.AllOtherDataItemInfoSource)Module1.GetAllOtherDataItemInfoSource_G3DMultiClassTheme(m_native_inner);
 
         }
 		#endregion

@@ -17,6 +17,15 @@ namespace RalteTec.Scene3D
 			m_native = (CG3DOverlayInfo*)handle.ToPointer();
 		}
 
+		/// <summary>
+		/// Creates a new native overlay info, which this wrapper owns; Clone fills it from another.
+		/// </summary>
+		public OverlayRenderInfo()
+		{
+			m_native = Module1.CreateOverlayInfo();
+			m_bFree = true;
+		}
+
 		~OverlayRenderInfo()
 		{
 			Dispose(false);
@@ -64,7 +73,7 @@ namespace RalteTec.Scene3D
 		{
 			get
 			{
-				string strText = NativeUtil.UnManagedString2ManagedStringA(m_native->GetName());
+				string strText = Module1.UnManagedString2ManagedStringA(m_native->GetName());
 				return strText;
 			}
 			set
@@ -73,25 +82,25 @@ namespace RalteTec.Scene3D
 				// setter returns.
 				if (value == null)
 					return;
-				sbyte* cText = NativeUtil.ManagedString2UnmanagedStringA(value);
+				sbyte* cText = Module1.ManagedString2UnmanagedStringA(value);
 				m_native->SetName(cText);
-				NativeUtil.Delete((void*)cText);
+				Module1.Delete((void*)cText);
 			}
 		}
 		public string Image
 		{
 			get
 			{
-				string strText = NativeUtil.UnManagedString2ManagedStringA(m_native->GetImage());
+				string strText = Module1.UnManagedString2ManagedStringA(m_native->GetImage());
 				return strText;
 			}
 			set
 			{
 				if (value == null)
 					return;
-				sbyte* cText = NativeUtil.ManagedString2UnmanagedStringA(value);
+				sbyte* cText = Module1.ManagedString2UnmanagedStringA(value);
 				m_native->SetImage(cText);
-				NativeUtil.Delete((void*)cText);
+				Module1.Delete((void*)cText);
 			}
 		}
 		public RalteTec.GeoObjects.Geometry.Dot Position

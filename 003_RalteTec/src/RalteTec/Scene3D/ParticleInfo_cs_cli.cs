@@ -18,6 +18,15 @@ namespace RalteTec.Scene3D
 		}
 
 		/// <summary>
+		/// Creates a new native particle info, which this wrapper owns; Clone fills it from another.
+		/// </summary>
+		public ParticleInfo()
+		{
+			m_native = Module1.CreateParticleInfo();
+			m_bFree = true;
+		}
+
+		/// <summary>
 		/// The finalizer releases only an owned native object, so borrowed handles survive
 		/// collection.
 		/// </summary>
@@ -81,7 +90,7 @@ namespace RalteTec.Scene3D
 		{
 			get
 			{
-				string strText = NativeUtil.UnManagedString2ManagedStringA(m_native->GetTextureImage());
+				string strText = Module1.UnManagedString2ManagedStringA(m_native->GetTextureImage());
 				return strText;
 			}
 			set
@@ -90,9 +99,9 @@ namespace RalteTec.Scene3D
 				// native string is freed after the call.
 				if (value == null)
 					return;
-				sbyte* cText = NativeUtil.ManagedString2UnmanagedStringA(value);
+				sbyte* cText = Module1.ManagedString2UnmanagedStringA(value);
 				m_native->SetTextureImage(cText);
-				NativeUtil.Delete((void*)cText);
+				Module1.Delete((void*)cText);
 			}
 		}
 		public float TextureRotate
@@ -156,7 +165,7 @@ namespace RalteTec.Scene3D
 		{
 			get
 			{
-				string strText = NativeUtil.UnManagedString2ManagedStringA(m_native->GetName());
+				string strText = Module1.UnManagedString2ManagedStringA(m_native->GetName());
 				return strText;
 			}
 			set
@@ -165,9 +174,9 @@ namespace RalteTec.Scene3D
 				// right away.
 				if (value == null)
 					return;
-				sbyte* cText = NativeUtil.ManagedString2UnmanagedStringA(value);
+				sbyte* cText = Module1.ManagedString2UnmanagedStringA(value);
 				m_native->SetName(cText);
-				NativeUtil.Delete((void*)cText);
+				Module1.Delete((void*)cText);
 			}
 		}
 

@@ -21,6 +21,10 @@ namespace RalteTec.Scene3D
 		Type_3DUniqueTheme = 2,
 		Type_3DBaseTheme = 1
 	}
+	/// <summary>
+	/// <para>Chart3DType 图表专题图类型</para>
+	/// <para>用于指定图表专题图的类型</para>
+	/// </summary>
 	public enum Chart3DType : int
 	{
 		Type_3DRingModel = 5,
@@ -28,7 +32,18 @@ namespace RalteTec.Scene3D
 		Type_3DLineModel = 3,
 		Type_3DPieModel = 2,
 		Type_3DBarModel = 1,
-		Type_Unknown = -1
+		/// <summary>
+		/// 未定义
+		/// </summary>
+		Type_Unknown = -1,
+		/// <summary>
+		/// 柱状图
+		/// </summary>
+		Type_3DBarChart = 1,
+		/// <summary>
+		/// 饼图
+		/// </summary>
+		Type_3DPieChart = 2
 	}
 	public enum EmitterType : int
 	{

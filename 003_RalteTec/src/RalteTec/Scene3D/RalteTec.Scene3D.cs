@@ -17,6 +17,20 @@ internal partial class ScenesArgsHandle : IDisposable
 	/// </summary>
 	bool _bFree;
 
+	/// <summary>
+	/// Frees the native args only when this handle owns them, then clears the pointer so a second
+	/// Dispose does nothing.
+	/// </summary>
+	unsafe private void ReleaseUnmanagedResources()
+	{
+		if (_bFree && _ptr != null)
+		{
+			CGScenesArgs* p = _ptr;
+			Module1.delete(p);
+			_ptr = null;
+		}
+	}
+
 	private void ReleaseManagedResources()
 	{
 		ReleaseUnmanagedResources();
@@ -96,6 +110,30 @@ internal partial class ScenesArgsHandle : IDisposable
 		t = _ptr;
 		_ptr = null;
 		return t;
+	}
+
+	/// <summary>
+	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
+	/// acts as Detach.
+	/// </summary>
+	unsafe public void Attach(CGScenesArgs* t)
+	{
+		if (t != null)
+		{
+			if (_ptr != t)
+			{
+				CGScenesArgs* pOld = _ptr;
+				if (pOld != null && _bFree)
+				{
+					Module1.delete(pOld);
+				}
+				_ptr = t;
+			}
+		}
+		else
+		{
+			Detach();
+		}
 	}
 
 
@@ -195,6 +233,16 @@ namespace RalteTec.Scene3D
 		#endregion
 		
 		#region 构造函数重载（类对象构造函数、析构函数）
+		/// <summary>
+		/// Wraps the native args that a callback receives. They belong to the native caller, so this
+		/// wrapper does not free them.
+		/// </summary>
+		public unsafe ScenesEventArgs(IntPtr handle)
+		{
+			m_native = new ScenesArgsHandle();
+			m_native.SetFreeFlag(false);
+			m_native.Attach((CGScenesArgs*)handle.ToPointer());
+		}
 		#endregion
 		
 		#region 内部类名重载方法
@@ -241,6 +289,20 @@ internal partial class SceneArgsHandle : IDisposable
 	/// When this is false, Dispose leaves the pointer alone.
 	/// </summary>
 	bool _bFree;
+
+	/// <summary>
+	/// Frees the native args only when this handle owns them, then clears the pointer so a second
+	/// Dispose does nothing.
+	/// </summary>
+	unsafe private void ReleaseUnmanagedResources()
+	{
+		if (_bFree && _ptr != null)
+		{
+			CGSceneArgs* p = _ptr;
+			Module1.delete(p);
+			_ptr = null;
+		}
+	}
 
 	private void ReleaseManagedResources()
 	{
@@ -314,6 +376,30 @@ internal partial class SceneArgsHandle : IDisposable
 		return t;
 	}
 
+	/// <summary>
+	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
+	/// acts as Detach.
+	/// </summary>
+	unsafe public void Attach(CGSceneArgs* t)
+	{
+		if (t != null)
+		{
+			if (_ptr != t)
+			{
+				CGSceneArgs* pOld = _ptr;
+				if (pOld != null && _bFree)
+				{
+					Module1.delete(pOld);
+				}
+				_ptr = t;
+			}
+		}
+		else
+		{
+			Detach();
+		}
+	}
+
 
 	/// <summary>
 	/// Clear this flag when the native args belong to the caller of the event.
@@ -369,6 +455,16 @@ namespace RalteTec.Scene3D
 		#endregion
 		
 		#region 构造函数重载（类对象构造函数、析构函数）
+		/// <summary>
+		/// Wraps the native args that a callback receives. They belong to the native caller, so this
+		/// wrapper does not free them.
+		/// </summary>
+		public unsafe SceneArgs(IntPtr handle)
+		{
+			m_native = new SceneArgsHandle();
+			m_native.SetFreeFlag(false);
+			m_native.Attach((CGSceneArgs*)handle.ToPointer());
+		}
 		#endregion
 		
 		#region 内部类名重载方法
@@ -413,6 +509,20 @@ internal partial class Layer3DEventArgsHandle : IDisposable
 	/// Decides whether Dispose releases the pointer.
 	/// </summary>
 	bool _bFree;
+
+	/// <summary>
+	/// Frees the native args only when this handle owns them, then clears the pointer so a second
+	/// Dispose does nothing.
+	/// </summary>
+	unsafe private void ReleaseUnmanagedResources()
+	{
+		if (_bFree && _ptr != null)
+		{
+			CG3DLayerEventArgs* p = _ptr;
+			Module1.delete(p);
+			_ptr = null;
+		}
+	}
 
 	private void ReleaseManagedResources()
 	{
@@ -486,6 +596,30 @@ internal partial class Layer3DEventArgsHandle : IDisposable
 		return t;
 	}
 
+	/// <summary>
+	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
+	/// acts as Detach.
+	/// </summary>
+	unsafe public void Attach(CG3DLayerEventArgs* t)
+	{
+		if (t != null)
+		{
+			if (_ptr != t)
+			{
+				CG3DLayerEventArgs* pOld = _ptr;
+				if (pOld != null && _bFree)
+				{
+					Module1.delete(pOld);
+				}
+				_ptr = t;
+			}
+		}
+		else
+		{
+			Detach();
+		}
+	}
+
 
 	/// <summary>
 	/// Clear this flag when the layer args are owned natively.
@@ -519,7 +653,7 @@ namespace RalteTec.Scene3D
 				IntPtr pInst = new IntPtr(ptr);
 				// GetLayerInstance chooses the managed layer wrapper for this pointer, rather than
 				// a fixed new G3DLayer.
-				return GetLayerInstance(pInst);
+				return G3DLayer.GetLayerInstance(pInst);
 			}
 		}
 		
@@ -539,6 +673,16 @@ namespace RalteTec.Scene3D
 		#endregion
 		
 		#region 构造函数重载（类对象构造函数、析构函数）
+		/// <summary>
+		/// Wraps the native args that a callback receives. They belong to the native caller, so this
+		/// wrapper does not free them.
+		/// </summary>
+		public unsafe G3DLayerEventArgs(IntPtr handle)
+		{
+			m_native = new Layer3DEventArgsHandle();
+			m_native.SetFreeFlag(false);
+			m_native.Attach((CG3DLayerEventArgs*)handle.ToPointer());
+		}
 		#endregion
 		
 		#region 内部类名重载方法
@@ -583,6 +727,20 @@ internal partial class SceneEventArgsHandle : IDisposable
 	/// Decides whether Dispose releases the pointer.
 	/// </summary>
 	bool _bFree;
+
+	/// <summary>
+	/// Frees the native args only when this handle owns them, then clears the pointer so a second
+	/// Dispose does nothing.
+	/// </summary>
+	unsafe private void ReleaseUnmanagedResources()
+	{
+		if (_bFree && _ptr != null)
+		{
+			CGGSceneEventArgs* p = _ptr;
+			Module1.delete(p);
+			_ptr = null;
+		}
+	}
 
 	private void ReleaseManagedResources()
 	{
@@ -656,6 +814,30 @@ internal partial class SceneEventArgsHandle : IDisposable
 		return t;
 	}
 
+	/// <summary>
+	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
+	/// acts as Detach.
+	/// </summary>
+	unsafe public void Attach(CGGSceneEventArgs* t)
+	{
+		if (t != null)
+		{
+			if (_ptr != t)
+			{
+				CGGSceneEventArgs* pOld = _ptr;
+				if (pOld != null && _bFree)
+				{
+					Module1.delete(pOld);
+				}
+				_ptr = t;
+			}
+		}
+		else
+		{
+			Detach();
+		}
+	}
+
 
 	/// <summary>
 	/// Clear this flag when the args are owned natively.
@@ -704,7 +886,7 @@ namespace RalteTec.Scene3D
 				IntPtr pInst = new IntPtr(ptr);
 				// Layer wrappers are built through GetLayerInstance, the same way as in
 				// G3DLayerEventArgs.Layer.
-				return GetLayerInstance(pInst);
+				return G3DLayer.GetLayerInstance(pInst);
 			}
 		}
 		
@@ -717,7 +899,7 @@ namespace RalteTec.Scene3D
 				if(ptr == null) return null;
 
 				IntPtr pInst = new IntPtr(ptr);
-				return GetLayerInstance(pInst);
+				return G3DLayer.GetLayerInstance(pInst);
 			}
 		}
 		
@@ -754,6 +936,16 @@ namespace RalteTec.Scene3D
 		#endregion
 		
 		#region 构造函数重载（类对象构造函数、析构函数）
+		/// <summary>
+		/// Wraps the native args that a callback receives. They belong to the native caller, so this
+		/// wrapper does not free them.
+		/// </summary>
+		public unsafe SceneEventArgs(IntPtr handle)
+		{
+			m_native = new SceneEventArgsHandle();
+			m_native.SetFreeFlag(false);
+			m_native.Attach((CGGSceneEventArgs*)handle.ToPointer());
+		}
 		#endregion
 		
 		#region 内部类名重载方法
@@ -798,6 +990,20 @@ internal partial class Render3DElemEventArgsHandle : IDisposable
 	/// Decides whether Dispose releases the pointer.
 	/// </summary>
 	bool _bFree;
+
+	/// <summary>
+	/// Frees the native args only when this handle owns them, then clears the pointer so a second
+	/// Dispose does nothing.
+	/// </summary>
+	unsafe private void ReleaseUnmanagedResources()
+	{
+		if (_bFree && _ptr != null)
+		{
+			CG3DRenderElemEventArgs* p = _ptr;
+			Module1.delete(p);
+			_ptr = null;
+		}
+	}
 
 	private void ReleaseManagedResources()
 	{
@@ -871,6 +1077,30 @@ internal partial class Render3DElemEventArgsHandle : IDisposable
 		return t;
 	}
 
+	/// <summary>
+	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
+	/// acts as Detach.
+	/// </summary>
+	unsafe public void Attach(CG3DRenderElemEventArgs* t)
+	{
+		if (t != null)
+		{
+			if (_ptr != t)
+			{
+				CG3DRenderElemEventArgs* pOld = _ptr;
+				if (pOld != null && _bFree)
+				{
+					Module1.delete(pOld);
+				}
+				_ptr = t;
+			}
+		}
+		else
+		{
+			Detach();
+		}
+	}
+
 
 	/// <summary>
 	/// Clear this flag when the render args belong to the native caller.
@@ -913,6 +1143,16 @@ namespace RalteTec.Scene3D
 		#endregion
 		
 		#region 构造函数重载（类对象构造函数、析构函数）
+		/// <summary>
+		/// Wraps the native args that a callback receives. They belong to the native caller, so this
+		/// wrapper does not free them.
+		/// </summary>
+		public unsafe Render3DElemEventArgs(IntPtr handle)
+		{
+			m_native = new Render3DElemEventArgsHandle();
+			m_native.SetFreeFlag(false);
+			m_native.Attach((CG3DRenderElemEventArgs*)handle.ToPointer());
+		}
 		#endregion
 		
 		#region 内部类名重载方法
@@ -959,6 +1199,20 @@ internal partial class LayerEventArgsHandle : IDisposable
 	/// Decides whether Dispose releases the pointer.
 	/// </summary>
 	bool _bFree;
+
+	/// <summary>
+	/// Frees the native args only when this handle owns them, then clears the pointer so a second
+	/// Dispose does nothing.
+	/// </summary>
+	unsafe private void ReleaseUnmanagedResources()
+	{
+		if (_bFree && _ptr != null)
+		{
+			CGLayerEventArgs* p = _ptr;
+			Module1.delete(p);
+			_ptr = null;
+		}
+	}
 
 	private void ReleaseManagedResources()
 	{
@@ -1032,6 +1286,30 @@ internal partial class LayerEventArgsHandle : IDisposable
 		return t;
 	}
 
+	/// <summary>
+	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
+	/// acts as Detach.
+	/// </summary>
+	unsafe public void Attach(CGLayerEventArgs* t)
+	{
+		if (t != null)
+		{
+			if (_ptr != t)
+			{
+				CGLayerEventArgs* pOld = _ptr;
+				if (pOld != null && _bFree)
+				{
+					Module1.delete(pOld);
+				}
+				_ptr = t;
+			}
+		}
+		else
+		{
+			Detach();
+		}
+	}
+
 
 	/// <summary>
 	/// Clear this flag when the args are owned natively.
@@ -1066,7 +1344,7 @@ namespace RalteTec.GeoMap
 
 				IntPtr pInst = new IntPtr(ptr);
 				// The managed layer type is chosen by GetLayerInstance for this native pointer.
-				return GetLayerInstance(pInst);
+				return MapLayer.GetLayerInstance(pInst);
 			}
 		}
 		
@@ -1099,6 +1377,16 @@ namespace RalteTec.GeoMap
 		#endregion
 		
 		#region 构造函数重载（类对象构造函数、析构函数）
+		/// <summary>
+		/// Wraps the native args that a callback receives. They belong to the native caller, so this
+		/// wrapper does not free them.
+		/// </summary>
+		public unsafe LayerEventArgs(IntPtr handle)
+		{
+			m_native = new LayerEventArgsHandle();
+			m_native.SetFreeFlag(false);
+			m_native.Attach((CGLayerEventArgs*)handle.ToPointer());
+		}
 		#endregion
 		
 		#region 内部类名重载方法
@@ -1143,6 +1431,20 @@ internal partial class GroupLayerEventArgsHandle : IDisposable
 	/// Decides whether Dispose releases the pointer.
 	/// </summary>
 	bool _bFree;
+
+	/// <summary>
+	/// Frees the native args only when this handle owns them, then clears the pointer so a second
+	/// Dispose does nothing.
+	/// </summary>
+	unsafe private void ReleaseUnmanagedResources()
+	{
+		if (_bFree && _ptr != null)
+		{
+			CGGroupLayerEventArgs* p = _ptr;
+			Module1.delete(p);
+			_ptr = null;
+		}
+	}
 
 	private void ReleaseManagedResources()
 	{
@@ -1214,6 +1516,30 @@ internal partial class GroupLayerEventArgsHandle : IDisposable
 		t = _ptr;
 		_ptr = null;
 		return t;
+	}
+
+	/// <summary>
+	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
+	/// acts as Detach.
+	/// </summary>
+	unsafe public void Attach(CGGroupLayerEventArgs* t)
+	{
+		if (t != null)
+		{
+			if (_ptr != t)
+			{
+				CGGroupLayerEventArgs* pOld = _ptr;
+				if (pOld != null && _bFree)
+				{
+					Module1.delete(pOld);
+				}
+				_ptr = t;
+			}
+		}
+		else
+		{
+			Detach();
+		}
 	}
 
 

@@ -10,6 +10,11 @@ namespace RalteTec.Scene3D
 	{
 		private CG3DRotatorAffector* m_native_inner;
 
+		public override AffectorType GetAffectorType()
+		{
+			return AffectorType.Rotator_Type;
+		}
+
 		public RotatorAffector(IntPtr handle)
 		{
 			bool bb = false;

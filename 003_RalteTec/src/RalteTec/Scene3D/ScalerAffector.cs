@@ -10,6 +10,11 @@ namespace RalteTec.Scene3D
 	{
 		private CG3DScalerAffector* m_native_inner;
 
+		public override AffectorType GetAffectorType()
+		{
+			return AffectorType.Scaler_Type;
+		}
+
 		public ScalerAffector(IntPtr handle)
 		{
 			bool bb = false;

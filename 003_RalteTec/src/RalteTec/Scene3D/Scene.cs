@@ -55,11 +55,11 @@ namespace RalteTec.Scene3D
                 // pointer set.
                 RegisterMapCallback();
 
-                CGListener.InitGEventsPtr(m_listener, true);
+                Module1.InitGEventsPtr(m_listener, true);
                 // The byte offset and the event type here must match every other
                 // SetEventInnerCallback call on this object. The same pointer arithmetic is
                 // repeated in each event accessor.
-                CGEvents.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(58));
+                Module1.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(58));
 
                 m_localsdd = null;
                 bIsDispose = true;
@@ -87,7 +87,7 @@ namespace RalteTec.Scene3D
                 m_RemoveLayer = null;
                 m_MoveLayer = null;
 
-                m_native = (GDocumentItem*)UnSafeMethodsPublic.GetNewScene();
+                m_native = (GDocumentItem*)Module1.GetNewScene();
                 // If native creation returns null, the wrapper stays empty and no exception is
                 // raised.
                 if (m_native == null)
@@ -98,8 +98,8 @@ namespace RalteTec.Scene3D
 
                 RegisterMapCallback();
 
-                CGListener.InitGEventsPtr(m_listener, true);
-                CGEvents.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(58));
+                Module1.InitGEventsPtr(m_listener, true);
+                Module1.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(58));
 
                 m_localsdd = null;
                 bIsDispose = true;
@@ -116,6 +116,31 @@ namespace RalteTec.Scene3D
         private void OnDispose()
         {
             OnUnsafeDispose();
+        }
+
+        /// <summary>
+        /// Frees the GC handles that keep the callback delegates alive, and the native scene when
+        /// this wrapper owns it.
+        /// </summary>
+        private void OnUnsafeDispose()
+        {
+            if (m_hDelegateHandlePropertyChanged.IsAllocated)
+                m_hDelegateHandlePropertyChanged.Free();
+            if (m_hDelegateHandleInsertLayer.IsAllocated)
+                m_hDelegateHandleInsertLayer.Free();
+            if (m_hDelegateHandleRemoveLayer.IsAllocated)
+                m_hDelegateHandleRemoveLayer.Free();
+            if (m_hDelegateHandleMoveLayer.IsAllocated)
+                m_hDelegateHandleMoveLayer.Free();
+            if (m_hDelegateHandleAdd3DElement.IsAllocated)
+                m_hDelegateHandleAdd3DElement.Free();
+            if (m_hDelegateHandleRemove3DElement.IsAllocated)
+                m_hDelegateHandleRemove3DElement.Free();
+            if (m_isFree && m_native != null)
+            {
+                Module1.delete(m_native);
+                m_native = null;
+            }
         }
 
         public delegate void PropertyChangeHandle( 
@@ -139,9 +164,9 @@ namespace RalteTec.Scene3D
                     {
                         // Skips the native call once the listener is no longer usable, for example
                         // after disposal. The handler is still added to the managed list.
-                        if (CGListener.IsPtrCanUseFlag(m_listener))
+                        if (Module1.IsPtrCanUseFlag(m_listener))
                         {
-							CGEvents.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(94));
+							Module1.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(94));
                         }
                     }
                 }
@@ -158,9 +183,9 @@ namespace RalteTec.Scene3D
                 {
                     if (m_listener != null)
                     {
-                        if (CGListener.IsPtrCanUseFlag(m_listener))
+                        if (Module1.IsPtrCanUseFlag(m_listener))
                         {
-							CGEvents.UnSetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(94));
+							Module1.UnSetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(94));
                         }
                     }
                 }
@@ -194,9 +219,9 @@ namespace RalteTec.Scene3D
                 {
                     if (m_listener != null)
                     {
-                        if (CGListener.IsPtrCanUseFlag(m_listener))
+                        if (Module1.IsPtrCanUseFlag(m_listener))
                         {
-							CGEvents.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(91));
+							Module1.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(91));
                         }
                     }
                 }
@@ -211,9 +236,9 @@ namespace RalteTec.Scene3D
                 {
                     if (m_listener != null)
                     {
-                        if (CGListener.IsPtrCanUseFlag(m_listener))
+                        if (Module1.IsPtrCanUseFlag(m_listener))
                         {
-							CGEvents.UnSetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(91));
+							Module1.UnSetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(91));
                         }
                     }
                 }
@@ -247,9 +272,9 @@ namespace RalteTec.Scene3D
                 {
                     if (m_listener != null)
                     {
-                        if (CGListener.IsPtrCanUseFlag(m_listener))
+                        if (Module1.IsPtrCanUseFlag(m_listener))
                         {
-							CGEvents.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(92));
+							Module1.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(92));
                         }
                     }
                 }
@@ -264,9 +289,9 @@ namespace RalteTec.Scene3D
                 {
                     if (m_listener != null)
                     {
-                        if (CGListener.IsPtrCanUseFlag(m_listener))
+                        if (Module1.IsPtrCanUseFlag(m_listener))
                         {
-							CGEvents.UnSetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(92));
+							Module1.UnSetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(92));
                         }
                     }
                 }
@@ -300,9 +325,9 @@ namespace RalteTec.Scene3D
                 {
                     if (m_listener != null)
                     {
-                        if (CGListener.IsPtrCanUseFlag(m_listener))
+                        if (Module1.IsPtrCanUseFlag(m_listener))
                         {
-							CGEvents.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(93));
+							Module1.SetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(93));
                         }
                     }
                 }
@@ -317,9 +342,9 @@ namespace RalteTec.Scene3D
                 {
                     if (m_listener != null)
                     {
-                        if (CGListener.IsPtrCanUseFlag(m_listener))
+                        if (Module1.IsPtrCanUseFlag(m_listener))
                         {
-							CGEvents.UnSetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(93));
+							Module1.UnSetEventInnerCallback((CGEvents*)((byte*)m_native + 12), (GListener*)m_listener, (EventType)(93));
                         }
                     }
                 }
@@ -420,7 +445,7 @@ namespace RalteTec.Scene3D
                 // registered natively.
                 if (m_listener != null)
                 {
-                    CGListener.SetCListenerCallback(m_listener, 
+                    Module1.SetCListenerCallback(m_listener, 
                         pHandle.ToPointer(), (EventType)(94));			
                 }
             }         
@@ -431,7 +456,7 @@ namespace RalteTec.Scene3D
                 pHandle = Marshal.GetFunctionPointerForDelegate(inter0);
                 if (m_listener != null)
                 {
-                    CGListener.SetCListenerCallback(m_listener, 
+                    Module1.SetCListenerCallback(m_listener, 
                         pHandle.ToPointer(), (EventType)(91));			
                 }
             }         
@@ -443,7 +468,7 @@ namespace RalteTec.Scene3D
                 pHandle = Marshal.GetFunctionPointerForDelegate(inter1);
                 if (m_listener != null)
                 {
-                    CGListener.SetCListenerCallback(m_listener, 
+                    Module1.SetCListenerCallback(m_listener, 
                         pHandle.ToPointer(), (EventType)(92));			
                 }
             }         
@@ -455,7 +480,7 @@ namespace RalteTec.Scene3D
                 pHandle = Marshal.GetFunctionPointerForDelegate(inter2);
                 if (m_listener != null)
                 {
-                    CGListener.SetCListenerCallback(m_listener, 
+                    Module1.SetCListenerCallback(m_listener, 
                         pHandle.ToPointer(), (EventType)(93));			
                 }
             }         
@@ -466,7 +491,7 @@ namespace RalteTec.Scene3D
                 pHandle = Marshal.GetFunctionPointerForDelegate(inter3);
                 if (m_listener != null)
                 {
-                    CGListener.SetCListenerCallback(m_listener, 
+                    Module1.SetCListenerCallback(m_listener, 
                         pHandle.ToPointer(), (EventType)(98));			
                 }
             }         
@@ -478,7 +503,7 @@ namespace RalteTec.Scene3D
                 pHandle = Marshal.GetFunctionPointerForDelegate(inter4);
                 if (m_listener != null)
                 {
-                    CGListener.SetCListenerCallback(m_listener, 
+                    Module1.SetCListenerCallback(m_listener, 
                         pHandle.ToPointer(), (EventType)(99));			
                 }
             }         
@@ -602,6 +627,51 @@ namespace RalteTec.Scene3D
         {
             OnUnsafeDispose();
         }
+
+        /// <summary>
+        /// Wraps an existing native scene collection without owning it. A null handle leaves an
+        /// empty wrapper whose members return their defaults.
+        /// </summary>
+        public Scenes(IntPtr handle)
+        {
+            bool bIsDispose = false;
+            try
+            {
+                m_InsertScene = null;
+                m_RemoveScene = null;
+
+                m_native = (GDocumentItem*)(handle.ToPointer());
+                if (m_native == null)
+                {
+                    bIsDispose = true;
+                    return;
+                }
+
+                m_isFree = false;
+                // As in Scene, the callbacks are set on the listener before it is switched on.
+                RegisterScenesCallback();
+                Module1.InitGEventsPtr(m_listener, true);
+                bIsDispose = true;
+            }
+            finally
+            {
+                if (!bIsDispose)
+                {
+                    base.Dispose(true);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Frees the GC handles that keep the callback delegates alive.
+        /// </summary>
+        private void OnUnsafeDispose()
+        {
+            if (m_hDelegateHandleInsertScene.IsAllocated)
+                m_hDelegateHandleInsertScene.Free();
+            if (m_hDelegateHandleRemoveScene.IsAllocated)
+                m_hDelegateHandleRemoveScene.Free();
+        }
         
 
         public delegate void InsertSceneHandle( 
@@ -651,13 +721,13 @@ namespace RalteTec.Scene3D
                     return 0;
                 }
 
-                if (!CGListener.IsPtrCanUseFlag(m_listener))
+                if (!Module1.IsPtrCanUseFlag(m_listener))
                 {
                     return 0;      
                 }
 
                 scenes= (CGScenes*)m_native;
-                count=CGScenes.GetScenesCount(scenes);
+                count=Module1.GetScenesCount(scenes);
                 return count;
             }
         }
@@ -676,14 +746,14 @@ namespace RalteTec.Scene3D
             {
                 return false;
             }
-            if (!CGListener.IsPtrCanUseFlag(m_listener))
+            if (!Module1.IsPtrCanUseFlag(m_listener))
             {
                 return false;
             }
             scenes=(CGScenes*)m_native;
             // A native result of zero or less is reported as failure. Only a positive result
             // counts as a removal.
-            if (CGScenes.RemoveScene(scenes, index) <= 0)
+            if (Module1.RemoveScene(scenes, index) <= 0)
             {
                 return false;
             }
@@ -703,7 +773,7 @@ namespace RalteTec.Scene3D
             {
                 return null;
             }
-            if (!CGListener.IsPtrCanUseFlag(m_listener))
+            if (!Module1.IsPtrCanUseFlag(m_listener))
             {
                 return null;
             }
@@ -713,7 +783,7 @@ namespace RalteTec.Scene3D
                 return null;
             }
             scenes=(CGScenes*)m_native;
-            scene = CGScenes.GetScene(scenes, index);
+            scene = Module1.GetScene(scenes, index);
             if (scene == null)
             {
                 return null;
@@ -742,7 +812,7 @@ namespace RalteTec.Scene3D
                 pHandle = Marshal.GetFunctionPointerForDelegate(inter);
                 if (m_listener != null)
                 {
-                    CGListener.SetCListenerCallback(m_listener, 
+                    Module1.SetCListenerCallback(m_listener, 
                         pHandle.ToPointer(), (EventType)(86));			
                 }
             }         
@@ -753,7 +823,7 @@ namespace RalteTec.Scene3D
                 pHandle = Marshal.GetFunctionPointerForDelegate(inter0);
                 if (m_listener != null)
                 {
-                    CGListener.SetCListenerCallback(m_listener, 
+                    Module1.SetCListenerCallback(m_listener, 
                         pHandle.ToPointer(), (EventType)(87));			
                 }
             }         
@@ -856,6 +926,20 @@ namespace RalteTec.Scene3D
         }
 
         /// <summary>
+        /// Releases the native emitter only when this wrapper owns it, and clears the pointer so a
+        /// second call does nothing.
+        /// </summary>
+        private unsafe void OnUnsafeDispose()
+        {
+            if (m_native == null || !m_bfree)
+            {
+                return;
+            }
+            Module1.DReleaseObject(m_native, 1);
+            m_native = null;
+        }
+
+        /// <summary>
         /// Derived emitters override this to return their typed inner pointer. The base m_native is
         /// not what they expose.
         /// </summary>
@@ -892,7 +976,7 @@ namespace RalteTec.Scene3D
 
         public abstract EmitterType GetEmitterType();
 
-        protected unsafe CG3DEmitter *m_native;
+        private protected unsafe CG3DEmitter *m_native;
         protected bool m_bfree;
     }
         
@@ -901,6 +985,26 @@ namespace RalteTec.Scene3D
         private void OnDispose()
         {
             OnUnsafeDispose();
+        }
+
+        /// <summary>
+        /// Releases through the typed pointer when owned and clears both fields, so the base
+        /// release that follows finds nothing left to free.
+        /// </summary>
+        private unsafe void OnUnsafeDispose()
+        {
+            if (m_native_inner == null || !m_bfree)
+            {
+                return;
+            }
+            Module1.DReleaseObject(m_native_inner, 1);
+            m_native_inner = null;
+            m_native = null;
+        }
+
+        public override EmitterType GetEmitterType()
+        {
+            return EmitterType.Box_Emitter_Type;
         }
 
         public override IntPtr Handle
@@ -923,7 +1027,7 @@ namespace RalteTec.Scene3D
                 return;      
             }
 
-            CGBoxEmitter.SetBoxInfo(m_native_inner, fWidth, fHeight, fDepth);
+            Module1.SetBoxInfo(m_native_inner, fWidth, fHeight, fDepth);
         }
 
         private unsafe CGBoxEmitter *m_native_inner;
@@ -964,6 +1068,26 @@ namespace RalteTec.Scene3D
         private void OnDispose()
         {
             OnUnsafeDispose();
+        }
+
+        /// <summary>
+        /// Releases through the typed pointer when owned and clears both fields, so the base
+        /// release that follows finds nothing left to free.
+        /// </summary>
+        private unsafe void OnUnsafeDispose()
+        {
+            if (m_native_inner == null || !m_bfree)
+            {
+                return;
+            }
+            Module1.DReleaseObject(m_native_inner, 1);
+            m_native_inner = null;
+            m_native = null;
+        }
+
+        public override EmitterType GetEmitterType()
+        {
+            return EmitterType.Point_Emitter_Type;
         }
 
         public override IntPtr Handle
@@ -1014,6 +1138,26 @@ namespace RalteTec.Scene3D
             OnUnsafeDispose();
         }
 
+        /// <summary>
+        /// Releases through the typed pointer when owned and clears both fields, so the base
+        /// release that follows finds nothing left to free.
+        /// </summary>
+        private unsafe void OnUnsafeDispose()
+        {
+            if (m_native_inner == null || !m_bfree)
+            {
+                return;
+            }
+            Module1.DReleaseObject(m_native_inner, 1);
+            m_native_inner = null;
+            m_native = null;
+        }
+
+        public override EmitterType GetEmitterType()
+        {
+            return EmitterType.Cylinder_Emitter_Type;
+        }
+
         public override IntPtr Handle
         {
             get
@@ -1033,7 +1177,7 @@ namespace RalteTec.Scene3D
                 return;      
             }
 
-            CGCylinderEmitter.SetCylinderInfo(m_native_inner, fWidth, fHeight, fDepth);
+            Module1.SetCylinderInfo(m_native_inner, fWidth, fHeight, fDepth);
         }
 
         private unsafe CGCylinderEmitter *m_native_inner;
@@ -1076,6 +1220,26 @@ namespace RalteTec.Scene3D
             OnUnsafeDispose();
         }
 
+        /// <summary>
+        /// Releases through the typed pointer when owned and clears both fields, so the base
+        /// release that follows finds nothing left to free.
+        /// </summary>
+        private unsafe void OnUnsafeDispose()
+        {
+            if (m_native_inner == null || !m_bfree)
+            {
+                return;
+            }
+            Module1.DReleaseObject(m_native_inner, 1);
+            m_native_inner = null;
+            m_native = null;
+        }
+
+        public override EmitterType GetEmitterType()
+        {
+            return EmitterType.Ellisoid_Emitter_Type;
+        }
+
         public override IntPtr Handle
         {
             get
@@ -1092,7 +1256,7 @@ namespace RalteTec.Scene3D
                 return;      
             }
 
-            CGEllisoidEmitter.SetEllisoidInfo(m_native_inner, fWidth, fHeight, fDepth);
+            Module1.SetEllisoidInfo(m_native_inner, fWidth, fHeight, fDepth);
         }
 
         private unsafe CGEllisoidEmitter *m_native_inner;
@@ -1135,6 +1299,26 @@ namespace RalteTec.Scene3D
             OnUnsafeDispose();
         }
 
+        /// <summary>
+        /// Releases through the typed pointer when owned and clears both fields, so the base
+        /// release that follows finds nothing left to free.
+        /// </summary>
+        private unsafe void OnUnsafeDispose()
+        {
+            if (m_native_inner == null || !m_bfree)
+            {
+                return;
+            }
+            Module1.DReleaseObject(m_native_inner, 1);
+            m_native_inner = null;
+            m_native = null;
+        }
+
+        public override EmitterType GetEmitterType()
+        {
+            return EmitterType.HollowEllosoid_Emitter_Type;
+        }
+
         public override IntPtr Handle
         {
             get
@@ -1155,7 +1339,7 @@ namespace RalteTec.Scene3D
                 return;      
             }
 
-            CGHollowEllosoidEmitter.SetHollowEllisoidInfo(m_native_inner, fInner_Width, fInner_Height, fInner_Depth);
+            Module1.SetHollowEllisoidInfo(m_native_inner, fInner_Width, fInner_Height, fInner_Depth);
         }
 
         private unsafe CGHollowEllosoidEmitter *m_native_inner;
@@ -1198,6 +1382,26 @@ namespace RalteTec.Scene3D
             OnUnsafeDispose();
         }
 
+        /// <summary>
+        /// Releases through the typed pointer when owned and clears both fields, so the base
+        /// release that follows finds nothing left to free.
+        /// </summary>
+        private unsafe void OnUnsafeDispose()
+        {
+            if (m_native_inner == null || !m_bfree)
+            {
+                return;
+            }
+            Module1.DReleaseObject(m_native_inner, 1);
+            m_native_inner = null;
+            m_native = null;
+        }
+
+        public override EmitterType GetEmitterType()
+        {
+            return EmitterType.Ring_Emitter_Type;
+        }
+
         public override IntPtr Handle
         {
             get
@@ -1218,7 +1422,7 @@ namespace RalteTec.Scene3D
                 return;      
             }
 
-            CGRingEmitter.SetRingInfo(m_native_inner, fInner_Width, fInner_Height);
+            Module1.SetRingInfo(m_native_inner, fInner_Width, fInner_Height);
         }
 
         private unsafe CGRingEmitter *m_native_inner;
@@ -1294,7 +1498,7 @@ namespace RalteTec.Scene3D
                 return;
             } 
              
-            CG3DAffector.DReleaseObject(m_native, 1);
+            Module1.DReleaseObject(m_native, 1);
 
             m_native=null;
         }
@@ -1338,7 +1542,7 @@ namespace RalteTec.Scene3D
 
         public  abstract AffectorType GetAffectorType();
 
-        protected unsafe CG3DAffector *m_native;
+        private protected unsafe CG3DAffector *m_native;
 
         /// <summary>
         /// 是否释放NET控件持有的对象
@@ -1358,7 +1562,7 @@ namespace RalteTec.Scene3D
             {
                 if (m_native != null)
                 {
-                    CG3DAffector.DReleaseObject(m_native, (uint)1);
+                    Module1.DReleaseObject(m_native, (uint)1);
                     m_native = null;
                 }
                 m_native_inner = (CG3DLinearAffector*)handle.ToPointer();
@@ -1396,7 +1600,7 @@ namespace RalteTec.Scene3D
                 return;
             } 
              
-            CG3DLinearAffector.DReleaseObject(m_native_inner,(uint)1);
+            Module1.DReleaseObject(m_native_inner,(uint)1);
 
             m_native_inner=null;
             m_native=null;
@@ -1442,6 +1646,11 @@ namespace RalteTec.Scene3D
 
 
         private unsafe CG3DLinearAffector *m_native_inner;
+
+        public override AffectorType GetAffectorType()
+        {
+            return AffectorType.Linear_Type;
+        }
     }
 
     /// <summary>
@@ -1457,7 +1666,7 @@ namespace RalteTec.Scene3D
             {
                 if (m_native != null)
                 {
-                    CG3DAffector.DReleaseObject(m_native, (uint)1);
+                    Module1.DReleaseObject(m_native, (uint)1);
                     m_native = null;
                 }
                 m_native_inner = (CG3DColourFaderAffector*)handle.ToPointer();
@@ -1488,7 +1697,7 @@ namespace RalteTec.Scene3D
                 return;
             } 
              
-            CG3DColourFaderAffector.DReleaseObject(m_native_inner,(uint)1);
+            Module1.DReleaseObject(m_native_inner,(uint)1);
 
             m_native_inner=null;
             m_native=null;
@@ -1534,6 +1743,11 @@ namespace RalteTec.Scene3D
 
 
         private unsafe CG3DColourFaderAffector *m_native_inner;
+
+        public override AffectorType GetAffectorType()
+        {
+            return AffectorType.ColourFader_Type;
+        }
     }
 
     /// <summary>
@@ -1549,7 +1763,7 @@ namespace RalteTec.Scene3D
             {
                 if (m_native != null)
                 {
-                    CG3DAffector.DReleaseObject(m_native, (uint)1);
+                    Module1.DReleaseObject(m_native, (uint)1);
                     m_native = null;
                 }
                 m_native_inner = (CG3DColourFader2Affector*)handle.ToPointer();
@@ -1580,7 +1794,7 @@ namespace RalteTec.Scene3D
                 return;
             } 
              
-            CG3DColourFader2Affector.DReleaseObject(m_native_inner,(uint)1);
+            Module1.DReleaseObject(m_native_inner,(uint)1);
 
             m_native_inner=null;
             m_native=null;
@@ -1606,7 +1820,7 @@ namespace RalteTec.Scene3D
                 return 0;
             }
 		
-            Int32 StateChange=CG3DColourFader2Affector.GetStateChange(m_native_inner);	
+            Int32 StateChange=Module1.GetStateChange(m_native_inner);	
             return StateChange;
 
         }
@@ -1621,7 +1835,7 @@ namespace RalteTec.Scene3D
                 return ;
             }
 		
-            CG3DColourFader2Affector.SetStateChange(m_native_inner,count);
+            Module1.SetStateChange(m_native_inner,count);
         }
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
@@ -1654,5 +1868,10 @@ namespace RalteTec.Scene3D
 
 
         private unsafe CG3DColourFader2Affector *m_native_inner;
+
+        public override AffectorType GetAffectorType()
+        {
+            return AffectorType.ColourFader2_Type;
+        }
     }
 }

@@ -10,6 +10,11 @@ namespace RalteTec.Scene3D
 		/// </summary>
 		private List<long> m_ids;
 
+		/// <summary>
+		/// The layer the IDs belong to. Null until assigned.
+		/// </summary>
+		private G3DLayer m_layer;
+
 		public Select3DSetItem()
 		{
 			m_ids = null;

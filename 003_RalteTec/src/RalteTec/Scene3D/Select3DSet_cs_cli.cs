@@ -179,6 +179,39 @@ namespace RalteTec.Scene3D
 				m_SelectSetChanged(e);
 			}
 		}
+		/// <summary>
+		/// Creates the native listener and sets the change callback on it. The GC handle keeps the
+		/// delegate alive while native code holds its function pointer; it is freed in
+		/// UnRegisterSelectSetCallback.
+		/// </summary>
+		private bool RegisterSelectSetCallback()
+		{
+			m_listener = Module1.CreateSelectSetListener();
+			if (m_listener == null)
+				return false;
+			EventHandler handler = new EventHandler(OnSelectSetChanged);
+			m_hDelegateHandleSelectSetChanged = GCHandle.Alloc(handler);
+			IntPtr ip = Marshal.GetFunctionPointerForDelegate(handler);
+			if (ip == IntPtr.Zero)
+				return false;
+			m_listener->SetCallback(ip.ToPointer(), EventType.EVENT_SELECT_SET_CHANGED);
+			return true;
+		}
+
+		/// <summary>
+		/// Unhooks and deletes the listener, then frees the native set only when this wrapper owns
+		/// it.
+		/// </summary>
+		private void ReleaseNative()
+		{
+			UnRegisterSelectSetCallback();
+			if (m_native != null && m_bFree)
+			{
+				Module1.delete(m_native);
+				m_native = null;
+			}
+		}
+
 		private void UnRegisterSelectSetCallback()
 		{
 			// Unlinking happens only while handlers remain, because removing the last one already
@@ -189,7 +222,7 @@ namespace RalteTec.Scene3D
 				((CGEvents*)m_native)->UnLinkListenerEvent((GListener*)m_listener, EventType.EVENT_SELECT_SET_CHANGED);
 			if (m_listener != null)
 			{
-				NativeUtil.Delete((void*)m_listener);
+				Module1.Delete((void*)m_listener);
 				m_listener = null;
 			}
 			if (m_hDelegateHandleSelectSetChanged.IsAllocated)

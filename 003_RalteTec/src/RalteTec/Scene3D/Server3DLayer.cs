@@ -3,18 +3,25 @@ namespace RalteTec.Scene3D
 	using System.Runtime.InteropServices;
 	
 	using RalteTec.GeoObjects.Geometry;
-	using RalteTec.GeoObjects.Carto3D;
 	using RalteTec.GeoMap;
 	using RalteTec.GeoDataBase;
 	using RalteTec.GeoObjects;
-	using RalteTec.Common;
-	using RalteTec.Scene3D.Common;
 	
 	public partial class Server3DLayer : G3DLayer
 	{
+		private unsafe CGServer3DLayer* m_native_inner;
+		
+		/// <summary>
+		/// The typed pointer only borrows the native layer, which the base holds, so it is just dropped.
+		/// </summary>
+		private unsafe void ReleaseNative()
+		{
+			m_native_inner = null;
+		}
+		
 		private void _Destroy()
 		{
-			jej();
+			ReleaseNative();
 		}
 		
 		public unsafe int GetZoom()
@@ -44,7 +51,7 @@ namespace RalteTec.Scene3D
 			{
 				// The transformation is used through its native handle; a null trans object throws
 				// before this check.
-				RalteTec.Common.CGTransformation* pTrans = ((RalteTec.Common.CGTransformation*) trans.Handle) ;
+				CGTransformation* pTrans = ((CGTransformation*) trans.Handle) ;
 				if (pTrans == null)
 					result = false;
 				else
@@ -124,7 +131,7 @@ namespace RalteTec.Scene3D
 				try
 				{
 					// The finalizer releases the same native part as dispose.
-					jej();
+					ReleaseNative();
 				}
 				finally
 				{

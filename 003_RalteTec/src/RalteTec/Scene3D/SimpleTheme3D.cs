@@ -63,7 +63,7 @@ namespace RalteTec.Scene3D
             {
                 unsafe
                 {
-                    this.m_native_inner = GeoBridge.G3DTHEME_CreateSimpleTheme();
+                    this.m_native_inner = Module1.G3DTHEME_CreateSimpleTheme();
                     // A failed native create leaves a wrapper with null pointers; it is not
                     // disposed, and later calls return -1, null or Unknown.
                     if (this.m_native_inner == null)
@@ -87,6 +87,20 @@ namespace RalteTec.Scene3D
 
         #endregion
         #region IDispose的实现
+
+        /// <summary>
+        /// Frees the native theme only while this wrapper owns it; once a theme collection has
+        /// taken it (Themes3D.Append clears m_isFree) it is left to the collection.
+        /// </summary>
+        private unsafe void DeleteHandle()
+        {
+            if (m_isFree && m_native_inner != null)
+            {
+                Module1.delete(m_native_inner);
+                m_native_inner = null;
+                m_native = null;
+            }
+        }
         // 释放对象
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -188,7 +202,7 @@ namespace RalteTec.Scene3D
                 if (m_native_inner == null)
                     return -1;
 
-                return GeoBridge.G3DTHEME_OnGetSetCursorType( m_native_inner );
+                return Module1.G3DTHEME_OnGetSetCursorType( m_native_inner );
             }
         }
 
@@ -225,10 +239,10 @@ namespace RalteTec.Scene3D
                     // The geometry type is taken from geoInfo.GeomType and is sent only when
                     // GeoInfo is present, before the info is set.
                     int value43 = (int)geoInfo.GeomType;
-                    GeoBridge.G3DTHEME_SetGeomType( m_native_inner, value43 );
+                    Module1.G3DTHEME_SetGeomType( m_native_inner, value43 );
                 }
                 
-                return GeoBridge.G3DTHEME_SetInfo( m_native_inner, native );
+                return Module1.G3DTHEME_SetInfo( m_native_inner, native );
             }
                           
         }
@@ -246,7 +260,7 @@ namespace RalteTec.Scene3D
                 if (m_native_inner == null)
                     return null;
 
-                ThemeInfo* myInfo = GeoBridge.G3DTHEME_GetInfo(m_native_inner);
+                ThemeInfo* myInfo = Module1.G3DTHEME_GetInfo(m_native_inner);
 
                 if (myInfo == null)
                     return null;
@@ -255,7 +269,7 @@ namespace RalteTec.Scene3D
 
                 int numType = 0;
 
-                numType = GeoBridge.G3DTHEME_GetGeomType( m_native_inner );
+                numType = Module1.G3DTHEME_GetGeomType( m_native_inner );
 
                 IntPtr p = ( IntPtr )(void*)myInfo;
                 // The wrapper is given this theme, so the returned info is tied to this theme's

@@ -136,6 +136,17 @@ namespace RalteTec.Scene3D
                 Module1.CGSky_SetDistance(this.m_native, value);
             }
         }
+        /// <summary>
+        /// Frees the native sky only when this wrapper owns it; a borrowed one is left to its owner.
+        /// </summary>
+        private unsafe void ReleaseNative()
+        {
+            if (this.m_bfree && this.m_native != null)
+            {
+                Module1.delete(this.m_native);
+                this.m_native = null;
+            }
+        }
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             if (disposing)

@@ -3,19 +3,26 @@ namespace RalteTec.Scene3D
 	using System.Runtime.InteropServices;
 	
 	using RalteTec.GeoObjects.Geometry;
-	using RalteTec.GeoObjects.Carto3D;
 	using RalteTec.GeoMap;
 	using RalteTec.GeoDataBase;
 	using RalteTec.GeoObjects;
-	using RalteTec.Common;
-	using RalteTec.Scene3D.Common;
 	
 	public partial class TerrainLayer : G3DLayer
 	{
+		private unsafe CGTerrainLayer* m_native_inner;
+		
+		/// <summary>
+		/// The typed pointer only borrows the native layer, which the base holds, so it is just dropped.
+		/// </summary>
+		private unsafe void ReleaseNative()
+		{
+			m_native_inner = null;
+		}
+		
 		private void _Destroy()
 		{
 			// Releases the terrain layer's native part ahead of the base class.
-			jdz();
+			ReleaseNative();
 		}
 		
 		[return: MarshalAs(UnmanagedType.U1)]
@@ -26,6 +33,22 @@ namespace RalteTec.Scene3D
 			return result;
 		}
 		
+		/// <summary>
+		/// Returns 0 when there is no native layer, when dots is null or when its handle is null.
+		/// Otherwise the point count and point buffer of dots are passed together.
+		/// </summary>
+		public unsafe int GetAltitude(RalteTec.GeoObjects.Geometry.Dots3D dots)
+		{
+			if (m_native_inner == null)
+				return 0;
+			if (dots == null)
+				return 0;
+			CVarLine* pDots = (CVarLine*)dots.Handle.ToPointer();
+			if (pDots != null)
+				return
+					Module1.iho((CGTerrainLayer*)m_native_inner, Module1.dlr(pDots), (D_3DOT*)Module1.dlq(pDots));
+			return 0;
+		}
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)]
 			bool disposing)
 		{
@@ -46,7 +69,7 @@ namespace RalteTec.Scene3D
 				try
 				{
 					// The finalizer releases the same native part as dispose.
-					jdz();
+					ReleaseNative();
 				}
 				finally
 				{

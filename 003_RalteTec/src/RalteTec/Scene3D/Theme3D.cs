@@ -19,7 +19,7 @@ namespace RalteTec.Scene3D
         /// <summary>
         /// 原生对象的指针
         /// </summary>
-        protected unsafe G3DTheme* m_native = null;
+        private protected unsafe G3DTheme* m_native = null;
 
         #endregion
 
@@ -133,7 +133,7 @@ namespace RalteTec.Scene3D
         public bool m_isFree;
 
         // 原生指针
-        public unsafe CG3DThemes* m_native_inner = null;
+        internal unsafe CG3DThemes* m_native_inner = null;
 
         #endregion
 
@@ -157,6 +157,48 @@ namespace RalteTec.Scene3D
             m_isFree = false;
         }
 
+
+        /// <summary>
+        /// Wraps a native theme collection owned elsewhere.
+        /// </summary>
+        internal unsafe Themes3D(CG3DThemes* native)
+            : this(new IntPtr(native))
+        {
+        }
+
+        /// <summary>
+        /// Frees the native collection only when this wrapper owns it.
+        /// </summary>
+        private unsafe void DeleteHandle()
+        {
+            if (m_isFree && m_native_inner != null)
+            {
+                Module1.delete(m_native_inner);
+                m_native_inner = null;
+            }
+        }
+
+        /// <summary>
+        /// Wraps a theme of the collection in the managed class of its native type; the collection
+        /// keeps owning it. A type with no concrete managed class gives null.
+        /// </summary>
+        private unsafe Theme3D GetThemeInstace(G3DTheme* theme)
+        {
+            IntPtr handle = new IntPtr((void*)theme);
+            switch ((Theme3DType)Module1.G3DTHEME_GetThemeType(theme))
+            {
+                case Theme3DType.Type_3DBaseTheme:
+                    return new SimpleTheme3D(handle);
+                case Theme3DType.Type_3DUniqueTheme:
+                    return new UniqueTheme3D(handle);
+                case Theme3DType.Type_3DMultiClassTheme:
+                    return new MultiClassTheme3D(handle);
+                case Theme3DType.Type_3DChartTheme:
+                    return new ChartTheme3D(handle);
+                default:
+                    return null;
+            }
+        }
         #endregion
 
         #region IDispose的实现
@@ -210,7 +252,7 @@ namespace RalteTec.Scene3D
                 if (m_native_inner == null)
                     return 0;
 
-                return GeoBridge.G3DTHS_GetThemeCount(m_native_inner);
+                return Module1.G3DTHS_GetThemeCount(m_native_inner);
             }
         }
 
@@ -262,7 +304,7 @@ namespace RalteTec.Scene3D
                         bResult = false;
                     else
                     {
-                        if (GeoBridge.G3DTHS_Append( m_native_inner, themeOne ) > 0 )
+                        if (Module1.G3DTHS_Append( m_native_inner, themeOne ) > 0 )
                         {
                             // After a successful append the native collection owns the theme, so
                             // the managed wrapper must no longer free it.
@@ -298,7 +340,7 @@ namespace RalteTec.Scene3D
             {
                 // The native call reports success with a positive value; zero or negative becomes
                 // false.
-                bool flag = GeoBridge.G3DTHS_Remove(m_native_inner, index) > 0;
+                bool flag = Module1.G3DTHS_Remove(m_native_inner, index) > 0;
                 
                 if (flag)
                 {
@@ -324,7 +366,7 @@ namespace RalteTec.Scene3D
                 bResult = false;
             else
             {
-                bool flag = GeoBridge.G3DTHS_Clear(m_native_inner) > 0; 
+                bool flag = Module1.G3DTHS_Clear(m_native_inner) > 0; 
                 if ( flag )
                 {
                     bResult = true;
@@ -358,14 +400,14 @@ namespace RalteTec.Scene3D
             G3DTheme* theme = null;
             unsafe
             {
-                value0 = GeoBridge.ManagedString2UnmanagedStringA(strName);
+                value0 = Module1.ManagedString2UnmanagedStringA(strName);
                 if (value0 == null)
                     return null;
 
                 // The ANSI buffer is freed right after the lookup and before the wrapper is built,
                 // so no path leaks it.
-                theme = GeoBridge.G3DTHS_GetThemeByName( m_native_inner, value0, 0 );
-                GeoBridge.SysFreeString(value0);
+                theme = Module1.G3DTHS_GetThemeByName( m_native_inner, value0, 0 );
+                Module1.SysFreeString(value0);
                 if (theme == null)
                     return null;
 
@@ -394,7 +436,7 @@ namespace RalteTec.Scene3D
                     return null;
 
                 G3DTheme* theme = null;
-                theme = GeoBridge.G3DTHS_GetTheme( m_native_inner, index );
+                theme = Module1.G3DTHS_GetTheme( m_native_inner, index );
                 if (theme == null)
                     return null;
                 return GetThemeInstace(theme);
@@ -415,7 +457,7 @@ namespace RalteTec.Scene3D
                     return null;
 
                 G3DTheme* theme = null;
-                theme = GeoBridge.G3DTHS_GetVisibleBaseTheme( m_native_inner );
+                theme = Module1.G3DTHS_GetVisibleBaseTheme( m_native_inner );
                 if (theme == null)
                     return null;
                 return GetThemeInstace( theme );
@@ -437,7 +479,7 @@ namespace RalteTec.Scene3D
                     return null;
 
                 G3DTheme* theme = null;
-                theme = GeoBridge.G3DTHS_GetVisibleSurfaceTheme( m_native_inner );
+                theme = Module1.G3DTHS_GetVisibleSurfaceTheme( m_native_inner );
                 if (theme == null)
                     return null;
                 return GetThemeInstace( theme );

@@ -63,7 +63,7 @@ namespace RalteTec.Scene3D
                 {
                     // The result of the native create is not checked, so a failed create gives a
                     // wrapper whose Type is Unknown.
-                    this.m_native_inner = GeoBridge.G3DTHEME_CreateUniqueTheme();
+                    this.m_native_inner = Module1.G3DTHEME_CreateUniqueTheme();
                     this.m_native = (G3DTheme*)this.m_native_inner;
                 }
                 // Now m_native is valid
@@ -81,6 +81,20 @@ namespace RalteTec.Scene3D
 
         #endregion
         #region IDispose的实现
+
+        /// <summary>
+        /// Frees the native theme only while this wrapper owns it; once a theme collection has
+        /// taken it (Themes3D.Append clears m_isFree) it is left to the collection.
+        /// </summary>
+        private unsafe void DeleteHandle()
+        {
+            if (m_isFree && m_native_inner != null)
+            {
+                Module1.delete(m_native_inner);
+                m_native_inner = null;
+                m_native = null;
+            }
+        }
         // 释放对象
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -203,9 +217,9 @@ namespace RalteTec.Scene3D
                 {
                     // Uses geomInfo.Type here, while SimpleTheme3D.SetInfo uses geoInfo.GeomType.
                     int value51 = (int)geomInfo.Type;
-                    GeoBridge.G3DTHEME_SetGeomType(m_native_inner, value51);
+                    Module1.G3DTHEME_SetGeomType(m_native_inner, value51);
                 }
-                return GeoBridge.G3DTHEME_SetDefaultInfo( m_native_inner, native );
+                return Module1.G3DTHEME_SetDefaultInfo( m_native_inner, native );
             }
 
         }
@@ -230,12 +244,12 @@ namespace RalteTec.Scene3D
                 if (m_native_inner == null || strExpression==null)
                         return -1;
                 sbyte* value54 = null;
-                value54 = GeoBridge.ManagedString2UnmanagedStringA(strExpression);
+                value54 = Module1.ManagedString2UnmanagedStringA(strExpression);
                 if (value54 == null)
                     return -1;
                 // The ANSI buffer is freed only after the native call returns.
-                int result = GeoBridge.G3DTHEME_SetExpressionEx( m_native_inner, value54 );
-                GeoBridge.SysFreeString(value54);
+                int result = Module1.G3DTHEME_SetExpressionEx( m_native_inner, value54 );
+                Module1.SysFreeString(value54);
                 return result;
            }
         }
@@ -252,10 +266,10 @@ namespace RalteTec.Scene3D
             {
                 if (m_native_inner == null)
                     return null;
-                sbyte* pStr = GeoBridge.G3DTHEME_GetExpression(m_native_inner);
+                sbyte* pStr = Module1.G3DTHEME_GetExpression(m_native_inner);
                 // The native string is converted without a null check here; any null result is
                 // left to the conversion helper.
-                return GeoBridge.UnManagedString2ManagedStringA(pStr);
+                return Module1.UnManagedString2ManagedStringA(pStr);
 
             }
         }
@@ -281,7 +295,7 @@ namespace RalteTec.Scene3D
 
                 // The native side gets the item's own pointer, so the managed item must stay alive
                 // while the call runs.
-                return GeoBridge.G3DTHEME_AddItemEx( m_native_inner, (UniqueThemeInfo*)(void*)valueNative);
+                return Module1.G3DTHEME_AddItemEx( m_native_inner, (UniqueThemeInfo*)(void*)valueNative);
             }
         }
 
@@ -307,7 +321,7 @@ namespace RalteTec.Scene3D
 
                 IntPtr valueNative = item.Handle;
 
-                return GeoBridge.G3DTHEME_InsertItemEx( m_native_inner , index, (UniqueThemeInfo*)(void*)valueNative);
+                return Module1.G3DTHEME_InsertItemEx( m_native_inner , index, (UniqueThemeInfo*)(void*)valueNative);
             }
         }
 
@@ -331,7 +345,7 @@ namespace RalteTec.Scene3D
                 if (m_native_inner == null)
                     return -1;
                 // Indexes are 0-based; the item at fromIndex is placed before the item at toIndex.
-                return GeoBridge.G3DTHEME_MoveItemTo( m_native_inner, fromIndex, toIndex );
+                return Module1.G3DTHEME_MoveItemTo( m_native_inner, fromIndex, toIndex );
             }
         }
 
@@ -348,7 +362,7 @@ namespace RalteTec.Scene3D
                 if (m_native_inner == null)
                     return -1;
 
-                return GeoBridge.G3DTHEME_ReverseInfo( m_native_inner );
+                return Module1.G3DTHEME_ReverseInfo( m_native_inner );
 
             }
         }
@@ -371,13 +385,13 @@ namespace RalteTec.Scene3D
                     return -1;
 
                 sbyte* value55 = null;
-                value55 = GeoBridge.ManagedString2UnmanagedStringA(strItemValue);
+                value55 = Module1.ManagedString2UnmanagedStringA(strItemValue);
                 if (value55 == null)
                     return -1;
                 // Removes by the item's value text; the overload below removes by 0-based
                 // position.
-                int result = GeoBridge.G3DTHEME_RemoveItemEx( m_native_inner, value55 );
-                GeoBridge.SysFreeString(value55);
+                int result = Module1.G3DTHEME_RemoveItemEx( m_native_inner, value55 );
+                Module1.SysFreeString(value55);
                 return result;
             }
         }
@@ -396,7 +410,7 @@ namespace RalteTec.Scene3D
             {
                 if (m_native_inner == null)
                     return -1;
-                return GeoBridge.G3DTHEME_RemoveItem( m_native_inner, index );
+                return Module1.G3DTHEME_RemoveItem( m_native_inner, index );
             }
         }
 
@@ -418,13 +432,13 @@ namespace RalteTec.Scene3D
                     return -1;
 
                 sbyte* value56 = null;
-                value56 = GeoBridge.ManagedString2UnmanagedStringA(strItemValue);
+                value56 = Module1.ManagedString2UnmanagedStringA(strItemValue);
                 if (value56 == null)
                     return -1;
                 // -1 means both "not found" and a failed guard, so it cannot tell an empty wrapper
                 // from a missing value.
-                int result = GeoBridge.G3DTHEME_IndexOf( m_native_inner, value56 );
-                GeoBridge.SysFreeString(value56);
+                int result = Module1.G3DTHEME_IndexOf( m_native_inner, value56 );
+                Module1.SysFreeString(value56);
                 return result;
             }
         }
@@ -440,7 +454,7 @@ namespace RalteTec.Scene3D
             {
                 if (m_native_inner == null)
                     return -1;
-                return GeoBridge.G3DTHEME_Clear( m_native_inner );
+                return Module1.G3DTHEME_Clear( m_native_inner );
             }
         }
 
@@ -457,7 +471,7 @@ namespace RalteTec.Scene3D
                 // An empty wrapper reports 0 items, unlike the other members that return -1.
                 if (m_native_inner == null)
                     return 0;
-                return GeoBridge.G3DTHEME_GetItemCount( m_native_inner );
+                return Module1.G3DTHEME_GetItemCount( m_native_inner );
             }
         }
 
@@ -482,7 +496,7 @@ namespace RalteTec.Scene3D
                     return -1;
 
                 IntPtr valueNative = item.Handle;
-                return GeoBridge.G3DTHEME_SetItemEx( m_native_inner, index, (UniqueThemeInfo*)(void*) valueNative);
+                return Module1.G3DTHEME_SetItemEx( m_native_inner, index, (UniqueThemeInfo*)(void*) valueNative);
             }
         }
 
@@ -510,7 +524,7 @@ namespace RalteTec.Scene3D
                     value59 = global::AllOtherDataItemInfoSource.DataItemIntrinsicInfo;
                 else
                     value59 = global::AllOtherDataItemInfoSource.DataItemStaticInfo;
-                return GeoBridge.G3DTHEME_SetAllOtherDataItemInfoSource( m_native_inner, value59 );
+                return Module1.G3DTHEME_SetAllOtherDataItemInfoSource( m_native_inner, value59 );
             }
         }
 
@@ -530,7 +544,7 @@ namespace RalteTec.Scene3D
 
                 // The native value is cast directly to the managed enum, so both enums must keep
                 // matching numeric values.
-                return (Enum)(RalteTec.GeoMap.AllOtherDataItemInfoSource)GeoBridge.G3DTHEME_GetAllOtherDataItemInfoSource( m_native_inner );
+                return (Enum)(RalteTec.GeoMap.AllOtherDataItemInfoSource)Module1.G3DTHEME_GetAllOtherDataItemInfoSource( m_native_inner );
 
             }
         }

@@ -3,20 +3,25 @@ namespace RalteTec.Scene3D
 	using System.Runtime.InteropServices;
 	
 	using RalteTec.GeoObjects.Geometry;
-	using RalteTec.GeoObjects.Carto3D;
 	using RalteTec.GeoMap;
 	using RalteTec.GeoDataBase;
 	using RalteTec.GeoObjects;
-	using RalteTec.Common;
-	using RalteTec.Scene3D.Common;
-	using ViewCOM;
-	using GViewHelper;
 	
 	public partial class Vector3DLayer : G3DLayer
 	{
+		private unsafe CGVector3DLayer* m_native_inner;
+		
+		/// <summary>
+		/// The typed pointer only borrows the native layer, which the base holds, so it is just dropped.
+		/// </summary>
+		private unsafe void ReleaseNative()
+		{
+			m_native_inner = null;
+		}
+		
 		private void _Destroy()
 		{
-			jdx();
+			ReleaseNative();
 		}
 		
 		public virtual unsafe Label3D GetLabel()
@@ -26,7 +31,7 @@ namespace RalteTec.Scene3D
 				result = null;
 			else
 			{
-				RalteTec.Scene3D.Common.CG3DLabel* pLabel = Module1.hnq(m_native_inner);
+				CG3DLabel* pLabel = Module1.hnq(m_native_inner);
 				if (pLabel == null)
 					result = null;
 				else
@@ -132,7 +137,7 @@ namespace RalteTec.Scene3D
 		unsafe public Themes3D Get3DThemes()
 		{
 			Themes3D result;
-			RalteTec.Scene3D.Common.CG3DThemes* pThemes = ((RalteTec.Scene3D.Common.CG3DThemes*) 0);
+			CG3DThemes* pThemes = ((CG3DThemes*) 0);
 			if (m_native_inner == null)
 				result = null;
 			else
@@ -167,7 +172,7 @@ namespace RalteTec.Scene3D
 				{
 					// Finalization calls the native release directly, matching _Destroy on the
 					// dispose path.
-					jdx();
+					ReleaseNative();
 				}
 				finally
 				{

@@ -352,6 +352,46 @@ namespace RalteTec.GeoDataBase.Net
             return 0;
         }
 
+        /// <summary>
+        /// 创建网络类：由要素类列表构网，并建立权值和权值字段
+        /// </summary>
+        /// <param name="name">网络类名，不可为空</param>
+        /// <param name="tolerance">构网容差</param>
+        /// <param name="flag">原样交给内核的构网标志</param>
+        /// <param name="dsID">要素数据集ID</param>
+        /// <param name="features">参与构网的要素类</param>
+        /// <param name="weights">权值定义</param>
+        /// <param name="weightFlds">权值字段</param>
+        /// <returns>新网络类的ID，失败时为0</returns>
+        public unsafe int Create(string name, double tolerance, bool flag, int dsID, System.Collections.Generic.List<NetFeature> features, System.Collections.Generic.List<NetWeight> weights, System.Collections.Generic.List<NetWeightFld> weightFlds)
+        {
+            if (m_gdb == null || (CGeomNetCls*)m_native == null || string.IsNullOrEmpty(name))
+                return 0;
+            var _name = Module1.ManagedString2UnmanagedStringA(name);
+            if (_name == null)
+                return 0;
+            // The records are copied side by side into native arrays for the kernel.
+            int nFeat = features == null ? 0 : features.Count;
+            int nWgt = weights == null ? 0 : weights.Count;
+            int nFld = weightFlds == null ? 0 : weightFlds.Count;
+            byte* pFeat = (byte*)Module1.@new((uint)(sizeof(NET_FEATURECLS_stru) * nFeat));
+            byte* pWgt = (byte*)Module1.@new((uint)(sizeof(NET_WEIGHT_stru) * nWgt));
+            byte* pFld = (byte*)Module1.@new((uint)(sizeof(NET_WEIGHTFLD_stru) * nFld));
+            for (int i = 0; i < nFeat; i++)
+                Module1.memcpy(pFeat + i * sizeof(NET_FEATURECLS_stru), features[i].Handle.ToPointer(), (uint)sizeof(NET_FEATURECLS_stru));
+            for (int i = 0; i < nWgt; i++)
+                Module1.memcpy(pWgt + i * sizeof(NET_WEIGHT_stru), weights[i].Handle.ToPointer(), (uint)sizeof(NET_WEIGHT_stru));
+            for (int i = 0; i < nFld; i++)
+                Module1.memcpy(pFld + i * sizeof(NET_WEIGHTFLD_stru), weightFlds[i].Handle.ToPointer(), (uint)sizeof(NET_WEIGHTFLD_stru));
+            int id = Module1.GeomNet_Create(m_native, m_gdb, _name, tolerance, flag ? 1 : 0, dsID,
+                (NET_FEATURECLS_stru*)pFeat, nFeat, (NET_WEIGHT_stru*)pWgt, nWgt, (NET_WEIGHTFLD_stru*)pFld, nFld);
+            Module1.@delete(pFeat);
+            Module1.@delete(pWgt);
+            Module1.@delete(pFld);
+            Module1.dyb(_name);
+            return id;
+        }
+
         public unsafe bool Open(string name, int ver)
         {
             // Opening requires the database pointer, the native object and a name.

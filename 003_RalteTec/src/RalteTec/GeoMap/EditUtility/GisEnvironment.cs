@@ -24,6 +24,15 @@ namespace RalteTec.GeoMap.EditUtility
         /// </summary>
         public unsafe System.IntPtr Handle { get { return (IntPtr)(m_native.ptr); } }
 
+        /// <summary>
+        /// A new environment with its own native default parameters, freed with this object.
+        /// </summary>
+        public unsafe GisEnvironment()
+        {
+            m_native = new AutoCPPPointer();
+            m_native.Assign((CGisEnvironment*)Module1.@new((uint)sizeof(CGisEnvironment)));
+        }
+
 
         /// <summary>
         /// 获取默认的符号对象与属性信息

@@ -133,6 +133,15 @@ namespace RalteTec.GeoMap.EditUtility
     {
         private readonly NativeViewDefHolder m_native;
 
+        /// <summary>
+        /// A new, zeroed view record owned by this object.
+        /// </summary>
+        public unsafe ViewDefParam()
+        {
+            this.m_native = new NativeViewDefHolder();
+            this.m_native.op_Assign((GViewDefParam*) Module1.@new((uint) sizeof(GViewDefParam)));
+        }
+
         public unsafe bool showCrossCursor
         {
             [return: MarshalAs(UnmanagedType.U1)]

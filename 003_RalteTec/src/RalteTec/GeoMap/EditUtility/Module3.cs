@@ -128,6 +128,15 @@ namespace RalteTec.GeoMap.EditUtility
     {
         private readonly NativeEditDefHolder m_native;
 
+        /// <summary>
+        /// A new, zeroed edit record owned by this object.
+        /// </summary>
+        public unsafe EditDefParam()
+        {
+            this.m_native = new NativeEditDefHolder();
+            this.m_native.op_Assign((GEditDefParam*) Module1.@new((uint) sizeof(GEditDefParam)));
+        }
+
         public unsafe double BufferRadius
         {
             [param: MarshalAs(UnmanagedType.R8)]

@@ -126,6 +126,40 @@ namespace RalteTec.GeoMap.EditUtility
     {
         private readonly NativeCrossHolder m_native;
 
+        /// <summary>
+        /// A new, zeroed crossing record owned by this object.
+        /// </summary>
+        public unsafe CrossStruct()
+        {
+            this.m_native = new NativeCrossHolder();
+            this.m_native.op_Assign((global::CrossStruct*) Module1.@new((uint) sizeof(global::CrossStruct)));
+        }
+
+        /// <summary>
+        /// Wraps a crossing record owned elsewhere, such as a native result buffer; disposing this
+        /// object leaves it.
+        /// </summary>
+        public unsafe CrossStruct(IntPtr handle)
+        {
+            this.m_native = new NativeCrossHolder();
+            this.m_native.op_Assign((global::CrossStruct*) handle.ToPointer());
+            this.m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
+        /// A new record, owned by the copy, holding the same bytes as this one.
+        /// </summary>
+        public unsafe CrossStruct Clone()
+        {
+            CrossStruct copy = new CrossStruct();
+            global::CrossStruct* source = NativeCrossHolder.op_MemberSelection(this.m_native);
+            if (source != null)
+            {
+                *NativeCrossHolder.op_MemberSelection(copy.m_native) = *source;
+            }
+            return copy;
+        }
+
         public unsafe RalteTec.GeoObjects.Geometry.Dot Cross
         {
             get

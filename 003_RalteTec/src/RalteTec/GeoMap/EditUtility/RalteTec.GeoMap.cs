@@ -8,7 +8,7 @@ namespace RalteTec.GeoMap.EditUtility
 {
     /// <summary>
     /// Wrapper over a native XOR edit-drawing object. Every member first checks that the native
-    /// pointer is non-null and returns 0, false or MirrorMode.EditDirNULL when it is, so calls made
+    /// pointer is non-null and returns 0, false or MirrorMode.MirrorNull when it is, so calls made
     /// after the native side is gone do nothing instead of touching freed memory.
     /// </summary>
     public class EditXORDraw : IDisposable
@@ -230,7 +230,7 @@ namespace RalteTec.GeoMap.EditUtility
                 }
                 else
                 {
-                    return MirrorMode.EditDirNULL;
+                    return MirrorMode.MirrorNull;
                 }
             }
         }

@@ -17,6 +17,15 @@ namespace RalteTec.GeoMap.EditUtility
         /// </summary>
         readonly AutoCSharpPointer m_native;
 
+        /// <summary>
+        /// A new, zeroed snap record owned by this object.
+        /// </summary>
+        public unsafe SnapDefParam()
+        {
+            m_native = new AutoCSharpPointer();
+            m_native.Assign((GSnapDefParam*)Module1.@new((uint)sizeof(GSnapDefParam)));
+        }
+
        
         /// <summary>
         /// SnapDefParam对象链接全局的SnapDefParam对象
