@@ -717,6 +717,19 @@ internal unsafe partial class Module1
     // geodatabase server
     internal static int gdbsvr_GetDBName(CGDBServer* server, int dbid, sbyte* buf, int len) => 0;
     internal static int gdbsvr_GetSysInfo(CGDBServer* server, int dbid, GDB_SYS_INFO* info) => 0;
+    internal static int gdbsvr_GetDBCount(CGDBServer* server) => 0;
+    internal static int gdbsvr_GetDBID(CGDBServer* server, int index) => 0;
+
+    // data classes of a geodatabase: listing, names, creating and removing
+    internal static int gdb_GetXClsCount(CGDataBase* gdb, short type, int dsID) => 0;
+    internal static int gdb_GetXClsID(CGDataBase* gdb, short type, int dsID, int index) => 0;
+    internal static int gdb_GetXClsName(CGDataBase* gdb, short type, int id, sbyte* buf, int len) => 0;
+    internal static int sfcls_Create(CSFeatureCls* cls, CGDataBase* gdb, sbyte* name, int geomType, int dsID, int srID, CATT_STRU* stru) => 0;
+    internal static int sfcls_Remove(CGDataBase* gdb, int id) => 0;
+    internal static int ocls_Create(CObjectCls* cls, CGDataBase* gdb, sbyte* name, int dsID, int srID, CATT_STRU* stru) => 0;
+    internal static int ocls_Remove(CGDataBase* gdb, int id) => 0;
+    internal static int acls_Create(CAnnotationCls* cls, CGDataBase* gdb, sbyte* name, int annType, int dsID, int srID, CATT_STRU* stru) => 0;
+    internal static int acls_Remove(CGDataBase* gdb, int id) => 0;
 
     // metadata
     internal static int X_MetaData_GetMetaXmlStrSize(CMetaData* native) => 0;

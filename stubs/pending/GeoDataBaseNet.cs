@@ -324,6 +324,7 @@ internal unsafe partial class Module1
     internal static int GeomNet_GetNodPos(CGeomNetCls* native, int nod, D_DOT* pos) => 0;
     internal static int GeomNet_GetEdgeDots(CGeomNetCls* native, int edge, D_DOT** dots) => 0;
     internal static int GeomNet_Remove(CGDataBase* gdb, int clsID) => 0;
+    internal static int GeomNet_Create(CGeomNetCls* native, CGDataBase* gdb, sbyte* name, double tolerance, int flag, int dsID, NET_FEATURECLS_stru* features, int nFeature, NET_WEIGHT_stru* weights, int nWeight, NET_WEIGHTFLD_stru* weightFlds, int nWeightFld) => 0;
 
     // ---- analysis: the solvers are the kernel's; their list is kept ----
     internal static void eko(CClnTraceAnaly* solver) { }
