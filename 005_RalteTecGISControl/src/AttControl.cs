@@ -91,6 +91,51 @@ namespace RalteTec.GISControl
             }
         }
 
+        /// 构造属性窗口: the grid itself is made when the control loads.
+        public unsafe AttControl()
+        {
+            this.m_gisGridCtrl = null;
+            this.m_pDispCls = null;
+            this.m_pDispSet = null;
+            this.InitializeComponent();
+        }
+
+        /// 创建属性表格: the native grid is made in this control's window when the control loads.
+        private unsafe void AttControl_Load(object sender, System.EventArgs e)
+        {
+            if (this.DesignMode || (this.m_gisGridCtrl != null))
+            {
+                return;
+            }
+            this.m_gisGridCtrl = Module1.GRID_Create((HWND__*) this.Handle.ToPointer());
+        }
+
+        /// The native grid fills the control, so it follows the control's size.
+        private unsafe void AttControl_SizeChanged(object sender, System.EventArgs e)
+        {
+            if (this.m_gisGridCtrl != null)
+            {
+                Module1.GRID_Resize(this.m_gisGridCtrl, this.ClientSize.Width, this.ClientSize.Height);
+            }
+        }
+
+        /// Destroys the native grid and forgets the class and record set it showed; a second call
+        /// does nothing.
+        private unsafe void ReleaseGridControl()
+        {
+            if (this.m_gisGridCtrl != null)
+            {
+                Module1.GRID_Destroy(this.m_gisGridCtrl);
+                this.m_gisGridCtrl = null;
+            }
+            this.m_pDispCls = null;
+            this.m_pDispSet = null;
+            if (this.components != null)
+            {
+                this.components.Dispose();
+            }
+        }
+
         /// 在初始化时调用，无需手动调用
         protected void InitializeComponent()
         {
@@ -265,7 +310,7 @@ namespace RalteTec.GISControl
                 {
                     return false;
                 }
-                num = RalteTec.GISControl.Module1.beg(this.m_gisGridCtrl);
+                num = Module1.beg(this.m_gisGridCtrl);
                 // Only a native value of exactly 1 is true. Any other non-zero value reads as
                 // false.
                 if (num == 1)
@@ -292,7 +337,7 @@ namespace RalteTec.GISControl
                     {
                         num = 0;
                     }
-                    RalteTec.GISControl.Module1.bef(this.m_gisGridCtrl, num);
+                    Module1.bef(this.m_gisGridCtrl, num);
                 }
             }
         }
@@ -312,7 +357,7 @@ namespace RalteTec.GISControl
                 }
                 // The grid pointer is cast to CGridCtrl* for this and the following calls, while
                 // EditEnable and SetXCls pass the CGisGridCtrl* directly.
-                num = RalteTec.GISControl.Module1.bee((CGridCtrl*) this.m_gisGridCtrl);
+                num = Module1.bee((CGridCtrl*) this.m_gisGridCtrl);
                 if (num == 1)
                 {
                     num2 = 1;
@@ -337,7 +382,7 @@ namespace RalteTec.GISControl
                     {
                         num = 0;
                     }
-                    RalteTec.GISControl.Module1.bed((CGridCtrl*) this.m_gisGridCtrl, num);
+                    Module1.bed((CGridCtrl*) this.m_gisGridCtrl, num);
                 }
             }
         }
@@ -352,7 +397,7 @@ namespace RalteTec.GISControl
                 {
                     return 0;
                 }
-                return RalteTec.GISControl.Module1.bec((CGridCtrl*) this.m_gisGridCtrl);
+                return Module1.bec((CGridCtrl*) this.m_gisGridCtrl);
             }
             set
             {
@@ -360,7 +405,7 @@ namespace RalteTec.GISControl
                 // unchanged.
                 if ((this.m_gisGridCtrl != null) && (value >= 0))
                 {
-                    RalteTec.GISControl.Module1.beb((CGridCtrl*) this.m_gisGridCtrl, value);
+                    Module1.beb((CGridCtrl*) this.m_gisGridCtrl, value);
                 }
             }
         }
@@ -375,7 +420,7 @@ namespace RalteTec.GISControl
                 {
                     return 0;
                 }
-                return RalteTec.GISControl.Module1.bea((CGridCtrl*) this.m_gisGridCtrl);
+                return Module1.bea((CGridCtrl*) this.m_gisGridCtrl);
             }
             set
             {
@@ -383,7 +428,7 @@ namespace RalteTec.GISControl
                 // straight to the native grid.
                 if (this.m_gisGridCtrl != null)
                 {
-                    RalteTec.GISControl.Module1.bdz((CGridCtrl*) this.m_gisGridCtrl, value);
+                    Module1.bdz((CGridCtrl*) this.m_gisGridCtrl, value);
                 }
             }
         }
@@ -399,7 +444,7 @@ namespace RalteTec.GISControl
                 {
                     return System.Drawing.Color.Empty;
                 }
-                num = (uint) RalteTec.GISControl.Module1.bdy((CGridCtrl*) this.m_gisGridCtrl);
+                num = (uint) Module1.bdy((CGridCtrl*) this.m_gisGridCtrl);
                 // The native colour is packed with red in the lowest byte, green in the next and
                 // blue in the third, and the top byte is ignored. Example: 0x00FF8040 gives
                 // R=0x40, G=0x80, B=0xFF. The result always has alpha 255, so reading back a
@@ -417,7 +462,7 @@ namespace RalteTec.GISControl
                     uint num = value.R;
                     num |= ((uint) value.G) << 8;
                     num |= ((uint) value.B) << 0x10;
-                    RalteTec.GISControl.Module1.bdx((CGridCtrl*) this.m_gisGridCtrl, num);
+                    Module1.bdx((CGridCtrl*) this.m_gisGridCtrl, num);
                 }
             }
         }
@@ -433,7 +478,7 @@ namespace RalteTec.GISControl
                 {
                     return System.Drawing.Color.Empty;
                 }
-                num = (uint) RalteTec.GISControl.Module1.bdw((CGridCtrl*) this.m_gisGridCtrl);
+                num = (uint) Module1.bdw((CGridCtrl*) this.m_gisGridCtrl);
                 return System.Drawing.Color.FromArgb((int) ((byte) (num & 0xff)), (int) ((byte) ((num >> 8) & 0xff)), (int) ((byte) ((num >> 0x10) & 0xff)));
             }
             set
@@ -443,7 +488,7 @@ namespace RalteTec.GISControl
                     uint num = value.R;
                     num |= ((uint) value.G) << 8;
                     num |= ((uint) value.B) << 0x10;
-                    RalteTec.GISControl.Module1.bdv((CGridCtrl*) this.m_gisGridCtrl, num);
+                    Module1.bdv((CGridCtrl*) this.m_gisGridCtrl, num);
                 }
             }
         }
@@ -459,7 +504,7 @@ namespace RalteTec.GISControl
                 {
                     return System.Drawing.Color.Empty;
                 }
-                num = (uint) RalteTec.GISControl.Module1.bdu((CGridCtrl*) this.m_gisGridCtrl);
+                num = (uint) Module1.bdu((CGridCtrl*) this.m_gisGridCtrl);
                 return System.Drawing.Color.FromArgb((int) ((byte) (num & 0xff)), (int) ((byte) ((num >> 8) & 0xff)), (int) ((byte) ((num >> 0x10) & 0xff)));
             }
             set
@@ -469,7 +514,7 @@ namespace RalteTec.GISControl
                     uint num = value.R;
                     num |= ((uint) value.G) << 8;
                     num |= ((uint) value.B) << 0x10;
-                    RalteTec.GISControl.Module1.bdt((CGridCtrl*) this.m_gisGridCtrl, num);
+                    Module1.bdt((CGridCtrl*) this.m_gisGridCtrl, num);
                 }
             }
         }
@@ -485,7 +530,7 @@ namespace RalteTec.GISControl
                 {
                     return System.Drawing.Color.Empty;
                 }
-                num = (uint) RalteTec.GISControl.Module1.bds((CGridCtrl*) this.m_gisGridCtrl);
+                num = (uint) Module1.bds((CGridCtrl*) this.m_gisGridCtrl);
                 return System.Drawing.Color.FromArgb((int) ((byte) (num & 0xff)), (int) ((byte) ((num >> 8) & 0xff)), (int) ((byte) ((num >> 0x10) & 0xff)));
             }
             set
@@ -495,7 +540,7 @@ namespace RalteTec.GISControl
                     uint num = value.R;
                     num |= ((uint) value.G) << 8;
                     num |= ((uint) value.B) << 0x10;
-                    RalteTec.GISControl.Module1.bdr((CGridCtrl*) this.m_gisGridCtrl, num);
+                    Module1.bdr((CGridCtrl*) this.m_gisGridCtrl, num);
                 }
             }
         }
@@ -511,7 +556,7 @@ namespace RalteTec.GISControl
                 {
                     return System.Drawing.Color.Empty;
                 }
-                num = (uint) RalteTec.GISControl.Module1.bdq((CGridCtrl*) this.m_gisGridCtrl);
+                num = (uint) Module1.bdq((CGridCtrl*) this.m_gisGridCtrl);
                 return System.Drawing.Color.FromArgb((int) ((byte) (num & 0xff)), (int) ((byte) ((num >> 8) & 0xff)), (int) ((byte) ((num >> 0x10) & 0xff)));
             }
             set
@@ -521,7 +566,7 @@ namespace RalteTec.GISControl
                     uint num = value.R;
                     num |= ((uint) value.G) << 8;
                     num |= ((uint) value.B) << 0x10;
-                    RalteTec.GISControl.Module1.bdp((CGridCtrl*) this.m_gisGridCtrl, num);
+                    Module1.bdp((CGridCtrl*) this.m_gisGridCtrl, num);
                 }
             }
         }
@@ -537,7 +582,7 @@ namespace RalteTec.GISControl
                 {
                     return System.Drawing.Color.Empty;
                 }
-                num = (uint) RalteTec.GISControl.Module1.bdo((CGridCtrl*) this.m_gisGridCtrl);
+                num = (uint) Module1.bdo((CGridCtrl*) this.m_gisGridCtrl);
                 return System.Drawing.Color.FromArgb((int) ((byte) (num & 0xff)), (int) ((byte) ((num >> 8) & 0xff)), (int) ((byte) ((num >> 0x10) & 0xff)));
             }
             set
@@ -547,7 +592,7 @@ namespace RalteTec.GISControl
                     uint num = value.R;
                     num |= ((uint) value.G) << 8;
                     num |= ((uint) value.B) << 0x10;
-                    RalteTec.GISControl.Module1.bdn((CGridCtrl*) this.m_gisGridCtrl, num);
+                    Module1.bdn((CGridCtrl*) this.m_gisGridCtrl, num);
                 }
             }
         }
@@ -563,7 +608,7 @@ namespace RalteTec.GISControl
                 {
                     return System.Drawing.Color.Empty;
                 }
-                num = (uint) RalteTec.GISControl.Module1.bdm((CGridCtrl*) this.m_gisGridCtrl);
+                num = (uint) Module1.bdm((CGridCtrl*) this.m_gisGridCtrl);
                 return System.Drawing.Color.FromArgb((int) ((byte) (num & 0xff)), (int) ((byte) ((num >> 8) & 0xff)), (int) ((byte) ((num >> 0x10) & 0xff)));
             }
             set
@@ -573,7 +618,7 @@ namespace RalteTec.GISControl
                     uint num = value.R;
                     num |= ((uint) value.G) << 8;
                     num |= ((uint) value.B) << 0x10;
-                    RalteTec.GISControl.Module1.bdl((CGridCtrl*) this.m_gisGridCtrl, num);
+                    Module1.bdl((CGridCtrl*) this.m_gisGridCtrl, num);
                 }
             }
         }
@@ -589,7 +634,7 @@ namespace RalteTec.GISControl
                 {
                     return System.Drawing.Color.Empty;
                 }
-                num = (uint) RalteTec.GISControl.Module1.bdk((CGridCtrl*) this.m_gisGridCtrl);
+                num = (uint) Module1.bdk((CGridCtrl*) this.m_gisGridCtrl);
                 return System.Drawing.Color.FromArgb((int) ((byte) (num & 0xff)), (int) ((byte) ((num >> 8) & 0xff)), (int) ((byte) ((num >> 0x10) & 0xff)));
             }
             set
@@ -599,7 +644,7 @@ namespace RalteTec.GISControl
                     uint num = value.R;
                     num |= ((uint) value.G) << 8;
                     num |= ((uint) value.B) << 0x10;
-                    RalteTec.GISControl.Module1.bdj((CGridCtrl*) this.m_gisGridCtrl, num);
+                    Module1.bdj((CGridCtrl*) this.m_gisGridCtrl, num);
                 }
             }
         }
@@ -638,7 +683,7 @@ namespace RalteTec.GISControl
                 }
                 // Only a native value of exactly 1 reads as true, the same as the other boolean
                 // properties.
-                num = RalteTec.GISControl.Module1.bdi((CGridCtrl*) this.m_gisGridCtrl);
+                num = Module1.bdi((CGridCtrl*) this.m_gisGridCtrl);
                 if (num == 1)
                 {
                     num2 = 1;
@@ -663,7 +708,7 @@ namespace RalteTec.GISControl
                     {
                         num = 0;
                     }
-                    RalteTec.GISControl.Module1.bdh((CGridCtrl*) this.m_gisGridCtrl, num);
+                    Module1.bdh((CGridCtrl*) this.m_gisGridCtrl, num);
                 }
             }
         }
@@ -744,13 +789,13 @@ namespace RalteTec.GISControl
             }
             // The column index is checked against the count returned by bda before bcw is called.
             // Negative or too-large indexes return false without reaching native code.
-            if ((col < 0) || (col >= RalteTec.GISControl.Module1.bda((CGridCtrl*) this.m_gisGridCtrl)))
+            if ((col < 0) || (col >= Module1.bda((CGridCtrl*) this.m_gisGridCtrl)))
             {
                 return false;
             }
             // Only a positive native result counts as success. Zero and negative results both map
             // to false.
-            if (RalteTec.GISControl.Module1.bcw((CGridCtrl*) this.m_gisGridCtrl, col) <= 0)
+            if (Module1.bcw((CGridCtrl*) this.m_gisGridCtrl, col) <= 0)
             {
                 return false;
             }
@@ -769,12 +814,12 @@ namespace RalteTec.GISControl
             }
             // This uses the same range check as HideCol: a valid index is from 0 up to one less
             // than the bda count.
-            if ((col < 0) || (col >= RalteTec.GISControl.Module1.bda((CGridCtrl*) this.m_gisGridCtrl)))
+            if ((col < 0) || (col >= Module1.bda((CGridCtrl*) this.m_gisGridCtrl)))
             {
                 return false;
             }
             // As in HideCol, any result of zero or less is reported as failure.
-            if (RalteTec.GISControl.Module1.bcv((CGridCtrl*) this.m_gisGridCtrl, col) <= 0)
+            if (Module1.bcv((CGridCtrl*) this.m_gisGridCtrl, col) <= 0)
             {
                 return false;
             }
@@ -814,7 +859,7 @@ namespace RalteTec.GISControl
             // success. On failure m_pDispCls and m_pDispSet keep the previous pair, so GetXCls
             // continues to report what the grid last accepted. Passing null for either argument
             // sends a null pointer to bdc.
-            if (RalteTec.GISControl.Module1.bdc(this.m_gisGridCtrl, pSpace, pRept) <= 0)
+            if (Module1.bdc(this.m_gisGridCtrl, pSpace, pRept) <= 0)
             {
                 return false;
             }

@@ -56,9 +56,9 @@ namespace RalteTec.GISControl
 	/// <summary>
 	/// qHotKey defaults to null, so callers may invoke these with no argument.
 	/// </summary>
-	public delegate void DropRolledUp(RalteTec.GISControl.CGHotKey qHotKey = null);
+	public unsafe delegate void DropRolledUp(CGHotKey* qHotKey = null);
 
-	public delegate void DropRolledDeploy(RalteTec.GISControl.CGHotKey qHotKey = null);
+	public unsafe delegate void DropRolledDeploy(CGHotKey* qHotKey = null);
 
 	/// <summary>
 	/// pMapDataLOG is an out parameter, so every handler must assign it before returning.

@@ -10,6 +10,18 @@ namespace RalteTec.GISControl
     {
         private readonly NativeHotKeyHandle m_native;
 
+        /// <summary>
+        /// Creates the native hotkey list, empty, owned by this object.
+        /// </summary>
+        public HotKeyMng()
+        {
+            m_native = new NativeHotKeyHandle();
+            unsafe
+            {
+                m_native.Attach((CGHotKey*)Module1.@new((uint)sizeof(CGHotKey)));
+            }
+        }
+
         private void ReleaseManaged()
         {
             ReleaseNative();

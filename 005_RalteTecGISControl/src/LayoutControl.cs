@@ -31,6 +31,66 @@ namespace RalteTec.GISControl {
             if(this.ContextMenuStrip != null)
                 m_ShowContextMenu = false;
         }
+
+        /// <summary>
+        /// Creates the native layout view in this control's window and connects it: the tool
+        /// callbacks bring the view's mouse and key messages here, and the listener brings the
+        /// view port's events.
+        /// </summary>
+        unsafe private void LayoutControl_Load(object sender, System.EventArgs e) {
+            if (this.DesignMode) {
+                m_DesginMode = true;
+                return;
+            }
+            if (m_LayoutView != null)
+                return;
+            m_LayoutViewEx = Module1.LV_Create((HWND__*)this.Handle.ToPointer());
+            m_LayoutView = Module1.LV_GetLayoutView(m_LayoutViewEx);
+            if (m_LayoutView == null)
+                return;
+            m_Display = Module1.LV_GetDisplay((CGLayoutView*)m_LayoutView);
+            m_layerOutView = Module1.GetLayoutViewPort((CGLayoutView*)m_LayoutView);
+
+            m_toolcallback = new ToolNativeInterface();
+            m_toolcallback.LMDownCallback = new ToolNativeInterface.LMouseDown(OnLMouseDown);
+            m_toolcallback.LMUpCallback = new ToolNativeInterface.LMouseUp(OnLMouseUp);
+            m_toolcallback.RMDownCallback = new ToolNativeInterface.RMouseDown(OnRMouseDown);
+            m_toolcallback.RMUpCallback = new ToolNativeInterface.RMouseUp(OnRMouseUp);
+            m_toolcallback.MMoveCallback = new ToolNativeInterface.MouseMove(OnMouseMove);
+            m_toolcallback.KeyDownCallback = new ToolNativeInterface.KeyDown(OnKeyDown);
+            m_toolcallback.KeyUpCallback = new ToolNativeInterface.KeyUp(OnKeyUp);
+            m_toolcallback.LDblClkCallback = new ToolNativeInterface.LDblClk(OnLDBlClick);
+            m_toolcallback.RDblClkCallback = new ToolNativeInterface.RDblClk(OnRDBlClick);
+            m_toolcallback.MDblClkCallback = new ToolNativeInterface.MDblClk(OnMDBlClick);
+            m_toolcallback.RegisterCallback();
+            Module1.LV_SetToolCallback((CGLayoutView*)m_LayoutView, (ToolCallbackNative*)m_toolcallback.Handle.ToPointer());
+
+            m_Listen = new Listen();
+            m_Listen.layoutViewPreRefreshCallback = new Listen.EventHandle(OnLayoutViewPreRefresh);
+            m_Listen.layoutViewPostRefreshCallback = new Listen.EventHandle(OnLayoutViewPostRefresh);
+            m_Listen.refreshStateBarDisplayScaleCallback = new Listen.EventHandle(OnrefreshStateBarDisplayScale);
+            m_Listen.refreshStateBarPositionDotCallback = new Listen.EventHandle(OnrefreshStateBarPositionDot);
+            m_Listen.RegisterCallback();
+
+            if (this.ContextMenuStrip == null)
+                Module1.SetShowContextMenu((CGLayoutView*)m_LayoutView, m_ShowContextMenu);
+        }
+
+        /// <summary>
+        /// The native view fills the control, so it follows the control's size.
+        /// </summary>
+        unsafe private void LayoutControl_SizeChanged(object sender, System.EventArgs e) {
+            if (m_LayoutViewEx != null)
+                Module1.LV_Resize(m_LayoutViewEx, this.ClientSize.Width, this.ClientSize.Height);
+        }
+
+        /// <summary>
+        /// The control's back colour becomes the layout view's.
+        /// </summary>
+        unsafe private void LayoutControl_BackColorChanged(object sender, System.EventArgs e) {
+            if (m_LayoutView != null)
+                Module1.LV_SetBackColor((CGLayoutView*)m_LayoutView, Module1.RGB(this.BackColor.R, this.BackColor.G, this.BackColor.B));
+        }
         #region 
 
         protected override void Dispose(bool disposing) {
@@ -170,7 +230,7 @@ namespace RalteTec.GISControl {
                 if (m_pDc == null)
                     return null;
                 screenDisplay = new RalteTec.GeoMap.ScreenDisplay(new System.IntPtr(m_Display));
-                screenDisplay.SetWindowDevice(new System.IntPtr(m_pDc->m_hDC), RalteTec.GeoMap.DrawMethod.dmSCREEN);
+                screenDisplay.SetWindowDevice(new System.IntPtr(m_pDc->m_hDC), RalteTec.GeoMap.DrawMethod.OnlyScreen);
                 return screenDisplay;
             }
         }

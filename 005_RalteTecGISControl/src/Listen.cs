@@ -14,6 +14,14 @@ namespace RalteTec.GISControl
 
         unsafe public CGISControlListener* m_listener;
 
+        /// <summary>
+        /// Creates the native listener with no callback set (at least 88 bytes, as MapListener's).
+        /// </summary>
+        unsafe public Listen()
+        {
+            m_listener = (CGISControlListener*)Module1.@new((uint)Math.Max(sizeof(CGISControlListener), 88));
+        }
+
         //重绘之前                
         GCHandle layoutViewPreRefreshDelegateHandle;
         // 重绘之后

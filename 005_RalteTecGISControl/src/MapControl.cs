@@ -145,7 +145,7 @@ namespace RalteTec.GISControl
 				m_EdgePanPercent = 0.5;
 				m_displayScale = 1.0;
 				//实现地图背景色的设置功能
-				m_mapBackColor = Macro.RGB(0xff, 0xff, 0xff);
+				m_mapBackColor = Module1.RGB(0xff, 0xff, 0xff);
 				m_fScalex = 0;
 				m_fScaley = 0;
 
@@ -164,7 +164,7 @@ namespace RalteTec.GISControl
 
 				//添加下列两个属性，让控件支持右下角描述坐标点信息
 				m_EnableLegendBoard = false;
-				m_LegendBoardType = GeomType.GeoPoint;
+				m_LegendBoardType = GeomType.Pnt;
 
 				//The call is required by Windows Form Designer
 				InitializeComponent();
@@ -234,7 +234,7 @@ namespace RalteTec.GISControl
 
 				// The getter re-reads the native mode and refreshes the cached flag. With no data
 				// view it reports false, whatever was last set.
-				m_isMouseWheelZoom = (CGAPI.GetMouseWheelZoomMode(m_dataView)!=0) ? true:false;
+				m_isMouseWheelZoom = (Module1.GetMouseWheelZoomMode(m_dataView)!=0) ? true:false;
 				
 				return m_isMouseWheelZoom;
 			}
@@ -243,7 +243,7 @@ namespace RalteTec.GISControl
 				// The value is cached even when no data view exists yet.
 				m_isMouseWheelZoom = value;
 				if(m_dataView!=null)
-					CGAPI.SetMouseWheelZoomMode(m_dataView,value);
+					Module1.SetMouseWheelZoomMode(m_dataView,value);
 			}
 		}
 
@@ -259,7 +259,7 @@ namespace RalteTec.GISControl
 					return false;
 				// Read-only here. The cached flag mirrors the native view on each read and is
 				// false when no extended view exists.
-				m_isShowScrollBar=CGAPI.MV_HasScrollBar(m_MapViewEx);
+				m_isShowScrollBar=Module1.MV_HasScrollBar(m_MapViewEx);
 				return m_isShowScrollBar;
 			}
 		}
@@ -274,12 +274,12 @@ namespace RalteTec.GISControl
 			{
 				if(m_MapViewEx==null)
 					return false;
-				m_isShowRuler=CGAPI.MV_HasRuler(m_MapViewEx);
+				m_isShowRuler=Module1.MV_HasRuler(m_MapViewEx);
 				
 				// Each read also writes the ruler state as 1 or 0 into the native view through
-				// Macro.SetField.
+				// Module1.SetField.
 				if(m_MapView!=null)
-					Macro.SetField((void*)m_MapView,100,(Int32)((m_isShowRuler)?1 : 0));
+					Module1.SetField((void*)m_MapView,100,(Int32)((m_isShowRuler)?1 : 0));
 
 				return m_isShowRuler;
 			}
@@ -295,7 +295,7 @@ namespace RalteTec.GISControl
 			{
 				if (m_MapView==null) 
 					return false;
-				return CGAPI.MV_GetRambleFlag(m_MapView);
+				return Module1.MV_GetRambleFlag(m_MapView);
 			}
 		}
 
@@ -309,7 +309,7 @@ namespace RalteTec.GISControl
 			{
 				if (m_MapView==null)
 					return 0;
-				return CGAPI.MV_GetRambleStep(m_MapView);
+				return Module1.MV_GetRambleStep(m_MapView);
 			}
 		}
 
@@ -323,7 +323,7 @@ namespace RalteTec.GISControl
 			{
 				if (m_MapView==null)
 					return 0;
-				return CGAPI.MV_GetZoomStep(m_MapView);
+				return Module1.MV_GetZoomStep(m_MapView);
 			}
 		}
 
@@ -346,14 +346,14 @@ namespace RalteTec.GISControl
 				// releases it. Each read still returns a new ScreenDisplay bound to that context.
 				if (m_pDc == null)
 				{
-					m_pDc = Module1.GetWindowDeviceContext(CGAPI.DV_GetWnd(m_MapView->pDataViewPort));
+					m_pDc = Module1.GetWindowDeviceContext(Module1.DV_GetWnd(m_MapView->pDataViewPort));
 				}
 
 				if (m_pDc != null)
 				{
 					// Binds the display to the cached context using GDI+ drawing.
 					screenDisplay = new ScreenDisplay(new IntPtr(m_Display));
-					screenDisplay.SetWindowDevice(new IntPtr(m_pDc->m_hDC), DrawMethod.GDI_Plus);
+					screenDisplay.SetWindowDevice(new IntPtr(m_pDc->m_hDC), RalteTec.GeoMap.DrawMethod.OnlyScreen);
 
 					return screenDisplay;
 				}
@@ -372,14 +372,14 @@ namespace RalteTec.GISControl
 				if(m_MapView == null)
 					return null;
 
-				CGGisSketchList* sketchList =  CGAPI.MV_GetSketchList(m_MapView);
+				CGGisSketchList* sketchList =  Module1.MV_GetSketchList(m_MapView);
 
 				if(sketchList != null)
 				{
 					// The editing environment is attached to the native sketch list on every read,
 					// before the list is wrapped.
 					if(m_gisenv != null)
-						CGAPI.GSL_SetEnvironment(sketchList, m_gisenv==null ? null : (CGisEnvironment*)m_gisenv.Handle.ToPointer());
+						Module1.GSL_SetEnvironment(sketchList, m_gisenv==null ? null : (CGisEnvironment*)m_gisenv.Handle.ToPointer());
 					return new GisSketchList(new IntPtr(sketchList));
 				}
 
@@ -425,7 +425,7 @@ namespace RalteTec.GISControl
 				// The managed Map wrapper is cached and reused while the native active map pointer
 				// stays the same. When the pointer changes, the old wrapper is disposed and a new
 				// one is built.
-				CGMap* map = CGAPI.MV_GetActiveMap(m_MapView);
+				CGMap* map = Module1.MV_GetActiveMap(m_MapView);
 
 				if(map==null)
 					return null;	
@@ -459,9 +459,9 @@ namespace RalteTec.GISControl
 				{
 					// The current active map is unregistered from the native edit history before
 					// anything else, including when the new value is null or the same map.
-					CGEditHistory* h = CGAPI.MV_GetEditHistory(m_MapView);
+					CGEditHistory* h = Module1.MV_GetEditHistory(m_MapView);
 					if (h!=null)
-						CGAPI.EditHistory_UnRegMap(h,CGAPI.MV_GetActiveMap(m_MapView));
+						Module1.EditHistory_UnRegMap(h,Module1.MV_GetActiveMap(m_MapView));
 				}
 
 				// Clearing the map needs a native view. With m_MapView null, the assignment is
@@ -470,7 +470,7 @@ namespace RalteTec.GISControl
 				{
 					if (m_MapView!=null)
 					{
-						CGAPI.MV_SetActiveMap(m_MapView,null);
+						Module1.MV_SetActiveMap(m_MapView,null);
 
 						if(m_Map!=null)
 						{
@@ -485,7 +485,7 @@ namespace RalteTec.GISControl
 					CGMap* map = (CGMap*)(value.Handle.ToPointer());
 					if(map!=null)
 					{
-						CGAPI.MV_SetActiveMap(m_MapView,map);
+						Module1.MV_SetActiveMap(m_MapView,map);
 
 						// Like the getter, this keeps one wrapper per native map pointer.
 						// Assigning the map that is already active keeps the existing wrapper.
@@ -542,7 +542,7 @@ namespace RalteTec.GISControl
 				// The native view is updated only while no ContextMenuStrip is assigned. The
 				// managed flag changes regardless.
 				if(m_MapView!=null && this.ContextMenuStrip==null)
-					CGAPI.MV_IsShowContextMenu(m_MapView,m_ShowContextMenu);
+					Module1.MV_IsShowContextMenu(m_MapView,m_ShowContextMenu);
 			}
 		}
 
@@ -556,7 +556,7 @@ namespace RalteTec.GISControl
 					CGScreenDisplay* screenDis = (CGScreenDisplay*)m_Display;
 					if(screenDis!=null)
 					{
-						RefreshMode mode = CGAPI.SDIS_GetFlashMode(screenDis);
+						RefreshMode mode = Module1.SDIS_GetFlashMode(screenDis);
 						// Native modes outside the three known values leave the cached mode as it
 						// was.
 						switch(mode)
@@ -595,15 +595,15 @@ namespace RalteTec.GISControl
 					switch(value)
 					{
 						case ViewRefreshMode.modeGeneral:
-							CGAPI.SDIS_SetFlashMode(screenDis,RefreshMode.CRM_General);
+							Module1.SDIS_SetFlashMode(screenDis,RefreshMode.CRM_General);
 							break;
 							
 						case ViewRefreshMode.modeIntelligent:
-							CGAPI.SDIS_SetFlashMode(screenDis,RefreshMode.CRM_Intelligent);
+							Module1.SDIS_SetFlashMode(screenDis,RefreshMode.CRM_Intelligent);
 							break;
 
 						case ViewRefreshMode.modeRealTime:
-							CGAPI.SDIS_SetFlashMode(screenDis,RefreshMode.CRM_RealTime);
+							Module1.SDIS_SetFlashMode(screenDis,RefreshMode.CRM_RealTime);
 							break;
 
 						default:
@@ -640,7 +640,7 @@ namespace RalteTec.GISControl
                 // Reads the cursor of the view's window class, not a per-window cursor. The class
                 // cursor is shared by every window of that class. A new Cursor wrapper is built on
                 // each read.
-                HICON__* cur = (HICON__*)Macro.GetClassLong(Module1.GetWindowHandle((CWnd*)m_MapView), GCL_HCURSOR); 
+                HICON__* cur = (HICON__*)Module1.GetClassLong(Module1.GetWindowHandle((CWnd*)m_MapView), GCL_HCURSOR); 
 
                 if ( cur != null)
                 { 
@@ -662,15 +662,15 @@ namespace RalteTec.GISControl
 
                 // The hide and show calls are paired, so the system cursor display counter ends
                 // where it started.
-                Macro.ShowCursor(0); 
+                Module1.ShowCursor(0); 
 
-                CGAPI.SetCursor(newcur); 
+                Module1.SetCursor(newcur); 
 
                 // Writing the class cursor makes the change last across later mouse moves. Setting
                 // the current cursor alone would only change it until the next reset.
-                Macro.SetClassLong(Module1.GetWindowHandle((CWnd*)m_MapView), GCL_HCURSOR, new IntPtr(newcur));
+                Module1.SetClassLong(Module1.GetWindowHandle((CWnd*)m_MapView), GCL_HCURSOR, new IntPtr(newcur));
 
-                Macro.ShowCursor(1);		
+                Module1.ShowCursor(1);		
 			} 
 		}
 
@@ -711,6 +711,78 @@ namespace RalteTec.GISControl
 			{
 				m_LegendBoardType = value;
 				
+			}
+		}
+
+		/// <summary>
+		/// 视图宽度: the width of the view's client area in pixels, 0 without a view.
+		/// </summary>
+		[Browsable(false)]
+		public Int32 ViewWidth
+		{
+			get
+			{
+				if (m_MapView == null)
+					return 0;
+				tagRECT rc = new tagRECT();
+				Module1.GetWindowClientRect((CWnd*)m_MapView, &rc);
+				return rc.right - rc.left;
+			}
+		}
+
+		/// <summary>
+		/// 视图高度: the height of the view's client area in pixels, 0 without a view.
+		/// </summary>
+		[Browsable(false)]
+		public Int32 ViewHeight
+		{
+			get
+			{
+				if (m_MapView == null)
+					return 0;
+				tagRECT rc = new tagRECT();
+				Module1.GetWindowClientRect((CWnd*)m_MapView, &rc);
+				return rc.bottom - rc.top;
+			}
+		}
+
+		/// <summary>
+		/// 显示变换: between map, logical and window coordinates of the view; null without a view.
+		/// </summary>
+		[Browsable(false)]
+		public Transformation Transformation
+		{
+			get
+			{
+				if (m_dataView == null)
+					return null;
+				CGTransformation* trans = Module1.DV_GetTransformation(m_dataView);
+				if (trans == null)
+					return null;
+				return new Transformation(new IntPtr(trans));
+			}
+		}
+
+		/// <summary>
+		/// 是否显示大十字光标: kept by the native view; turning it on creates the tool that draws
+		/// the cross. False without a view.
+		/// </summary>
+		[Description("是否显示大十字光标")]
+		public Boolean BigCrossCursor
+		{
+			get
+			{
+				if (m_MapView == null)
+					return false;
+				return Module1.MV_GetBigCrossCursor(m_MapView) != 0;
+			}
+			set
+			{
+				if (m_MapView == null)
+					return;
+				Module1.MV_SetBigCrossCursor(m_MapView, value ? 1 : 0);
+				if (value && m_drawcross == null)
+					m_drawcross = new CrossDrawTool(this);
 			}
 		}
 
@@ -865,7 +937,7 @@ namespace RalteTec.GISControl
 		public virtual void SetBasTool(GISBasTool basTool )
 		{
 			if (m_MapView != null)
-				CGAPI.DeactiveMapTool(m_MapView);
+				Module1.DeactiveMapTool(m_MapView);
 
 			RalteTec.GeoMap.ToolEventArgs currTool = null;
 			RalteTec.GeoMap.ToolEventArgs deactiveTool = null;
@@ -1149,9 +1221,9 @@ namespace RalteTec.GISControl
 			if (m_MapView != null)
 			{
 				// 尝试刷新窗口
-				CGDataViewPort* dataView = CGAPI.MV_GetDataView(m_MapView);
+				CGDataViewPort* dataView = Module1.MV_GetDataView(m_MapView);
 				if(dataView!=null)
-					return CGAPI.DV_TryRefreshWindow(dataView);
+					return Module1.DV_TryRefreshWindow(dataView);
 				else
 					return 0;
 			}
@@ -1169,7 +1241,7 @@ namespace RalteTec.GISControl
 				return;
 
 			// flash exit
-			CGAPI.StopFlash(m_MapView, true);
+			Module1.StopFlash(m_MapView, true);
 		}
 
 		/// <summary>
@@ -1203,7 +1275,7 @@ namespace RalteTec.GISControl
 			// Returns 1 only when the layer has a native handle and the native flash reports a
 			// positive result. Otherwise it returns 0.
 			if(pLayer != null &&
-				CGAPI.StartFlash(m_MapView,pLayer,oid,elapseTime,firstClr,secondClr) > 0)
+				Module1.StartFlash(m_MapView,pLayer,oid,elapseTime,firstClr,secondClr) > 0)
 				return 1;
 			else
 				return 0;
@@ -1216,7 +1288,7 @@ namespace RalteTec.GISControl
 			{
 				// Returns the native result unchanged, while the other overloads reduce it to 1 or
 				// 0.
-				return CGAPI.StartFlash(m_MapView, 400, 5, 6, 7, false);
+				return Module1.StartFlash(m_MapView, 400, 5, 6, 7, false);
 			}
 			else
 			{
@@ -1228,7 +1300,7 @@ namespace RalteTec.GISControl
 			if (m_MapView==null)
 				return 0;
 
-			if (CGAPI.StartFlash(m_MapView, elapseTime, firstClr, secondClr, highClr, false) > 0)
+			if (Module1.StartFlash(m_MapView, elapseTime, firstClr, secondClr, highClr, false) > 0)
 				return 1;
 			else
 				return 0;
@@ -1250,7 +1322,7 @@ namespace RalteTec.GISControl
 				return false;
 
 			// True only for a positive native result.
-			if (CGAPI.SetFlashCount(m_MapView, count) > 0)
+			if (Module1.SetFlashCount(m_MapView, count) > 0)
 				return true;
 			else
 				return false;
@@ -1260,14 +1332,14 @@ namespace RalteTec.GISControl
 		{
 			if (m_MapView==null)
 				return;
-			CGAPI.EndSlowFlash(m_MapView, 0);
+			Module1.EndSlowFlash(m_MapView, 0);
 		}
 		public void HoldOnFlash()
 		{
 			if (m_MapView==null)
 				return;
 
-			CGAPI.HoldOnSlowFlash(m_MapView, 0);
+			Module1.HoldOnSlowFlash(m_MapView, 0);
 		}
 		public void BindWindow(IntPtr hWnd)
 		{
@@ -1275,7 +1347,7 @@ namespace RalteTec.GISControl
 				return;
 
 			// 绑定窗口
-			CGAPI.BindWindow(m_MapView, (HWND__*)hWnd.ToPointer());
+			Module1.BindWindow(m_MapView, (HWND__*)hWnd.ToPointer());
 		}
 		public void BindDlgItem(IntPtr hWnd, uint resid)
 		{
@@ -1283,7 +1355,7 @@ namespace RalteTec.GISControl
 				return;
 
 			// 绑定窗口
-			CGAPI.BindDlgItem(m_MapView, (CWnd*)hWnd.ToPointer(), (int)resid);
+			Module1.BindDlgItem(m_MapView, (CWnd*)hWnd.ToPointer(), (int)resid);
 		}
 		public void UnbindWindow()
 		{
@@ -1291,7 +1363,7 @@ namespace RalteTec.GISControl
 				return;
 
 			// 解除窗口
-			CGAPI.UnbindWindow(m_MapView);
+			Module1.UnbindWindow(m_MapView);
 		}
 
 
@@ -1317,7 +1389,7 @@ namespace RalteTec.GISControl
 			GLayer* layerCObj=(GLayer*)layer.Handle.ToPointer();
 			if(layerCObj!=null)
 			{
-				CGAPI.PushFocusData(m_MapView, layerCObj, oid, (int)type);
+				Module1.PushFocusData(m_MapView, layerCObj, oid, (int)type);
 				return true;
 			}
 
@@ -1356,9 +1428,52 @@ namespace RalteTec.GISControl
 		{
 			if (m_MapView != null)
 			{
-				CGAPI.ClearFocusData(m_MapView, (Int32)type);
+				Module1.ClearFocusData(m_MapView, (Int32)type);
 			}
 		}
+		/// <summary>
+		/// 焦点数据（处于活动地图聚焦地图比例尺）存入定焦点列表中: a geometry with its graphic
+		/// info and the symbol library it is drawn from.
+		/// </summary>
+		public Boolean PushFocusData(IGeometry geom, GeomInfo info, Guid slibguid, FocusDataType type)
+		{
+			if (m_MapView == null || geom == null)
+				return false;
+
+			CGeomBase* geomCObj = Module1.gm_GetGeomBase(geom);
+			if (geomCObj == null)
+				return false;
+
+			byte[] guidBytes = slibguid.ToByteArray();
+			fixed (byte* pGuid = guidBytes)
+			{
+				Module1.PushFocusData(m_MapView, geomCObj, Module1.gdb_InfoHandle(info), (_GUID*)pGuid, (int)type);
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// 将存入的焦点数据进行显示并对其进行闪烁
+		/// </summary>
+		public void FlashSelectSet(Int32 elapseTime, Int32 firstClr, Int32 secondClr, FocusDataType type)
+		{
+			if (m_MapView == null)
+				return;
+
+			Module1.FlashSelectSet(m_MapView, elapseTime, firstClr, secondClr, (int)type);
+		}
+
+		/// <summary>
+		/// 复位: shows the active map whole again.
+		/// </summary>
+		public void Restore()
+		{
+			if (m_MapView == null)
+				return;
+
+			Module1.MV_Restore(m_MapView);
+		}
+
         /// <summary>
         /// 清空焦点数据列表中所有数据，并将其在屏幕上显示的的矢量层清空（清空显示数据）
         /// </summary>
@@ -1367,7 +1482,7 @@ namespace RalteTec.GISControl
             if (m_MapView != null)
             {
                 // Passes -1 rather than a FocusDataType value.
-                CGAPI.ClearFocusData(m_MapView, -1);
+                Module1.ClearFocusData(m_MapView, -1);
             }
         }
 
@@ -1402,7 +1517,7 @@ namespace RalteTec.GISControl
 				if ((m_PreMoveMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreMoveMap);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreMoveMap);
 				}
 
 				// The delegate is combined after the native registration, so the empty-list test
@@ -1418,7 +1533,7 @@ namespace RalteTec.GISControl
 				if ((m_PreMoveMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreMoveMap);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreMoveMap);
 				}
 			}
 		}
@@ -1443,7 +1558,7 @@ namespace RalteTec.GISControl
 				if ((m_PostMoveMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostMoveMap);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostMoveMap);
 				}
 
 				m_PostMoveMap = (PostMoveMapEventHandle)Delegate.Combine(m_PostMoveMap, value);
@@ -1455,7 +1570,7 @@ namespace RalteTec.GISControl
 				if ((m_PostMoveMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostMoveMap);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostMoveMap);
 				}
 			}
 		}
@@ -1477,7 +1592,7 @@ namespace RalteTec.GISControl
 				if ((m_PreZoomInMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreZoomInMap);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreZoomInMap);
 				}
 
 				m_PreZoomInMap = (PreZoomInMapEventHandle)Delegate.Combine(m_PreZoomInMap, value);
@@ -1489,7 +1604,7 @@ namespace RalteTec.GISControl
 				if ((m_PreZoomInMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreZoomInMap);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreZoomInMap);
 				}
 			}
 		}
@@ -1512,7 +1627,7 @@ namespace RalteTec.GISControl
 				if ((m_PostZoomInMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostZoomInMap);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostZoomInMap);
 				}
 
 				m_PostZoomInMap = (PostZoomInMapEventHandle)Delegate.Combine(m_PostZoomInMap, value);
@@ -1524,7 +1639,7 @@ namespace RalteTec.GISControl
 				if ((m_PostZoomInMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostZoomInMap);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostZoomInMap);
 				}
 			}
 		}
@@ -1546,7 +1661,7 @@ namespace RalteTec.GISControl
 				if ((m_PreZoomOutMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreZoomOutMap);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreZoomOutMap);
 				}
 
 				m_PreZoomOutMap = (PreZoomOutMapEventHandle)Delegate.Combine(m_PreZoomOutMap, value);
@@ -1557,7 +1672,7 @@ namespace RalteTec.GISControl
 				if ((m_PreZoomOutMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreZoomOutMap);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreZoomOutMap);
 				}
 			}
 		}
@@ -1579,7 +1694,7 @@ namespace RalteTec.GISControl
 				if ((m_PostZoomOutMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostZoomOutMap);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostZoomOutMap);
 				}
 
 				m_PostZoomOutMap = (PostZoomOutMapEventHandle)Delegate.Combine(m_PostZoomOutMap, value);
@@ -1591,7 +1706,7 @@ namespace RalteTec.GISControl
 				if ((m_PostZoomOutMap == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostZoomOutMap);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostZoomOutMap);
 				}
 			}
 		}
@@ -1616,7 +1731,7 @@ namespace RalteTec.GISControl
                 if ((m_DoingWheel == null) && (m_dataView != null))
                 {
                     IntPtr iptr = m_Listener.Handle;
-                    CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_DoingWheel);
+                    Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_DoingWheel);
                 }
 
                 m_DoingWheel = (DoingWheelEventHandle)Delegate.Combine(m_DoingWheel, value);
@@ -1628,7 +1743,7 @@ namespace RalteTec.GISControl
                 if ((m_DoingWheel == null) && (m_dataView != null))
                 {
                     IntPtr iptr = m_Listener.Handle;
-                    CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_DoingWheel);
+                    Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_DoingWheel);
                 }
             }
 		}
@@ -1653,7 +1768,7 @@ namespace RalteTec.GISControl
                 if ((m_PreFinishWheel == null) && (m_dataView != null))
                 {
                     IntPtr iptr = m_Listener.Handle;
-                    CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreFinishWheel);
+                    Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreFinishWheel);
                 }
 
                 m_PreFinishWheel = (PreFinishWheelEventHandle)Delegate.Combine(m_PreFinishWheel, value);
@@ -1665,7 +1780,7 @@ namespace RalteTec.GISControl
                 if ((m_PreFinishWheel == null) && (m_dataView != null))
                 {
                     IntPtr iptr = m_Listener.Handle;
-                    CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreFinishWheel);
+                    Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreFinishWheel);
                 }
             }
 		}
@@ -1689,7 +1804,7 @@ namespace RalteTec.GISControl
 					IntPtr iptr = m_Listener.Handle;
 					// BeginDrawing is tied to the native pre-refresh-window event, not to a
 					// separate drawing event.
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreRefreshWindow);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreRefreshWindow);
 				}
 
 				m_BeginDrawing = (BeginDrawingEventHandle)Delegate.Combine(m_BeginDrawing, value);
@@ -1701,7 +1816,7 @@ namespace RalteTec.GISControl
 				if ((m_BeginDrawing == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreRefreshWindow);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreRefreshWindow);
 				}
 			}
 		}
@@ -1723,7 +1838,7 @@ namespace RalteTec.GISControl
 				{
 					IntPtr iptr = m_Listener.Handle;
 					// FinishDrawing is tied to the native post-refresh-window event.
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostRefreshWindow);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostRefreshWindow);
 				}
 
 				m_FinishDrawing = (FinishDrawingEventHandle)Delegate.Combine(m_FinishDrawing, value);
@@ -1735,7 +1850,7 @@ namespace RalteTec.GISControl
 				if ((m_FinishDrawing == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostRefreshWindow);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PostRefreshWindow);
 				}
 			}
 		}
@@ -1781,7 +1896,7 @@ namespace RalteTec.GISControl
 				if ((m_RefreshStateBarDisplayScale == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_RefreshStateBarDisplayScale);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_RefreshStateBarDisplayScale);
 				}
 
 				m_RefreshStateBarDisplayScale = (RefreshStateBarDisplayScaleEventHandle)Delegate.Combine(m_RefreshStateBarDisplayScale, value);
@@ -1793,7 +1908,7 @@ namespace RalteTec.GISControl
 				if ((m_RefreshStateBarDisplayScale == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_RefreshStateBarDisplayScale);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_RefreshStateBarDisplayScale);
 				}
 			}
 		}
@@ -1817,7 +1932,7 @@ namespace RalteTec.GISControl
 				if ((m_RefreshStateBarPositionDot == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_RefreshStateBarPositionDot);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_RefreshStateBarPositionDot);
 				}
 
 				m_RefreshStateBarPositionDot = (RefreshStateBarPositionDotEventHandle)Delegate.Combine(m_RefreshStateBarPositionDot, value);
@@ -1829,7 +1944,7 @@ namespace RalteTec.GISControl
 				if ((m_RefreshStateBarPositionDot == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_RefreshStateBarPositionDot);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_RefreshStateBarPositionDot);
 				}
 			}
 		}
@@ -1851,7 +1966,7 @@ namespace RalteTec.GISControl
 				if ((m_EndDraw == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_EndDraw);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_EndDraw);
 				}
 
 				m_EndDraw = (EndDrawEventHandle)Delegate.Combine(m_EndDraw, value);
@@ -1863,7 +1978,7 @@ namespace RalteTec.GISControl
 				if ((m_EndDraw == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_EndDraw);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_EndDraw);
 				}
 			}
 		}
@@ -1885,7 +2000,7 @@ namespace RalteTec.GISControl
 				if ((m_PreDrawtheme == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreDrawTheme);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreDrawTheme);
 				}
 
 				m_PreDrawtheme = (PreDrawthemeEventHandle)Delegate.Combine(m_PreDrawtheme, value);
@@ -1897,7 +2012,7 @@ namespace RalteTec.GISControl
 				if ((m_PreDrawtheme == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreDrawTheme);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreDrawTheme);
 				}
 			}
 		}
@@ -1919,7 +2034,7 @@ namespace RalteTec.GISControl
 				if ((m_PreDrawLable == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreDrawLable);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreDrawLable);
 				}
 
 				m_PreDrawLable = (PreDrawLableEventHandle)Delegate.Combine(m_PreDrawLable, value);
@@ -1931,7 +2046,7 @@ namespace RalteTec.GISControl
 				if ((m_PreDrawLable == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreDrawLable);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_PreDrawLable);
 				}
 			}
 		}
@@ -1953,7 +2068,7 @@ namespace RalteTec.GISControl
 				if ((m_DataViewGetBound == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_GetDataViewBound);
+					Module1.DataViewPort_AddEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_GetDataViewBound);
 				}
 
 				m_DataViewGetBound = (DataViewGetBoundEventHandle)Delegate.Combine(m_DataViewGetBound, value);
@@ -1965,7 +2080,7 @@ namespace RalteTec.GISControl
 				if ((m_DataViewGetBound == null) && (m_dataView != null))
 				{
 					IntPtr iptr = m_Listener.Handle;
-					CGAPI.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_GetDataViewBound);
+					Module1.DataViewPort_RemoveEvent(m_dataView, (GListener*)iptr.ToPointer(), EventType.CDVP_GetDataViewBound);
 				}
 			}
 		}
@@ -2156,7 +2271,7 @@ namespace RalteTec.GISControl
 
 			// While the native view reports a flash state, presses are swallowed for the tool but
 			// still report 1 as handled.
-			if (m_MapView != null && CGAPI.IsFlashState(m_MapView)!=0)
+			if (m_MapView != null && Module1.IsFlashState(m_MapView)!=0)
 			{
 				return 1; // 控件正在恢复数据
 			}
@@ -2176,7 +2291,7 @@ namespace RalteTec.GISControl
 			raise_MouseUp(this, new MouseEventArgs(MouseButtons.Left, Shift, X, Y, 0));
 
             // 此时，已经对x,y坐标值加入了图文不符的改正因子
-			if (m_MapView != null && CGAPI.IsFlashState(m_MapView)!=0)
+			if (m_MapView != null && Module1.IsFlashState(m_MapView)!=0)
 			{
 				return 1; // 控件正在恢复数据
 			}
@@ -2195,7 +2310,7 @@ namespace RalteTec.GISControl
 		{
 			raise_MouseDown(this, new MouseEventArgs(MouseButtons.Right, Shift, X, Y, 0));
 
-			if (m_MapView != null && CGAPI.IsFlashState(m_MapView)!=0)
+			if (m_MapView != null && Module1.IsFlashState(m_MapView)!=0)
 			{
 				return 1; // 控件正在恢复数据
 			}
@@ -2214,7 +2329,7 @@ namespace RalteTec.GISControl
 		{
 			raise_MouseUp(this, new MouseEventArgs(MouseButtons.Right, Shift, X, Y, 0));
 
-			if (m_MapView != null && CGAPI.IsFlashState(m_MapView)!=0)
+			if (m_MapView != null && Module1.IsFlashState(m_MapView)!=0)
 			{
 				return 1; // 控件正在恢复数据
 			}
@@ -2227,6 +2342,114 @@ namespace RalteTec.GISControl
 
 				return 1;
 			}			
+		}
+
+		/// <summary>
+		/// 鼠标移动消息: the big cross follows the cursor, and m_drawold keeps where it stands
+		/// so that it can be cleared before a refresh or a tool change.
+		/// </summary>
+		private int OnMouseMove(int Button, int Shift, int X, int Y)
+		{
+			MouseButtons buttons = Control.MouseButtons;
+			raise_MouseMove(this, new MouseEventArgs(buttons, Shift, X, Y, 0));
+
+			if ((m_drawcross != null) && (BigCrossCursor == true))
+			{
+				m_drawcross.SetDrawFlag(true);
+				m_drawold = new System.Drawing.Point(X, Y);
+				m_drawcross.Draw(m_drawold);
+				m_needdraw = true;
+			}
+
+			if (m_MapView != null && Module1.IsFlashState(m_MapView) != 0)
+			{
+				return 1; // 控件正在恢复数据
+			}
+			if (m_activeTool != null)
+			{
+				m_activeTool.OnMouseMove(this, new MouseEventArgs(buttons, Shift, X, Y, 0));
+			}
+			return 1;
+		}
+
+		/// <summary>
+		/// 键盘按下消息: like OnKeyUp, the held modifiers are added to the key; a key that neither
+		/// the KeyDown handlers nor the tool take, pressed with Ctrl, undoes (Z) or redoes (Y) the
+		/// last edit.
+		/// </summary>
+		private int OnKeyDown(UInt32 Button, UInt32 nRepCnt, UInt32 Shift)
+		{
+			Keys keydata = (Keys)Button;
+			KeyEventArgs e = null;
+			int nRes = 0;
+
+			const char VK_SHIFT = (char)0x10;
+			const char VK_CONTROL = (char)0x11;
+			const char VK_MENU = (char)0x12;
+
+			short ks, kc, ka;
+
+			ks = Module1.GetKeyState(VK_SHIFT);
+			kc = Module1.GetKeyState(VK_CONTROL);
+			ka = Module1.GetKeyState(VK_MENU);
+
+			if (ks < 0)
+				keydata |= Keys.Shift;
+
+			if (kc < 0)
+				keydata |= Keys.Control;
+
+			if (ka < 0)
+				keydata |= Keys.Alt;
+
+			e = new KeyEventArgs(keydata);
+
+			raise_KeyDown(this, e);
+			nRes = e.Handled ? 1 : 0;
+
+			if (m_activeTool != null)
+			{
+				nRes = m_activeTool.OnKeyDown(this, e);
+			}
+
+			if (nRes <= 0 && kc < 0 && m_MapView != null)
+			{
+				CGEditHistory* history = Module1.MV_GetEditHistory(m_MapView);
+				if (history != null)
+				{
+					if (Module1.GetKeyState((int)Keys.Y) < 0)
+					{
+						// ctrl + Y 重做
+						Module1.Redo(history);
+						this.Refresh();
+					}
+					else if (Module1.GetKeyState((int)Keys.Z) < 0)
+					{
+						// ctrl + Z 撤销
+						Module1.Undo(history);
+						this.Refresh();
+					}
+				}
+			}
+			return nRes;
+		}
+
+		/// <summary>
+		/// 右键菜单消息: the active tool may take it; otherwise the control's ContextMenuStrip is
+		/// shown at the point, when it has one.
+		/// </summary>
+		private int OnContextMenu(int X, int Y)
+		{
+			if (m_activeTool != null && m_activeTool.OnContextMenu(X, Y) > 0)
+			{
+				return 1;
+			}
+			if (this.ContextMenuStrip != null)
+			{
+				this.ContextMenuStrip.Show(this, new System.Drawing.Point(X, Y));
+				return 1;
+			}
+			return 0;
 		}
 
 		private int OnKeyUp(UInt32 Button, UInt32 nRepCnt, UInt32 Shift)
@@ -2242,9 +2465,9 @@ namespace RalteTec.GISControl
 
 			short ks, kc, ka;
 
-			ks = Macro.GetKeyState(VK_SHIFT);
-			kc = Macro.GetKeyState(VK_CONTROL);
-			ka = Macro.GetKeyState(VK_MENU);
+			ks = Module1.GetKeyState(VK_SHIFT);
+			kc = Module1.GetKeyState(VK_CONTROL);
+			ka = Module1.GetKeyState(VK_MENU);
 			
 			// GetKeyState returns a negative value while a key is held down. Each held modifier is
 			// OR-ed into the key code, so for example Ctrl+Z arrives as Keys.Z | Keys.Control.
@@ -2277,7 +2500,7 @@ namespace RalteTec.GISControl
 
 			// The double-click event is always raised. The tool receives it only when the native
 			// view is not in a flash state.
-			if (m_activeTool != null && CGAPI.IsFlashState(m_MapView) == 0)
+			if (m_activeTool != null && Module1.IsFlashState(m_MapView) == 0)
 			{
 				m_activeTool.OnMouseDbClick(this, new MouseEventArgs(MouseButtons.Left, Shift, X, Y, 0));
 			}
@@ -2289,7 +2512,7 @@ namespace RalteTec.GISControl
 		{
 			raise_MouseDoubleClick(this, new MouseEventArgs(MouseButtons.Right, Shift, X, Y, 0));
 
-			if (m_activeTool != null && CGAPI.IsFlashState(m_MapView) == 0)
+			if (m_activeTool != null && Module1.IsFlashState(m_MapView) == 0)
 			{
 				m_activeTool.OnMouseDbClick(this, new MouseEventArgs(MouseButtons.Right, Shift, X, Y, 0));
 			}
@@ -2303,7 +2526,7 @@ namespace RalteTec.GISControl
 
             // 因为工具管理的原因所以需要在这个地方添加判断flash消息是否发出过
             // 当发出过的话点击双击就不进行处理
-			if (m_activeTool != null && CGAPI.IsFlashState(m_MapView) == 0)
+			if (m_activeTool != null && Module1.IsFlashState(m_MapView) == 0)
 			{
 				m_activeTool.OnMouseDbClick(this, new MouseEventArgs(MouseButtons.Middle, Shift, X, Y, 0));
 			}
@@ -2317,7 +2540,7 @@ namespace RalteTec.GISControl
 			// to subscribers and to the tool.
 			raise_MouseWheel(this, new MouseEventArgs(MouseButtons.Middle, 0, X, Y, zDelta));
 
-			if (m_activeTool != null && CGAPI.IsFlashState(m_MapView) == 0)
+			if (m_activeTool != null && Module1.IsFlashState(m_MapView) == 0)
 			{
 				m_activeTool.OnMouseWheel(this, new MouseEventArgs(MouseButtons.Middle, 0, X, Y, zDelta));
 			}
@@ -2334,7 +2557,7 @@ namespace RalteTec.GISControl
 			if (m_MapView==null)
 				return 0;
 			else
-				return CGAPI.MV_GetPreferScale(m_MapView);
+				return Module1.MV_GetPreferScale(m_MapView);
 		}
 
 		// 获取当前地图比例尺
@@ -2343,7 +2566,7 @@ namespace RalteTec.GISControl
 			if (m_MapView==null)
 				return 0;
 			else
-				return CGAPI.MV_GetScale(m_MapView);
+				return Module1.MV_GetScale(m_MapView);
 		}
 
 		// 设置地图比例尺
@@ -2353,7 +2576,7 @@ namespace RalteTec.GISControl
 			// below always asks for a refresh.
 			if (m_MapView==null)
 				return false;
-			else if (CGAPI.MV_SetScale(m_MapView, scale, isRefresh) > 0)
+			else if (Module1.MV_SetScale(m_MapView, scale, isRefresh) > 0)
 				return true;
 			else
 				return false;
@@ -2364,7 +2587,7 @@ namespace RalteTec.GISControl
 		{
 			if (m_MapView==null)
 				return false;
-			else if (CGAPI.MV_SetScale(m_MapView, scale, true) > 0)
+			else if (Module1.MV_SetScale(m_MapView, scale, true) > 0)
 				return true;
 			else
 				return false;
@@ -2392,7 +2615,7 @@ namespace RalteTec.GISControl
 				}
 				else
 				{
-					return ((CGAPI.MV_IsWndToolOper(m_MapView) > 0) ? true : false);
+					return ((Module1.MV_IsWndToolOper(m_MapView) > 0) ? true : false);
 				}
 			}
 		}
@@ -2433,6 +2656,100 @@ namespace RalteTec.GISControl
 			// it back on.
 			if(this.ContextMenuStrip!=null)
 				m_ShowContextMenu=false;
+		}
+
+		/// <summary>
+		/// Creates the native map view in this control's window and connects it: the tool
+		/// callbacks bring the view's mouse and key messages here, the listener brings the data
+		/// view's events, and the settings made before the view existed are handed to it.
+		/// </summary>
+		private void MapControl_Load(object sender, EventArgs e)
+		{
+			// The designer shows the control without a native view.
+			if (this.DesignMode)
+			{
+				m_DesginMode = true;
+				return;
+			}
+			if (m_MapView != null)
+				return;
+
+			m_MapViewEx = Module1.MV_Create((HWND__*)this.Handle.ToPointer());
+			m_MapView = Module1.MV_GetMapView(m_MapViewEx);
+			if (m_MapView == null)
+				return;
+			m_dataView = Module1.MV_GetDataView(m_MapView);
+			m_Display = Module1.DV_GetDisplay(m_dataView);
+
+			// 工具回调函数
+			m_toolcallback = new ToolNativeInterface();
+			m_toolcallback.LMDownCallback = new ToolNativeInterface.LMouseDown(OnLMouseDown);
+			m_toolcallback.LMUpCallback = new ToolNativeInterface.LMouseUp(OnLMouseUp);
+			m_toolcallback.RMDownCallback = new ToolNativeInterface.RMouseDown(OnRMouseDown);
+			m_toolcallback.RMUpCallback = new ToolNativeInterface.RMouseUp(OnRMouseUp);
+			m_toolcallback.MMoveCallback = new ToolNativeInterface.MouseMove(OnMouseMove);
+			m_toolcallback.KeyDownCallback = new ToolNativeInterface.KeyDown(OnKeyDown);
+			m_toolcallback.KeyUpCallback = new ToolNativeInterface.KeyUp(OnKeyUp);
+			m_toolcallback.ConMenuCallback = new ToolNativeInterface.ContextMenu(OnContextMenu);
+			m_toolcallback.LDblClkCallback = new ToolNativeInterface.LDblClk(OnLDBlClick);
+			m_toolcallback.RDblClkCallback = new ToolNativeInterface.RDblClk(OnRDBlClick);
+			m_toolcallback.MDblClkCallback = new ToolNativeInterface.MDblClk(OnMDBlClick);
+			m_toolcallback.MWheelCallback = new ToolNativeInterface.MouseWheel(OnMouseWheel);
+			m_toolcallback.DelViewCallback = new ToolNativeInterface.DeleteView(OnViewDelete);
+			m_toolcallback.ProgressCallback = new ToolNativeInterface.ProgressChanged(OnProgressChange);
+			m_toolcallback.RegisterCallback();
+			Module1.MV_SetToolCallback(m_MapView, (ToolCallbackNative*)m_toolcallback.Handle.ToPointer());
+
+			// C++回调事件: the listener that the data view events are added to
+			m_Listener = new MapListener();
+			m_Listener.preMoveCallback = new MapListener.EventHandle(OnpreMoveMap);
+			m_Listener.postMoveCallback = new MapListener.EventHandle(OnpostMoveMap);
+			m_Listener.preZoomInMapCallback = new MapListener.EventHandle(OnpreZoomInMap);
+			m_Listener.postZoomInMapCallback = new MapListener.EventHandle(OnpostZoomInMap);
+			m_Listener.preZoomOutMapCallback = new MapListener.EventHandle(OnpreZoomOutMap);
+			m_Listener.postZoomOutMapCallback = new MapListener.EventHandle(OnpostZoomOutMap);
+			m_Listener.doingWheelCallback = new MapListener.EventHandle(OndoingWheel);
+			m_Listener.preFinishWheelCallback = new MapListener.EventHandle(OnpreFinishWheel);
+			m_Listener.dataViewBeginDrawingCallback = new MapListener.EventHandle(OndataViewBeginDrawing);
+			m_Listener.dataViewFinishDrawingCallback = new MapListener.EventHandle(OndataViewFinishDrawing);
+			m_Listener.dataViewPreRefreshCallback = new MapListener.EventHandle(OndataViewPreRefresh);
+			m_Listener.dataViewPostRefreshCallback = new MapListener.EventHandle(OndataViewPostRefresh);
+			m_Listener.refreshStateBarDisplayScaleCallback = new MapListener.EventHandle(OnrefreshStateBarDisplayScale);
+			m_Listener.refreshStateBarPositionDotCallback = new MapListener.EventHandle(OnrefreshStateBarPositionDot);
+			m_Listener.endDrawCallback = new MapListener.EventHandle(OnendDraw);
+			m_Listener.dataViewPreDrawthemeCallback = new MapListener.EventHandle(OnDataViewPreDrawtheme);
+			m_Listener.dataViewPreDrawLableCallback = new MapListener.EventHandle(OnDataViewPreDrawLable);
+			m_Listener.dataViewGetBoundCallback = new MapListener.EventHandle(OnDataViewGetBound);
+			m_Listener.RegisterCallback();
+
+			//编辑历史
+			m_EditHistory = new EditHistory(new IntPtr(Module1.MV_GetEditHistory(m_MapView)));
+
+			// The settings kept while there was no view now reach it.
+			Module1.SetMouseWheelZoomMode(m_dataView, m_isMouseWheelZoom);
+			if (this.ContextMenuStrip == null)
+				Module1.MV_IsShowContextMenu(m_MapView, m_ShowContextMenu);
+			Module1.MV_SetBackColor(m_MapView, m_mapBackColor);
+			this.MapRefreshMode = m_RefreshMode;
+		}
+
+		/// <summary>
+		/// The native view fills the control, so it follows the control's size.
+		/// </summary>
+		private void MapControl_SizeChanged(object sender, EventArgs e)
+		{
+			if (m_MapViewEx != null)
+				Module1.MV_Resize(m_MapViewEx, this.ClientSize.Width, this.ClientSize.Height);
+		}
+
+		/// <summary>
+		/// 实现地图背景色的设置功能: the control's back colour becomes the map view's.
+		/// </summary>
+		private void MapControl_BackColorChanged(object sender, EventArgs e)
+		{
+			m_mapBackColor = Module1.RGB(this.BackColor.R, this.BackColor.G, this.BackColor.B);
+			if (m_MapView != null)
+				Module1.MV_SetBackColor(m_MapView, m_mapBackColor);
 		}
 		#endregion
 
@@ -2724,7 +3041,7 @@ namespace RalteTec.GISControl
 			{
 				// The cached device context is deleted and the field cleared, so a later Display
 				// read would fetch a fresh one.
-				MFC.CGdi.DeleteDC(m_pDc);
+				Module1.DeleteDC(m_pDc);
 				m_pDc=null;
 			}
 			if(components != null)

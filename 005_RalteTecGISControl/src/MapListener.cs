@@ -67,6 +67,16 @@ namespace RalteTec.GISControl
         #region ·½·¨
 
         /// <summary>
+        /// Creates the native listener with no callback set. The native listener has its vtable
+        /// at offset 0 and the listen flag at 84 (Module1.SetEventCallback), so at least 88 bytes
+        /// are taken.
+        /// </summary>
+        public MapListener()
+        {
+            m_listener = (CGISControlListener*)Module1.@new((uint)Math.Max(sizeof(CGISControlListener), 88));
+        }
+
+        /// <summary>
         ///×¢²áµØÍ¼¿Ø¼þµÄ»Øµ÷º¯Êý¡£
         /// </summary>
         /// <returns>True-³É¹¦£»false-Ê§°Ü¡£</returns>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using RalteTec.Aluminum.CGeometryInterface;
 using RalteTec.GISControl;
 
 
@@ -741,161 +740,79 @@ partial class Module1
 		return result;
 	}
 
-	/// <summary>
-	/// Copies the marshaled ANSI text into memory from bek and frees the HGlobal copy, so the
-	/// caller owns only the returned buffer. A null input returns null.
-	/// </summary>
-	internal unsafe static sbyte* ManagedString2UnmanagedStringA(string strIn)
-	{
-		sbyte* result;
-		if (strIn == null)
-		{
-			result = null;
-		}
-		else
-		{
-			IntPtr hglobal = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(strIn);
-			sbyte* ptr = (sbyte*)((void*)hglobal);
-			if (ptr == null)
-			{
-				result = null;
-			}
-			else
-			{
-				sbyte* ptr2 = (sbyte*)Module1.bek(Module1.strlen(ptr) + 1u);
-				Module1.strcpy(ptr2, ptr);
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(hglobal);
-				result = ptr2;
-			}
-		}
-		return result;
-	}
-
-	/// <summary>
-	/// Same ownership rule as the ANSI version, with the length in UTF-16 units.
-	/// </summary>
-	internal unsafe static char* ManagedString2UnmanagedStringW(string strIn)
-	{
-		char* result;
-		if (strIn == null)
-		{
-			result = null;
-		}
-		else
-		{
-			IntPtr hglobal = System.Runtime.InteropServices.Marshal.StringToHGlobalUni(strIn);
-			char* ptr = (char*)((void*)hglobal);
-			if (ptr == null)
-			{
-				result = null;
-			}
-			else
-			{
-				uint num = Module1.wcslen(ptr) + 1u;
-				uint num2;
-				// Doubling a count above 2147483647 would overflow 32 bits, so the byte size is
-				// capped at 4294967295 instead.
-				if (num <= 2147483647u)
-				{
-					num2 = num * 2u;
-				}
-				else
-				{
-					num2 = 4294967295u;
-				}
-				char* ptr2 = (char*)Module1.bek(num2);
-				Module1.wcscpy(ptr2, ptr);
-				System.Runtime.InteropServices.Marshal.FreeHGlobal(hglobal);
-				result = ptr2;
-			}
-		}
-		return result;
-	}
-
-	internal unsafe static string UnManagedString2ManagedStringA(sbyte* chIn)
-	{
-		string result = System.Runtime.InteropServices.Marshal.PtrToStringAnsi((IntPtr)((void*)chIn));
-		return result;
-	}
-
-	internal unsafe static string UnManagedString2ManagedStringW(char* chIn)
-	{
-		string result = System.Runtime.InteropServices.Marshal.PtrToStringUni((IntPtr)((void*)chIn));
-		return result;
-	}
 
     /// <summary>
     /// Writes into the same struct as CGISControlListener.SetAddress by raw offset. Slots are 4
     /// bytes wide from offset 4, so this assumes 32-bit pointers. The listen flag is the byte at
     /// 84, and MouseClick and PointToPoint are accepted but not stored.
     /// </summary>
-    internal unsafe static bool SetEventCallback(CGISControlListener* d, void* fun, EventType type)
+    internal unsafe static bool SetEventCallback(CGISControlListener* d, void* fun, RalteTec.GISControl.EventType type)
 	{
-		EventType type2 = type;
+		RalteTec.GISControl.EventType type2 = type;
 		switch (type2)
 		{
-		case EventType.Click:
+		case RalteTec.GISControl.EventType.Click:
 			 *(int*)((long)d + 4L) = (int)fun;
 			break;
-		case EventType.Destroy:
+		case RalteTec.GISControl.EventType.Destroy:
 			 *(int*)((long)d + 8L) = (int)fun;
 			break;
-		case EventType.DblClick:
+		case RalteTec.GISControl.EventType.DblClick:
 			 *(int*)((long)d + 12L) = (int)fun;
 			break;
-		case EventType.CurrentTool:
+		case RalteTec.GISControl.EventType.CurrentTool:
 			 *(int*)((long)d + 16L) = (int)fun;
 			break;
-		case EventType.KeyDown:
+		case RalteTec.GISControl.EventType.KeyDown:
 			 *(int*)((long)d + 20L) = (int)fun;
 			break;
-		case EventType.KeyPress:
+		case RalteTec.GISControl.EventType.KeyPress:
 			 *(int*)((long)d + 24L) = (int)fun;
 			break;
-		case EventType.KeyUp:
+		case RalteTec.GISControl.EventType.KeyUp:
 			 *(int*)((long)d + 28L) = (int)fun;
 			break;
-		case EventType.MouseDown:
+		case RalteTec.GISControl.EventType.MouseDown:
 			 *(int*)((long)d + 32L) = (int)fun;
 			break;
-		case EventType.MouseHover:
+		case RalteTec.GISControl.EventType.MouseHover:
 			 *(int*)((long)d + 36L) = (int)fun;
 			break;
-		case EventType.MouseMove:
+		case RalteTec.GISControl.EventType.MouseMove:
 			 *(int*)((long)d + 40L) = (int)fun;
 			break;
-		case EventType.MouseUp:
+		case RalteTec.GISControl.EventType.MouseUp:
 			 *(int*)((long)d + 44L) = (int)fun;
 			break;
-		case EventType.Resize:
+		case RalteTec.GISControl.EventType.Resize:
 			 *(int*)((long)d + 48L) = (int)fun;
 			break;
-		case EventType.Size:
+		case RalteTec.GISControl.EventType.Size:
 			 *(int*)((long)d + 76L) = (int)fun;
 			break;
-		case EventType.OnDraw:
+		case RalteTec.GISControl.EventType.OnDraw:
 			 *(int*)((long)d + 80L) = (int)fun;
 			break;
-		case EventType.Paint:
+		case RalteTec.GISControl.EventType.Paint:
 			 *(int*)((long)d + 60L) = (int)fun;
 			break;
-		case EventType.SetFocus:
+		case RalteTec.GISControl.EventType.SetFocus:
 			 *(int*)((long)d + 52L) = (int)fun;
 			break;
-		case EventType.KillFocus:
+		case RalteTec.GISControl.EventType.KillFocus:
 			 *(int*)((long)d + 56L) = (int)fun;
 			break;
-		case EventType.MouseClick:
+		case RalteTec.GISControl.EventType.MouseClick:
 			break;
-		case EventType.PointToPoint:
+		case RalteTec.GISControl.EventType.PointToPoint:
 			break;
-		case EventType.DragDrop:
+		case RalteTec.GISControl.EventType.DragDrop:
 			 *(int*)((long)d + 64L) = (int)fun;
 			break;
-		case EventType.GoogleAddressToPoint:
+		case RalteTec.GISControl.EventType.GoogleAddressToPoint:
 			 *(int*)((long)d + 68L) = (int)fun;
 			break;
-		case EventType.GetPolygonArea:
+		case RalteTec.GISControl.EventType.GetPolygonArea:
 			 *(int*)((long)d + 72L) = (int)fun;
 			break;
 		}

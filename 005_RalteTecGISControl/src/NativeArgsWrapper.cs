@@ -68,4 +68,37 @@ internal unsafe partial class NativeArgsWrapper : IDisposable
 	{
 		_bFree=bfree;
 	}
+
+	/// <summary>
+	/// Takes the native arguments; those held before are released first (when this wrapper owns
+	/// them). A null pointer only detaches.
+	/// </summary>
+	public void Attach(CGCommonEventArgs* t)
+	{
+		if (t != null)
+		{
+			if (_ptr != t)
+			{
+				bsf();
+				_ptr = t;
+			}
+		}
+		else
+		{
+			Detach();
+		}
+	}
+
+	/// <summary>
+	/// Releases the native arguments when this wrapper owns them, and forgets them, so a second
+	/// call does nothing.
+	/// </summary>
+	private void bsf()
+	{
+		if (_bFree && _ptr != null)
+		{
+			Module1.DestroyCommonEventArgs(_ptr);
+		}
+		_ptr = null;
+	}
 }

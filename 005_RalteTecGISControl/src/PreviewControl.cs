@@ -10,6 +10,101 @@ namespace RalteTec.GISControl
 	/// </summary>
 	public partial class PreviewControl : UserControl
 	{
+        /// <summary>
+        /// Native view pointer; null whenever no view exists, and every public member checks it
+        /// before use.
+        /// </summary>
+        private unsafe CPreView* m_pPreView;
+        private ToolNativeInterface m_toolcallback;
+
+        /// <summary>
+        /// 打印预览视图: the native view is made when the control loads.
+        /// </summary>
+        public unsafe PreviewControl()
+        {
+            m_pPreView = null;
+            m_toolcallback = null;
+            InitializeComponent();
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.AutoScaleDimensions = new SizeF(6F, 12F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.Name = "PreviewControl";
+            this.Size = new Size(269, 254);
+            this.Load += new EventHandler(this.PreviewControl_Load);
+            this.SizeChanged += new EventHandler(this.PreviewControl_SizeChanged);
+            this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// Creates the native preview view in this control's window and hands it the mouse
+        /// callbacks.
+        /// </summary>
+        private unsafe void PreviewControl_Load(object sender, EventArgs e)
+        {
+            if (this.DesignMode || m_pPreView != null)
+                return;
+            m_pPreView = Module1.PV_Create((HWND__*)this.Handle.ToPointer());
+            if (m_pPreView == null)
+                return;
+            m_toolcallback = new ToolNativeInterface();
+            m_toolcallback.LMDownCallback = new ToolNativeInterface.LMouseDown(OnLMouseDown);
+            m_toolcallback.LMUpCallback = new ToolNativeInterface.LMouseUp(OnLMouseUp);
+            m_toolcallback.RMDownCallback = new ToolNativeInterface.RMouseDown(OnRMouseDown);
+            m_toolcallback.RMUpCallback = new ToolNativeInterface.RMouseUp(OnRMouseUp);
+            m_toolcallback.MMoveCallback = new ToolNativeInterface.MouseMove(OnMouseMove);
+            m_toolcallback.MWheelCallback = new ToolNativeInterface.MouseWheel(OnMouseWheel);
+            m_toolcallback.RegisterCallback();
+            Module1.PV_SetToolCallback(m_pPreView, (ToolCallbackNative*)m_toolcallback.Handle.ToPointer());
+        }
+
+        /// <summary>
+        /// The native view fills the control, so it follows the control's size.
+        /// </summary>
+        private unsafe void PreviewControl_SizeChanged(object sender, EventArgs e)
+        {
+            if (m_pPreView != null)
+                Module1.PV_Resize(m_pPreView, this.ClientSize.Width, this.ClientSize.Height);
+        }
+
+        /// <summary>
+        /// Destroys the native view and then the callbacks it called; a second call does nothing.
+        /// </summary>
+        private unsafe void ReleaseView()
+        {
+            if (m_pPreView != null)
+            {
+                Module1.PV_Destroy(m_pPreView);
+                m_pPreView = null;
+            }
+            if (m_toolcallback != null)
+            {
+                m_toolcallback.Dispose();
+                m_toolcallback = null;
+            }
+        }
+
+        /// <summary>
+        /// 释放资源.
+        /// </summary>
+        /// <param name="disposing">if set to <c>true</c> [disposing].</param>
+        protected override void Dispose(bool disposing)
+        {
+            try
+            {
+                // The finally block makes sure the base control is disposed even when releasing
+                // the native view throws.
+                ReleaseView();
+            }
+            finally
+            {
+                base.Dispose(disposing);
+            }
+        }
+
 		/// <summary>
 		/// Occurs when [mouse down].
 		/// </summary>
@@ -149,7 +244,7 @@ namespace RalteTec.GISControl
 					// With no native view, for example before it is created or after it is
 					// released, this returns IntPtr.Zero rather than failing.
 					if (m_pPreView != null)
-						IntPPreView = new IntPtr(native.GetWindowHandle((CWnd*)m_pPreView));
+						IntPPreView = new IntPtr(Module1.GetWindowHandle((CWnd*)m_pPreView));
 				}
 				return IntPPreView;
 			}
@@ -167,7 +262,7 @@ namespace RalteTec.GISControl
 				// so callers must check for null.
 				if (m_pPreView == null)
 					return null;
-				CGTransformation* tmp = native.CGPrePrintView_GetTransformation((CGPrePrintView*)m_pPreView);
+				CGTransformation* tmp = Module1.CGPrePrintView_GetTransformation((CGPrePrintView*)m_pPreView);
 				if (tmp != null)
 				{
 					// The wrapper holds the native pointer taken from the view, so it should not
@@ -188,7 +283,7 @@ namespace RalteTec.GISControl
 			// Silently does nothing when no native view exists; the output area is not remembered
 			// for later.
 			if (m_pPreView==null) return;
-			native.CGPrePrintView_SetMapOutPutRect((CGPrePrintView*)m_pPreView,rect.X,rect.Y,rect.Width,rect.Height);
+			Module1.CGPrePrintView_SetMapOutPutRect((CGPrePrintView*)m_pPreView,rect.X,rect.Y,rect.Width,rect.Height);
 		}
 
 	    /// <summary>
@@ -199,7 +294,7 @@ namespace RalteTec.GISControl
 		{
 			if (m_pPreView == null) return;
 			// The flag is passed to native code as 1 or 0.
-			native.CGPrePrintView_Relayout((CGPrePrintView*)m_pPreView, bRefresh ? 1 : 0);
+			Module1.CGPrePrintView_Relayout((CGPrePrintView*)m_pPreView, bRefresh ? 1 : 0);
 		}
 	}
 }

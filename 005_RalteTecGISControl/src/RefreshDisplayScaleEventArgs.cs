@@ -6,6 +6,17 @@ namespace RalteTec.GISControl
 	{
 		private readonly NativeArgsWrapper m_native;
 
+		/// <summary>
+		/// Wraps the native arguments of a state-bar refresh event; they belong to the event that
+		/// raised them, so disposing this object does not release them.
+		/// </summary>
+		public unsafe RefreshDisplayScaleEventArgs(IntPtr handle)
+		{
+			m_native = new NativeArgsWrapper();
+			m_native.SetFreeFlag(false);
+			m_native.Attach((CGCommonEventArgs*)handle.ToPointer());
+		}
+
 		public unsafe double DisplayScale
 		{
 			get

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using RalteTec.GISControl.IATool;
 using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl
 {
@@ -14,6 +15,78 @@ namespace RalteTec.GISControl
 	/// </summary>
 	public class SnapTool : IDisposable
 	{
+		/// <summary>
+		/// Snaps to the nodes of the given sketch list on the given control: a native snaptor is
+		/// made for the control's transformation and the list. The marker is drawn in red with a
+		/// 9-point font until the environment's snap settings are read (ResetParam).
+		/// </summary>
+		public unsafe SnapTool(MapControl control, GisSketchList sketchlist)
+		{
+			m_control = control;
+			m_env = (control == null) ? null : control.GisEnvironment;
+			Transformation trans = (control == null) ? null : control.Transformation;
+			m_ptTrans = (trans == null) ? null : (CGTransformation*)trans.Handle.ToPointer();
+			m_ptSketchList = (sketchlist == null) ? null : (CGGisSketchList*)sketchlist.Handle.ToPointer();
+			m_ptSnaptor = (CGSnaptor*)Module1.@new((uint)sizeof(CGSnaptor));
+			Module1.SNAP_Init(m_ptSnaptor, m_ptTrans, m_ptSketchList);
+			m_color = System.Drawing.Color.FromArgb(255, 0xFF, 0, 0);
+			m_font = new Font("宋体", 9);
+			m_drawsnapinfo = true;
+			m_snapparam = null;
+			m_issnap = false;
+			ResetState();
+		}
+
+		/// <summary>
+		/// Looks for a snap point under the cursor. When there is one, it is remembered for
+		/// PostRefresh, Snapted is raised and 1 returned; otherwise an earlier snap is forgotten and
+		/// 0 returned.
+		/// </summary>
+		public virtual unsafe int OnMouseMove(object sender, MouseEventArgs e)
+		{
+			if (m_ptSnaptor == null || m_control == null)
+			{
+				return 0;
+			}
+			CGSnapEventArgs* args = Module1.SNAP_Snap(m_ptSnaptor, e.X, e.Y);
+			if (args == null)
+			{
+				m_oldsnapdot = new Point(-1, -1);
+				m_oldtype = 0;
+				m_issnap = false;
+				return 0;
+			}
+			SnapEventArgs snapArgs = new SnapEventArgs(new IntPtr(args));
+			Transformation trans = m_control.Transformation;
+			RalteTec.GeoObjects.Geometry.Dot dot = snapArgs.SnapDot;
+			if (trans != null && dot != null)
+			{
+				m_oldsnapdot = CommCls.MpToWp(trans, dot);
+			}
+			m_oldtype = (short)snapArgs.SnapType;
+			m_issnap = true;
+			raise_Snapted(this, snapArgs);
+			return 1;
+		}
+
+		/// <summary>
+		/// The snapped dot, in map coordinates, when the press is on a snap point; null otherwise.
+		/// </summary>
+		public virtual unsafe RalteTec.GeoObjects.Geometry.Dot OnMouseDown(object sender, MouseEventArgs e)
+		{
+			if (m_ptSnaptor == null || m_control == null)
+			{
+				return null;
+			}
+			CGSnapEventArgs* args = Module1.SNAP_Snap(m_ptSnaptor, e.X, e.Y);
+			if (args == null)
+			{
+				return null;
+			}
+			SnapEventArgs snapArgs = new SnapEventArgs(new IntPtr(args));
+			return snapArgs.SnapDot;
+		}
+
 		public event SnapEventHandler Snapted;
 
 		[SpecialName]

@@ -10,6 +10,14 @@ namespace RalteTec.GISControl
 	internal class ToolNativeInterface : IDisposable
 	{
 		/// <summary>
+		/// Creates the native callback table with every slot empty.
+		/// </summary>
+		public unsafe ToolNativeInterface()
+		{
+			this.m_native = Module1.ResetToolCallback((ToolCallbackNative*)Module1.@new((uint)sizeof(ToolCallbackNative)));
+		}
+
+		/// <summary>
 		/// Each non-null delegate is pinned with a GCHandle so the collector keeps it alive while
 		/// native code holds its function pointer. Slots 1 to 14 pair one callback each; a null
 		/// callback leaves its slot unset. Calling this twice allocates new handles over the old

@@ -99,7 +99,7 @@ namespace ResAllocAnalyse
             }
              mapControl = new MapControl();
             mapControl.Dock = DockStyle.Fill;
-            mapControl.BackColor = Color.White; 
+            mapControl.BackColor = System.Drawing.Color.White; 
             splitContainer1.Panel2.Controls.Add(mapControl);
             mapControl.Display.FixedPntPenWidth = true;
             mapControl.MouseWheelZoom = true;
@@ -130,15 +130,15 @@ namespace ResAllocAnalyse
 
             // Net classes inside each feature dataset are listed first, then those returned for
             // FdsID 0, all into the same combo.
-            searchList = GDB.GetXclses(XClsType.XFdsType, 0);
+            searchList = GDB.GetXclses(XClsType.Fds, 0);
             if (searchList != null)
             {
                 for (int i = 0, nXfdsCount = searchList.Count; i < nXfdsCount; i++)//遍历要素数据集列出网络类
                 {
-                   xsfcls(XClsType.XNetFc, searchList[i]);
+                   xsfcls(XClsType.GNet, searchList[i]);
                 }
             }
-            xsfcls(XClsType.XNetFc, 0);
+            xsfcls(XClsType.GNet, 0);
             // Selection is cleared so a net class must be picked explicitly, which opens it
             // through CmbOpenNet_SelectedIndexChanged.
             CmbOpenNet.Text = "";
@@ -175,7 +175,7 @@ namespace ResAllocAnalyse
                 netLayer.AttachData(netCls);
                 map.Append(netLayer);
                 // The net layer must be both drawable and selectable.
-                netLayer.State = LayerState.lyDraw| LayerState.lySelectable;
+                netLayer.State = LayerState.Visible;
                 mapControl.ActiveMap = map;
                 mapControl.Restore(); 
             }
@@ -224,14 +224,14 @@ namespace ResAllocAnalyse
                     return;
                 // The marker is drawn at the node's stored position, not at the click.
                 CtrDot = netCls.GetNodePos(NodeID);
-                netElem.Type = ElemType.NET_NODE;
+                netElem.Type = ElemType.NodeElem;
                 netElem.ElemID = NodeID;
                 netElem.Label = NodeID.ToString();
                 lstElement.Add(netElem);
                 disp.Begin();
                 disp.FixedPntPenWidth = true;
                 disp.FixedPntSize = true;
-                disp.DispPointSymbol(CtrDot, pntInfo, PSymbolLocType.ltSymbolCenter);
+                disp.DispPointSymbol(CtrDot, pntInfo, PSymbolLocType.Center);
                 ElemDots.Append(CtrDot);
                 disp.End();
             }       
@@ -319,7 +319,7 @@ namespace ResAllocAnalyse
             pinfo.OutPenW = PenValue;
             pinfo.Angle = 0;
             display.Begin();
-            display.DispPointSymbol(dot, pinfo, PSymbolLocType.ltSymbolCenter);
+            display.DispPointSymbol(dot, pinfo, PSymbolLocType.Center);
             display.End();
         }
 
@@ -371,9 +371,9 @@ namespace ResAllocAnalyse
 
                 double AllipseArea = 0, allipseLen = 0;
                 if (RBtnAllocSink.Checked)  //目的到中心
-                    ResCtr.AllocType = ResAllocType.ALLOC_SINK;
+                    ResCtr.AllocType = ResAllocType.AllocSink;
                 else if (RBtnAllocSource.Checked) //中心到目的
-                    ResCtr.AllocType = ResAllocType.ALLOC_SOURCE;
+                    ResCtr.AllocType = ResAllocType.AllocSource;
                 ResCtr.NodeID = lstElement[i].ElemID;
                 // The values are read back from the list view text written by SetElemInfo.
                 // double.Parse uses the current culture and throws FormatException on text that is
@@ -399,12 +399,12 @@ namespace ResAllocAnalyse
                         Dot desDot = null;
 
                         // An edge is represented by the first vertex of its geometry.
-                        if (dataList[j].Type == ElemType.NET_EDGE)
+                        if (dataList[j].Type == ElemType.EgdeElem)
                         {
                             Dots dots = netCls.GetEdgePos(elemId);
                             desDot = dots.GetItem(0);
                         }
-                        else if (dataList[j].Type == ElemType.NET_NODE)
+                        else if (dataList[j].Type == ElemType.NodeElem)
                         {
                             desDot = netCls.GetNodePos(elemId);
                         }

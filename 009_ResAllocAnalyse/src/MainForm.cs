@@ -64,7 +64,7 @@ namespace ResAllocAnalyse
             //打开map,display
             mapControl = new MapControl();
             mapControl.Dock = DockStyle.Fill;
-            mapControl.BackColor = Color.White;
+            mapControl.BackColor = System.Drawing.Color.White;
             splitContainer1.Panel2.Controls.Add(mapControl);
             disp = mapControl.Display;
             // Point symbols keep their pen width and size regardless of zoom.
@@ -105,16 +105,16 @@ namespace ResAllocAnalyse
             GDB = Svr.OpenGDB(CmbOpenGDB.Text);
             // Network classes inside every feature dataset are listed first, then those stored at
             // the root, which uses dataset ID 0.
-            lstID = GDB.GetXclses(XClsType.FeatureDataSet, 0);
+            lstID = GDB.GetXclses(XClsType.Fds, 0);
             if (null != lstID)
             {
                 Int32 m1 = lstID.Count;
                 for (Int32 i = 0; i < m1; i++)
                 {
-                    xsfcls(XClsType.NetFeatureCls, lstID[i]);
+                    xsfcls(XClsType.GNet, lstID[i]);
                 }
             }
-            xsfcls(XClsType.NetFeatureCls, 0);
+            xsfcls(XClsType.GNet, 0);
             // Clearing the selection keeps a stale network class from staying selected after the
             // database changes.
             CmbOpenNet.Text = "";
@@ -150,7 +150,7 @@ namespace ResAllocAnalyse
                 NetClsLayer netClsLayer = new NetClsLayer();
                 netClsLayer.AttachData(netCls);
                 map.Append(netClsLayer);
-                netClsLayer.State = LayerState.Display;
+                netClsLayer.State = LayerState.Visible;
                 mapControl.ActiveMap = map;
                 mapControl.Restore();
             }
@@ -188,7 +188,7 @@ namespace ResAllocAnalyse
                 if (!blnSet)
                     return;
                 //保存选中的点元素信息
-                e.Type = ElemType.Node;
+                e.Type = ElemType.NodeElem;
                 e.ElemID = nodeID;
                 e.Label = nodeID.ToString();
                 lstElement.Add(e);
@@ -396,12 +396,12 @@ namespace ResAllocAnalyse
                         int id = lstElemInfo[k].ElemID;
                         Dot dot = null;
                         //判断图元属性是边还是点
-                        if (lstElemInfo[k].Type == ElemType.Edge)//边的情况
+                        if (lstElemInfo[k].Type == ElemType.EgdeElem)//边的情况
                         {
                             Dots dts = netCls.GetEdgePos(id);
                             dot = dts.GetItem(0);
                         }
-                        else if (lstElemInfo[k].Type == ElemType.Node)//点的情况
+                        else if (lstElemInfo[k].Type == ElemType.NodeElem)//点的情况
                         {
                             dot = netCls.GetNodePos(id);
                         }

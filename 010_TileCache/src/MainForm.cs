@@ -124,7 +124,7 @@ namespace TileCache
                 // grid data.
                 for (int i = headInfo.BeginLevel; i < headInfo.EndLevel + 1; i++)
                 {
-                    tempLevelInfo = headInfo.get_Levels(i);
+                    tempLevelInfo = headInfo[i];
 
                     // Levels the header has no info for are left unconfigured.
                     if (tempLevelInfo != null)
@@ -136,7 +136,7 @@ namespace TileCache
                         GetScaleFromLevel(i, ref width);
                         // The spatial reference comes from the first layer. With no map open this
                         // throws, and the handler below reports incomplete settings.
-                        SRefData sRef = map.get_Layer(0).GetSrefInfo();
+                        SRefData sRef = map[0].GetSrefInfo();
                         double tileLogicSize = GeoTileHDF.CalcTileLogicSizeByMapScale(sRef, headInfo.TileWidth, width, headInfo.JpgCompactRate);
                         CalCacheGrid(headInfo, tileLogicSize, tileLogicSize, out lStart, out lEnd,
                             out CacheGridRect);

@@ -68,7 +68,7 @@ namespace XClsOperate
                 // separately.
                 RalteTec.GeoDataBase.DataBase GDB = new RalteTec.GeoDataBase.DataBase();
                 GDB = Svr.OpenGDB(listView1.SelectedItems[0].SubItems[1].Text);
-                listFdsIDs = GDB.GetXclses(RalteTec.GeoDataBase.XClsType.enmXClsTypeFds, 0);
+                listFdsIDs = GDB.GetXclses(RalteTec.GeoDataBase.XClsType.Fds, 0);
                 int nCount = 0;
                 if (listFdsIDs != null)
                 {
@@ -78,16 +78,16 @@ namespace XClsOperate
                     // datasets.
                     while (nCount > 0)
                     {
-                        ListFdsName.Add(GDB.GetXclsName(RalteTec.GeoDataBase.XClsType.enmXClsTypeFds, listFdsIDs[nCount - 1]));//获取全部要素数据集名称
+                        ListFdsName.Add(GDB.GetXclsName(RalteTec.GeoDataBase.XClsType.Fds, listFdsIDs[nCount - 1]));//获取全部要素数据集名称
                         nCount--;
                     }
                 }
                 //获取矢量类数据类
-                GetTypeData(RalteTec.GeoDataBase.XClsType.enmXClsTypeSFeatureCls);
-                GetTypeData(RalteTec.GeoDataBase.XClsType.enmXClsTypeObjectCls);
-                GetTypeData(RalteTec.GeoDataBase.XClsType.enmXClsTypeAnnotationCls);
-                GetTypeData(RalteTec.GeoDataBase.XClsType.enmXClsTypeNet);
-                GetTypeData(RalteTec.GeoDataBase.XClsType.enmXClsTypeFds);
+                GetTypeData(RalteTec.GeoDataBase.XClsType.SFCls);
+                GetTypeData(RalteTec.GeoDataBase.XClsType.OCls);
+                GetTypeData(RalteTec.GeoDataBase.XClsType.ACls);
+                GetTypeData(RalteTec.GeoDataBase.XClsType.GNet);
+                GetTypeData(RalteTec.GeoDataBase.XClsType.Fds);
             }
         }
 
@@ -100,13 +100,13 @@ namespace XClsOperate
             // listView2_SelectedIndexChanged treats like a simple feature class.
             switch (SFCls.GeomType)
             {
-                case RalteTec.GeoObjects.GeomType.enmGeomTypePoint:
+                case RalteTec.GeoObjects.GeomType.Pnt:
                     strGeomType = "点简单要素类";
                     break;
-                case RalteTec.GeoObjects.GeomType.enmGeomTypeLine:
+                case RalteTec.GeoObjects.GeomType.Lin:
                     strGeomType = "线简单要素类";
                     break;
-                case RalteTec.GeoObjects.GeomType.enmGeomTypeRegion:
+                case RalteTec.GeoObjects.GeomType.Reg:
                     strGeomType = "区简单要素类";
                     break;
                 default:
@@ -128,22 +128,22 @@ namespace XClsOperate
             List<int> xListFDSSubClsIDs = null;
             switch (XclsType)
             {
-                case RalteTec.GeoDataBase.XClsType.enmXClsTypeSFeatureCls:
+                case RalteTec.GeoDataBase.XClsType.SFCls:
                     ClsTypeName = "简单要素类";
                     break;
-                case RalteTec.GeoDataBase.XClsType.enmXClsTypeObjectCls:
+                case RalteTec.GeoDataBase.XClsType.OCls:
                     ClsTypeName = "对象类";
                     break;
-                case RalteTec.GeoDataBase.XClsType.enmXClsTypeAnnotationCls:
+                case RalteTec.GeoDataBase.XClsType.ACls:
                     ClsTypeName = "注记类";
                     break;
-                case RalteTec.GeoDataBase.XClsType.enmXClsTypeNet:
+                case RalteTec.GeoDataBase.XClsType.GNet:
                     ClsTypeName = "网络类";
                     break;
-                case RalteTec.GeoDataBase.XClsType.enmXClsTypeFds:
+                case RalteTec.GeoDataBase.XClsType.Fds:
                     ClsTypeName = "要素数据集";
                     break;
-                case RalteTec.GeoDataBase.XClsType.enmXClsTypeRelationShip:
+                case RalteTec.GeoDataBase.XClsType.RCls:
                     break;
             }
 
@@ -153,9 +153,9 @@ namespace XClsOperate
             GDB = Svr.OpenGDB(listView1.SelectedItems[0].SubItems[1].Text);
 
             //完成简单要素类、对象类、注记类、网络类在ListView2中的显示
-            if (XclsType != RalteTec.GeoDataBase.XClsType.enmXClsTypeFds)
+            if (XclsType != RalteTec.GeoDataBase.XClsType.Fds)
             {
-                xListFdsID = GDB.GetXclses(RalteTec.GeoDataBase.XClsType.enmXClsTypeFds, 0);
+                xListFdsID = GDB.GetXclses(RalteTec.GeoDataBase.XClsType.Fds, 0);
 
                 //先展示放在要素数据集中的数据类
                 if (xListFdsID != null)
@@ -180,7 +180,7 @@ namespace XClsOperate
                         while (powerCounts > 0)
                         {
                             string strStName = GDB.GetXclsName(XclsType, xDataIDs[powerCounts - 1]);
-                            string strFdsName = GDB.GetXclsName(RalteTec.GeoDataBase.XClsType.enmXClsTypeFds, xListFdsID[nCount - 1]);
+                            string strFdsName = GDB.GetXclsName(RalteTec.GeoDataBase.XClsType.Fds, xListFdsID[nCount - 1]);
                             viewItem = listView2.Items.Add(xDataIDs[powerCounts - 1].ToString());
                             viewItem.SubItems.Add(strStName);
                             viewItem.SubItems.Add(xListFdsID[nCount - 1].ToString());
@@ -188,7 +188,7 @@ namespace XClsOperate
                             // Only simple feature classes need opening, to read the point, line or
                             // region geometry type for column 4; other types keep the fixed name
                             // set before the loop.
-                            if (XclsType == RalteTec.GeoDataBase.XClsType.enmXClsTypeSFeatureCls)
+                            if (XclsType == RalteTec.GeoDataBase.XClsType.SFCls)
                             {
                                 RalteTec.GeoDataBase.SFeatureCls xSFCls = new RalteTec.GeoDataBase.SFeatureCls(GDB);
                                 xSFCls.Open(strStName, 0);
@@ -219,7 +219,7 @@ namespace XClsOperate
                     // relies on this empty text to refuse such classes.
                     viewItem.SubItems.Add("");
                     viewItem.SubItems.Add("");
-                    if (XclsType == RalteTec.GeoDataBase.XClsType.enmXClsTypeSFeatureCls)
+                    if (XclsType == RalteTec.GeoDataBase.XClsType.SFCls)
                     {
                         RalteTec.GeoDataBase.SFeatureCls xSFCls = new RalteTec.GeoDataBase.SFeatureCls(GDB);
                         xSFCls.Open(strname, 0);
@@ -238,13 +238,13 @@ namespace XClsOperate
             List<int> xlist = null;
             // Relies on GetXclses returning a non-null list here, unlike the listing code, which
             // checks for null.
-            xlist = db.GetXclses(RalteTec.GeoDataBase.XClsType.enmXClsTypeFds, 0);
+            xlist = db.GetXclses(RalteTec.GeoDataBase.XClsType.Fds, 0);
             int nFdsID = 0;
             // Returns the first dataset whose name matches, or 0 when none does; 0 is the same ID
             // used for classes placed outside any dataset.
             for (int i = 0; i < xlist.Count; i++)
             {
-                if (db.GetXclsName(RalteTec.GeoDataBase.XClsType.enmXClsTypeFds, xlist[i]) == FdsName)
+                if (db.GetXclsName(RalteTec.GeoDataBase.XClsType.Fds, xlist[i]) == FdsName)
                 {
                     nFdsID = xlist[i];
                     break;
@@ -395,7 +395,7 @@ namespace XClsOperate
             RalteTec.GeoDataBase.Convert.DataConvert Dc = null;
             RalteTec.GeoDataBase.SFeatureCls xSFCls = null;
             //创建类型为空
-            RalteTec.GeoObjects.GeomType GemType = RalteTec.GeoObjects.GeomType.enmGeomTypeZero;
+            RalteTec.GeoObjects.GeomType GemType = RalteTec.GeoObjects.GeomType.Unknown;
             //获取数据库对象
             RalteTec.GeoDataBase.DataBase dataBase = new RalteTec.GeoDataBase.DataBase();
             dataBase = Svr.OpenGDB(listView1.SelectedItems[0].SubItems[1].Text);
@@ -419,22 +419,22 @@ namespace XClsOperate
                 string strFileExtendName = System.IO.Path.GetExtension(fileCovName[i]).ToString();
                 // Reset per file so an unknown extension creates the class with the zero geometry
                 // type rather than the previous file's type.
-                GemType = RalteTec.GeoObjects.GeomType.enmGeomTypeZero;
+                GemType = RalteTec.GeoObjects.GeomType.Unknown;
                 // The match is on exact text, so only all-lowercase or all-uppercase extensions
                 // are recognised.
                 switch (strFileExtendName)
                 {
                     case ".wt":
                     case ".WT":
-                        GemType = RalteTec.GeoObjects.GeomType.enmGeomTypePoint;
+                        GemType = RalteTec.GeoObjects.GeomType.Pnt;
                         break;
                     case ".wl":
                     case ".WL":
-                        GemType = RalteTec.GeoObjects.GeomType.enmGeomTypeLine;
+                        GemType = RalteTec.GeoObjects.GeomType.Lin;
                         break;
                     case ".wp":
                     case ".WP":
-                        GemType = RalteTec.GeoObjects.GeomType.enmGeomTypeRegion;
+                        GemType = RalteTec.GeoObjects.GeomType.Reg;
                         break;
                 }
                 SetCvrName SCN = new SetCvrName();
@@ -453,7 +453,7 @@ namespace XClsOperate
                 }
                 string FileName = System.IO.Path.GetFullPath(fileCovName[i]);
                 //设置转换时不由系统设置的比例尺配释文件自动查找，完全按照配置信息转换
-                Dc.SetOption(RalteTec.GeoDataBase.Convert.ConvertOptionType.enmConvertOptionSFCSettingMode, 0);
+                Dc.SetOption(RalteTec.GeoDataBase.Convert.ConvertOptionType.OPT_GRAPHPARAM_CONFIG, 0);
 
                 // Both the source file and the destination class must open before converting; if
                 // either fails the empty class created above stays in the database.
@@ -501,7 +501,7 @@ namespace XClsOperate
             RalteTec.GeoDataBase.SFeatureCls xSFCls = new RalteTec.GeoDataBase.SFeatureCls(dataBase); ;
 
             //创建类型为空
-            RalteTec.GeoObjects.GeomType GemType = RalteTec.GeoObjects.GeomType.enmGeomTypeZero;
+            RalteTec.GeoObjects.GeomType GemType = RalteTec.GeoObjects.GeomType.Unknown;
             if (listView2.SelectedItems.Count <= 0)
             {
                 MessageBox.Show("请选择一个简单要素类");
@@ -540,7 +540,7 @@ namespace XClsOperate
             }
             //设置数据转换对象
             //设置转换时不由系统设置的比例自动查找，完全按照配置的信息文件转换
-            Dc.SetOption(RalteTec.GeoDataBase.Convert.ConvertOptionType.enmConvertOptionSFCSettingMode, 0);
+            Dc.SetOption(RalteTec.GeoDataBase.Convert.ConvertOptionType.OPT_GRAPHPARAM_CONFIG, 0);
             //设置数据转换类的源数据为GDB中的簧单要素类
             int nSourBClsID = Dc.OpenSource(xSFCls);
             int nDestBCLsID = Dc.OpenDestination(DestxSFCls);
@@ -610,7 +610,7 @@ namespace XClsOperate
 
             // Adds one small-integer attribute field to the new object class.
             pField.FieldName = "mpLayer";
-            pField.FieldType = RalteTec.GeoObjects.Att.FieldType.enmFldTypeSInteger;
+            pField.FieldType = RalteTec.GeoObjects.Att.FieldType.FldShort;
             pField.PointLength = 2;
             pField.MskLength = 5;
             pFds.AppendField(pField);
@@ -700,7 +700,7 @@ namespace XClsOperate
             }
             //设置数据转换对象
             //设置转换时不由系统设置的比例自动查找，完全按照配置的信息文件转换
-            Dc.SetOption(RalteTec.GeoDataBase.Convert.ConvertOptionType.enmConvertOptionSFCSettingMode, 0);
+            Dc.SetOption(RalteTec.GeoDataBase.Convert.ConvertOptionType.OPT_GRAPHPARAM_CONFIG, 0);
             //设置数据转换类的源数据为GDB中的对象类
             int nSourBClsID = Dc.OpenSource(xBCls);
             int nDestBCLsID = Dc.OpenDestination(DestxBCls);
@@ -759,7 +759,7 @@ namespace XClsOperate
                 nFdsID = GetFdsID(dataBase, SXf.FdsName);
 
             // A main annotation class created with a null field list.
-            int nClsID = anCls.Create(strName, RalteTec.GeoObjects.AnnType.enmAnnTypeMain, nFdsID, 0, null);
+            int nClsID = anCls.Create(strName, RalteTec.GeoObjects.AnnType.Text, nFdsID, 0, null);
 
             if (nClsID > 0)
             {
@@ -836,7 +836,7 @@ namespace XClsOperate
 
 
             // The destination annotation class takes the source field list.
-            bool bcheck = DestxAnCls.Create(dataName, RalteTec.GeoObjects.AnnType.enmAnnTypeMain, nFdsID, 0, xAnCls.Fields) > 0;
+            bool bcheck = DestxAnCls.Create(dataName, RalteTec.GeoObjects.AnnType.Text, nFdsID, 0, xAnCls.Fields) > 0;
             if (!bcheck)
             {
                 MessageBox.Show("目的类创建失败");
@@ -844,7 +844,7 @@ namespace XClsOperate
             }
             //设置数据转换对象
             //设置转换时不由系统设置的比例自动查找，完全按照配置的信息文件转换
-            Dc.SetOption(RalteTec.GeoDataBase.Convert.ConvertOptionType.enmConvertOptionSFCSettingMode, 0);
+            Dc.SetOption(RalteTec.GeoDataBase.Convert.ConvertOptionType.OPT_GRAPHPARAM_CONFIG, 0);
             //设置数据转换类的源数据为GDB中的注记类
             int nSourBClsID = Dc.OpenSource(xAnCls);
             int nDestBCLsID = Dc.OpenDestination(DestxAnCls);
@@ -919,9 +919,9 @@ namespace XClsOperate
             List<RalteTec.GeoDataBase.Net.NetWeight> xListNetWeight = new List<RalteTec.GeoDataBase.Net.NetWeight>();
             RalteTec.GeoDataBase.Net.NetWeight pData = new RalteTec.GeoDataBase.Net.NetWeight();
             // Defines one double-valued weight; the byte size 8 is the size of a double.
-            pData.DataType = RalteTec.GeoDataBase.Net.WgtDataType.enmWgtDataDouble;
+            pData.DataType = RalteTec.GeoDataBase.Net.WgtDataType.WgtDouble;
             pData.WgtName = "Temp";
-            pData.WgtType = RalteTec.GeoDataBase.Net.WgtType.enmNetWgtSample;
+            pData.WgtType = RalteTec.GeoDataBase.Net.WgtType.Absolute;
             pData.WgtID = 1;          //设置权值ID
             pData.BiteSize = 8;    //大小为一个double占多少个字节
             xListNetWeight.Add(pData);
@@ -938,7 +938,7 @@ namespace XClsOperate
             //创建网络类时，使用特征类简单列表
             RalteTec.GeoDataBase.Net.NetFeature pNFeature = new RalteTec.GeoDataBase.Net.NetFeature();
             pNFeature.FClsID = nSFClsID; // 设置简单要素类ID
-            pNFeature.AsComplex = RalteTec.GeoDataBase.Net.ComplexType.enmComplexNone; // 设置为退化简单要素类
+            pNFeature.AsComplex = RalteTec.GeoDataBase.Net.ComplexType.NONE; // 设置为退化简单要素类
             List<RalteTec.GeoDataBase.Net.NetFeature> xList = new List<RalteTec.GeoDataBase.Net.NetFeature>();
             xList.Add(pNFeature);
             // The name gets a random suffix from 0 to 999 to lower the chance of clashing with an
@@ -1029,7 +1029,7 @@ namespace XClsOperate
 
             //删除要素数据集下的所有数据
             //删除网络类
-            List<int> arrNetIDs = dataBase.GetXclses(RalteTec.GeoDataBase.XClsType.enmXClsTypeNet, nFdsID);
+            List<int> arrNetIDs = dataBase.GetXclses(RalteTec.GeoDataBase.XClsType.GNet, nFdsID);
             int nID;
             if (arrNetIDs != null)
             {
@@ -1045,7 +1045,7 @@ namespace XClsOperate
             }
 
             //删除简单要素类
-            List<int> arrSFIDs = dataBase.GetXclses(RalteTec.GeoDataBase.XClsType.enmXClsTypeSFeatureCls, nFdsID);
+            List<int> arrSFIDs = dataBase.GetXclses(RalteTec.GeoDataBase.XClsType.SFCls, nFdsID);
             if (arrSFIDs != null)
             {
                 foreach (int integer in arrSFIDs)
@@ -1058,7 +1058,7 @@ namespace XClsOperate
             }
 
             //删除注记类
-            List<int> arrAnIDs = dataBase.GetXclses(RalteTec.GeoDataBase.XClsType.enmXClsTypeAnnotationCls, nFdsID);
+            List<int> arrAnIDs = dataBase.GetXclses(RalteTec.GeoDataBase.XClsType.ACls, nFdsID);
             if (arrAnIDs != null)
             {
                 foreach (int integer in arrAnIDs)
@@ -1071,7 +1071,7 @@ namespace XClsOperate
             }
 
             //删除对象类
-            List<int> arrObjIDs = dataBase.GetXclses(RalteTec.GeoDataBase.XClsType.enmXClsTypeObjectCls, nFdsID);
+            List<int> arrObjIDs = dataBase.GetXclses(RalteTec.GeoDataBase.XClsType.OCls, nFdsID);
             if (arrObjIDs != null)
             {
                 foreach (int integer in arrObjIDs)
@@ -1084,7 +1084,7 @@ namespace XClsOperate
             }
 
             //删除关系类
-            List<int> arrRelIDs = dataBase.GetXclses(RalteTec.GeoDataBase.XClsType.enmXClsTypeRelationShip, nFdsID);
+            List<int> arrRelIDs = dataBase.GetXclses(RalteTec.GeoDataBase.XClsType.RCls, nFdsID);
             if (arrRelIDs != null)
             {
                 foreach (int integer in arrRelIDs)

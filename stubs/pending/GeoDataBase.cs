@@ -42,7 +42,7 @@ internal unsafe struct CadClsStruct
     public fixed sbyte m_chSubTypeField[32];
 }
 internal struct CAnnotationCls { }
-internal struct CAttributeSpace { }
+public struct CAttributeSpace { }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 292)]
 internal struct CAttRule { }
 internal struct CBaseCallbackNative { }
@@ -299,7 +299,6 @@ internal unsafe partial class Module1
     internal static short acls_ReCalcRange(CAnnotationCls* native) => default;
     internal static int acls_SyncMetadata(CAnnotationCls* arg0) => default;
     internal static void* Allocate(uint num) => @new(num);
-    internal static void* AllocateMemory(uint nSize) => @new(nSize);
     internal static void Asym(CGDataBase* dest, CGDataBase* src) { if (dest != null && src != null && dest != src) memcpy(dest, src, (uint)sizeof(CGDataBase)); }
     internal static void* bwk(XClsSet* native) => native;
     internal static void bwm(CE2eRule* ptr, uint flags) { if ((flags & 1u) != 0) @delete(ptr); }
@@ -459,7 +458,6 @@ internal unsafe partial class Module1
     internal static int fom(CE2eRule* arg0, int clsID, int subType) => default;
     internal static int fou(CSFeatureCls* native) => default;
     internal static void Free(void* szValue) => free(szValue);
-    internal static void FreeMemory(void* p) => @delete(p);
     internal static int FreeTempGDataBase(CGDataBase* native) => default;
     internal static void FreeUnmanagedString(void* ptr1) => free(ptr1);
     internal static int GDBCancelCrypt(CGDataBase* native) => default;

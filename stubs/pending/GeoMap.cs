@@ -1,6 +1,8 @@
 // Stand-in for the native GIS kernel: native structs and functions that the code calls and no file defines,
 // declared from their call sites. An object the code creates is zeroed memory of its size; a native that only keeps what it is
 // given keeps it there; what the kernel would compute gives the neutral result and changes nothing.
+using System.Runtime.InteropServices;
+
 internal struct AdjacencyParam
 {
     public double dArcMin;
@@ -141,10 +143,20 @@ internal struct CGDecorationSlopeScale { }
 internal struct CGDecorationTable { }
 internal struct CGDecorationText { }
 internal struct CGDecorationTitle { }
-internal struct CGDisplay { }
+/// <summary>A display: keeps whether point symbols keep their pen width and their size at every scale.</summary>
+internal struct CGDisplay
+{
+    public int m_fixedPntPenWidth;
+    public int m_fixedPntSize;
+}
 internal struct CGDistributedClip { }
 internal struct CGDistributedFile { }
-internal struct CGDocument { }
+/// <summary>A document: the list of its maps; its event source is at 12.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 16)]
+internal unsafe struct CGDocument
+{
+    public CGMaps* Maps;
+}
 internal struct CGDotDensityTheme { }
 internal struct CGDrawTileImageEventArgs { }
 internal struct CGEditHistory { }
@@ -293,6 +305,8 @@ internal unsafe struct CGMapElement
 }
 internal struct CGMapEventArgs { }
 internal struct CGMapGrid { }
+/// <summary>A document's list of maps; its event source is at 12. Filling it from a document file is the kernel's.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 16)]
 internal struct CGMaps { }
 internal struct CGMapsArgs { }
 /// <summary>A marker element of a layout; its point style is the kernel's.</summary>
@@ -373,7 +387,11 @@ internal struct CGRvsTool { }
 internal struct CGScaleBarElement { }
 internal struct CGScaleBarStyle { }
 internal struct CGScenes { }
-internal struct CGScreenDisplay { }
+/// <summary>The display of a window: a CGDisplay first.</summary>
+internal struct CGScreenDisplay
+{
+    public CGDisplay Base;
+}
 internal struct CGSelectSet { }
 internal struct CGSFeatureLayer { }
 internal struct CGSimpleTheme { }
@@ -544,12 +562,14 @@ internal struct GLegItemIndex
     public int LayerID;
     public int Type;
 }
+[StructLayout(LayoutKind.Sequential, Size = 680)]
 internal struct GLegItemInfo { }
 internal unsafe struct GLegItemPatchInfo
 {
     public int Inf;
     public fixed sbyte Reserved[64];
 }
+[StructLayout(LayoutKind.Sequential, Size = 840)]
 internal struct GLegLayerInfo { }
 internal unsafe struct GLegPatchCommInfo
 {
@@ -562,6 +582,7 @@ internal unsafe struct GLegPatchCommInfo
     public bool ShowBackClr;
     public bool ShowPatchFrame;
 }
+[StructLayout(LayoutKind.Sequential, Size = 220)]
 internal struct GLegTitleInfo { }
 internal struct GLevelInfo
 {
@@ -652,6 +673,7 @@ internal struct HDC__ { }
 internal struct HWND__ { }
 internal struct LAYERSTYLE_INFO { }
 internal struct MapFrmNoInfo { }
+[StructLayout(LayoutKind.Sequential, Size = 12)]
 internal struct Memory_Info { }
 internal struct MidAxisParam { }
 /// <summary>A selection of map data: layer and ID pairs, filled by the kernel.</summary>
@@ -1453,6 +1475,10 @@ internal unsafe partial class Module1
     internal static int dhi(int* arg0) => default;
     internal static void dic(void* szPath) { }
     internal static RalteTec.GeoMap.DeviceType Display_GetDeviceType(CGDisplay* arg0) => default;
+    internal static int Display_GetFixedPntPenWidth(CGDisplay* display) => display == null ? 0 : display->m_fixedPntPenWidth;
+    internal static void Display_SetFixedPntPenWidth(CGDisplay* display, int value) { if (display != null) display->m_fixedPntPenWidth = value; }
+    internal static int Display_GetFixedPntSize(CGDisplay* display) => display == null ? 0 : display->m_fixedPntSize;
+    internal static void Display_SetFixedPntSize(CGDisplay* display, int value) { if (display != null) display->m_fixedPntSize = value; }
     internal static void DisposeNative(CGRvsTool* native) { }
     internal static bool dkh(CGCircleSymbolItem* extnative) => default;
     internal static global::LineCapStyle dkl(CGPolyLinSymbolItem* extnative) => default;
@@ -1758,6 +1784,7 @@ internal unsafe partial class Module1
     internal static global::SymbolType GetSymbolType(CGSymbolLibrary* native, int index) => default;
     internal static int GetSymbolType(CGSymbolLibrary* native, global::SymbolGeomType geomType, int symbolNo, int symbolSubNo) => default;
     internal static CGSystemLibrary* GetSysLibByID(CGSystemLibrarys* native, int index) => default;
+    internal static CGSystemLibrary* GetSysLibByGuid(CGSystemLibrarys* native, _GUID* guid) => default;
     internal static CGSystemLibrary* GetSystemLibrary(CGSymbolLibrary* native) => default;
     internal static CGSystemLibrarys* GetSystemLibrarys() => default;
     internal static int GetToPage(CGPrinter* arg0) => default;
@@ -1823,6 +1850,7 @@ internal unsafe partial class Module1
     internal static int gis_GetMapSRS(CGMap* ptrCGMap, MAP_SRSstruct* ptrMAP_SRsSt) => default;
     internal static int gis_GetPolygonFrmSFCls(CSFeatureCls* cSFclsSt, CPolygon* ptrCPolygonSt) => default;
     internal static int gis_GetSymmetryDot(D_DOT arg0, D_DOT arg1, D_DOT* arg2) => default;
+    internal static int gis_GetAVectDot(D_DOT arg0, D_DOT arg1, D_DOT arg2, D_DOT* arg3) => default;
     internal static int gis_IsNodeInRect(D_3DOT arg0, D_RECT arg1) => default;
     internal static bool gis_IsPntOnSegment(D_DOT* arg0, D_DOT* arg1, D_DOT* arg2, double dEps) => default;
     internal static int gis_IsPtAboveLine(double dLineFirstX, double dLineFirstY, double dLineSecondX, double dLineSecondY, double dPointX, double dPointY) => default;
@@ -2341,7 +2369,20 @@ internal unsafe partial class Module1
     internal static sbyte* Document_GetFilePath(CGDocument* pDoc) => default;
     internal static sbyte* Document_GetKeywords(CGDocument* pDoc) => default;
     internal static CGLayout* Document_GetLayout(CGDocument* pDoc) => default;
-    internal static CGMaps* Document_GetMaps(CGDocument* pDoc) => default;
+    internal static CGMaps* Document_GetMaps(CGDocument* pDoc) => pDoc == null ? null : pDoc->Maps;
+    /// <summary>A new document with its own empty maps list.</summary>
+    internal static CGDocument* DocumentCreate()
+    {
+        CGDocument* doc = (CGDocument*)@new((uint)sizeof(CGDocument));
+        if (doc != null) doc->Maps = (CGMaps*)@new((uint)sizeof(CGMaps));
+        return doc;
+    }
+    internal static void DocumentDelete(CGDocument* doc)
+    {
+        if (doc == null) return;
+        delete(doc->Maps);
+        delete(doc);
+    }
     internal static CGScenes* Document_GetScenes(CGDocument* pDoc) => default;
     internal static sbyte* Document_GetSubject(CGDocument* pDoc) => default;
     internal static sbyte* Document_GetTitle(CGDocument* pDoc) => default;

@@ -68,7 +68,13 @@ internal struct tagBITMAPINFOHEADER
 
 /// <summary>A Windows GUID, as a legend layer keeps it.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)]
-internal struct _GUID { }
+internal unsafe struct _GUID
+{
+    public uint Data1;
+    public ushort Data2;
+    public ushort Data3;
+    public fixed byte Data4[8];
+}
 
 /// <summary>The head of a raster theme item: colour, visibility, note and caption.</summary>
 public unsafe struct RasThemeInfo

@@ -5,11 +5,10 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Runtime.InteropServices;
 using RalteTec.GeoObjects;
-using RalteTec.GeoObjects.Basal;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoMap;
 using RalteTec;
-using RalteTec.GeoObjects.Style;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {
@@ -318,6 +317,91 @@ namespace RalteTec.GISControl.IATool
             pret.X = (int)(center.X + plen * Math.Cos(ang) - pang * Math.Sin(ang));
             pret.Y = (int)(center.Y + plen * Math.Sin(ang) + pang * Math.Cos(ang));
             return pret;
+        }
+
+        /// <summary>
+        /// 绘制捕捉信息: on the map control's window, in the given font and colour; the text is
+        /// written only when drawinfo is set. A snap type of 0 or less, or a point off the view,
+        /// draws nothing.
+        /// </summary>
+        public static void DrawSnapedInfo(MapControl control, Point pnt, int type, Font font, System.Drawing.Color color, bool drawinfo)
+        {
+            if (control == null || type <= 0 || pnt.X < 0 || pnt.Y < 0)
+            {
+                return;
+            }
+            Graphics g = control.CreateGraphics();
+            Pen pen = new Pen(color, 1);
+            SolidBrush brush = new SolidBrush(color);
+            string text = null;
+            // The same markers as DrawSnapedInfo(Graphics, Point, int), in the same order of bits.
+            if (((type >> 4) & 0x01) == 1)
+            {
+                g.DrawLine(pen, pnt.X - 4, pnt.Y - 4, pnt.X + 4, pnt.Y + 4);
+                g.DrawLine(pen, pnt.X - 4, pnt.Y + 4, pnt.X + 4, pnt.Y - 4);
+                text = "交点";
+                pnt.X += 5;
+            }
+            else if ((type & 0x01) == 1)
+            {
+                g.DrawEllipse(pen, pnt.X - 4, pnt.Y - 4, 8, 8);
+                g.DrawLine(pen, pnt.X, pnt.Y, pnt.X + 10, pnt.Y);
+                text = "端点";
+                pnt.X += 11;
+            }
+            else if (((type >> 1) & 0x01) == 1)
+            {
+                g.DrawLine(pen, pnt.X - 4, pnt.Y - 4, pnt.X + 4, pnt.Y + 4);
+                g.DrawLine(pen, pnt.X - 4, pnt.Y + 4, pnt.X + 4, pnt.Y - 4);
+                g.DrawLine(pen, pnt.X - 10, pnt.Y, pnt.X + 10, pnt.Y);
+                text = "中点";
+                pnt.X += 11;
+            }
+            else if (((type >> 2) & 0x01) == 1)
+            {
+                g.DrawEllipse(pen, pnt.X + 6, pnt.Y - 4, 8, 8);
+                g.DrawLine(pen, pnt.X, pnt.Y, pnt.X + 10, pnt.Y);
+                text = "端点";
+                pnt.X += 15;
+            }
+            else if (((type >> 5) & 0x01) == 1)
+            {
+                g.DrawEllipse(pen, pnt.X - 4, pnt.Y - 4, 8, 8);
+                g.DrawLine(pen, pnt.X - 8, pnt.Y + 8, pnt.X + 0, pnt.Y);
+                g.DrawLine(pen, pnt.X + 0, pnt.Y, pnt.X + 8, pnt.Y + 8);
+                text = "拐点";
+                pnt.X += 5;
+            }
+            else if (((type >> 6) & 0x01) == 1)
+            {
+                g.DrawLine(pen, pnt.X + 0, pnt.Y - 8, pnt.X + 0, pnt.Y);
+                g.DrawLine(pen, pnt.X, pnt.Y - 4, pnt.X + 4, pnt.Y - 4);
+                g.DrawLine(pen, pnt.X + 4, pnt.Y - 4, pnt.X + 4, pnt.Y);
+                g.DrawLine(pen, pnt.X - 10, pnt.Y, pnt.X + 10, pnt.Y);
+                text = "垂点";
+                pnt.X += 5;
+            }
+            else if (((type >> 7) & 0x01) == 1)
+            {
+                g.DrawLine(pen, pnt.X - 10, pnt.Y, pnt.X + 10, pnt.Y);
+                g.DrawEllipse(pen, pnt.X - 4, pnt.Y - 4, 8, 8);
+                text = "线上点";
+                pnt.X += 11;
+            }
+            else if (((type >> 8) & 0x01) == 1)
+            {
+                g.DrawLine(pen, pnt.X - 10, pnt.Y, pnt.X + 10, pnt.Y);
+                g.DrawEllipse(pen, pnt.X - 4, pnt.Y - 4, 8, 8);
+                text = "边";
+                pnt.X += 11;
+            }
+            if (drawinfo && text != null && font != null)
+            {
+                g.DrawString(text, font, brush, pnt.X, pnt.Y - 4);
+            }
+            pen.Dispose();
+            brush.Dispose();
+            g.Dispose();
         }
 
         /// <summary>

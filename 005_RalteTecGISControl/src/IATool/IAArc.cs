@@ -2,14 +2,13 @@ using System;
 using System.Collections.Generic;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoObjects.Symbol;
 using RalteTec.GeoMap;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using RalteTec.GeoMap.LayerManager;
 using RalteTec.GISControl;
 using RalteTec.GeoMap.EditUtility;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {
@@ -480,7 +479,7 @@ namespace RalteTec.GISControl.IATool
                             (m_oldbmp as IDisposable).Dispose();
                         // The window is captured again as the new background, so later previews
                         // keep whatever was just drawn.
-                        this.m_oldbmp = RalteTec.GeoMap.CommCls.FromGraphics(this.m_graphi, this.m_control.ViewWidth, this.m_control.ViewHeight);
+                        this.m_oldbmp = CommCls.FromGraphics(this.m_graphi, this.m_control.ViewWidth, this.m_control.ViewHeight);
                         RalteTec.GeoMap.ToolEventArgs e1 = new RalteTec.GeoMap.ToolEventArgs(0, arc);
                         raise_Finish(this, e1);
                         if (m_snaptool != null)
@@ -545,7 +544,7 @@ namespace RalteTec.GISControl.IATool
                         if (m_membmp as IDisposable != null)
                             (m_membmp as IDisposable).Dispose();
                     }
-                    m_membmp = RalteTec.GeoMap.CommCls.GetMemBitMap(m_disp, m_control.ViewWidth, m_control.ViewHeight);
+                    m_membmp = CommCls.GetMemBitMap(m_disp, m_control.ViewWidth, m_control.ViewHeight);
                 }
                 // If Init failed the tool stays inert, and m_bStart stays false, so the mouse
                 // handlers ignore input.
@@ -614,7 +613,7 @@ namespace RalteTec.GISControl.IATool
                         if (m_oldbmp as IDisposable != null)
                             (m_oldbmp as IDisposable).Dispose();
                     }
-                    m_oldbmp = RalteTec.GeoMap.CommCls.FromGraphics(m_graphi, m_control.ViewWidth, m_control.ViewHeight);
+                    m_oldbmp = CommCls.FromGraphics(m_graphi, m_control.ViewWidth, m_control.ViewHeight);
                 }
                 this.m_bStart = true;
                 // While drawing, the context menu is turned off so the right-button release can
@@ -723,7 +722,7 @@ namespace RalteTec.GISControl.IATool
                 if (m_membmp as IDisposable != null)
                     (m_membmp as IDisposable).Dispose();
             }
-            m_membmp = RalteTec.GeoMap.CommCls.GetMemBitMap(this.m_disp,
+            m_membmp = CommCls.GetMemBitMap(this.m_disp,
                                                           m_control.ViewWidth,
                                                           m_control.ViewHeight);
             List<System.Drawing.Point> pointset = new List<System.Drawing.Point>();
@@ -750,7 +749,7 @@ namespace RalteTec.GISControl.IATool
             }
             // The background is captured after the other sketches are drawn and before this arc,
             // so later previews can erase only the arc.
-            m_oldbmp = RalteTec.GeoMap.CommCls.FromGraphics(m_graphi, m_control.ViewWidth, m_control.ViewHeight);
+            m_oldbmp = CommCls.FromGraphics(m_graphi, m_control.ViewWidth, m_control.ViewHeight);
             if (m_node != null && m_node.Handle != (System.IntPtr)0)
             {
                 List<RalteTec.GeoObjects.Geometry.Dots> listdots = null;

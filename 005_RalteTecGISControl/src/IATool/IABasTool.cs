@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using RalteTec.GISControl;
 using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {
@@ -110,6 +111,18 @@ namespace RalteTec.GISControl.IATool
 		private void DisposeManaged()
 		{
 			ReleaseUnmanaged();
+		}
+
+		/// <summary>
+		/// Releases the native window device, when the tool holds one.
+		/// </summary>
+		private unsafe void ReleaseUnmanaged()
+		{
+			if (m_device != null)
+			{
+				Module1.delete((void*)m_device);
+				m_device = null;
+			}
 		}
 
 		public event RalteTec.GeoMap.ToolEventHandler Finish;

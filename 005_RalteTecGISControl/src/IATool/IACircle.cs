@@ -11,6 +11,7 @@ using RalteTec.GeoMap.EditUtility;
 using RalteTec.GeoMap;
 
 using Color = System.Drawing.Color;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {

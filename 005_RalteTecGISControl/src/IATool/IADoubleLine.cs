@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GeoObjects.Geometry;
+using Font = System.Drawing.Font;
 namespace RalteTec.GISControl.IATool
 {
     /// <summary>

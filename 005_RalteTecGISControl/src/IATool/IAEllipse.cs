@@ -7,11 +7,9 @@ using System.Drawing.Imaging;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoMap;
 using RalteTec.GISControl;
-using RalteTec.GeoObjects.Geographic;
-using RalteTec.GeoObjects.SpatialAnalysis;
 using RalteTec.GeoMap.EditUtility;
-using RalteTec.GeoDataBase.Renderer;
 using Color = System.Drawing.Color;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {

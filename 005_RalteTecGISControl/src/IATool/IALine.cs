@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
 using RalteTec.GeoObjects.Geometry;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {

@@ -6,6 +6,7 @@ using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Geometry;
 using System.Runtime.InteropServices;
 using Color = System.Drawing.Color;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {
@@ -421,7 +422,7 @@ namespace RalteTec.GISControl.IATool
 
             // The background snapshot is taken only before any drawing has begun. A paused or
             // running session keeps the one that already holds the clean map.
-            if (m_bDraw == ToolState.Ready)
+            if (m_bDraw == ToolState.Unstart)
             {
                 
                 if (m_oldbmp != null)

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using RalteTec.GeoObjects.Geometry;
 using Color = System.Drawing.Color;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {
@@ -600,7 +601,7 @@ namespace RalteTec.GISControl.IATool
 
                     // The background is captured only when no drawing is in progress. Capturing it
                     // mid-drawing would bake the preview into the background.
-                    if (m_bDraw == ToolState.Free)
+                    if (m_bDraw == ToolState.Unstart)
                     {
                         if (m_oldbmp != null)
                         {

@@ -7,6 +7,7 @@ namespace RalteTec.GISControl.IATool
     using System.Drawing.Drawing2D;
     using System.Windows.Forms;
     using Color = System.Drawing.Color;
+    using Font = System.Drawing.Font;
 
     /// <summary>
     /// Interactive rectangle tool. The first left click anchors a corner; the next left click, or a
@@ -797,8 +798,8 @@ namespace RalteTec.GISControl.IATool
         /// </summary>
         public override void Start()
         {
-            EditUtility.SnapDefParam param = null;
-            EditUtility.GisEnvironment gisEnvironment = null;
+            RalteTec.GeoMap.EditUtility.SnapDefParam param = null;
+            RalteTec.GeoMap.EditUtility.GisEnvironment gisEnvironment = null;
             SystemLibrary library = null;
             SystemLibrarys systemLibrarys = null;
             ColorLibrary library3 = null;
@@ -838,11 +839,11 @@ namespace RalteTec.GISControl.IATool
                     gisEnvironment = this.m_control.GisEnvironment;
                     if (gisEnvironment == null)
                     {
-                        gisEnvironment = new EditUtility.GisEnvironment();
+                        gisEnvironment = new RalteTec.GeoMap.EditUtility.GisEnvironment();
                     }
-                    EditUtility.EditDefParam param2 = new EditUtility.EditDefParam();
+                    RalteTec.GeoMap.EditUtility.EditDefParam param2 = new RalteTec.GeoMap.EditUtility.EditDefParam();
                     gisEnvironment.GetEditParam(ref param2);
-                    param = new EditUtility.SnapDefParam();
+                    param = new RalteTec.GeoMap.EditUtility.SnapDefParam();
                     gisEnvironment.GetSnapParam(ref param);
                     // These values are the fallback RGB used when the colour library or the colour
                     // number cannot be resolved.

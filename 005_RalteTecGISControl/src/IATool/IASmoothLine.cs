@@ -6,6 +6,7 @@ using Geo = RalteTec.GeoObjects;
 using CSGeo = RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoMap;
 using System.Collections.Generic;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {
@@ -331,7 +332,7 @@ namespace RalteTec.GISControl.IATool
 
                 // A snapshot is taken only from the stopped state; resuming from pause keeps the
                 // existing background, because the screen may already carry the preview.
-                if (m_bDraw == ToolState.Stoped)
+                if (m_bDraw == ToolState.Unstart)
                 {
                     if (m_oldbmp != null)
                     {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using RalteTec.GeoObjects.ArgumentParse;
 using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoMap;
@@ -11,6 +10,7 @@ using RalteTec.GeoMap.EditUtility;
 using RalteTec.GeoDataBase;
 
 using Color = System.Drawing.Color;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {

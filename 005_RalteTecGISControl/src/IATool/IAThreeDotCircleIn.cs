@@ -6,6 +6,7 @@ using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoMap;
 using RalteTec.GeoMap.EditUtility;
 using Color = System.Drawing.Color;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {

@@ -11,6 +11,7 @@ using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
 using Microsoft.Win32;
 using Color = System.Drawing.Color;
+using Font = System.Drawing.Font;
 
 namespace RalteTec.GISControl.IATool
 {

@@ -5,9 +5,9 @@ using System.Windows.Forms;
 
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GeoMap;
-using RalteTec.GeoObjects.ShapeObject;
 
 using RalteTec.GeoMap.EditUtility;
+using Font = System.Drawing.Font;
 namespace RalteTec.GISControl.IATool
 {
     /// <summary>

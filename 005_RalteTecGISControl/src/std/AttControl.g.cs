@@ -10,7 +10,7 @@ namespace std
 	{
 		public static unsafe void Assign(NativeLinkHelper* target, NativeLinkHelper* source)
 		{
-			RalteTec.GISControl.Module1.bcg(target, source);
+			Module1.bcg(target, source);
 		}
 	}
 
@@ -19,7 +19,7 @@ namespace std
 	{
 		public static unsafe void Assign(NativeEntryHelper* target, NativeEntryHelper* source)
 		{
-			RalteTec.GISControl.Module1.bpg(target, source);
+			Module1.bpg(target, source);
 		}
 	}
 }

@@ -151,6 +151,7 @@ namespace RalteTec.GeoMap
             m_native = new TileLevelInfoPointer();
             m_native.op_Assign((GTileLevelInfo*)handle.ToPointer());
             m_native.SetFreeFlag(false);
+            m_rect = new Rect();
         }
     }
 
@@ -977,6 +978,14 @@ namespace RalteTec.GeoMap
             m_native = (CGColor*)Module1.@new((uint)sizeof(CGColor));
             m_bfree = true;
         }
+
+        /// <summary>The red, green and blue parts of the colour, as R, G and B read them.</summary>
+        public void GetRGB(out byte r, out byte g, out byte b)
+        {
+            r = R;
+            g = G;
+            b = B;
+        }
     }
 
     public partial class CoordInfo
@@ -1041,9 +1050,15 @@ namespace RalteTec.GeoMap
 
     public partial class Document
     {
+        /// <summary>A new, empty document of its own, with its own (empty) maps list; disposing it deletes it.</summary>
+        public unsafe Document() : this(new IntPtr(Module1.DocumentCreate()), null)
+        {
+            m_isFree = true;
+        }
+
         /// <summary>
         /// Undoes Init_Document_Setter_Getter: disconnects the events still subscribed, frees the
-        /// callback handles and drops the parent and the delegates.
+        /// callback handles and drops the parent and the delegates; deletes the document it created.
         /// </summary>
         private unsafe void Init_Document_Setter_Getter_Dispose()
         {
@@ -1073,6 +1088,11 @@ namespace RalteTec.GeoMap
             m_SavedAsDocumentEvent = null;
             m_PropertyChangedEvent = null;
             m_parent = null;
+            if (m_isFree && m_native != null)
+            {
+                Module1.DocumentDelete((CGDocument*)m_native);
+                m_native = null;
+            }
         }
 
         private static void FreeHandle(ref GCHandle handle)
@@ -1518,6 +1538,28 @@ namespace RalteTec.GeoMap
             m_native.SetFreeFlag(false);
             m_device = new DisplayDeviceHandle();
             m_pTrans = new TransformationPtr();
+        }
+
+        /// <summary>Whether point symbols keep their pen width at every scale; false when there is no display.</summary>
+        public unsafe bool FixedPntPenWidth
+        {
+            get { return (CGDisplay*)m_native != null && Module1.Display_GetFixedPntPenWidth(m_native) != 0; }
+            set
+            {
+                if ((CGDisplay*)m_native != null)
+                    Module1.Display_SetFixedPntPenWidth(m_native, value ? 1 : 0);
+            }
+        }
+
+        /// <summary>Whether point symbols keep their size at every scale; false when there is no display.</summary>
+        public unsafe bool FixedPntSize
+        {
+            get { return (CGDisplay*)m_native != null && Module1.Display_GetFixedPntSize(m_native) != 0; }
+            set
+            {
+                if ((CGDisplay*)m_native != null)
+                    Module1.Display_SetFixedPntSize(m_native, value ? 1 : 0);
+            }
         }
     }
 

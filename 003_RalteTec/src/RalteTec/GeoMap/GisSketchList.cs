@@ -17,6 +17,16 @@ namespace RalteTec.GeoMap
         private readonly NativeSketchList m_native;
 
         /// <summary>
+        /// Wraps a native sketch list owned by its map view; disposing the wrapper does not delete it.
+        /// </summary>
+        public GisSketchList(IntPtr handle)
+        {
+            this.m_native = new NativeSketchList();
+            this.m_native.op_Assign((CGGisSketchList*)handle.ToPointer());
+            this.m_native.SetFreeFlag(false);
+        }
+
+        /// <summary>
         /// 获取或设置本机句柄
         /// </summary>
         public IntPtr Handle

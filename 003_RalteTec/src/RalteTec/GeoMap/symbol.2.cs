@@ -1094,6 +1094,28 @@ namespace RalteTec.GeoMap
 		}
 
         /// <summary>
+        /// 获取子系统库
+        /// </summary>
+        /// <param name="guid">子系统库的GUID</param>
+        /// <returns>子系统库</returns>
+        unsafe public SystemLibrary GetSystemLibrary(Guid guid)
+		{
+				if (m_native == null) 
+				{
+					return null;
+				}
+
+                CGSystemLibrary * objSysLib = Module1.GetSysLibByGuid(m_native, (_GUID*)&guid);
+
+				if (objSysLib == null)
+				{
+					return null;
+				}
+
+				return new SystemLibrary((IntPtr)objSysLib);
+		}
+
+        /// <summary>
         /// 获取默认的系统库
         /// </summary>
         /// <returns>默认的系统库</returns>

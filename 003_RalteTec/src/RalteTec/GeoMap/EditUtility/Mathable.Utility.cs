@@ -60,6 +60,26 @@ namespace RalteTec.GeoMap.EditUtility
         }
 
         /// <summary>
+        /// 求点到线段的垂足
+        /// </summary>
+        /// <param name="begin">线段起点</param>
+        /// <param name="end">线段终点</param>
+        /// <param name="dot">线段外的点</param>
+        /// <param name="foot">垂足</param>
+        /// <returns>大于0表示垂足在线段上</returns>
+        public static int GetAVectDot(Dot begin, Dot end, Dot dot, out Dot foot)
+        {
+            foot = new Dot();
+            if (null == begin || null == end || null == dot)
+                return 0;
+
+            unsafe
+            {
+                return Module1.gis_GetAVectDot(*(D_DOT*)begin.Handle.ToPointer(), *(D_DOT*)end.Handle.ToPointer(), *(D_DOT*)dot.Handle.ToPointer(), (D_DOT*)foot.Handle.ToPointer());
+            }
+        }
+
+        /// <summary>
         /// 计算面要素的单独面积值，这个值如果需要计算常数，需要再乘上，在需要面积值的地方已经处理
         /// </summary>
         /// <param name="xy">返回面几何数据面积值</param>

@@ -118,6 +118,26 @@ namespace RalteTec.GeoObjects.Geometry
             }
         }
 
+        /// <summary>
+        /// Appends one point given by its coordinates. Returns -1 when there is no native list.
+        /// </summary>
+        public int Append(double x, double y)
+        {
+            int nRet = -1;
+            unsafe
+            {
+                if (((CVarLine*)m_native) == null)
+                {
+                    return nRet;
+                }
+                D_DOT dot;
+                dot.x = x;
+                dot.y = y;
+                nRet = Module1.AppendVarDataLine(VarLineHandle.op_MemberSelection(m_native), (void*)&dot, 1, 2, 0);
+                return nRet;
+            }
+        }
+
         public Dots Clone()
         {
             Dots ret = null;
