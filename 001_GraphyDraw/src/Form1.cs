@@ -81,7 +81,7 @@ namespace GraphyDraw
         {
             mapControl1 = new MapControl();
             mapControl1.Dock = DockStyle.Fill;
-            mapControl1.BackColor = Color.White;
+            mapControl1.BackColor = System.Drawing.Color.White;
             this.splitContainer1.Panel2.Controls.Add(mapControl1);
             // Init reads mapControl1.Display, so it must run after the control is created here.
             Init(); // 初始化一些对象数据
@@ -456,7 +456,7 @@ namespace GraphyDraw
             // text. Because this runs during Load, bad text stops the form from loading.
             clrLin[0] = Convert.ToInt32(txtPenColor.Text);//笔色对折线对象变量赋值
             wLin[0] = float.Parse(txtPenWidth.Text);   // 笔宽对折线对线变量赋值
-            info.AdjustFlg = LinAdjustType.LinAdjustNull;// 不作拉伸调节
+            info.AdjustFlg = LinAdjustType.NoAdjust;// 不作拉伸调节
             info.LinStyID = 14;
             info.LibID = 3;
             info.OutClr = clrLin;
@@ -533,7 +533,7 @@ namespace GraphyDraw
             LinInfo info = new LinInfo(); // 实例化折线信息对象
             int[] clrLin = { int.Parse(txtPenColor.Text), 184, 3 };
             float[] wLin = { float.Parse(txtPenWidth.Text), 2, 2 };
-            info.AdjustFlg = LinAdjustType.LinAdjustNull;// 不作拉伸调节
+            info.AdjustFlg = LinAdjustType.NoAdjust;// 不作拉伸调节
             info.LinStyID = 14;
             info.LibID = 3;
             info.OutClr = clrLin;

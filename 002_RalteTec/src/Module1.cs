@@ -162,8 +162,108 @@ internal unsafe partial class Module1
         return (T*)@new((uint)sizeof(T));
     }
 
-    // ---- attribute space: what the feature, annotation and object classes share (the kernel's
-    // CAttributeSpace base) ----
+    /// <summary>A holder's free step: deletes the held pointer while the free flag is set.</summary>
+    internal static void gdb_FreeHeld<T>(ref T* ptr, bool bFree) where T : unmanaged
+    {
+        if (bFree && ptr != null)
+        {
+            delete((void*)ptr);
+            ptr = null;
+        }
+    }
+
+    /// <summary>A holder's Attach: takes t over, deleting the pointer it replaces; false for a null t (the holder then detaches).</summary>
+    internal static bool gdb_AttachHeld<T>(ref T* ptr, T* t) where T : unmanaged
+    {
+        if (t == null) return false;
+        if (ptr != t)
+        {
+            delete((void*)ptr);
+            ptr = t;
+        }
+        return true;
+    }
+
+    // ---- attribute space: what the feature, annotation, object, CAD and relation classes share (the
+    // kernel's CAttributeSpace base). Each takes the class's space, null while it has no native class,
+    // and then gives the neutral result. ----
+
+    /// <summary>A copy of the class's database, for its GDataBase; null when it has none.</summary>
+    internal static DataBase gdb_CopyDataBase(CGDataBase* gdb)
+    {
+        if (gdb == null) return null;
+        // The returned DataBase holds its own copy of the native database.
+        DataBase db = new DataBase();
+        X_GDataBase_Copy((CGDataBase*)db.Handle.ToPointer(), gdb);
+        return db;
+    }
+
+    internal static int gdb_ObjCount(CAttributeSpace* space)
+    {
+        return space == null ? 0 : cls_GetObjCount(space);
+    }
+
+    internal static void gdb_SetFields(CAttributeSpace* space, Fields flds)
+    {
+        if (space == null || flds == null) return;
+        cls_SetAttStru(space, (CATT_STRU*)flds.Handle.ToPointer());
+    }
+
+    internal static bool gdb_HasSubType(CAttributeSpace* space)
+    {
+        return space != null && cls_HasSubType(space) > 0;
+    }
+
+    internal static int gdb_SubTypeFldIndex(CAttributeSpace* space)
+    {
+        return space == null ? -1 : cls_GetSubTypeFldIndex(space);
+    }
+
+    internal static int gdb_DefSubTypeCode(CAttributeSpace* space)
+    {
+        return space == null ? -1 : cls_GetDefSubTypeCode(space);
+    }
+
+    internal static void gdb_SetDefSubTypeCode(CAttributeSpace* space, int code)
+    {
+        if (space != null) cls_SetDefSubTypeCode(space, code);
+    }
+
+    internal static bool gdb_Clear(CAttributeSpace* space)
+    {
+        return space != null && cls_Clear(space) > 0;
+    }
+
+    internal static bool gdb_UpdateAtt(CAttributeSpace* space, long oid, Record rcd)
+    {
+        if (space == null || oid < 1L || (object)rcd == null) return false;
+        return cls_UpdateAtt(space, oid, gdb_RecordHandle(rcd)) > 0;
+    }
+
+    internal static bool gdb_Delete(CAttributeSpace* space, long oid)
+    {
+        return space != null && oid >= 1L && cls_Delete(space, oid) > 0;
+    }
+
+    internal static bool gdb_CopySet(CAttributeSpace* space, RecordSet xset)
+    {
+        return space != null && xset != null && cls_CopySet(space, gdb_SetHandle(xset)) > 0;
+    }
+
+    internal static bool gdb_AddSet(CAttributeSpace* space, RecordSet xset)
+    {
+        return space != null && xset != null && cls_AddSet(space, gdb_SetHandle(xset)) > 0;
+    }
+
+    internal static bool gdb_SubSet(CAttributeSpace* space, RecordSet xset)
+    {
+        return space != null && xset != null && cls_SubSet(space, gdb_SetHandle(xset)) > 0;
+    }
+
+    internal static bool gdb_DelSubType(CAttributeSpace* space, int code)
+    {
+        return space != null && cls_DelSubType(space, code) > 0;
+    }
 
     /// <summary>The class's field list, copied into a new Fields; null when the class has none.</summary>
     internal static Fields gdb_GetFields(CAttributeSpace* space)
@@ -202,8 +302,8 @@ internal unsafe partial class Module1
 
     internal static List<AttIndexInfo> gdb_AttIndexList(CAttributeSpace* space)
     {
+        if (space == null) return null;
         List<AttIndexInfo> list = new List<AttIndexInfo>();
-        if (space == null) return list;
         int n = cls_GetAttIndexCount(space);
         for (int i = 0; i < n; i++)
         {
@@ -317,7 +417,7 @@ internal unsafe partial class Module1
     /// <summary>The default value of a field for a subtype, as the text the class keeps; null when none is set.</summary>
     internal static object gdb_GetDefValBySubType(CAttributeSpace* space, int code, string fldName)
     {
-        if (space == null || fldName == null) return null;
+        if (space == null || string.IsNullOrEmpty(fldName)) return null;
         sbyte* fld = ManagedString2UnmanagedStringA(fldName);
         sbyte* text = gdb_NewText();
         int ret = cls_GetDefValBySubType(space, code, fld, text, GDB_TEXT_LEN);
@@ -328,7 +428,7 @@ internal unsafe partial class Module1
 
     internal static bool gdb_SetDefValBySubType(CAttributeSpace* space, int code, string fldName, object obj)
     {
-        if (space == null || fldName == null) return false;
+        if (space == null || string.IsNullOrEmpty(fldName)) return false;
         sbyte* fld = ManagedString2UnmanagedStringA(fldName);
         // A null value clears the default; any other value is passed as its text.
         sbyte* val = obj == null ? null : ManagedString2UnmanagedStringA(Convert.ToString(obj, System.Globalization.CultureInfo.InvariantCulture));
@@ -340,7 +440,7 @@ internal unsafe partial class Module1
 
     internal static int gdb_GetDmnBySubType(CAttributeSpace* space, int code, string fldName)
     {
-        if (space == null || fldName == null) return -1;
+        if (space == null || string.IsNullOrEmpty(fldName)) return -1;
         sbyte* fld = ManagedString2UnmanagedStringA(fldName);
         int dmn = cls_GetDmnBySubType(space, code, fld);
         free(fld);
@@ -349,7 +449,7 @@ internal unsafe partial class Module1
 
     internal static bool gdb_SetDmnBySubType(CAttributeSpace* space, int code, string fldName, int dmnID)
     {
-        if (space == null || fldName == null) return false;
+        if (space == null || string.IsNullOrEmpty(fldName)) return false;
         sbyte* fld = ManagedString2UnmanagedStringA(fldName);
         int ret = cls_SetDmnBySubType(space, code, fld, dmnID);
         free(fld);
@@ -358,8 +458,8 @@ internal unsafe partial class Module1
 
     internal static List<int> gdb_Relations(CAttributeSpace* space)
     {
+        if (space == null) return null;
         List<int> list = new List<int>();
-        if (space == null) return list;
         int n = cls_GetRelCount(space);
         for (int i = 0; i < n; i++)
         {
@@ -370,8 +470,8 @@ internal unsafe partial class Module1
 
     internal static List<RuleError> gdb_ValidateRule(CAttributeSpace* space, int ruleID)
     {
+        if (space == null) return null;
         List<RuleError> list = new List<RuleError>();
-        if (space == null) return list;
         int n = cls_ValidateRule(space, ruleID);
         for (int i = 0; i < n; i++)
         {

@@ -9,27 +9,12 @@ internal partial class ConverterHandle
 {
     private unsafe void ReleasePointer()
     {
-        if (_bFree && _ptr != null)
-        {
-            Module1.delete((void*)_ptr);
-            _ptr = null;
-        }
+        Module1.gdb_FreeHeld(ref _ptr, _bFree);
     }
 
     public unsafe void Attach(CMPDConv* t)
     {
-        if (t != null)
-        {
-            if (_ptr != t)
-            {
-                Module1.delete((void*)_ptr);
-                _ptr = t;
-            }
-        }
-        else
-        {
-            Detach();
-        }
+        if (!Module1.gdb_AttachHeld(ref _ptr, t)) Detach();
     }
 }
 
@@ -37,27 +22,12 @@ internal unsafe partial class NativeCAddrBasePtr
 {
     private void FreeNative()
     {
-        if (_bFree && _ptr != null)
-        {
-            Module1.delete((void*)_ptr);
-            _ptr = null;
-        }
+        Module1.gdb_FreeHeld(ref _ptr, _bFree);
     }
 
     public void Attach(CAddrBaseCls* t)
     {
-        if (t != null)
-        {
-            if (_ptr != t)
-            {
-                Module1.delete((void*)_ptr);
-                _ptr = t;
-            }
-        }
-        else
-        {
-            Detach();
-        }
+        if (!Module1.gdb_AttachHeld(ref _ptr, t)) Detach();
     }
 }
 
@@ -65,27 +35,12 @@ internal partial class NativeImgFileHandle
 {
     private unsafe void ReleaseNative()
     {
-        if (_bFree && _ptr != null)
-        {
-            Module1.delete((void*)_ptr);
-            _ptr = null;
-        }
+        Module1.gdb_FreeHeld(ref _ptr, _bFree);
     }
 
     public unsafe void Attach(CImgFile* t)
     {
-        if (t != null)
-        {
-            if (_ptr != t)
-            {
-                Module1.delete((void*)_ptr);
-                _ptr = t;
-            }
-        }
-        else
-        {
-            Detach();
-        }
+        if (!Module1.gdb_AttachHeld(ref _ptr, t)) Detach();
     }
 }
 
@@ -93,27 +48,12 @@ internal partial class NativeNetHandle
 {
     private unsafe void FreeNative()
     {
-        if (_bFree && _ptr != null)
-        {
-            Module1.delete((void*)_ptr);
-            _ptr = null;
-        }
+        Module1.gdb_FreeHeld(ref _ptr, _bFree);
     }
 
     public unsafe void Attach(CGeomNetCls* t)
     {
-        if (t != null)
-        {
-            if (_ptr != t)
-            {
-                Module1.delete((void*)_ptr);
-                _ptr = t;
-            }
-        }
-        else
-        {
-            Detach();
-        }
+        if (!Module1.gdb_AttachHeld(ref _ptr, t)) Detach();
     }
 }
 
@@ -121,27 +61,12 @@ internal unsafe partial class SFeatureHandle
 {
     private void ReleasePointer()
     {
-        if (_bFree && _ptr != null)
-        {
-            Module1.delete((void*)_ptr);
-            _ptr = null;
-        }
+        Module1.gdb_FreeHeld(ref _ptr, _bFree);
     }
 
     public void Attach(CSFeatureCls* t)
     {
-        if (t != null)
-        {
-            if (_ptr != t)
-            {
-                Module1.delete((void*)_ptr);
-                _ptr = t;
-            }
-        }
-        else
-        {
-            Detach();
-        }
+        if (!Module1.gdb_AttachHeld(ref _ptr, t)) Detach();
     }
 }
 
@@ -149,27 +74,12 @@ internal unsafe partial class NativeEventSource
 {
     private void FreePointer()
     {
-        if (_bFree && _ptr != null)
-        {
-            Module1.delete((void*)_ptr);
-            _ptr = null;
-        }
+        Module1.gdb_FreeHeld(ref _ptr, _bFree);
     }
 
     public void Attach(CEventSource* t)
     {
-        if (t != null)
-        {
-            if (_ptr != t)
-            {
-                Module1.delete((void*)_ptr);
-                _ptr = t;
-            }
-        }
-        else
-        {
-            Detach();
-        }
+        if (!Module1.gdb_AttachHeld(ref _ptr, t)) Detach();
     }
 }
 
@@ -177,27 +87,12 @@ internal unsafe partial class GeoCodeHandle
 {
     private void ReleasePointer()
     {
-        if (_bFree && _ptr != null)
-        {
-            Module1.delete((void*)_ptr);
-            _ptr = null;
-        }
+        Module1.gdb_FreeHeld(ref _ptr, _bFree);
     }
 
     public void Attach(CGeoCodeCls* t)
     {
-        if (t != null)
-        {
-            if (_ptr != t)
-            {
-                Module1.delete((void*)_ptr);
-                _ptr = t;
-            }
-        }
-        else
-        {
-            Detach();
-        }
+        if (!Module1.gdb_AttachHeld(ref _ptr, t)) Detach();
     }
 }
 
@@ -205,27 +100,12 @@ internal unsafe partial class NativeRouteLocator
 {
     private void FreePointer()
     {
-        if (_bFree && _ptr != null)
-        {
-            Module1.delete((void*)_ptr);
-            _ptr = null;
-        }
+        Module1.gdb_FreeHeld(ref _ptr, _bFree);
     }
 
     public void Attach(CRouteLocator* t)
     {
-        if (t != null)
-        {
-            if (_ptr != t)
-            {
-                Module1.delete((void*)_ptr);
-                _ptr = t;
-            }
-        }
-        else
-        {
-            Detach();
-        }
+        if (!Module1.gdb_AttachHeld(ref _ptr, t)) Detach();
     }
 }
 
@@ -280,18 +160,7 @@ internal unsafe class GmlStrStruPtr : IDisposable
 
     public void Attach(GmlStrStru* t)
     {
-        if (t != null)
-        {
-            if (_ptr != t)
-            {
-                Module1.delete((void*)_ptr);
-                _ptr = t;
-            }
-        }
-        else
-        {
-            Detach();
-        }
+        if (!Module1.gdb_AttachHeld(ref _ptr, t)) Detach();
     }
 
     public void SetFreeFlag([MarshalAs(UnmanagedType.U1)] bool bfree)

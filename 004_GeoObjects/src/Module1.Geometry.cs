@@ -238,4 +238,117 @@ internal unsafe partial class Module1
     }
 
     #endregion
+
+    #region the members every geometry class shares
+
+    /// <summary>The byte length of the saved geometry; 0 for a null record.</summary>
+    internal static int gm_ByteLength(CGeomBase* geom)
+    {
+        if (geom == null)
+            return 0;
+        return gm_GetLength(geom);
+    }
+
+    /// <summary>Loads the record from bytes staged in unmanaged memory; false for a null record or bytes.</summary>
+    internal static bool gm_LoadBytes(CGeomBase* geom, byte[] b)
+    {
+        if (geom == null || b == null)
+            return false;
+        int len = b.Length;
+        sbyte* pData = AllocUnmanagedBuffer((uint)len);
+        if (pData == null)
+            return false;
+        System.Runtime.InteropServices.Marshal.Copy(b, 0, (System.IntPtr)pData, len);
+        int ret = gm_Load(geom, pData, len);
+        FreeUnmanagedBuffer(pData);
+        return ret > 0;
+    }
+
+    /// <summary>Saves the record to bytes sized from its native length; null for a null record or when nothing was saved.</summary>
+    internal static byte[] gm_SaveBytes(CGeomBase* geom)
+    {
+        if (geom == null)
+            return null;
+        int len = gm_GetLength(geom);
+        if (len < 1)
+            return null;
+        sbyte* pData = AllocUnmanagedBuffer((uint)len);
+        if (pData == null)
+            return null;
+        byte[] b = null;
+        if (gm_Save(geom, pData, len) > 0)
+        {
+            b = new byte[len];
+            System.Runtime.InteropServices.Marshal.Copy((System.IntPtr)pData, b, 0, len);
+        }
+        FreeUnmanagedBuffer(pData);
+        return b;
+    }
+
+    /// <summary>Empties the record; false for a null record.</summary>
+    internal static bool gm_SetEmpty(CGeomBase* geom)
+    {
+        if (geom == null)
+            return false;
+        return gm_Empty(geom) > 0;
+    }
+
+    /// <summary>The bounding rectangle; null for a null record, and with nullOnFail also when the kernel gives none.</summary>
+    internal static Rect gm_CalRect(CGeomBase* geom, bool nullOnFail)
+    {
+        if (geom == null)
+            return null;
+        Rect rc = new Rect();
+        if (gm_CalRect(geom, (D_RECT*)rc.Handle.ToPointer()) > 0 || !nullOnFail)
+            return rc;
+        return null;
+    }
+
+    /// <summary>With rc1 (the geometry's own rectangle) only the two rectangles are compared, edges counting as inside; else the kernel decides.</summary>
+    internal static bool gm_IsInRect(CGeomBase* geom, Rect rc, Rect rc1)
+    {
+        if (geom == null || rc == null)
+            return false;
+        if (rc1 != null)
+            return rc1.XMin >= rc.XMin && rc1.YMin >= rc.YMin && rc1.XMax <= rc.XMax && rc1.YMax <= rc.YMax;
+        return gm_IsInRect(geom, (D_RECT*)rc.Handle.ToPointer()) > 0;
+    }
+
+    /// <summary>With rc1 (the geometry's own rectangle) only the two rectangles are compared, touching ones intersecting; else the kernel decides.</summary>
+    internal static bool gm_IsInterRect(CGeomBase* geom, Rect rc, Rect rc1)
+    {
+        if (geom == null || rc == null)
+            return false;
+        if (rc1 != null)
+            return !(rc1.XMax < rc.XMin || rc1.YMax < rc.YMin || rc1.XMin > rc.XMax || rc1.YMin > rc.YMax);
+        return gm_IsInterRect(geom, (D_RECT*)rc.Handle.ToPointer()) > 0;
+    }
+
+    /// <summary>The distance of the given kind to another geometry; 0 when either is null.</summary>
+    internal static double gm_DistanceTo(CGeomBase* geom, DistanceType type, IGeometry other)
+    {
+        if (geom == null || other == null)
+            return 0;
+        return gm_Distance(geom, gm_GetGeomBase(other), (int)type);
+    }
+
+    /// <summary>The length, plane when srs is null; 0 for a null record.</summary>
+    internal static double gm_CalLengthOf(CGeomBase* geom, SRefData srs)
+    {
+        if (geom == null)
+            return 0;
+        if (srs == null)
+            return gm_CalLength(geom);
+        return gm_CalLength(geom, srs);
+    }
+
+    /// <summary>Disperses the line to dots in place; false for a null line.</summary>
+    internal static bool gml_DisperseDots(CAnyLine* line, double step)
+    {
+        if (line == null)
+            return false;
+        return gml_DisperseToDots(line, step) > 0;
+    }
+
+    #endregion
 }

@@ -56,9 +56,15 @@ namespace ResAllocAnalyse
                     --top;
                 d[++top] = p[i];
             }
-            var ring = new Dot[top - bot + 1];
-            System.Array.Copy(d, bot, ring, 0, ring.Length);
-            return ring;
+            // A dot left on an edge (the first three sorted dots on one line) is no corner of the hull.
+            var ring = new List<Dot>();
+            for (int i = bot; i < top; i++)
+                if (IsLeft(d[i == bot ? top - 1 : i - 1], d[i], d[i + 1]) != 0)
+                    ring.Add(d[i]);
+            if (ring.Count == 0)
+                return new[] { p[0], p[n - 1] };
+            ring.Add(ring[0]);
+            return ring.ToArray();
         }
 
         // Twice the signed area of the triangle a, b, c: above zero when c lies left of the line a-b.

@@ -552,3 +552,21 @@ internal unsafe partial class Module1
     internal static void crn(LAYERSTYLE_INFO* info, uint flags) { if ((flags & 1) != 0) @delete(info); }
     internal static CGGridStyle* Jmem_CreateGridStyle() => (CGGridStyle*)@new((uint)sizeof(CGGridStyle));
 }
+
+/// <summary>A network class layer: a map layer and the network class attached to it.</summary>
+internal unsafe partial struct CGNetClsLayer
+{
+    public GLayer Layer;
+    public void* Cls;
+}
+
+internal unsafe partial class Module1
+{
+    internal static CGNetClsLayer* CGNetClsLayer_New() => (CGNetClsLayer*)@new((uint)sizeof(CGNetClsLayer));
+    internal static int CGNetClsLayer_AttachData(CGNetClsLayer* layer, void* cls)
+    {
+        if (layer == null || cls == null) return 0;
+        layer->Cls = cls;
+        return 1;
+    }
+}

@@ -397,3 +397,35 @@ internal unsafe partial class Module1
     internal static void fjl(CGSnaptor* snaptor) { }
     internal static int CGEditXORDraw_GetMirrorMode_10006BC0(CGEditXORDraw* native) => 0;
 }
+
+// ---- display drawing (RalteTec.GeoMap.Display): drawing is the kernel's; nothing is drawn here ----
+internal unsafe partial class Module1
+{
+    internal static int Display_Begin(CGDisplay* display) => 0;
+    internal static int Display_End(CGDisplay* display) => 0;
+    internal static int Display_SetPen(CGDisplay* display, double width, int color) => 0;
+    internal static int Display_SetPenMode(CGDisplay* display, int mode) => 0;
+    internal static int Display_MoveTo(CGDisplay* display, void* dot) => 0;
+    /// <summary>kind: 1 point (PntInfo), 2 line (LinInfo), 3 region (RegInfo).</summary>
+    internal static int Display_DrawGeom(CGDisplay* display, int kind, void* geometry, void* info, int mode) => 0;
+    internal static int Display_DrawText(CGDisplay* display, void* dot, sbyte* text, void* info) => 0;
+    internal static int Display_DispPointSymbol(CGDisplay* display, void* dot, void* info, int locType) => 0;
+    /// <summary>kind: 1 rectangle, 2 Bézier curve (param: segments a span), 3 arc; drawn with the current pen.</summary>
+    internal static int Display_DrawShape(CGDisplay* display, int kind, void* shape, int param) => 0;
+    internal static int Display_Circle(CGDisplay* display, double radius) => 0;
+}
+
+internal unsafe partial class Module1
+{
+    // ---- sketch list: a node the list creates is zeroed memory; the list's shapes are the kernel's ----
+    internal static CGSketchNode* CGGisSketchList_CreateNode(CGGisSketchList* native, global::NodeType type)
+        => native == null ? null : (CGSketchNode*)@new((uint)sizeof(CGSketchNode));
+    // ---- query: a spatial condition sets the query mode; the geometry test is the kernel's ----
+    internal static int QueryDef_SetSpatial(QueryDefHandle native, CGeomBase* geom, uint mode)
+    {
+        CGisQueryDef* q = native;
+        if (q == null || geom == null) return 0;
+        q->data.lQueryMode = mode;
+        return 1;
+    }
+}

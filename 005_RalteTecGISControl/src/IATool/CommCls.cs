@@ -1152,5 +1152,92 @@ namespace RalteTec.GISControl.IATool
             return p;
         }
 
-    }
+    
+        /// <summary>
+        /// Draws the nodes of a sketch list, except those in undrawnNodes, in window pixels with
+        /// the given pen; a polygon node is filled first when a brush is given. The pixels drawn
+        /// are added to pnts. False when there is nothing to draw on or with.
+        /// </summary>
+        public static bool DrawSketchList(Graphics g, GisSketchList list, Transformation trans, Pen pen, SolidBrush brush, SketchNode[] undrawnNodes, ref List<Point> pnts)
+        {
+            if (g == null || list == null || trans == null || pen == null)
+            {
+                return false;
+            }
+            if (pnts == null)
+            {
+                pnts = new List<Point>();
+            }
+            int count = list.Count;
+            for (int i = 0; i < count; i++)
+            {
+                SketchNode node = list[i];
+                if (node == null || node.Handle == IntPtr.Zero)
+                {
+                    continue;
+                }
+                bool skip = false;
+                if (undrawnNodes != null)
+                {
+                    foreach (SketchNode other in undrawnNodes)
+                    {
+                        if (other != null && other.Handle == node.Handle)
+                        {
+                            skip = true;
+                        }
+                    }
+                }
+                List<Dots> parts = null;
+                NodeType type = NodeType.None;
+                if (skip || !node.GetDots(out parts, out type) || parts == null)
+                {
+                    continue;
+                }
+                foreach (Dots part in parts)
+                {
+                    Point[] wpnts = new Point[part.Count];
+                    for (int j = 0; j < wpnts.Length; j++)
+                    {
+                        wpnts[j] = MpToWp(trans, part.GetItem(j));
+                    }
+                    pnts.AddRange(wpnts);
+                    if (wpnts.Length < 2)
+                    {
+                        continue;
+                    }
+                    if (type == NodeType.Polygon && wpnts.Length > 2)
+                    {
+                        if (brush != null)
+                        {
+                            g.FillPolygon(brush, wpnts);
+                        }
+                        g.DrawPolygon(pen, wpnts);
+                    }
+                    else
+                    {
+                        g.DrawLines(pen, wpnts);
+                    }
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A polygon of one ring through the given dots, the ring closed on its first dot.
+        /// </summary>
+        public static GeoPolygon MakePolygon(Dots dots)
+        {
+            GeoVarLine ring = new GeoVarLine();
+            ring.Insert(0, dots);
+            if (dots.Count > 0)
+            {
+                ring.Append(dots.GetItem(0));
+            }
+            GeoLines lines = new GeoLines();
+            lines.Append(ring);
+            GeoPolygon polygon = new GeoPolygon();
+            polygon.Append(lines);
+            return polygon;
+        }
+}
 }

@@ -395,6 +395,72 @@ namespace RalteTec.GISControl.IATool
         }
 
         //左键弹起留下点
+        /// <summary>
+        /// Left clicks place the centre, then the begin point (which fixes the radius), then the end
+        /// point, taken on the circle. Once all three stand, a left click picks the nearest of them to
+        /// move with the mouse, and the next left click puts it down again. A right click finishes.
+        /// The node keeps dot 0 = centre, dot 1 = begin, dot 2 = end.
+        /// </summary>
+        public override int OnMouseDown(object sender, MouseEventArgs e)
+        {
+            if (m_bStart == false || e.Button != MouseButtons.Left)
+                return 0;
+            if (m_control == null || m_disp == null || m_trans == null || m_node == null)
+                return 0;
+            m_control.ShowContextMenu = false;
+
+            Dot dot = null;
+            if (m_snaptool != null)
+                dot = m_snaptool.OnMouseDown(sender, e);
+            if (dot == null)
+            {
+                double x = 0, y = 0;
+                CommCls.WpToMp(m_trans, e.X, e.Y, ref x, ref y);
+                dot = new Dot(x, y);
+            }
+
+            if (m_bDraw != ToolState.Running || m_dotcnt == 0)
+            {
+                m_bDraw = ToolState.Running;
+                m_graphi.DrawImage(m_oldbmp, 0, 0);
+                m_center.X = m_begin.X = m_end.X = dot.X;
+                m_center.Y = m_begin.Y = m_end.Y = dot.Y;
+                m_rad = 0;
+                m_bang = m_eang = 0;
+                m_node.AppendDot(new Dot3D(dot.X, dot.Y, 0));
+                m_dotcnt = 1;
+            }
+            else if (m_dotcnt == 1)
+            {
+                m_begin.X = m_end.X = dot.X;
+                m_begin.Y = m_end.Y = dot.Y;
+                m_bang = CommCls.LineAngle(m_center.X, m_center.Y, m_begin.X, m_begin.Y);
+                m_rad = CommCls.LineLength(m_center.X, m_center.Y, m_begin.X, m_begin.Y);
+                m_node.AppendDot(new Dot3D(dot.X, dot.Y, 0));
+                m_dotcnt = 2;
+            }
+            else if (m_dotcnt == 2)
+            {
+                m_eang = CommCls.LineAngle(m_center.X, m_center.Y, dot.X, dot.Y);
+                m_end.X = m_center.X + m_rad * Math.Cos(m_eang);
+                m_end.Y = m_center.Y + m_rad * Math.Sin(m_eang);
+                m_node.AppendDot(new Dot3D(m_end.X, m_end.Y, 0));
+                m_dotcnt = 3;
+            }
+            else if (m_bChangeCircle == false)
+            {
+                m_nOnPoint = CommCls.GetNearPoint(CommCls.MpToWp(m_trans, m_center), CommCls.MpToWp(m_trans, m_begin),
+                    CommCls.MpToWp(m_trans, m_end), new System.Drawing.Point(e.X, e.Y));
+                m_bChangeCircle = true;
+            }
+            else
+            {
+                m_bChangeCircle = false;
+                m_nOnPoint = 0;
+            }
+            return 1;
+        }
+
         public override int OnMouseUp(object sender, MouseEventArgs e)
         {
             RalteTec.GeoObjects.Geometry.GeoArc arc = null;
@@ -504,6 +570,25 @@ namespace RalteTec.GISControl.IATool
             return 0;
         }
 
+        /// <summary>
+        /// Escape drops the shape being drawn; the next left click starts a new one.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                m_dotcnt = 0;
+                m_bChangeCircle = false;
+                m_nOnPoint = 0;
+                m_rad = 0;
+                AbandonSketch();
+                return 1;
+            }
+            return 0;
+        }
+
         //弹出菜单时执行的事件
         public override int OnContextMenu(int X, int Y)
         {
@@ -522,7 +607,7 @@ namespace RalteTec.GISControl.IATool
                     {
                         // When m_innerNode is true, the tool creates its own arc node in the
                         // control's sketch list. Cancel deletes this node again.
-                        m_node = m_control.SketchList.CreateNode(NodeType.NT_ARC);
+                        m_node = m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Arc);
                     }
                     if (m_node != null)
                     {
@@ -761,7 +846,7 @@ namespace RalteTec.GISControl.IATool
                 RalteTec.GeoObjects.Geometry.Dot begindot = null;
                 RalteTec.GeoObjects.Geometry.Dot enddot = null;
                 RalteTec.GeoObjects.Geometry.GeoArc tparc = null;
-                NodeType nodetype = NodeType.NT_GENERAL;
+                NodeType nodetype = NodeType.None;
 
                 if (m_node.GetDots(out listdots, out nodetype) == true)
                 {

@@ -137,6 +137,35 @@ namespace RalteTec.GISControl.IATool
 		}
 
 		/// <summary>
+		/// Escape drops the shape being drawn: the saved background is restored, the node's dots
+		/// are cleared and the tool waits for a new first click. Each tool resets its own counters.
+		/// </summary>
+		protected void AbandonSketch()
+		{
+			if(m_graphi != null && m_oldbmp != null)
+			{
+				m_graphi.DrawImage(m_oldbmp, 0, 0);
+			}
+			if(m_node != null)
+			{
+				m_node.ClearDots();
+			}
+			if(m_snaptool != null)
+			{
+				m_snaptool.ResetState();
+			}
+			if(m_control != null)
+			{
+				m_control.ShowContextMenu = m_showcontexmenu;
+				if(m_drawcross != null && m_control.BigCrossCursor)
+				{
+					m_drawcross.SetDrawFlag(false);
+				}
+			}
+			m_bDraw = ToolState.Unstart;
+		}
+
+		/// <summary>
 		/// ResetParam
 		/// </summary>
 		protected void ResetParam()

@@ -358,7 +358,7 @@ namespace RalteTec.GISControl.IATool
                     //获得生成的曲线的线数据
 
                     dotlists = null;
-                    NodeType ntype = NodeType.geSingel;
+                    NodeType ntype = NodeType.None;
                     // The geometry is taken from the node, not from m_pnts, because the node is
                     // the record that was kept in step with every click and deletion.
                     m_node.GetDots(out dotlists, out ntype);
@@ -454,6 +454,23 @@ namespace RalteTec.GISControl.IATool
         }
 
         /// <summary>
+        /// Escape drops the shape being drawn; the next left click starts a new one.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                if (m_pnts != null) m_pnts.Clear();
+                m_dotcnt = 0;
+                AbandonSketch();
+                return 1;
+            }
+            return 0;
+        }
+
+        /// <summary>
         /// 弹出编辑面板
         /// </summary>
         /// <param name="X">菜单弹出位置的X坐标</param>
@@ -483,7 +500,7 @@ namespace RalteTec.GISControl.IATool
                     if (m_innerNode)
                     {
                         //with out sketchlist
-                        m_node = m_control.SketchList.CreateNode(NodeType.geBZLine);
+                        m_node = m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Brokenline);
                     }
 
                     if (m_node != null)
@@ -754,7 +771,7 @@ namespace RalteTec.GISControl.IATool
             {
                 //获得sketchlist中新节点的点集合
                 List<Dots> retAllDots = null;
-                NodeType ntype = NodeType.geSingel;
+                NodeType ntype = NodeType.None;
                 bool b = m_node.GetDots(out retAllDots, out ntype);
                 if (b && retAllDots != null && retAllDots.Count > 0)
                 {

@@ -107,6 +107,68 @@ namespace RalteTec.GISControl.IATool
 		#region IATool 接口
 
 		/// <summary>
+		/// The first left click places the centre, the second the circumference point. Once both stand,
+		/// a left click picks up the centre (when it falls on it) or the circumference point to move
+		/// with the mouse, and the next left click puts it down again. A right click finishes (OnMouseUp).
+		/// </summary>
+		public override int OnMouseDown(object sender, MouseEventArgs e)
+		{
+			if (!m_bStart || e.Button != MouseButtons.Left)
+				return 0;
+			if (m_control == null || m_disp == null || m_trans == null || m_node == null)
+				return 0;
+			m_control.ShowContextMenu = false;
+
+			Dot dot = null;
+			if (m_snaptool != null)
+				dot = m_snaptool.OnMouseDown(sender, e);
+			if (dot == null)
+			{
+				double x = 0, y = 0;
+				CommCls.WpToMp(m_trans, e.X, e.Y, ref x, ref y);
+				dot = new Dot(x, y);
+			}
+			Point pnt = CommCls.MpToWp(m_trans, dot);
+
+			if (m_bDraw != ToolState.Running || m_dotcnt == 0)
+			{
+				m_bDraw = ToolState.Running;
+				m_graphi.DrawImage(m_oldbmp, 0, 0);
+				m_begin = pnt;
+				m_end = pnt;
+				m_rad = 1;
+				m_beginDot.X = dot.X;
+				m_beginDot.Y = dot.Y;
+				m_endDot.X = dot.X;
+				m_endDot.Y = dot.Y;
+				m_node.AppendDot(new Dot3D(dot.X, dot.Y, 0));
+				m_dotcnt = 1;
+			}
+			else if (m_dotcnt == 1)
+			{
+				m_end = pnt;
+				m_rad = (int)CommCls.LineLength(m_begin.X, m_begin.Y, m_end.X, m_end.Y);
+				if (m_rad < 1)
+					m_rad = 1;
+				m_endDot.X = dot.X;
+				m_endDot.Y = dot.Y;
+				m_node.AppendDot(new Dot3D(dot.X, dot.Y, 0));
+				m_dotcnt = 2;
+			}
+			else if (!m_bChangeCircle)
+			{
+				m_bOnCenter = CommCls.GetNearPoint(m_begin, m_end, m_end, new Point(e.X, e.Y)) == 1;
+				m_bChangeCircle = true;
+			}
+			else
+			{
+				m_bChangeCircle = false;
+				m_bOnCenter = false;
+			}
+			return 1;
+		}
+
+		/// <summary>
 		/// 响应鼠标移动事件
 		/// </summary>
 		/// <param name="sender"></param>
@@ -349,6 +411,25 @@ namespace RalteTec.GISControl.IATool
 		}
 
 		/// <summary>
+		/// Escape drops the shape being drawn; the next left click starts a new one.
+		/// </summary>
+		public override int OnKeyDown(object sender, KeyEventArgs e)
+		{
+			if (!m_bStart)
+				return 0;
+			if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+			{
+				m_dotcnt = 0;
+				m_rad = 0;
+				m_bOnCenter = false;
+				m_bChangeCircle = false;
+				AbandonSketch();
+				return 1;
+			}
+			return 0;
+		}
+
+		/// <summary>
 		/// 响应右键菜单事件
 		/// </summary>
 		/// <param name="X">X坐标</param>
@@ -374,7 +455,7 @@ namespace RalteTec.GISControl.IATool
                     m_bInit = Init();
                     // 创建草图节点
                     if (m_innerNode)
-                        m_node = m_control.SketchList.CreateNode(NodeType.NODE_SKETCH);
+                        m_node = m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Cicle);
 
                     if (m_node != null)
                     {
@@ -597,7 +678,7 @@ namespace RalteTec.GISControl.IATool
 			if (m_node != null && m_node.Handle != IntPtr.Zero)
 			{
 				List<Dots> dotss = null;
-				RalteTec.GeoMap.NodeType ntype = default(RalteTec.GeoMap.NodeType);
+				NodeType ntype = default(NodeType);
 				bool res = m_node.GetDots(out dotss, out ntype);
 				if (res && dotss != null && dotss.Count > 0)
 				{

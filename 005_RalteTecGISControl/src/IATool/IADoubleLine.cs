@@ -143,6 +143,73 @@ namespace RalteTec.GISControl.IATool
             }
         }
 
+        /// <summary>
+        /// A left click adds a vertex: its window pixel goes to m_pnts, its map dot to the centre-line
+        /// node m_node1, and the side nodes m_node2 and m_node3 are rebuilt from the new vertices. A
+        /// right click finishes (OnMouseUp).
+        /// </summary>
+        public override int OnMouseDown(object sender, MouseEventArgs e)
+        {
+            if (!this.m_bStart || e.Button != MouseButtons.Left)
+                return 0;
+            if (this.m_control == null || this.m_disp == null || this.m_trans == null || this.m_node1 == null)
+                return 0;
+            this.m_control.ShowContextMenu = false;
+            Dot dot = null;
+            if (this.m_snaptool != null)
+                dot = this.m_snaptool.OnMouseDown(sender, e);
+            if (dot == null)
+            {
+                double x = 0.0, y = 0.0;
+                CommCls.WpToMp(this.m_trans, e.X, e.Y, ref x, ref y);
+                dot = new Dot(x, y);
+            }
+            if (this.m_pnts == null)
+                this.m_pnts = new List<Point>();
+            if (this.m_bDraw != ToolState.Running)
+            {
+                this.m_bDraw = ToolState.Running;
+                this.m_pnts.Clear();
+                this.m_graphi.DrawImage(this.m_oldbmp, 0, 0);
+            }
+            this.m_pnts.Add(CommCls.MpToWp(this.m_trans, dot));
+            this.m_node1.AppendDot(new Dot3D(dot.X, dot.Y, 0));
+            this.SetSideNodes();
+            return 1;
+        }
+
+        /// <summary>
+        /// Puts the two sides into m_node2 and m_node3 in map coordinates, offset half the line width to
+        /// either side of the vertices in m_pnts, the same way DrawXOrDoubleLine offsets them on screen.
+        /// </summary>
+        private unsafe void SetSideNodes()
+        {
+            int num = this.m_pnts.Count;
+            if (num < 2 || this.m_node2 == null || this.m_node3 == null)
+                return;
+            D_DOT* ptr = (D_DOT*)Marshal.AllocHGlobal(num * 16).ToPointer();
+            for (int i = 0; i < num; i++)
+            {
+                *(double*)((byte*)ptr + i * 16) = (double)this.m_pnts[i].X;
+                *(double*)((byte*)ptr + i * 16 + 8) = (double)this.m_pnts[i].Y;
+            }
+            double deviceLength = CommCls.GetDeviceLength(this.m_trans, this.m_dLpLinWidth);
+            SketchNode[] sides = new SketchNode[] { this.m_node2, this.m_node3 };
+            double[] offsets = new double[] { deviceLength / 2.0, -deviceLength };
+            for (int k = 0; k < 2; k++)
+            {
+                Module1.g_Parallel_l(ptr, num, offsets[k], 1);
+                sides[k].ClearDots();
+                for (int i = 0; i < num; i++)
+                {
+                    double x = 0.0, y = 0.0;
+                    CommCls.WpToMp(this.m_trans, (int)(*(double*)((byte*)ptr + i * 16)), (int)(*(double*)((byte*)ptr + i * 16 + 8)), ref x, ref y);
+                    sides[k].AppendDot(new Dot3D(x, y, 0));
+                }
+            }
+            Marshal.FreeHGlobal(new IntPtr((void*)ptr));
+        }
+
         public override int OnMouseMove(object sender, MouseEventArgs e)
         {
             int result;
@@ -246,7 +313,7 @@ namespace RalteTec.GISControl.IATool
                                 // The finished geometry takes only the first Dots of each node.
                                 // The centre line is added first, and only when m_drawmidline is
                                 // set; then node2 and node3 follow, each only if it holds dots.
-                                NodeType nodeType = NodeType.NODE_POLYGON;
+                                NodeType nodeType = NodeType.Polygon;
                                 List<Dots> list2 = null;
                                 GeoVarLine geoVarLine = null;
                                 GeoVarLine geoVarLine2 = null;
@@ -373,6 +440,31 @@ namespace RalteTec.GISControl.IATool
             }
             return result;
         }
+
+        /// <summary>
+        /// Pressing Ctrl turns on the constraint that OnKeyUp turns off. Escape drops the shape
+        /// being drawn.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.ControlKey)
+            {
+                m_bShift = true;
+                return 1;
+            }
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                if (m_pnts != null) m_pnts.Clear();
+                if (m_node1 != null) m_node1.ClearDots();
+                if (m_node2 != null) m_node2.ClearDots();
+                if (m_node3 != null) m_node3.ClearDots();
+                AbandonSketch();
+                return 1;
+            }
+            return 0;
+        }
         public override int OnContextMenu(int X, int Y)
         {
             return 0;
@@ -393,7 +485,7 @@ namespace RalteTec.GISControl.IATool
                     // Every node is emptied so that no dots from an earlier use show up.
                     if (this.m_innerNode1)
                     {
-                        this.m_node1 = this.m_control.SketchList.CreateNode(NodeType.NODE_POLYGON);
+                        this.m_node1 = this.m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Polygon);
                     }
                     if (this.m_node1 != null)
                     {
@@ -401,7 +493,7 @@ namespace RalteTec.GISControl.IATool
                     }
                     if (this.m_innerNode2)
                     {
-                        this.m_node2 = this.m_control.SketchList.CreateNode(NodeType.NODE_POLYGON);
+                        this.m_node2 = this.m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Polygon);
                     }
                     if (this.m_node2 != null)
                     {
@@ -409,7 +501,7 @@ namespace RalteTec.GISControl.IATool
                     }
                     if (this.m_innerNode3)
                     {
-                        this.m_node3 = this.m_control.SketchList.CreateNode(NodeType.NODE_POLYGON);
+                        this.m_node3 = this.m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Polygon);
                     }
                     if (this.m_node3 != null)
                     {
@@ -644,7 +736,7 @@ namespace RalteTec.GISControl.IATool
                     // stored map coordinates and not the stale window pixels.
                     if (this.m_node1 != null && this.m_node1.Handle != IntPtr.Zero && this.m_pnts != null)
                     {
-                        NodeType nodeType = NodeType.NODE_UNDEFINE;
+                        NodeType nodeType = NodeType.None;
                         bool dots = this.m_node1.GetDots(out list2, out nodeType);
                         if (dots && list2 != null && list2.Count > 0)
                         {
@@ -734,6 +826,19 @@ namespace RalteTec.GISControl.IATool
                     }
                 }
             }
+        }
+
+        /// <summary>
+        /// The last of three points is refused when it equals the middle one or turns straight back
+        /// along the previous segment, since the two sides cannot be offset there.
+        /// </summary>
+        private bool IsDataValid(Point pnt1, Point pnt2, Point pnt3)
+        {
+            if (pnt2 == pnt3)
+                return false;
+            long dx1 = pnt2.X - pnt1.X, dy1 = pnt2.Y - pnt1.Y;
+            long dx2 = pnt3.X - pnt2.X, dy2 = pnt3.Y - pnt2.Y;
+            return !(dx1 * dy2 - dy1 * dx2 == 0 && dx1 * dx2 + dy1 * dy2 < 0);
         }
 
         /// <summary>

@@ -126,6 +126,84 @@ namespace RalteTec.GISControl.IATool
 
         #region consultation
         /// <summary>
+        /// Left clicks place the centre, then the end of the first axis (which fixes the ellipse's angle
+        /// m_ang), then a point that gives both radii. Once all three stand, a left click picks up the
+        /// centre (when it is nearer than the end point) or the end point to move with the mouse, and
+        /// the next left click puts it down again. A right click finishes (OnMouseUp).
+        /// </summary>
+        public override int OnMouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (m_bStart == false || e.Button != MouseButtons.Left)
+                return 0;
+            if (m_control == null || m_disp == null || m_trans == null || m_node == null)
+                return 0;
+            m_control.ShowContextMenu = false;
+
+            Dot dot = null;
+            if (m_snaptool != null)
+                dot = m_snaptool.OnMouseDown(sender, e);
+            if (dot == null)
+            {
+                double x = 0, y = 0;
+                CommCls.WpToMp(m_trans, e.X, e.Y, ref x, ref y);
+                dot = new Dot(x, y);
+            }
+            Point pnt = CommCls.MpToWp(m_trans, dot);
+
+            if (m_bDraw != ToolState.Running || m_dotcnt == 0)
+            {
+                m_bDraw = ToolState.Running;
+                m_graphi.DrawImage(m_oldbmp, 0, 0);
+                m_center = m_begin = m_end = pnt;
+                m_centerDot.X = m_beginDot.X = m_endDot.X = dot.X;
+                m_centerDot.Y = m_beginDot.Y = m_endDot.Y = dot.Y;
+                m_ang = 0;
+                m_arad = m_brad = 0;
+                m_node.AppendDot(new Dot3D(dot.X, dot.Y, 0));
+                m_dotcnt = 1;
+            }
+            else if (m_dotcnt == 1)
+            {
+                // With the lock key held, OnMouseMove has already put the axis end on the horizontal or
+                // vertical through the centre, and that position is kept.
+                if (m_bShift == false)
+                {
+                    m_begin = pnt;
+                    m_beginDot.X = dot.X;
+                    m_beginDot.Y = dot.Y;
+                }
+                m_end = m_begin;
+                m_endDot.X = m_beginDot.X;
+                m_endDot.Y = m_beginDot.Y;
+                m_ang = CommCls.LineAngle(m_centerDot.X, m_centerDot.Y, m_beginDot.X, m_beginDot.Y);
+                m_node.AppendDot(new Dot3D(m_beginDot.X, m_beginDot.Y, 0));
+                m_dotcnt = 2;
+            }
+            else if (m_dotcnt == 2)
+            {
+                m_end = pnt;
+                m_endDot.X = dot.X;
+                m_endDot.Y = dot.Y;
+                Dot cirdot = CommCls.GetRotatePoint(m_endDot, m_centerDot, -m_ang);
+                m_arad = System.Math.Abs(cirdot.X - m_centerDot.X);
+                m_brad = System.Math.Abs(cirdot.Y - m_centerDot.Y);
+                m_node.AppendDot(new Dot3D(dot.X, dot.Y, 0));
+                m_dotcnt = 3;
+            }
+            else if (m_bChangeCircle == false)
+            {
+                m_bOnCenter = CommCls.GetNearPoint(m_center, m_end, m_end, new Point(e.X, e.Y)) == 1;
+                m_bChangeCircle = true;
+            }
+            else
+            {
+                m_bChangeCircle = false;
+                m_bOnCenter = false;
+            }
+            return 1;
+        }
+
+        /// <summary>
         /// 鼠标左键移动
         /// </summary>
         /// <param name="sender">控件</param>
@@ -448,6 +526,32 @@ namespace RalteTec.GISControl.IATool
         }
 
         /// <summary>
+        /// Pressing Ctrl turns on the constraint that OnKeyUp turns off. Escape drops the shape
+        /// being drawn.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.ControlKey)
+            {
+                m_bShift = true;
+                return 1;
+            }
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                m_dotcnt = 0;
+                m_arad = 0;
+                m_brad = 0;
+                m_bOnCenter = false;
+                m_bChangeCircle = false;
+                AbandonSketch();
+                return 1;
+            }
+            return 0;
+        }
+
+        /// <summary>
         /// MapControl引发右键菜单事件
         /// </summary>
         /// <param name="X">x像素坐标</param>
@@ -480,7 +584,7 @@ namespace RalteTec.GISControl.IATool
                 {
                     // An inner node is created from the control's own sketch list and is deleted
                     // again in Cancel.
-                    m_node = m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.NormalNode);
+                    m_node = m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Ellipse);
                 }
                 if (m_node != null)
                 {
@@ -751,7 +855,7 @@ namespace RalteTec.GISControl.IATool
                 if (m_node.Handle != IntPtr.Zero)
                 {
                     List<Dots> Arrs = null;
-                    NodeType Ntype = NodeType.InternalProNode;
+                    NodeType Ntype = NodeType.None;
                     bool bFlag = m_node.GetDots(out Arrs, out Ntype);
                     if (bFlag && Arrs != null && Arrs.Count > 0)
                     {

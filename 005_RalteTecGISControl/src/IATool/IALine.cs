@@ -386,7 +386,7 @@ namespace RalteTec.GISControl.IATool
             else
             {
                 pntslist = null;
-                NodeType tp = NodeType.enumNDTPolyline;
+                NodeType tp = NodeType.Brokenline;
                 // Only the first dot sequence of the node is placed in the result. Any further
                 // sequences are not included.
                 m_node.GetDots(out pntslist, out tp);
@@ -472,6 +472,28 @@ namespace RalteTec.GISControl.IATool
         }
 
         /// <summary>
+        /// Pressing Ctrl turns on the constraint that OnKeyUp turns off. Escape drops the shape
+        /// being drawn.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.ControlKey)
+            {
+                m_bShift = true;
+                return 1;
+            }
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                if (m_pnts != null) m_pnts.Clear();
+                AbandonSketch();
+                return 1;
+            }
+            return 0;
+        }
+
+        /// <summary>
         /// Returning 0 means this tool never supplies a context menu of its own.
         /// </summary>
         public override int OnContextMenu(int X, int Y)
@@ -508,7 +530,7 @@ namespace RalteTec.GISControl.IATool
                     // control's sketch list.
                     if (m_innerNode)
                     {
-                        m_node = m_control.SketchList.CreateNode(NodeType.enumNDTPolyline);
+                        m_node = m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Brokenline);
                     }
                     if (null != m_node)
                     {
@@ -756,7 +778,7 @@ namespace RalteTec.GISControl.IATool
                     if (null != m_pnts)
                     {
                         pntslist = null;
-                        NodeType tp = NodeType.enumNDTFillEx;
+                        NodeType tp = NodeType.None;
                         bFind = m_node.GetDots(out pntslist, out tp);
                         if (true == bFind)
                         {

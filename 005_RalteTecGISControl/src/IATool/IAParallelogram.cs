@@ -305,6 +305,61 @@ namespace RalteTec.GISControl.IATool
             }
             return ret;
         }
+        /// <summary>
+        /// A right click (or a third left click, which OnMouseDown forwards here) finishes the
+        /// parallelogram: begin, mid, end and the fourth vertex derived from them, as a polygon. With
+        /// fewer than two placed dots there is no shape: the node is emptied and Finish carries null.
+        /// </summary>
+        public override int OnMouseUp(object sender, MouseEventArgs e)
+        {
+            if (m_bStart == false || e.Button != MouseButtons.Right)
+                return 0;
+            if (m_control == null || m_disp == null || m_trans == null || m_node == null || m_bDraw != ToolState.Running || m_dotcnt <= 0)
+                return 0;
+            ResetParam();
+            GeoPolygon polygon = null;
+            if (m_dotcnt < 2)
+            {
+                m_node.ClearDots();
+                m_graphi.DrawImage(m_oldbmp, 0, 0);
+            }
+            else
+            {
+                Dot fourth = CommCls.GetParallelogramPoint(m_begin, m_mid, m_end);
+                m_node.AppendDot(new Dot3D(m_end.X, m_end.Y, 0));
+                m_node.AppendDot(new Dot3D(fourth.X, fourth.Y, 0));
+                Dots ring = new Dots();
+                ring.Append(m_begin);
+                ring.Append(m_mid);
+                ring.Append(m_end);
+                ring.Append(fourth);
+                polygon = CommCls.MakePolygon(ring);
+                if (m_erasewhenfinish)
+                    m_graphi.DrawImage(m_oldbmp, 0, 0);
+                else
+                    DrawXorParallelogram(false);
+                if (m_innerNode)
+                    m_node.ClearDots();
+            }
+            if (m_drawcross != null && m_control.BigCrossCursor)
+                m_drawcross.SetDrawFlag(false);
+            m_control.inner_ReDrawBigCross();
+            // The state is reset before Finish is raised, so a handler that starts a new shape sees a
+            // clean tool.
+            m_bDraw = ToolState.Unstart;
+            m_dotcnt = 0;
+            m_control.ShowContextMenu = m_showcontexmenu;
+            if (m_oldbmp != null)
+                m_oldbmp.Dispose();
+            m_oldbmp = CommCls.FromGraphics(m_graphi, m_control.ViewWidth, m_control.ViewHeight);
+            raise_Finish(this, new ToolEventArgs(0, polygon));
+            if (m_snaptool != null)
+                m_snaptool.ResetState();
+            if (m_snapType > 0)
+                CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, m_font, m_color, m_drawsnapinfo);
+            return 1;
+        }
+
         public override int OnKeyUp(object sender, KeyEventArgs e)
         {
             if (!m_bStart) return 0;
@@ -319,6 +374,28 @@ namespace RalteTec.GISControl.IATool
                 default:
                     return 0;
             }
+        }
+
+        /// <summary>
+        /// Pressing Ctrl turns on the constraint that OnKeyUp turns off. Escape drops the shape
+        /// being drawn.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.ControlKey)
+            {
+                m_bShift = true;
+                return 1;
+            }
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                m_dotcnt = 0;
+                AbandonSketch();
+                return 1;
+            }
+            return 0;
         }
         public override int OnContextMenu(int X, int Y)
         {
@@ -353,7 +430,7 @@ namespace RalteTec.GISControl.IATool
                 {
                     // A node created here is owned by the tool, and Cancel deletes only such
                     // nodes.
-                    m_node = m_control.SketchList.CreateNode(NodeType.NT_PolyLine);
+                    m_node = m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Brokenline);
                 }
                 if (m_node != null)
                 {

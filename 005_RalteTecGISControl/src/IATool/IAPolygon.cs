@@ -489,6 +489,61 @@ namespace RalteTec.GISControl.IATool
             return state;
         }
 
+        /// <summary>
+        /// A right click finishes the polygon from the node's dots, the ring closed on its first dot.
+        /// With fewer than three vertices there is no polygon: the node is emptied and Finish carries
+        /// null.
+        /// </summary>
+        public override int OnMouseUp(object sender, MouseEventArgs e)
+        {
+            if (m_bStart == false || e.Button != MouseButtons.Right)
+                return 0;
+            if (m_control == null || m_pnts == null || m_node == null || m_bDraw != ToolState.Running)
+                return 0;
+            ResetParam();
+            GeoPolygon polygon = null;
+            if (m_pnts.Count < 3)
+            {
+                m_node.ClearDots();
+                m_graphi.DrawImage(m_oldbmp, 0, 0);
+            }
+            else
+            {
+                List<Dots> pntslist = null;
+                NodeType tp = NodeType.Polygon;
+                m_node.GetDots(out pntslist, out tp);
+                if (pntslist != null && pntslist.Count > 0)
+                {
+                    polygon = CommCls.MakePolygon(pntslist[0]);
+                }
+                if (m_erasewhenfinish)
+                    m_graphi.DrawImage(m_oldbmp, 0, 0);
+                else
+                    DrawXorPolygon(m_pnts, false);
+                if (m_innerNode)
+                    m_node.ClearDots();
+            }
+            if (m_drawcross != null && m_control.BigCrossCursor)
+                m_drawcross.SetDrawFlag(false);
+            m_control.inner_ReDrawBigCross();
+            // The state is reset before Finish is raised, so a handler that starts a new shape sees a
+            // clean tool.
+            m_bDraw = ToolState.Unstart;
+            m_pnts.Clear();
+            m_pnts = null;
+            m_dotcnt = 0;
+            m_control.ShowContextMenu = m_showcontexmenu;
+            if (m_oldbmp != null)
+                m_oldbmp.Dispose();
+            m_oldbmp = CommCls.FromGraphics(m_graphi, m_control.ViewWidth, m_control.ViewHeight);
+            raise_Finish(this, new ToolEventArgs(0, polygon));
+            if (m_snaptool != null)
+                m_snaptool.ResetState();
+            if (m_snapType > 0)
+                CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, m_font, m_color, m_drawsnapinfo);
+            return 1;
+        }
+
         public override int OnKeyUp(object sender, KeyEventArgs e)
         {
             if (m_bStart == false)
@@ -498,6 +553,29 @@ namespace RalteTec.GISControl.IATool
             if (e.KeyCode == Keys.ControlKey)
             {
                 m_bShift = false;
+                return 1;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Pressing Ctrl turns on the constraint that OnKeyUp turns off. Escape drops the shape
+        /// being drawn.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.ControlKey)
+            {
+                m_bShift = true;
+                return 1;
+            }
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                if (m_pnts != null) m_pnts.Clear();
+                m_dotcnt = 0;
+                AbandonSketch();
                 return 1;
             }
             return 0;
@@ -529,7 +607,7 @@ namespace RalteTec.GISControl.IATool
                     if (m_innerNode == true)
                     {
                         m_node = m_control.SketchList.CreateNode(
-                          NodeType.NT_Polygon);
+                          RalteTec.GeoMap.NodeType.Polygon);
                     }
                     if (m_node != null)
                     {
@@ -758,7 +836,7 @@ namespace RalteTec.GISControl.IATool
             if (m_node != null && m_node.Handle != IntPtr.Zero && m_pnts != null)
             {
                 List<Dots> alldots = null;
-                NodeType type = NodeType.NT_None;
+                NodeType type = NodeType.None;
 
                 bool bret = m_node.GetDots(out alldots, out type);
                 if (bret == true && alldots != null && alldots.Count > 0)

@@ -292,6 +292,22 @@ namespace RalteTec.GISControl.IATool
         }
 
         /// <summary>
+        /// Escape drops the shape being drawn; the next left click starts a new one.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                m_pnts = null;
+                AbandonSketch();
+                return 1;
+            }
+            return 0;
+        }
+
+        /// <summary>
         /// The first left click starts a rectangle at the snapped point if there is one, otherwise
         /// at the clicked point. A second left click while Running is forwarded as a right-button
         /// MouseUp, so both gestures finish through the same path. Returns 1 when the click was
@@ -646,7 +662,7 @@ namespace RalteTec.GISControl.IATool
                     if (((this.m_node != null) && (this.m_node.Handle != IntPtr.Zero)) && (this.m_pnts != null))
                     {
                         List<RalteTec.GeoObjects.Geometry.Dots> list2 = null;
-                        NodeType type;
+                        global::NodeType type;
                         bool dots = this.m_node.GetDots(out list2, out type);
                         if ((dots && (list2 != null)) && (list2.Count > 0))
                         {
@@ -812,7 +828,7 @@ namespace RalteTec.GISControl.IATool
                     this.m_bInit = this.Init();
                     if (this.m_innerNode)
                     {
-                        this.m_node = this.m_control.SketchList.CreateNode(NodeType.NTLegend);
+                        this.m_node = this.m_control.SketchList.CreateNode(NodeType.Rect);
                     }
                     if (this.m_node != null)
                     {

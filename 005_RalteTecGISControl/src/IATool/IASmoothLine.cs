@@ -215,6 +215,58 @@ namespace RalteTec.GISControl.IATool
         }
 
         /// <summary>
+        /// A right click finishes the line through the clicked dots; the node keeps its smoothing
+        /// properties (IsSmoothLine, SmoothStep). With fewer than two dots there is no line: the node is
+        /// emptied and Finish carries null.
+        /// </summary>
+        public override int OnMouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (false == this.m_bStart || e.Button != MouseButtons.Right)
+                return 0;
+            if (m_control == null || m_pnts == null || m_node == null || this.m_bDraw != ToolState.Running)
+                return 0;
+            ResetParam();
+            CSGeo.GeoVarLine line = null;
+            if (m_pnts.Count < 2)
+            {
+                m_node.ClearDots();
+                m_graphi.DrawImage(m_oldbmp, 0, 0);
+            }
+            else
+            {
+                line = new CSGeo.GeoVarLine();
+                for (int i = 0; i < m_pnts.Count; i++)
+                {
+                    line.Append(m_pnts[i]);
+                }
+                if (m_erasewhenfinish)
+                    m_graphi.DrawImage(m_oldbmp, 0, 0);
+                else
+                    DrawXorSmoothLine(m_pnts);
+                if (m_innerNode)
+                    m_node.ClearDots();
+            }
+            if (m_drawcross != null && m_control.BigCrossCursor)
+                m_drawcross.SetDrawFlag(false);
+            m_control.inner_ReDrawBigCross();
+            // The state is reset before Finish is raised, so a handler that starts a new shape sees a
+            // clean tool.
+            m_bDraw = ToolState.Unstart;
+            m_pnts.Clear();
+            m_dotcnt = 0;
+            m_control.ShowContextMenu = m_showcontexmenu;
+            if (m_oldbmp != null)
+                m_oldbmp.Dispose();
+            m_oldbmp = CommCls.FromGraphics(m_graphi, m_control.ViewWidth, m_control.ViewHeight);
+            raise_Finish(this, new ToolEventArgs(0, line));
+            if (m_snaptool != null)
+                m_snaptool.ResetState();
+            if (m_snapType > 0)
+                CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, m_font, m_color, m_drawsnapinfo);
+            return 1;
+        }
+
+        /// <summary>
         /// 处理键盘击完消息的函数。
         /// </summary>
         /// <param name="sender">触发事件的对象。</param>
@@ -222,6 +274,23 @@ namespace RalteTec.GISControl.IATool
         /// <returns>默认返回0，表示没有处理。</returns>
         public override int OnKeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
+            return 0;
+        }
+
+        /// <summary>
+        /// Escape drops the shape being drawn; the next left click starts a new one.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                if (m_pnts != null) m_pnts.Clear();
+                m_dotcnt = 0;
+                AbandonSketch();
+                return 1;
+            }
             return 0;
         }
 
@@ -246,7 +315,7 @@ namespace RalteTec.GISControl.IATool
                     //创建图形结点
                     if (m_innerNode)
                     {
-                        m_node = m_control.SketchList.CreateNode(NodeType.NODE_SMOOTHPOLYGON);
+                        m_node = m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Polygon);
                     }
                     //清空结点
                     if (m_node != null)
@@ -627,6 +696,20 @@ namespace RalteTec.GISControl.IATool
             }
         }
 
+
+        /// <summary>
+        /// Draws the smooth curve through the given map dots on the saved background in the memory
+        /// bitmap, then copies it to the window in one step. Fewer than two dots draw nothing.
+        /// </summary>
+        private void DrawXorSmoothLine(List<CSGeo.Dot> pnts)
+        {
+            if (pnts == null || pnts.Count < 2)
+                return;
+            m_memgraphi.Clear(System.Drawing.Color.FromArgb(255, 255, 255, 255));
+            m_memgraphi.DrawImage(m_oldbmp, 0, 0);
+            m_memgraphi.DrawCurve(m_pen, CommCls.MpToWp(m_trans, pnts).ToArray());
+            m_graphi.DrawImage(m_membitmap, 0, 0);
+        }
 
         private void control_SizeChanged(object sender, EventArgs e)
         {

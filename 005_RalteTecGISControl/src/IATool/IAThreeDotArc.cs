@@ -121,6 +121,75 @@ namespace RalteTec.GISControl.IATool
                 handlerTemp(sender, e);
             }
         }
+        /// <summary>
+        /// A left click places the next of the three dots. Once all three stand, a left click picks the
+        /// nearest of them to move with the mouse, and the next left click puts it down again. A right
+        /// click finishes (OnMouseUp).
+        /// </summary>
+        public override int OnMouseDown(object sender, MouseEventArgs e)
+        {
+            if (!m_bStart || e.Button != MouseButtons.Left)
+                return 0;
+            if (m_control == null || m_disp == null || m_trans == null || m_node == null)
+                return 0;
+            m_control.ShowContextMenu = false;
+
+            global::RalteTec.GeoObjects.Geometry.Dot dot = null;
+            if (m_snaptool != null)
+                dot = m_snaptool.OnMouseDown(sender, e);
+            if (dot == null)
+            {
+                double x = 0, y = 0;
+                CommCls.WpToMp(m_trans, e.X, e.Y, ref x, ref y);
+                dot = new global::RalteTec.GeoObjects.Geometry.Dot(x, y);
+            }
+            Point pnt = CommCls.MpToWp(m_trans, dot);
+
+            if (m_bDraw != ToolState.Running)
+            {
+                m_bDraw = ToolState.Running;
+                m_dotcnt = 0;
+                m_graphi.DrawImage(m_oldbmp, 0, 0);
+                if (m_snapType > 0)
+                {
+                    ResetParam();
+                    CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, m_font, m_color, m_drawsnapinfo);
+                }
+            }
+            if (m_dotcnt < 3)
+            {
+                // The dots not yet placed follow the one just placed, as OnMouseMove moves them.
+                if (m_dotcnt == 0)
+                {
+                    m_begin = pnt;
+                    m_beginDot.X = dot.X;
+                    m_beginDot.Y = dot.Y;
+                }
+                if (m_dotcnt <= 1)
+                {
+                    m_center = pnt;
+                    m_centerDot.X = dot.X;
+                    m_centerDot.Y = dot.Y;
+                }
+                m_end = pnt;
+                m_endDot.X = dot.X;
+                m_endDot.Y = dot.Y;
+                m_node.AppendDot(new Dot3D(dot.X, dot.Y, 0));
+                m_dotcnt++;
+            }
+            else if (!m_bChangeCircle)
+            {
+                m_nOnPoint = CommCls.GetNearPoint(m_begin, m_center, m_end, pnt);
+                m_bChangeCircle = true;
+            }
+            else
+            {
+                m_bChangeCircle = false;
+                m_nOnPoint = 0;
+            }
+            return 1;
+        }
+
         public override int OnMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             //是否按下鼠标
@@ -366,6 +435,24 @@ namespace RalteTec.GISControl.IATool
             return iReturn;
         }
 
+        /// <summary>
+        /// Escape drops the shape being drawn; the next left click starts a new one.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                m_dotcnt = 0;
+                m_bChangeCircle = false;
+                m_nOnPoint = 0;
+                AbandonSketch();
+                return 1;
+            }
+            return 0;
+        }
+
         //上下文菜单函数(在鼠标右击弹起时调用)
         public override int OnContextMenu(int X, int Y)
         {
@@ -387,7 +474,7 @@ namespace RalteTec.GISControl.IATool
                     m_bInit = Init();
                     if (m_innerNode == true)
                     {
-                        m_node = m_control.SketchList.CreateNode(NodeType.LineType);
+                        m_node = m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Arc3);
                     }
                     if (m_node != null)
                     {
@@ -644,7 +731,7 @@ namespace RalteTec.GISControl.IATool
             if (m_node != null && m_node.Handle != IntPtr.Zero)
             {
                 List<global::RalteTec.GeoObjects.Geometry.Dots> rgn_pnts = null;
-                NodeType typeTemp = NodeType.TransType;
+                NodeType typeTemp = NodeType.None;
                 bool bRGN = m_node.GetDots(out rgn_pnts, out typeTemp);
                 if (bRGN == true && rgn_pnts != null && rgn_pnts.Count > 0)
                 {

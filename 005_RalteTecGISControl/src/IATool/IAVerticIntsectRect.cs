@@ -396,7 +396,7 @@ namespace RalteTec.GISControl.IATool
                             else
                             {
                                 templist = null;
-                                NodeType type = NodeType.LineNode;
+                                NodeType type = NodeType.Brokenline;
                                 // The finished line is read back from the node, not from m_pnts,
                                 // so it contains the snapped corners and closing points that
                                 // ConnectDots wrote to the node. Only the first dot list is used.
@@ -468,6 +468,23 @@ namespace RalteTec.GISControl.IATool
             return result;
         }
 
+        /// <summary>
+        /// Escape drops the shape being drawn; the next left click starts a new one.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                if (m_pnts != null) m_pnts.Clear();
+                m_dotcnt = 0;
+                AbandonSketch();
+                return 1;
+            }
+            return 0;
+        }
+
         public override int OnContextMenu(int X, int Y)
         {
             int result = 0;
@@ -496,7 +513,7 @@ namespace RalteTec.GISControl.IATool
                     {
                         if (m_node == null)
                         {
-                            m_node = m_control.SketchList.CreateNode(NodeType.LineNode);
+                            m_node = m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Brokenline);
                         }
                         else
                         {

@@ -384,7 +384,7 @@ namespace RalteTec.GISControl.IATool
                         }
                         else
                         {
-                            NodeType dotType = NodeType.enNtLine;
+                            NodeType dotType = NodeType.Brokenline;
                             // Only the first Dots set of the node goes into the GeoVarLine.
                             m_node.GetDots(out res, out dotType);
                             geovarline = new GeoVarLine();
@@ -464,6 +464,23 @@ namespace RalteTec.GISControl.IATool
             return nRet;
         }
 
+        /// <summary>
+        /// Escape drops the shape being drawn; the next left click starts a new one.
+        /// </summary>
+        public override int OnKeyDown(object sender, KeyEventArgs e)
+        {
+            if (!m_bStart)
+                return 0;
+            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
+            {
+                if (m_pnts != null) m_pnts.Clear();
+                m_dotcnt = 0;
+                AbandonSketch();
+                return 1;
+            }
+            return 0;
+        }
+
         public override int OnContextMenu(int X,int Y)
         {
             int nRet = 0;
@@ -485,7 +502,7 @@ namespace RalteTec.GISControl.IATool
                     {
                         if (m_node == null)
                         {
-                            m_node = m_control.SketchList.CreateNode(NodeType.enNtLine);
+                            m_node = m_control.SketchList.CreateNode(RalteTec.GeoMap.NodeType.Brokenline);
                         }
                         else
                         {
@@ -705,7 +722,7 @@ namespace RalteTec.GISControl.IATool
                 List<Dots> vardots = null; int count;
                 bool issucceed;
                 Dots dots = null;
-                NodeType dotstyletype = NodeType.enNtUnkown;
+                NodeType dotstyletype = NodeType.None;
                 issucceed = m_node.GetDots(out vardots, out dotstyletype);
                 if (issucceed == true && vardots != null && vardots.Count > 0)
                 {
@@ -853,6 +870,25 @@ namespace RalteTec.GISControl.IATool
                 }
             }
         }
+        /// <summary>
+        /// The foot of the perpendicular from dot onto the line through the last vertex that is
+        /// perpendicular to the last segment, so the new segment meets the last one at a right angle.
+        /// With fewer than two vertices, or a last segment of zero length, dot itself is returned.
+        /// </summary>
+        private Dot AdjustDotToRequire(Dot dot, List<Dot> pnts)
+        {
+            if (pnts == null || pnts.Count < 2)
+                return new Dot(dot.X, dot.Y);
+            Dot last = pnts[pnts.Count - 1];
+            Dot prev = pnts[pnts.Count - 2];
+            double nx = -(last.Y - prev.Y), ny = last.X - prev.X;
+            double nn = nx * nx + ny * ny;
+            if (nn == 0)
+                return new Dot(dot.X, dot.Y);
+            double t = ((dot.X - last.X) * nx + (dot.Y - last.Y) * ny) / nn;
+            return new Dot(last.X + t * nx, last.Y + t * ny);
+        }
+
         /// <summary>
         /// Needs at least two points. Each call starts from the saved background and sends the
         /// finished frame to the window in a single DrawImage.

@@ -372,20 +372,7 @@ namespace RalteTec.GeoDataBase
             get { return (CAttributeSpace*) (void*) (CAnnotationCls*) this.m_native; }
         }
 
-        public virtual unsafe DataBase GDataBase
-        {
-            get
-            {
-                if (this.m_gdb == null)
-                {
-                    return null;
-                }
-                // The returned DataBase holds its own copy of the native database.
-                DataBase db = new DataBase();
-                Module1.X_GDataBase_Copy((CGDataBase*) db.Handle.ToPointer(), this.m_gdb);
-                return db;
-            }
-        }
+        public virtual unsafe DataBase GDataBase => Module1.gdb_CopyDataBase(this.m_gdb);
 
         public virtual int ClsID
         {
@@ -610,152 +597,44 @@ namespace RalteTec.GeoDataBase
             }
         }
 
-        public virtual unsafe int Count
-        {
-            get
-            {
-                if ((CAnnotationCls*) this.m_native == null)
-                {
-                    return 0;
-                }
-                return Module1.cls_GetObjCount(this.AttSpace);
-            }
-        }
+        public virtual unsafe int Count => Module1.gdb_ObjCount(this.AttSpace);
 
         public virtual unsafe Fields Fields
         {
-            get
-            {
-                if ((CAnnotationCls*) this.m_native == null)
-                {
-                    return null;
-                }
-                return Module1.gdb_GetFields(this.AttSpace);
-            }
-            set
-            {
-                if ((CAnnotationCls*) this.m_native == null || value == null)
-                {
-                    return;
-                }
-                Module1.cls_SetAttStru(this.AttSpace, (CATT_STRU*) value.Handle.ToPointer());
-            }
+            get { return Module1.gdb_GetFields(this.AttSpace); }
+            set { Module1.gdb_SetFields(this.AttSpace, value); }
         }
 
-        public virtual unsafe List<AttIndexInfo> AttIndexList
-        {
-            get
-            {
-                if ((CAnnotationCls*) this.m_native == null)
-                {
-                    return null;
-                }
-                return Module1.gdb_AttIndexList(this.AttSpace);
-            }
-        }
+        public virtual unsafe List<AttIndexInfo> AttIndexList => Module1.gdb_AttIndexList(this.AttSpace);
 
         public virtual unsafe bool HasSubType
         {
             [return: MarshalAs(UnmanagedType.U1)]
-            get
-            {
-                return ((CAnnotationCls*) this.m_native != null) && Module1.cls_HasSubType(this.AttSpace) > 0;
-            }
+            get { return Module1.gdb_HasSubType(this.AttSpace); }
         }
 
         public virtual unsafe string SubTypeFieldName
         {
-            get
-            {
-                if ((CAnnotationCls*) this.m_native == null)
-                {
-                    return null;
-                }
-                return Module1.gdb_SubTypeFieldName(this.AttSpace);
-            }
-            set
-            {
-                if ((CAnnotationCls*) this.m_native == null)
-                {
-                    return;
-                }
-                Module1.gdb_SetSubTypeFieldName(this.AttSpace, value);
-            }
+            get { return Module1.gdb_SubTypeFieldName(this.AttSpace); }
+            set { Module1.gdb_SetSubTypeFieldName(this.AttSpace, value); }
         }
 
-        public virtual unsafe int SubTypeFieldIndex
-        {
-            get
-            {
-                if ((CAnnotationCls*) this.m_native == null)
-                {
-                    return -1;
-                }
-                return Module1.cls_GetSubTypeFldIndex(this.AttSpace);
-            }
-        }
+        public virtual unsafe int SubTypeFieldIndex => Module1.gdb_SubTypeFldIndex(this.AttSpace);
 
-        public virtual unsafe SubTypes SubTypes
-        {
-            get
-            {
-                if ((CAnnotationCls*) this.m_native == null)
-                {
-                    return null;
-                }
-                return Module1.gdb_GetSubTypes(this.AttSpace);
-            }
-        }
+        public virtual unsafe SubTypes SubTypes => Module1.gdb_GetSubTypes(this.AttSpace);
 
         public virtual unsafe int DefaultSubTypeCode
         {
-            get
-            {
-                if ((CAnnotationCls*) this.m_native == null)
-                {
-                    return -1;
-                }
-                return Module1.cls_GetDefSubTypeCode(this.AttSpace);
-            }
-            set
-            {
-                if ((CAnnotationCls*) this.m_native != null)
-                {
-                    Module1.cls_SetDefSubTypeCode(this.AttSpace, value);
-                }
-            }
+            get { return Module1.gdb_DefSubTypeCode(this.AttSpace); }
+            set { Module1.gdb_SetDefSubTypeCode(this.AttSpace, value); }
         }
 
-        public virtual unsafe List<int> Relations
-        {
-            get
-            {
-                if ((CAnnotationCls*) this.m_native == null)
-                {
-                    return null;
-                }
-                return Module1.gdb_Relations(this.AttSpace);
-            }
-        }
+        public virtual unsafe List<int> Relations => Module1.gdb_Relations(this.AttSpace);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool Clear()
-        {
-            if ((CAnnotationCls*) this.m_native == null)
-            {
-                return false;
-            }
-            return Module1.cls_Clear(this.AttSpace) > 0;
-        }
+        public virtual unsafe bool Clear() => Module1.gdb_Clear(this.AttSpace);
 
-        public virtual unsafe RecordSet Select(QueryDef def)
-        {
-            if ((CAnnotationCls*) this.m_native == null)
-            {
-                return null;
-            }
-            return Module1.gdb_Select(this.AttSpace, def, XClsType.ACls);
-        }
+        public virtual unsafe RecordSet Select(QueryDef def) => Module1.gdb_Select(this.AttSpace, def, XClsType.ACls);
 
         public virtual unsafe long Append(IGeometry geom, Record rcd, GeomInfo info)
         {
@@ -778,24 +657,10 @@ namespace RalteTec.GeoDataBase
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool UpdateAtt(long oid, Record rcd)
-        {
-            if (((CAnnotationCls*) this.m_native == null) || (oid < 1L) || ((object) rcd == null))
-            {
-                return false;
-            }
-            return Module1.cls_UpdateAtt(this.AttSpace, oid, Module1.gdb_RecordHandle(rcd)) > 0;
-        }
+        public virtual unsafe bool UpdateAtt(long oid, Record rcd) => Module1.gdb_UpdateAtt(this.AttSpace, oid, rcd);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool Delete(long oid)
-        {
-            if (((CAnnotationCls*) this.m_native == null) || (oid < 1L))
-            {
-                return false;
-            }
-            return Module1.cls_Delete(this.AttSpace, oid) > 0;
-        }
+        public virtual unsafe bool Delete(long oid) => Module1.gdb_Delete(this.AttSpace, oid);
 
         public virtual unsafe IGeometry GetGeometry(long oid)
         {
@@ -816,14 +681,7 @@ namespace RalteTec.GeoDataBase
             return geom;
         }
 
-        public virtual unsafe Record GetAtt(long oid)
-        {
-            if (((CAnnotationCls*) this.m_native == null) || (oid < 1L))
-            {
-                return null;
-            }
-            return Module1.gdb_GetAtt(this.AttSpace, oid);
-        }
+        public virtual unsafe Record GetAtt(long oid) => Module1.gdb_GetAtt(this.AttSpace, oid);
 
         public virtual unsafe GeomInfo GetInfo(long oid)
         {
@@ -859,142 +717,42 @@ namespace RalteTec.GeoDataBase
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool CopySet(RecordSet xset)
-        {
-            if (((CAnnotationCls*) this.m_native == null) || (xset == null))
-            {
-                return false;
-            }
-            return Module1.cls_CopySet(this.AttSpace, Module1.gdb_SetHandle(xset)) > 0;
-        }
+        public virtual unsafe bool CopySet(RecordSet xset) => Module1.gdb_CopySet(this.AttSpace, xset);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool AddSet(RecordSet xset)
-        {
-            if (((CAnnotationCls*) this.m_native == null) || (xset == null))
-            {
-                return false;
-            }
-            return Module1.cls_AddSet(this.AttSpace, Module1.gdb_SetHandle(xset)) > 0;
-        }
+        public virtual unsafe bool AddSet(RecordSet xset) => Module1.gdb_AddSet(this.AttSpace, xset);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool SubSet(RecordSet xset)
-        {
-            if (((CAnnotationCls*) this.m_native == null) || (xset == null))
-            {
-                return false;
-            }
-            return Module1.cls_SubSet(this.AttSpace, Module1.gdb_SetHandle(xset)) > 0;
-        }
+        public virtual unsafe bool SubSet(RecordSet xset) => Module1.gdb_SubSet(this.AttSpace, xset);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool CreateAttIndex(string indexName, List<string> indexFieldList, AttIndexType indexType, [MarshalAs(UnmanagedType.U1)] bool isClustered, [MarshalAs(UnmanagedType.U1)] bool isPad, int fillFactor, out string error)
-        {
-            if ((CAnnotationCls*) this.m_native == null)
-            {
-                error = null;
-                return false;
-            }
-            return Module1.gdb_CreateAttIndex(this.AttSpace, indexName, indexFieldList, indexType, isClustered, isPad, fillFactor, out error);
-        }
+        public virtual unsafe bool CreateAttIndex(string indexName, List<string> indexFieldList, AttIndexType indexType, [MarshalAs(UnmanagedType.U1)] bool isClustered, [MarshalAs(UnmanagedType.U1)] bool isPad, int fillFactor, out string error) => Module1.gdb_CreateAttIndex(this.AttSpace, indexName, indexFieldList, indexType, isClustered, isPad, fillFactor, out error);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool CreateAttIndex(List<string> fldNames, [MarshalAs(UnmanagedType.U1)] bool isUnique, [MarshalAs(UnmanagedType.U1)] bool isClustered)
-        {
-            if ((CAnnotationCls*) this.m_native == null)
-            {
-                return false;
-            }
-            return Module1.gdb_CreateAttIndex(this.AttSpace, fldNames, isUnique, isClustered);
-        }
+        public virtual unsafe bool CreateAttIndex(List<string> fldNames, [MarshalAs(UnmanagedType.U1)] bool isUnique, [MarshalAs(UnmanagedType.U1)] bool isClustered) => Module1.gdb_CreateAttIndex(this.AttSpace, fldNames, isUnique, isClustered);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool DropAttIndex(string indexName, out string error)
-        {
-            if ((CAnnotationCls*) this.m_native == null)
-            {
-                error = null;
-                return false;
-            }
-            return Module1.gdb_DropAttIndex(this.AttSpace, indexName, out error);
-        }
+        public virtual unsafe bool DropAttIndex(string indexName, out string error) => Module1.gdb_DropAttIndex(this.AttSpace, indexName, out error);
 
-        public virtual unsafe string GetSubTypeName(int code)
-        {
-            if ((CAnnotationCls*) this.m_native == null)
-            {
-                return null;
-            }
-            return Module1.gdb_GetSubTypeName(this.AttSpace, code);
-        }
+        public virtual unsafe string GetSubTypeName(int code) => Module1.gdb_GetSubTypeName(this.AttSpace, code);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool AppendSubType(SubType item)
-        {
-            if (((CAnnotationCls*) this.m_native == null) || (item == null))
-            {
-                return false;
-            }
-            return Module1.gdb_AppendSubType(this.AttSpace, item);
-        }
+        public virtual unsafe bool AppendSubType(SubType item) => Module1.gdb_AppendSubType(this.AttSpace, item);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool DelSubType(int code)
-        {
-            if ((CAnnotationCls*) this.m_native == null)
-            {
-                return false;
-            }
-            return Module1.cls_DelSubType(this.AttSpace, code) > 0;
-        }
+        public virtual unsafe bool DelSubType(int code) => Module1.gdb_DelSubType(this.AttSpace, code);
 
-        public virtual unsafe object GetDefValBySubType(int code, string fldName)
-        {
-            if (((CAnnotationCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
-            {
-                return null;
-            }
-            return Module1.gdb_GetDefValBySubType(this.AttSpace, code, fldName);
-        }
+        public virtual unsafe object GetDefValBySubType(int code, string fldName) => Module1.gdb_GetDefValBySubType(this.AttSpace, code, fldName);
 
-        public virtual unsafe int GetDmnBySubType(int code, string fldName)
-        {
-            if (((CAnnotationCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
-            {
-                return -1;
-            }
-            return Module1.gdb_GetDmnBySubType(this.AttSpace, code, fldName);
-        }
+        public virtual unsafe int GetDmnBySubType(int code, string fldName) => Module1.gdb_GetDmnBySubType(this.AttSpace, code, fldName);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool SetDefValBySubType(int code, string fldName, object obj)
-        {
-            if (((CAnnotationCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
-            {
-                return false;
-            }
-            return Module1.gdb_SetDefValBySubType(this.AttSpace, code, fldName, obj);
-        }
+        public virtual unsafe bool SetDefValBySubType(int code, string fldName, object obj) => Module1.gdb_SetDefValBySubType(this.AttSpace, code, fldName, obj);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool SetDmnBySubType(int code, string fldName, int dmnID)
-        {
-            if (((CAnnotationCls*) this.m_native == null) || string.IsNullOrEmpty(fldName))
-            {
-                return false;
-            }
-            return Module1.gdb_SetDmnBySubType(this.AttSpace, code, fldName, dmnID);
-        }
+        public virtual unsafe bool SetDmnBySubType(int code, string fldName, int dmnID) => Module1.gdb_SetDmnBySubType(this.AttSpace, code, fldName, dmnID);
 
-        public virtual unsafe List<RuleError> ValidateRule(int ruleID)
-        {
-            if ((CAnnotationCls*) this.m_native == null)
-            {
-                return null;
-            }
-            return Module1.gdb_ValidateRule(this.AttSpace, ruleID);
-        }
+        public virtual unsafe List<RuleError> ValidateRule(int ruleID) => Module1.gdb_ValidateRule(this.AttSpace, ruleID);
 
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool Open(string name, int verID)

@@ -858,20 +858,7 @@ namespace RalteTec.GeoDataBase
             get { return (CAttributeSpace*)(void*)(CRelationCls*)m_native; }
         }
 
-        public virtual unsafe DataBase GDataBase
-        {
-            get
-            {
-                if (m_gdb == null)
-                {
-                    return null;
-                }
-                // The returned DataBase holds its own copy of the native database.
-                DataBase db = new DataBase();
-                Module1.X_GDataBase_Copy((CGDataBase*)db.Handle.ToPointer(), m_gdb);
-                return db;
-            }
-        }
+        public virtual unsafe DataBase GDataBase => Module1.gdb_CopyDataBase(this.m_gdb);
 
         public virtual int ClsID
         {
@@ -944,104 +931,31 @@ namespace RalteTec.GeoDataBase
             return true;
         }
 
-        public virtual unsafe int Count
-        {
-            get
-            {
-                if ((CRelationCls*)m_native == null)
-                {
-                    return 0;
-                }
-                return Module1.cls_GetObjCount(AttSpace);
-            }
-        }
+        public virtual unsafe int Count => Module1.gdb_ObjCount(AttSpace);
 
         public virtual unsafe Fields Fields
         {
-            get
-            {
-                if ((CRelationCls*)m_native == null)
-                {
-                    return null;
-                }
-                return Module1.gdb_GetFields(AttSpace);
-            }
-            set
-            {
-                if ((CRelationCls*)m_native == null || value == null)
-                {
-                    return;
-                }
-                Module1.cls_SetAttStru(AttSpace, (CATT_STRU*)value.Handle.ToPointer());
-            }
+            get { return Module1.gdb_GetFields(AttSpace); }
+            set { Module1.gdb_SetFields(AttSpace, value); }
         }
 
-        public virtual unsafe RecordSet Select(QueryDef def)
-        {
-            if ((CRelationCls*)m_native == null)
-            {
-                return null;
-            }
-            return Module1.gdb_Select(AttSpace, def, XClsType.RCls);
-        }
+        public virtual unsafe RecordSet Select(QueryDef def) => Module1.gdb_Select(AttSpace, def, XClsType.RCls);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool UpdateAtt(long oid, Record rcd)
-        {
-            if (((CRelationCls*)m_native == null) || (oid < 1L) || ((object)rcd == null))
-            {
-                return false;
-            }
-            return Module1.cls_UpdateAtt(AttSpace, oid, Module1.gdb_RecordHandle(rcd)) > 0;
-        }
+        public virtual unsafe bool UpdateAtt(long oid, Record rcd) => Module1.gdb_UpdateAtt(AttSpace, oid, rcd);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool Delete(long oid)
-        {
-            if (((CRelationCls*)m_native == null) || (oid < 1L))
-            {
-                return false;
-            }
-            return Module1.cls_Delete(AttSpace, oid) > 0;
-        }
+        public virtual unsafe bool Delete(long oid) => Module1.gdb_Delete(AttSpace, oid);
 
-        public virtual unsafe Record GetAtt(long oid)
-        {
-            if (((CRelationCls*)m_native == null) || (oid < 1L))
-            {
-                return null;
-            }
-            return Module1.gdb_GetAtt(AttSpace, oid);
-        }
+        public virtual unsafe Record GetAtt(long oid) => Module1.gdb_GetAtt(AttSpace, oid);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool CopySet(RecordSet xset)
-        {
-            if (((CRelationCls*)m_native == null) || (xset == null))
-            {
-                return false;
-            }
-            return Module1.cls_CopySet(AttSpace, Module1.gdb_SetHandle(xset)) > 0;
-        }
+        public virtual unsafe bool CopySet(RecordSet xset) => Module1.gdb_CopySet(AttSpace, xset);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool AddSet(RecordSet xset)
-        {
-            if (((CRelationCls*)m_native == null) || (xset == null))
-            {
-                return false;
-            }
-            return Module1.cls_AddSet(AttSpace, Module1.gdb_SetHandle(xset)) > 0;
-        }
+        public virtual unsafe bool AddSet(RecordSet xset) => Module1.gdb_AddSet(AttSpace, xset);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool SubSet(RecordSet xset)
-        {
-            if (((CRelationCls*)m_native == null) || (xset == null))
-            {
-                return false;
-            }
-            return Module1.cls_SubSet(AttSpace, Module1.gdb_SetHandle(xset)) > 0;
-        }
+        public virtual unsafe bool SubSet(RecordSet xset) => Module1.gdb_SubSet(AttSpace, xset);
     }
 }

@@ -7,7 +7,7 @@ namespace RalteTec.GeoMap
     /// <summary>
     /// 编辑节点信息序列的类
     /// </summary>
-    public unsafe class GisSketchList : IDisposable
+    public unsafe partial class GisSketchList : IDisposable
     {
         /// <summary>
         /// The wrapped native list; every member checks it for null through the pointer cast before

@@ -7,7 +7,7 @@ namespace RalteTec.GeoMap.EditUtility
     /// <summary>
     /// 在原有算法库的基础上，进一步对定位算法库进行封装
     /// </summary>
-    public class GisMath 
+    public partial class GisMath 
     {
         /// <summary>
         /// 判断一空间点(三维)是否在指定的Geo矩形范围内

@@ -846,128 +846,42 @@ namespace RalteTec.GeoObjects.Geometry
         /// <summary>
         /// 获取实体字节长度，本地对象为空时返回0
         /// </summary>
-        public virtual unsafe int Length
-        {
-            get
-            {
-                if ((CMultiLine*)m_native == null)
-                    return 0;
-                return Module1.gm_GetLength((CGeomBase*)(CMultiLine*)m_native);
-            }
-        }
+        public virtual unsafe int Length => Module1.gm_ByteLength((CGeomBase*)(CMultiLine*)m_native);
 
         /// <summary>
         /// 装载实体
         /// </summary>
-        /// <param name="b">实体二进制缓冲</param>
-        /// <returns>成功返回true，否则返回false</returns>
-        public virtual unsafe bool Load(byte[] b)
-        {
-            if ((CMultiLine*)m_native == null || b == null)
-                return false;
-            int len = b.Length;
-            // The bytes are staged in unmanaged memory for the native reader and freed straight after.
-            sbyte* pData = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
-            if (pData == null)
-                return false;
-            System.Runtime.InteropServices.Marshal.Copy(b, 0, (IntPtr)pData, len);
-            int ret = Module1.gm_Load((CGeomBase*)(CMultiLine*)m_native, pData, len);
-            Module1.FreeUnmanagedBuffer(pData);
-            pData = null;
-            return ret > 0;
-        }
+        public virtual unsafe bool Load(byte[] b) => Module1.gm_LoadBytes((CGeomBase*)(CMultiLine*)m_native, b);
 
         /// <summary>
         /// 保存实体
         /// </summary>
-        /// <returns>实体二进制缓冲，失败返回null</returns>
-        public virtual unsafe byte[] Save()
-        {
-            if ((CMultiLine*)m_native == null)
-                return null;
-            // The buffer is sized from the native length; below 1 there is nothing to write.
-            int len = Module1.gm_GetLength((CGeomBase*)(CMultiLine*)m_native);
-            if (len < 1)
-                return null;
-            sbyte* pData = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
-            if (pData == null)
-                return null;
-            byte[] b = null;
-            if (Module1.gm_Save((CGeomBase*)(CMultiLine*)m_native, pData, len) > 0)
-            {
-                b = new byte[len];
-                System.Runtime.InteropServices.Marshal.Copy((IntPtr)pData, b, 0, len);
-            }
-            Module1.FreeUnmanagedBuffer(pData);
-            pData = null;
-            return b;
-        }
+        public virtual unsafe byte[] Save() => Module1.gm_SaveBytes((CGeomBase*)(CMultiLine*)m_native);
 
         /// <summary>
         /// 将实体置为空
         /// </summary>
-        /// <returns>成功返回true，否则返回false</returns>
-        public virtual unsafe bool Empty()
-        {
-            if ((CMultiLine*)m_native == null)
-                return false;
-            return Module1.gm_Empty((CGeomBase*)(CMultiLine*)m_native) > 0;
-        }
+        public virtual unsafe bool Empty() => Module1.gm_SetEmpty((CGeomBase*)(CMultiLine*)m_native);
 
         /// <summary>
         /// 获取实体最小外接矩形，本地对象为空时返回null
         /// </summary>
-        public virtual unsafe Rect CalRect()
-        {
-            if ((CMultiLine*)m_native == null)
-                return null;
-            Rect rc = new Rect();
-            Module1.gm_CalRect((CGeomBase*)(CMultiLine*)m_native, (D_RECT*)rc.Handle.ToPointer());
-            return rc;
-        }
+        public virtual unsafe Rect CalRect() => Module1.gm_CalRect((CGeomBase*)(CMultiLine*)m_native, false);
 
         /// <summary>
         /// 判断实体是否包含于指定矩形
         /// </summary>
-        /// <param name="rc">矩形</param>
-        /// <param name="rc1">实体最小外接矩形，为null时由本地对象判断</param>
-        public virtual unsafe bool IsInRect(Rect rc, Rect rc1)
-        {
-            if ((CMultiLine*)m_native == null || rc == null)
-                return false;
-            // With rc1 given only the two rectangles are compared, and edges count as inside.
-            if (rc1 != null)
-                return rc1.XMin >= rc.XMin && rc1.YMin >= rc.YMin && rc1.XMax <= rc.XMax && rc1.YMax <= rc.YMax;
-            return Module1.gm_IsInRect((CGeomBase*)(CMultiLine*)m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
-        }
+        public virtual unsafe bool IsInRect(Rect rc, Rect rc1) => Module1.gm_IsInRect((CGeomBase*)(CMultiLine*)m_native, rc, rc1);
 
         /// <summary>
         /// 判断实体是否与指定矩形相交
         /// </summary>
-        /// <param name="rc">矩形</param>
-        /// <param name="rc1">实体最小外接矩形，为null时由本地对象判断</param>
-        public virtual unsafe bool IsInterRect(Rect rc, Rect rc1)
-        {
-            if ((CMultiLine*)m_native == null || rc == null)
-                return false;
-            // With rc1 given only the two rectangles are compared; rectangles that touch intersect.
-            if (rc1 != null)
-                return !(rc1.XMax < rc.XMin || rc1.YMax < rc.YMin || rc1.XMin > rc.XMax || rc1.YMin > rc.YMax);
-            return Module1.gm_IsInterRect((CGeomBase*)(CMultiLine*)m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
-        }
+        public virtual unsafe bool IsInterRect(Rect rc, Rect rc1) => Module1.gm_IsInterRect((CGeomBase*)(CMultiLine*)m_native, rc, rc1);
 
         /// <summary>
         /// 按照指定方式求最小或最大距离
         /// </summary>
-        /// <param name="type">求距离的方式</param>
-        /// <param name="geom">指定实体</param>
-        /// <returns>量测的距离，当前对象或geom为空时返回0</returns>
-        public virtual unsafe double Distance(DistanceType type, IGeometry geom)
-        {
-            if ((CMultiLine*)m_native == null || geom == null)
-                return 0;
-            return Module1.gm_Distance((CGeomBase*)(CMultiLine*)m_native, Module1.gm_GetGeomBase(geom), (int)type);
-        }
+        public virtual unsafe double Distance(DistanceType type, IGeometry geom) => Module1.gm_DistanceTo((CGeomBase*)(CMultiLine*)m_native, type, geom);
 
         /// <summary>
         /// 将几何实体转换到指定投影坐标系
@@ -1067,11 +981,6 @@ namespace RalteTec.GeoObjects.Geometry
         /// <summary>
         /// 计算所有线的总长度，本地对象为空时返回0
         /// </summary>
-        public virtual unsafe double CalLength()
-        {
-            if ((CMultiLine*)m_native == null)
-                return 0;
-            return Module1.gm_CalLength((CGeomBase*)(CMultiLine*)m_native);
-        }
+        public virtual unsafe double CalLength() => Module1.gm_CalLengthOf((CGeomBase*)(CMultiLine*)m_native, null);
     }
 }

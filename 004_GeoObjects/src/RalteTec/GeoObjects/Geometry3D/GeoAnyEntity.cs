@@ -357,95 +357,22 @@ public partial class GeoAnyEntity : IGeometry3D, System.IDisposable
 	/// <summary>
 	/// The byte length of the saved geometry; 0 without a native object.
 	/// </summary>
-	public virtual int Length
-	{
-		get
-		{
-			unsafe
-			{
-				if ((CAnyEntity*)this.m_native == null)
-				{
-					return 0;
-				}
-				return Module1.gm_GetLength((CGeomBase*)(CAnyEntity*)this.m_native);
-			}
-		}
-	}
+	public virtual unsafe int Length => Module1.gm_ByteLength((CGeomBase*)(CAnyEntity*)this.m_native);
 
 	/// <summary>
 	/// Saves the native geometry to bytes; null without a native object or when nothing was saved.
 	/// </summary>
-	public virtual byte[] Save()
-	{
-		unsafe
-		{
-			if ((CAnyEntity*)this.m_native == null)
-			{
-				return null;
-			}
-			int len = Module1.gm_GetLength((CGeomBase*)(CAnyEntity*)this.m_native);
-			if (len < 1)
-			{
-				return null;
-			}
-			sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
-			if (buf == null)
-			{
-				return null;
-			}
-			byte[] bytes = null;
-			if (Module1.gm_Save((CGeomBase*)(CAnyEntity*)this.m_native, buf, len) > 0)
-			{
-				bytes = new byte[len];
-				System.Runtime.InteropServices.Marshal.Copy(new global::System.IntPtr(buf), bytes, 0, len);
-			}
-			Module1.FreeUnmanagedBuffer(buf);
-			return bytes;
-		}
-	}
+	public virtual unsafe byte[] Save() => Module1.gm_SaveBytes((CGeomBase*)(CAnyEntity*)this.m_native);
 
 	/// <summary>
 	/// Loads the native geometry from bytes written by Save.
 	/// </summary>
-	public virtual bool Load(byte[] b)
-	{
-		unsafe
-		{
-			if ((CAnyEntity*)this.m_native == null || b == null || b.Length < 1)
-			{
-				return false;
-			}
-			sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)b.Length);
-			if (buf == null)
-			{
-				return false;
-			}
-			System.Runtime.InteropServices.Marshal.Copy(b, 0, new global::System.IntPtr(buf), b.Length);
-			int ret = Module1.gm_Load((CGeomBase*)(CAnyEntity*)this.m_native, buf, b.Length);
-			Module1.FreeUnmanagedBuffer(buf);
-			return ret > 0;
-		}
-	}
+	public virtual unsafe bool Load(byte[] b) => b != null && b.Length > 0 && Module1.gm_LoadBytes((CGeomBase*)(CAnyEntity*)this.m_native, b);
 
 	/// <summary>
 	/// The plane bounding rectangle; null without a native object or when the native side gives none.
 	/// </summary>
-	public virtual RalteTec.GeoObjects.Geometry.Rect CalRect()
-	{
-		unsafe
-		{
-			if ((CAnyEntity*)this.m_native == null)
-			{
-				return null;
-			}
-			RalteTec.GeoObjects.Geometry.Rect rc = new RalteTec.GeoObjects.Geometry.Rect();
-			if (Module1.gm_CalRect((CGeomBase*)(CAnyEntity*)this.m_native, (D_RECT*)rc.Handle.ToPointer()) > 0)
-			{
-				return rc;
-			}
-			return null;
-		}
-	}
+	public virtual unsafe RalteTec.GeoObjects.Geometry.Rect CalRect() => Module1.gm_CalRect((CGeomBase*)(CAnyEntity*)this.m_native, true);
 
 	/// <summary>
 	/// The 3D bounding box; null without a native object or when the native side gives none.
@@ -471,41 +398,13 @@ public partial class GeoAnyEntity : IGeometry3D, System.IDisposable
 	/// With rc1, the geometry's own bounding rectangle, only the two rectangles are compared and
 	/// edges count as inside; without it the native test decides.
 	/// </summary>
-	public virtual bool IsInRect(RalteTec.GeoObjects.Geometry.Rect rc, RalteTec.GeoObjects.Geometry.Rect rc1)
-	{
-		unsafe
-		{
-			if ((CAnyEntity*)this.m_native == null || rc == null)
-			{
-				return false;
-			}
-			if (rc1 != null)
-			{
-				return rc1.XMin >= rc.XMin && rc1.YMin >= rc.YMin && rc1.XMax <= rc.XMax && rc1.YMax <= rc.YMax;
-			}
-			return Module1.gm_IsInRect((CGeomBase*)(CAnyEntity*)this.m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
-		}
-	}
+	public virtual unsafe bool IsInRect(RalteTec.GeoObjects.Geometry.Rect rc, RalteTec.GeoObjects.Geometry.Rect rc1) => Module1.gm_IsInRect((CGeomBase*)(CAnyEntity*)this.m_native, rc, rc1);
 
 	/// <summary>
 	/// With rc1, rectangles that only touch still count as intersecting; without it the native test
 	/// decides.
 	/// </summary>
-	public virtual bool IsInterRect(RalteTec.GeoObjects.Geometry.Rect rc, RalteTec.GeoObjects.Geometry.Rect rc1)
-	{
-		unsafe
-		{
-			if ((CAnyEntity*)this.m_native == null || rc == null)
-			{
-				return false;
-			}
-			if (rc1 != null)
-			{
-				return !(rc1.XMax < rc.XMin || rc1.YMax < rc.YMin || rc1.XMin > rc.XMax || rc1.YMin > rc.YMax);
-			}
-			return Module1.gm_IsInterRect((CGeomBase*)(CAnyEntity*)this.m_native, (D_RECT*)rc.Handle.ToPointer()) > 0;
-		}
-	}
+	public virtual unsafe bool IsInterRect(RalteTec.GeoObjects.Geometry.Rect rc, RalteTec.GeoObjects.Geometry.Rect rc1) => Module1.gm_IsInterRect((CGeomBase*)(CAnyEntity*)this.m_native, rc, rc1);
 
 	public void ReleaseManagedResources()
 	{

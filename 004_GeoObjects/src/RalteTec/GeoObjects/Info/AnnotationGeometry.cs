@@ -2081,76 +2081,18 @@ namespace RalteTec.GeoObjects.Geometry
         /// <summary>
         /// Gets the byte length of the saved annotation; 0 when there is no native record.
         /// </summary>
-        public virtual int Length
-        {
-            get
-            {
-                unsafe
-                {
-                    if ((CAnnDat*)m_native == null)
-                    {
-                        return 0;
-                    }
-                    return Module1.gm_GetLength((CGeomBase*)(CAnnDat*)m_native);
-                }
-            }
-        }
+        public virtual unsafe int Length => Module1.gm_ByteLength((CGeomBase*)(CAnnDat*)m_native);
 
         /// <summary>
         /// Saves the native annotation record to bytes; null when there is no record or nothing
         /// was saved.
         /// </summary>
-        public virtual byte[] Save()
-        {
-            unsafe
-            {
-                if ((CAnnDat*)m_native == null)
-                {
-                    return null;
-                }
-                int len = Module1.gm_GetLength((CGeomBase*)(CAnnDat*)m_native);
-                if (len < 1)
-                {
-                    return null;
-                }
-                sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)len);
-                if (buf == null)
-                {
-                    return null;
-                }
-                byte[] bytes = null;
-                if (Module1.gm_Save((CGeomBase*)(CAnnDat*)m_native, buf, len) > 0)
-                {
-                    bytes = new byte[len];
-                    Marshal.Copy(new IntPtr(buf), bytes, 0, len);
-                }
-                Module1.FreeUnmanagedBuffer(buf);
-                return bytes;
-            }
-        }
+        public virtual unsafe byte[] Save() => Module1.gm_SaveBytes((CGeomBase*)(CAnnDat*)m_native);
 
         /// <summary>
         /// Loads the native annotation record from bytes written by Save.
         /// </summary>
-        public virtual bool Load(byte[] b)
-        {
-            unsafe
-            {
-                if ((CAnnDat*)m_native == null || b == null || b.Length < 1)
-                {
-                    return false;
-                }
-                sbyte* buf = (sbyte*)Module1.AllocUnmanagedBuffer((uint)b.Length);
-                if (buf == null)
-                {
-                    return false;
-                }
-                Marshal.Copy(b, 0, new IntPtr(buf), b.Length);
-                int ret = Module1.gm_Load((CGeomBase*)(CAnnDat*)m_native, buf, b.Length);
-                Module1.FreeUnmanagedBuffer(buf);
-                return ret > 0;
-            }
-        }
+        public virtual unsafe bool Load(byte[] b) => b != null && b.Length > 0 && Module1.gm_LoadBytes((CGeomBase*)(CAnnDat*)m_native, b);
 
         /// <summary>
         /// The bounding rectangle of the annotation placed at its anchor dot; null without a
@@ -2282,14 +2224,7 @@ namespace RalteTec.GeoObjects.Geometry
             return Module1._IsDisjoint((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
         }
 
-        public virtual unsafe double Distance(DistanceType type, IGeometry geom)
-        {
-            if ((CAnnDat*)m_native == null || geom == null)
-            {
-                return 0.0;
-            }
-            return Module1.gm_Distance((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), (int)type);
-        }
+        public virtual unsafe double Distance(DistanceType type, IGeometry geom) => Module1.gm_DistanceTo((CGeomBase*)(CAnnDat*)m_native, type, geom);
 
         public virtual unsafe bool Equals(IGeometry geom, double tolerance)
         {
