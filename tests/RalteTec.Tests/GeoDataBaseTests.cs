@@ -19,7 +19,7 @@ namespace RalteTec.Tests
             var server = new Server();
 
             Assert.False(server.Connect("", "sa", "pw"));
-            Assert.False(server.Connect("MapGisLocal", "sa", "pw"));
+            Assert.False(server.Connect("RalteTecLocal", "sa", "pw"));
             Assert.False(server.HasConnect);
             Assert.Null(server.OpenGDB(0));
             Assert.Null(server.OpenGDB(1));
@@ -46,7 +46,7 @@ namespace RalteTec.Tests
             Assert.False(gdb.Close());
             Assert.Equal(0, gdb.XClsIsExist(XClsType.SFCls, ""));
             Assert.Null(DataBase.OpenByURL(""));
-            Assert.Null(DataBase.OpenByURL("GDBP://MapGisLocal/sample"));
+            Assert.Null(DataBase.OpenByURL("GDBP://RalteTecLocal/sample"));
             Assert.False(DataBase.BatUpdateAtt(null, new UpdateBuff()));
         }
 
@@ -203,14 +203,14 @@ namespace RalteTec.Tests
         [Fact]
         public void AConversionKeepsItsTextParametersAndRefusesWhatItCannotOpen()
         {
-            var param = new Txt27xParamStruct { str7xName = "wells", strDestPath = "GDBP://MapGisLocal/sample", separator = ";" };
+            var param = new Txt27xParamStruct { str7xName = "wells", strDestPath = "GDBP://RalteTecLocal/sample", separator = ";" };
             param.sepStru = new SeparatorStru { comma = true, Character = (sbyte)';' };
             var gml = new GmlStrInfo { GmlStr = "<gml/>" };
             gml.GmlStr = null;
             var conv = new DataConvert();
 
             Assert.Equal("wells", param.str7xName);
-            Assert.Equal("GDBP://MapGisLocal/sample", param.strDestPath);
+            Assert.Equal("GDBP://RalteTecLocal/sample", param.strDestPath);
             Assert.Equal(";", param.separator);
             Assert.True(param.sepStru.comma);
             Assert.False(param.sepStru.tab);

@@ -395,6 +395,7 @@ namespace RalteTec.GISControl.IATool
         }
 
         //左键弹起留下点
+
         /// <summary>
         /// Left clicks place the centre, then the begin point (which fixes the radius), then the end
         /// point, taken on the circle. Once all three stand, a left click picks the nearest of them to

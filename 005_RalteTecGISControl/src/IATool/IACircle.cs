@@ -157,7 +157,7 @@ namespace RalteTec.GISControl.IATool
 			}
 			else if (!m_bChangeCircle)
 			{
-				m_bOnCenter = CommCls.GetNearPoint(m_begin, m_end, m_end, new Point(e.X, e.Y)) == 1;
+				m_bOnCenter = CommCls.LineLength(m_begin.X, m_begin.Y, e.X, e.Y) <= CommCls.LineLength(m_end.X, m_end.Y, e.X, e.Y);
 				m_bChangeCircle = true;
 			}
 			else

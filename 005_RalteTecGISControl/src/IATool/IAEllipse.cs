@@ -125,6 +125,7 @@ namespace RalteTec.GISControl.IATool
         #endregion
 
         #region consultation
+
         /// <summary>
         /// Left clicks place the centre, then the end of the first axis (which fixes the ellipse's angle
         /// m_ang), then a point that gives both radii. Once all three stand, a left click picks up the
@@ -192,7 +193,7 @@ namespace RalteTec.GISControl.IATool
             }
             else if (m_bChangeCircle == false)
             {
-                m_bOnCenter = CommCls.GetNearPoint(m_center, m_end, m_end, new Point(e.X, e.Y)) == 1;
+                m_bOnCenter = CommCls.LineLength(m_center.X, m_center.Y, e.X, e.Y) <= CommCls.LineLength(m_end.X, m_end.Y, e.X, e.Y);
                 m_bChangeCircle = true;
             }
             else

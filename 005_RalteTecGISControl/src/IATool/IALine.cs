@@ -131,7 +131,9 @@ namespace RalteTec.GISControl.IATool
                 // The snapped dot is in map coordinates, so it goes map to logical to window here.
                 // The angle test that follows is done in pixels.
                 m_trans.MpToLp(sketchdot.X, sketchdot.Y, ref tempxx, ref tempyy);
-                m_trans.LpToWp(tempxx, tempyy, ref xx, ref yy);
+                int wx = 0, wy = 0;
+                m_trans.LpToWp(tempxx, tempyy, ref wx, ref wy);
+                xx = wx; yy = wy;
                 double angle = CommCls.LineAngle(m_begin.X, m_begin.Y, xx, yy);
                 double len = (double)(Math.Sqrt((m_begin.X - xx) * (m_begin.X - xx) + (m_begin.Y - yy) * (m_begin.Y - yy)));
                 // The eight sectors are each 45 degrees wide and centred on a multiple of 45

@@ -305,6 +305,7 @@ namespace RalteTec.GISControl.IATool
             }
             return ret;
         }
+
         /// <summary>
         /// A right click (or a third left click, which OnMouseDown forwards here) finishes the
         /// parallelogram: begin, mid, end and the fourth vertex derived from them, as a polygon. With

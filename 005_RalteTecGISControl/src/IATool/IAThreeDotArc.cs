@@ -121,6 +121,7 @@ namespace RalteTec.GISControl.IATool
                 handlerTemp(sender, e);
             }
         }
+
         /// <summary>
         /// A left click places the next of the three dots. Once all three stand, a left click picks the
         /// nearest of them to move with the mouse, and the next left click puts it down again. A right

@@ -478,6 +478,7 @@ namespace RalteTec.GISControl.IATool
             if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
             {
                 if (m_pnts != null) m_pnts.Clear();
+                if (m_tempRect != null) m_tempRect.Clear();
                 m_dotcnt = 0;
                 AbandonSketch();
                 return 1;

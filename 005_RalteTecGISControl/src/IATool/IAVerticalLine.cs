@@ -870,6 +870,7 @@ namespace RalteTec.GISControl.IATool
                 }
             }
         }
+
         /// <summary>
         /// The foot of the perpendicular from dot onto the line through the last vertex that is
         /// perpendicular to the last segment, so the new segment meets the last one at a right angle.
