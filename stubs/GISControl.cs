@@ -525,6 +525,8 @@ internal unsafe partial class Module1
         CGDataViewPort* dataView = (CGDataViewPort*)@new((uint)sizeof(CGDataViewPort));
         dataView->pWnd = (CWnd*)view;
         dataView->pDisplay = (CGScreenDisplay*)@new((uint)sizeof(CGScreenDisplay));
+        // The renderer's back buffer: a blank bitmap that the stand-in never draws on.
+        dataView->pDisplay->MemBitmap = (void*)new System.Drawing.Bitmap(1, 1).GetHbitmap();
         dataView->pTransformation = (CGTransformation*)@new((uint)sizeof(CGTransformation));
         view->pDataViewPort = dataView;
         view->pEditHistory = (CGEditHistory*)@new((uint)sizeof(CGEditHistory));

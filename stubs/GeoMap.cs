@@ -388,9 +388,10 @@ internal struct CGScaleBarElement { }
 internal struct CGScaleBarStyle { }
 internal struct CGScenes { }
 /// <summary>The display of a window: a CGDisplay first.</summary>
-internal struct CGScreenDisplay
+internal unsafe struct CGScreenDisplay
 {
     public CGDisplay Base;
+    public void* MemBitmap;
 }
 internal struct CGSelectSet { }
 internal struct CGSFeatureLayer { }
@@ -2163,7 +2164,7 @@ internal unsafe partial class Module1
     internal static uint ScreenDisplay_GetEntireDispTime(CGScreenDisplay* ptNative) => default;
     internal static int ScreenDisplay_GetHWnd(CGScreenDisplay* ptNative) => default;
     internal static uint ScreenDisplay_GetIntervalBltTime(CGScreenDisplay* ptNative) => default;
-    internal static int ScreenDisplay_GetMemBitmap(CGScreenDisplay* ptNative) => default;
+    internal static void* ScreenDisplay_GetMemBitmap(CGScreenDisplay* ptNative) => ptNative == null ? null : ptNative->MemBitmap;
     internal static bool ScreenDisplay_GetMemBmpValid(CGScreenDisplay* ptNative) => default;
     internal static int ScreenDisplay_GetMemHDC(CGScreenDisplay* ptNative) => default;
     internal static bool ScreenDisplay_GetShowElemRect(CGScreenDisplay* ptNative) => default;
@@ -2176,7 +2177,10 @@ internal unsafe partial class Module1
     internal static void ScreenDisplay_SetEntireDispTime(CGScreenDisplay* ptNative, uint value) { }
     internal static void ScreenDisplay_SetHWnd(CGScreenDisplay* ptNative, HWND__* arg1) { }
     internal static void ScreenDisplay_SetIntervalBltTime(CGScreenDisplay* ptNative, uint value) { }
-    internal static void ScreenDisplay_SetMemBitmap(CGScreenDisplay* ptNative, HBITMAP__* arg1) { }
+    internal static void ScreenDisplay_SetMemBitmap(CGScreenDisplay* ptNative, HBITMAP__* arg1)
+    {
+        if (ptNative != null) ptNative->MemBitmap = arg1;
+    }
     internal static void ScreenDisplay_SetMemBmpValid(CGScreenDisplay* ptNative, bool value) { }
     internal static void ScreenDisplay_SetShowElemRect(CGScreenDisplay* ptNative, bool value) { }
     internal static int ScreenDisplay_SetWorkingState(CGScreenDisplay* ptNative, object state) => default;
