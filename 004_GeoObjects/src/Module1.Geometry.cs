@@ -342,6 +342,59 @@ internal unsafe partial class Module1
         return gm_CalLength(geom, srs);
     }
 
+    /// <summary>A copy in desSref (param may be null); null for a null record or reference.</summary>
+    internal static IGeometry gm_TransSRSTo(CGeomBase* geom, SRefData srsSref, SRefData desSref, ElpTransParam param, GeometryType type)
+    {
+        if (geom == null || srsSref == null || desSref == null)
+            return null;
+        IGeometry result = null;
+        gm_TransSRS(geom, srsSref, desSref, param, type, ref result);
+        return result;
+    }
+
+    /// <summary>A copy mirrored about the line from dot1 to dot2; null for a null record or dot.</summary>
+    internal static IGeometry gm_MirrorBy(CGeomBase* geom, Dot dot1, Dot dot2, GeometryType type)
+    {
+        if (geom == null || dot1 == null || dot2 == null)
+            return null;
+        IGeometry result = null;
+        Dots dots = new Dots();
+        dots.Append(dot1);
+        dots.Append(dot2);
+        gm_Mirror(new GeoVarLine(dots), geom, type, ref result);
+        return result;
+    }
+
+    /// <summary>A shifted copy; null for a null record.</summary>
+    internal static IGeometry gm_OffsetBy(CGeomBase* geom, double offsetx, double offsety, GeometryType type)
+    {
+        if (geom == null)
+            return null;
+        IGeometry result = null;
+        gm_Offset(offsetx, offsety, geom, type, ref result);
+        return result;
+    }
+
+    /// <summary>A copy fitted to rc; null for a null record or rectangle.</summary>
+    internal static IGeometry gm_ResizeTo(CGeomBase* geom, Rect rc, GeometryType type)
+    {
+        if (geom == null || rc == null)
+            return null;
+        IGeometry result = null;
+        gm_Resize(rc, geom, type, ref result);
+        return result;
+    }
+
+    /// <summary>A copy rotated by angle about dot; null for a null record or dot.</summary>
+    internal static IGeometry gm_RotateBy(CGeomBase* geom, Dot dot, double angle, GeometryType type)
+    {
+        if (geom == null || dot == null)
+            return null;
+        IGeometry result = null;
+        gm_Rotate(dot, angle, geom, type, ref result);
+        return result;
+    }
+
     /// <summary>Disperses the line to dots in place; false for a null line.</summary>
     internal static bool gml_DisperseDots(CAnyLine* line, double step)
     {

@@ -38,11 +38,7 @@ namespace RalteTec.GeoMap
             {
                 m_hDelegateHandleAfterRedoUndo.Free();
             }
-            if (m_isFree && m_native != null)
-            {
-                Module1.delete(m_native);
-            }
-            m_native = null;
+            HandleGlue.Release(m_isFree, ref m_native);
         }
     }
 
@@ -55,14 +51,7 @@ namespace RalteTec.GeoMap
             m_isFree = true;
         }
 
-        private unsafe void FreeAllocatedPt()
-        {
-            if (m_isFree && m_native != null)
-            {
-                Module1.delete(m_native);
-            }
-            m_native = null;
-        }
+        private unsafe void FreeAllocatedPt() => HandleGlue.Release(m_isFree, ref m_native);
     }
 
     public partial class BookMark
@@ -82,11 +71,7 @@ namespace RalteTec.GeoMap
                 Module1.delete(m_listener);
                 m_listener = null;
             }
-            if (m_isFree && m_native != null)
-            {
-                Module1.delete(m_native);
-            }
-            m_native = null;
+            HandleGlue.Release(m_isFree, ref m_native);
         }
     }
 
@@ -94,25 +79,14 @@ namespace RalteTec.GeoMap
     {
         private unsafe void XJFree()
         {
-            if (m_isFree && m_native != null)
-            {
-                Module1.delete(m_native);
-            }
-            m_native = null;
+            HandleGlue.Release(m_isFree, ref m_native);
             NativePointer = null;
         }
     }
 
     public partial class GraphicsData
     {
-        private unsafe void jif()
-        {
-            if (m_isFree && m_native != null)
-            {
-                Module1.delete(m_native);
-            }
-            m_native = null;
-        }
+        private unsafe void jif() => HandleGlue.Release(m_isFree, ref m_native);
     }
 
     public partial class MapSetLog
@@ -261,28 +235,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationColorTable copy = new DecorationColorTable(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationColorTable(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationDecDiagram
@@ -296,28 +255,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationDecDiagram copy = new DecorationDecDiagram(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationDecDiagram(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationHeightTable
@@ -331,28 +275,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationHeightTable copy = new DecorationHeightTable(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationHeightTable(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationLine
@@ -366,28 +295,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationLine copy = new DecorationLine(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationLine(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationLinkTable
@@ -401,28 +315,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationLinkTable copy = new DecorationLinkTable(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationLinkTable(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationMapFrame
@@ -436,37 +335,18 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationMapFrame copy = new DecorationMapFrame(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationMapFrame(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
 
         /// <summary>Deletes the native decoration once, when this wrapper owns it.</summary>
         private unsafe void FreeInstance()
         {
-            if (m_isFree && m_nativeex != null)
-            {
-                Module1.DecorationDelete(m_native);
-                m_isFree = false;
-            }
+            m_isFree = GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
             m_nativeex = null;
         }
     }
@@ -482,37 +362,18 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationMarker copy = new DecorationMarker(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationMarker(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
 
         /// <summary>Deletes the native decoration once, when this wrapper owns it.</summary>
         private unsafe void FreeInstance()
         {
-            if (m_isFree && m_nativeex != null)
-            {
-                Module1.DecorationDelete(m_native);
-                m_isFree = false;
-            }
+            m_isFree = GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
             m_nativeex = null;
         }
     }
@@ -528,28 +389,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationNorthArrow copy = new DecorationNorthArrow(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationNorthArrow(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationPicture
@@ -563,28 +409,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationPicture copy = new DecorationPicture(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationPicture(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationPolygon
@@ -598,28 +429,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationPolygon copy = new DecorationPolygon(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationPolygon(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationScaleBar
@@ -633,28 +449,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationScaleBar copy = new DecorationScaleBar(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationScaleBar(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationSimpleTable
@@ -668,28 +469,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationSimpleTable copy = new DecorationSimpleTable(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationSimpleTable(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationSlopeScale
@@ -703,28 +489,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationSlopeScale copy = new DecorationSlopeScale(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationSlopeScale(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationTable
@@ -738,28 +509,13 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationTable copy = new DecorationTable(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationTable(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
     }
 
     public partial class DecorationText
@@ -773,37 +529,18 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationText copy = new DecorationText(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationText(pCopy) { m_isFree = true };
         }
 
         /// <summary>获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.</summary>
         public override unsafe int GetSize(out double width, out double height)
-        {
-            double w = 0.0;
-            double h = 0.0;
-            int nRet = 0;
-            if (m_nativeex != null)
-                nRet = Module1.DecorationGetSize(m_native, &w, &h);
-            width = w;
-            height = h;
-            return nRet;
-        }
+            => GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
 
         /// <summary>Deletes the native decoration once, when this wrapper owns it.</summary>
         private unsafe void FreeInstance()
         {
-            if (m_isFree && m_nativeex != null)
-            {
-                Module1.DecorationDelete(m_native);
-                m_isFree = false;
-            }
+            m_isFree = GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
             m_nativeex = null;
         }
     }
@@ -819,24 +556,14 @@ namespace RalteTec.GeoMap
         /// <summary>克隆该要素的副本。The copy owns its native object; null when there is nothing to copy.</summary>
         public override unsafe Decoration Clone()
         {
-            if (m_nativeex == null)
-                return null;
-            GDecoration* pCopy = Module1.DecorationClone(m_native);
-            if (pCopy == null)
-                return null;
-            DecorationTitle copy = new DecorationTitle(new IntPtr(pCopy));
-            copy.m_isFree = true;
-            return copy;
+            IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+            return pCopy == IntPtr.Zero ? null : new DecorationTitle(pCopy) { m_isFree = true };
         }
 
         /// <summary>Deletes the native decoration once, when this wrapper owns it.</summary>
         private unsafe void FreeInstance()
         {
-            if (m_isFree && m_nativeex != null)
-            {
-                Module1.DecorationDelete(m_native);
-                m_isFree = false;
-            }
+            m_isFree = GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
             m_nativeex = null;
         }
     }
@@ -845,93 +572,36 @@ namespace RalteTec.GeoMap
     {
         /// <summary>由XML中创建风格对象. False when there is no native style or no XML.</summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        public override unsafe bool FromXML(string strXML)
-        {
-            if (m_native == null || strXML == null)
-                return false;
-            sbyte* pXml = Module1.ManagedString2UnmanagedStringA(strXML);
-            int nRet = Module1.GStyle_FromXML(m_native, pXml);
-            if (pXml != null)
-                Module1.free(pXml);
-            return nRet > 0;
-        }
+        public override unsafe bool FromXML(string strXML) => GeoMapGlue.StyleFromXML(m_native, strXML);
 
         /// <summary>获取对象的XML格式. Empty when there is no native style or nothing comes back.</summary>
-        public override unsafe string ToXML()
-        {
-            if (m_native == null)
-                return string.Empty;
-            sbyte* pXml = Module1.GStyle_ToXML(m_native);
-            if (pXml == null)
-                return string.Empty;
-            return Module1.UnManagedString2ManagedStringA(pXml);
-        }
+        public override unsafe string ToXML() => GeoMapGlue.StyleToXML(m_native);
     }
 
     public partial class ColorStripStyle
     {
         /// <summary>由XML中创建风格对象. False when there is no native style or no XML.</summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        public override unsafe bool FromXML(string strXML)
-        {
-            if (m_native == null || strXML == null)
-                return false;
-            sbyte* pXml = Module1.ManagedString2UnmanagedStringA(strXML);
-            int nRet = Module1.GStyle_FromXML(m_native, pXml);
-            if (pXml != null)
-                Module1.free(pXml);
-            return nRet > 0;
-        }
+        public override unsafe bool FromXML(string strXML) => GeoMapGlue.StyleFromXML(m_native, strXML);
 
         /// <summary>获取对象的XML格式. Empty when there is no native style or nothing comes back.</summary>
-        public override unsafe string ToXML()
-        {
-            if (m_native == null)
-                return string.Empty;
-            sbyte* pXml = Module1.GStyle_ToXML(m_native);
-            if (pXml == null)
-                return string.Empty;
-            return Module1.UnManagedString2ManagedStringA(pXml);
-        }
+        public override unsafe string ToXML() => GeoMapGlue.StyleToXML(m_native);
     }
 
     public partial class GridStyle
     {
         /// <summary>由XML中创建风格对象. False when there is no native style or no XML.</summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        public override unsafe bool FromXML(string strXML)
-        {
-            if (m_native == null || strXML == null)
-                return false;
-            sbyte* pXml = Module1.ManagedString2UnmanagedStringA(strXML);
-            int nRet = Module1.GStyle_FromXML(m_native, pXml);
-            if (pXml != null)
-                Module1.free(pXml);
-            return nRet > 0;
-        }
+        public override unsafe bool FromXML(string strXML) => GeoMapGlue.StyleFromXML(m_native, strXML);
 
         /// <summary>获取对象的XML格式. Empty when there is no native style or nothing comes back.</summary>
-        public override unsafe string ToXML()
-        {
-            if (m_native == null)
-                return string.Empty;
-            sbyte* pXml = Module1.GStyle_ToXML(m_native);
-            if (pXml == null)
-                return string.Empty;
-            return Module1.UnManagedString2ManagedStringA(pXml);
-        }
+        public override unsafe string ToXML() => GeoMapGlue.StyleToXML(m_native);
     }
 
     public partial class ChartTheme
     {
         /// <summary>获取主题类型</summary>
-        public override ThemeType Type
-        {
-            get
-            {
-                return ThemeType.ChartTheme;
-            }
-        }
+        public override ThemeType Type => ThemeType.ChartTheme;
 
         /// <summary>Lets go of the typed view of the native theme and of the parent; the base theme owns the native object.</summary>
         private unsafe void disconnect()
@@ -944,13 +614,7 @@ namespace RalteTec.GeoMap
     public partial class GraduatedSymbolTheme
     {
         /// <summary>获取主题类型</summary>
-        public override ThemeType Type
-        {
-            get
-            {
-                return ThemeType.GraduatedSymbolTheme;
-            }
-        }
+        public override ThemeType Type => ThemeType.GraduatedSymbolTheme;
 
         /// <summary>Lets go of the typed view of the native theme and of the parent; the base theme owns the native object.</summary>
         private unsafe void disconnect()
@@ -1169,14 +833,7 @@ namespace RalteTec.GeoMap
     public partial class Font
     {
         /// <summary>Frees the native font when this object owns it, and forgets it.</summary>
-        private unsafe void UpDate()
-        {
-            if (m_bfree && m_native != null)
-            {
-                Module1.delete(m_native);
-            }
-            m_native = null;
-        }
+        private unsafe void UpDate() => HandleGlue.Release(m_bfree, ref m_native);
     }
 
     public partial class DataCanvas
@@ -1569,6 +1226,71 @@ namespace RalteTec.GeoMap
         public unsafe GridStyle(IntPtr handle) : base(handle)
         {
             m_nativeex = (CGGridStyle*)handle.ToPointer();
+        }
+    }
+
+    /// <summary>Shared bodies of the glue members above that differ only in the wrapper type.</summary>
+    internal static unsafe class GeoMapGlue
+    {
+        /// <summary>A native copy of the decoration; zero when there is no decoration or no copy.</summary>
+        internal static IntPtr CloneDecoration(void* typed, GDecoration* native)
+        {
+            if (typed == null)
+                return IntPtr.Zero;
+            return new IntPtr(Module1.DecorationClone(native));
+        }
+
+        /// <summary>The decoration's physical width and height; both 0 when there is no decoration.</summary>
+        internal static int DecorationSize(void* typed, GDecoration* native, out double width, out double height)
+        {
+            double w = 0.0;
+            double h = 0.0;
+            int nRet = 0;
+            if (typed != null)
+                nRet = Module1.DecorationGetSize(native, &w, &h);
+            width = w;
+            height = h;
+            return nRet;
+        }
+
+        /// <summary>Deletes the native decoration when the wrapper owns it; gives the ownership flag left after.</summary>
+        internal static bool DeleteDecoration(bool isFree, void* typed, GDecoration* native)
+        {
+            if (!isFree || typed == null)
+                return isFree;
+            Module1.DecorationDelete(native);
+            return false;
+        }
+
+        /// <summary>Whether the shape is drawn with a base line; false when there is no decoration.</summary>
+        internal static bool ShapeHaveBaseLine(void* typed, GDecoration* native)
+        {
+            if (typed == null)
+                return false;
+            return Module1.DecorationShapeHaveBaseLine(native) > 0;
+        }
+
+        /// <summary>Reads a style from XML; false when there is no native style or no XML.</summary>
+        internal static bool StyleFromXML(GStyle* native, string strXML)
+        {
+            if (native == null || strXML == null)
+                return false;
+            sbyte* pXml = Module1.ManagedString2UnmanagedStringA(strXML);
+            int nRet = Module1.GStyle_FromXML(native, pXml);
+            if (pXml != null)
+                Module1.free(pXml);
+            return nRet > 0;
+        }
+
+        /// <summary>The style as XML; empty when there is no native style or nothing comes back.</summary>
+        internal static string StyleToXML(GStyle* native)
+        {
+            if (native == null)
+                return string.Empty;
+            sbyte* pXml = Module1.GStyle_ToXML(native);
+            if (pXml == null)
+                return string.Empty;
+            return Module1.UnManagedString2ManagedStringA(pXml);
         }
     }
 }

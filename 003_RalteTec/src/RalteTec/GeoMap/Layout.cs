@@ -151,11 +151,7 @@ namespace RalteTec.GeoMap
                 Module1.delete(m_listener);
                 m_listener = null;
             }
-            if (m_isFree && m_native != null)
-            {
-                Module1.delete(m_native);
-            }
-            m_native = null;
+            HandleGlue.Release(m_isFree, ref m_native);
         }
 
         /// <summary>

@@ -164,11 +164,7 @@ namespace RalteTec.GeoMap
             {
                 m_hDelegateHandleUpdateElement.Free();
             }
-            if (m_isFree && m_native != null)
-            {
-                Module1.delete(m_native);
-            }
-            m_native = null;
+            HandleGlue.Release(m_isFree, ref m_native);
         }
 
         private void ReleaseAll()

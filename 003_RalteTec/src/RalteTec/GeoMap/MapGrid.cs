@@ -79,14 +79,7 @@ namespace RalteTec.GeoMap
         /// Deletes the native grid only when this object created it; the pointer is cleared, so a
         /// second call (from Dispose and then the finalizer) does nothing.
         /// </summary>
-        private unsafe void InitialFree()
-        {
-            if (m_isFree && m_native != null)
-            {
-                Module1.delete(m_native);
-            }
-            m_native = null;
-        }
+        private unsafe void InitialFree() => HandleGlue.Release(m_isFree, ref m_native);
 
         /// <summary>
         /// 显式释放时调用

@@ -33,30 +33,15 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		public override unsafe Decoration Clone()
 		{
-			if (m_nativeex == null)
-				return null;
-			GDecoration* pCopy = Module1.DecorationClone(m_native);
-			if (pCopy == null)
-				return null;
-			DecorationSimpleLegend copy = new DecorationSimpleLegend(new IntPtr(pCopy));
-			copy.m_isFree = true;
-			return copy;
+			IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+			return pCopy == IntPtr.Zero ? null : new DecorationSimpleLegend(pCopy) { m_isFree = true };
 		}
 
 		/// <summary>
 		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
 		/// </summary>
 		public override unsafe int GetSize(out double width, out double height)
-		{
-			double w = 0.0;
-			double h = 0.0;
-			int nRet = 0;
-			if (m_nativeex != null)
-				nRet = Module1.DecorationGetSize(m_native, &w, &h);
-			width = w;
-			height = h;
-			return nRet;
-		}
+			=> GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
 
 		/// <summary>
 		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
@@ -64,8 +49,7 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		private unsafe void Dispose_DecorationSimpleLegend_UnManaged()
 		{
-			if (m_isFree && m_nativeex != null)
-				Module1.DecorationDelete(m_native);
+			GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
 			m_nativeex = null;
 		}
 
@@ -291,30 +275,15 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		public override unsafe Decoration Clone()
 		{
-			if (m_nativeex == null)
-				return null;
-			GDecoration* pCopy = Module1.DecorationClone(m_native);
-			if (pCopy == null)
-				return null;
-			DecorationGISData copy = new DecorationGISData(new IntPtr(pCopy));
-			copy.m_isFree = true;
-			return copy;
+			IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+			return pCopy == IntPtr.Zero ? null : new DecorationGISData(pCopy) { m_isFree = true };
 		}
 
 		/// <summary>
 		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
 		/// </summary>
 		public override unsafe int GetSize(out double width, out double height)
-		{
-			double w = 0.0;
-			double h = 0.0;
-			int nRet = 0;
-			if (m_nativeex != null)
-				nRet = Module1.DecorationGetSize(m_native, &w, &h);
-			width = w;
-			height = h;
-			return nRet;
-		}
+			=> GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
 
 		/// <summary>
 		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
@@ -322,8 +291,7 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		private unsafe void Dispose_DecorationGISData_UnManaged()
 		{
-			if (m_isFree && m_nativeex != null)
-				Module1.DecorationDelete(m_native);
+			GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
 			m_nativeex = null;
 		}
 
@@ -546,41 +514,21 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		public override unsafe Decoration Clone()
 		{
-			if (m_nativeex == null)
-				return null;
-			GDecoration* pCopy = Module1.DecorationClone(m_native);
-			if (pCopy == null)
-				return null;
-			DecorationShapeRectangle copy = new DecorationShapeRectangle(new IntPtr(pCopy));
-			copy.m_isFree = true;
-			return copy;
+			IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+			return pCopy == IntPtr.Zero ? null : new DecorationShapeRectangle(pCopy) { m_isFree = true };
 		}
 
 		/// <summary>
 		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
 		/// </summary>
 		public override unsafe int GetSize(out double width, out double height)
-		{
-			double w = 0.0;
-			double h = 0.0;
-			int nRet = 0;
-			if (m_nativeex != null)
-				nRet = Module1.DecorationGetSize(m_native, &w, &h);
-			width = w;
-			height = h;
-			return nRet;
-		}
+			=> GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
 
 		/// <summary>
 		/// Whether the shape is drawn with a base line; false when there is no native decoration.
 		/// </summary>
 		[return: MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)]
-		public override unsafe bool HaveBaseLine()
-		{
-			if (m_nativeex == null)
-				return false;
-			return Module1.DecorationShapeHaveBaseLine(m_native) > 0;
-		}
+		public override unsafe bool HaveBaseLine() => GeoMapGlue.ShapeHaveBaseLine(m_nativeex, m_native);
 
 		/// <summary>
 		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
@@ -588,8 +536,7 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		private unsafe void Dispose_DecorationShapeRectangle_UnManaged()
 		{
-			if (m_isFree && m_nativeex != null)
-				Module1.DecorationDelete(m_native);
+			GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
 			m_nativeex = null;
 		}
 
@@ -649,41 +596,21 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		public override unsafe Decoration Clone()
 		{
-			if (m_nativeex == null)
-				return null;
-			GDecoration* pCopy = Module1.DecorationClone(m_native);
-			if (pCopy == null)
-				return null;
-			DecorationShapeTriangle copy = new DecorationShapeTriangle(new IntPtr(pCopy));
-			copy.m_isFree = true;
-			return copy;
+			IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+			return pCopy == IntPtr.Zero ? null : new DecorationShapeTriangle(pCopy) { m_isFree = true };
 		}
 
 		/// <summary>
 		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
 		/// </summary>
 		public override unsafe int GetSize(out double width, out double height)
-		{
-			double w = 0.0;
-			double h = 0.0;
-			int nRet = 0;
-			if (m_nativeex != null)
-				nRet = Module1.DecorationGetSize(m_native, &w, &h);
-			width = w;
-			height = h;
-			return nRet;
-		}
+			=> GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
 
 		/// <summary>
 		/// Whether the shape is drawn with a base line; false when there is no native decoration.
 		/// </summary>
 		[return: MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)]
-		public override unsafe bool HaveBaseLine()
-		{
-			if (m_nativeex == null)
-				return false;
-			return Module1.DecorationShapeHaveBaseLine(m_native) > 0;
-		}
+		public override unsafe bool HaveBaseLine() => GeoMapGlue.ShapeHaveBaseLine(m_nativeex, m_native);
 
 		/// <summary>
 		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
@@ -691,8 +618,7 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		private unsafe void Dispose_DecorationShapeTriangle_UnManaged()
 		{
-			if (m_isFree && m_nativeex != null)
-				Module1.DecorationDelete(m_native);
+			GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
 			m_nativeex = null;
 		}
 
@@ -777,41 +703,21 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		public override unsafe Decoration Clone()
 		{
-			if (m_nativeex == null)
-				return null;
-			GDecoration* pCopy = Module1.DecorationClone(m_native);
-			if (pCopy == null)
-				return null;
-			DecorationShapeCircle copy = new DecorationShapeCircle(new IntPtr(pCopy));
-			copy.m_isFree = true;
-			return copy;
+			IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+			return pCopy == IntPtr.Zero ? null : new DecorationShapeCircle(pCopy) { m_isFree = true };
 		}
 
 		/// <summary>
 		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
 		/// </summary>
 		public override unsafe int GetSize(out double width, out double height)
-		{
-			double w = 0.0;
-			double h = 0.0;
-			int nRet = 0;
-			if (m_nativeex != null)
-				nRet = Module1.DecorationGetSize(m_native, &w, &h);
-			width = w;
-			height = h;
-			return nRet;
-		}
+			=> GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
 
 		/// <summary>
 		/// Whether the shape is drawn with a base line; false when there is no native decoration.
 		/// </summary>
 		[return: MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)]
-		public override unsafe bool HaveBaseLine()
-		{
-			if (m_nativeex == null)
-				return false;
-			return Module1.DecorationShapeHaveBaseLine(m_native) > 0;
-		}
+		public override unsafe bool HaveBaseLine() => GeoMapGlue.ShapeHaveBaseLine(m_nativeex, m_native);
 
 		/// <summary>
 		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
@@ -819,8 +725,7 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		private unsafe void Dispose_DecorationShapeCircle_UnManaged()
 		{
-			if (m_isFree && m_nativeex != null)
-				Module1.DecorationDelete(m_native);
+			GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
 			m_nativeex = null;
 		}
 
@@ -881,41 +786,21 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		public override unsafe Decoration Clone()
 		{
-			if (m_nativeex == null)
-				return null;
-			GDecoration* pCopy = Module1.DecorationClone(m_native);
-			if (pCopy == null)
-				return null;
-			DecorationShapeSemicircle copy = new DecorationShapeSemicircle(new IntPtr(pCopy));
-			copy.m_isFree = true;
-			return copy;
+			IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+			return pCopy == IntPtr.Zero ? null : new DecorationShapeSemicircle(pCopy) { m_isFree = true };
 		}
 
 		/// <summary>
 		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
 		/// </summary>
 		public override unsafe int GetSize(out double width, out double height)
-		{
-			double w = 0.0;
-			double h = 0.0;
-			int nRet = 0;
-			if (m_nativeex != null)
-				nRet = Module1.DecorationGetSize(m_native, &w, &h);
-			width = w;
-			height = h;
-			return nRet;
-		}
+			=> GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
 
 		/// <summary>
 		/// Whether the shape is drawn with a base line; false when there is no native decoration.
 		/// </summary>
 		[return: MarshalAs (System.Runtime.InteropServices.UnmanagedType.U1)]
-		public override unsafe bool HaveBaseLine()
-		{
-			if (m_nativeex == null)
-				return false;
-			return Module1.DecorationShapeHaveBaseLine(m_native) > 0;
-		}
+		public override unsafe bool HaveBaseLine() => GeoMapGlue.ShapeHaveBaseLine(m_nativeex, m_native);
 
 		/// <summary>
 		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
@@ -923,8 +808,7 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		private unsafe void Dispose_DecorationShapeSemicircle_UnManaged()
 		{
-			if (m_isFree && m_nativeex != null)
-				Module1.DecorationDelete(m_native);
+			GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
 			m_nativeex = null;
 		}
 
@@ -984,30 +868,15 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		public override unsafe Decoration Clone()
 		{
-			if (m_nativeex == null)
-				return null;
-			GDecoration* pCopy = Module1.DecorationClone(m_native);
-			if (pCopy == null)
-				return null;
-			DecorationGradeLegend copy = new DecorationGradeLegend(new IntPtr(pCopy));
-			copy.m_isFree = true;
-			return copy;
+			IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+			return pCopy == IntPtr.Zero ? null : new DecorationGradeLegend(pCopy) { m_isFree = true };
 		}
 
 		/// <summary>
 		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
 		/// </summary>
 		public override unsafe int GetSize(out double width, out double height)
-		{
-			double w = 0.0;
-			double h = 0.0;
-			int nRet = 0;
-			if (m_nativeex != null)
-				nRet = Module1.DecorationGetSize(m_native, &w, &h);
-			width = w;
-			height = h;
-			return nRet;
-		}
+			=> GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
 
 		/// <summary>
 		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
@@ -1015,8 +884,7 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		private unsafe void Dispose_DecorationGradeLegend_UnManaged()
 		{
-			if (m_isFree && m_nativeex != null)
-				Module1.DecorationDelete(m_native);
+			GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
 			m_nativeex = null;
 		}
 
@@ -1167,30 +1035,15 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		public override unsafe Decoration Clone()
 		{
-			if (m_nativeex == null)
-				return null;
-			GDecoration* pCopy = Module1.DecorationClone(m_native);
-			if (pCopy == null)
-				return null;
-			DecorationCompound copy = new DecorationCompound(new IntPtr(pCopy));
-			copy.m_isFree = true;
-			return copy;
+			IntPtr pCopy = GeoMapGlue.CloneDecoration(m_nativeex, m_native);
+			return pCopy == IntPtr.Zero ? null : new DecorationCompound(pCopy) { m_isFree = true };
 		}
 
 		/// <summary>
 		/// 获取制图表要素的实际物理宽度、高度. Both are 0 when there is no native decoration.
 		/// </summary>
 		public override unsafe int GetSize(out double width, out double height)
-		{
-			double w = 0.0;
-			double h = 0.0;
-			int nRet = 0;
-			if (m_nativeex != null)
-				nRet = Module1.DecorationGetSize(m_native, &w, &h);
-			width = w;
-			height = h;
-			return nRet;
-		}
+			=> GeoMapGlue.DecorationSize(m_nativeex, m_native, out width, out height);
 
 		/// <summary>
 		/// Deletes the native decoration only when this wrapper owns it; the pointer is cleared, so a
@@ -1198,8 +1051,7 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		private unsafe void Dispose_DecorationCompound_UnManaged()
 		{
-			if (m_isFree && m_nativeex != null)
-				Module1.DecorationDelete(m_native);
+			GeoMapGlue.DeleteDecoration(m_isFree, m_nativeex, m_native);
 			m_nativeex = null;
 		}
 

@@ -31,29 +31,12 @@ namespace RalteTec.GeoMap
         /// 由XML中创建风格对象. False when there is no native style or no XML.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
-        public override unsafe bool FromXML(string strXML)
-        {
-            if (m_native == null || strXML == null)
-                return false;
-            sbyte* pXml = Module1.ManagedString2UnmanagedStringA(strXML);
-            int nRet = Module1.GStyle_FromXML(m_native, pXml);
-            if (pXml != null)
-                Module1.free(pXml);
-            return nRet > 0;
-        }
+        public override unsafe bool FromXML(string strXML) => GeoMapGlue.StyleFromXML(m_native, strXML);
 
         /// <summary>
         /// 获取对象的XML格式. Empty when there is no native style or nothing comes back.
         /// </summary>
-        public override unsafe string ToXML()
-        {
-            if (m_native == null)
-                return string.Empty;
-            sbyte* pXml = Module1.GStyle_ToXML(m_native);
-            if (pXml == null)
-                return string.Empty;
-            return Module1.UnManagedString2ManagedStringA(pXml);
-        }
+        public override unsafe string ToXML() => GeoMapGlue.StyleToXML(m_native);
 
         private void ReleaseResources()
         {

@@ -15,20 +15,13 @@ namespace RalteTec.GeoMap
         public unsafe RandomTheme(IntPtr handle)
         {
             m_ptNative = (CGRandomTheme*)handle.ToPointer();
-            m_native = (GVectorTheme*)m_ptNative;
-            m_isFree = false;
+            WrapTheme(m_ptNative);
         }
 
         /// <summary>
         /// 获取主题类型
         /// </summary>
-        public override ThemeType Type
-        {
-            get
-            {
-                return ThemeType.RandomTheme;
-            }
-        }
+        public override ThemeType Type => ThemeType.RandomTheme;
 
         /// <summary>
         /// Frees the native theme only when this wrapper owns it; both pointers are cleared, so a
@@ -36,12 +29,8 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe void disconnect()
         {
-            if (m_isFree && m_ptNative != null)
-            {
-                Module1.delete(m_ptNative);
-            }
+            DeleteTheme(m_ptNative);
             m_ptNative = null;
-            m_native = null;
         }
 
         #region Common-Part

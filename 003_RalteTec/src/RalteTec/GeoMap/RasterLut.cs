@@ -72,31 +72,13 @@ internal partial class NativeLutHandle : System.IDisposable
 	/// Deletes the table when the handle owns it; the pointer is cleared, so a second call does
 	/// nothing.
 	/// </summary>
-	private unsafe void FreeNative()
-	{
-		if (_bFree && _ptr != null)
-		{
-			Module1.delete(_ptr);
-		}
-		_ptr = null;
-	}
+	private unsafe void FreeNative() => HandleGlue.Release(_bFree, ref _ptr);
 
 	/// <summary>
 	/// Attaching null detaches; a different pointer replaces the held one, which is released first
 	/// when owned.
 	/// </summary>
-	public unsafe void Attach(CGRasterLut* t)
-	{
-		if (t == null)
-		{
-			Detach();
-		}
-		else if (_ptr != t)
-		{
-			FreeNative();
-			_ptr = t;
-		}
-	}
+	public unsafe void Attach(CGRasterLut* t) => HandleGlue.Attach(_bFree, ref _ptr, t);
 }
 
 namespace RalteTec.GeoMap

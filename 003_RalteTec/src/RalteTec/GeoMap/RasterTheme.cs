@@ -478,11 +478,7 @@ namespace RalteTec.GeoMap
 		/// </summary>
 		unsafe protected void ReleaseNative()
 		{
-			if (m_isFree && m_native != null)
-			{
-				Module1.delete(m_native);
-			}
-			m_native = null;
+			HandleGlue.Release(m_isFree, ref m_native);
 			if (m_listener != null)
 			{
 				Module1.delete(m_listener);
@@ -507,13 +503,7 @@ namespace RalteTec.GeoMap
 		}
 
 		/// <summary> 获取专题图类型 </summary>
-		public override ThemeType Type
-		{
-			get
-			{
-				return ThemeType.RasterRangeTheme;
-			}
-		}
+		public override ThemeType Type => ThemeType.RasterRangeTheme;
 
 		private unsafe void FreeNative()
 		{
@@ -801,13 +791,7 @@ namespace RalteTec.GeoMap
 		}
 
 		/// <summary> 获取专题图类型 </summary>
-		public override ThemeType Type
-		{
-			get
-			{
-				return ThemeType.RasterUniqueTheme;
-			}
-		}
+		public override ThemeType Type => ThemeType.RasterUniqueTheme;
 
 		private unsafe void FreeNative()
 		{
@@ -1025,13 +1009,7 @@ namespace RalteTec.GeoMap
 		}
 
 		/// <summary> 获取专题图类型 </summary>
-		public override ThemeType Type
-		{
-			get
-			{
-				return ThemeType.RasterRGBTheme;
-			}
-		}
+		public override ThemeType Type => ThemeType.RasterRGBTheme;
 
 		private unsafe void FreeNative()
 		{

@@ -40,14 +40,7 @@ namespace RalteTec.GeoMap
 		/// Deletes the native object only when this wrapper created it; the pointer is cleared, so
 		/// a second call does nothing.
 		/// </summary>
-		private unsafe void DisposeNative()
-		{
-			if (m_isFree && m_native != null)
-			{
-				Module1.delete(m_native);
-			}
-			m_native = null;
-		}
+		private unsafe void DisposeNative() => HandleGlue.Release(m_isFree, ref m_native);
 
 		/// <summary>
 		/// 释放托管资源

@@ -33,14 +33,7 @@ namespace RalteTec.GeoMap
         /// Frees the native library only when this wrapper owns it; the pointer is cleared in every
         /// case, so the second call from the finalizer does nothing.
         /// </summary>
-        private unsafe void DeleteHandle()
-        {
-            if (m_bfree && m_native != null)
-            {
-                Module1.delete(m_native);
-            }
-            m_native = null;
-        }
+        private unsafe void DeleteHandle() => HandleGlue.Release(m_bfree, ref m_native);
 
         // 释放对象
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -457,6 +457,28 @@ namespace RalteTec.GeoMap
 			}
 			return iRet > 0;
 		}
+
+		/// <summary>
+		/// Wraps a native theme (the derived class's typed pointer) that its theme list or layer owns.
+		///</summary>
+		private protected unsafe void WrapTheme(void* pTheme)
+		{
+			m_native = (GVectorTheme*)pTheme;
+			m_isFree = false;
+		}
+
+		/// <summary>
+		/// Deletes the native theme (the derived class's typed pointer) when this wrapper owns it, and
+		/// clears the common pointer.
+		///</summary>
+		private protected unsafe void DeleteTheme(void* pTheme)
+		{
+			if (m_isFree && pTheme != null)
+			{
+				Module1.delete(pTheme);
+			}
+			m_native = null;
+		}
 	} /*public abstract class VectorTheme*/
 
 	/// <summary>
@@ -483,8 +505,7 @@ namespace RalteTec.GeoMap
         public unsafe SimpleTheme(IntPtr handle)
         {
             m_ptNative = (CGSimpleTheme*)handle.ToPointer();
-            m_native = (GVectorTheme*)m_ptNative;
-            m_isFree = false;
+            WrapTheme(m_ptNative);
         }
         /// <summary>
         /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
@@ -492,23 +513,13 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe void DestroyMap()
         {
-            if (m_isFree && m_ptNative != null)
-            {
-                Module1.delete(m_ptNative);
-            }
+            DeleteTheme(m_ptNative);
             m_ptNative = null;
-            m_native = null;
         }
         /// <summary>
         /// 获取主题类型
         /// </summary>
-        public override ThemeType Type
-        {
-            get
-            {
-                return ThemeType.SimpleTheme;
-            }
-        }
+        public override ThemeType Type => ThemeType.SimpleTheme;
         #endregion
 
         #region IDisposable 成员
@@ -570,8 +581,7 @@ namespace RalteTec.GeoMap
         public unsafe FourColorTheme(IntPtr handle)
         {
             m_ptNative = (CGFourColorTheme*)handle.ToPointer();
-            m_native = (GVectorTheme*)m_ptNative;
-            m_isFree = false;
+            WrapTheme(m_ptNative);
         }
         /// <summary>
         /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
@@ -579,23 +589,13 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe void DestroyMap()
         {
-            if (m_isFree && m_ptNative != null)
-            {
-                Module1.delete(m_ptNative);
-            }
+            DeleteTheme(m_ptNative);
             m_ptNative = null;
-            m_native = null;
         }
         /// <summary>
         /// 获取主题类型
         /// </summary>
-        public override ThemeType Type
-        {
-            get
-            {
-                return ThemeType.FourColorTheme;
-            }
-        }
+        public override ThemeType Type => ThemeType.FourColorTheme;
         #endregion
 
         #region 公共方法
@@ -737,8 +737,7 @@ namespace RalteTec.GeoMap
         public unsafe UniqueTheme(IntPtr handle)
         {
             m_ptNative = (CGUniqueTheme*)handle.ToPointer();
-            m_native = (GVectorTheme*)m_ptNative;
-            m_isFree = false;
+            WrapTheme(m_ptNative);
         }
         /// <summary>
         /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
@@ -746,23 +745,13 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe void DestroyMap()
         {
-            if (m_isFree && m_ptNative != null)
-            {
-                Module1.delete(m_ptNative);
-            }
+            DeleteTheme(m_ptNative);
             m_ptNative = null;
-            m_native = null;
         }
         /// <summary>
         /// 获取主题类型
         /// </summary>
-        public override ThemeType Type
-        {
-            get
-            {
-                return ThemeType.UniqueTheme;
-            }
-        }
+        public override ThemeType Type => ThemeType.UniqueTheme;
         #endregion
         #region IDisposable 成员
         /// <summary>
@@ -1082,8 +1071,7 @@ namespace RalteTec.GeoMap
         public unsafe RangeTheme(IntPtr handle)
         {
             m_ptNative = (CGRangeTheme*)handle.ToPointer();
-            m_native = (GVectorTheme*)m_ptNative;
-            m_isFree = false;
+            WrapTheme(m_ptNative);
         }
         /// <summary>
         /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
@@ -1091,23 +1079,13 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe void DestroyMap()
         {
-            if (m_isFree && m_ptNative != null)
-            {
-                Module1.delete(m_ptNative);
-            }
+            DeleteTheme(m_ptNative);
             m_ptNative = null;
-            m_native = null;
         }
         /// <summary>
         /// 获取主题类型
         /// </summary>
-        public override ThemeType Type
-        {
-            get
-            {
-                return ThemeType.RangeTheme;
-            }
-        }
+        public override ThemeType Type => ThemeType.RangeTheme;
         #endregion
         #region IDisposable 成员
         /// <summary>
@@ -1375,8 +1353,7 @@ namespace RalteTec.GeoMap
         public unsafe MultiClassTheme(IntPtr handle)
         {
             m_ptNative = (CGMultiClassTheme*)handle.ToPointer();
-            m_native = (GVectorTheme*)m_ptNative;
-            m_isFree = false;
+            WrapTheme(m_ptNative);
         }
         /// <summary>
         /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
@@ -1384,23 +1361,13 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe void DestroyMap()
         {
-            if (m_isFree && m_ptNative != null)
-            {
-                Module1.delete(m_ptNative);
-            }
+            DeleteTheme(m_ptNative);
             m_ptNative = null;
-            m_native = null;
         }
         /// <summary>
         /// 获取主题类型
         /// </summary>
-        public override ThemeType Type
-        {
-            get
-            {
-                return ThemeType.MultiExpClassTheme;
-            }
-        }
+        public override ThemeType Type => ThemeType.MultiExpClassTheme;
         #endregion
         #region IDisposable 成员
         /// <summary>
@@ -2264,8 +2231,7 @@ namespace RalteTec.GeoMap
         public unsafe DotDensityTheme(IntPtr handle)
         {
             m_ptNative = (CGDotDensityTheme*)handle.ToPointer();
-            m_native = (GVectorTheme*)m_ptNative;
-            m_isFree = false;
+            WrapTheme(m_ptNative);
         }
         /// <summary>
         /// Frees the native theme only when this wrapper owns it; both pointers are cleared in every
@@ -2273,23 +2239,13 @@ namespace RalteTec.GeoMap
         /// </summary>
         private unsafe void DestroyMap()
         {
-            if (m_isFree && m_ptNative != null)
-            {
-                Module1.delete(m_ptNative);
-            }
+            DeleteTheme(m_ptNative);
             m_ptNative = null;
-            m_native = null;
         }
         /// <summary>
         /// 获取主题类型
         /// </summary>
-        public override ThemeType Type
-        {
-            get
-            {
-                return ThemeType.DotDensityTheme;
-            }
-        }
+        public override ThemeType Type => ThemeType.DotDensityTheme;
         #endregion
         #region IDisposable 成员
         /// <summary>

@@ -42,14 +42,7 @@ namespace RalteTec.GeoMap
         /// Frees the native view port only when this wrapper owns it; the pointer is cleared in
         /// every case.
         /// </summary>
-        private unsafe void Dispose_ViewPort_UnManaged()
-        {
-            if (m_bfree && m_native_bas != null)
-            {
-                Module1.delete(m_native_bas);
-            }
-            m_native_bas = null;
-        }
+        private unsafe void Dispose_ViewPort_UnManaged() => HandleGlue.Release(m_bfree, ref m_native_bas);
 
         /// <summary>
         /// There is no finalizer here, so the unmanaged branch runs only when a subclass calls it

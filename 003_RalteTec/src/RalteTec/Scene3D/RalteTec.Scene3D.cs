@@ -116,25 +116,7 @@ internal partial class ScenesArgsHandle : IDisposable
 	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
 	/// acts as Detach.
 	/// </summary>
-	unsafe public void Attach(CGScenesArgs* t)
-	{
-		if (t != null)
-		{
-			if (_ptr != t)
-			{
-				CGScenesArgs* pOld = _ptr;
-				if (pOld != null && _bFree)
-				{
-					Module1.delete(pOld);
-				}
-				_ptr = t;
-			}
-		}
-		else
-		{
-			Detach();
-		}
-	}
+	unsafe public void Attach(CGScenesArgs* t) => HandleGlue.Attach(_bFree, ref _ptr, t);
 
 
 	/// <summary>
@@ -380,25 +362,7 @@ internal partial class SceneArgsHandle : IDisposable
 	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
 	/// acts as Detach.
 	/// </summary>
-	unsafe public void Attach(CGSceneArgs* t)
-	{
-		if (t != null)
-		{
-			if (_ptr != t)
-			{
-				CGSceneArgs* pOld = _ptr;
-				if (pOld != null && _bFree)
-				{
-					Module1.delete(pOld);
-				}
-				_ptr = t;
-			}
-		}
-		else
-		{
-			Detach();
-		}
-	}
+	unsafe public void Attach(CGSceneArgs* t) => HandleGlue.Attach(_bFree, ref _ptr, t);
 
 
 	/// <summary>
@@ -600,25 +564,7 @@ internal partial class Layer3DEventArgsHandle : IDisposable
 	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
 	/// acts as Detach.
 	/// </summary>
-	unsafe public void Attach(CG3DLayerEventArgs* t)
-	{
-		if (t != null)
-		{
-			if (_ptr != t)
-			{
-				CG3DLayerEventArgs* pOld = _ptr;
-				if (pOld != null && _bFree)
-				{
-					Module1.delete(pOld);
-				}
-				_ptr = t;
-			}
-		}
-		else
-		{
-			Detach();
-		}
-	}
+	unsafe public void Attach(CG3DLayerEventArgs* t) => HandleGlue.Attach(_bFree, ref _ptr, t);
 
 
 	/// <summary>
@@ -818,25 +764,7 @@ internal partial class SceneEventArgsHandle : IDisposable
 	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
 	/// acts as Detach.
 	/// </summary>
-	unsafe public void Attach(CGGSceneEventArgs* t)
-	{
-		if (t != null)
-		{
-			if (_ptr != t)
-			{
-				CGGSceneEventArgs* pOld = _ptr;
-				if (pOld != null && _bFree)
-				{
-					Module1.delete(pOld);
-				}
-				_ptr = t;
-			}
-		}
-		else
-		{
-			Detach();
-		}
-	}
+	unsafe public void Attach(CGGSceneEventArgs* t) => HandleGlue.Attach(_bFree, ref _ptr, t);
 
 
 	/// <summary>
@@ -1081,25 +1009,7 @@ internal partial class Render3DElemEventArgsHandle : IDisposable
 	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
 	/// acts as Detach.
 	/// </summary>
-	unsafe public void Attach(CG3DRenderElemEventArgs* t)
-	{
-		if (t != null)
-		{
-			if (_ptr != t)
-			{
-				CG3DRenderElemEventArgs* pOld = _ptr;
-				if (pOld != null && _bFree)
-				{
-					Module1.delete(pOld);
-				}
-				_ptr = t;
-			}
-		}
-		else
-		{
-			Detach();
-		}
-	}
+	unsafe public void Attach(CG3DRenderElemEventArgs* t) => HandleGlue.Attach(_bFree, ref _ptr, t);
 
 
 	/// <summary>
@@ -1290,25 +1200,7 @@ internal partial class LayerEventArgsHandle : IDisposable
 	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
 	/// acts as Detach.
 	/// </summary>
-	unsafe public void Attach(CGLayerEventArgs* t)
-	{
-		if (t != null)
-		{
-			if (_ptr != t)
-			{
-				CGLayerEventArgs* pOld = _ptr;
-				if (pOld != null && _bFree)
-				{
-					Module1.delete(pOld);
-				}
-				_ptr = t;
-			}
-		}
-		else
-		{
-			Detach();
-		}
-	}
+	unsafe public void Attach(CGLayerEventArgs* t) => HandleGlue.Attach(_bFree, ref _ptr, t);
 
 
 	/// <summary>
@@ -1522,25 +1414,7 @@ internal partial class GroupLayerEventArgsHandle : IDisposable
 	/// Takes the given pointer. An owned pointer that it replaces is freed first; attaching null
 	/// acts as Detach.
 	/// </summary>
-	unsafe public void Attach(CGGroupLayerEventArgs* t)
-	{
-		if (t != null)
-		{
-			if (_ptr != t)
-			{
-				CGGroupLayerEventArgs* pOld = _ptr;
-				if (pOld != null && _bFree)
-				{
-					Module1.delete(pOld);
-				}
-				_ptr = t;
-			}
-		}
-		else
-		{
-			Detach();
-		}
-	}
+	unsafe public void Attach(CGGroupLayerEventArgs* t) => HandleGlue.Attach(_bFree, ref _ptr, t);
 
 
 	/// <summary>

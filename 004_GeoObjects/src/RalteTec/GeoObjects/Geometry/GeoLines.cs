@@ -890,14 +890,7 @@ namespace RalteTec.GeoObjects.Geometry
         /// <param name="desSref">目标投影坐标系结构，不可为空</param>
         /// <param name="param">椭球参数</param>
         /// <returns>返回副本，参数或本地对象为空时返回null</returns>
-        public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref, RalteTec.GeoObjects.SpatialRef.ElpTransParam param)
-        {
-            if ((CMultiLine*)m_native == null || srsSref == null || desSref == null)
-                return null;
-            IGeometry geom = null;
-            Module1.gm_TransSRS((CGeomBase*)(CMultiLine*)m_native, srsSref, desSref, param, GeometryType.Lines, ref geom);
-            return geom;
-        }
+        public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref, RalteTec.GeoObjects.SpatialRef.ElpTransParam param) => Module1.gm_TransSRSTo((CGeomBase*)(CMultiLine*)m_native, srsSref, desSref, param, GeometryType.Lines);
 
         /// <summary>
         /// 将几何实体转换到指定投影坐标系
@@ -905,14 +898,7 @@ namespace RalteTec.GeoObjects.Geometry
         /// <param name="srsSref">待转换几何实体的投影坐标系结构，不可为空</param>
         /// <param name="desSref">目标投影坐标系结构，不可为空</param>
         /// <returns>返回副本，参数或本地对象为空时返回null</returns>
-        public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref)
-        {
-            if ((CMultiLine*)m_native == null || srsSref == null || desSref == null)
-                return null;
-            IGeometry geom = null;
-            Module1.gm_TransSRS((CGeomBase*)(CMultiLine*)m_native, srsSref, desSref, null, GeometryType.Lines, ref geom);
-            return geom;
-        }
+        public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref) => Module1.gm_TransSRSTo((CGeomBase*)(CMultiLine*)m_native, srsSref, desSref, null, GeometryType.Lines);
 
         /// <summary>
         /// 镜像
@@ -920,19 +906,7 @@ namespace RalteTec.GeoObjects.Geometry
         /// <param name="dot1">点1</param>
         /// <param name="dot2">点2</param>
         /// <returns>返回一个新实体，是当前实体的镜像</returns>
-        public virtual unsafe IGeometry Mirror(Dot dot1, Dot dot2)
-        {
-            if ((CMultiLine*)m_native == null || dot1 == null || dot2 == null)
-                return null;
-            IGeometry geom = null;
-            // The mirror axis is a two-point line from dot1 to dot2, in that order.
-            Dots dots = new Dots();
-            dots.Append(dot1);
-            dots.Append(dot2);
-            GeoVarLine line = new GeoVarLine(dots);
-            Module1.gm_Mirror(line, (CGeomBase*)(CMultiLine*)m_native, GeometryType.Lines, ref geom);
-            return geom;
-        }
+        public virtual unsafe IGeometry Mirror(Dot dot1, Dot dot2) => Module1.gm_MirrorBy((CGeomBase*)(CMultiLine*)m_native, dot1, dot2, GeometryType.Lines);
 
         /// <summary>
         /// 平移
@@ -940,28 +914,14 @@ namespace RalteTec.GeoObjects.Geometry
         /// <param name="offsetx">x方向平移距离</param>
         /// <param name="offsety">y方向平移距离</param>
         /// <returns>平移后的实体副本</returns>
-        public virtual unsafe IGeometry Offset(double offsetx, double offsety)
-        {
-            if ((CMultiLine*)m_native == null)
-                return null;
-            IGeometry geom = null;
-            Module1.gm_Offset(offsetx, offsety, (CGeomBase*)(CMultiLine*)m_native, GeometryType.Lines, ref geom);
-            return geom;
-        }
+        public virtual unsafe IGeometry Offset(double offsetx, double offsety) => Module1.gm_OffsetBy((CGeomBase*)(CMultiLine*)m_native, offsetx, offsety, GeometryType.Lines);
 
         /// <summary>
         /// 对实体进行缩放到指定矩形范围
         /// </summary>
         /// <param name="rc">指定矩形范围</param>
         /// <returns>缩放后的图元实体</returns>
-        public virtual unsafe IGeometry Resize(Rect rc)
-        {
-            if ((CMultiLine*)m_native == null || rc == null)
-                return null;
-            IGeometry geom = null;
-            Module1.gm_Resize(rc, (CGeomBase*)(CMultiLine*)m_native, GeometryType.Lines, ref geom);
-            return geom;
-        }
+        public virtual unsafe IGeometry Resize(Rect rc) => Module1.gm_ResizeTo((CGeomBase*)(CMultiLine*)m_native, rc, GeometryType.Lines);
 
         /// <summary>
         /// 对实体进行旋转
@@ -969,14 +929,7 @@ namespace RalteTec.GeoObjects.Geometry
         /// <param name="dot">旋转轴</param>
         /// <param name="angle">旋转角度</param>
         /// <returns>旋转后的图元实体</returns>
-        public virtual unsafe IGeometry Rotate(Dot dot, double angle)
-        {
-            if ((CMultiLine*)m_native == null || dot == null)
-                return null;
-            IGeometry geom = null;
-            Module1.gm_Rotate(dot, angle, (CGeomBase*)(CMultiLine*)m_native, GeometryType.Lines, ref geom);
-            return geom;
-        }
+        public virtual unsafe IGeometry Rotate(Dot dot, double angle) => Module1.gm_RotateBy((CGeomBase*)(CMultiLine*)m_native, dot, angle, GeometryType.Lines);
 
         /// <summary>
         /// 计算所有线的总长度，本地对象为空时返回0

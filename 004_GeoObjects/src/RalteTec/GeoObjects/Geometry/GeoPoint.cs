@@ -99,14 +99,7 @@ public virtual unsafe double Distance(DistanceType type, IGeometry geom) => Modu
 /// <param name="desSref">目标投影坐标系结构，不可为空</param>
 /// <param name="param">椭球参数</param>
 /// <returns>返回副本，参数或本地对象为空时返回null</returns>
-public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref, RalteTec.GeoObjects.SpatialRef.ElpTransParam param)
-{
-    if ((CPoints*)m_native == null || srsSref == null || desSref == null)
-        return null;
-    IGeometry geom = null;
-    Module1.gm_TransSRS((CGeomBase*)(CPoints*)m_native, srsSref, desSref, param, GeometryType.Point, ref geom);
-    return geom;
-}
+public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref, RalteTec.GeoObjects.SpatialRef.ElpTransParam param) => Module1.gm_TransSRSTo((CGeomBase*)(CPoints*)m_native, srsSref, desSref, param, GeometryType.Point);
 
 /// <summary>
 /// 将几何实体转换到指定投影坐标系
@@ -114,14 +107,7 @@ public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData
 /// <param name="srsSref">待转换几何实体的投影坐标系结构，不可为空</param>
 /// <param name="desSref">目标投影坐标系结构，不可为空</param>
 /// <returns>返回副本，参数或本地对象为空时返回null</returns>
-public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref)
-{
-    if ((CPoints*)m_native == null || srsSref == null || desSref == null)
-        return null;
-    IGeometry geom = null;
-    Module1.gm_TransSRS((CGeomBase*)(CPoints*)m_native, srsSref, desSref, null, GeometryType.Point, ref geom);
-    return geom;
-}
+public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref) => Module1.gm_TransSRSTo((CGeomBase*)(CPoints*)m_native, srsSref, desSref, null, GeometryType.Point);
 
 /// <summary>
 /// 镜像
@@ -129,19 +115,7 @@ public virtual unsafe IGeometry TransSRS(RalteTec.GeoObjects.SpatialRef.SRefData
 /// <param name="dot1">点1</param>
 /// <param name="dot2">点2</param>
 /// <returns>返回一个新实体，是当前实体的镜像</returns>
-public virtual unsafe IGeometry Mirror(Dot dot1, Dot dot2)
-{
-    if ((CPoints*)m_native == null || dot1 == null || dot2 == null)
-        return null;
-    IGeometry geom = null;
-    // The mirror axis is a two-point line from dot1 to dot2, in that order.
-    Dots dots = new Dots();
-    dots.Append(dot1);
-    dots.Append(dot2);
-    GeoVarLine line = new GeoVarLine(dots);
-    Module1.gm_Mirror(line, (CGeomBase*)(CPoints*)m_native, GeometryType.Point, ref geom);
-    return geom;
-}
+public virtual unsafe IGeometry Mirror(Dot dot1, Dot dot2) => Module1.gm_MirrorBy((CGeomBase*)(CPoints*)m_native, dot1, dot2, GeometryType.Point);
 
 /// <summary>
 /// 平移
@@ -149,28 +123,14 @@ public virtual unsafe IGeometry Mirror(Dot dot1, Dot dot2)
 /// <param name="offsetx">x方向平移距离</param>
 /// <param name="offsety">y方向平移距离</param>
 /// <returns>平移后的实体副本</returns>
-public virtual unsafe IGeometry Offset(double offsetx, double offsety)
-{
-    if ((CPoints*)m_native == null)
-        return null;
-    IGeometry geom = null;
-    Module1.gm_Offset(offsetx, offsety, (CGeomBase*)(CPoints*)m_native, GeometryType.Point, ref geom);
-    return geom;
-}
+public virtual unsafe IGeometry Offset(double offsetx, double offsety) => Module1.gm_OffsetBy((CGeomBase*)(CPoints*)m_native, offsetx, offsety, GeometryType.Point);
 
 /// <summary>
 /// 对实体进行缩放到指定矩形范围
 /// </summary>
 /// <param name="rc">指定矩形范围</param>
 /// <returns>缩放后的图元实体</returns>
-public virtual unsafe IGeometry Resize(Rect rc)
-{
-    if ((CPoints*)m_native == null || rc == null)
-        return null;
-    IGeometry geom = null;
-    Module1.gm_Resize(rc, (CGeomBase*)(CPoints*)m_native, GeometryType.Point, ref geom);
-    return geom;
-}
+public virtual unsafe IGeometry Resize(Rect rc) => Module1.gm_ResizeTo((CGeomBase*)(CPoints*)m_native, rc, GeometryType.Point);
 
 /// <summary>
 /// 对实体进行旋转
@@ -178,12 +138,5 @@ public virtual unsafe IGeometry Resize(Rect rc)
 /// <param name="dot">旋转轴</param>
 /// <param name="angle">旋转角度</param>
 /// <returns>旋转后的图元实体</returns>
-public virtual unsafe IGeometry Rotate(Dot dot, double angle)
-{
-    if ((CPoints*)m_native == null || dot == null)
-        return null;
-    IGeometry geom = null;
-    Module1.gm_Rotate(dot, angle, (CGeomBase*)(CPoints*)m_native, GeometryType.Point, ref geom);
-    return geom;
-}
+public virtual unsafe IGeometry Rotate(Dot dot, double angle) => Module1.gm_RotateBy((CGeomBase*)(CPoints*)m_native, dot, angle, GeometryType.Point);
 }}
