@@ -188,6 +188,50 @@ internal unsafe partial class Module1
     // kernel's CAttributeSpace base). Each takes the class's space, null while it has no native class,
     // and then gives the neutral result. ----
 
+    /// <summary>Opens a class by URL through the object pool; null for an empty URL or when it does not open.</summary>
+    internal static void* gdb_PoolOpen(string url)
+    {
+        if (string.IsNullOrEmpty(url)) return null;
+        sbyte* c = ManagedString2UnmanagedStringA(url);
+        if (c == null) return null;
+        void* p = ObjectPool_Open(c, 0);
+        dyb((void*)c);
+        return p;
+    }
+
+    /// <summary>The ID of a class of the given type, by ID (int) or name (string); 0 when there is none.</summary>
+    internal static int gdb_XClsID(DataBase gdb, object xclsVal, XClsType type, out CGDataBase* pGdb)
+    {
+        pGdb = null;
+        if ((gdb == null) || (xclsVal == null)) return 0;
+        pGdb = (CGDataBase*)gdb.Handle.ToPointer();
+        if (pGdb == null) return 0;
+        int id = 0;
+        if (xclsVal is string)
+        {
+            sbyte* c = ManagedString2UnmanagedStringA((string)xclsVal);
+            if (c == null) return 0;
+            id = dyv(pGdb, (short)type, c);
+            dyb((void*)c);
+        }
+        else if (xclsVal is int)
+        {
+            id = (int)xclsVal;
+        }
+        return id;
+    }
+
+    /// <summary>Keeps an object the native call filled (ret above 0); otherwise disposes it and gives null.</summary>
+    internal static T gdb_Kept<T>(T obj, int ret) where T : class, IDisposable
+    {
+        if (ret <= 0)
+        {
+            obj.Dispose();
+            return null;
+        }
+        return obj;
+    }
+
     /// <summary>A copy of the class's database, for its GDataBase; null when it has none.</summary>
     internal static DataBase gdb_CopyDataBase(CGDataBase* gdb)
     {
@@ -270,12 +314,7 @@ internal unsafe partial class Module1
     {
         if (space == null) return null;
         Fields flds = new Fields();
-        if (cls_GetAttStru(space, (CATT_STRU*)flds.Handle.ToPointer()) <= 0)
-        {
-            flds.Dispose();
-            return null;
-        }
-        return flds;
+        return gdb_Kept(flds, cls_GetAttStru(space, (CATT_STRU*)flds.Handle.ToPointer()));
     }
 
     /// <summary>The attributes of one object, read into a new Record; null when there is no such object.</summary>
@@ -283,12 +322,7 @@ internal unsafe partial class Module1
     {
         if (space == null || oid < 1L) return null;
         Record rcd = new Record();
-        if (cls_GetAtt(space, oid, (CRecord*)rcd.Handle.ToPointer()) <= 0)
-        {
-            rcd.Dispose();
-            return null;
-        }
-        return rcd;
+        return gdb_Kept(rcd, cls_GetAtt(space, oid, (CRecord*)rcd.Handle.ToPointer()));
     }
 
     /// <summary>Runs a query (all objects for a null one) and wraps the result set; null when nothing came back.</summary>
@@ -388,12 +422,7 @@ internal unsafe partial class Module1
     {
         if (space == null) return null;
         SubTypes types = new SubTypes();
-        if (cls_GetSubTypes(space, (CSubTypes*)types.Handle.ToPointer()) <= 0)
-        {
-            types.Dispose();
-            return null;
-        }
-        return types;
+        return gdb_Kept(types, cls_GetSubTypes(space, (CSubTypes*)types.Handle.ToPointer()));
     }
 
     internal static string gdb_GetSubTypeName(CAttributeSpace* space, int code)

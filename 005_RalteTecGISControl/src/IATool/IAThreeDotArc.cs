@@ -129,66 +129,8 @@ namespace RalteTec.GISControl.IATool
         /// </summary>
         public override int OnMouseDown(object sender, MouseEventArgs e)
         {
-            if (!m_bStart || e.Button != MouseButtons.Left)
-                return 0;
-            if (m_control == null || m_disp == null || m_trans == null || m_node == null)
-                return 0;
-            m_control.ShowContextMenu = false;
-
-            global::RalteTec.GeoObjects.Geometry.Dot dot = null;
-            if (m_snaptool != null)
-                dot = m_snaptool.OnMouseDown(sender, e);
-            if (dot == null)
-            {
-                double x = 0, y = 0;
-                CommCls.WpToMp(m_trans, e.X, e.Y, ref x, ref y);
-                dot = new global::RalteTec.GeoObjects.Geometry.Dot(x, y);
-            }
-            Point pnt = CommCls.MpToWp(m_trans, dot);
-
-            if (m_bDraw != ToolState.Running)
-            {
-                m_bDraw = ToolState.Running;
-                m_dotcnt = 0;
-                m_graphi.DrawImage(m_oldbmp, 0, 0);
-                if (m_snapType > 0)
-                {
-                    ResetParam();
-                    CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, m_font, m_color, m_drawsnapinfo);
-                }
-            }
-            if (m_dotcnt < 3)
-            {
-                // The dots not yet placed follow the one just placed, as OnMouseMove moves them.
-                if (m_dotcnt == 0)
-                {
-                    m_begin = pnt;
-                    m_beginDot.X = dot.X;
-                    m_beginDot.Y = dot.Y;
-                }
-                if (m_dotcnt <= 1)
-                {
-                    m_center = pnt;
-                    m_centerDot.X = dot.X;
-                    m_centerDot.Y = dot.Y;
-                }
-                m_end = pnt;
-                m_endDot.X = dot.X;
-                m_endDot.Y = dot.Y;
-                m_node.AppendDot(new Dot3D(dot.X, dot.Y, 0));
-                m_dotcnt++;
-            }
-            else if (!m_bChangeCircle)
-            {
-                m_nOnPoint = CommCls.GetNearPoint(m_begin, m_center, m_end, pnt);
-                m_bChangeCircle = true;
-            }
-            else
-            {
-                m_bChangeCircle = false;
-                m_nOnPoint = 0;
-            }
-            return 1;
+            return ThreeDotMouseDown(sender, e, ref m_dotcnt, ref m_begin, ref m_center, ref m_end, m_beginDot, m_centerDot, m_endDot,
+                ref m_bChangeCircle, ref m_nOnPoint);
         }
 
         public override int OnMouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -441,17 +383,7 @@ namespace RalteTec.GISControl.IATool
         /// </summary>
         public override int OnKeyDown(object sender, KeyEventArgs e)
         {
-            if (!m_bStart)
-                return 0;
-            if (e.KeyCode == Keys.Escape && m_bDraw == ToolState.Running)
-            {
-                m_dotcnt = 0;
-                m_bChangeCircle = false;
-                m_nOnPoint = 0;
-                AbandonSketch();
-                return 1;
-            }
-            return 0;
+            return ThreeDotKeyDown(e, ref m_dotcnt, ref m_bChangeCircle, ref m_nOnPoint);
         }
 
         //上下文菜单函数(在鼠标右击弹起时调用)

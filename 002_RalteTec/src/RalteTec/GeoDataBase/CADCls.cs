@@ -216,12 +216,7 @@ namespace RalteTec.GeoDataBase
                     return null;
                 }
                 CADClsInfo info = new CADClsInfo();
-                if (Module1.cadcls_GetClsInfo((NativeCadCls*) this.m_native, (CadClsStruct*) info.Handle.ToPointer()) <= 0)
-                {
-                    info.Dispose();
-                    return null;
-                }
-                return info;
+                return Module1.gdb_Kept(info, Module1.cadcls_GetClsInfo((NativeCadCls*) this.m_native, (CadClsStruct*) info.Handle.ToPointer()));
             }
         }
 
@@ -240,17 +235,7 @@ namespace RalteTec.GeoDataBase
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool Open(string url)
         {
-            if (string.IsNullOrEmpty(url))
-            {
-                return false;
-            }
-            sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA(url);
-            if (c == null)
-            {
-                return false;
-            }
-            NativeCadCls* p = (NativeCadCls*) Module1.ObjectPool_Open(c, 0);
-            Module1.dyb((void*) c);
+            NativeCadCls* p = (NativeCadCls*) Module1.gdb_PoolOpen(url);
             if (p == null)
             {
                 return false;

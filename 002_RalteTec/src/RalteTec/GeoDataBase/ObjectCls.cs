@@ -155,30 +155,8 @@ namespace RalteTec.GeoDataBase
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe bool Remove(DataBase gdb, object xclsVal)
         {
-            if ((gdb == null) || (xclsVal == null))
-            {
-                return false;
-            }
-            CGDataBase* pGdb = (CGDataBase*) gdb.Handle.ToPointer();
-            if (pGdb == null)
-            {
-                return false;
-            }
-            int id = 0;
-            if (xclsVal is string)
-            {
-                sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA((string) xclsVal);
-                if (c == null)
-                {
-                    return false;
-                }
-                id = Module1.dyv(pGdb, (short) XClsType.OCls, c);
-                Module1.dyb((void*) c);
-            }
-            else if (xclsVal is int)
-            {
-                id = (int) xclsVal;
-            }
+            CGDataBase* pGdb;
+            int id = Module1.gdb_XClsID(gdb, xclsVal, XClsType.OCls, out pGdb);
             if (id < 1)
             {
                 return false;
@@ -530,29 +508,14 @@ namespace RalteTec.GeoDataBase
                     return null;
                 }
                 OClsInfo info = new OClsInfo();
-                if (Module1.ocls_GetClsInfo((CObjectCls*) this.m_native, (X_CLS_OCLS*) info.Handle.ToPointer()) <= 0)
-                {
-                    info.Dispose();
-                    return null;
-                }
-                return info;
+                return Module1.gdb_Kept(info, Module1.ocls_GetClsInfo((CObjectCls*) this.m_native, (X_CLS_OCLS*) info.Handle.ToPointer()));
             }
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool Open(string url)
         {
-            if (string.IsNullOrEmpty(url))
-            {
-                return false;
-            }
-            sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA(url);
-            if (c == null)
-            {
-                return false;
-            }
-            CObjectCls* p = (CObjectCls*) Module1.ObjectPool_Open(c, 0);
-            Module1.dyb((void*) c);
+            CObjectCls* p = (CObjectCls*) Module1.gdb_PoolOpen(url);
             if (p == null)
             {
                 return false;

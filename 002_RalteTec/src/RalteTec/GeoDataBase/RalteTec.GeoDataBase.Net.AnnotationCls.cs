@@ -429,12 +429,7 @@ namespace RalteTec.GeoDataBase
                     return null;
                 }
                 AClsInfo info = new AClsInfo();
-                if (Module1.acls_GetClsInfo((CAnnotationCls*) this.m_native, (X_CLS_ACLS*) info.Handle.ToPointer()) <= 0)
-                {
-                    info.Dispose();
-                    return null;
-                }
-                return info;
+                return Module1.gdb_Kept(info, Module1.acls_GetClsInfo((CAnnotationCls*) this.m_native, (X_CLS_ACLS*) info.Handle.ToPointer()));
             }
         }
 
@@ -453,17 +448,7 @@ namespace RalteTec.GeoDataBase
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool Open(string url)
         {
-            if (string.IsNullOrEmpty(url))
-            {
-                return false;
-            }
-            sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA(url);
-            if (c == null)
-            {
-                return false;
-            }
-            CAnnotationCls* p = (CAnnotationCls*) Module1.ObjectPool_Open(c, 0);
-            Module1.dyb((void*) c);
+            CAnnotationCls* p = (CAnnotationCls*) Module1.gdb_PoolOpen(url);
             if (p == null)
             {
                 return false;
@@ -807,30 +792,8 @@ namespace RalteTec.GeoDataBase
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe bool Remove(DataBase gdb, object xclsVal)
         {
-            if ((gdb == null) || (xclsVal == null))
-            {
-                return false;
-            }
-            CGDataBase* pGdb = (CGDataBase*) gdb.Handle.ToPointer();
-            if (pGdb == null)
-            {
-                return false;
-            }
-            int id = 0;
-            if (xclsVal is string)
-            {
-                sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA((string) xclsVal);
-                if (c == null)
-                {
-                    return false;
-                }
-                id = Module1.dyv(pGdb, (short) XClsType.ACls, c);
-                Module1.dyb((void*) c);
-            }
-            else if (xclsVal is int)
-            {
-                id = (int) xclsVal;
-            }
+            CGDataBase* pGdb;
+            int id = Module1.gdb_XClsID(gdb, xclsVal, XClsType.ACls, out pGdb);
             if (id < 1)
             {
                 return false;

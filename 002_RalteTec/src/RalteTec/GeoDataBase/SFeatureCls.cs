@@ -145,30 +145,8 @@ namespace RalteTec.GeoDataBase
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe bool Remove(DataBase gdb, object xclsVal)
         {
-            if ((gdb == null) || (xclsVal == null))
-            {
-                return false;
-            }
-            CGDataBase* pGdb = (CGDataBase*) gdb.Handle.ToPointer();
-            if (pGdb == null)
-            {
-                return false;
-            }
-            int id = 0;
-            if (xclsVal is string)
-            {
-                sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA((string) xclsVal);
-                if (c == null)
-                {
-                    return false;
-                }
-                id = Module1.dyv(pGdb, (short) XClsType.SFCls, c);
-                Module1.dyb((void*) c);
-            }
-            else if (xclsVal is int)
-            {
-                id = (int) xclsVal;
-            }
+            CGDataBase* pGdb;
+            int id = Module1.gdb_XClsID(gdb, xclsVal, XClsType.SFCls, out pGdb);
             if (id < 1)
             {
                 return false;
@@ -314,12 +292,7 @@ namespace RalteTec.GeoDataBase
                     return null;
                 }
                 SFClsInfo info = new SFClsInfo();
-                if (Module1.sfcls_GetClsInfo((CSFeatureCls*) this.m_native, (FClsRecord*) info.Handle.ToPointer()) <= 0)
-                {
-                    info.Dispose();
-                    return null;
-                }
-                return info;
+                return Module1.gdb_Kept(info, Module1.sfcls_GetClsInfo((CSFeatureCls*) this.m_native, (FClsRecord*) info.Handle.ToPointer()));
             }
         }
 
@@ -338,17 +311,7 @@ namespace RalteTec.GeoDataBase
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool Open(string url)
         {
-            if (string.IsNullOrEmpty(url))
-            {
-                return false;
-            }
-            sbyte* c = (sbyte*) Module1.ManagedString2UnmanagedStringA(url);
-            if (c == null)
-            {
-                return false;
-            }
-            CSFeatureCls* p = (CSFeatureCls*) Module1.ObjectPool_Open(c, 0);
-            Module1.dyb((void*) c);
+            CSFeatureCls* p = (CSFeatureCls*) Module1.gdb_PoolOpen(url);
             if (p == null)
             {
                 return false;
