@@ -47,7 +47,7 @@ namespace RalteTec.Tests
         static IntPtr Native(int size, string init)
         {
             IntPtr block = Marshal.AllocHGlobal(size);
-            Marshal.Copy(new byte[size].Select(b => (byte)0xFF).ToArray(), 0, block, size);
+            Marshal.Copy(Enumerable.Repeat((byte)0xFF, size).ToArray(), 0, block, size);
             Module1.GetMethod(init, Hidden).Invoke(null, new object[] { block });
             return block;
         }
