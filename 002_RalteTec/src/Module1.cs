@@ -518,4 +518,38 @@ internal unsafe partial class Module1
         }
         return list;
     }
+
+    /// <summary>A domain's binary form; an empty array when there is no domain or nothing to save.</summary>
+    internal static byte[] dmn_SaveBytes(DomainHandle* dmn)
+    {
+        if (dmn == null)
+        {
+            return new byte[0];
+        }
+        sbyte* buf = null;
+        int len = dmn_Save(dmn, &buf);
+        byte[] b = new byte[len > 0 ? len : 0];
+        if (buf != null)
+        {
+            if (len > 0)
+            {
+                System.Runtime.InteropServices.Marshal.Copy((IntPtr)buf, b, 0, len);
+            }
+            free(buf);
+        }
+        return b;
+    }
+
+    /// <summary>Loads a domain from its binary form; false without a domain or bytes.</summary>
+    internal static bool dmn_LoadBytes(DomainHandle* dmn, byte[] b)
+    {
+        if (dmn == null || b == null || b.Length == 0)
+        {
+            return false;
+        }
+        fixed (byte* p = b)
+        {
+            return dmn_Load(dmn, (sbyte*)p, b.Length) > 0;
+        }
+    }
 }

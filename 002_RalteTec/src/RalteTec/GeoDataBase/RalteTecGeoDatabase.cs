@@ -255,112 +255,41 @@ namespace RalteTec.GeoDataBase
             this.m_native.op_Assign(Module1.gdb_New<DomainHandle>());
         }
 
-        public virtual unsafe int ID
-        {
-            get
-            {
-                if ((DomainHandle*)this.m_native == null)
-                {
-                    return 0;
-                }
-                return Module1.dmn_GetID((DomainHandle*)this.m_native);
-            }
-        }
+        private unsafe DomainHandle* Native => (DomainHandle*)this.m_native;
+
+        public virtual unsafe int ID => Native == null ? 0 : Module1.dmn_GetID(Native);
 
         public virtual unsafe DomainFldSplit SplitType
         {
-            get
-            {
-                if ((DomainHandle*)this.m_native == null)
-                {
-                    return default(DomainFldSplit);
-                }
-                return (DomainFldSplit)Module1.dmn_GetSplitType((DomainHandle*)this.m_native);
-            }
-            set
-            {
-                if ((DomainHandle*)this.m_native != null)
-                {
-                    Module1.dmn_SetSplitType((DomainHandle*)this.m_native, (int)value);
-                }
-            }
+            get { return Native == null ? default(DomainFldSplit) : (DomainFldSplit)Module1.dmn_GetSplitType(Native); }
+            set { if (Native != null) Module1.dmn_SetSplitType(Native, (int)value); }
         }
 
         public virtual unsafe DomainFldMerge MergeType
         {
-            get
-            {
-                if ((DomainHandle*)this.m_native == null)
-                {
-                    return default(DomainFldMerge);
-                }
-                return (DomainFldMerge)Module1.dmn_GetMergeType((DomainHandle*)this.m_native);
-            }
-            set
-            {
-                if ((DomainHandle*)this.m_native != null)
-                {
-                    Module1.dmn_SetMergeType((DomainHandle*)this.m_native, (int)value);
-                }
-            }
+            get { return Native == null ? default(DomainFldMerge) : (DomainFldMerge)Module1.dmn_GetMergeType(Native); }
+            set { if (Native != null) Module1.dmn_SetMergeType(Native, (int)value); }
         }
 
-        public virtual unsafe RalteTec.GeoObjects.Att.FieldType FieldType
-        {
-            get
-            {
-                if ((DomainHandle*)this.m_native == null)
-                {
-                    return RalteTec.GeoObjects.Att.FieldType.FldUnknown;
-                }
-                return (RalteTec.GeoObjects.Att.FieldType)Module1.dmn_GetFldType((DomainHandle*)this.m_native);
-            }
-        }
+        public virtual unsafe RalteTec.GeoObjects.Att.FieldType FieldType =>
+            Native == null ? RalteTec.GeoObjects.Att.FieldType.FldUnknown : (RalteTec.GeoObjects.Att.FieldType)Module1.dmn_GetFldType(Native);
 
         /// <summary>
         /// The domain in the kernel's binary form; an empty array when there is nothing to save.
         /// </summary>
-        public virtual unsafe byte[] Save()
-        {
-            if ((DomainHandle*)this.m_native == null)
-            {
-                return new byte[0];
-            }
-            sbyte* buf = null;
-            int len = Module1.dmn_Save((DomainHandle*)this.m_native, &buf);
-            byte[] b = new byte[len > 0 ? len : 0];
-            if (buf != null)
-            {
-                if (len > 0)
-                {
-                    System.Runtime.InteropServices.Marshal.Copy((IntPtr)buf, b, 0, len);
-                }
-                Module1.free(buf);
-            }
-            return b;
-        }
+        public virtual unsafe byte[] Save() => Module1.dmn_SaveBytes(Native);
 
         [return: MarshalAs(UnmanagedType.U1)]
-        public virtual unsafe bool Load(byte[] b)
-        {
-            if ((DomainHandle*)this.m_native == null || b == null || b.Length == 0)
-            {
-                return false;
-            }
-            fixed (byte* p = b)
-            {
-                return Module1.dmn_Load((DomainHandle*)this.m_native, (sbyte*)p, b.Length) > 0;
-            }
-        }
+        public virtual unsafe bool Load(byte[] b) => Module1.dmn_LoadBytes(Native, b);
 
         public virtual unsafe IDomain Clone()
         {
-            if ((DomainHandle*)this.m_native == null)
+            if (Native == null)
             {
                 return null;
             }
             CodeDomain domain = new CodeDomain();
-            Module1.dmn_Copy((DomainHandle*)domain.m_native, (DomainHandle*)this.m_native);
+            Module1.dmn_Copy(domain.Native, Native);
             return domain;
         }
     }
