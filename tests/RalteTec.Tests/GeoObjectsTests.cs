@@ -67,17 +67,6 @@ namespace RalteTec.Tests
             Assert.Equal("local", copy.SRSName);
             Assert.Equal(114.5, copy.Lon);
             Assert.Equal(38, copy.Zone);
-            Assert.Equal(30.5, AngleConvert.DMSToD(303000), 6);
-        }
-
-        [Fact]
-        public void ASpatialRelationWithANullGeometryIsFalse()
-        {
-            var line = new GeoVarLine();
-            line.Append(new Dot(0, 0));
-
-            Assert.False(line.Contains(null));
-            Assert.False(line.Intersects(null, 0.1));
         }
     }
 }

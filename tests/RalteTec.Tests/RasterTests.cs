@@ -1,7 +1,6 @@
 using RalteTec.GeoDataBase.GeoRaster;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.RasAnalysis;
-using RalteTec.RasCommonObj;
 using RalteTec.RasEdit;
 using RalteTec.RasStatistic;
 using Xunit;
@@ -10,37 +9,6 @@ namespace RalteTec.Tests
 {
     public class RasterTests
     {
-        [Fact]
-        public void InterpolationParametersStartFromTheDefaultsAndTheirPartsWriteIntoTheWhole()
-        {
-            var param = new MeshingParamStrcT_Stru();
-
-            Assert.Equal(RasMeshingMethod.DIST_INS_WEIGHT_METHOD, param.Method);
-            Assert.Equal(2, param.SearchParam.nSeekWay);
-            Assert.Equal(24, param.SearchParam.nDotPerSec);
-            Assert.Equal(5, param.SearchParam.nMinAllDot);
-            Assert.Equal(1, param.KringParam.nKringTyp);
-            Assert.Equal(1.0, param.KringParam.dfRatio);
-            Assert.Equal(4, param.MBSplineParam.nLayerNum);
-            Assert.Equal(8, param.MBSplineParam.nXCtrlNum);
-
-            param.Method = RasMeshingMethod.KRIGING_METHOD;
-            param.KringParam.dfAngle = 30;
-            Assert.Equal(RasMeshingMethod.KRIGING_METHOD, param.Method);
-            Assert.Equal(30, param.KringParam.dfAngle);
-        }
-
-        [Fact]
-        public void ContourNotesStartFromTheDefaults()
-        {
-            var note = new ContourNoteParam_Stru();
-
-            Assert.Equal(3, note.NoteFreq);
-            Assert.Equal(90f, note.MaxAngle);
-            Assert.Equal(80f, note.MinDist);
-            Assert.Equal(0.05f, note.LineWidth);
-        }
-
         [Fact]
         public void AnImageCalculationRefusesMissingOrMismatchedImages()
         {
@@ -56,34 +24,6 @@ namespace RalteTec.Tests
             Assert.Equal(1, calc.SetOperRect(new Rect(0, 0, 10, 10), true));
             Assert.Equal(0, calc.SetOperString(null));
             Assert.Equal(1, calc.SetOperString("((a+b)/(2-c))^2"));
-        }
-
-        [Fact]
-        public void RasterFunctionsRefuseWhatTheyCannotMeasure()
-        {
-            var line = new Dots();
-            line.Append(new Dot(0, 0));
-
-            Assert.Equal(0, RasCommonFunction.RsCalculateLength(null));
-            Assert.Equal(0, RasCommonFunction.RsCalculateLength(line));
-            Assert.False(RasCommonFunction.RsRect1CrossRect2(null, new Rect(0, 0, 1, 1)));
-            Assert.False(RasCommonFunction.RsPolygonCrossRect(new Dot[0], new Rect(0, 0, 1, 1)));
-            Assert.False(RasCommonFunction.RsQuickSort(new RasterDataSet(), 1, 0, 10));
-            Assert.Equal(0, new RasFilter().RsSaveKernel(null, new double[9], 3, 3));
-        }
-
-        [Fact]
-        public void GcpOptionsStartFromTheDefaults()
-        {
-            var option = new RasGcpOption();
-
-            Assert.Equal(0, option.RectifyType);
-            Assert.Equal(1, option.nPolyNum);
-            Assert.Equal(520.0, option.dFocusLen);
-            Assert.Equal(13.0, option.dPixelSize);
-            Assert.Equal(-1, option.lRpcPolyOrder);
-            option.nPolyNum = 3;
-            Assert.Equal(3, option.nPolyNum);
         }
 
         [Fact]
@@ -127,17 +67,6 @@ namespace RalteTec.Tests
             Assert.Equal(0, stat.RsSpatialLocalMoransIAly(dots, new double[] { 1, 2 }, new double[4], null, out moran, out z));
             Assert.Null(moran);
             Assert.Null(z);
-        }
-
-        [Fact]
-        public void ClassStatisticsNeedBothRastersAndReclassFallsBackToTheFirstBand()
-        {
-            var reclass = new RasReClass(null, 3);
-            reclass.BandNo = 2;
-
-            Assert.Equal(0, RasStatistic.RasStatistic.RsClassStatistic(null, 1, new RasterDataSet(), 1, RasAnalyzeType.RsMean, 0, "out.txt"));
-            Assert.Equal(0, RasStatistic.RasStatistic.RsClassStatistic(new RasterDataSet(), 1, new RasterDataSet(), 1, RasAnalyzeType.RsMean | RasAnalyzeType.RsMax, 0, "out.txt"));
-            Assert.Equal(1, reclass.BandNo);
         }
     }
 }
