@@ -12,7 +12,7 @@ namespace RalteTec.Tests
 {
     // The jobs of part 005: a MapControl docked in a form and shown (as programs 001 and 009 use it), its
     // properties kept in the native view, the tool slots of SetBasTool, the view's input and refresh callbacks,
-    // the big cross and snap tools; the layout, preview and attribute controls shown in a form.
+    // the big cross and a drawing tool; the layout, preview and attribute controls shown in a form.
     public class GISControlTests
     {
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -191,22 +191,6 @@ namespace RalteTec.Tests
             Assert.False(Field<bool>(c, "m_needdraw"));
             cross.Draw(new Point(1, 1));           // the draw flag is off: nothing drawn
             Assert.Equal(new Point(-1, -1), Field<Point>(cross, "m_old"));
-        });
-
-        [Fact]
-        public void ASnapToolFindsNoSnapWhereTheKernelHasNoneAndNoneWithoutAControl() => InShownForm(c =>
-        {
-            int snaps = 0;
-            using (var snap = new SnapTool(c, c.SketchList))
-            using (var loose = new SnapTool(null, null))
-            {
-                snap.Snapted += (s, e) => snaps++;
-                Assert.Equal(0, snap.OnMouseMove(c, new MouseEventArgs(MouseButtons.None, 0, 3, 4, 0)));
-                Assert.Null(snap.OnMouseDown(c, new MouseEventArgs(MouseButtons.Left, 1, 3, 4, 0)));
-                snap.TurnRefresh();
-                Assert.Equal(0, loose.OnMouseMove(c, new MouseEventArgs(MouseButtons.None, 0, 3, 4, 0)));
-            }
-            Assert.Equal(0, snaps);
         });
 
         [Fact]

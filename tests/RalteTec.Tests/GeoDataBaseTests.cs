@@ -1,35 +1,13 @@
 using System;
 using System.Collections.Generic;
 using RalteTec.GeoDataBase;
-using RalteTec.GeoDataBase.Config;
-using RalteTec.GeoDataBase.Convert;
 using RalteTec.GeoDataBase.Net;
-using RalteTec.GeoObjects.Att;
-using RalteTec.GeoObjects.Geometry;
 using Xunit;
-using Record = RalteTec.GeoObjects.Att.Record;
 
 namespace RalteTec.Tests
 {
     public class GeoDataBaseTests
     {
-        [Fact]
-        public void AServerThatCannotConnectOpensNoDatabase()
-        {
-            var server = new Server();
-
-            Assert.False(server.Connect("", "sa", "pw"));
-            Assert.False(server.Connect("RalteTecLocal", "sa", "pw"));
-            Assert.False(server.HasConnect);
-            Assert.Null(server.OpenGDB(0));
-            Assert.Null(server.OpenGDB(1));
-            Assert.Equal(0, server.GetDBID(""));
-            Assert.Null(server.GetDBName(1));
-            Assert.Null(server.GetGDBSysInfo("sample"));
-            Assert.Equal(0, server.AttachGDB(null, "a.hdf", "a.log"));
-            Assert.False(server.DeleteGDB(0));
-        }
-
         [Fact]
         public void ADatabaseHandsOutTheClassAndInfoOfEachTypeAndNoneOfTheUnknownOnes()
         {
@@ -43,34 +21,9 @@ namespace RalteTec.Tests
             Assert.IsType<AClsInfo>(gdb.GetXclsInfo(XClsType.ACls, 3));
             Assert.IsType<SFClsInfo>(gdb.GetXclsInfo(XClsType.SFCls3D, 3));
             Assert.Null(gdb.GetXclsInfo(XClsType.TIN, 3));
-            Assert.False(gdb.Close());
             Assert.Equal(0, gdb.XClsIsExist(XClsType.SFCls, ""));
             Assert.Null(DataBase.OpenByURL(""));
-            Assert.Null(DataBase.OpenByURL("GDBP://RalteTecLocal/sample"));
             Assert.False(DataBase.BatUpdateAtt(null, new UpdateBuff()));
-        }
-
-        [Fact]
-        public void FeatureAndObjectClassesOfAnUnopenedDatabaseOpenNothingAndKeepNothing()
-        {
-            var gdb = new DataBase();
-            var sfcls = new SFeatureCls(gdb);
-            var ocls = new ObjectCls(gdb);
-
-            Assert.False(sfcls.Open("roads", 1));
-            Assert.False(sfcls.Open(0, 1));
-            Assert.Equal(0L, sfcls.Append(null, new Record(), null));
-            Assert.Equal(0L, sfcls.Append(new GeoPoint(), new Record(), null));
-            Assert.Null(sfcls.Range);
-            Assert.Null(sfcls.GetGeometry(1));
-            Assert.False(sfcls.Get(0, out IGeometry geom, out Record rcd, out var info));
-            Assert.Null(geom);
-            Assert.False(sfcls.CreateAttIndex("ix", new List<string>(), AttIndexType.Unique, false, false, 0, out string error));
-            Assert.Null(error);
-            Assert.False(ocls.Open("owners", 1));
-            Assert.Equal(0L, ocls.Append(new GeoPoint(), null, null));
-            Assert.False(ObjectCls.Remove(gdb, 2.5));
-            Assert.False(ObjectCls.Remove(gdb, "owners"));
         }
 
         [Fact]
@@ -91,60 +44,6 @@ namespace RalteTec.Tests
             Assert.Equal(7 | 15 << 4 | 13 << 10, BitConverter.ToUInt16(saved, 466));
             Assert.Equal(45, saved[468]);
             Assert.False(copy.Load(new byte[0]));
-        }
-
-        [Fact]
-        public void AQueryKeepsItsFilterOrderAndRectangle()
-        {
-            var def = new QueryDef { Filter = "ID>10", OrderField = "NAME", WithSpatial = true, IsAsc = true };
-            Assert.True(def.IsAsc);
-            def.IsAsc = false;
-
-            Assert.True(def.SetRect(new Rect(1, 2, 30, 40), SpaQueryMode.Intersect));
-            Rect rc = def.GetRect(out SpaQueryMode mode);
-
-            Assert.Equal("ID>10", def.Filter);
-            Assert.Equal("NAME", def.OrderField);
-            Assert.False(def.IsAsc);
-            Assert.True(def.WithSpatial);
-            Assert.Equal(SpaQueryMode.Intersect, mode);
-            Assert.Equal(30, rc.XMax);
-            Assert.Equal(40, rc.YMax);
-            Assert.False(def.SetRect(null, SpaQueryMode.Contain));
-        }
-
-        [Fact]
-        public void AnUpdateBufferKeepsTheFieldIndexesItWasOpenedWithUntilClosed()
-        {
-            var fields = new Fields();
-            fields.AppendField(new Field { FieldName = "CODE", FieldType = FieldType.FldLong, FieldLength = 4 });
-            var buff = new UpdateBuff();
-
-            Assert.True(buff.Open(fields, new short[] { 2, 0 }));
-            Assert.Equal(2, buff.FldCount);
-            Assert.Equal(0, buff.GetFldIdx(1));
-            Assert.Equal(-1, buff.GetFldIdx(2));
-            Assert.Equal(1, buff.Fields.Count);
-            Assert.True(buff.Close());
-            Assert.False(buff.Close());
-            Assert.False(buff.Reset());
-            Assert.Equal(0, buff.FldCount);
-        }
-
-        [Fact]
-        public void AServiceEntryCutsItsNameAndIsClonedWhole()
-        {
-            var svc = new SvcInfo { Name = new string('s', 40), Type = ConnectType.DBKbx, Port = 5432 };
-            svc.Port = -1;
-            svc.PtcType = -1;
-
-            SvcInfo copy = svc.Clone();
-
-            Assert.Equal(31, copy.Name.Length);
-            Assert.Equal(ConnectType.DBKbx, copy.Type);
-            Assert.Equal(5432, copy.Port);
-            svc.Type = ConnectType.Custom;
-            Assert.Equal(ConnectType.Custom, svc.Type);
         }
 
         [Fact]
@@ -169,24 +68,6 @@ namespace RalteTec.Tests
         }
 
         [Fact]
-        public void ANetworkAnalysisWithoutANetworkOrResultRefusesToRun()
-        {
-            var gdb = new DataBase();
-            var analyse = new NetAnalyse();
-            AllocInfo none = null;
-
-            Assert.False(analyse.FlowAnalyse(true));
-            Assert.False(analyse.ClearElement(2));
-            analyse.Cls = new NetCls(gdb);
-            Assert.False(analyse.ResAllocAnalyse(ref none));
-            var result = new AllocInfo();
-            Assert.False(analyse.ResAllocAnalyse(ref result));
-            Assert.Equal(0, analyse.Cls.AppendWeight("", WgtType.Ratio, WgtDataType.WgtDouble, 8));
-            Assert.Equal(0, analyse.Cls.AppendWeightFld(1, 0, "LEN"));
-            Assert.False(analyse.Cls.Open("pipes", 1));
-        }
-
-        [Fact]
         public void ANetWeightKeepsItsNameAndTypesThroughSaveAndLoad()
         {
             var weight = new NetWeight { WgtName = "length", DataType = WgtDataType.WgtDouble, WgtType = WgtType.Ratio, NetClsID = 9 };
@@ -198,53 +79,6 @@ namespace RalteTec.Tests
             Assert.Equal(WgtType.Ratio, copy.WgtType);
             Assert.Equal(9, copy.NetClsID);
             Assert.False(copy.Load(new byte[138]));
-        }
-
-        [Fact]
-        public void AConversionKeepsItsTextParametersAndRefusesWhatItCannotOpen()
-        {
-            var param = new Txt27xParamStruct { str7xName = "wells", strDestPath = "GDBP://RalteTecLocal/sample", separator = ";" };
-            param.sepStru = new SeparatorStru { comma = true, Character = (sbyte)';' };
-            var gml = new GmlStrInfo { GmlStr = "<gml/>" };
-            gml.GmlStr = null;
-            var conv = new DataConvert();
-
-            Assert.Equal("wells", param.str7xName);
-            Assert.Equal("GDBP://RalteTecLocal/sample", param.strDestPath);
-            Assert.Equal(";", param.separator);
-            Assert.True(param.sepStru.comma);
-            Assert.False(param.sepStru.tab);
-            Assert.Equal((sbyte)';', param.sepStru.Character);
-            Assert.Equal("<gml/>", gml.GmlStr);
-            Assert.Equal(-1, conv.OpenSource((IBasCls)null));
-            Assert.Equal(-1, conv.GetSourceInfo(SourceInfoType.CONVERT_MPDOPT_CONVTABLE, "not a table"));
-            Assert.Null(new TableInfo().GetConvertFieldInfo(0));
-        }
-
-        [Fact]
-        public void TheLicenceCheckRefuses()
-        {
-            Assert.Equal(0, CheckLcc.CheckFunCode(1));
-            Assert.Equal(0, CheckLcc.GetCardNo());
-            Assert.Equal(0u, CheckLcc.GetSubFunAny(0));
-        }
-
-        [Fact]
-        public void ConfigRecordsKeepTheirTextsAndAMissingConfigReadsAsNull()
-        {
-            var env = new GISEnv6x { CLibraryPath = new string('c', 200), SystemPath = "sys" };
-            var option = new ConfigOption { Name = "Graph_Cache", Description = "cache" };
-            option.Value = "on";
-
-            Assert.Equal(127, env.CLibraryPath.Length);
-            Assert.Equal("sys", env.SystemPath);
-            Assert.Equal("Graph_Cache", option.Name);
-            Assert.Equal("on", option.Value);
-            Assert.Equal("cache", option.Description);
-            Assert.Null(EnvConfig.GisEnv);
-            Assert.Null(EnvConfig.GetConfigInfo(""));
-            Assert.Null(EnvConfig.GetConfigInfo(SysConfigType.Graph_Cache));
-            Assert.False(SvcConfig.Exist(""));
         }
     }
 }

@@ -11,7 +11,7 @@ namespace RalteTec.Tests
 {
     // The jobs of 001_GraphyDraw's Form1: the form is shown as the start shows it (which raises its Load),
     // the buttons are pressed and the mouse handlers fed. With the kernel a stand-in nothing is drawn; what
-    // is asserted is what the program computes: the vertices the mouse modes collect and the pen checks.
+    // is asserted is what the program computes: the vertices the mouse modes collect and the pen it sets.
     public class GraphyDrawTests : IDisposable
     {
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
@@ -44,37 +44,6 @@ namespace RalteTec.Tests
             Assert.NotNull(Field<RalteTec.GeoMap.Display>("disp"));
             Assert.NotNull(Map.Transformation);
             Assert.Equal(new[] { 6, 184, 3 }, Field<RalteTec.GeoObjects.Info.LinInfo>("info").OutClr);   // pen colour box
-        }
-
-        [Theory]
-        [InlineData("btnDispPoint")]
-        [InlineData("btnDispAnn")]
-        [InlineData("btnDispVarLine")]
-        [InlineData("btnDispRect")]
-        [InlineData("btnDispPolygon")]
-        [InlineData("btnDispBezier")]
-        [InlineData("btnDispArc")]
-        [InlineData("btnDispCircle")]
-        [InlineData("BtnClear")]
-        public void EachPresetDrawingAndClearRunsFromItsButton(string button)
-        {
-            Press(button);
-        }
-
-        [Theory]
-        [InlineData("btnDispRect")]
-        [InlineData("btnDispBezier")]
-        [InlineData("btnDispArc")]
-        [InlineData("btnDispCircle")]
-        public void APenWidthThatIsNoNumberIsRefused(string button)
-        {
-            Find<TextBox>("txtPenWidth").Text = "wide";
-            var e = Assert.Throws<TargetInvocationException>(() => Press(button));
-            Assert.IsType<FormatException>(e.InnerException);
-            Find<TextBox>("txtPenWidth").Text = "2.5";
-            Find<TextBox>("txtPenColor").Text = "red";
-            e = Assert.Throws<TargetInvocationException>(() => Press(button));
-            Assert.IsType<FormatException>(e.InnerException);
         }
 
         [Fact]

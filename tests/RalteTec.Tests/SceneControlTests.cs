@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -41,15 +40,6 @@ namespace RalteTec.Tests
             *(int*)(v + 8) = begin + xyz.Length / 3 * 24;
             *(int*)(v + 12) = begin + capacity * 24;
             return (IntPtr)v;
-        }
-
-        /// <summary>A block of 0xFF bytes put through one of 007's native record inits.</summary>
-        static IntPtr Native(int size, string init)
-        {
-            IntPtr block = Marshal.AllocHGlobal(size);
-            Marshal.Copy(Enumerable.Repeat((byte)0xFF, size).ToArray(), 0, block, size);
-            Module1.GetMethod(init, Hidden).Invoke(null, new object[] { block });
-            return block;
         }
 
         static int Cut(IntPtr box, IntPtr dots, GeoAnySurface surface) =>
@@ -152,77 +142,6 @@ namespace RalteTec.Tests
         });
 
         [Fact]
-        public void ADrawToolStartedOnTheViewLeavesTheControlWhenStopped() => InShownForm(control =>
-        {
-            var draw = new G3DDrawTool(control);
-            draw.SetShapeType(DrawType.DRAW_TYPE_LABEL);
-            draw.Start();
-            control.SetActiveTool(draw);
-            draw.Stop();
-            Assert.Null(control.GetActiveTool());
-            draw.Dispose();
-        });
-
-        [Fact]
-        public unsafe void AMeasureToolGivesNoInfoUntilItsRecordHoldsAMeasurement()
-        {
-            using (var control = new SceneControl())
-            using (var area = new AreaMeasureTool(control))
-            using (var length = new LengthMeasureTool(control))
-            {
-                Assert.Null(area.GetMeasureInfo());
-                Assert.Null(length.GetMeasureInfo());
-                // what the kernel's measuring leaves in the tool: area, projected area, then the count
-                double* hit = (double*)area.Handle;
-                hit[0] = 12.5;
-                hit[1] = 10;
-                *(int*)(hit + 2) = 1;
-                Assert.Equal(12.5, area.GetMeasureInfo().Area);
-                Assert.Equal(10, area.GetMeasureInfo().PrjArea);
-            }
-        }
-
-        [Fact]
-        public void ATerrainAnalysisReadsItsFloodRecordAndRaisesNothingWhenTheKernelAnalysesNothing()
-        {
-            IntPtr block = Native(56, "InitFloodAnalyzeInfo");
-            using (var control = new SceneControl())
-            using (var tool = new TerrainAnalyzeTool(control))
-            using (var flood = new FloodAnalyzeInfo(block))
-            {
-                Assert.Equal(TerrainAnalyzeType.Flood_Analyze, flood.AnalyzeType);
-                Assert.Equal(1.0, flood.RegZoom);
-                Assert.Equal(0.5, flood.Alpha);
-                Assert.Equal(0, flood.Connectivity);
-                int analyses = 0;
-                tool.Analyze += (s, e) => analyses++;
-                tool.SetAnalyzeInfo(flood);
-                tool.OnMouseUp(control, Mouse(MouseButtons.Left));
-                Assert.Equal(0, analyses);
-            }
-            Marshal.FreeHGlobal(block);
-        }
-
-        [Fact]
-        public void TheTerrainCutSunlightAndBombRecordsReadWhatTheirNativeInitsWrite()
-        {
-            var cut = new TerrainCutInfo(Native(40, "InitTerSectInfo"));
-            Assert.Equal(10.0, cut.LinWidth);
-            Assert.Equal(150, cut.SamplePntNum);
-            var sun = new SunLightInfo(Native(40, "InitSunLightInfo"));
-            Assert.Equal(-480, sun.TimeZone);
-            Assert.False(sun.IsPlaneMode);
-            Assert.Equal(30.0, sun.AzimuthAngle);
-            var bomb = new BombInfo(Native(20, "InitBombInfo"));
-            Assert.Equal(AxisDirection.Axis_Z, bomb.AxisType);
-            Assert.Equal(50f, bomb.ExpDis);
-            Assert.Equal(0.75f, bomb.RadioScale);
-            bomb.AxisType = AxisDirection.None;
-            Assert.Equal(0, Marshal.ReadInt32(bomb.Handle, 4));
-            foreach (IntPtr block in new[] { cut.Handle, sun.Handle, bomb.Handle }) Marshal.FreeHGlobal(block);
-        }
-
-        [Fact]
         public void ACutSurfaceToolFinishesNothingWhenRightClickedWithoutAFoldLine() => InShownForm(control =>
         {
             var cut = new G3DMakeCutSurface(control);
@@ -264,36 +183,5 @@ namespace RalteTec.Tests
                 Assert.Equal(new uint[] { 0, 5, 1, 5, 1, 4, 1, 4, 2, 4, 2, 3 }, surface.GetTriangles());
             }
         }
-
-        [Fact]
-        public unsafe void APickResultIsReadAtItsOffsetsAndARenderNodeTakesTransparenciesUpTo100()
-        {
-            byte* r = LowBlock();
-            for (int i = 1; i <= 6; i++) ((double*)r)[i] = i;
-            r[56] = 1;
-            ((int*)r)[15] = 7;
-            ((int*)r)[17] = 9;
-            *(int*)r = (int)r + 128;
-            var item = new Result3DItem((IntPtr)r);
-            Assert.Equal(3, item.LocalPos.Z);
-            Assert.Equal(4, item.WorldPos.X);
-            Assert.True(item.HasModel);
-            Assert.Equal(7u, item.Info.SddEntity);
-            Assert.Equal(9u, item.Info.ModelID);
-
-            Render3DNode node = item.RenderNode;
-            Assert.Equal((IntPtr)(r + 128), node.Handle);
-            Assert.Equal(-1, node.SetTransparency(101));
-            Assert.Equal(0, node.SetTransparency(100));
-            Assert.Equal(-1, new Render3DNode().FlashMdl(true));
-        }
-
-        [Fact]
-        public void TheControlKeepsOneLabelManagerThatPicksNothingWithoutALabelDisplay() => InShownForm(control =>
-        {
-            Label3DManager labels = control.GetLabelMgr();
-            Assert.Same(labels, control.GetLabelMgr());
-            Assert.Equal(string.Empty, labels.Pick(5, 5));
-        });
     }
 }

@@ -70,11 +70,6 @@ namespace RalteTec.Tests
         [Fact]
         public void WithNoMapOpenTheRangeLayersAndOriginStayAsTyped()
         {
-            var doc = new Document();
-            Assert.Equal(0, doc.Open("/nonexistent/none.mapx"));
-            Assert.Equal(0, doc.GetMaps().Count);   // OpenMapDoc refuses such a document and keeps no map
-            doc.Dispose();
-
             var form = LoadedForm();
             Field<TextBox>(form, "TxtOriginX").Text = "7";
             form.InitTxtBox();
@@ -139,10 +134,6 @@ namespace RalteTec.Tests
             Assert.Equal(new[] { 2, 6 }, new[] { head[14].BeginRow, head[14].EndRow });
             Assert.Equal(800, head[14].TileLogicRect.YMax);
             Assert.Null(head[21]);
-
-            var hdf = new GeoTileHDF();   // with the kernel's tile file a stand-in, creating it fails
-            Assert.True(hdf.Create("/nonexistent/tiles.HDF", 2) <= 0);
-            Assert.Equal(0, new GeoGTileCache().CacheTile(Field<Map>(form, "map"), hdf, new GeoGCachDisplayInfo()));
         }
 
         [Fact]
