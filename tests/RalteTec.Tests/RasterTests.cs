@@ -1,6 +1,7 @@
 using RalteTec.GeoDataBase.GeoRaster;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.RasAnalysis;
+using RalteTec.RasCommonObj;
 using RalteTec.RasEdit;
 using RalteTec.RasStatistic;
 using Xunit;
