@@ -1,5 +1,6 @@
 // Stand-in for the native GIS kernel: native structs and functions that the code calls and no file defines,
-// declared from their call sites. A kernel function gives the neutral result and changes nothing.
+// declared from their call sites. A kernel function gives the neutral result and changes nothing, except the
+// local server's catalogue natives, which keep it through LocalServer.cs.
 /// <summary>Fixed-length ANSI text fields of the class records, read and written through their address.</summary>
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 30)]
 internal struct NativeText30 { }
@@ -41,7 +42,7 @@ internal unsafe struct CadClsStruct
     public XCLS_DATETIME m_DateModify;
     public fixed sbyte m_chSubTypeField[32];
 }
-internal struct CAnnotationCls { }
+internal struct CAnnotationCls { public XClsOpen open; }
 public struct CAttributeSpace { }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 292)]
 internal struct CAttRule { }
@@ -51,9 +52,10 @@ internal struct CDataStore { }
 internal struct CE2eRule { }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 297)]
 internal struct CE2jRule { }
-/// <summary>The kernel's database object; copying one copies its memory.</summary>
+/// <summary>The kernel's database object: the name of the open database (empty: not open); copying one copies its memory.</summary>
 internal unsafe struct CGDataBase
 {
+    public fixed sbyte name[128];
     public void Assign(CGDataBase* src)
     {
         fixed (CGDataBase* self = &this)
@@ -69,7 +71,7 @@ internal unsafe struct CGDataBase
         }
     }
 }
-internal struct CGDBServer { }
+internal struct CGDBServer { public int connected; }
 /// <summary>
 /// A query definition: it keeps what its setters are given (the caller keeps the strings alive, as the
 /// query holds their pointers) and the rectangle copied into it.
@@ -152,7 +154,7 @@ internal struct CMetaDataBase { }
 internal struct CMetaDataSet { }
 internal struct CMPCallback_abs { }
 internal struct CMWCfgFactory { }
-internal struct CObjectCls { }
+internal struct CObjectCls { public XClsOpen open; }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 417)]
 internal struct CONFIG_OPTION { }
 internal struct COperMiddleWareCfg { }
@@ -160,6 +162,7 @@ internal struct CPolygon { }
 /// <summary>The kernel's relation class object: its storage is the kernel, so each method gives the neutral result.</summary>
 internal unsafe struct CRelationCls
 {
+    public XClsOpen open;
     public int fLoad(CGDataBase* gdb, int id, int verID) => 0;
     public int fIsOpen() => 0;
     public int fClose() => 0;
@@ -175,7 +178,7 @@ internal unsafe struct CRelationCls
 internal struct CRelRule { }
 internal struct CSchema { }
 internal struct CSelectToCls { }
-internal struct CSFeatureCls { }
+internal struct CSFeatureCls { public XClsOpen open; }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1, Size = 288)]
 internal struct CSpaRule { }
 internal struct CSQLSvrInfo { }
@@ -210,7 +213,7 @@ internal struct MAPSET_INFO
     public NativeText128 desc;
     public int srID;
 }
-internal struct NativeCadCls { }
+internal struct NativeCadCls { public XClsOpen open; }
 internal unsafe struct QueryDefIn
 {
     public CATT_STRU* attstru;
@@ -337,7 +340,7 @@ internal unsafe partial class Module1
         if (native->fldIdx != null) free(native->fldIdx);
         @delete(native);
     }
-    internal static int DelDataClass(CGDataBase* arg0, int rid) => default;
+    internal static int DelDataClass(CGDataBase* arg0, int rid) => GdbCatalogue.Remove(arg0, (int)RalteTec.GeoDataBase.XClsType.RCls, rid);
     internal static void DeleteArray(sbyte* pstr) => @delete(pstr);
     internal static int dev(NativeTnsInfoHandle native, sbyte* arg1) => default;
     internal static int dew(NativeTnsInfoHandle native) => default;
@@ -353,7 +356,7 @@ internal unsafe partial class Module1
     internal static int dxz(CGDBServer* mNatve) => default;
     internal static int dya(CGDBServer* mNatve) => default;
     internal static void dyb(void* ptr) => free(ptr);
-    internal static int dyv(CGDataBase* gdb, int arg1, sbyte* c) => default;
+    internal static int dyv(CGDataBase* gdb, int arg1, sbyte* c) => GdbCatalogue.Find(gdb, arg1, c);
     internal static void emk(CObjectCls* native, sbyte* c) { }
     internal static void eml(CObjectCls* native, sbyte* c) { }
     internal static void emm(CObjectCls* native, int value) { }
@@ -419,10 +422,10 @@ internal unsafe partial class Module1
         return 1;
     }
     internal static int euw(CGDataBase* arg0, int dsID) => default;
-    internal static int eux(CGDataBase* arg0, int dsID) => default;
+    internal static int eux(CGDataBase* arg0, int dsID) => GdbCatalogue.Remove(arg0, (int)RalteTec.GeoDataBase.XClsType.Fds, dsID);
     internal static int euy(CGDataBase* arg0, int dsID, int srID) => default;
     internal static int euz(CGDataBase* arg0, int dsID, sbyte* ptr) => default;
-    internal static int eva(CGDataBase* arg0, sbyte* ptr, int srID) => default;
+    internal static int eva(CGDataBase* arg0, sbyte* ptr, int srID) => GdbCatalogue.Add(arg0, (int)RalteTec.GeoDataBase.XClsType.Fds, ptr, 0, 0, null);
     internal static void evr(CGDataBase* arg0, int xclsID, X_CLS_FDS* arg2) { }
     internal static void evs(CGDataBase* arg0, int xclsID, FClsRecord* arg2) { }
     internal static void evt(CGDataBase* arg0, int xclsID, RdsClsStruct* arg2) { }
@@ -439,17 +442,17 @@ internal unsafe partial class Module1
     internal static int exl(CGDataBase* arg0) => default;
     internal static int exm(CGDataBase* arg0) => default;
     internal static int fbh(CGDBServer* mNatve, sbyte* sname) => default;
-    internal static int fbi(CGDBServer* mNatve, sbyte* sname, sbyte* sdatafile, sbyte* slogfile) => default;
+    internal static int fbi(CGDBServer* mNatve, sbyte* sname, sbyte* sdatafile, sbyte* slogfile) => GdbCatalogue.Attach(mNatve, sname, sdatafile);
     internal static int fbj(CGDBServer* mNatve, sbyte* sname, CMPCallback_abs* arg2) => default;
-    internal static int fbo(CGDBServer* mNatve, sbyte* sname) => default;
-    internal static int fbp(CGDataBase* database, CGDBServer* mNatve, int dbid) => default;
+    internal static int fbo(CGDBServer* mNatve, sbyte* sname) => GdbCatalogue.DBID(mNatve, GdbCatalogue.Text(sname));
+    internal static int fbp(CGDataBase* database, CGDBServer* mNatve, int dbid) => GdbCatalogue.PutText(GdbCatalogue.DBName(mNatve, dbid), database->name, 128);
     internal static int fbq(CGDBServer* mNatve) => default;
-    internal static int fbr(CGDBServer* mNatve, sbyte* ssvc, sbyte* suser, sbyte* spswd) => default;
+    internal static int fbr(CGDBServer* mNatve, sbyte* ssvc, sbyte* suser, sbyte* spswd) => GdbCatalogue.Connect(mNatve, ssvc);
     internal static int fmu(CObjectCls* native) => default;
     internal static int fmz(CObjectCls* native) => default;
-    internal static int fnd(CObjectCls* native, CGDataBase* gdb, int num, int verID) => default;
-    internal static int fnf(CObjectCls* native) => default;
-    internal static int fng(CObjectCls* native) => default;
+    internal static int fnd(CObjectCls* native, CGDataBase* gdb, int num, int verID) => GdbCatalogue.Open(&native->open, gdb, (int)RalteTec.GeoDataBase.XClsType.OCls, num);
+    internal static int fnf(CObjectCls* native) => GdbCatalogue.Close(&native->open);
+    internal static int fng(CObjectCls* native) => GdbCatalogue.HasOpen(&native->open);
     internal static int fog(CE2eRule* arg0, int clsID, int subType) => default;
     internal static void foh(CE2eRule* arg0, int value) { }
     internal static int foi(CE2eRule* arg0) => default;
@@ -592,12 +595,14 @@ internal unsafe partial class Module1
 }
 
 // Kernel functions of the geodatabase classes that the glue in 002's Module1.cs and the class members
-// call: the storage is the kernel, so each gives the neutral result and changes nothing.
+// call: the storage is the kernel, so each gives the neutral result and changes nothing; only the catalogue of
+// the local server's databases (which classes there are, their names, datasets, geometry types and fields) is
+// kept, in LocalServer.cs.
 internal unsafe partial class Module1
 {
     // attribute space (the base of the feature, annotation and object classes)
     internal static int cls_GetObjCount(CAttributeSpace* space) => 0;
-    internal static int cls_GetAttStru(CAttributeSpace* space, CATT_STRU* dest) => 0;
+    internal static int cls_GetAttStru(CAttributeSpace* space, CATT_STRU* dest) => GdbCatalogue.Fields((XClsOpen*)space, dest);
     internal static int cls_SetAttStru(CAttributeSpace* space, CATT_STRU* stru) => 0;
     internal static int cls_GetAtt(CAttributeSpace* space, long oid, CRecord* dest) => 0;
     internal static int cls_UpdateAtt(CAttributeSpace* space, long oid, CRecord* rcd) => 0;
@@ -634,12 +639,12 @@ internal unsafe partial class Module1
     // simple feature class
     internal static CGDataBase* sfcls_GetGDataBase(CSFeatureCls* cls) => null;
     internal static int sfcls_GetURL(CSFeatureCls* cls, sbyte* buf, int len) => 0;
-    internal static int sfcls_GetClsInfo(CSFeatureCls* cls, FClsRecord* dest) => 0;
+    internal static int sfcls_GetClsInfo(CSFeatureCls* cls, FClsRecord* dest) => GdbCatalogue.Info(&cls->open, dest);
     internal static int sfcls_UpdateClsInfo(CSFeatureCls* cls, FClsRecord* info) => 0;
-    internal static int sfcls_Open(CSFeatureCls* cls, CGDataBase* gdb, int id, int verID) => 0;
-    internal static int sfcls_HasOpen(CSFeatureCls* cls) => 0;
-    internal static int sfcls_Close(CSFeatureCls* cls) => 0;
-    internal static int sfcls_GetGeomType(CSFeatureCls* cls) => 0;
+    internal static int sfcls_Open(CSFeatureCls* cls, CGDataBase* gdb, int id, int verID) => GdbCatalogue.Open(&cls->open, gdb, (int)RalteTec.GeoDataBase.XClsType.SFCls, id);
+    internal static int sfcls_HasOpen(CSFeatureCls* cls) => GdbCatalogue.HasOpen(&cls->open);
+    internal static int sfcls_Close(CSFeatureCls* cls) => GdbCatalogue.Close(&cls->open);
+    internal static int sfcls_GetGeomType(CSFeatureCls* cls) => GdbCatalogue.GeomType(&cls->open);
     internal static int sfcls_GetRange(CSFeatureCls* cls, D_RECT* dest) => 0;
     internal static long sfcls_Append(CSFeatureCls* cls, CGeomBase* geom, CRecord* rcd, void* info) => 0;
     internal static int sfcls_Update(CSFeatureCls* cls, long oid, CGeomBase* geom, CRecord* rcd, void* info) => 0;
@@ -652,11 +657,11 @@ internal unsafe partial class Module1
     // annotation class
     internal static CGDataBase* acls_GetGDataBase(CAnnotationCls* cls) => null;
     internal static int acls_GetURL(CAnnotationCls* cls, sbyte* buf, int len) => 0;
-    internal static int acls_GetClsInfo(CAnnotationCls* cls, X_CLS_ACLS* dest) => 0;
+    internal static int acls_GetClsInfo(CAnnotationCls* cls, X_CLS_ACLS* dest) => GdbCatalogue.Info(&cls->open, dest);
     internal static int acls_UpdateClsInfo(CAnnotationCls* cls, X_CLS_ACLS* info) => 0;
-    internal static int acls_Open(CAnnotationCls* cls, CGDataBase* gdb, int id, int verID) => 0;
-    internal static int acls_HasOpen(CAnnotationCls* cls) => 0;
-    internal static int acls_Close(CAnnotationCls* cls) => 0;
+    internal static int acls_Open(CAnnotationCls* cls, CGDataBase* gdb, int id, int verID) => GdbCatalogue.Open(&cls->open, gdb, (int)RalteTec.GeoDataBase.XClsType.ACls, id);
+    internal static int acls_HasOpen(CAnnotationCls* cls) => GdbCatalogue.HasOpen(&cls->open);
+    internal static int acls_Close(CAnnotationCls* cls) => GdbCatalogue.Close(&cls->open);
     internal static int acls_GetRange(CAnnotationCls* cls, D_RECT* dest) => 0;
     internal static long acls_Append(CAnnotationCls* cls, CGeomBase* geom, CRecord* rcd, void* info) => 0;
     internal static int acls_Update(CAnnotationCls* cls, long oid, CGeomBase* geom, CRecord* rcd, void* info) => 0;
@@ -712,22 +717,22 @@ internal unsafe partial class Module1
     // progress callback object: the engine keeps the three function pointers and calls them while it works
     internal static void CallbackNative_SetFunctions(CBaseCallbackNative* native, void* stepStart, void* stepMessage, void* stepEnd) { }
 
-    // geodatabase server
-    internal static int gdbsvr_GetDBName(CGDBServer* server, int dbid, sbyte* buf, int len) => 0;
+    // geodatabase server: the local server's folder and its databases (LocalServer.cs)
+    internal static int gdbsvr_GetDBName(CGDBServer* server, int dbid, sbyte* buf, int len) => GdbCatalogue.PutText(GdbCatalogue.DBName(server, dbid), buf, len);
     internal static int gdbsvr_GetSysInfo(CGDBServer* server, int dbid, GDB_SYS_INFO* info) => 0;
-    internal static int gdbsvr_GetDBCount(CGDBServer* server) => 0;
-    internal static int gdbsvr_GetDBID(CGDBServer* server, int index) => 0;
+    internal static int gdbsvr_GetDBCount(CGDBServer* server) => GdbCatalogue.Names(server).Count;
+    internal static int gdbsvr_GetDBID(CGDBServer* server, int index) => index >= 0 && index < gdbsvr_GetDBCount(server) ? index + 1 : 0;
 
-    // data classes of a geodatabase: listing, names, creating and removing
-    internal static int gdb_GetXClsCount(CGDataBase* gdb, short type, int dsID) => 0;
-    internal static int gdb_GetXClsID(CGDataBase* gdb, short type, int dsID, int index) => 0;
-    internal static int gdb_GetXClsName(CGDataBase* gdb, short type, int id, sbyte* buf, int len) => 0;
-    internal static int sfcls_Create(CSFeatureCls* cls, CGDataBase* gdb, sbyte* name, int geomType, int dsID, int srID, CATT_STRU* stru) => 0;
-    internal static int sfcls_Remove(CGDataBase* gdb, int id) => 0;
-    internal static int ocls_Create(CObjectCls* cls, CGDataBase* gdb, sbyte* name, int dsID, int srID, CATT_STRU* stru) => 0;
-    internal static int ocls_Remove(CGDataBase* gdb, int id) => 0;
-    internal static int acls_Create(CAnnotationCls* cls, CGDataBase* gdb, sbyte* name, int annType, int dsID, int srID, CATT_STRU* stru) => 0;
-    internal static int acls_Remove(CGDataBase* gdb, int id) => 0;
+    // data classes of a geodatabase: listing, names, creating and removing, kept in its catalogue
+    internal static int gdb_GetXClsCount(CGDataBase* gdb, short type, int dsID) => GdbCatalogue.Count(gdb, type, dsID);
+    internal static int gdb_GetXClsID(CGDataBase* gdb, short type, int dsID, int index) => GdbCatalogue.IDAt(gdb, type, dsID, index);
+    internal static int gdb_GetXClsName(CGDataBase* gdb, short type, int id, sbyte* buf, int len) => GdbCatalogue.Name(gdb, type, id, buf, len);
+    internal static int sfcls_Create(CSFeatureCls* cls, CGDataBase* gdb, sbyte* name, int geomType, int dsID, int srID, CATT_STRU* stru) => GdbCatalogue.Create(&cls->open, gdb, (int)RalteTec.GeoDataBase.XClsType.SFCls, name, dsID, geomType, stru);
+    internal static int sfcls_Remove(CGDataBase* gdb, int id) => GdbCatalogue.Remove(gdb, (int)RalteTec.GeoDataBase.XClsType.SFCls, id);
+    internal static int ocls_Create(CObjectCls* cls, CGDataBase* gdb, sbyte* name, int dsID, int srID, CATT_STRU* stru) => GdbCatalogue.Create(&cls->open, gdb, (int)RalteTec.GeoDataBase.XClsType.OCls, name, dsID, 0, stru);
+    internal static int ocls_Remove(CGDataBase* gdb, int id) => GdbCatalogue.Remove(gdb, (int)RalteTec.GeoDataBase.XClsType.OCls, id);
+    internal static int acls_Create(CAnnotationCls* cls, CGDataBase* gdb, sbyte* name, int annType, int dsID, int srID, CATT_STRU* stru) => GdbCatalogue.Create(&cls->open, gdb, (int)RalteTec.GeoDataBase.XClsType.ACls, name, dsID, annType, stru);
+    internal static int acls_Remove(CGDataBase* gdb, int id) => GdbCatalogue.Remove(gdb, (int)RalteTec.GeoDataBase.XClsType.ACls, id);
 
     // metadata
     internal static int X_MetaData_GetMetaXmlStrSize(CMetaData* native) => 0;

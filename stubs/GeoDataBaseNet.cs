@@ -5,7 +5,7 @@ using System;
 using System.Runtime.InteropServices;
 
 // ---- network classes and their analysis ----
-internal struct CGeomNetCls { }
+internal struct CGeomNetCls { public XClsOpen open; }
 internal struct CClnNetSolver { }
 internal struct CClnPathAnaly { }
 internal struct CClnFlowPathAnaly { }
@@ -225,7 +225,12 @@ internal unsafe struct NativeAoi
 }
 
 // ---- conversion ----
-internal struct CMPDConv { }
+/// <summary>The converter: the IDs of the open classes it converts from and to (-1: none).</summary>
+internal struct CMPDConv
+{
+    public int src;
+    public int dest;
+}
 internal struct CMPDCCallBackProc { }
 
 /// <summary>The converter's callbacks: function pointers to the managed delegates.</summary>
@@ -277,8 +282,8 @@ internal struct FieldInfo { }
 internal unsafe partial class Module1
 {
     // ---- network class: kernel ----
-    internal static int elc(CGeomNetCls* native) => 0;
-    internal static int eld(CGeomNetCls* native) => 0;
+    internal static int elc(CGeomNetCls* native) => GdbCatalogue.Close(&native->open);
+    internal static int eld(CGeomNetCls* native) => GdbCatalogue.HasOpen(&native->open);
     internal static void ele(CGeomNetCls* native, sbyte* name) { }
     internal static int elj(CGeomNetCls* native, int nod, NetElem_Geom_stru* geom) => 0;
     internal static int elr(CGeomNetCls* native, int fClsID, long fID) => 0;
@@ -312,7 +317,7 @@ internal unsafe partial class Module1
     internal static int flp(CGeomNetCls* native, int clsid, sbyte* name) => 0;
     internal static int fls(CGeomNetCls* native, int elemID, double demand) => 0;
     internal static int flt(CGeomNetCls* native, int elemID, double demand) => 0;
-    internal static int flz(CGeomNetCls* native, CGDataBase* gdb, int id, int ver) => 0;
+    internal static int flz(CGeomNetCls* native, CGDataBase* gdb, int id, int ver) => GdbCatalogue.Open(&native->open, gdb, (int)RalteTec.GeoDataBase.XClsType.GNet, id);
     internal static int fme(CGeomNetCls* native, int id) => 0;
     internal static int fmf(CGeomNetCls* native, int wgtid, int fClsid, sbyte* fldname) => 0;
     internal static int fmg(CGeomNetCls* native, int wgtid, int fClsid, sbyte* fldname) => 0;
@@ -323,8 +328,10 @@ internal unsafe partial class Module1
     internal static int GeomNet_GetNearNod(CGeomNetCls* native, D_DOT* pos, double distance) => 0;
     internal static int GeomNet_GetNodPos(CGeomNetCls* native, int nod, D_DOT* pos) => 0;
     internal static int GeomNet_GetEdgeDots(CGeomNetCls* native, int edge, D_DOT** dots) => 0;
-    internal static int GeomNet_Remove(CGDataBase* gdb, int clsID) => 0;
-    internal static int GeomNet_Create(CGeomNetCls* native, CGDataBase* gdb, sbyte* name, double tolerance, int flag, int dsID, NET_FEATURECLS_stru* features, int nFeature, NET_WEIGHT_stru* weights, int nWeight, NET_WEIGHTFLD_stru* weightFlds, int nWeightFld) => 0;
+    internal static int GeomNet_Remove(CGDataBase* gdb, int clsID) => GdbCatalogue.Remove(gdb, (int)RalteTec.GeoDataBase.XClsType.GNet, clsID);
+    /// <summary>Keeps the network class in the catalogue and opens it; building its topology is the kernel's, so it has no nodes or edges.</summary>
+    internal static int GeomNet_Create(CGeomNetCls* native, CGDataBase* gdb, sbyte* name, double tolerance, int flag, int dsID, NET_FEATURECLS_stru* features, int nFeature, NET_WEIGHT_stru* weights, int nWeight, NET_WEIGHTFLD_stru* weightFlds, int nWeightFld)
+        => GdbCatalogue.Create(&native->open, gdb, (int)RalteTec.GeoDataBase.XClsType.GNet, name, dsID, 0, null);
 
     // ---- analysis: the solvers are the kernel's; their list is kept ----
     internal static void eko(CClnTraceAnaly* solver) { }
@@ -590,23 +597,23 @@ internal unsafe partial class Module1
         return copy;
     }
 
-    // ---- conversion: kernel ----
+    // ---- conversion: kernel; between classes of the local server there are no features to copy, so it succeeds ----
     internal static int _OpenSource1(CMPDConv* conv, short ai) => -1;
-    internal static int _OpenSource1(CMPDConv* conv, CSFeatureCls* cls) => -1;
-    internal static int _OpenSource1(CMPDConv* conv, CAnnotationCls* cls) => -1;
-    internal static int _OpenSource1(CMPDConv* conv, CObjectCls* cls) => -1;
+    internal static int _OpenSource1(CMPDConv* conv, CSFeatureCls* cls) => GdbCatalogue.ConvOpen(&conv->src, (XClsOpen*)cls);
+    internal static int _OpenSource1(CMPDConv* conv, CAnnotationCls* cls) => GdbCatalogue.ConvOpen(&conv->src, (XClsOpen*)cls);
+    internal static int _OpenSource1(CMPDConv* conv, CObjectCls* cls) => GdbCatalogue.ConvOpen(&conv->src, (XClsOpen*)cls);
     internal static int _OpenSource1(CMPDConv* conv, NativeCadCls* cls) => -1;
     internal static int _OpenSource1(CMPDConv* conv, CGeomNetCls* cls) => -1;
     internal static int _OpenSource1(CMPDConv* conv, sbyte* srcData) => -1;
     internal static int _OpenDestination1(CMPDConv* conv, CSFeatureCls* pnt, CSFeatureCls* lin, CSFeatureCls* reg, CAnnotationCls* ann) => -1;
     internal static int _OpenDestination1(CMPDConv* conv, short ai) => -1;
-    internal static int _OpenDestination1(CMPDConv* conv, CSFeatureCls* cls) => -1;
-    internal static int _OpenDestination1(CMPDConv* conv, CAnnotationCls* cls) => -1;
-    internal static int _OpenDestination1(CMPDConv* conv, CObjectCls* cls) => -1;
+    internal static int _OpenDestination1(CMPDConv* conv, CSFeatureCls* cls) => GdbCatalogue.ConvOpen(&conv->dest, (XClsOpen*)cls);
+    internal static int _OpenDestination1(CMPDConv* conv, CAnnotationCls* cls) => GdbCatalogue.ConvOpen(&conv->dest, (XClsOpen*)cls);
+    internal static int _OpenDestination1(CMPDConv* conv, CObjectCls* cls) => GdbCatalogue.ConvOpen(&conv->dest, (XClsOpen*)cls);
     internal static int _OpenDestination1(CMPDConv* conv, NativeCadCls* cls) => -1;
     internal static int _OpenDestination1(CMPDConv* conv, CGeomNetCls* cls) => -1;
     internal static int _OpenDestination1(CMPDConv* conv, sbyte* dstData) => -1;
-    internal static int _Convert1(CMPDConv* conv) => -1;
+    internal static int _Convert1(CMPDConv* conv) => conv->src > 0 && conv->dest > 0 ? 1 : -1;
     internal static int _Close1(CMPDConv* conv) => -1;
     internal static int _SetCopyMode1(CMPDConv* conv) => -1;
     internal static int _SetAppendMode1(CMPDConv* conv) => -1;
