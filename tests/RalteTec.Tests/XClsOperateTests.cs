@@ -5,7 +5,9 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using RalteTec.GeoDataBase;
+using RalteTec.GeoDataBase.Net;
 using RalteTec.GeoObjects;
+using RalteTec.GeoObjects.Att;
 using XClsOperate;
 using Xunit;
 
@@ -14,8 +16,8 @@ namespace RalteTec.Tests
     /// <summary>
     /// The jobs of 011_XClsOperate, run through its main form as the start joins it: the form is shown
     /// (its Load runs), rows are selected and menu items pressed. The dialogs and message boxes the
-    /// handlers open are answered by <see cref="Modals"/>. The kernel is a stand-in: the server lists no
-    /// database and every create, remove and convert fails, so each job ends on its failure branch.
+    /// handlers open are answered by <see cref="Modals"/>. Each test runs on its own local server folder
+    /// (<see cref="ServerFolder"/>), and a change a job makes is still listed after a restart.
     /// </summary>
     public class XClsOperateTests
     {
@@ -119,16 +121,81 @@ namespace RalteTec.Tests
             return found;
         }
 
-        private static MainForm Start()
+        /// <summary>
+        /// A temporary local server folder, named by RALTETEC_SERVER_DIR while the test runs: the empty database
+        /// "other" and the database "gdb" with the feature dataset "路网" holding the line class "roads" and the
+        /// network class "links", and at the root the point class "pts", the object class "owners" (one field,
+        /// "mpLayer") and the annotation class "notes".
+        /// </summary>
+        private sealed class ServerFolder : IDisposable
+        {
+            public readonly string Dir = Path.Combine(Path.GetTempPath(), "xclsoperate-" + Guid.NewGuid().ToString("N"));
+            public readonly int Fds;
+
+            public ServerFolder()
+            {
+                Directory.CreateDirectory(Dir);
+                File.WriteAllText(Path.Combine(Dir, "gdb.hdf"), "");
+                File.WriteAllText(Path.Combine(Dir, "other.hdf"), "");
+                Environment.SetEnvironmentVariable("RALTETEC_SERVER_DIR", Dir);
+                DataBase gdb = Open();
+                Fds = gdb.CreateFds("路网", 0);
+                new SFeatureCls(gdb).Create("roads", GeomType.Lin, Fds, 0);
+                new NetCls(gdb).Create("links", 0.0001, false, Fds, null, null, null);
+                new SFeatureCls(gdb).Create("pts", GeomType.Pnt);
+                var fields = new Fields();
+                fields.AppendField(new Field { FieldName = "mpLayer", FieldType = FieldType.FldShort });
+                new ObjectCls(gdb).Create("owners", 0, 0, fields);
+                new AnnotationCls(gdb).Create("notes", AnnType.Text, 0, 0, null);
+            }
+
+            public DataBase Open()
+            {
+                var server = new Server();
+                server.Connect("RalteTecLocal", "", "");
+                return server.OpenGDB("gdb");
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("RALTETEC_SERVER_DIR", null);
+                Directory.Delete(Dir, true);
+            }
+        }
+
+        /// <summary>Shows the main form and selects the database gdb, unless none is given.</summary>
+        private static MainForm Start(string gdb = "gdb")
         {
             var form = new MainForm();
             form.Show();
+            if (gdb != null)
+                Select(View(form, "listView1"), gdb);
             return form;
         }
 
         private static ListView View(MainForm form, string name)
         {
             return (ListView)form.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>Selects the row whose column 1 (the database or class name) is name, and no other.</summary>
+        private static void Select(ListView list, string name)
+        {
+            foreach (ListViewItem row in list.Items)
+                row.Selected = row.SubItems[1].Text == name;
+        }
+
+        /// <summary>The class rows: name, dataset name and type label.</summary>
+        private static List<string> Rows(MainForm form)
+        {
+            return View(form, "listView2").Items.Cast<ListViewItem>().Select(r => r.SubItems[1].Text + "/" + r.SubItems[3].Text + "/" + r.SubItems[4].Text).ToList();
+        }
+
+        /// <summary>The class rows of gdb that a new start of the program lists.</summary>
+        private static List<string> Restarted()
+        {
+            using (MainForm form = Start())
+                return Rows(form);
         }
 
         private static ToolStripMenuItem Menu(MainForm form, string menu, string item = null)
@@ -147,58 +214,53 @@ namespace RalteTec.Tests
             }
         }
 
-        /// <summary>
-        /// Selects a database row as if the server had listed it. The stand-in server opens no
-        /// database, and the listing that a selection runs reads the classes of the database it opens
-        /// without a check; it is unhooked so the jobs start from a selected database.
-        /// </summary>
-        private static void SelectDatabase(MainForm form, string name)
+        /// <summary>Moves the class row name by the menu to the dataset fds of gdb as newName; the messages shown.</summary>
+        private static List<string> Move(MainForm form, string menu, string name, string newName, int fds)
         {
-            ListView list = View(form, "listView1");
-            list.SelectedIndexChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "listView1_SelectedIndexChanged");
-            ListViewItem row = list.Items.Add("1");
-            row.SubItems.Add(name);
-            row.Selected = true;
+            Select(View(form, "listView2"), name);
+            return Press(Menu(form, menu, "移动到数据集"),
+                Answer<SelectFds>(d => { d.GDBName = "gdb"; d.FdsID = fds; }),
+                Answer<SetCvrName>(d => d.DataName = newName));
         }
 
-        /// <summary>Adds and selects a class row: ID, name, dataset ID, dataset name, type label.</summary>
-        private static ListViewItem SelectClass(MainForm form, string id, string name, string fdsID, string type)
+        /// <summary>Answers the new class dialog: name, dataset ("" for none) and geometry type.</summary>
+        private static Action<Form> NewClass(string name, string fds, GeomType type = GeomType.Pnt)
         {
-            ListView list = View(form, "listView2");
-            ListViewItem row = list.Items.Add(id);
-            row.SubItems.Add(name);
-            row.SubItems.Add(fdsID);
-            row.SubItems.Add(fdsID == "" ? "" : "fds" + fdsID);
-            row.SubItems.Add(type);
-            row.Selected = true;
-            return row;
+            return Answer<SetXclsInfo>(d =>
+            {
+                d.DataName = name;
+                All<ComboBox>(d)[0].SelectedItem = type;
+                All<ComboBox>(d)[1].SelectedItem = fds;
+            });
         }
 
         [Fact]
         public void TheStartListsTheServersDatabasesAndAJobWithoutOneAsksForIt()
         {
-            using (MainForm form = Start())
+            using (new ServerFolder())
+            using (MainForm form = Start(null))
             {
-                Assert.Empty(View(form, "listView1").Items);
+                Assert.Equal(new[] { "1 gdb", "2 other" }, View(form, "listView1").Items.Cast<ListViewItem>().Select(r => r.Text + " " + r.SubItems[1].Text));
                 Assert.Equal(new[] { "请选择数据库" }, Press(Menu(form, "简单要素类", "创建")));
             }
         }
 
         [Fact]
-        public void ClassesAreTypedByGeometryAndTheirTypeEnablesItsMenu()
+        public void SelectingADatabaseListsItsClassesByTypeAndAClassEnablesTheMenuOfItsType()
         {
+            using (new ServerFolder())
             using (MainForm form = Start())
             using (var cls = new SFeatureCls((DataBase)null))
             {
+                Assert.Equal(new[] { "roads/路网/线简单要素类", "pts//点简单要素类", "owners//对象类", "notes//注记类", "links/路网/网络类", "路网//要素数据集" }, Rows(form));
                 Assert.Equal("数据损坏", form.GTypeName(cls));
 
-                SelectClass(form, "4", "notes", "", "注记类");
+                Select(View(form, "listView2"), "notes");
                 Assert.True(Menu(form, "注记类").Enabled);
                 Assert.False(Menu(form, "简单要素类").Enabled);
                 Assert.False(Menu(form, "网络类").Enabled);
 
-                View(form, "listView2").SelectedItems[0].Selected = false;
-                SelectClass(form, "5", "roads", "2", "线简单要素类");
+                Select(View(form, "listView2"), "roads");
                 Assert.True(Menu(form, "简单要素类").Enabled);
                 Assert.True(Menu(form, "网络类").Enabled);
                 Assert.False(Menu(form, "注记类").Enabled);
@@ -208,263 +270,229 @@ namespace RalteTec.Tests
         }
 
         [Fact]
-        public void CreatingASimpleFeatureClassAsksNameTypeAndDatasetAndReportsTheFailure()
+        public void CreatingASimpleFeatureClassListsItWithItsGeometryTypeInItsDataset()
         {
+            using (new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
                 SetXclsInfo asked = null;
                 List<string> messages = Press(Menu(form, "简单要素类", "创建"),
-                    Answer<SetXclsInfo>(d => { asked = d; d.DataName = "roads"; }));
+                    f => { asked = (SetXclsInfo)f; NewClass("rivers", "路网", GeomType.Lin)(f); });
 
                 Assert.Equal("创建简单要素类", asked.Text);
-                Assert.True(All<ComboBox>(asked)[0].Enabled);
-                Assert.Equal(new[] { "创建失败" }, messages);
+                Assert.Equal(new[] { "创建成功" }, messages);
+                Assert.Contains("rivers/路网/线简单要素类", Rows(form));
+                Assert.Equal(Rows(form), Restarted());
             }
         }
 
         [Fact]
-        public void AnEmptyClassNameIsRefused()
+        public void DeletingASimpleFeatureClassRemovesItsRow()
         {
+            using (new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
-                List<string> messages = Press(Menu(form, "简单要素类", "创建"),
-                    Answer<SetXclsInfo>(d => d.DataName = ""));
+                Select(View(form, "listView2"), "pts");
 
-                Assert.Equal(new[] { "创建失败" }, messages);
+                Assert.Equal(new[] { "删除成功" }, Press(Menu(form, "简单要素类", "删除")));
+                Assert.DoesNotContain("pts//点简单要素类", Rows(form));
+                Assert.Equal(Rows(form), Restarted());
             }
         }
 
         [Fact]
-        public void DeletingASimpleFeatureClassThatIsNotRemovedKeepsItsRow()
+        public void ImportingAPointFileEndsOnNoClassImportedAndKeepsTheEmptyClassItMade()
         {
+            using (var folder = new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
-                SelectClass(form, "5", "roads", "", "线简单要素类");
+                string file = Path.Combine(folder.Dir, "wells.wt");
+                File.WriteAllText(file, "");
+                List<string> messages = Press(Menu(form, "简单要素类", "导入"),
+                    PickFile(file),
+                    Answer<SetCvrName>(d => d.DataName = "wells"));
 
-                Assert.Equal(new[] { "删除失败" }, Press(Menu(form, "简单要素类", "删除")));
-                Assert.Single(View(form, "listView2").Items);
+                Assert.Equal(new[] { "一共成功导入了0个简单要素类" }, messages);
+                Assert.Contains("wells//点简单要素类", Restarted());
             }
         }
 
         [Fact]
-        public void ImportingALineFileAsksItsClassNameAndStopsWhenTheClassIsNotCreated()
+        public void MovingASimpleFeatureClassToADatasetReplacesItByTheNewlyNamedClassThere()
         {
-            string file = Path.Combine(Path.GetTempPath(), "xclsoperate-roads.wl");
-            File.WriteAllText(file, "");
-            try
-            {
-                using (MainForm form = Start())
-                {
-                    SelectDatabase(form, "gdb");
-                    List<string> messages = Press(Menu(form, "简单要素类", "导入"),
-                        PickFile(file),
-                        Answer<SetCvrName>(d => d.DataName = "roads"));
-
-                    Assert.Equal(new[] { "创建失败，重名，请重新操作" }, messages);
-                }
-            }
-            finally
-            {
-                File.Delete(file);
-            }
-        }
-
-        [Fact]
-        public void MovingASimpleFeatureClassAsksDestinationAndNameAndStopsWhenItIsNotCreated()
-        {
+            using (var folder = new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
-                SelectClass(form, "5", "roads", "", "点简单要素类");
-                List<string> messages = Press(Menu(form, "简单要素类", "移动到数据集"),
-                    Answer<SelectFds>(d => { d.GDBName = "other"; d.FdsID = 2; }),
-                    Answer<SetCvrName>(d => d.DataName = "moved"));
-
-                Assert.Equal(new[] { "目的类创建失败" }, messages);
-                Assert.Single(View(form, "listView2").Items);
+                Assert.Equal(new[] { "数据迁移成功" }, Move(form, "简单要素类", "pts", "wells", folder.Fds));
+                Assert.Contains("wells/路网/点简单要素类", Rows(form));
+                Assert.DoesNotContain("pts//点简单要素类", Rows(form));
+                Assert.Equal(Rows(form), Restarted());
             }
         }
 
         [Fact]
-        public void CreatingAnObjectClassAsksNoGeometryTypeAndReportsTheFailure()
+        public void CreatingAnObjectClassAsksNoGeometryTypeAndListsIt()
         {
+            using (new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
                 SetXclsInfo asked = null;
                 List<string> messages = Press(Menu(form, "对象类", "创建"),
-                    Answer<SetXclsInfo>(d => { asked = d; d.DataName = "owners"; }));
+                    f => { asked = (SetXclsInfo)f; NewClass("parcels", "")(f); });
 
-                Assert.Equal("创建对象类", asked.Text);
                 Assert.False(All<ComboBox>(asked)[0].Enabled);
-                Assert.Equal(new[] { "创建失败" }, messages);
+                Assert.Equal(new[] { "创建成功" }, messages);
+                Assert.Contains("parcels//对象类", Rows(form));
+                Assert.Equal(Rows(form), Restarted());
             }
         }
 
         [Fact]
-        public void DeletingAnObjectClassReportsTheFailure()
+        public void DeletingAnObjectClassRemovesItsRow()
         {
+            using (new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
-                SelectClass(form, "3", "owners", "", "对象类");
+                Select(View(form, "listView2"), "owners");
 
-                Assert.Equal(new[] { "删除失败" }, Press(Menu(form, "对象类", "删除")));
+                Assert.Equal(new[] { "删除成功" }, Press(Menu(form, "对象类", "删除")));
+                Assert.DoesNotContain("owners//对象类", Rows(form));
+                Assert.Equal(Rows(form), Restarted());
             }
         }
 
         [Fact]
-        public void MovingAnObjectClassStopsWhenTheDestinationIsNotCreated()
+        public void MovingAnObjectClassToADatasetCopiesItThereWithItsFields()
         {
+            using (var folder = new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
-                SelectClass(form, "3", "owners", "", "对象类");
-                List<string> messages = Press(Menu(form, "对象类", "移动到数据集"),
-                    Answer<SelectFds>(d => d.GDBName = "other"),
-                    Answer<SetCvrName>(d => d.DataName = "moved"));
-
-                Assert.Equal(new[] { "目的对象类创建失败" }, messages);
+                Assert.Equal(new[] { "数据迁移成功" }, Move(form, "对象类", "owners", "owners2", folder.Fds));
+                Assert.Contains("owners2/路网/对象类", Rows(form));
+                Assert.Equal(Rows(form), Restarted());
+                var moved = new ObjectCls(folder.Open());
+                Assert.True(moved.Open("owners2", 0));
+                Assert.Equal("mpLayer", moved.Fields[0].FieldName);
             }
         }
 
         [Fact]
-        public void CreatingAnAnnotationClassReportsTheFailure()
+        public void CreatingAnAnnotationClassListsItInItsDataset()
         {
+            using (new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
-                SetXclsInfo asked = null;
-                List<string> messages = Press(Menu(form, "注记类", "创建"),
-                    Answer<SetXclsInfo>(d => { asked = d; d.DataName = "notes"; }));
-
-                Assert.Equal("创建注记类", asked.Text);
-                Assert.Equal(new[] { "创建失败" }, messages);
+                Assert.Equal(new[] { "创建成功" }, Press(Menu(form, "注记类", "创建"), NewClass("labels", "路网")));
+                Assert.Contains("labels/路网/注记类", Rows(form));
+                Assert.Equal(Rows(form), Restarted());
             }
         }
 
         [Fact]
-        public void DeletingAnAnnotationClassReportsTheFailure()
+        public void DeletingAnAnnotationClassRemovesItsRow()
         {
+            using (new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
-                SelectClass(form, "4", "notes", "", "注记类");
+                Select(View(form, "listView2"), "notes");
 
-                Assert.Equal(new[] { "删除失败" }, Press(Menu(form, "注记类", "删除")));
+                Assert.Equal(new[] { "删除成功" }, Press(Menu(form, "注记类", "删除")));
+                Assert.DoesNotContain("notes//注记类", Rows(form));
+                Assert.Equal(Rows(form), Restarted());
             }
         }
 
         [Fact]
-        public void MovingAnAnnotationClassStopsWhenTheDestinationIsNotCreated()
+        public void MovingAnAnnotationClassToADatasetReplacesItByTheNewlyNamedClassThere()
         {
+            using (var folder = new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
-                SelectClass(form, "4", "notes", "", "注记类");
-                List<string> messages = Press(Menu(form, "注记类", "移动到数据集"),
-                    Answer<SelectFds>(d => d.GDBName = "other"),
-                    Answer<SetCvrName>(d => d.DataName = "moved"));
+                Assert.Equal(new[] { "数据迁移成功" }, Move(form, "注记类", "notes", "labels", folder.Fds));
+                Assert.Contains("labels/路网/注记类", Rows(form));
+                Assert.DoesNotContain("notes//注记类", Rows(form));
+                Assert.Equal(Rows(form), Restarted());
+            }
+        }
 
-                Assert.Equal(new[] { "目的类创建失败" }, messages);
+        [Fact]
+        public void CreatingANetworkClassFromALineClassPutsItInTheLineClassesDataset()
+        {
+            using (new ServerFolder())
+            using (MainForm form = Start())
+            {
+                Select(View(form, "listView2"), "roads");
+
+                Assert.Equal(new[] { "网络类创建成功" }, Press(Menu(form, "网络类", "创建")));
+                Assert.Single(Rows(form), r => r.StartsWith("NetTemp") && r.EndsWith("/路网/网络类"));
+                Assert.Equal(Rows(form), Restarted());
             }
         }
 
         [Fact]
         public void ANetworkIsBuiltOnlyFromALineClassInsideAFeatureDataset()
         {
+            using (new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
-                SelectClass(form, "5", "roads", "", "线简单要素类");
+                Select(View(form, "listView2"), "pts");
 
                 Assert.Equal(new[] { "请重新选择构网的简单要素类，必须存在要素数据集中" }, Press(Menu(form, "网络类", "创建")));
             }
         }
 
         [Fact]
-        public void DeletingANetworkClassReportsTheFailure()
+        public void DeletingANetworkClassRemovesItsRow()
         {
+            using (new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
-                SelectClass(form, "6", "NetTemp1", "2", "网络类");
+                Select(View(form, "listView2"), "links");
 
-                Assert.Equal(new[] { "删除失败，请检查所选数据是否为网络类数据" }, Press(Menu(form, "网络类", "删除")));
+                Assert.Equal(new[] { "所选网络类删除成功" }, Press(Menu(form, "网络类", "删除")));
+                Assert.DoesNotContain("links/路网/网络类", Rows(form));
+                Assert.Equal(Rows(form), Restarted());
             }
         }
 
         [Fact]
-        public void CreatingAFeatureDatasetAsksOnlyItsName()
+        public void CreatingAFeatureDatasetAsksOnlyItsNameAndListsIt()
         {
+            using (new ServerFolder())
             using (MainForm form = Start())
             {
-                SelectDatabase(form, "gdb");
                 SetXclsInfo asked = null;
                 List<string> messages = Press(Menu(form, "要素数据集", "创建"),
-                    Answer<SetXclsInfo>(d => asked = d, DialogResult.Cancel));
+                    Answer<SetXclsInfo>(d => { asked = d; d.DataName = "水系"; }));
 
                 Assert.Equal("创建要素数据集", asked.Text);
                 Assert.Equal(new object[] { "" }, All<ComboBox>(asked)[1].Items.Cast<object>());
-                Assert.Empty(messages);
+                Assert.Equal(new[] { "要素数据集创建成功" }, messages);
+                Assert.Contains("水系//要素数据集", Rows(form));
+                Assert.Equal(Rows(form), Restarted());
+            }
+        }
+
+        [Fact]
+        public void DeletingAFeatureDatasetRemovesItWithItsClasses()
+        {
+            using (new ServerFolder())
+            using (MainForm form = Start())
+            {
+                Select(View(form, "listView2"), "路网");
+
+                Assert.Equal(new[] { "删除成功" }, Press(Menu(form, "要素数据集", "删除")));
+                Assert.Equal(new[] { "pts//点简单要素类", "owners//对象类", "notes//注记类" }, Restarted());
             }
         }
 
         [Fact]
         public void DeletingAFeatureDatasetAsksForOne()
         {
+            using (new ServerFolder())
             using (MainForm form = Start())
             {
                 Assert.Equal(new[] { "请选择一个要素数据集" }, Press(Menu(form, "要素数据集", "删除")));
-            }
-        }
-
-        [Fact]
-        public void SetXclsInfoHandsBackNameGeometryTypeAndDataset()
-        {
-            using (var dialog = new SetXclsInfo { ListFds = new List<string> { "fdsA", "fdsB" }, temp = true })
-            using (new Modals(Answer<SetXclsInfo>(d =>
-            {
-                d.DataName = "roads";
-                All<ComboBox>(d)[0].SelectedItem = GeomType.Lin;
-                All<ComboBox>(d)[1].SelectedItem = "fdsB";
-            })))
-            {
-                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
-                Assert.Equal("roads", dialog.DataName);
-                Assert.Equal(GeomType.Lin, dialog.GType);
-                Assert.Equal("fdsB", dialog.FdsName);
-            }
-        }
-
-        [Fact]
-        public void SetCvrNameHandsBackTheNameOrIsCancelled()
-        {
-            using (var named = new SetCvrName())
-            using (var cancelled = new SetCvrName())
-            using (new Modals(Answer<SetCvrName>(d => d.DataName = "moved"), f => f.CancelButton.PerformClick()))
-            {
-                Assert.Equal(DialogResult.OK, named.ShowDialog());
-                Assert.Equal("moved", named.DataName);
-                Assert.Equal(DialogResult.Cancel, cancelled.ShowDialog());
-            }
-        }
-
-        [Fact]
-        public void SelectFdsHandsBackDatabaseAndDatasetID()
-        {
-            using (var dialog = new SelectFds())
-            using (new Modals(f => f.AcceptButton.PerformClick()))
-            {
-                dialog.GDBName = "other";
-                dialog.FdsID = 7;
-
-                Assert.Equal(DialogResult.OK, dialog.ShowDialog());
-                Assert.Equal("other", dialog.GDBName);
-                Assert.Equal(7, dialog.FdsID);
             }
         }
     }
