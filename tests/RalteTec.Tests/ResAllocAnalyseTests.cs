@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using RalteTec.GeoDataBase;
 using RalteTec.GeoDataBase.Net;
 using RalteTec.GeoMap;
+using RalteTec.GeoObjects;
 using RalteTec.GeoObjects.Geometry;
 using RalteTec.GISControl;
 using ResAllocAnalyse;
@@ -15,9 +17,10 @@ using MainForm = ResAllocAnalyse.MainForm;
 namespace RalteTec.Tests
 {
     /// <summary>
-    /// The jobs of 009_ResAllocAnalyse through its main form as the start shows it. The kernel is a
-    /// stand-in: the server lists no database, no network class opens, no node is near a click and the
-    /// allocation fails, so each job ends on its failure branch; the form's own bookkeeping is asserted.
+    /// The jobs of 009_ResAllocAnalyse through its main form as the start shows it, on databases made in
+    /// a server folder of the test's own. The network topology and analysis are the kernel's stand-in:
+    /// no node is near a click and the allocation fails, so those jobs end on their failure branch and
+    /// the form's own bookkeeping is asserted.
     /// </summary>
     public class ResAllocAnalyseTests
     {
@@ -54,7 +57,6 @@ namespace RalteTec.Tests
 
         private const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
         private static T Field<T>(MainForm form, string name) => (T)typeof(MainForm).GetField(name, Own).GetValue(form);
-        private static void SetField(MainForm form, string name, object value) => typeof(MainForm).GetField(name, Own).SetValue(form, value);
 
         private static List<string> Click(MainForm form, string button)
         {
@@ -72,57 +74,97 @@ namespace RalteTec.Tests
             return form;
         }
 
-        /// <summary>A database and a class name chosen as a listing would give them; the stand-in server opens no database, so the listing a database choice runs is unhooked.</summary>
-        private static void Choose(MainForm form)
+        /// <summary>A server folder of the test's own, named by RALTETEC_SERVER_DIR while it lives, with an empty database NAME.hdf for each name.</summary>
+        private sealed class ServerDir : IDisposable
         {
-            var gdbs = Field<ComboBox>(form, "CmbOpenGDB");
-            gdbs.SelectedIndexChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "CmbOpenGDB_SelectedIndexChanged");
-            gdbs.Items.Add("gdb");
-            gdbs.SelectedIndex = 0;
-            SetField(form, "GDB", new DataBase());
-            var nets = Field<ComboBox>(form, "CmbOpenNet");
-            nets.Items.Add("roads");
-            nets.SelectedIndex = 0;
+            private readonly string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            private readonly string before = Environment.GetEnvironmentVariable("RALTETEC_SERVER_DIR");
+
+            public ServerDir(params string[] gdbs)
+            {
+                Directory.CreateDirectory(path);
+                foreach (string gdb in gdbs)
+                    File.WriteAllBytes(Path.Combine(path, gdb + ".hdf"), new byte[0]);
+                Environment.SetEnvironmentVariable("RALTETEC_SERVER_DIR", path);
+            }
+
+            /// <summary>A network class built, as 011 builds it, on a line class of its own in a new dataset fds (at the root for null).</summary>
+            public ServerDir AddNet(string gdbName, string fds, string net)
+            {
+                var svr = new Server();
+                Assert.True(svr.Connect("RalteTecLocal", "", ""));
+                DataBase gdb = svr.OpenGDB(gdbName);
+                int dsID = fds == null ? 0 : gdb.CreateFds(fds, 0);
+                int lineID = new SFeatureCls(gdb).Create(net + "_lin", GeomType.Lin, dsID, 0);
+                var features = new List<NetFeature> { new NetFeature { FClsID = lineID, AsComplex = ComplexType.NONE } };
+                Assert.True(new NetCls(gdb).Create(net, 0.0001, false, dsID, features, new List<NetWeight>(), new List<NetWeightFld>()) > 0);
+                gdb.Close();
+                return this;
+            }
+
+            public void Dispose()
+            {
+                Environment.SetEnvironmentVariable("RALTETEC_SERVER_DIR", before);
+                Directory.Delete(path, true);
+            }
+        }
+
+        private static ServerDir CityWithRoads() => new ServerDir("city").AddNet("city", "north", "roads");
+
+        /// <summary>Chooses a database, then a network class (none for null), in the combo boxes the start filled.</summary>
+        private static void Choose(MainForm form, string gdb, string net)
+        {
+            Field<ComboBox>(form, "CmbOpenGDB").SelectedItem = gdb;
+            if (net != null)
+                Field<ComboBox>(form, "CmbOpenNet").SelectedItem = net;
         }
 
         [Fact]
-        public void TheStartListsTheServersDatabasesAndOpensNoNetworkClassTheKernelRefuses()
+        public void TheStartListsTheServersDatabases()
         {
+            using (new ServerDir("roads", "rivers"))
+            using (MainForm form = Start())
+                Assert.Equal(new[] { "rivers", "roads" }, Field<ComboBox>(form, "CmbOpenGDB").Items.Cast<string>().OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ChoosingADatabaseListsItsNetworkClassesInItsDatasetsAndAtItsRoot()
+        {
+            using (new ServerDir("city", "empty").AddNet("city", "north", "roads").AddNet("city", "south", "rails").AddNet("city", null, "paths"))
             using (MainForm form = Start())
             {
-                Assert.Empty(Field<ComboBox>(form, "CmbOpenGDB").Items);
-                Assert.NotNull(Field<MapControl>(form, "mapControl"));
-                SetField(form, "GDB", new DataBase());
-                form.xsfcls(XClsType.GNet, 0);
-                Assert.Empty(Field<ComboBox>(form, "CmbOpenNet").Items);
-                // The chosen class opens as a network class; the stand-in opens nothing, so no map is made.
-                Choose(form);
-                Assert.NotNull(Field<NetCls>(form, "netCls"));
-                Assert.Null(Field<Map>(form, "map"));
+                var nets = Field<ComboBox>(form, "CmbOpenNet");
+                Choose(form, "city", null);
+                Assert.Equal(new[] { "paths", "rails", "roads" }, nets.Items.Cast<string>().OrderBy(n => n));
+                Assert.Equal(-1, nets.SelectedIndex);
+                Choose(form, "empty", null);
+                Assert.Empty(nets.Items);
             }
         }
 
         [Fact]
-        public void ANetworkClassLayerHasItsOwnNativeLayerThatAMapTakes()
+        public void ChoosingANetworkClassOpensItAndPutsItsLayerOnTheMap()
         {
-            using (var layer = new NetClsLayer())
-            using (var map = new Map())
+            using (CityWithRoads())
+            using (MainForm form = Start())
             {
-                Assert.True(layer.AttachData(new NetCls(new DataBase())));
-                Assert.False(layer.AttachData(null));
-                Assert.Equal(0, map.Append(layer));
-                layer.State = LayerState.Visible;
-                Assert.Equal(LayerState.Visible, layer.State);
+                Choose(form, "city", "roads");
+                Assert.True(Field<NetCls>(form, "netCls").HasOpen());
+                Map map = Field<Map>(form, "map");
+                Assert.Equal(map.Handle, Field<MapControl>(form, "mapControl").ActiveMap.Handle);
+                Assert.Equal(1, map.LayerCount);
+                Assert.Equal(LayerState.Visible, map[0].State);
             }
         }
 
         [Fact]
         public void CentresAreAskedForAndKeptInStepWithTheListView()
         {
+            using (CityWithRoads())
             using (MainForm form = Start())
             {
                 // Centres are picked once a class is chosen; a click far from any node adds nothing and asks nothing.
-                Choose(form);
+                Choose(form, "city", "roads");
                 Click(form, "BtnSelElem");
                 Assert.True(Field<bool>(form, "flag"));
                 typeof(MainForm).GetMethod("mapControl_MouseDown", Own).Invoke(form, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0) });
@@ -177,11 +219,12 @@ namespace RalteTec.Tests
         [Fact]
         public void TheAnalysisRefusesAnEmptySelectionWithItsMessageAndTotalsOnlyWhatSucceeds()
         {
+            using (CityWithRoads())
             using (MainForm form = Start())
             {
                 Assert.Equal(new[] { "请选择数据库和网络类" }, Click(form, "BtnNetAnlyse"));
 
-                Choose(form);
+                Choose(form, "city", "roads");
                 Assert.Equal(new[] { "请先设置中心点" }, Click(form, "BtnNetAnlyse"));
 
                 // One centre; the stand-in allocation fails for either direction, so the totals stay 0.
