@@ -681,6 +681,8 @@ internal unsafe partial class Module1
 
     internal static GISTerrainAnalyzeTool* GISTerrainAnalyzeTool_New() => (GISTerrainAnalyzeTool*)@new((uint)sizeof(GISTerrainAnalyzeTool));
 
+    internal static CG3DLabelDisplay* G3DLabelDisplay_New() => (CG3DLabelDisplay*)@new((uint)sizeof(CG3DLabelDisplay));
+
     /// <summary>Runs the terrain analysis of the given kind into the record: 0, no analysis.</summary>
     internal static int GISTerrainAnalyzeTool_GetAnalyzeData(GISTerrainAnalyzeTool* tool, short type, CAnalyzeData* data) => 0;
 

@@ -11,6 +11,11 @@ namespace RalteTec.Scene3D
     {
         private unsafe CG3DLabelDisplay* m_label;
 
+        public unsafe Label3DManager()
+        {
+            m_label = Module1.G3DLabelDisplay_New();
+        }
+
         /// <summary>
         /// Closes the label file with argument 0 but does not delete the native display object.
         /// </summary>
