@@ -605,6 +605,8 @@ internal unsafe partial class Module1
     /// <summary>Copies n AOI records (the records are 002's NativeAoi).</summary>
     internal static int msCopyAois(AOI* a, AOI* b, uint n) => msCopyAois((NativeAoi*)a, (NativeAoi*)b, n);
 
+    internal static CTools.CTraceContour* CTrace_New(void* hRaster, int bandNo) => (CTools.CTraceContour*)@new((uint)sizeof(CTools.CTraceContour));
+
     internal static void CTrace_SetShowProgress(CTools.CTraceContour* trace, int show)
     {
         if (trace != null)

@@ -139,5 +139,14 @@ namespace RalteTec.Tests
             Assert.Equal(0, RasStatistic.RasStatistic.RsClassStatistic(new RasterDataSet(), 1, new RasterDataSet(), 1, RasAnalyzeType.RsMean | RasAnalyzeType.RsMax, 0, "out.txt"));
             Assert.Equal(1, reclass.BandNo);
         }
+
+        [Fact]
+        public void ATracerMadeOnARasterBandGivesTheDefaultContourParameters()
+        {
+            var tracer = new RasTraceContour(new RasterDataSet(), 1);
+
+            Assert.Equal(1, tracer.GetDefalutContourParam(out ContourParamStrcT_Stru param));
+            Assert.NotNull(param);
+        }
     }
 }

@@ -11,6 +11,12 @@ namespace RalteTec.RasAnalysis
     {
         private unsafe CTools.CTraceContour* m_TraceContour;
 
+        public unsafe RasTraceContour(RalteTec.GeoDataBase.GeoRaster.RasterDataSet data, int bandNo)
+        {
+            if (data != null)
+                m_TraceContour = Module1.CTrace_New(data.Handle.ToPointer(), bandNo);
+        }
+
         public unsafe void ShowProgressBar(bool ShowProgress)
         {
             if (null == m_TraceContour) return;
