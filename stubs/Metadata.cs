@@ -667,6 +667,7 @@ internal unsafe partial class Module1
     internal static sbyte* MDDocumentGetLanguage(CMDDocument* p) => p->Language;
     internal static void MDDocumentSetLanguage(CMDDocument* p, sbyte* v) => MDKeep(ref p->Language, v);
     internal static sbyte* MDDocumentGetStandName(CMDDocument* p) => p->StandName;
+    internal static void MDDocumentSetStandName(CMDDocument* p, sbyte* v) => MDKeep(ref p->StandName, v);
     internal static sbyte* MDDocumentGetStandVersion(CMDDocument* p) => p->StandVersion;
     internal static void MDDocumentSetStandVersion(CMDDocument* p, sbyte* v) => MDKeep(ref p->StandVersion, v);
     internal static sbyte* MDDocumentGetUseConstraint(CMDDocument* p) => p->UseConstraint;

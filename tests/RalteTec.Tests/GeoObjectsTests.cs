@@ -79,5 +79,14 @@ namespace RalteTec.Tests
             Assert.False(line.Contains(null));
             Assert.False(line.Intersects(null, 0.1));
         }
+
+        [Fact]
+        public void AMetadataDocumentKeepsItsStandardNameApartFromItsLanguage()
+        {
+            var doc = new GeoObjects.Metadata.MDDocument { Language = "zh", StandName = "core metadata" };
+
+            Assert.Equal("core metadata", doc.StandName);
+            Assert.Equal("zh", doc.Language);
+        }
     }
 }

@@ -268,7 +268,7 @@ namespace RalteTec.GeoObjects.Metadata
 					{
 						pcode = pcode2;
 						pcode.op_Assign(Module1.ManagedString2UnmanagedStringA(value));
-						Module1.MDDocumentSetLanguage(m_native, (sbyte*)pcode);
+						Module1.MDDocumentSetStandName(m_native, (sbyte*)pcode);
 					}
 				}
 			}
