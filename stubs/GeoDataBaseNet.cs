@@ -538,9 +538,19 @@ internal unsafe partial class Module1
     internal static MSRSColorEntry* msRSGetColorEntry(void* colorTable, int i) => null;
     internal static int msRSGetGCPCount(void* dataSet) => 0;
     internal static NativeGcp* msRSGetGCPs(void* dataSet) => null;
-    internal static int msRSGetAOICount(void* dataSet) => 0;
-    internal static NativeAoi* msRSGetAOIs(void* dataSet) => null;
-    internal static int msRSSetAOIs(void* dataSet, NativeAoi* aois, int count) => -1;
+    // A dataset keeps a copy of the AOIs it is given: their count at 0, their block at 8.
+    internal static int msRSGetAOICount(void* dataSet) => dataSet == null ? 0 : *(int*)dataSet;
+    internal static NativeAoi* msRSGetAOIs(void* dataSet) => dataSet == null ? null : *(NativeAoi**)((byte*)dataSet + 8);
+    internal static int msRSSetAOIs(void* dataSet, NativeAoi* aois, int count)
+    {
+        if (dataSet == null) return -1;
+        NativeAoi* kept = (NativeAoi*)@new((uint)(sizeof(NativeAoi) * Math.Max(count, 1)));
+        memcpy(kept, aois, (uint)(sizeof(NativeAoi) * count));
+        free(msRSGetAOIs(dataSet));
+        *(NativeAoi**)((byte*)dataSet + 8) = kept;
+        *(int*)dataSet = count;
+        return 0;
+    }
     internal static void* msRSGetRasterBand(void* dataSet, int bandNo) => null;
     internal static MSRSAccess msRSGetRasterAccess(void* band) => 0;
     internal static int msRSGetOverviewCount(void* band) => 0;

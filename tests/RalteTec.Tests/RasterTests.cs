@@ -148,5 +148,19 @@ namespace RalteTec.Tests
             Assert.Equal(1, tracer.GetDefalutContourParam(out ContourParamStrcT_Stru param));
             Assert.NotNull(param);
         }
+
+        [Fact]
+        public void AnAoiTakenIntoAnAoiEditAndSavedIsTheOneReadBack()
+        {
+            var block = System.Runtime.InteropServices.Marshal.AllocHGlobal(16);
+            System.Runtime.InteropServices.Marshal.Copy(new byte[16], 0, block, 16);
+            var data = new RasterDataSet(block);
+            data.SetAOIs(new[] { new AOIPloygon { AoiNo = 3, AoiName = "lake" } });
+            var edit = new RasAoiEdit();
+
+            edit.SetData(data);
+            Assert.Equal(1, edit.Save());
+            Assert.Equal("lake", data.GetAOIs()[0].AoiName);
+        }
     }
 }

@@ -41,7 +41,7 @@ namespace RalteTec.RasEdit {
         RalteTec.GeoDataBase.GeoRaster.AOIPloygon aoiPloygon = new RalteTec.GeoDataBase.GeoRaster.AOIPloygon();
         AOI* pDestAoi = (AOI*) aoiPloygon.Handle.ToPointer();
         // If any copy fails the whole list is cleared, so a partial set of AOIs is never kept.
-        if (Module1.msCopyAois(pImageAoi, pDestAoi, 1U) != 0) {
+        if (Module1.msCopyAois(pDestAoi, pImageAoi, 1U) != 0) {
           this.m_AOIList.Clear();
           break;
         }
