@@ -68,5 +68,14 @@ namespace RalteTec.Tests
             Assert.Equal(114.5, copy.Lon);
             Assert.Equal(38, copy.Zone);
         }
+
+        [Fact]
+        public void AMetadataDocumentKeepsItsStandardNameApartFromItsLanguage()
+        {
+            var doc = new GeoObjects.Metadata.MDDocument { Language = "zh", StandName = "core metadata" };
+
+            Assert.Equal("core metadata", doc.StandName);
+            Assert.Equal("zh", doc.Language);
+        }
     }
 }
