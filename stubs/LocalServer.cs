@@ -109,8 +109,9 @@ internal sealed unsafe class GdbCatalogue
     internal static int Add(CGDataBase* gdb, int type, sbyte* name, int dsID, int geom, CATT_STRU* stru)
     {
         GdbCatalogue cat = Of(gdb);
-        if (cat == null || Text(name).Length == 0 || Find(gdb, type, name) > 0 || (dsID != 0 && cat.Get((int)XClsType.Fds, dsID) == null)) return 0;
-        var e = new Entry { Type = type, ID = cat.entries.Where(x => x.Type == type).Select(x => x.ID).DefaultIfEmpty().Max() + 1, DsID = dsID, Geom = geom, Name = Text(name), Fields = "" };
+        string n = Text(name);
+        if (cat == null || n.Length == 0 || cat.entries.Any(x => x.Type == type && x.Name == n) || (dsID != 0 && cat.Get((int)XClsType.Fds, dsID) == null)) return 0;
+        var e = new Entry { Type = type, ID = cat.entries.Where(x => x.Type == type).Select(x => x.ID).DefaultIfEmpty().Max() + 1, DsID = dsID, Geom = geom, Name = n, Fields = "" };
         for (int i = 0; stru != null && i < stru->fldNum; i++)
         {
             byte[] b = new byte[Module1.CalculateFieldSize(AttStandIn.Entry(stru, i))];
