@@ -116,7 +116,7 @@ namespace RalteTec.GeoDataBase
 				{
 					return;
 				}
-				Module1.lstrcpynA((sbyte*)((long)AttRuleNative.op_MemberSelection(this.m_native) + 12), ptr, (int)Module1.strlen(ptr) + 1);
+				Module1.lstrcpynA((sbyte*)((long)AttRuleNative.op_MemberSelection(this.m_native) + 12), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 32 - 12));
 				Module1.dyb((void*)ptr);
 			}
 		}
