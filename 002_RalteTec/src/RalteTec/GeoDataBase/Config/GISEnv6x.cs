@@ -57,7 +57,7 @@ internal class GisEnvHandle : System.IDisposable
 
     /// <summary>
     /// A null argument detaches without freeing. Attaching the pointer already held does nothing,
-    /// and a new pointer frees the old one first, whatever the free flag is.
+    /// and a new pointer frees the old one first when the free flag says this handle owns it.
     /// </summary>
     public unsafe void Attach(GISENV6x* t)
     {
@@ -65,7 +65,7 @@ internal class GisEnvHandle : System.IDisposable
         {
             if ((nint)_ptr != (nint)t)
             {
-                Module1.delete((void*)_ptr);
+                FreePointer();
                 _ptr = t;
             }
             return;
