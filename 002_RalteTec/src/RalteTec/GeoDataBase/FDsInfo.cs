@@ -58,7 +58,7 @@ namespace RalteTec.GeoDataBase
 				{
 					return;
 				}
-				Module1.lstrcpynA((sbyte*)((byte*)FDsPtr.op_MemberSelection(this.m_native) + 4), ptr, (int)Module1.strlen(ptr) + 1);
+				Module1.lstrcpynA((sbyte*)((byte*)FDsPtr.op_MemberSelection(this.m_native) + 4), ptr, 128);
 				Module1.dyb((void*)ptr);
 			}
 		}
@@ -84,7 +84,7 @@ namespace RalteTec.GeoDataBase
 				{
 					return;
 				}
-				Module1.lstrcpynA((sbyte*)((byte*)FDsPtr.op_MemberSelection(this.m_native) + 132), ptr, (int)Module1.strlen(ptr) + 1);
+				Module1.lstrcpynA((sbyte*)((byte*)FDsPtr.op_MemberSelection(this.m_native) + 132), ptr, 30);
 				Module1.dyb((void*)ptr);
 			}
 		}
