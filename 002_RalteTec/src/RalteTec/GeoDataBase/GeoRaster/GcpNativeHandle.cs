@@ -95,7 +95,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
             t = _temp; return t;
         }
         /// <summary>
-        /// Attaching a different pointer deletes the current one without checking _bFree; attaching
+        /// Attaching a different pointer deletes the current one when _bFree is set; attaching
         /// null only detaches and does not free.
         /// </summary>
         public unsafe void Attach( NativeGcp* t)
@@ -104,7 +104,7 @@ namespace RalteTec.GeoDataBase.GeoRaster
             {
                 if (_ptr != t)
                 {
-                    Module1.delete(_ptr);
+                    Release();
                     _ptr = t;
                 }
             }
