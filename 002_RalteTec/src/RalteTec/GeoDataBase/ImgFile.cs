@@ -127,7 +127,7 @@ namespace RalteTec.GeoDataBase
 		{
 			if (lLevel < 0 || lLevel >= 20) return -1;
 			long index = -1;
-			var currIndex = (int)BFID_TBALE[lLevel];
+			var currIndex = BFID_TBALE[lLevel];
 			int BigMapGridPerEdge = 0;
 			double nRow;          //  所属级总行数
 			double nColInLevel;   //  所属级总列数
@@ -143,25 +143,25 @@ namespace RalteTec.GeoDataBase
 			{
 				int k1 = (int) nRow/BigMapGridPerEdge;
 				int k2 = (int) nColInLevel/BigMapGridPerEdge;
-				int k = 0;
+				long k = 0;
 				int endrow = k1*BigMapGridPerEdge - 1;
 				int endcol = k2*BigMapGridPerEdge - 1;
 				if (lRow <= endrow && lCol <= endcol)
 				{
-					int x = (int) Math.Floor(((double) lRow/BigMapGridPerEdge));
+					long x = (int) Math.Floor(((double) lRow/BigMapGridPerEdge));
 					k = (int) Math.Floor((double) lCol/BigMapGridPerEdge);
 					nDirIndex = currIndex + x*k2*BigMapGridPerEdge*BigMapGridPerEdge + k*BigMapGridPerEdge*BigMapGridPerEdge;
 					nGridIndex = nDirIndex + (lRow%BigMapGridPerEdge)*BigMapGridPerEdge + (lCol%BigMapGridPerEdge);
 				}
 				else if (lRow <= endrow && lCol > endcol)
 				{
-					k = currIndex + k1*k2*BigMapGridPerEdge*BigMapGridPerEdge;
+					k = currIndex + (long) k1*k2*BigMapGridPerEdge*BigMapGridPerEdge;
 					nGridIndex = k + lRow*(int) (nColInLevel - endcol - 1) + lCol - endcol - 1;
 				}
 				else
 				{
-					k = currIndex + k1*k2*BigMapGridPerEdge*BigMapGridPerEdge;
-					int x = k + ((endrow + 1)*(int) (nColInLevel - endcol - 1));
+					k = currIndex + (long) k1*k2*BigMapGridPerEdge*BigMapGridPerEdge;
+					long x = k + ((endrow + 1)*(int) (nColInLevel - endcol - 1));
 					nGridIndex = x + (lRow - endrow - 1)*(int) nColInLevel + lCol;
 				}
 			}
