@@ -65,9 +65,10 @@ namespace RalteTec.GeoDataBase
                     sbyte* ptr = Module1.ManagedString2UnmanagedStringA(value);
                     if (ptr != null)
                     {
-                        // Copies at most 64 bytes; a name that long is not null-terminated by
-                        // strncpy, so the next read can run into SrID.
-                        Module1.strncpy((sbyte*)MapSetFrmHandle.op_MemberSelection(this.m_native), ptr, 64u);
+                        // Copies at most 63 bytes and always terminates the name inside its
+                        // 64-byte field, so the next read stops before SrID.
+                        Module1.strncpy((sbyte*)MapSetFrmHandle.op_MemberSelection(this.m_native), ptr, 63u);
+                        ((sbyte*)MapSetFrmHandle.op_MemberSelection(this.m_native))[63] = 0;
                         Module1.dyb(ptr);
                     }
                 }
