@@ -339,9 +339,8 @@ namespace RalteTec.GeoDataBase.Meta
             // 释放指针
             Module1.X_Free((void*)pDesc);
 
-            // The threshold here is greater than 1, unlike the greater-than-0 checks elsewhere, so
-            // a native result of 1 is reported as failure.
-            if (nResult > 1)
+            // As with the other calls, any native result greater than 0 counts as success.
+            if (nResult > 0)
             {
                 return true;
             }
