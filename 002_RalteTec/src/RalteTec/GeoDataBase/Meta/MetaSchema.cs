@@ -65,15 +65,15 @@ namespace RalteTec.GeoDataBase.Meta
             if ((CSchema*)m_native == null || doc == null)
                 return false;
             int nLength = doc.Length;
-            // The copy gets no terminator, so the native side receives only doc.Length bytes, with
-            // no added null.
-            sbyte* pBuf = (sbyte*)Module1.X_Malloc((uint)nLength);
+            // The copy gets a terminating null after the doc.Length bytes.
+            sbyte* pBuf = (sbyte*)Module1.X_Malloc((uint)(nLength + 1));
             if (pBuf == null)
             {
                 return false;
             }
             IntPtr ptr = (IntPtr)pBuf;
             Marshal.Copy(doc, 0, ptr, nLength);
+            pBuf[nLength] = 0;
             // nLength is reused to hold the native result; a positive value means success. The
             // buffer is freed afterwards in every case.
             nLength = Module1.X_Schema_SetSchemaDoc((CSchema*)m_native, pBuf);
