@@ -86,9 +86,10 @@ namespace RalteTec.GeoDataBase.Net
                 {
                     sbyte* psbyte = Module1.ManagedString2UnmanagedStringA(value);
                     sbyte* dstbyte = (sbyte*)((byte*)NativeLayerHandle.op_MemberSelection(_native) + 4);
-                    // At most 20 bytes are copied into the name area at offsets 4 to 23; a name of
-                    // 20 or more bytes is not null-terminated inside that area.
-                    Module1.strncpy(dstbyte, psbyte, 20);
+                    // At most 19 bytes are copied into the name area at offsets 4 to 23, and the
+                    // last byte of that area is always set to the null terminator.
+                    Module1.strncpy(dstbyte, psbyte, 19);
+                    dstbyte[19] = 0;
 
                     if (psbyte != null)
                     {
