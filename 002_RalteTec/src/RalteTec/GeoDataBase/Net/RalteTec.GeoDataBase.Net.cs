@@ -177,9 +177,10 @@ namespace RalteTec.GeoDataBase.Net
                 {
                     return;
                 }
-                // strncpy copies at most 65 bytes; a value of 65 bytes or more fills the field
-                // with no terminator, so the next read runs into the following field.
-                Module1.strncpy((sbyte*)StandardLangeSegHandle.GetPointer(m_native), pName, (uint)ElemNameLength);
+                // strncpy copies at most 64 bytes and the field's last byte is always zero, so a
+                // longer value is cut short and the next read stays inside the field.
+                Module1.strncpy((sbyte*)StandardLangeSegHandle.GetPointer(m_native), pName, (uint)(ElemNameLength - 1));
+                ((sbyte*)StandardLangeSegHandle.GetPointer(m_native))[ElemNameLength - 1] = 0;
                 Module1.delete(pName);
                 pName = null;
             }
@@ -218,8 +219,9 @@ namespace RalteTec.GeoDataBase.Net
                 {
                     return;
                 }
-                // Same limit rule as the name: 129 bytes or more leaves no terminator.
-                Module1.strncpy((sbyte*)StandardLangeSegHandle.GetPointer(m_native) + ElemNameLength, pName, (uint)LangeSegLength);
+                // Same limit rule as the name: at most 128 bytes are kept and the field ends in a zero byte.
+                Module1.strncpy((sbyte*)StandardLangeSegHandle.GetPointer(m_native) + ElemNameLength, pName, (uint)(LangeSegLength - 1));
+                ((sbyte*)StandardLangeSegHandle.GetPointer(m_native) + ElemNameLength)[LangeSegLength - 1] = 0;
                 Module1.delete(pName);
                 pName = null;
             }
@@ -260,9 +262,10 @@ namespace RalteTec.GeoDataBase.Net
                 {
                     return;
                 }
-                // The third field ends exactly at byte 323, so a value of 129 bytes or more leaves
-                // the record's last byte without a terminator.
-                Module1.strncpy((sbyte*)StandardLangeSegHandle.GetPointer(m_native) + ElemNameLength + LangeSegLength, pName, (uint)LangeSegLength);
+                // The third field ends exactly at byte 323; at most 128 bytes are kept and the
+                // record's last byte is always zero.
+                Module1.strncpy((sbyte*)StandardLangeSegHandle.GetPointer(m_native) + ElemNameLength + LangeSegLength, pName, (uint)(LangeSegLength - 1));
+                ((sbyte*)StandardLangeSegHandle.GetPointer(m_native) + ElemNameLength + LangeSegLength)[LangeSegLength - 1] = 0;
                 Module1.delete(pName);
                 pName = null;
             }
