@@ -459,9 +459,9 @@ namespace RalteTec.GeoDataBase.Net
          /// </summary>
          public unsafe bool Load(byte[] b)
         {
-            // The guard always tests the edge holder, so a node-only element with no edge record
+            // The guard tests the holder chosen by Type, so an element without that record
             // returns false here.
-            if ((ResLineInf_stru*)m_native == null || b == null)
+            if ((m_type == ElemType.EgdeElem ? (void*)(ResLineInf_stru*)m_native : (void*)(ResStopInf_stru*)m_native0) == null || b == null)
                 return false;
             byte* p = null;
             try
@@ -499,15 +499,15 @@ namespace RalteTec.GeoDataBase.Net
         }
 
         /// <summary>
-        /// Returns a copy of 37 bytes for an edge record or 36 for a node record, or null if no
-        /// edge record is attached or allocation fails.
+        /// Returns a copy of 37 bytes for an edge record or 36 for a node record, or null if the
+        /// record chosen by Type is not attached or allocation fails.
         /// </summary>
         public unsafe byte[] Save()
         {
             Int32 length;
             byte* p = null;
             byte[] b = null;
-            if ((ResLineInf_stru*)this.m_native == null)
+            if ((m_type == ElemType.EgdeElem ? (void*)(ResLineInf_stru*)this.m_native : (void*)(ResStopInf_stru*)this.m_native0) == null)
                 return null;
             b = null;
             try
