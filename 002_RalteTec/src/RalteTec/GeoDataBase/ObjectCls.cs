@@ -238,7 +238,10 @@ namespace RalteTec.GeoDataBase
             {
                 num = Module1.fnf((CObjectCls*)m_native);
             }
-            num = Module1.ObjectPool_Close((void*)((CObjectCls*)m_native), true);
+            else
+            {
+                num = Module1.ObjectPool_Close((void*)((CObjectCls*)m_native), true);
+            }
             this.m_bIsByURL = false;
             // Dropping the pointer here keeps a later dispose from touching the closed native
             // object.
