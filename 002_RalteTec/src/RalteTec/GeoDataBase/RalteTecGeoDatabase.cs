@@ -77,9 +77,9 @@ namespace RalteTec.GeoDataBase
                 {
                     return;
                 }
-                // The copy length is the source length plus one for the terminator; the field size
-                // in the info block is not checked here.
-                Module1.lstrcpynA((sbyte*)(DomainInfo + 34), ptr, (int)Module1.strlen(ptr) + 1);
+                // The copy length is the source length plus one for the terminator, limited to the
+                // 128-byte name field that ends where the description starts.
+                Module1.lstrcpynA((sbyte*)(DomainInfo + 34), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 128));
                 Module1.dyb((void*)ptr);
             }
         }
@@ -115,7 +115,7 @@ namespace RalteTec.GeoDataBase
                 {
                     return;
                 }
-                Module1.lstrcpynA((sbyte*)(DomainInfo + 4), ptr, (int)Module1.strlen(ptr) + 1);
+                Module1.lstrcpynA((sbyte*)(DomainInfo + 4), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 30));
                 Module1.dyb((void*)ptr);
             }
         }
