@@ -62,7 +62,7 @@ namespace RalteTec.GeoDataBase
                         value1 = Module1.ManagedString2UnmanagedStringA(value);
                         if (value1 != null)
                         {
-                            Module1.lstrcpynA((sbyte*)((*(int*)(DomainHandle*)this.m_native) + 34 / sizeof(sbyte)), value1, (int)Module1.strlen(value1) + 1);
+                            Module1.lstrcpynA((sbyte*)((*(int*)(DomainHandle*)this.m_native) + 34 / sizeof(sbyte)), value1, Math.Min((int)Module1.strlen(value1) + 1, 162 - 34));
                             Module1.dyb((int*)value1);
                         }
                     }
@@ -99,7 +99,7 @@ namespace RalteTec.GeoDataBase
                         value1 = Module1.ManagedString2UnmanagedStringA(value);
                         if (value1 != null)
                         {
-                            Module1.lstrcpynA((sbyte*)((*(int*)(DomainHandle*)this.m_native) + 4 / sizeof(sbyte)), value1, (int)Module1.strlen(value1) + 1);
+                            Module1.lstrcpynA((sbyte*)((*(int*)(DomainHandle*)this.m_native) + 4 / sizeof(sbyte)), value1, Math.Min((int)Module1.strlen(value1) + 1, 34 - 4));
                             Module1.dyb((int*)value1);
                         }
                     }
