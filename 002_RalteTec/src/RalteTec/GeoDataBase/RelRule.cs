@@ -50,7 +50,7 @@ namespace RalteTec.GeoDataBase
 				{
 					return;
 				}
-				Module1.lstrcpynA((sbyte*)((long)RelRuleNative.op_MemberSelection(this.m_native) + 32), ptr, (int)Module1.strlen(ptr) + 1);
+				Module1.lstrcpynA((sbyte*)((long)RelRuleNative.op_MemberSelection(this.m_native) + 32), ptr, Math.Min((int)Module1.strlen(ptr) + 1, sizeof(CRelRule) - 32));
 				Module1.dyb((void*)ptr);
 			}
 		}
