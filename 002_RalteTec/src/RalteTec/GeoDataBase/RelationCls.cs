@@ -456,7 +456,7 @@ namespace RalteTec.GeoDataBase
 
                 sname = Module1.ManagedString2UnmanagedStringA(sVal);
                 rid = Module1.GetDGClsID((CGDataBase*)gdb.Handle.ToPointer(), (short)XClsType.RCls, sname);
-                nret = Module1.UnRegisterDataClass((CGDataBase*)gdb.Handle.ToPointer(), rid, 1);
+                nret = Module1.UnRegisterDataClass((CGDataBase*)gdb.Handle.ToPointer(), rid, verID);
 
                 if (sname != null)
                 {
@@ -467,7 +467,7 @@ namespace RalteTec.GeoDataBase
             {
                 int nVal;
                 nVal = System.Convert.ToInt32(xclsVal);
-                nret = Module1.UnRegisterDataClass((CGDataBase*)gdb.Handle.ToPointer(), nVal, 1);
+                nret = Module1.UnRegisterDataClass((CGDataBase*)gdb.Handle.ToPointer(), nVal, verID);
             }
             return nret > 0;
 
