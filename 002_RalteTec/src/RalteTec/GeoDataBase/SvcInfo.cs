@@ -32,7 +32,10 @@ namespace RalteTec.GeoDataBase
 
             // Copies 74 raw bytes from this record into the new one, so the new instance gets the
             // same name, DNS name, type, address and port.
-            Module1.memcpy(newSvcInfo.Handle.ToPointer(), (CLN_SVC_INFO*)mNatve, 74);
+            if ((CLN_SVC_INFO*)mNatve != null)
+            {
+                Module1.memcpy(newSvcInfo.Handle.ToPointer(), (CLN_SVC_INFO*)mNatve, 74);
+            }
 
             return newSvcInfo;
         }
