@@ -56,9 +56,9 @@ namespace RalteTec.GeoDataBase
                     value1 = Module1.ManagedString2UnmanagedStringA(value);
                     if (value1 != null)
                     {
-                        // The copy length is the source length plus its terminator, so the
-                        // destination field must be large enough to hold the whole string.
-                        Module1.lstrcpynA((sbyte*)(CTopRule*)this.m_native + 192 / sizeof(sbyte), value1, (int)Module1.strlen(value1) + 1);
+                        // The copy length is bounded by the space left in the record after byte 192,
+                        // so longer strings are truncated.
+                        Module1.lstrcpynA((sbyte*)(CTopRule*)this.m_native + 192 / sizeof(sbyte), value1, sizeof(CTopRule) - 192);
                         // Frees the temporary ANSI copy after it has been copied into the record.
                         Module1.dyb(value1);
                     }
@@ -218,7 +218,7 @@ namespace RalteTec.GeoDataBase
                     value1 = Module1.ManagedString2UnmanagedStringA(value);
                     if (value1 != null)
                     {
-                        Module1.lstrcpynA((sbyte*)(CTopRule*)this.m_native + 26 / sizeof(sbyte), value1, (int)Module1.strlen(value1) + 1);
+                        Module1.lstrcpynA((sbyte*)(CTopRule*)this.m_native + 26 / sizeof(sbyte), value1, 192 - 26);
                         Module1.dyb(value1);
                     }
                 }
