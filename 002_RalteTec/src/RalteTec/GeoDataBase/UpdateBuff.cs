@@ -61,6 +61,9 @@ namespace RalteTec.GeoDataBase
             {
                 Module1.DelCUpdateBuf(this.m_native);
             }
+            this.m_native = null;
+            this.m_ptStru = null;
+            this.m_bfree = false;
         }
 
         /// <summary>
