@@ -37,7 +37,7 @@ namespace RalteTec.GeoDataBase
 					unmanagedStringA = Module1.ManagedString2UnmanagedStringA(value);
 					if (unmanagedStringA != null)
 					{
-						Module1.lstrcpynA((sbyte*)(VERSION_INFO*)this.m_native, unmanagedStringA, (int)Module1.strlen(unmanagedStringA) + 1);
+						Module1.lstrcpynA((sbyte*)(VERSION_INFO*)this.m_native, unmanagedStringA, 128);
 						Module1.dyb(unmanagedStringA);
 					}
 				}
@@ -67,7 +67,7 @@ namespace RalteTec.GeoDataBase
 					unmanagedStringA = Module1.ManagedString2UnmanagedStringA(value);
 					if (unmanagedStringA != null)
 					{
-						Module1.lstrcpynA((sbyte*)(VERSION_INFO*)this.m_native + 128 / sizeof(sbyte), unmanagedStringA, (int)Module1.strlen(unmanagedStringA) + 1);
+						Module1.lstrcpynA((sbyte*)(VERSION_INFO*)this.m_native + 128 / sizeof(sbyte), unmanagedStringA, 30);
 						Module1.dyb(unmanagedStringA);
 					}
 				}
@@ -218,7 +218,7 @@ namespace RalteTec.GeoDataBase
 					unmanagedStringA = Module1.ManagedString2UnmanagedStringA(value);
 					if (unmanagedStringA != null)
 					{
-						Module1.lstrcpynA((sbyte*)(VERSION_INFO*)this.m_native + 167 / sizeof(sbyte), unmanagedStringA, (int)Module1.strlen(unmanagedStringA) + 1);
+						Module1.lstrcpynA((sbyte*)(VERSION_INFO*)this.m_native + 167 / sizeof(sbyte), unmanagedStringA, 128);
 						Module1.dyb(unmanagedStringA);
 					}
 				}
@@ -248,7 +248,7 @@ namespace RalteTec.GeoDataBase
 					unmanagedStringA = Module1.ManagedString2UnmanagedStringA(value);
 					if (unmanagedStringA != null)
 					{
-						Module1.lstrcpynA((sbyte*)(VERSION_INFO*)this.m_native + 295 / sizeof(sbyte), unmanagedStringA, (int)Module1.strlen(unmanagedStringA) + 1);
+						Module1.lstrcpynA((sbyte*)(VERSION_INFO*)this.m_native + 295 / sizeof(sbyte), unmanagedStringA, 128);
 						Module1.dyb(unmanagedStringA);
 					}
 				}
@@ -278,7 +278,7 @@ namespace RalteTec.GeoDataBase
 					unmanagedStringA = Module1.ManagedString2UnmanagedStringA(value);
 					if (unmanagedStringA != null)
 					{
-						Module1.lstrcpynA((sbyte*)(VERSION_INFO*)this.m_native + 423 / sizeof(sbyte), unmanagedStringA, (int)Module1.strlen(unmanagedStringA) + 1);
+						Module1.lstrcpynA((sbyte*)(VERSION_INFO*)this.m_native + 423 / sizeof(sbyte), unmanagedStringA, 30);
 						Module1.dyb(unmanagedStringA);
 					}
 				}
