@@ -68,8 +68,8 @@ internal class CheckInfHolder : IDisposable
             // Attaching the same pointer again is a no-op, so it is not deleted while still held.
             if (_ptr != t)
             {
-                // The old pointer is deleted without checking _bFree.
-                Module1.delete((void*)_ptr);
+                // The old pointer is deleted only when _bFree allows it.
+                FreeTarget();
                 _ptr = t;
             }
         }
