@@ -74,7 +74,7 @@ internal class EditOperHandle : IDisposable
         /// <summary>
         /// Attach(null) detaches without deleting, so the old pointer leaks unless the caller kept
         /// it. Attaching the same pointer again is a no-op, which avoids deleting it. When a new
-        /// pointer replaces the old one, the old one is deleted even if _bFree is false.
+        /// pointer replaces the old one, the old one is deleted only if _bFree is true.
         /// </summary>
         public unsafe void Attach(CGDataEditOper* t)
         {
@@ -87,7 +87,7 @@ internal class EditOperHandle : IDisposable
             if (this._ptr != t)
             {
                 CGDataEditOper* cGDataEditOperPtr = this._ptr;
-                if (cGDataEditOperPtr != null)
+                if (this._bFree && cGDataEditOperPtr != null)
                 {
                     Module1.CGDataEditOper_DeletingDestructor(cGDataEditOperPtr, 1u);
                 }
