@@ -72,7 +72,7 @@ internal class GroupItemEnumPointer : IDisposable
             if (_ptr != t)
             {
                 CGGroupItemEnum* pNative = _ptr;
-                if (pNative != null)
+                if (_bFree && pNative != null)
                 {
                     Module1.Delete(pNative);
                 }
