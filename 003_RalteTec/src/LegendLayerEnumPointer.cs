@@ -63,7 +63,7 @@ internal class LegendLayerEnumPointer : IDisposable
     }
 
     /// <summary>
-    /// Replacing the pointer deletes the old one no matter what the free flag says; passing null
+    /// Replacing the pointer deletes the old one only while the free flag is set; passing null
     /// only detaches.
     /// </summary>
     unsafe public void Attach(CGLegendLayerEnum* t)
@@ -73,7 +73,7 @@ internal class LegendLayerEnumPointer : IDisposable
             if (_ptr != t)
             {
                 CGLegendLayerEnum* pNative = _ptr;
-                if (pNative != null)
+                if (_bFree && pNative != null)
                 {
                     Module1.Delete(pNative);
                 }
