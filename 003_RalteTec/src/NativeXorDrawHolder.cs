@@ -74,9 +74,9 @@ internal class NativeXorDrawHolder : System.IDisposable
         {
             if (this._ptr != t)
             {
-                if (this._ptr != null)
+                if (this._bFree && (this._ptr != null))
                 {
-                    // The old object is released even when the free flag is false.
+                    // The old object is released only when the free flag is set.
                     Module1.cvw(this._ptr, 1u);
                 }
                 this._ptr = t;
