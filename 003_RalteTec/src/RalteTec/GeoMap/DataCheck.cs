@@ -938,8 +938,8 @@ namespace RalteTec.GeoMap
         }
 
         /// <summary>
-        /// Merges small areas using nType. The native result is ignored, so this method always
-        /// returns false, even when the merge succeeds.
+        /// Merges small areas using nType. Returns true only when the native result is above
+        /// zero.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool FixMinReg_Merge(SFeatureCls sFcls, ObjectIDs iDList, int nType)
@@ -955,7 +955,7 @@ namespace RalteTec.GeoMap
 
             int r = Module1.DataCheck_FixMinReg_Merge(m_native, pSFcls, idList, nType);
 
-            return false;
+            return (r > 0 ? true : false);
         }
 
         /// <summary>
