@@ -104,9 +104,9 @@ namespace RalteTec.GeoMap.EditUtility
 				// while it is still in use.
 				if (_ptr != t)
 				{
-					if (_ptr != null)
+					if (_bFree && _ptr != null)
 					{
-						// Attach frees the previous pointer whatever _bFree says.
+						// Attach frees the previous pointer only when this wrapper owns it.
 						Module1.cvz(_ptr, 1u);
 					}
 					_ptr = t;
