@@ -79,9 +79,8 @@ internal class NativeViewDefHolder : System.IDisposable
         {
             if (this._ptr != t)
             {
-                // The previous pointer is deleted regardless of the free flag, so attaching a
-                // pointer the holder does not own still destroys the old one.
-                Module1.delete(this._ptr);
+                // The previous pointer is deleted only when this holder owns it.
+                this.FreeNative();
                 this._ptr = t;
             }
         }
