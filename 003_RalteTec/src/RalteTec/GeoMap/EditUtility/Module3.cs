@@ -76,8 +76,8 @@ internal class NativeEditDefHolder : System.IDisposable
         {
             if (this._ptr != t)
             {
-                // The old record is deleted even if the free flag is false.
-                Module1.delete(this._ptr);
+                // The old record is deleted only while the free flag is set.
+                this.FreeNative();
                 this._ptr = t;
             }
         }
