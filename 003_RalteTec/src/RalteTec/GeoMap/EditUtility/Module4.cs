@@ -68,7 +68,7 @@ internal class NativeCrossHolder : System.IDisposable
 
     /// <summary>
     /// The same pointer is not deleted when re-attached; null detaches without freeing, and the old
-    /// record is deleted even when not owned.
+    /// record is deleted only when owned.
     /// </summary>
     public unsafe void Attach(CrossStruct* t)
     {
@@ -76,7 +76,7 @@ internal class NativeCrossHolder : System.IDisposable
         {
             if (this._ptr != t)
             {
-                Module1.delete(this._ptr);
+                this.FreeNative();
                 this._ptr = t;
             }
         }
