@@ -767,9 +767,8 @@ namespace RalteTec.GeoMap.EditUtility
         {
             unsafe
             {
-                // This method does not check m_native before use, unlike the other members, so
-                // calling it after disposal reaches the native call with a null object.
-                if (dot == null || String.IsNullOrEmpty(str))
+                // Like the other members, this method returns false when there is no native object.
+                if (dot == null || String.IsNullOrEmpty(str) || (CGEditXORDraw*)m_native == null)
                 {
                     return false;
                 }
