@@ -376,11 +376,11 @@ namespace RalteTec.GeoMap
                     if (pTemp != null)
                     {
                         uint size;
-                        // Text longer than 64 bytes is cut to 64. A 70-byte string keeps its first
-                        // 64 bytes and then fills the field with no terminating zero.
-                        if (Module1.strlen(pTemp) > 64u)
+                        // Text longer than 63 bytes is cut to 63. A 70-byte string keeps its first
+                        // 63 bytes and the last byte of the field stays a terminating zero.
+                        if (Module1.strlen(pTemp) > 63u)
                         {
-                            size = 64u;
+                            size = 63u;
                         }
                         else
                         {
