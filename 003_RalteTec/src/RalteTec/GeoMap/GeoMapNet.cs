@@ -565,14 +565,14 @@ namespace RalteTec.GeoMap
                     sbyte* pszValue = Module1.ManagedString2UnmanagedStringA(value);
                     if (pszValue != null)
                     {
-                        // Copies at most 64 bytes and no terminator. A shorter value leaves older
-                        // trailing bytes in place, and a 64-byte value fills the buffer with no
-                        // NUL.
+                        // Copies at most 63 bytes followed by a terminating NUL, so the buffer
+                        // always holds a complete string.
                         UInt32 nCount = Module1.strlen(pszValue);
-                        if (nCount > 64)
-                            nCount = 64;
+                        if (nCount > 63)
+                            nCount = 63;
 
                         Module1.memcpy(NativeDistrNodeData.op_MemberSelection(m_native)->Reserve, pszValue, nCount);
+                        NativeDistrNodeData.op_MemberSelection(m_native)->Reserve[nCount] = 0;
                         // The unmanaged copy from ManagedString2UnmanagedStringA is released with
                         // dic once memcpy is done.
                         Module1.dic(pszValue);
