@@ -49,6 +49,25 @@ namespace RalteTec.GeoMap
                     base.Dispose(false);
                 }
             }
+            this.FreeGroupLayerHandles();
+        }
+        /// <summary>
+        /// Releases the GC handles that keep the group layer callback delegates alive.
+        /// </summary>
+        private void FreeGroupLayerHandles()
+        {
+            if (m_hDelegateHandleInsertLayer.IsAllocated)
+            {
+                m_hDelegateHandleInsertLayer.Free();
+            }
+            if (m_hDelegateHandleRemoveLayer.IsAllocated)
+            {
+                m_hDelegateHandleRemoveLayer.Free();
+            }
+            if (m_hDelegateHandleMoveLayer.IsAllocated)
+            {
+                m_hDelegateHandleMoveLayer.Free();
+            }
         }
                 #region 图层通知类事件及其触发函数
         /// <summary>
