@@ -319,9 +319,9 @@ namespace RalteTec.GeoMap
                     CGLayoutDispose* old;
                     void* result;
                     old = _ptr;
-                    if (old != null)
+                    if (_bFree && old != null)
                     {
-                        // Replacing a pointer deletes the old one even when _bFree is false.
+                        // Replacing a pointer deletes the old one only when _bFree is true.
                         result = (void *) Module1.Delete(old, 1u);
                     }
                     else {
