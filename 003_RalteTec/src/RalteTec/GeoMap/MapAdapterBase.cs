@@ -52,8 +52,11 @@ class NativeCustomBaseInfoPtr : IDisposable
             }
             else if (this._ptr != t)
             {
-                // Deletes the old pointer without checking _bFree; at first _ptr may be null.
-                global::Module1.delete(this._ptr);
+                // Deletes the old pointer only when _bFree is set; at first _ptr may be null.
+                if (this._bFree)
+                {
+                    global::Module1.delete(this._ptr);
+                }
                 this._ptr = t;
             }
         }
