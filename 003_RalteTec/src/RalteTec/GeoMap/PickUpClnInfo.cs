@@ -51,9 +51,8 @@ namespace RalteTec.GeoMap
         {
             get
             {
-                // The layer pointer is narrowed through Int32 before wrapping, which keeps only 32
-                // bits of the address.
-                IntPtr ptr = new IntPtr((Int32)(m_native->player));
+                // The layer pointer is wrapped at full width so the whole address is kept.
+                IntPtr ptr = new IntPtr((void*)(m_native->player));
                 MapLayer player = MapLayer.GetLayerInstance(ptr);
                 return player;
             }
