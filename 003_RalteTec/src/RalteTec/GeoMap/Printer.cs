@@ -736,9 +736,9 @@ namespace RalteTec.GeoMap
                     CGPrinter* old;
                     void* result;
                     old = _ptr;
-                    if (old != null)
+                    if (_bFree && old != null)
                     {
-                        // The old pointer is deleted even if _bFree is false, unlike
+                        // The old pointer is deleted only when _bFree is true, as in
                         // ReleaseNative.
                         result = (void *) Module1.Delete(old, 1u);
                     }
