@@ -47,8 +47,7 @@ namespace RalteTec.GeoMap
             [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
             get
             {
-                // Offset 2 is shared with LinkLinMode, so setting Is3DMode overwrites the link
-                // line mode and the reverse; any non-zero value, including negative ones, reads as
+                // Offset 2; any non-zero value, including negative ones, reads as
                 // true here.
                 bool result = *(sbyte*)((IntPtr)NativeBreakLinePtr.op_MemberSelection(m_native) + 2) != 0;
                 return result;
@@ -89,13 +88,13 @@ namespace RalteTec.GeoMap
         {
             get
             {
-                // Same byte as Is3DMode at offset 2; setting it to 0 also turns Is3DMode off.
-                byte result = (byte)(*(sbyte*)((IntPtr)NativeBreakLinePtr.op_MemberSelection(m_native) + 2));
+                // Byte at offset 3, next to Is3DMode at offset 2.
+                byte result = (byte)(*(sbyte*)((IntPtr)NativeBreakLinePtr.op_MemberSelection(m_native) + 3));
                 return result;
             }
             set
             {
-                *(sbyte*)((IntPtr)NativeBreakLinePtr.op_MemberSelection(m_native) + 2) = (sbyte) value;
+                *(sbyte*)((IntPtr)NativeBreakLinePtr.op_MemberSelection(m_native) + 3) = (sbyte) value;
             }
         }
 
