@@ -13,8 +13,8 @@ namespace RalteTec.GeoMap
         {
             get
             {
-                // Reports ChartType.Line, the same value as the line chart class.
-                ChartType result = ChartType.Line;
+                // Reports ChartType.Pie.
+                ChartType result = ChartType.Pie;
                 return result;
             }
         }
