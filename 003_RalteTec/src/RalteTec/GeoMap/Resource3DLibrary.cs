@@ -362,6 +362,10 @@ namespace RalteTec.GeoMap
 			int n = Module1.fxa(m_native, szPath, szParam, len, resou);
 			// The path copy is freed after use, whatever the result.
 			Module1.dic(szPath);
+			if (szParam != null)
+			{
+				Module1.dic((sbyte*)szParam);
+			}
 			if (n <= 0)
 			{
 				if (res != null)
