@@ -1654,7 +1654,7 @@ internal unsafe partial class Module1
     internal static CGResource3DLibrary* fxx(CGResource3Ds* native) => default;
     internal static int fxz(CGResource3Ds* native, CGResource3D* res) => default;
     internal static int fxz(CGResource3Ds* native, object resType, int lNo) => default;
-    internal static int fya(CGResource3Ds* native, object resType, int lNo, CGResource3D* res) => default;
+    internal static int fya(CGResource3Ds* native, object resType, int lNo, CGResource3D** res) => default;
     internal static RalteTec.GeoMap.Resource3DType fyc(CGResource3Ds* native, int index) => default;
     internal static int fyd(CGResource3Ds* native) => default;
     internal static CGResource3DLibrary* fyg(CGResource3D* native) => default;

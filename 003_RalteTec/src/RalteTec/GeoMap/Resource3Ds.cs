@@ -124,7 +124,7 @@ namespace RalteTec.GeoMap
 
 			CGResource3D* res;
 			res = null;
-			int n = Module1.fya(m_native, (global::Resource3DType)resType, lNo, res);
+			int n = Module1.fya(m_native, (global::Resource3DType)resType, lNo, &res);
 			// If the native call left no resource pointer, the call is reported as failed with 0
 			// and a null output.
 			if(res == null)
