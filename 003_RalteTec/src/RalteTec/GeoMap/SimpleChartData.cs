@@ -41,18 +41,18 @@ namespace RalteTec.GeoMap
                     {
                         uint num;
                         // Names are truncated to the 128-byte field; for example, 200 characters
-                        // store the first 128.
-                        if (Module1.strlen(ptr) > 128)
+                        // store the first 127 and a terminator.
+                        if (Module1.strlen(ptr) > 127)
                         {
-                            num = 128;
+                            num = 127;
                         }
                         else
                         {
                             num = Module1.strlen(ptr);
                         }
                         Module1.memcpy((GSimpleChartData*)m_native, ptr, num);
-                        // When exactly 128 bytes are copied no terminator fits, so reading the
-                        // name back can run past the field into Value.
+                        // At most 127 bytes are copied, so the terminator always fits in the
+                        // field.
                         if (num < 128)
                         {
                             ((sbyte*)NativeChartData.op_MemberSelection(m_native))[num] = 0;
