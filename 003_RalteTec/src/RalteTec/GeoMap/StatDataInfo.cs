@@ -562,9 +562,11 @@ namespace RalteTec.GeoMap
 					{
 						return;
 					}
-					// Clears only the block at pVarVals, the first one; blocks 1 to 63 keep their
-					// old values, and new values are appended to them.
-					Module1.cyt(pVarVals);
+					// Clears all 64 blocks, so the assigned series replace the old values.
+					for (int i = 0; i < 64; ++i)
+					{
+						Module1.cyt(pVarVals + i);
+					}
 					int nCount;
 
 					// Series beyond the 64th are ignored, e.g. an array of 70 loads only the first
