@@ -83,9 +83,11 @@ class NativePropertySetPtr : IDisposable
             }
             else if (this._ptr != t)
             {
-                // The old pointer is deleted whatever _bFree says, so Attach frees even a pointer
-                // marked as not owned.
-                global::Module1.delete(this._ptr);
+                // The old pointer is deleted only while _bFree says it is owned.
+                if (this._bFree)
+                {
+                    global::Module1.delete(this._ptr);
+                }
                 this._ptr = t;
             }
         }
@@ -169,7 +171,7 @@ class NativeLayerEnumPtr : IDisposable
             {
                 // Unlike the property-set wrapper, this Attach checks for null before releasing
                 // the old enumerator.
-                if (this._ptr != null)
+                if (this._bFree && this._ptr != null)
                 {
                     global::Module1.crv(this._ptr, 1u);
                 }
