@@ -201,9 +201,9 @@ namespace RalteTec.GeoMap
             }
             set
             {
-                // Negative offsets are silently dropped, so the stored offset is always zero or
-                // greater when set from here.
-                if ((GVectorLabel*)m_native == null || value < 0)
+                // Offsets of either sign are passed to the native side, so the label can be
+                // shifted in both directions.
+                if ((GVectorLabel*)m_native == null)
                 {
                     return;
                 }
@@ -228,8 +228,8 @@ namespace RalteTec.GeoMap
             }
             set
             {
-                // Same rule as XOffset: negative values never reach the native side.
-                if ((GVectorLabel*)m_native == null || value < 0)
+                // Same rule as XOffset: values of either sign reach the native side.
+                if ((GVectorLabel*)m_native == null)
                 {
                     return;
                 }
