@@ -33,8 +33,8 @@ namespace RalteTec.Scene3D
         }
 
         /// <summary>
-        /// Releases the native driver but keeps the pointer, so a second call releases it again and
-        /// Handle still returns it.
+        /// Releases the native driver and clears the pointer, so a second call returns false and
+        /// Handle returns zero.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         public unsafe bool Free()
@@ -44,6 +44,7 @@ namespace RalteTec.Scene3D
                 return false;
             }
             Module1.ReleaseSceneDataDriver(this.m_native);
+            this.m_native = null;
             return true;
         }
 
