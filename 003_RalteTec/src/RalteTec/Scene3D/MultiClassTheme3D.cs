@@ -425,7 +425,7 @@ namespace RalteTec.Scene3D
             // an int, offset 4 holds the start value string, and offset 260 holds the end value
             // string. So the start field spans 256 bytes, from 4 to 260.
             CClassItemValue* tmp = Module1.GetSubItemValue_G3DMultiClassTheme(m_native_inner, pStrExpression, index);
-            if (((IntPtr)tmp) + 4 == IntPtr.Zero || ((IntPtr)tmp) + 260 == IntPtr.Zero)
+            if (tmp == null)
             {
                 if (pStrExpression != null)
                 {
