@@ -94,8 +94,8 @@ namespace RalteTec.Scene3D
 					if (pLayer != null)
 					{
 						ip = pLayer.Handle;
-						// Layers are matched by comparing native pointers truncated to 32 bits.
-						if ((int)item->GetLayer() == ip.ToInt32())
+						// Layers are matched by comparing native pointers.
+						if (new IntPtr((void*)item->GetLayer()) == ip)
 						{
 							list[i].IDList.Add(item->GetGeoID());
 							bIn = true;
@@ -106,7 +106,7 @@ namespace RalteTec.Scene3D
 				if (!bIn)
 				{
 					mitem = new Select3DSetItem();
-					ip = new IntPtr((int)item->GetLayer());
+					ip = new IntPtr((void*)item->GetLayer());
 					// The first item from an unseen layer creates that layer's entry.
 					mitem.Layer = G3DLayer.GetLayerInstance(ip);
 					mitem.IDList = new List<long>();
