@@ -220,9 +220,9 @@ namespace RalteTec.GeoObjects.Att
             {
                 // Zero entries are skipped, so a second call frees nothing twice; the list is then
                 // emptied.
-                if (m_ptrBlobArray[i] > 0)
+                if (m_ptrBlobArray[i] != 0)
                 {
-                    Module1.FreeUnmanagedBuffer((void*)m_ptrBlobArray[i]);
+                    Module1.FreeUnmanagedBuffer((void*)(UInt32)m_ptrBlobArray[i]);
                     m_ptrBlobArray[i] = 0;
                 }
             }
