@@ -494,10 +494,10 @@ namespace RalteTec.GeoObjects.Geometry
                     nRet = 0;
                     pGeom = Module1.gm_GetGeomBase(geom);
                     {
-                        // Intersects calls the same native crosses test as Crosses, so for the
-                        // same input the two methods return the same answer.
-                        nRet = Module1._IsCrosses2(
-                            (CGeomBase*)(CAnyLine*)m_native, pGeom, tolerance);
+                        // Intersects is the negation of the native disjoint test within the
+                        // given tolerance.
+                        nRet = (0 == Module1._IsDisjoint2(
+                            (CGeomBase*)(CAnyLine*)m_native, pGeom, tolerance)) ? 1 : 0;
                     }
                     if (1 == nRet) return true;
                     else return false;
@@ -528,9 +528,9 @@ namespace RalteTec.GeoObjects.Geometry
                     nRet = 0;
                     pGeom = Module1.gm_GetGeomBase(geom);
                     {
-                        // The tolerance-free overload also uses the crosses test.
-                        nRet = Module1._IsCrosses(
-                            (CGeomBase*)(CAnyLine*)m_native, pGeom);
+                        // The tolerance-free overload also negates the disjoint test.
+                        nRet = (0 == Module1._IsDisjoint(
+                            (CGeomBase*)(CAnyLine*)m_native, pGeom)) ? 1 : 0;
                     }
                     if (1 == nRet) return true;
                     else return false;
