@@ -566,9 +566,9 @@ namespace RalteTec.GeoObjects.Geometry
 
                     pGeomBase = Module1.gm_GetGeomBase(geom);
 
-                    // This overload uses the same native call as Crosses.
-                    ret_val = Module1._IsCrosses(this.m_native, pGeomBase);
-                    if (ret_val == 1)
+                    // This overload reports intersection when the native disjoint test returns 0.
+                    ret_val = Module1._IsDisjoint(this.m_native, pGeomBase);
+                    if (ret_val == 0)
                     {
                         ret = true;
                     }
@@ -606,9 +606,10 @@ namespace RalteTec.GeoObjects.Geometry
 
                     pGeomBase = Module1.gm_GetGeomBase(geom);
 
-                    // This overload uses the same native call as Crosses with tolerance.
-                    ret_val = Module1._IsCrosses2(this.m_native, pGeomBase, tolerance);
-                    if (ret_val == 1)
+                    // This overload reports intersection when the native disjoint test with
+                    // tolerance returns 0.
+                    ret_val = Module1._IsDisjoint2(this.m_native, pGeomBase, tolerance);
+                    if (ret_val == 0)
                     {
                         ret = true;
                     }
