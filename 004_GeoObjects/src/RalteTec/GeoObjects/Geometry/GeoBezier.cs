@@ -538,7 +538,7 @@ namespace RalteTec.GeoObjects.Geometry
 
             iRet = 0;
             geomb = Module1.gm_GetGeomBase(geom);
-            iRet = Module1._IsCrosses2(NativeGeom, geomb, tolerance);
+            iRet = Module1._IsDisjoint2(NativeGeom, geomb, tolerance) == 0 ? TrueCode : 0;
             if (iRet == TrueCode)
             {
                 return true;
@@ -560,7 +560,7 @@ namespace RalteTec.GeoObjects.Geometry
 
             iRet = 0;
             geomb = Module1.gm_GetGeomBase(geom);
-            iRet = Module1._IsCrosses(NativeGeom, geomb);
+            iRet = Module1._IsDisjoint(NativeGeom, geomb) == 0 ? TrueCode : 0;
             if (iRet == TrueCode)
             {
                 return true;
