@@ -462,10 +462,10 @@ namespace RalteTec.GeoObjects.Geometry
                 return false;
             int ret = 0;
             CGeomBase* geomBase = Module1.gm_GetGeomBase(geom);
-            // This uses the crosses test, _IsCrosses2, so Intersects with a tolerance gives the
-            // same answer as Crosses with that tolerance.
-            ret = Module1._IsCrosses2((CGeomBase*)(CAnyLine*)m_native, geomBase, tolerance);
-            if (ret == 1)
+            // This uses the disjoint test, _IsDisjoint2, and reports true when the two
+            // geometries are not disjoint within that tolerance.
+            ret = Module1._IsDisjoint2((CGeomBase*)(CAnyLine*)m_native, geomBase, tolerance);
+            if (ret == 0)
             {
                 return true;
             }
@@ -488,10 +488,10 @@ namespace RalteTec.GeoObjects.Geometry
                 return false;
             int ret = 0;
             CGeomBase* geomBase = Module1.gm_GetGeomBase(geom);
-            // This also calls _IsCrosses, so Intersects here always gives the same result as
-            // Crosses(geom).
-            ret = Module1._IsCrosses((CGeomBase*)(CAnyLine*)m_native, geomBase);
-            if (ret == 1)
+            // This also calls the disjoint test, _IsDisjoint, and reports true when the two
+            // geometries are not disjoint.
+            ret = Module1._IsDisjoint((CGeomBase*)(CAnyLine*)m_native, geomBase);
+            if (ret == 0)
             {
                 return true;
             }
