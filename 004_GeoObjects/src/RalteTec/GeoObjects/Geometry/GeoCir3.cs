@@ -483,7 +483,7 @@ namespace RalteTec.GeoObjects.Geometry
                     isIt = 0;
                     geomBase = Module1.gm_GetGeomBase(geom);
 
-                    isIt = Module1._IsCrosses2((CGeomBase*)native, geomBase, tolerance);
+                    isIt = Module1._IsDisjoint2((CGeomBase*)native, geomBase, tolerance) == 0 ? 1 : 0;
 
                     if (isIt == 1)
                     {
@@ -514,7 +514,7 @@ namespace RalteTec.GeoObjects.Geometry
                     isIt = 0;
                     geomBase = Module1.gm_GetGeomBase(geom);
 
-                    isIt = Module1._IsCrosses((CGeomBase*)native, geomBase);
+                    isIt = Module1._IsDisjoint((CGeomBase*)native, geomBase) == 0 ? 1 : 0;
 
                     if (isIt == 1)
                     {
