@@ -440,10 +440,10 @@ namespace RalteTec.GeoObjects.Geometry
                 CGeomBase* geomBase = null;
                 num = 0;
                 geomBase = Module1.gm_GetGeomBase(geom);
-                // The intersects test is routed through the native crosses check with the same
-                // tolerance, so both methods give the same answer for any input.
-                num = Module1._IsCrosses2((CGeomBase*)(CAnyLine*)this.m_native, geomBase, tolerance);
-                bool flag3 = num == 1;
+                // The intersects test is the negation of the native disjoint check with the same
+                // tolerance; only a native result of exactly 0 counts as intersecting.
+                num = Module1._IsDisjoint2((CGeomBase*)(CAnyLine*)this.m_native, geomBase, tolerance);
+                bool flag3 = num == 0;
                 if (flag3)
                 {
                     flag2 = true;
@@ -472,10 +472,10 @@ namespace RalteTec.GeoObjects.Geometry
                 CGeomBase* geomBase = null;
                 num = 0;
                 geomBase = Module1.gm_GetGeomBase(geom);
-                // As in the tolerance overload, this uses the crosses check, so Intersects and
-                // Crosses cannot differ here.
-                num = Module1._IsCrosses((CGeomBase*)(CAnyLine*)this.m_native, geomBase);
-                bool flag3 = num == 1;
+                // As in the tolerance overload, this negates the disjoint check, so Intersects and
+                // Disjoint always give opposite answers for a valid native result.
+                num = Module1._IsDisjoint((CGeomBase*)(CAnyLine*)this.m_native, geomBase);
+                bool flag3 = num == 0;
                 if (flag3)
                 {
                     flag2 = true;
