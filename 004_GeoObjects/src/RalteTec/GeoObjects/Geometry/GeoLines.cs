@@ -96,9 +96,9 @@ namespace RalteTec.GeoObjects.Geometry
 
             Int32 b = 0;
             CGeomBase* l = Module1.gm_GetGeomBase(geom);
-            // Intersects and Crosses both call the same native crossing test, so with equal
-            // arguments they give the same answer.
-            b = Module1._IsCrosses2((CGeomBase*)(CMultiLine*)m_native, l, tolerance);
+            // Intersects negates the native disjoint test, so touching and collinear overlap
+            // also count.
+            b = Module1._IsDisjoint2((CGeomBase*)(CMultiLine*)m_native, l, tolerance) == 0 ? 1 : 0;
             if (1 == b) return true;
             return false;
         }
@@ -114,8 +114,8 @@ namespace RalteTec.GeoObjects.Geometry
 
             Int32 b = 0;
             CGeomBase* l = Module1.gm_GetGeomBase(geom);
-            // This is the same native call as Crosses(IGeometry), so both overloads always agree.
-            b = Module1._IsCrosses((CGeomBase*)(CMultiLine*)m_native, l);
+            // This negates the native disjoint test, not the crossing test used by Crosses(IGeometry).
+            b = Module1._IsDisjoint((CGeomBase*)(CMultiLine*)m_native, l) == 0 ? 1 : 0;
             if (1 == b) return true;
             return false;
         }
