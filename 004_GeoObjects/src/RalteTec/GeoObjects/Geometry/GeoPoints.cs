@@ -352,8 +352,8 @@ namespace RalteTec.GeoObjects.Geometry
 		}
 
 		/// <summary>
-		/// This overload calls the same engine test as Crosses with a tolerance, so both give the
-		/// same answer for the same input.
+		/// This overload is true when any of the crosses, touches, contains, within, overlaps or
+		/// equals engine tests with a tolerance is true.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual unsafe bool Intersects(IGeometry geom, double tolerance)
@@ -366,7 +366,12 @@ namespace RalteTec.GeoObjects.Geometry
 				CGeomBase* geomBase = null;
 				num = 0;
 				geomBase = Module1.gm_GetGeomBase(geom);
-				num = Module1._IsCrosses2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance);
+				num = (Module1._IsCrosses2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1
+					|| Module1._IsTouches2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1
+					|| Module1._IsContains2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1
+					|| Module1._IsWithin2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1
+					|| Module1._IsOverlaps2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1
+					|| Module1._IsEquals2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1) ? 1 : 0;
 				if (num == 1)
 				{
 					flag = true;
@@ -385,8 +390,8 @@ namespace RalteTec.GeoObjects.Geometry
 		}
 
 		/// <summary>
-		/// This overload calls the same engine test as Crosses, so both give the same answer for
-		/// the same input.
+		/// This overload is true when any of the crosses, touches, contains, within, overlaps or
+		/// equals engine tests is true.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual unsafe bool Intersects(IGeometry geom)
@@ -399,7 +404,12 @@ namespace RalteTec.GeoObjects.Geometry
 				CGeomBase* geomBase = null;
 				num = 0;
 				geomBase = Module1.gm_GetGeomBase(geom);
-				num = Module1._IsCrosses((CGeomBase*)(CPoints*)m_native, geomBase);
+				num = (Module1._IsCrosses((CGeomBase*)(CPoints*)m_native, geomBase) == 1
+					|| Module1._IsTouches((CGeomBase*)(CPoints*)m_native, geomBase) == 1
+					|| Module1._IsContains((CGeomBase*)(CPoints*)m_native, geomBase) == 1
+					|| Module1._IsWithin((CGeomBase*)(CPoints*)m_native, geomBase) == 1
+					|| Module1._IsOverlaps((CGeomBase*)(CPoints*)m_native, geomBase) == 1
+					|| Module1._IsEquals((CGeomBase*)(CPoints*)m_native, geomBase) == 1) ? 1 : 0;
 				if (num == 1)
 				{
 					flag = true;
