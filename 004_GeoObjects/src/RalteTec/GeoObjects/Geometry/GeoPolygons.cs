@@ -343,9 +343,10 @@ namespace RalteTec.GeoObjects.Geometry
 			CGeomBase* pcGeom = null;
 			int num = 0;
 			pcGeom = Module1.gm_GetGeomBase(geom);
-			// Intersects calls the same native crosses test as Crosses, so the two methods always
-			// return the same answer for the same inputs.
-			num = Module1._IsCrosses2((CGeomBase*)(CMultiPolygon*)m_native, pcGeom, tolerance);
+			// Intersects combines the native crosses, overlaps, contains, within, touches and
+			// equals tests; any one of them holding means the geometries intersect.
+			CGeomBase* pcSelf = (CGeomBase*)(CMultiPolygon*)m_native;
+			num = (Module1._IsCrosses2(pcSelf, pcGeom, tolerance) == 1 || Module1._IsOverlaps2(pcSelf, pcGeom, tolerance) == 1 || Module1._IsContains2(pcSelf, pcGeom, tolerance) == 1 || Module1._IsWithin2(pcSelf, pcGeom, tolerance) == 1 || Module1._IsTouches2(pcSelf, pcGeom, tolerance) == 1 || Module1._IsEquals2(pcSelf, pcGeom, tolerance) == 1) ? 1 : 0;
 			bool result2;
 			if (num == 1)
 			{
@@ -370,8 +371,9 @@ namespace RalteTec.GeoObjects.Geometry
 			CGeomBase* pcGeom = null;
 			int num = 0;
 			pcGeom = Module1.gm_GetGeomBase(geom);
-			// Like the tolerance overload, this reuses the crosses test.
-			num = Module1._IsCrosses((CGeomBase*)(CMultiPolygon*)m_native, pcGeom);
+			// Like the tolerance overload, this combines the individual relation tests.
+			CGeomBase* pcSelf = (CGeomBase*)(CMultiPolygon*)m_native;
+			num = (Module1._IsCrosses(pcSelf, pcGeom) == 1 || Module1._IsOverlaps(pcSelf, pcGeom) == 1 || Module1._IsContains(pcSelf, pcGeom) == 1 || Module1._IsWithin(pcSelf, pcGeom) == 1 || Module1._IsTouches(pcSelf, pcGeom) == 1 || Module1._IsEquals(pcSelf, pcGeom) == 1) ? 1 : 0;
 			bool result2;
 			if (num == 1)
 			{
