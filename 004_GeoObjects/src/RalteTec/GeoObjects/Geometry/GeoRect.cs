@@ -326,11 +326,11 @@ namespace RalteTec.GeoObjects.Geometry
             else
             {
                 tmp_handle = Module1.gm_GetGeomBase(geom);
-                // This passes through the same native crossing test that Crosses uses, so for the
-                // same inputs Intersects and Crosses give the same answer.
-                num = Module1._IsCrosses2((CGeomBase*)(CAnyLine*)m_native, tmp_handle, tolerance);
+                // Intersects is the negation of the native disjoint test with the same tolerance;
+                // only a clear "not disjoint" result (0) reads as true.
+                num = Module1._IsDisjoint2((CGeomBase*)(CAnyLine*)m_native, tmp_handle, tolerance);
 
-                if (num == 1)
+                if (num == 0)
                     return true;
                 else
                     return false;
@@ -347,10 +347,10 @@ namespace RalteTec.GeoObjects.Geometry
             else
             {
                 tmp_handle = Module1.gm_GetGeomBase(geom);
-                // This uses the same native crossing test as Crosses(geom) without a tolerance.
-                num = Module1._IsCrosses((CGeomBase*)(CAnyLine*)m_native, tmp_handle);
+                // This negates the native disjoint test without a tolerance.
+                num = Module1._IsDisjoint((CGeomBase*)(CAnyLine*)m_native, tmp_handle);
 
-                if (num == 1)
+                if (num == 0)
                     return true;
                 else
                     return false;
