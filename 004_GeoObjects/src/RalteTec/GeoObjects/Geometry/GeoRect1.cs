@@ -557,10 +557,10 @@ namespace RalteTec.GeoObjects.Geometry
                 CGeomBase* pComGeom = null;
                 iRet = 0;
                 pComGeom = Module1.gm_GetGeomBase(geom);
-                // This goes through the same native crosses check as Crosses, so both predicates
-                // return the same answer for the same input.
-                iRet = Module1._IsCrosses2((CGeomBase*)(CAnyLine*)m_native, pComGeom, tolerance);
-                if (iRet == 1)
+                // This is the negation of the native disjoint check with the same tolerance, so
+                // a result of 0 (not disjoint) means the two geometries intersect.
+                iRet = Module1._IsDisjoint2((CGeomBase*)(CAnyLine*)m_native, pComGeom, tolerance);
+                if (iRet == 0)
                 {
                     bRet = true;
                 }
@@ -593,8 +593,8 @@ namespace RalteTec.GeoObjects.Geometry
                 CGeomBase* pComGeom = null;
                 iRet = 0;
                 pComGeom = Module1.gm_GetGeomBase(geom);
-                iRet = Module1._IsCrosses((CGeomBase*)(CAnyLine*)m_native, pComGeom);
-                if (iRet == 1)
+                iRet = Module1._IsDisjoint((CGeomBase*)(CAnyLine*)m_native, pComGeom);
+                if (iRet == 0)
                 {
                     bRet = true;
                 }
