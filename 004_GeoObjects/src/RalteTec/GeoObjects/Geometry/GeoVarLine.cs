@@ -201,8 +201,8 @@ namespace RalteTec.GeoObjects.Geometry
 			CGeomBase* geom2 = null;
 
             geom2 = Module1.gm_GetGeomBase(geom);
-            // Every predicate treats only a native result of exactly 1 as true; any other value,
-            // including error codes, reads as false.
+            // Every predicate treats only a native result of exactly 1 as true (Intersects treats a
+            // disjoint result of exactly 0 as true); any other value, including error codes, reads as false.
             result = Module1._IsContains2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
 
             if (result == 1)
@@ -489,11 +489,11 @@ namespace RalteTec.GeoObjects.Geometry
 			CGeomBase* geom2 = null;
 
             geom2 = Module1.gm_GetGeomBase(geom);
-            // Intersects calls the same native crosses test as Crosses, so both methods return the
-            // same answer for the same inputs.
-            result = Module1._IsCrosses2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
+            // Intersects is the negation of the native disjoint test, so touching or overlapping
+            // geometries also count as intersecting.
+            result = Module1._IsDisjoint2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
 
-            if (result == 1)
+            if (result == 0)
             {                
                 flag = true;
             }
@@ -519,9 +519,9 @@ namespace RalteTec.GeoObjects.Geometry
 			int result = 0;
 			CGeomBase* geom2 = null;
             geom2 = Module1.gm_GetGeomBase(geom);
-            result = Module1._IsCrosses((CGeomBase*)(CAnyLine*)m_native, geom2);
+            result = Module1._IsDisjoint((CGeomBase*)(CAnyLine*)m_native, geom2);
 
-            if (result == 1)
+            if (result == 0)
             {                
                 flag = true;
             }
