@@ -164,8 +164,8 @@ namespace RalteTec.GeoObjects.Geometry
 		}
 
 		/// <summary>
-		/// After handing the block to the native data, m_pHtmlInfo keeps newVal's own pointer, so
-		/// it stays tied to newVal's memory.
+		/// After handing the block to the native data, m_pHtmlInfo is read back from the native
+		/// data, so it does not depend on newVal's memory.
 		/// </summary>
 		public virtual unsafe void SetAnnInfo(AnnInfo newVal)
 		{
@@ -178,7 +178,8 @@ namespace RalteTec.GeoObjects.Geometry
 					html = (ANN_HTML_INFO*)handle.ToPointer();
 					Module1.avv(AnnDataHandle.op_MemberSelection(this.m_native),
                         (sbyte*)html);
-					this.m_pHtmlInfo = html;
+					this.m_pHtmlInfo = (ANN_HTML_INFO*)Module1.avu
+                        (AnnDataHandle.op_MemberSelection(this.m_native));
 				}
 			}
 		}
@@ -227,8 +228,8 @@ namespace RalteTec.GeoObjects.Geometry
 		}
 
 		/// <summary>
-		/// The native data is copied by avw, but the info pointer is copied as is, so the clone and
-		/// this instance point at one info block.
+		/// The native data is copied by avw, and the info pointer is read from the clone's own
+		/// native data, so the clone has its own info block.
 		/// </summary>
 		public override unsafe IGeometry Clone()
 		{
@@ -250,7 +251,8 @@ namespace RalteTec.GeoObjects.Geometry
 				else
 				{
                     Module1.avw((CAnnDat*)htmlAnno.m_native, (CAnnDat*)m_native);
-					htmlAnno.m_pHtmlInfo = this.m_pHtmlInfo;
+					htmlAnno.m_pHtmlInfo = (ANN_HTML_INFO*)Module1.avu
+                        (AnnDataHandle.op_MemberSelection(htmlAnno.m_native));
 					htmlAnno.AnchorDot = geoAnno.AnchorDot;
 					geometry = htmlAnno;
 					result = geometry;
