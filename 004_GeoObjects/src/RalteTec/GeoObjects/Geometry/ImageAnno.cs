@@ -322,8 +322,7 @@ namespace RalteTec.GeoObjects.Geometry
 		}
 
 		/// <summary>
-		/// avw copies the native data, but the info pointer is shared, so editing the size or angle
-		/// on the clone changes this instance too.
+		/// avw copies the native data, and the clone takes its info pointer from its own copy.
 		/// </summary>
 		public override unsafe IGeometry Clone()
 		{
@@ -345,7 +344,7 @@ namespace RalteTec.GeoObjects.Geometry
 				else
 				{
 					Module1.avw((CAnnDat*)imageAnno.m_native, (CAnnDat*)this.m_native);
-					imageAnno.m_pImageInfo = this.m_pImageInfo;
+					imageAnno.m_pImageInfo = (ANN_IMAGE_INFO*)Module1.avu(AnnDataHandle.op_MemberSelection(imageAnno.m_native));
 					imageAnno.AnchorDot = geoAnno.AnchorDot;
 					geometry = imageAnno;
 					result = geometry;
