@@ -98,7 +98,7 @@ internal unsafe class NativeRClsDesc : IDisposable
     }
 
     /// <summary>
-    /// Attaching a new pointer deletes the old record even when the free flag is false; attaching
+    /// Attaching a new pointer deletes the old record only when the free flag is true; attaching
     /// null only detaches.
     /// </summary>
     public void Attach(CMDRClsDesc* ptr)
@@ -107,7 +107,7 @@ internal unsafe class NativeRClsDesc : IDisposable
         {
             if (_ptr != ptr)
             {
-                if (_ptr != null)
+                if (_bFree && _ptr != null)
                 {
                     Module1.R_CLS_DESC_Delete(_ptr);
                 }
