@@ -301,7 +301,7 @@ internal unsafe class NativeRelObj : IDisposable
     }
 
     /// <summary>
-    /// Attaching a new pointer deletes the old record even when the free flag is false; attaching
+    /// Attaching a new pointer deletes the old record only while the free flag is true; attaching
     /// the same pointer again changes nothing; attaching null only detaches.
     /// </summary>
     public void Attach(CMDRelObj* ptr)
@@ -310,7 +310,7 @@ internal unsafe class NativeRelObj : IDisposable
         {
             if (_ptr != ptr)
             {
-                if (_ptr != null)
+                if (_bFree && _ptr != null)
                 {
                     Module1.R_REL_OBJ_DESC_Delete(_ptr);
                 }
