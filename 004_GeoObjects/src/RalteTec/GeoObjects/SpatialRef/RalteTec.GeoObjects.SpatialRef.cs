@@ -90,7 +90,9 @@ namespace RalteTec.GeoObjects.SpatialRef
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
                     // The limit for Alias comes from the struct's own declared buffer length. If
                     // that field is resized, this setter follows it.
-                    Module1.strncpy(toname, pstr, FixedBufferLength("sz_Stru_SRSType_szAlias"));
+                    uint aliasLen = FixedBufferLength("sz_Stru_SRSType_szAlias");
+                    Module1.strncpy(toname, pstr, aliasLen - 1);
+                    toname[aliasLen - 1] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
