@@ -659,8 +659,8 @@ namespace RalteTec.GISControl.IATool
 
             retDots = new Dots();
             i = 0;
-            // k steps by 2 up to n, so an odd n reads pnts.GetItem(n) past the end.
-            for (k = 1; k <= n; k = k + 2)
+            // k steps by 2 while below n, so a trailing unpaired point of an odd n is ignored.
+            for (k = 1; k < n; k = k + 2)
             {
                 i = retDots.Count;
                 if (i < 4)
@@ -845,16 +845,16 @@ namespace RalteTec.GISControl.IATool
         /// </summary>
         public static double DisOf2Pnts(Dot pntPre, Dot pntNext, Dot newPnt)
         {
-            int isign = 0;
+            double isign = 0;
             //两点重合时求点到该点的距离
             if (pntPre.X == pntNext.X && pntPre.Y == pntNext.Y)
-                isign = (int)Distence(newPnt, pntPre);
+                isign = Distence(newPnt, pntPre);
             else
             {
-                // The base length is truncated to int first; a base shorter than 1 becomes 0 and
-                // the division then yields infinity or NaN before the cast.
-                isign = (int)Distence(pntPre, pntNext);
-                isign = (int)Math.Abs((pntPre.X * pntNext.Y + newPnt.X * pntPre.Y + pntNext.X * newPnt.Y - newPnt.X * pntNext.Y - pntPre.X * newPnt.Y - pntNext.X * pntPre.Y) / (isign * 2));
+                // The base length is kept as a double, so short map-space segments keep their
+                // full precision.
+                isign = Distence(pntPre, pntNext);
+                isign = Math.Abs((pntPre.X * pntNext.Y + newPnt.X * pntPre.Y + pntNext.X * newPnt.Y - newPnt.X * pntNext.Y - pntPre.X * newPnt.Y - pntNext.X * pntPre.Y) / (isign * 2));
             }
             return isign;
         }
