@@ -54,7 +54,7 @@ namespace RalteTec.GISControl.IATool
         /// <param name="canSnap">是否可以吸附</param>
         public IAEllipse(MapControl control, SketchNode node, bool isfill, bool erasewhenfinish, Transformation trans,
                          GisSketchList sketchlist, bool canSnap)
-            : base(control, node, erasewhenfinish, trans, null, canSnap)
+            : base(control, node, erasewhenfinish, trans, sketchlist, canSnap)
         {
             // If any step throws before the flag is set, the base resources are released at once
             // so that a half-built tool does not leak them.
