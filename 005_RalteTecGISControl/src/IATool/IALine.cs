@@ -800,6 +800,11 @@ namespace RalteTec.GISControl.IATool
                                     p = new Point(X, Y);
                                     m_pnts.Add(p);
                                 }
+                                if (m_pnts.Count > 0)
+                                {
+                                    m_begin = m_pnts[m_pnts.Count - 1];
+                                    m_end = m_begin;
+                                }
                                 // While drawing is in progress, the cursor segment to m_end is
                                 // added back onto the recomputed vertices.
                                 if (m_bDraw == ToolState.Running)
@@ -1067,7 +1072,7 @@ namespace RalteTec.GISControl.IATool
             }
 
             IALineEventArgs realTime = null;
-            realTime = new IALineEventArgs(angle, len, m_totallen + len);
+            realTime = new IALineEventArgs(angle, len, m_totallen);
             raise_RealTimeInfo(this, realTime);
             m_graphi.DrawImage(m_membitmap, 0, 0);
         }
