@@ -730,19 +730,19 @@ namespace RalteTec.GISControl.IATool
                         //正交
                         if (m_bShift)
                         {
-                            x = (int)dot.X;
-                            y = (int)dot.Y;
-                            angle = CommCls.LineAngle(m_begin.X, m_begin.Y, x, y);
-                            len = Math.Sqrt((m_begin.X - x) * (m_begin.X - x) + (m_begin.Y - y) * (m_begin.Y - y));
+                            double sx = dot.X;
+                            double sy = dot.Y;
+                            angle = CommCls.LineAngle(m_begin.X, m_begin.Y, sx, sy);
+                            len = Math.Sqrt((m_begin.X - sx) * (m_begin.X - sx) + (m_begin.Y - sy) * (m_begin.Y - sy));
                             if (angle < (PI / 8) || angle >= (PI * 2 - PI / 8) || (angle >= (PI / 8 * 7) && angle < (PI / 8 * 9)))
                             {
-                                mouse_dot.X = x;
+                                mouse_dot.X = sx;
                                 mouse_dot.Y = m_begin.Y;
                             }
                             else if ((angle >= (PI / 8 * 3) && angle < (PI / 8 * 5)) || (angle >= (PI / 8 * 11) && angle < (PI / 8 * 13)))
                             {
                                 mouse_dot.X = m_begin.X;
-                                mouse_dot.Y = y;
+                                mouse_dot.Y = sy;
                             }
                             else if (angle >= PI / 8 && angle < PI / 8 * 3)
                             {
