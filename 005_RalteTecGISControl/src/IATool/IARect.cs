@@ -221,11 +221,11 @@ namespace RalteTec.GISControl.IATool
                                 this.m_drawcross.SetDrawFlag(false);
                                 this.m_drawcross.Draw(this.m_end);
                             }
-                            // The marker for the previous snap is drawn only if there was an
-                            // earlier snap (snapType > 0), at the previous position.
-                            if (snapType > 0)
+                            // The marker for the current snap is drawn at the current snap
+                            // position.
+                            if (this.m_snapType > 0)
                             {
-                                CommCls.DrawSnapedInfo(this.m_control, snapdot, snapType, font, color, flag);
+                                CommCls.DrawSnapedInfo(this.m_control, this.m_snapdot, this.m_snapType, font, color, flag);
                             }
                         }
                     }
