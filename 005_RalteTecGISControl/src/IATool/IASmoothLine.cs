@@ -631,7 +631,7 @@ namespace RalteTec.GISControl.IATool
             RalteTec.GeoObjects.Geometry.Dot pSnap = null;
 
             // The previous snap type and screen position are kept so the preview is redrawn only
-            // when the snap actually changes, and the old snap marker can be redrawn with the
+            // when the snap actually changes, and the new snap marker can be drawn with the
             // font, colour and flag captured before ResetParam.
             int lastsnaptype = m_snapType;
             Point lastsnapdot = m_snapdot;
@@ -683,9 +683,9 @@ namespace RalteTec.GISControl.IATool
                         {
                             m_drawcross.SetDrawFlag(false);
                         }
-                        if (m_drawsnapinfo && lastsnaptype > 0)
+                        if (b && m_snapType > 0)
                         {
-                            CommCls.DrawSnapedInfo(m_control, lastsnapdot, lastsnaptype, f, c, b);
+                            CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, f, c, b);
                         }
                     }
                 }
