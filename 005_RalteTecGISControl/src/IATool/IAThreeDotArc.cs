@@ -32,7 +32,7 @@ namespace RalteTec.GISControl.IATool
         private bool m_clockwise;
 
         public IAThreeDotArc(MapControl control,SketchNode node, bool erasewhenfinish, Transformation trans,GisSketchList sketchlist, bool canSnap)
-            : base(control, node, erasewhenfinish, trans, null, canSnap)
+            : base(control, node, erasewhenfinish, trans, sketchlist, canSnap)
         {
             m_dotcnt = 0;
             m_oldang = 0;
@@ -1062,12 +1062,19 @@ namespace RalteTec.GISControl.IATool
 
                 // DrawArc takes degrees and a sweep, not an end angle. The sweep is wrapped into
                 // 0..360, so sa = 350° and ea = 10° give a sweep of -340 + 360 = 20°. The
-                // direction from CalArcParam is not used here.
+                // direction from CalArcParam is not used here; instead the sweep is reversed
+                // when the through point does not lie on it.
                 float fbang = (float)(sa * 180.0 / System.Math.PI);
                 float fang = (float)((ea - sa) * 180.0 / System.Math.PI);
                 if (fang < 0)
                 {
                     fang = fang + 360f;
+                }
+                float fmid = (float)((System.Math.Atan2(pt2.Y - dot.Y, pt2.X - dot.X) - sa) * 180.0 / System.Math.PI);
+                fmid = ((fmid % 360f) + 360f) % 360f;
+                if (fmid > fang)
+                {
+                    fang = fang - 360f;
                 }
 
                 Rectangle rect = new Rectangle(x - ir, y - ir, ir * 2, ir * 2);
