@@ -33,7 +33,7 @@ namespace RalteTec.GISControl.IATool
         ///<param name="sketchlist">草图链</param>
         ///<param name="canSnap">可否捕捉</param>
         public IAThreeDotCircleIn(MapControl control, RalteTec.GeoMap.SketchNode node, bool isfill, bool erasewhenfinish, RalteTec.GeoMap.Transformation trans, RalteTec.GeoMap.GisSketchList sketchlist, bool canSnap)
-            : base(control, node, erasewhenfinish, trans, null, canSnap)
+            : base(control, node, erasewhenfinish, trans, sketchlist, canSnap)
         {
             // If anything after the base constructor throws, the base resources are released,
             // since the caller never receives the instance and so cannot dispose it.
