@@ -1223,7 +1223,7 @@ namespace RalteTec.GISControl.IATool
                 int num7;
                 if (num2 < num3)
                 {
-                    rect[1] = m_tempbeg;
+                    rect[1] = new Dot(m_tempbeg.X, m_tempbeg.Y);
                     num9 = (int)CommCls.Distence(rect[1], templist[index]);
                     num7 = (int)CommCls.Distence(rect[1], rect[0]);
                     double limitvalue = tolerance;
@@ -1322,7 +1322,7 @@ namespace RalteTec.GISControl.IATool
                 }
                 else
                 {
-                    rect[3] = m_tempbeg;
+                    rect[3] = new Dot(m_tempbeg.X, m_tempbeg.Y);
                     num9 = ((int)CommCls.Distence(rect[3], templist[index]));
                     num7 = (int)CommCls.Distence(rect[3], rect[0]);
                     if (num7 < tolerance)
