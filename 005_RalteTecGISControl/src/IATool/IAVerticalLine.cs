@@ -792,8 +792,8 @@ namespace RalteTec.GISControl.IATool
                     // repeated identical snap events draw nothing.
                     if (oldsnapdot != m_snapdot || oldsnaptype != m_snapType)
                     {
-                        // The previous font, colour and flag are captured before ResetParam,
-                        // because the earlier marker is drawn again with them below.
+                        // The font, colour and flag are captured before ResetParam,
+                        // because the snap marker is drawn with them below.
                         Font preFont = m_font;
                         System.Drawing.Color preColor = m_color;
                         bool preShow = m_drawsnapinfo;
@@ -821,9 +821,9 @@ namespace RalteTec.GISControl.IATool
                                 m_drawcross.SetDrawFlag(false);
                             }
 
-                            if (oldsnaptype > 0)
+                            if (m_snapType > 0)
                             {
-                                CommCls.DrawSnapedInfo(m_control, oldsnapdot, oldsnaptype, preFont, preColor, preShow);
+                                CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, preFont, preColor, preShow);
                             }
                         }
                     }
