@@ -511,7 +511,7 @@ namespace RalteTec.GISControl {
                 e = new RalteTec.GeoMap.ToolEventArgs(m_activeTool.SubType, null);
                 m_activeTool.OnActive(this, e);
             }
-            basToolChangedEventArgs = new BasToolChangedEventArgs(basTool, m_activeTool);
+            basToolChangedEventArgs = new BasToolChangedEventArgs(basTool, pOldTool);
             //触发交互工具改变事件
             OnBasToolChanged(basToolChangedEventArgs);
         }
@@ -620,7 +620,7 @@ namespace RalteTec.GISControl {
         }
 
         unsafe private int OnMouseMove(int Button, int Shift, int X, int Y) {
-            raise_MouseMove(this, new MouseEventArgs(MouseButtons.Left, Shift, X, Y, 0));
+            raise_MouseMove(this, new MouseEventArgs(Control.MouseButtons, Shift, X, Y, 0));
             if (m_LayoutView == null || (Module1.GetArrowMode((CGLayoutView*)m_LayoutView) == 0)) {
                 System.Windows.Forms.MouseButtons TheMouseButton = Control.MouseButtons;
                 if (m_activeTool != null) {
