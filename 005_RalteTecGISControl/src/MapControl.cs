@@ -337,7 +337,7 @@ namespace RalteTec.GISControl
 			{
 				ScreenDisplay screenDisplay = null;
 
-				if ( (m_Display == null) && (m_MapView->pDataViewPort == null) )
+				if ( (m_MapView == null) || (m_Display == null) || (m_MapView->pDataViewPort == null) )
 					return null;
 
 				screenDisplay = null;
