@@ -453,7 +453,7 @@ partial class Module1
 
 	internal unsafe static std.ft* CreateVectorBeginIterator(std.fu* d, std.ft* e)
 	{
-		Module1.InitIterator(e, (tagRECT*)( *(int*)((long)d + 8L)), (std._Container_base*)d);
+		Module1.InitIterator(e, (tagRECT*)( *(int*)((long)d + 4L)), (std._Container_base*)d);
 		std.ft* result = e;
 		return result;
 	}
@@ -550,7 +550,7 @@ partial class Module1
 
 	internal unsafe static std.ft* CreateVectorEndIterator(std.fu* d, std.ft* e)
 	{
-		Module1.InitIterator(e, (tagRECT*)( *(int*)((long)d + 4L)), (std._Container_base*)d);
+		Module1.InitIterator(e, (tagRECT*)( *(int*)((long)d + 8L)), (std._Container_base*)d);
 		std.ft* result = e;
 		return result;
 	}
@@ -1129,9 +1129,8 @@ partial class Module1
 	internal unsafe static bool IsStringEqualToPointer(ATL.cd* str1, sbyte* psz2)
 	{
 		int num;
-		// The test here is the reverse of AreStringsEqual: it yields true when bos returns a
-		// nonzero value.
-		if (Module1.bos(str1, psz2) != 0)
+		// The test here matches AreStringsEqual: it yields true when bos returns zero.
+		if (Module1.bos(str1, psz2) == 0)
 		{
 			num = 1;
 		}
