@@ -89,7 +89,7 @@ class NativeHotKeyHandle : IDisposable
         {	//同一个指针,就没有必要删除两次
             if (_ptr != t)
             {
-                if (_ptr != null)
+                if (_bFree && _ptr != null)
                 {
                     //指针由自己控制,自己要删除
                     Module1.DestroyHotKey(_ptr, 1U);
