@@ -16,6 +16,7 @@ internal unsafe class PostMapInfoNative : IDisposable
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete((void*)_ptr);
+            _ptr = null;
         }
     }
 
@@ -81,8 +82,8 @@ internal unsafe class PostMapInfoNative : IDisposable
     }
 
     /// <summary>
-    /// Attaching a new non-null pointer deletes the previous record. Attaching the same pointer is
-    /// a no-op. Attaching null just detaches.
+    /// Attaching a new non-null pointer deletes the previous record when the holder owns it.
+    /// Attaching the same pointer is a no-op. Attaching null just detaches.
     /// </summary>
     public void Attach(tagPostMapInfo* t)
     {
@@ -90,7 +91,7 @@ internal unsafe class PostMapInfoNative : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                FreeTarget();
                 _ptr = t;
             }
         }
