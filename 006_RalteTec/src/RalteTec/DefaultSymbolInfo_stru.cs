@@ -14,6 +14,7 @@ internal class DefaultSymbolInfoHandle : IDisposable
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete(_ptr);
+            _ptr = null;
         }
     }
 
@@ -75,8 +76,8 @@ internal class DefaultSymbolInfoHandle : IDisposable
         {
             if (_ptr != t)
             {
-                // The replaced record is deleted even when the handle does not own it.
-                Module1.delete(_ptr);
+                // The replaced record is deleted only when the handle owns it.
+                FreePointer();
                 _ptr = t;
             }
         }
