@@ -15,6 +15,7 @@ internal class FloodAnalyzeHandle : IDisposable
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete(_ptr);
+            _ptr = null;
         }
     }
 
@@ -76,8 +77,8 @@ internal class FloodAnalyzeHandle : IDisposable
         {
             if (_ptr != t)
             {
-                // Deletes the replaced record regardless of the free flag.
-                Module1.delete(_ptr);
+                // Deletes the replaced record only while the free flag is nonzero.
+                FreePointer();
                 _ptr = t;
             }
         }
@@ -228,9 +229,9 @@ namespace RalteTec
                     System.IntPtr VarStr = Marshal.StringToHGlobalAnsi(value);
                     // Same unchecked copy as the other path setters; the field size sets the
                     // maximum path length.
-                    Module1.strcpy(((tagFloodAnalyzeStrcT*)m_native)->HydFileName, (sbyte*)VarStr);
                     if (VarStr != System.IntPtr.Zero)
                     {
+                        Module1.strcpy(((tagFloodAnalyzeStrcT*)m_native)->HydFileName, (sbyte*)VarStr);
                         Marshal.FreeHGlobal(VarStr);
                     }
                 }
@@ -261,9 +262,9 @@ namespace RalteTec
                 {
                     System.IntPtr VarStr = Marshal.StringToHGlobalAnsi(value);
                     // Same unchecked copy; a path longer than the native field overruns it.
-                    Module1.strcpy(((tagFloodAnalyzeStrcT*)m_native)->BstFileName, (sbyte*)VarStr);
                     if (VarStr != System.IntPtr.Zero)
                     {
+                        Module1.strcpy(((tagFloodAnalyzeStrcT*)m_native)->BstFileName, (sbyte*)VarStr);
                         Marshal.FreeHGlobal(VarStr);
                     }
                 }
