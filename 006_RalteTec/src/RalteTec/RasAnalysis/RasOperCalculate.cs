@@ -20,6 +20,7 @@ namespace RalteTec.RasAnalysis
         private List<int[]> m_SrcRasterBandList;                        //对应的波段链表 
         private bool m_ShowProgress;
         private bool m_bMapRect;
+        private bool m_bUserRect;
 
         /// <summary>
         /// Union of the map ranges of every image added so far, unless replaced by SetOperRect;
@@ -75,6 +76,10 @@ namespace RalteTec.RasAnalysis
                 tmpband[addnum] = BandArray[addnum];
             }
             m_SrcRasterBandList.Add(tmpband);
+            if (m_bUserRect)
+            {
+                return (1);
+            }
             imgrect = Raster.GetMapRange();
             // The first image seeds the extent with inverted bounds, so the min and max
             // comparisons below take that image's range as is.
@@ -219,6 +224,7 @@ namespace RalteTec.RasAnalysis
             }
             // Records whether OperRect is given in map coordinates.
             m_bMapRect = bMapRect;
+            m_bUserRect = true;
 
             // Stores a clone, so later changes to the caller's rectangle do not affect this
             // calculation.
