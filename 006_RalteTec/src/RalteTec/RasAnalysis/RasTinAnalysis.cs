@@ -865,6 +865,7 @@ public class RasTinAnalysis
 							num4 = 0;
 						}
 						int num3 = Module1.tnAppendPntsIntoTin(ptr, ptr3, count, num4, ptr2);
+						Module1.bvf((void*)ptr3);
 						result = ((num3 == 1) ? 1 : 0);
 					}
 				}
