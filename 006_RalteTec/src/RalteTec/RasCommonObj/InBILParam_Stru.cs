@@ -16,6 +16,7 @@ internal class InBilParamPtr : IDisposable
 		if (this._bFree != 0 && this._ptr != null)
 		{
 			Module1.delete(this._ptr);
+			this._ptr = null;
 		}
 	}
 
@@ -75,8 +76,8 @@ internal class InBilParamPtr : IDisposable
 	}
 
 	/// <summary>
-	/// Attaching a different non-null pointer deletes the current one first, ignoring the free
-	/// flag; attaching the same pointer again is a no-op, and attaching null detaches without
+	/// Attaching a different non-null pointer deletes the current one first while the free
+	/// flag is non-zero; attaching the same pointer again is a no-op, and attaching null detaches without
 	/// freeing.
 	/// </summary>
 	public unsafe void Attach(InBILParam* t)
@@ -85,7 +86,10 @@ internal class InBilParamPtr : IDisposable
 		{
 			if (this._ptr != t)
 			{
-				Module1.delete(this._ptr);
+				if (this._bFree != 0)
+				{
+					Module1.delete(this._ptr);
+				}
 				this._ptr = t;
 			}
 		}
