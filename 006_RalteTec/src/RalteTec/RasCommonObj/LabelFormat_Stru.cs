@@ -123,7 +123,14 @@ namespace RalteTec.RasCommonObj
                     sbyte* psbyt = Module1.ManagedString2UnmanagedStringA(value);
                     // The bytes are copied into the struct's own array, so the struct does not
                     // keep a reference to the temporary buffer.
-                    Module1.strcpy(((tagLabelFormat*)m_native)->Prefix, psbyt);
+                    if (psbyt != null)
+                    {
+                        Module1.strcpy(((tagLabelFormat*)m_native)->Prefix, psbyt);
+                    }
+                    else
+                    {
+                        ((tagLabelFormat*)m_native)->Prefix[0] = 0;
+                    }
 
                     // The temporary buffer is released right after the copy. The check skips
                     // release when the conversion returned null.
@@ -160,7 +167,14 @@ namespace RalteTec.RasCommonObj
                     // Convert, copy, then free the temporary buffer, in that order. Freeing before
                     // the copy would copy released memory.
                     sbyte* psbyt = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strcpy(((tagLabelFormat*)m_native)->Suffix, psbyt);
+                    if (psbyt != null)
+                    {
+                        Module1.strcpy(((tagLabelFormat*)m_native)->Suffix, psbyt);
+                    }
+                    else
+                    {
+                        ((tagLabelFormat*)m_native)->Suffix[0] = 0;
+                    }
 
                     if (psbyt != null)
                     {
