@@ -28,6 +28,7 @@ namespace RalteTec.RasCommonObj
             if (m_MathFuncObj != null)
             {
                 Module1.cmDeleteMyMathFuncOBJ(m_MathFuncObj);
+                m_MathFuncObj = null;
             }
         }
 
