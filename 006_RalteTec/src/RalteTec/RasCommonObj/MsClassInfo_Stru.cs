@@ -16,6 +16,7 @@ internal class ClassAttrPtr : IDisposable
 		if (this._bFree != 0 && this._ptr != null)
 		{
 			Module1.delete(this._ptr);
+			this._ptr = null;
 		}
 	}
 
@@ -77,7 +78,7 @@ internal class ClassAttrPtr : IDisposable
 		{
 			if (this._ptr != t)
 			{
-				Module1.delete(this._ptr);
+				this.FreeNative();
 				this._ptr = t;
 			}
 		}
