@@ -17,6 +17,7 @@ internal class OutBilParamPtr : IDisposable
 		if (this._bFree != 0 && this._ptr != null)
 		{
 			Module1.delete(this._ptr);
+			this._ptr = null;
 		}
 	}
 
