@@ -15,13 +15,14 @@ internal class SlopLinParamHolder : IDisposable
     private int _bFree;
 
     /// <summary>
-    /// _ptr stays set after the delete, so the holder must not be disposed or used again.
+    /// _ptr is cleared after the delete, so a second call does nothing.
     /// </summary>
     private unsafe void FreeNative()
     {
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete((void*)_ptr);
+            _ptr = null;
         }
     }
 
@@ -93,8 +94,11 @@ internal class SlopLinParamHolder : IDisposable
         {
             if (_ptr != t)
             {
-                // The previous block is deleted regardless of the free flag.
-                Module1.delete((void*)_ptr);
+                // The previous block is deleted only when the free flag is nonzero.
+                if (_bFree != 0)
+                {
+                    Module1.delete((void*)_ptr);
+                }
                 _ptr = t;
             }
         }
@@ -128,13 +132,14 @@ internal class ContourNoteParamHolder : IDisposable
     private int _bFree;
 
     /// <summary>
-    /// Does not clear _ptr after deleting, so the holder is single-use once freed.
+    /// Clears _ptr after deleting, so a second call does nothing.
     /// </summary>
     private unsafe void FreeNative()
     {
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete((void*)_ptr);
+            _ptr = null;
         }
     }
 
@@ -205,8 +210,11 @@ internal class ContourNoteParamHolder : IDisposable
         {
             if (_ptr != t)
             {
-                // The old block is deleted even when the free flag is 0.
-                Module1.delete((void*)_ptr);
+                // The old block is deleted only when the free flag is nonzero.
+                if (_bFree != 0)
+                {
+                    Module1.delete((void*)_ptr);
+                }
                 _ptr = t;
             }
         }
