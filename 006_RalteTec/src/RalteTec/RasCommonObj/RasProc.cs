@@ -16,8 +16,7 @@ internal class ZVelHolder : IDisposable
     private int _bFree;
 
     /// <summary>
-    /// _ptr is not reset after the delete. A second FreeNative with the flag still set would delete
-    /// the same address again.
+    /// _ptr is reset after the delete, so a second FreeNative does nothing.
     /// </summary>
     private unsafe void FreeNative()
     {
@@ -25,6 +24,7 @@ internal class ZVelHolder : IDisposable
         {
             Module1.delete((void*)_ptr);
         }
+        _ptr = null;
     }
 
     private void Destroy()
@@ -95,9 +95,11 @@ internal class ZVelHolder : IDisposable
         {
             if (_ptr != t)
             {
-                // Deletes the old block without consulting the free flag. Detach first when that
-                // block is owned elsewhere.
-                Module1.delete((void*)_ptr);
+                // Deletes the old block only when the free flag is set.
+                if (_bFree != 0 && _ptr != null)
+                {
+                    Module1.delete((void*)_ptr);
+                }
                 _ptr = t;
             }
         }
