@@ -115,9 +115,16 @@ namespace RalteTec.RasCommonObj
                     // Converts the managed string to a native narrow string, which must be
                     // released after copying.
                     sbyte* ptr = Module1.ManagedString2UnmanagedStringA(value);
-                    // Copies with no length limit into the buffer at 20; the next field starts at
-                    // 276, so the text plus its terminator must fit in 256 bytes or it overwrites
-                    // lRegColorNo.
+                    if (ptr != null)
+                    {
+                        int n = 0;
+                        while (n < 255 && ptr[n] != 0)
+                            n++;
+                        ptr[n] = 0;
+                    }
+                    // Copies into the buffer at 20 after the text is cut to 255 bytes; the next
+                    // field starts at 276, so the text plus its terminator must fit in 256 bytes
+                    // or it overwrites lRegColorNo.
                     Module1.strcpy((sbyte*)((byte*)t + 20), ptr);
                     // The converted copy is freed only when conversion produced one.
                     if (ptr != null)
