@@ -17,14 +17,15 @@ internal class MeshingParamHolder : IDisposable
     private int _bFree;
 
     /// <summary>
-    /// Deletes only when the holder owns the block and one is attached. _ptr is not cleared
-    /// afterwards, so the holder must not be used again after disposal.
+    /// Deletes only when the holder owns the block and one is attached. _ptr is cleared
+    /// afterwards, so a second call deletes nothing.
     /// </summary>
     private unsafe void FreeNative()
     {
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete((void*)_ptr);
+            _ptr = null;
         }
     }
 
