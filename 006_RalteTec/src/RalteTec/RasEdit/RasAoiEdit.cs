@@ -112,8 +112,8 @@ namespace RalteTec.RasEdit {
     }
 
     public unsafe int DelAoiPloygon(int AoiId, int PolygonId) {
-      // AoiId is checked both as a list position and, below, as an AoiNo, so it must satisfy both.
-      if (this.m_SrcData == null || this.m_AOIList.Count < 1 || (long) AoiId < 0L || AoiId >= this.m_AOIList.Count)
+      // AoiId is matched below against each AOI's AoiNo.
+      if (this.m_SrcData == null || this.m_AOIList.Count < 1 || (long) AoiId < 0L)
         return 0;
       AOI* aoi = (AOI*) null;
       int index = 0;
