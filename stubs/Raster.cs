@@ -694,6 +694,7 @@ internal unsafe partial class Module1
     internal static int _SpatialLocalMoransI(D_3DOT* dots, double* atts, int count, double* weights, double* moranIs, double* zScores, int showProgress) => 0;
     internal static int _SpatialLocalMoransIByRas(D_3DOT* dots, double* atts, int count, void* hDataset, double* moranIs, double* zScores, int showProgress) => 0;
     internal static int _SpatialLocalGearysC(D_3DOT* dots, double* atts, int count, double* weights, double* gearysCs, double* zScores, int showProgress) => 0;
+    internal static int _SpatialLocalGearysCByRas(D_3DOT* dots, double* atts, int count, void* hDataset, double* gearysCs, double* zScores, int showProgress) => 0;
     internal static int _SpatialGetisOrdGi(D_3DOT* dots, double* atts, int count, double* weights, double* giValues, int showProgress) => 0;
     internal static int _SpatialGetisOrdGiByRas(D_3DOT* dots, double* atts, int count, void* hDataset, double* giValues, int showProgress) => 0;
 

@@ -353,7 +353,7 @@ namespace RalteTec.RasStatistic
 
                 if (pDataSet != null)
                 {
-                    nIsHaveCal = Module1._SpatialLocalMoransIByRas(
+                    nIsHaveCal = Module1._SpatialLocalGearysCByRas(
                         pDotArray, pAtts, nDotCount, pDataSet, pGearysCs, pGearysZScores, 1);
                 }
             }
