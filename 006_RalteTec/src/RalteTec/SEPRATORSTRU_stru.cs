@@ -20,6 +20,7 @@ internal class SeparatorHandle : IDisposable
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete(_ptr);
+            _ptr = null;
         }
     }
 
