@@ -15,6 +15,7 @@ internal class ViewPointHandle : IDisposable
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete(_ptr);
+            _ptr = null;
         }
     }
     private void DisposeManaged()
@@ -77,7 +78,7 @@ internal class ViewPointHandle : IDisposable
     }
 
     /// <summary>
-    /// A different non-null pointer replaces the current one, which is deleted first. The same
+    /// A different non-null pointer replaces the current one, which is deleted first when the free flag is set. The same
     /// pointer is a no-op. Null only detaches and does not delete the current block.
     /// </summary>
     public unsafe void Attach(_ViewPntStrcT* t)
@@ -86,7 +87,7 @@ internal class ViewPointHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                FreeNativeMemory();
                 _ptr = t;
             }
         }
