@@ -93,9 +93,9 @@ class StatShapeHandle:IDisposable
        {
           if (_ptr != t)
           {
-             // The old block is deleted before the swap; re-attaching the same pointer is skipped
+             // The old block is deleted before the swap when owned; re-attaching the same pointer is skipped
              // so it is not deleted while still held.
-             Module1.delete(_ptr);
+             CLose();
              _ptr = t;
           }
        }
@@ -179,7 +179,7 @@ class ClassStatisticHandle:IDisposable
        {
           if (_ptr != t)
           {
-             Module1.delete(_ptr);
+             CLose();
              _ptr = t;
           }
        }
