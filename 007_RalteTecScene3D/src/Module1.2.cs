@@ -116,7 +116,9 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe BstrWrapper* AssignBstr([In][Out] BstrWrapper* _This, [In] BstrWrapper* src)
 	{
-		*(int*)_This = (int)CopyBstrData(src);
+		char* copy = CopyBstrData(src);
+		Marshal.FreeBSTR((nint)(*(int*)_This));
+		*(int*)_This = (int)copy;
 		// A non-empty source whose copy comes back null means allocation failed. The code throws
 		// E_OUTOFMEMORY (0x8007000E) rather than leaving an empty wrapper. A source that is
 		// already empty yields null without an error.
@@ -146,7 +148,6 @@ internal partial class Module1
 	[SpecialName]
 	internal static unsafe CComVariant* AssignVariant([In][Out] CComVariant* _This, [In] CComVariant* varSrc)
 	{
-		*(short*)_This = 0;
 		SetVariant(_This, (tagVARIANT*)varSrc);
 		return _This;
 	}
