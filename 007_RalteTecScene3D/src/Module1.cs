@@ -62,8 +62,8 @@ partial class Module1
                 // The closing dot repeats the first one, so a fan over n distinct corners gives n
                 // - 2 triangles. For example, 4 corners plus the closing dot make dotcount 5 and 2
                 // triangles, (0,1,2) and (0,2,3). A closed input of fewer than 4 dots gives a
-                // count of zero or less.
-                meshedTiangleCount = dotcount - 3;
+                // count of zero.
+                meshedTiangleCount = dotcount > 3 ? dotcount - 3 : 0;
                 // If dotcount * 24 would overflow uint, the requested size is clamped to
                 // uint.MaxValue instead of wrapping to a small value. The same guard is used for
                 // the 4-byte indices.
