@@ -265,7 +265,7 @@ internal partial class Module1
 		if (num != 0u)
 		{
 			IntPtr intPtr = new IntPtr(num);
-			return (ValueType)GCHandle.FromIntPtr(intPtr);
+			return (ValueType)GCHandle.FromIntPtr(intPtr).Target;
 		}
 		return null;
 	}
