@@ -82,10 +82,10 @@ namespace RalteTec.Analysis.SpatialAnalysis
             if (!String.IsNullOrEmpty(sqlClause))
             {
                 pSqlClsu = Module1.ManagedString2UnmanagedStringA(sqlClause);
-                // This is the managed character count, not the byte length of the converted ANSI
-                // string; the two differ when characters need more than one byte. A null or empty
+                // This is the byte length of the converted ANSI string, which can exceed the
+                // managed character count. A null or empty
                 // statement is sent as a null pointer with length 0.
-                sqlLen = sqlClause.Length;
+                while (pSqlClsu != null && pSqlClsu[sqlLen] != 0) sqlLen++;
             }
             // Returns -1 without a native block; otherwise it returns the native result unchanged,
             // which Execute takes as its index.
@@ -135,7 +135,7 @@ namespace RalteTec.Analysis.SpatialAnalysis
                 if (!String.IsNullOrEmpty(sqlClause))
                 {
                     pSqlClsu = Module1.ManagedString2UnmanagedStringA(sqlClause);
-                    sqlLen = sqlClause.Length;
+                    while (pSqlClsu != null && pSqlClsu[sqlLen] != 0) sqlLen++;
                 }
 
                 Int32 sSel = Module1.ExecuteSqlDirect(m_native, pSqlClsu, sqlLen);
