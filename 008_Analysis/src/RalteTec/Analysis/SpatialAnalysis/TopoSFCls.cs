@@ -67,7 +67,10 @@ namespace RalteTec.Analysis.SpatialAnalysis
             // native side can never hold a callback that points at a delegate already released to
             // the collector.
             if (m_pNativeCallBack != null)
+            {
                 Module1.delete(m_pNativeCallBack);
+                m_pNativeCallBack = null;
+            }
 
             // IsAllocated guards against freeing a handle that was never allocated or was already
             // freed, which would throw InvalidOperationException.
