@@ -15,7 +15,7 @@ namespace RalteTec.Analysis.StatAnalysis
         private StatTable m_statTable;
 
         /// <summary>
-        /// Pointers are not set to null after release, so a second call would release them again.
+        /// Pointers are set to null after release, so a second call does not release them again.
         /// </summary>
         private unsafe void ReleaseUnmanagedResources()
         {
@@ -23,11 +23,13 @@ namespace RalteTec.Analysis.StatAnalysis
             {
                 std.DpContainer* ptr = this.ptInParam;
                 void* ptr2 = (ptr != null) ? Module1.ReleaseDpContainer(ptr, 1) : null;
+                this.ptInParam = null;
             }
             if (this.m_outparam != null)
             {
                 std.DpContainer* ptr3 = this.m_outparam;
                 void* ptr4 = (ptr3 != null) ? Module1.ReleaseDpContainer(ptr3, 1) : null;
+                this.m_outparam = null;
             }
         }
 
