@@ -67,8 +67,8 @@ namespace ResAllocAnalyse
         private double[] PolyAreasArray = null;       //资源分配区域面积数组
         private double[] PolyLengthArray = null;      //资源分配区域距离数组
         /// <summary>
-        /// Per-quadrant counters, indexed 0 to 3 as set in SortPoly. They are only ever incremented
-        /// here.
+        /// Per-quadrant counters, indexed 0 to 3 as set in SortPoly. They are incremented there and
+        /// cleared before each centre's dots are sorted.
         /// </summary>
         int[] quadrantArray = new int[4];
         /// <summary>
@@ -221,7 +221,10 @@ namespace ResAllocAnalyse
                 // and the click is ignored.
                 NodeID = netCls.GetNearNode(NodeDot, 0.001); //获得鼠标位置最近的结点
                 if (NodeID < 0)
+                {
+                    listView1.Items.RemoveAt(listView1.Items.Count - 1);
                     return;
+                }
                 // The marker is drawn at the node's stored position, not at the click.
                 CtrDot = netCls.GetNodePos(NodeID);
                 netElem.Type = ElemType.NodeElem;
@@ -286,8 +289,13 @@ namespace ResAllocAnalyse
             listView1.Items.RemoveAt(index);
             lstElement.RemoveAt(index);
             ElemDots.Remove(index);
-            if (Polys != null)
+            if (Polys != null && index < Polys.Count)
                 Polys.Delete(index);
+            if (PolyAreasArray != null && PolyLengthArray != null && index < PolyAreasArray.Length)
+            {
+                PolyAreasArray = PolyAreasArray.Where((v, k) => k != index).ToArray();
+                PolyLengthArray = PolyLengthArray.Where((v, k) => k != index).ToArray();
+            }
             Display disp = mapControl.Display;
             preDisplay(ElemDots, Polys, disp);
             mapControl.Restore();
@@ -359,17 +367,16 @@ namespace ResAllocAnalyse
                 return;
             AllocInfo allocInfo = null;
             ResCenterInfo ResCtr = null;
+            Polys = new GeoPolygons();
+            // Sized to the current number of rows, one slot per centre.
+            PolyAreasArray = new double[listView1.Items.Count];
+            PolyLengthArray = new double[listView1.Items.Count];
+            double AllipseArea = 0, allipseLen = 0;
             for (int i = 0; i < listView1.Items.Count; i++)
             {
                 netAnalyse = new NetAnalyse();
                 allocInfo = new AllocInfo();
                 ResCtr = new ResCenterInfo();
-                Polys = new GeoPolygons();
-                // Sized to the current number of rows, one slot per centre.
-                PolyAreasArray = new double[listView1.Items.Count];
-                PolyLengthArray = new double[listView1.Items.Count];
-
-                double AllipseArea = 0, allipseLen = 0;
                 if (RBtnAllocSink.Checked)  //目的到中心
                     ResCtr.AllocType = ResAllocType.AllocSink;
                 else if (RBtnAllocSource.Checked) //中心到目的
@@ -413,12 +420,12 @@ namespace ResAllocAnalyse
                         if (desDot == null)
                             continue;
                         SelDots[j] = desDot;
-                        // Straight-line distance from the centre, not network distance. Atan rises
-                        // steadily with distance, so sorting angleArray orders points nearest
-                        // first: distances 3 and 4 give about 1.249 and 1.326 rad.
+                        // Straight-line distance from the centre, not network distance. angleArray
+                        // holds the angle of each point around the centre, so sorting it orders
+                        // points around the centre.
                         double Len = (desDot.Y - ctrDot.Y) * (desDot.Y - ctrDot.Y) + (desDot.X - ctrDot.X) * (desDot.X - ctrDot.X);
                         Len = Math.Sqrt(Len);
-                        double dAngle = Math.Atan(Len);
+                        double dAngle = Math.Atan2(desDot.Y - ctrDot.Y, desDot.X - ctrDot.X);
                         angleArray[j] = dAngle;
                     }
 
@@ -440,6 +447,7 @@ namespace ResAllocAnalyse
                         }
                     }
 
+                    Array.Clear(quadrantArray, 0, quadrantArray.Length);
                     for (int j = 0; j < count; j++)
                     {
                         SortPoly(ctrDot, SelDots[j]);
@@ -471,7 +479,7 @@ namespace ResAllocAnalyse
                     TxtAllArea.Text = AllipseArea.ToString();
                     TxtAllLen.Text = allipseLen.ToString();
                     this.flag = false;
-                    return;
+                    continue;
                 }
             }
         }
@@ -491,10 +499,16 @@ namespace ResAllocAnalyse
 
         public void SortQuadary(int index,Dot dot)
         {
-            for (int i = 0; i < quadrantArray[index]; i++)
+            int pos = 0, end = 0;
+            for (int q = 0; q < quadrantArray.Length; q++)
+            {
+                if (q <= index) pos += quadrantArray[q];
+                end += quadrantArray[q];
+            }
+            for (int i = pos - 1; i < end; i++)
              {
-                    Dot temp = SelDots[quadrantArray[index]];
-                    SelDots[quadrantArray[index]] = dot;
+                    Dot temp = SelDots[i];
+                    SelDots[i] = dot;
                     dot = temp;
              }
         }
