@@ -28,8 +28,8 @@ namespace ResAllocAnalyse
         private Dots ElemDots = new Dots();
         private GeoPolygons Polys = new GeoPolygons();
         /// <summary>
-        /// Filled only during analysis, one entry per center whose allocation succeeded; read by
-        /// index alongside the list view rows.
+        /// Filled only during analysis, one entry per analysed center, zero where the allocation
+        /// failed; read by index alongside the list view rows.
         /// </summary>
         private List<double> PolyAreasArray = new List<double>();
         private List<double> PolyLengthArray = new List<double>();
@@ -210,6 +210,8 @@ namespace ResAllocAnalyse
             if (this.listView1.SelectedItems.Count < 1 || PolyLengthArray.Count == 0)
                 return;
             Int32 iSel = this.listView1.SelectedItems[0].Index;
+            if (iSel >= PolyLengthArray.Count || iSel >= PolyAreasArray.Count)
+                return;
             this.TxtArea.Text = PolyAreasArray[iSel].ToString();
             this.TxtLen.Text = PolyLengthArray[iSel].ToString();
         }
@@ -253,7 +255,7 @@ namespace ResAllocAnalyse
             Int32 iSel = this.listView1.SelectedItems[0].Index;
             // With results present, the per-center values are removed and the totals reduced by
             // the deleted center's values instead of rerunning the analysis.
-            if (listView1.Items.Count > 1 && PolyAreasArray.Count > 0)
+            if (listView1.Items.Count > 1 && PolyAreasArray.Count > iSel)
             {
                 Double polyArea = PolyAreasArray[iSel];
                 Double polyLength = PolyLengthArray[iSel];
@@ -268,7 +270,7 @@ namespace ResAllocAnalyse
                 preDisplay(ElemDots, Polys, disp);
                 mapControl.Restore();
             }
-            else if (listView1.Items.Count > 1 && PolyAreasArray.Count < 1)
+            else if (listView1.Items.Count > 1)
             {
                 this.listView1.Items.RemoveAt(iSel);
                 if (iSel < lstElement.Count)
@@ -361,6 +363,7 @@ namespace ResAllocAnalyse
             // summed again.
             PolyAreasArray.Clear();
             PolyLengthArray.Clear();
+            Polys = new GeoPolygons();
             for (int i = 0; i < listView1.Items.Count; i++)
             {
                 netAnalyse = new NetAnalyse();
@@ -383,7 +386,7 @@ namespace ResAllocAnalyse
                 allocInfo.SetCenterInfo(resCenterInfo);
                 netAnalyse.Cls = netCls;
                 // Each center is analysed separately with its own analyser and allocation info; a
-                // center whose analysis fails adds no polygon, area or length.
+                // center whose analysis fails adds an empty polygon and zero area and length.
                 bool isTure = netAnalyse.ResAllocAnalyse(ref allocInfo);
                 if (isTure == true)
                 {
@@ -441,6 +444,12 @@ namespace ResAllocAnalyse
                     // A successful analysis ends center selection, so further map clicks add no
                     // centers until the button is pressed again.
                     flag = false;
+                }
+                else
+                {
+                    Polys.Append(new GeoPolygon());
+                    PolyLengthArray.Add(0);
+                    PolyAreasArray.Add(0);
                 }
             }
             // The totals cover only the centers whose analysis succeeded.
