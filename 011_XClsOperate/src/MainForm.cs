@@ -169,10 +169,10 @@ namespace XClsOperate
                         xDataIDs = GDB.GetXclses(XclsType, xListFdsID[nCount - 1]);
                         if (xDataIDs == null)
                         {
-                            // A null list for one dataset ends the scan of all remaining datasets,
-                            // not just this one, so classes in earlier datasets of the list are
-                            // then not shown.
-                            break;
+                            // A null list for one dataset skips only that dataset; the scan goes
+                            // on with the remaining datasets.
+                            nCount--;
+                            continue;
                         }
                         int powerCounts = xDataIDs.Count;
                         // Inner loop also runs from the end of the list, so within a dataset the
@@ -356,7 +356,7 @@ namespace XClsOperate
         private void 简单要素类ToolStrip删除_Click(object sender, EventArgs e)
         {
 
-            if (listView2.SelectedItems.Count <= 0)
+            if (listView1.SelectedItems.Count <= 0 || listView2.SelectedItems.Count <= 0)
             {
                 MessageBox.Show("请选择一个简单要素类");
                 return;
@@ -403,7 +403,7 @@ namespace XClsOperate
             ofile.Multiselect = true; //允许选择多个文件
             // Each filter entry has an empty description, so the dialog shows the three patterns
             // as separate choices.
-            ofile.Filter = "|*.wt|*.wl|*.wp";
+            ofile.Filter = "|*.wt||*.wl||*.wp";
             //获得选择的文件名
             if (ofile.ShowDialog() != DialogResult.OK)
             {
@@ -711,15 +711,19 @@ namespace XClsOperate
                 if (true == bcheck)
                 {
                     MessageBox.Show("数据迁移成功");
+                    xBCls.Close();
+                    DestxBCls.Close();
+                    if (!RalteTec.GeoDataBase.ObjectCls.Remove(dataBase, listView2.SelectedItems[0].SubItems[1].Text))
+                        MessageBox.Show("原始数据删除失败");
                     listView1_SelectedIndexChanged(sender, e);
                 }
             }
             // When creation worked but conversion failed, the class removed here is looked up by
-            // the new name in the source database, not in the destination database.
+            // the new name in the destination database.
             if (!bcheck)
             {
                 DestxBCls.Close();
-                RalteTec.GeoDataBase.ObjectCls.Remove(dataBase, dataName);
+                RalteTec.GeoDataBase.ObjectCls.Remove(DestDatabase, dataName);
                 MessageBox.Show("数据转换失败");
             }
             DestxBCls.Close();
@@ -873,7 +877,7 @@ namespace XClsOperate
             if (!bcheck)
             {
                 DestxAnCls.Close();
-                RalteTec.GeoDataBase.AnnotationCls.Remove(dataBase, dataName);
+                RalteTec.GeoDataBase.AnnotationCls.Remove(DestDatabase, dataName);
                 MessageBox.Show("数据转换失败");
             }
             DestxAnCls.Close();
