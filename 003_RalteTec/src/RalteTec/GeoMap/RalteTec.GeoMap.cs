@@ -264,10 +264,10 @@ internal class ClipStandardHandle : IDisposable
 			if(_ptr != t) 
 			{
 				CGNewClipStandard* pOld = _ptr;
-				if(pOld != null)
+				if(_bFree && pOld != null)
 				{
-					// The previous pointer is released before being replaced. Unlike
-					// ReleaseUnmanagedResources, this step does not check _bFree.
+					// The previous pointer is released before being replaced, only while _bFree
+					// is set, as in ReleaseUnmanagedResources.
 					Module1.crz((CGNewClipStandard*)pOld, (UInt32)1);
 				}
 				_ptr = t;
