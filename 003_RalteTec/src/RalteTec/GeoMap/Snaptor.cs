@@ -99,8 +99,8 @@ class SnaptorHandle : System.IDisposable
     }
 
     /// <summary>
-    /// Re-attaching the same pointer is a no-op. A different pointer frees the old one first, and
-    /// this ignores _bFree. Passing null only detaches.
+    /// Re-attaching the same pointer is a no-op. A different pointer frees the old one first while
+    /// _bFree is set. Passing null only detaches.
     /// </summary>
     public unsafe void Attach(CGSnaptor* t)
     {
@@ -109,7 +109,7 @@ class SnaptorHandle : System.IDisposable
             if ((System.IntPtr)this._ptr != (System.IntPtr)t)
             {
                 CGSnaptor* t2 = this._ptr;
-                if (t2 != null)
+                if (_bFree && t2 != null)
                 {
                     Module1.cuw(t2, 1U);
                 }
