@@ -274,8 +274,9 @@ internal class TileLevelInfoPointer : IDisposable {
       // Attaching the pointer already held is a no-op, so the object in use is not deleted.
       if ((IntPtr) this._ptr == (IntPtr) t)
         return;
-      // The previous block is deleted before the new one is taken, and _bFree is not checked here.
-      Module1.delete((void*) this._ptr);
+      // The previous block is deleted before the new one is taken, while _bFree is set.
+      if (this._bFree)
+        Module1.delete((void*) this._ptr);
       this._ptr = t;
     }
     else
@@ -476,7 +477,8 @@ internal class TileHeadInfoPointer : IDisposable {
     if ((IntPtr) t != IntPtr.Zero) {
       if ((IntPtr) this._ptr == (IntPtr) t)
         return;
-      Module1.delete((void*) this._ptr);
+      if (this._bFree)
+        Module1.delete((void*) this._ptr);
       this._ptr = t;
     }
     else
@@ -961,7 +963,8 @@ internal class CachDisplayInfoPointer : IDisposable {
       // kept.
       if ((IntPtr) this._ptr == (IntPtr) t)
         return;
-      Module1.delete((void*) this._ptr);
+      if (this._bFree)
+        Module1.delete((void*) this._ptr);
       this._ptr = t;
     }
     else
