@@ -168,8 +168,9 @@ internal unsafe class NativeLegendItemPatchInfo : IDisposable
         {
             if (_ptr != t)
             {
-                // The previous pointer is deleted whatever the free flag says.
-                Module1.delete(_ptr);
+                // The previous pointer is deleted only while the free flag is set.
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
