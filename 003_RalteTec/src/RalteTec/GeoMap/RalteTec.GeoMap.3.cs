@@ -1152,10 +1152,9 @@ namespace RalteTec.GeoMap
                 if ((IntPtr)((void*)this._ptr) != (IntPtr)((void*)t))
                 {
                     CGUnGroupLegend* p = this._ptr;
-                    if (p != null)
+                    if (this._bFree && p != null)
                     {
-                        // The previous pointer is released regardless of _bFree, so Attach always
-                        // assumes ownership of what it replaces.
+                        // The previous pointer is released only while _bFree is set.
                         void* ptr = Module1.cxm(p, 1u);
                     }
                     this._ptr = t;
