@@ -427,9 +427,9 @@ internal class BaseInfoHandle : IDisposable
             // reused.
             if (_ptr != t)
             {
-                // The old pointer is deleted regardless of _bFree, so attaching replaces even a
-                // record this handle does not own.
-                Module1.delete(_ptr);
+                // The old pointer is deleted only while _bFree is set.
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
@@ -554,7 +554,8 @@ internal class ChartValDataHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
@@ -680,7 +681,7 @@ internal class ChartSerialDataHandle : IDisposable
             {
                 // Unlike the other handles, this one checks for null before deleting the old
                 // record.
-                if (_ptr != null)
+                if (_bFree && _ptr != null)
                     Module1.DeleteChartSerialData(_ptr, 1u);
                 _ptr = t;
             }
@@ -805,8 +806,9 @@ internal class BarTeamInfoHandle : IDisposable
         {
             if (_ptr != t)
             {
-                // The previous pointer is deleted whatever the free flag says.
-                Module1.delete(_ptr);
+                // The previous pointer is deleted only while the free flag is set.
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
