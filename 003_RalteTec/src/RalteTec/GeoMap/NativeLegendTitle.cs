@@ -70,14 +70,15 @@ internal unsafe class NativeLegendTitle : IDisposable
 
     public void Attach(GLegTitleInfo* t)
     {
-        // Attaching a different pointer deletes the one currently held, and _bFree is not
-        // consulted on this path. Re-attaching the same pointer does nothing, and null acts as
+        // Attaching a different pointer deletes the one currently held while _bFree is set.
+        // Re-attaching the same pointer does nothing, and null acts as
         // Detach.
         if (t != null)
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree)
+                    Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
