@@ -174,8 +174,9 @@ internal unsafe class NativeLegendItemIndex : IDisposable
             // under itself.
             if (_ptr != t)
             {
-                // The old pointer is deleted here whatever the free flag says.
-                Module1.delete(_ptr);
+                // The old pointer is deleted here only while the free flag is set.
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
