@@ -250,9 +250,10 @@ internal unsafe class NativeLegendInfo : IDisposable
         {
             if (_ptr != t)
             {
-                // Attaching a different pointer deletes the current one first, whatever the free
-                // flag says.
-                Module1.delete(_ptr);
+                // Attaching a different pointer deletes the current one first, while the free
+                // flag is set.
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
