@@ -160,10 +160,9 @@ namespace RalteTec.GeoMap
                 str = Module1.ManagedString2UnmanagedStringA(Field);
                 if (str != null)
                 {
-                    // At most 256 bytes are copied into the fixed native Field buffer. Under
-                    // strncpy rules, a source of 256 bytes or more leaves the target without a
-                    // terminating null.
-                    Module1.strncpy(pStruct->Field, str, (uint)256);
+                    // At most 255 bytes are copied into the fixed 256-byte native Field buffer,
+                    // so it keeps a terminating null.
+                    Module1.strncpy(pStruct->Field, str, (uint)255);
                     if (str != null)
                     {
                         // Frees the temporary buffer made by the conversion. The native struct
@@ -264,9 +263,9 @@ namespace RalteTec.GeoMap
                 str = Module1.ManagedString2UnmanagedStringA(IdField);
                 if (str != null)
                 {
-                    // The copy is capped at 256 bytes. A longer ID is cut short and may not be
+                    // The copy is capped at 255 bytes. A longer ID is cut short and stays
                     // null-terminated.
-                    Module1.strncpy(pStruct->IdField, str, (uint)256);
+                    Module1.strncpy(pStruct->IdField, str, (uint)255);
                     if (str != null)
                     {
                         Module1.free((void*)str);
