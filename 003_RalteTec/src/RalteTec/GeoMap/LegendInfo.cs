@@ -68,8 +68,8 @@ namespace RalteTec.GeoMap
             ((GLegInfo*)m_native)->GapSecond=newVal.GapSecond;
             ((GLegInfo*)m_native)->PatchHeight=newVal.PatchHeight;
             ((GLegInfo*)m_native)->PatchWidth=newVal.PatchWidth;
-            // At most 64 bytes of the reserved text are copied.
-            Module1.strncpy(((GLegInfo*)m_native)->GapReserved, pSrcA, 64);
+            // At most 63 bytes of the reserved text are copied, leaving room for the terminator.
+            Module1.strncpy(((GLegInfo*)m_native)->GapReserved, pSrcA, 63);
             // The temporary ANSI copy is freed at once and must not be kept.
             Module1.DeleteArray(pSrcA);
             pSrcA = null;
@@ -167,8 +167,8 @@ namespace RalteTec.GeoMap
                     return;
                 System.SByte* pSrcA = Module1.ManagedString2UnmanagedStringA(value);
                 if (pSrcA == null) return;
-                // At most 64 bytes are copied, so longer text is cut short.
-                Module1.strncpy(((GLegInfo*)m_native)->Reserved, pSrcA, 64);
+                // At most 63 bytes are copied, so longer text is cut short and stays terminated.
+                Module1.strncpy(((GLegInfo*)m_native)->Reserved, pSrcA, 63);
                 Module1.DeleteArray(pSrcA);
                 pSrcA = null;
             }
