@@ -56,9 +56,9 @@ namespace RalteTec.GeoMap
 					if (ptr != null)
 					{
 						sbyte* intPtr = (sbyte*)NativeLegendItemPtr.op_MemberSelection(m_native);
-						// Copies at most 128 bytes; labels of 128 bytes or more are stored without
-						// a terminator and the read then runs into the description field at 128.
-						Module1.strncpy((sbyte*)intPtr, ptr, 128u);
+						// Copies at most 127 bytes, so the 128-byte label keeps a terminator before
+						// the description field at 128.
+						Module1.strncpy((sbyte*)intPtr, ptr, 127u);
 						Module1.dic(ptr);
 						ptr = null;
 					}
@@ -92,9 +92,9 @@ namespace RalteTec.GeoMap
 					sbyte* ptr = Module1.ManagedString2UnmanagedStringA(text);
 					if (ptr != null)
 					{
-						// The same 128-byte limit applies here; an unterminated value would run
-						// into the show flags at 256.
-						Module1.strncpy((sbyte*)((nint)NativeLegendItemPtr.op_MemberSelection(m_native) + 128), ptr, 128u);
+						// The same 127-byte limit applies here, so the value stays terminated
+						// before the show flags at 256.
+						Module1.strncpy((sbyte*)((nint)NativeLegendItemPtr.op_MemberSelection(m_native) + 128), ptr, 127u);
 						Module1.dic(ptr);
 						ptr = null;
 					}
@@ -129,7 +129,7 @@ namespace RalteTec.GeoMap
 					sbyte* ptr = Module1.ManagedString2UnmanagedStringA(text);
 					if (ptr != null)
 					{
-						Module1.strncpy((sbyte*)((nint)NativeLegendItemPtr.op_MemberSelection(m_native) + 616), ptr, 64u);
+						Module1.strncpy((sbyte*)((nint)NativeLegendItemPtr.op_MemberSelection(m_native) + 616), ptr, 63u);
 						Module1.dic(ptr);
 						ptr = null;
 					}
@@ -183,7 +183,7 @@ namespace RalteTec.GeoMap
 				sbyte* ptr2 = Module1.ManagedString2UnmanagedStringA(reserved);
 				if (ptr2 != null)
 				{
-					Module1.strncpy((sbyte*)((nint)NativeLegendItemPtr.op_MemberSelection(m_native) + 258), ptr2, 64u);
+					Module1.strncpy((sbyte*)((nint)NativeLegendItemPtr.op_MemberSelection(m_native) + 258), ptr2, 63u);
 					Module1.dic(ptr2);
 					ptr2 = null;
 				}
