@@ -85,8 +85,9 @@ namespace RalteTec.GeoMap
                     return;
                 System.SByte* pSrcA = Module1.ManagedString2UnmanagedStringA(value);
                 if (pSrcA == null) return;
-                // At most 64 bytes are copied into the native buffer.
-                Module1.strncpy(((GLegItemPatchInfo*)m_native)->Reserved, pSrcA, 64);
+                // At most 63 bytes are copied into the 64-byte native buffer, which keeps a
+                // terminator.
+                Module1.strncpy(((GLegItemPatchInfo*)m_native)->Reserved, pSrcA, 63);
                 Module1.DeleteArray(pSrcA);
                 pSrcA = null;
             }
