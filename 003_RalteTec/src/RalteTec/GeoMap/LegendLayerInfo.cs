@@ -76,9 +76,8 @@ namespace RalteTec.GeoMap
 				sbyte* ptr = Module1.ManagedString2UnmanagedStringA(reserved2);
 				if (ptr != null)
 				{
-					// Copies at most 64 bytes; a source of 64 bytes or more leaves the field
-					// without a terminator, so keep the managed text shorter than 64 bytes.
-					Module1.strncpy((sbyte*)((nint)NativeLegendLayerInfo.op_MemberSelection(m_native) + 222), ptr, 64u);
+					// Copies at most 63 bytes, so the 64-byte field always keeps a terminator.
+					Module1.strncpy((sbyte*)((nint)NativeLegendLayerInfo.op_MemberSelection(m_native) + 222), ptr, 63u);
 					// The converted buffer is released right after the copy so that no unmanaged
 					// memory is held past this call.
 					Module1.dic(ptr);
@@ -458,9 +457,8 @@ namespace RalteTec.GeoMap
 			{
 				return;
 			}
-			// Copies at most 64 bytes into the text at 596; text of 64 bytes or more is left
-			// without a terminator.
-			Module1.strncpy((sbyte*)((nint)NativeLegendLayerInfo.op_MemberSelection(m_native) + 596), ptr, 64u);
+			// Copies at most 63 bytes into the 64-byte text at 596, which keeps a terminator.
+			Module1.strncpy((sbyte*)((nint)NativeLegendLayerInfo.op_MemberSelection(m_native) + 596), ptr, 63u);
 			Module1.dic(ptr);
 			ptr = null;
 		}
@@ -520,7 +518,7 @@ namespace RalteTec.GeoMap
 				{
 					return;
 				}
-				Module1.strncpy((sbyte*)((nint)NativeLegendLayerInfo.op_MemberSelection(m_native) + 712), ptr, 64u);
+				Module1.strncpy((sbyte*)((nint)NativeLegendLayerInfo.op_MemberSelection(m_native) + 712), ptr, 63u);
 				Module1.dic(ptr);
 				ptr = null;
 			}
@@ -555,9 +553,9 @@ namespace RalteTec.GeoMap
 					sbyte* ptr = Module1.ManagedString2UnmanagedStringA(text);
 					if (ptr != null)
 					{
-						// Copies at most 64 bytes into the text at 776, so values of 64 bytes or
-						// more are stored without a terminator.
-						Module1.strncpy((sbyte*)((nint)NativeLegendLayerInfo.op_MemberSelection(m_native) + 776), ptr, 64u);
+						// Copies at most 63 bytes into the 64-byte text at 776, which keeps a
+						// terminator.
+						Module1.strncpy((sbyte*)((nint)NativeLegendLayerInfo.op_MemberSelection(m_native) + 776), ptr, 63u);
 						Module1.dic(ptr);
 						ptr = null;
 					}
