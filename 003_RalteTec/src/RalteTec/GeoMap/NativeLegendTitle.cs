@@ -311,8 +311,8 @@ namespace RalteTec.GeoMap
             }
             set
             {
-                // Null or empty values are ignored. At most 64 bytes are copied, with no
-                // terminator added when the source fills them.
+                // Null or empty values are ignored. At most 63 bytes are copied, so the 64-byte
+                // field keeps a terminator.
                 if ((GLegTitleInfo*)m_native == null || string.IsNullOrEmpty(value))
                 {
                     return;
@@ -322,7 +322,7 @@ namespace RalteTec.GeoMap
                 {
                     return;
                 }
-                Module1.strncpy((sbyte*)((GLegTitleInfo*)m_native) + 156, pValue, 64);
+                Module1.strncpy((sbyte*)((GLegTitleInfo*)m_native) + 156, pValue, 63);
                 if (pValue != null)
                 {
                     Module1.Free(pValue);
