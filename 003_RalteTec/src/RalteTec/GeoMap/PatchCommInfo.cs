@@ -143,9 +143,9 @@ namespace RalteTec.GeoMap
                     return;
                 System.SByte* pSrcA = Module1.ManagedString2UnmanagedStringA(value);
                 if (pSrcA == null) return;
-                // At most 64 bytes are copied into the native buffer, so longer text is cut at 64
-                // bytes.
-                Module1.strncpy(((GLegPatchCommInfo*)m_native)->Reserved, pSrcA, 64);
+                // At most 63 bytes are copied into the 64-byte native buffer, so longer text is
+                // cut at 63 bytes and stays terminated.
+                Module1.strncpy(((GLegPatchCommInfo*)m_native)->Reserved, pSrcA, 63);
                 // The temporary ANSI copy is freed right after copying and must not be kept.
                 Module1.DeleteArray(pSrcA);
                 pSrcA = null;
