@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using RalteTec.GeoMap;
 using RalteTec.GeoObjects.Geometry;
@@ -62,6 +63,18 @@ namespace RalteTec.Tests
             Assert.Equal(-1, hdf.SaveImg(0, 0, 0, null));
             hdf.GetTileHeadInfo(out GeoGTileHeadInfo read);
             Assert.NotNull(read);
+        }
+
+        [Fact]
+        public void StatisticValuesSetAgainReplaceTheOldOnesInEverySeries()
+        {
+            var stat = new StatDataInfo();
+            stat.StatVals = new[] { new List<double> { 1, 2 }, new List<double> { 3, 4 }, new List<double> { 5 } };
+            stat.StatVals = new[] { new List<double> { 6 }, new List<double> { 7 }, new List<double> { 8, 9 } };
+
+            Assert.Equal(new[] { 6.0 }, stat.StatVals[0]);
+            Assert.Equal(new[] { 7.0 }, stat.StatVals[1]);
+            Assert.Equal(new[] { 8.0, 9.0 }, stat.StatVals[2]);
         }
     }
 }
