@@ -76,5 +76,14 @@ namespace RalteTec.Tests
             Assert.Equal(new[] { 7.0 }, stat.StatVals[1]);
             Assert.Equal(new[] { 8.0, 9.0 }, stat.StatVals[2]);
         }
+
+        [Fact]
+        public void ALabelCanBeShiftedLeftAndDown()
+        {
+            var label = new SimpleLabel { XOffset = -12, YOffset = -4 };
+
+            Assert.Equal(-12, label.XOffset);
+            Assert.Equal(-4, label.YOffset);
+        }
     }
 }
