@@ -1017,8 +1017,8 @@ namespace RalteTec.GeoObjects.Geometry
         {
             if ((CAnyPolygon*)m_native == null || geom == null)
                 return false;
-            // Intersects runs the native crossing test, as in the other geometry classes.
-            return Module1._IsCrosses2((CGeomBase*)(CAnyPolygon*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+            // Intersects negates the native disjoint test.
+            return Module1._IsDisjoint2((CGeomBase*)(CAnyPolygon*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 0;
         }
 
         /// <summary>
@@ -1030,7 +1030,7 @@ namespace RalteTec.GeoObjects.Geometry
         {
             if ((CAnyPolygon*)m_native == null || geom == null)
                 return false;
-            return Module1._IsCrosses((CGeomBase*)(CAnyPolygon*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
+            return Module1._IsDisjoint((CGeomBase*)(CAnyPolygon*)m_native, Module1.gm_GetGeomBase(geom)) == 0;
         }
 
         /// <summary>
