@@ -534,11 +534,10 @@ namespace RalteTec.GeoObjects.Geometry
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                // Intersects runs the same native test as Crosses, so the two methods always
-                // return the same result for the same input.
-                r = Module1._IsCrosses2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
+                // Intersects negates the native disjoint test.
+                r = Module1._IsDisjoint2((CGeomBase*)(CAnyLine*)m_native, geom2, tolerance);
 
-                if (r == 1)
+                if (r == 0)
                 {
                     ret = true;
                 }
@@ -573,11 +572,10 @@ namespace RalteTec.GeoObjects.Geometry
                 r = 0;
                 geom2 = Module1.gm_GetGeomBase(geom);
 
-                // The overload without tolerance likewise shares the native crossing test with
-                // Crosses.
-                r = Module1._IsCrosses((CGeomBase*)(CAnyLine*)m_native, geom2);
+                // The overload without tolerance likewise negates the native disjoint test.
+                r = Module1._IsDisjoint((CGeomBase*)(CAnyLine*)m_native, geom2);
 
-                if (r == 1)
+                if (r == 0)
                 {
                     ret = true;
                 }
