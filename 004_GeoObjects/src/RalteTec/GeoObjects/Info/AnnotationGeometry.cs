@@ -2261,7 +2261,7 @@ namespace RalteTec.GeoObjects.Geometry
             {
                 return false;
             }
-            return Module1._IsCrosses2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+            return Module1._IsDisjoint2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 0;
         }
 
         public virtual unsafe bool Intersects(IGeometry geom)
@@ -2270,7 +2270,7 @@ namespace RalteTec.GeoObjects.Geometry
             {
                 return false;
             }
-            return Module1._IsCrosses((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
+            return Module1._IsDisjoint((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 0;
         }
 
         /// <summary>
