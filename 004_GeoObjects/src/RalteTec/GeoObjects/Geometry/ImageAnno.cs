@@ -229,8 +229,8 @@ namespace RalteTec.GeoObjects.Geometry
 		}
 
 		/// <summary>
-		/// After the native call, m_pImageInfo points at newVal's own block and depends on that
-		/// memory staying alive.
+		/// After the native call, m_pImageInfo is read back from the native data, so it does not
+		/// depend on newVal's memory.
 		/// </summary>
 		public virtual unsafe void SetAnnInfo(AnnInfo newVal)
 		{
@@ -242,7 +242,7 @@ namespace RalteTec.GeoObjects.Geometry
 					IntPtr handle = newVal.Handle;
 					image = (ANN_IMAGE_INFO*)((void*)handle);
 					Module1.avv(AnnDataHandle.op_MemberSelection(this.m_native), (sbyte*)image);
-                    m_pImageInfo = image;
+                    m_pImageInfo = (ANN_IMAGE_INFO*)Module1.avu(AnnDataHandle.op_MemberSelection(this.m_native));
 				}
 			}
 		}
