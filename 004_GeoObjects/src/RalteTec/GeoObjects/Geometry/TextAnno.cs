@@ -145,10 +145,10 @@ namespace RalteTec.GeoObjects.Geometry
                 ANN_STR_INFO* pTextInfo = null;
                 IntPtr infoPtr = newVal.Handle;
                 pTextInfo = (ANN_STR_INFO*)(infoPtr.ToPointer());
-                // The cached pointer is switched to the caller's buffer, so Height and Width now
-                // read and write that buffer directly.
+                // The cached pointer is read back from the native record, so Height and Width
+                // read and write the record, not the caller's buffer.
                 Module1.gsv_SetANNINF(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)pTextInfo);
-                m_pTextInfo = pTextInfo;
+                m_pTextInfo = (ANN_STR_INFO*)Module1.avu(AnnDataHandle.op_MemberSelection(m_native));
             }
         }
 
@@ -241,9 +241,8 @@ namespace RalteTec.GeoObjects.Geometry
             // Coordinates are copied into the new wrapper's own native record.
             Module1.avw((CAnnDat*)(txtAnno.m_native), (CAnnDat*)m_native);
 
-            // The clone shares the source's text-info pointer, so changing Height or Width on
-            // either object changes both.
-            txtAnno.m_pTextInfo = this.m_pTextInfo;
+            // The clone takes its text-info pointer from its own native record.
+            txtAnno.m_pTextInfo = (ANN_STR_INFO*)Module1.avu(AnnDataHandle.op_MemberSelection(txtAnno.m_native));
 
             txtAnno.AnchorDot = geoAnno.AnchorDot;
 

@@ -6,7 +6,7 @@ namespace RalteTec.GeoObjects.Info
     public interface AnnInfo:GeomInfo
     {
         /// <summary>
-        /// The pointer to native info memory; TextAnno.SetAnnInfo stores it directly.
+        /// The pointer to native info memory; TextAnno.SetAnnInfo hands it to the native record.
         /// </summary>
         IntPtr Handle { get;}
 
