@@ -229,9 +229,9 @@ namespace RalteTec.GeoObjects.Geometry
 				System.IntPtr inf = newVal.Handle;
 				pInfo = (ANN_CIRCLE_INFO*)inf.ToPointer();
 				Module1.gsv_SetANNINF(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)pInfo);
-				// From here on the properties read and write memory owned by newVal's handle, so
-				// newVal must outlive this label.
-				m_pCirInfo = pInfo;
+				// The cached pointer is read back from the native object, so it does not depend on
+				// newVal's memory.
+				m_pCirInfo = (ANN_CIRCLE_INFO*)Module1.gsv_GetANNINF(AnnDataHandle.op_MemberSelection(m_native));
 			}
 		}
 
