@@ -262,11 +262,10 @@ namespace RalteTec.GeoObjects.Geometry
 				System.IntPtr inf = newVal.Handle;
 				pInfo = (ANN_ARC_INFO*)inf.ToPointer();
 				// The native object is given the caller's info block, and the cached pointer below
-				// is switched to match.
+				// is read back from the native object.
 				Module1.gsv_SetANNINF(AnnDataHandle.op_MemberSelection(m_native), (sbyte*)pInfo);
-				// From here on the properties read and write memory owned by newVal's handle, so
-				// newVal must outlive this label.
-				m_pArcInfo = pInfo;
+				// The properties then read and write the native object's block, not newVal's memory.
+				m_pArcInfo = (ANN_ARC_INFO*)Module1.gsv_GetANNINF(AnnDataHandle.op_MemberSelection(m_native));
 			}
 		}
 
