@@ -66,9 +66,10 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->sz_Stru_SRSType_szName);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    // At most 96 bytes of the ANSI-converted name are copied into the native
+                    // At most 95 bytes of the ANSI-converted name are copied into the native
                     // buffer. This limit must not exceed the buffer's declared size.
-                    Module1.strncpy(toname, pstr, 96);
+                    Module1.strncpy(toname, pstr, 95);
+                    toname[95] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -112,8 +113,9 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->sz_Stru_SRSType_szAbbreviation);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    // At most 32 bytes are copied for the abbreviation.
-                    Module1.strncpy(toname, pstr, 32);
+                    // At most 31 bytes are copied for the abbreviation.
+                    Module1.strncpy(toname, pstr, 31);
+                    toname[31] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -133,8 +135,9 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->sz_Stru_SRSType_szRemark);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    // At most 64 bytes are copied for the remark.
-                    Module1.strncpy(toname, pstr, 64);
+                    // At most 63 bytes are copied for the remark.
+                    Module1.strncpy(toname, pstr, 63);
+                    toname[63] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -277,8 +280,9 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->sz_Stru_SRSType_szGeoName);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    // At most 64 bytes are copied for the geographic coordinate system name.
-                    Module1.strncpy(toname, pstr, 64);
+                    // At most 63 bytes are copied for the geographic coordinate system name.
+                    Module1.strncpy(toname, pstr, 63);
+                    toname[63] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -352,8 +356,9 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->sz_Stru_SRSType_szPMName);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    // At most 32 bytes are copied for the prime meridian name.
-                    Module1.strncpy(toname, pstr, 32);
+                    // At most 31 bytes are copied for the prime meridian name.
+                    Module1.strncpy(toname, pstr, 31);
+                    toname[31] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -395,8 +400,9 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->sz_Stru_SRSType_szRes1);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    // At most 32 bytes are copied into the code field sz_Stru_SRSType_szRes1.
-                    Module1.strncpy(toname, pstr, 32);
+                    // At most 31 bytes are copied into the code field sz_Stru_SRSType_szRes1.
+                    Module1.strncpy(toname, pstr, 31);
+                    toname[31] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -416,8 +422,9 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->sz_Stru_SRSType_szPCSName);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    // At most 64 bytes are copied for the projected coordinate system name.
-                    Module1.strncpy(toname, pstr, 64);
+                    // At most 63 bytes are copied for the projected coordinate system name.
+                    Module1.strncpy(toname, pstr, 63);
+                    toname[63] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -440,8 +447,9 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->sz_Stru_SRSType_szProjName);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    // At most 64 bytes are copied for the projection method name.
-                    Module1.strncpy(toname, pstr, 64);
+                    // At most 63 bytes are copied for the projection method name.
+                    Module1.strncpy(toname, pstr, 63);
+                    toname[63] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -926,9 +934,10 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->szAxisName0);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    // Axis names are limited to 8 bytes each. The same limit applies to all four
+                    // Axis names are limited to 7 bytes each. The same limit applies to all four
                     // axes.
-                    Module1.strncpy(toname, pstr, 8);
+                    Module1.strncpy(toname, pstr, 7);
+                    toname[7] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -1181,7 +1190,8 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->szAxisName1);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    Module1.strncpy(toname, pstr, 8);
+                    Module1.strncpy(toname, pstr, 7);
+                    toname[7] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -1431,7 +1441,8 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->szAxisName2);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    Module1.strncpy(toname, pstr, 8);
+                    Module1.strncpy(toname, pstr, 7);
+                    toname[7] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -1681,7 +1692,8 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->szAxisName3);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    Module1.strncpy(toname, pstr, 8);
+                    Module1.strncpy(toname, pstr, 7);
+                    toname[7] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
@@ -2430,8 +2442,9 @@ namespace RalteTec.GeoObjects.SpatialRef
                     IntPtr unmanagedPointer = Marshal.StringToHGlobalAnsi(value);
                     sbyte* toname = (sbyte*)(((MAP_SRSstruct*)m_native)->szLevelName);
                     sbyte* pstr = (sbyte*)(unmanagedPointer.ToPointer());
-                    // At most 32 bytes are copied for the user-defined elevation system name.
-                    Module1.strncpy(toname, pstr, 32);
+                    // At most 31 bytes are copied for the user-defined elevation system name.
+                    Module1.strncpy(toname, pstr, 31);
+                    toname[31] = 0;
                     if (unmanagedPointer != IntPtr.Zero)
                         Marshal.FreeHGlobal(unmanagedPointer);
                 }
