@@ -70,6 +70,16 @@ namespace RalteTec.Tests
         }
 
         [Fact]
+        public void ALongAliasIsCutToItsFieldAndLeavesTheAbbreviationApart()
+        {
+            var srs = new SRefData { Abbreviation = "UTM" };
+            srs.Alias = new string('a', 70);
+
+            Assert.Equal(new string('a', 63), srs.Alias);
+            Assert.Equal("UTM", srs.Abbreviation);
+        }
+
+        [Fact]
         public void AMetadataDocumentKeepsItsStandardNameApartFromItsLanguage()
         {
             var doc = new GeoObjects.Metadata.MDDocument { Language = "zh", StandName = "core metadata" };
