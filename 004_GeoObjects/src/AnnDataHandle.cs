@@ -27,7 +27,7 @@ internal partial class AnnDataHandle
     }
 
     /// <summary>
-    /// Takes t, deleting a different record held before even when the free flag is off; attaching
+    /// Takes t, deleting a different record held before only when the free flag is on; attaching
     /// the held pointer again does nothing, and null detaches without deleting.
     /// </summary>
     public unsafe void Attach(CAnnDat* t)
@@ -36,7 +36,7 @@ internal partial class AnnDataHandle
         {
             if (_ptr != t)
             {
-                if (_ptr != null)
+                if (_bFree && _ptr != null)
                 {
                     Module1.DeleteAnnData(_ptr);
                 }
