@@ -96,8 +96,8 @@ internal class AnnotationStringHolder : IDisposable
         return t;
     }
     /// <summary>
-    /// A non-null pointer replaces the current one after deleting the old record, without checking
-    /// the free flag; passing the held pointer again does nothing, and null only drops the held
+    /// A non-null pointer replaces the current one after deleting the old record when
+    /// the free flag is on; passing the held pointer again does nothing, and null only drops the held
     /// pointer without deleting it.
     /// </summary>
     public unsafe void Attach(ANN_STR_INFO* t)
@@ -108,7 +108,8 @@ internal class AnnotationStringHolder : IDisposable
             {
                 unsafe
                 {
-                    Module1.delete(_ptr);
+                    if (_bFree)
+                        Module1.delete(_ptr);
                 }
                 _ptr = t;
             }
