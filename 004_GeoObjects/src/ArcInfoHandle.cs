@@ -76,7 +76,7 @@ internal class ArcInfoHandle : IDisposable
     }
 
     /// <summary>
-    /// Deletes the old record regardless of the free flag when a different non-null pointer is
+    /// Deletes the old record, when the free flag is on and a different non-null pointer is
     /// attached; null detaches without deleting.
     /// </summary>
     public unsafe void Attach(ANN_ARC_INFO* t)
@@ -85,7 +85,8 @@ internal class ArcInfoHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
