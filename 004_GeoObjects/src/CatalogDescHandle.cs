@@ -89,7 +89,7 @@ internal class CatalogDescHandle: IDisposable
        
 
     /// <summary>
-    /// Attaching a different pointer first releases the old one. Attaching the same pointer is a
+    /// Attaching a different pointer first releases the old one when the free flag is on. Attaching the same pointer is a
     /// no-op, and attaching null detaches without releasing.
     /// </summary>
     unsafe public void Attach(CMDRCatalogDesc* t)
@@ -98,7 +98,7 @@ internal class CatalogDescHandle: IDisposable
 		{
 			if( _ptr != t )
 			{ 
-				if( _ptr != null )
+				if( _bFree && _ptr != null )
 				{
 					void* dRef = __StackObjFunRef.DeRef( _ptr, 1);
 				}
