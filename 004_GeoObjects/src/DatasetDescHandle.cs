@@ -89,7 +89,7 @@ internal class DatasetDescHandle: IDisposable
        
 
     /// <summary>
-    /// Replacing the pointer first releases the old one. The same pointer is ignored, and null
+    /// Replacing the pointer first releases the old one when the free flag is on. The same pointer is ignored, and null
     /// detaches without releasing.
     /// </summary>
     unsafe public void Attach(CMDRDatasetDesc* t)
@@ -98,7 +98,7 @@ internal class DatasetDescHandle: IDisposable
 		{
 			if( _ptr != t )
 			{ 
-				if( _ptr != null )
+				if( _bFree && _ptr != null )
 				{
 					void* dRef = __StackObjFunRef.DeRef( _ptr, 1);
 				}
