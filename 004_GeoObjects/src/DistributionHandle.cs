@@ -65,7 +65,7 @@ internal class DistributionHandle : IDisposable
 		return ptr;
 	}
 	/// <summary>
-	/// Replacing with a different non-null pointer deletes the old one regardless of the free flag.
+	/// Replacing with a different non-null pointer deletes the old one only when the free flag is on.
 	/// The same pointer is a no-op. Null only detaches.
 	/// </summary>
 	public unsafe void Attach(CMDDistribution* t)
@@ -75,7 +75,7 @@ internal class DistributionHandle : IDisposable
 			if (((IntPtr)this._ptr) != ((IntPtr)t))
 			{
 				CMDDistribution* temp = this._ptr;
-				if (temp != null)
+				if (this._bFree && temp != null)
 				{
 					Module1.DeleteDistribution(temp, 1u);
 				}
