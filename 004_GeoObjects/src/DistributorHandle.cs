@@ -65,8 +65,8 @@ internal class DistributorHandle : IDisposable
 		return ptr;
 	}
 	/// <summary>
-	/// A non-null pointer that differs from the current one deletes the current one, whatever the
-	/// free flag says. The same pointer is a no-op, so a record is never deleted and then kept.
+	/// A non-null pointer that differs from the current one deletes the current one if the
+	/// free flag says so. The same pointer is a no-op, so a record is never deleted and then kept.
 	/// Null only detaches.
 	/// </summary>
 	public unsafe void Attach(CMDDistributor* t)
@@ -76,7 +76,7 @@ internal class DistributorHandle : IDisposable
 			if (((IntPtr)this._ptr) != ((IntPtr)t))
 			{
 				CMDDistributor* temp = this._ptr;
-				if (temp != null)
+				if (this._bFree && temp != null)
 				{
 					Module1.DeleteDistributor(temp, 1u);
 				}
