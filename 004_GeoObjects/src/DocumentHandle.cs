@@ -62,7 +62,7 @@ internal class DocumentHandle : IDisposable
 		return ptr;
 	}
 	/// <summary>
-	/// A different non-null pointer deletes the current one regardless of the free flag. The same
+	/// A different non-null pointer deletes the current one only when the free flag is on. The same
 	/// pointer is a no-op. Null only detaches.
 	/// </summary>
 	public unsafe void Attach(CMDDocument* t)
@@ -72,7 +72,7 @@ internal class DocumentHandle : IDisposable
 			if (((IntPtr)this._ptr) != ((IntPtr)t))
 			{
 				CMDDocument* temp = this._ptr;
-				if (temp != null)
+				if (this._bFree && temp != null)
 				{
 					Module1.DeleteDocument(temp, 1u);
 				}
