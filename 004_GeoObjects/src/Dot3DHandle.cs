@@ -52,7 +52,7 @@ internal class Dot3DHandle : IDisposable
     }
 
     /// <summary>
-    /// When a different pointer is attached, the old one is deleted even if the free flag is false.
+    /// When a different pointer is attached, the old one is deleted only if the free flag is true.
     /// </summary>
     public unsafe void Attach(D_3DOT* t)
     {
@@ -60,7 +60,8 @@ internal class Dot3DHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree)
+                    Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
