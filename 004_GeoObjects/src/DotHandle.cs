@@ -55,8 +55,8 @@ internal class DotHandle : IDisposable
     }
 
     /// <summary>
-    /// When a different pointer is attached, the previous one is deleted even if the free flag is
-    /// false.
+    /// When a different pointer is attached, the previous one is deleted only if the free flag is
+    /// true.
     /// </summary>
     public unsafe void Attach(D_DOT* t)
     {
@@ -65,7 +65,8 @@ internal class DotHandle : IDisposable
             if (_ptr != t)
             {
                 // Delete is called even when _ptr is null.
-                Module1.delete((void*)_ptr);
+                if (_bFree)
+                    Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
