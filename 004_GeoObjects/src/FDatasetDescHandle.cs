@@ -89,7 +89,7 @@ internal class FDatasetDescHandle: IDisposable
        
 
     /// <summary>
-    /// Attaching a new pointer releases the old one first. Reattaching the same pointer changes
+    /// Attaching a new pointer releases the old one first when the free flag is on. Reattaching the same pointer changes
     /// nothing, and null detaches without releasing.
     /// </summary>
     unsafe public void Attach(CMDFDatasetDesc* t)
@@ -98,7 +98,7 @@ internal class FDatasetDescHandle: IDisposable
 		{
 			if( _ptr != t )
 			{ 
-				if( _ptr != null )
+				if( _bFree && _ptr != null )
 				{
 					void* dRef = __StackObjFunRef.DeRef( _ptr, 1);
 				}
