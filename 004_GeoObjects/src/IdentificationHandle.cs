@@ -62,7 +62,7 @@ internal class IdentificationHandle : System.IDisposable
 
   /// <summary>
   /// Attaching null only detaches, without freeing the old record. Attaching a different pointer
-  /// frees the old one first, regardless of the free flag; attaching the same pointer is a no-op so
+  /// frees the old one first only when the free flag is on; attaching the same pointer is a no-op so
   /// it is not freed under itself.
   /// </summary>
   public unsafe void Attach(CMDIdentification* t)
@@ -74,7 +74,7 @@ internal class IdentificationHandle : System.IDisposable
     }
     if (this._ptr != t)
     {
-      if (this._ptr != null)
+      if (this._bFree && this._ptr != null)
         Module1.ann(this._ptr, 1U);
       this._ptr = t;
     }
