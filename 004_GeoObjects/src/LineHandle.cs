@@ -90,7 +90,7 @@ internal class LineHandle : IDisposable
 	}
 
 	/// <summary>
-	/// A different non-null pointer deletes the current one first, even with the free flag false;
+	/// A different non-null pointer deletes the current one first only with the free flag true;
 	/// null just detaches without deleting.
 	/// </summary>
 	public unsafe void Attach(LIN_INFO_3D* t)
@@ -99,7 +99,8 @@ internal class LineHandle : IDisposable
 		{
 			if (_ptr != t)
 			{
-				Module1.delete(_ptr);
+				if (_bFree)
+					Module1.delete(_ptr);
 				_ptr = t;
 			}
 		}
