@@ -88,7 +88,7 @@ unsafe internal class LineStyleHandle : IDisposable
     }
 
     /// <summary>
-    /// Takes ownership of t, deleting any different pointer held before; a null t only detaches
+    /// Takes ownership of t, deleting any different pointer held before when the free flag is on; a null t only detaches
     /// without freeing.
     /// </summary>
     public unsafe void Attach(LINSTYLE_INFOstruct* t)
@@ -99,8 +99,9 @@ unsafe internal class LineStyleHandle : IDisposable
             // use.
             if ((nint)_ptr != (nint)t)
             {
-                // This delete ignores the free flag, unlike FreePointer.
-                Module1.delete((void*)_ptr);
+                // This delete follows the free flag, like FreePointer.
+                if (_bFree)
+                    Module1.delete((void*)_ptr);
                 _ptr = t;
             }
             return;
