@@ -162,7 +162,7 @@ internal partial class MultiPolygonHandle : IDisposable
     }
 
     /// <summary>
-    /// A different non-null pointer deletes the current one first; null only detaches.
+    /// A different non-null pointer deletes the current one first when the free flag is on; null only detaches.
     /// </summary>
     public unsafe void Attach(CMultiPolygon* t)
     {
@@ -170,7 +170,8 @@ internal partial class MultiPolygonHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.DeleteMultiPolygon(_ptr);
+                if (_bFree)
+                    Module1.DeleteMultiPolygon(_ptr);
                 _ptr = t;
             }
         }
