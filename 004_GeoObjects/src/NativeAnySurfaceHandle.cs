@@ -81,7 +81,7 @@ internal partial class NativeAnySurfaceHandle : global::System.IDisposable
 	}
 
 	/// <summary>
-	/// Takes t, deleting a different object held before even when the free flag is off; attaching
+	/// Takes t, deleting a different object held before only when the free flag is on; attaching
 	/// the held pointer again does nothing, and null detaches without deleting.
 	/// </summary>
 	public unsafe void Attach(CAnySurface* t)
@@ -90,7 +90,7 @@ internal partial class NativeAnySurfaceHandle : global::System.IDisposable
 		{
 			if (this._ptr != t)
 			{
-				if (this._ptr != null)
+				if (this._bFree && this._ptr != null)
 				{
 					Module1.AnySurface_Delete(this._ptr);
 				}
