@@ -68,7 +68,7 @@ internal class NativeContact : IDisposable
 	}
 
 	/// <summary>
-	/// Attaching a new pointer frees the old one first, whatever _bFree says; re-attaching the same
+	/// Attaching a new pointer frees the old one first if _bFree says so; re-attaching the same
 	/// pointer does nothing, and null only detaches.
 	/// </summary>
 	public unsafe void Attach(CMDContact* t)
@@ -78,7 +78,7 @@ internal class NativeContact : IDisposable
 			if (this._ptr != t)
 			{
 				CMDContact* ptr = this._ptr;
-                if (ptr != null)
+                if (this._bFree && ptr != null)
                 {
                     Module1.anm(ptr, 1u);
                 }
