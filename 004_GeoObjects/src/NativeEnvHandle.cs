@@ -60,8 +60,8 @@ internal class NativeEnvHandle : System.IDisposable
   }
 
   /// <summary>
-  /// Null only detaches; a different pointer frees the old record first, even if the free flag is
-  /// false; the same pointer is left as is.
+  /// Null only detaches; a different pointer frees the old record first, only if the free flag is
+  /// true; the same pointer is left as is.
   /// </summary>
   public unsafe void Attach(CMDNativeEnv* t)
   {
@@ -72,7 +72,7 @@ internal class NativeEnvHandle : System.IDisposable
     }
     if (this._ptr != t)
     {
-      if (this._ptr != null)
+      if (this._bFree && this._ptr != null)
         Module1.ano(this._ptr, 1U);
       this._ptr = t;
     }
