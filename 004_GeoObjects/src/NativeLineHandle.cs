@@ -92,7 +92,7 @@ internal partial class NativeLineHandle : IDisposable
 	}
 
 	/// <summary>
-	/// A different non-null pointer deletes the current one first; null only detaches.
+	/// A different non-null pointer deletes the current one first when the free flag is on; null only detaches.
 	/// </summary>
 	public unsafe void Attach(CAnyLine* t)
 	{
@@ -100,7 +100,8 @@ internal partial class NativeLineHandle : IDisposable
 		{
 			if (_ptr != t)
 			{
-				Module1.DeleteAnyLine(_ptr);
+				if (_bFree)
+					Module1.DeleteAnyLine(_ptr);
 				_ptr = t;
 			}
 		}
