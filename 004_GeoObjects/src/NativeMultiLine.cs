@@ -81,7 +81,7 @@ internal unsafe partial class NativeMultiLine : IDisposable
     }
 
     /// <summary>
-    /// A different non-null pointer deletes the current one first; null only detaches.
+    /// A different non-null pointer deletes the current one first when the free flag is on; null only detaches.
     /// </summary>
     public unsafe void Attach(CMultiLine* t)
     {
@@ -89,7 +89,8 @@ internal unsafe partial class NativeMultiLine : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.DeleteMultiLine(_ptr);
+                if (_bFree)
+                    Module1.DeleteMultiLine(_ptr);
                 _ptr = t;
             }
         }
