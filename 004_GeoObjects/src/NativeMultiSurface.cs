@@ -94,7 +94,7 @@ internal partial class NativeMultiSurface : IDisposable
 	}
 
 	/// <summary>
-	/// Takes t, deleting a different object held before even when the free flag is off; attaching
+	/// Takes t, deleting a different object held before only when the free flag is on; attaching
 	/// the held pointer again does nothing, and null detaches without deleting.
 	/// </summary>
 	public unsafe void Attach(CMultiSurface* t)
@@ -103,7 +103,7 @@ internal partial class NativeMultiSurface : IDisposable
 		{
 			if (this._ptr != t)
 			{
-				if (this._ptr != null)
+				if (this._bFree && this._ptr != null)
 				{
 					Module1.MultiSurface_Delete(this._ptr);
 				}
