@@ -69,8 +69,8 @@ internal unsafe class NativeNumericHandle : IDisposable
         // Reattaching the same pointer is a no-op, so it is never deleted while still held.
         if (_ptr != t)
         {
-            // This delete ignores the free flag.
-            if (_ptr != null)
+            // This delete follows the free flag.
+            if (_bFree && _ptr != null)
                 Module1.DeleteNumeric(_ptr, 1u);
             _ptr = t;
         }
