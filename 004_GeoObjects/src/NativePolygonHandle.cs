@@ -98,7 +98,7 @@ internal partial class NativePolygonHandle : IDisposable
 	}
 
 	/// <summary>
-	/// A different non-null pointer deletes the current one first; null only detaches.
+	/// A different non-null pointer deletes the current one first when the free flag is on; null only detaches.
 	/// </summary>
 	public unsafe void Attach(CAnyPolygon* t)
 	{
@@ -106,7 +106,8 @@ internal partial class NativePolygonHandle : IDisposable
 		{
 			if (_ptr != t)
 			{
-				Module1.DeleteAnyPolygon(_ptr);
+				if (_bFree)
+					Module1.DeleteAnyPolygon(_ptr);
 				_ptr = t;
 			}
 		}
