@@ -52,7 +52,7 @@ internal class NativeRect3DHandle : global::System.IDisposable
 	}
 
 	/// <summary>
-	/// Attaching a different pointer deletes the old one first, even when the free flag is off.
+	/// Attaching a different pointer deletes the old one first, only when the free flag is on.
 	/// Attaching the same pointer does nothing; null detaches without freeing.
 	/// </summary>
 	public unsafe void Attach(D_3RECT* t)
@@ -61,7 +61,8 @@ internal class NativeRect3DHandle : global::System.IDisposable
 		{
 			if (this._ptr != t)
 			{
-				Module1.delete((void*)this._ptr);
+				if (this._bFree)
+					Module1.delete((void*)this._ptr);
 				this._ptr = t;
 				return;
 			}
