@@ -69,7 +69,7 @@ internal unsafe partial class NativeSubTypesHandle : IDisposable
         // Reattaching the same pointer is a no-op, so it is never deleted while still held.
         if (_ptr != t)
         {
-            if (_ptr != null)
+            if (_bFree && _ptr != null)
                 Module1.DeleteSubTypes(_ptr, 1u);
             _ptr = t;
         }
