@@ -90,7 +90,8 @@ internal class PatternPointer : IDisposable
             // is still held. Attaching null detaches without freeing.
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
