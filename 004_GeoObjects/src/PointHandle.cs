@@ -90,7 +90,7 @@ internal class PointHandle : IDisposable
 	}
 
 	/// <summary>
-	/// A different non-null pointer deletes the current one first, regardless of the free flag;
+	/// A different non-null pointer deletes the current one first only when the free flag is on;
 	/// null only detaches without deleting.
 	/// </summary>
 	public unsafe void Attach(PNT_INFO_3D* t)
@@ -99,7 +99,8 @@ internal class PointHandle : IDisposable
 		{
 			if (_ptr != t)
 			{
-				Module1.delete(_ptr);
+				if (_bFree)
+					Module1.delete(_ptr);
 				_ptr = t;
 			}
 		}
