@@ -80,7 +80,7 @@ partial class PointsHandle : IDisposable
     }
 
     /// <summary>
-    /// A different non-null pointer deletes the current one first; null only detaches.
+    /// A different non-null pointer deletes the current one first when the free flag is on; null only detaches.
     /// </summary>
     public unsafe void Attach(CPoints* t)
     {
@@ -88,7 +88,8 @@ partial class PointsHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.DeletePoints(_ptr);
+                if (_bFree)
+                    Module1.DeletePoints(_ptr);
                 _ptr = t;
             }
         }
