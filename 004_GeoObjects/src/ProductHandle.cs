@@ -89,7 +89,7 @@ internal class ProductHandle: IDisposable
        
 
     /// <summary>
-    /// A different pointer releases the old one first. The same pointer is ignored, and null
+    /// A different pointer releases the old one first when the free flag is on. The same pointer is ignored, and null
     /// detaches without releasing.
     /// </summary>
     unsafe public void Attach(CMDProduct* t)
@@ -98,7 +98,7 @@ internal class ProductHandle: IDisposable
 		{
 			if( _ptr != t )
 			{ 
-				if( _ptr != null )
+				if( _bFree && _ptr != null )
 				{
 					void* dRef = __StackObjFunRef.DeRef( _ptr, 1);
 				}
