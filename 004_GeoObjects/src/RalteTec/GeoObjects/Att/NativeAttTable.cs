@@ -97,7 +97,7 @@ namespace RalteTec.GeoObjects.Att
 			// Reattaching the same pointer is a no-op, so it is never deleted while still held.
 			if (_ptr != t)
 			{
-				if (_ptr != null)
+				if (_bFree && _ptr != null)
 					Module1.DeleteAttStru(_ptr, 1u);
 				_ptr = t;
 			}
