@@ -488,7 +488,7 @@ internal class NativeLongHandle : IDisposable
     }
 
     /// <summary>
-    /// A different non-null pointer replaces the current one, and the old memory is deleted first.
+    /// A different non-null pointer replaces the current one, and the old memory is deleted first when the free flag is on.
     /// Attaching the same pointer again is a no-op, so it is not freed. Null only drops the pointer
     /// without freeing it, like Detach.
     /// </summary>
@@ -498,7 +498,8 @@ internal class NativeLongHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.@delete((void*)_ptr);
+                if (_bFree)
+                    Module1.@delete((void*)_ptr);
                 _ptr = t;
             }
         }
@@ -708,7 +709,7 @@ internal class NativeObjectIdsHandle : IDisposable
             if (_ptr != t)
             {
                 NativeObjectIdStruct* ptr = _ptr;
-                if (ptr != null)
+                if (_bFree && ptr != null)
                 {
                     Module1.DeleteObjectIdStruct(ptr, 1u);
                 }
@@ -723,7 +724,7 @@ internal class NativeObjectIdsHandle : IDisposable
 
     /// <summary>
     /// Setting the flag to false makes Free leave the memory alone, for a pointer owned elsewhere.
-    /// Attach still deletes a replaced pointer regardless of this flag.
+    /// Attach then leaves a replaced pointer alone too.
     /// </summary>
     public void SetFreeFlag([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bfree)
     {
@@ -1018,7 +1019,8 @@ internal class NativeRectHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.@delete((void*)_ptr);
+                if (_bFree)
+                    Module1.@delete((void*)_ptr);
                 _ptr = t;
             }
         }
@@ -1441,7 +1443,7 @@ internal class NativeSymbolInfoHandle : IDisposable
 
     /// <summary>
     /// Follows the same ownership rules as the other handles: replacing a pointer deletes the old
-    /// one, and null only detaches it.
+    /// one when the free flag is on, and null only detaches it.
     /// </summary>
     public unsafe void Attach(PNTSYMBOL_INFOstruct* t)
     {
@@ -1449,7 +1451,8 @@ internal class NativeSymbolInfoHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.@delete((void*)_ptr);
+                if (_bFree)
+                    Module1.@delete((void*)_ptr);
                 _ptr = t;
             }
         }
