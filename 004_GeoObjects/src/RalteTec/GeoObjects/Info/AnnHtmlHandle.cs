@@ -76,7 +76,7 @@ namespace RalteTec.GeoObjects.Info
         }
 
         /// <summary>
-        /// Deletes the currently held record before taking the new one, ignoring the free flag.
+        /// Deletes the currently held record before taking the new one when the free flag is on.
         /// Re-attaching the same pointer is a no-op, and null only detaches without deleting.
         /// </summary>
         public unsafe void Attach(ANN_HTML_INFO* t)
@@ -85,7 +85,8 @@ namespace RalteTec.GeoObjects.Info
             {
                 if (_ptr != t)
                 {
-                    Module1.delete(_ptr);
+                    if (_bFree)
+                        Module1.delete(_ptr);
                     _ptr = t;
                 }
             }
