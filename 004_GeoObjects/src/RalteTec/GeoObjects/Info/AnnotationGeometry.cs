@@ -576,7 +576,8 @@ internal class CircleInfoHandle : IDisposable
             // while it is still in use.
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
@@ -1171,7 +1172,8 @@ internal class ImageInfoHandle : IDisposable
             // Re-attaching the same pointer is a no-op, so the held record is not deleted.
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
