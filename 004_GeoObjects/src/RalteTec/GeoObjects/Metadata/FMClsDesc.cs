@@ -258,7 +258,7 @@ internal unsafe class NativeAClsDesc : IDisposable
     }
 
     /// <summary>
-    /// Attaching a new pointer deletes the old record even when the free flag is false; attaching
+    /// Attaching a new pointer deletes the old record only when the free flag is true; attaching
     /// the same pointer again is a no-op; attaching null only detaches.
     /// </summary>
     public void Attach(CMDAClsDesc* ptr)
@@ -267,7 +267,7 @@ internal unsafe class NativeAClsDesc : IDisposable
         {
             if (_ptr != ptr)
             {
-                if (_ptr != null)
+                if (_bFree && _ptr != null)
                 {
                     Module1.ANNO_CLS_DESC_Delete(_ptr);
                 }
