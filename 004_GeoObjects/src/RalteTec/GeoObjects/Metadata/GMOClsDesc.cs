@@ -188,7 +188,7 @@ internal unsafe class NativeOClsDesc : IDisposable
     }
 
     /// <summary>
-    /// Attaching a new pointer deletes the old record even when the free flag is false; attaching
+    /// Attaching a new pointer deletes the old record only when the free flag is true; attaching
     /// the same pointer again changes nothing; attaching null only detaches.
     /// </summary>
     public void Attach(CMDOClsDesc* ptr)
@@ -197,7 +197,7 @@ internal unsafe class NativeOClsDesc : IDisposable
         {
             if (_ptr != ptr)
             {
-                if (_ptr != null)
+                if (_bFree && _ptr != null)
                 {
                     Module1.GEO_CLS_DESC_Delete(_ptr);
                 }
