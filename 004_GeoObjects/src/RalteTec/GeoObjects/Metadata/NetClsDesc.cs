@@ -322,7 +322,7 @@ internal unsafe class NativeNetClsDesc : IDisposable
     }
 
     /// <summary>
-    /// Attaching a new pointer deletes the old record even when the free flag is false; attaching
+    /// Attaching a new pointer deletes the old record only when the free flag is true; attaching
     /// the same pointer again changes nothing; attaching null only detaches.
     /// </summary>
     public void Attach(CMDNetClsDesc* ptr)
@@ -331,7 +331,7 @@ internal unsafe class NativeNetClsDesc : IDisposable
         {
             if (_ptr != ptr)
             {
-                if (_ptr != null)
+                if (_bFree && _ptr != null)
                 {
                     Module1.NET_CLS_DESC_Delete(_ptr);
                 }
