@@ -419,7 +419,7 @@ internal unsafe class NativeNetLayer : IDisposable
     }
 
     /// <summary>
-    /// Attaching a new pointer deletes the old record even when the free flag is false; attaching
+    /// Attaching a new pointer deletes the old record only when the free flag is true; attaching
     /// the same pointer again changes nothing; attaching null only detaches.
     /// </summary>
     public void Attach(CMDNetLayer* ptr)
@@ -428,7 +428,7 @@ internal unsafe class NativeNetLayer : IDisposable
         {
             if (_ptr != ptr)
             {
-                if (_ptr != null)
+                if (_bFree && _ptr != null)
                 {
                     Module1.MD_NET_LYR_DESC_Delete(_ptr);
                 }
