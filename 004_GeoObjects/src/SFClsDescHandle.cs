@@ -60,8 +60,8 @@ internal class SFClsDescHandle : System.IDisposable
   }
 
   /// <summary>
-  /// Null only detaches; a different pointer frees the old record first, regardless of the free
-  /// flag; the same pointer is kept.
+  /// Null only detaches; a different pointer frees the old record first only when the free
+  /// flag is on; the same pointer is kept.
   /// </summary>
   public unsafe void Attach(CMDSFClsDesc* t)
   {
@@ -72,7 +72,7 @@ internal class SFClsDescHandle : System.IDisposable
     }
     if (this._ptr != t)
     {
-      if (this._ptr != null)
+      if (this._bFree && this._ptr != null)
         Module1.anq(this._ptr, 1U);
       this._ptr = t;
     }
