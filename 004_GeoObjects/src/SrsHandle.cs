@@ -90,9 +90,10 @@ unsafe class SrsHandle : IDisposable
         }
         else if (_ptr != t)
         {
-            // The previously held pointer is deleted even when the free flag is off, unlike
+            // The previously held pointer is deleted only when the free flag is on, like
             // _Dofree.
-            Module1.delete(_ptr);
+            if (_bFree)
+                Module1.delete(_ptr);
             _ptr = t;
         }
     }
