@@ -91,7 +91,7 @@ internal class SurfaceHandle : IDisposable
 	}
 
 	/// <summary>
-	/// Replacing a different pointer deletes the old one first, even when the free flag is false;
+	/// Replacing a different pointer deletes the old one first, only when the free flag is true;
 	/// assigning the same pointer keeps it, and null only detaches without deleting.
 	/// </summary>
 	public unsafe void Attach(MAT_INFOstruct* t)
@@ -100,7 +100,8 @@ internal class SurfaceHandle : IDisposable
 		{
 			if (_ptr != t)
 			{
-				Module1.delete(_ptr);
+				if (_bFree)
+					Module1.delete(_ptr);
 				_ptr = t;
 			}
 		}
