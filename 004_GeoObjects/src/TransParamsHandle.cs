@@ -85,7 +85,7 @@ internal class TransParamsHandle : IDisposable
             if (_ptr != t)
             {
                 CTRAN_PAR* ptr = _ptr;
-                if (ptr != null)
+                if (_bFree && ptr != null)
                     Module1.CTransParam_Delete(ptr, 1u);
                 _ptr = t;
             }
