@@ -83,7 +83,7 @@ internal partial class VarLineHandle : IDisposable
     }
 
     /// <summary>
-    /// A different non-null pointer deletes the current one first; null only detaches.
+    /// A different non-null pointer deletes the current one first when the free flag is on; null only detaches.
     /// </summary>
     public unsafe void Attach(CVarLine* t)
     {
@@ -91,7 +91,8 @@ internal partial class VarLineHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.DeleteVarLine(_ptr);
+                if (_bFree)
+                    Module1.DeleteVarLine(_ptr);
                 _ptr = t;
             }
         }
