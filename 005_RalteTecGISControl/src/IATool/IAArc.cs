@@ -33,7 +33,7 @@ namespace RalteTec.GISControl.IATool
         public IAArc(MapControl control, SketchNode node, bool erasewhenfinish,
             RalteTec.GeoMap.Transformation trans,
             GisSketchList sketchlist, bool canSnap)
-            : base(control, node, erasewhenfinish, trans,null, canSnap)
+            : base(control, node, erasewhenfinish, trans,sketchlist, canSnap)
         {
            
             m_totallen = 0;
@@ -95,8 +95,8 @@ namespace RalteTec.GISControl.IATool
 
             if (m_graphi != null && m_memgraphi != null)
             {
-                // The previous snap marker is kept so it can be drawn again after ResetParam, once
-                // the preview has been redrawn.
+                // The previous snap is kept so the preview is redrawn only when the snap changes;
+                // the current marker is drawn after ResetParam, once the preview has been redrawn.
                 int oldSnapType = m_snapType;
                 System.Drawing.Point oldsnapdot = m_snapdot;
                 m_snapType = e.SnapType;
@@ -131,7 +131,7 @@ namespace RalteTec.GISControl.IATool
                                 if ((oldsnapdot != m_snapdot) || (oldSnapType != m_snapType))
                                 {
                                     // The font, colour and info flag are copied before ResetParam,
-                                    // so the old snap marker is drawn with the values that were in
+                                    // so the snap marker is drawn with the values that were in
                                     // effect before the reset.
                                     Font temp_font = m_font;
                                     System.Drawing.Color temp_color = m_color;
@@ -202,9 +202,9 @@ namespace RalteTec.GISControl.IATool
                                     }
                                     // Redrawn after the arc because DrawXorArc copies the whole
                                     // memory bitmap over the window, which wipes the marker.
-                                    if (oldSnapType > 0)
+                                    if (m_snapType > 0)
                                     {
-                                        CommCls.DrawSnapedInfo(m_control, oldsnapdot, oldSnapType, temp_font, temp_color, temp_drawsnapinfo);
+                                        CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, temp_font, temp_color, temp_drawsnapinfo);
                                     }
                                 }
                             }
