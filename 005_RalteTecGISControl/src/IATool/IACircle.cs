@@ -43,7 +43,7 @@ namespace RalteTec.GISControl.IATool
 		int m_dotcnt;
 
 		public IACircle(MapControl control, SketchNode node, bool isfill, bool erasewhenfinish, Transformation trans, GisSketchList sketchlist, bool canSnap)
-			: base(control, node, erasewhenfinish, trans, null, canSnap)
+			: base(control, node, erasewhenfinish, trans, sketchlist, canSnap)
 		{
 			bool done = false;
 			try
