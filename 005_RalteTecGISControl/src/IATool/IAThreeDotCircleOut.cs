@@ -58,7 +58,7 @@ namespace RalteTec.GISControl.IATool
         #endregion
         #region 构造函数
         public IAThreeDotCircleOut(MapControl control, SketchNode node, bool isfill, bool erasewhenfinish, Transformation trans, GisSketchList sketchlist, bool canSnap)
-            : base(control, node, erasewhenfinish, trans, null, canSnap)
+            : base(control, node, erasewhenfinish, trans, sketchlist, canSnap)
         {
             bool bResult = false;
             try
