@@ -653,6 +653,7 @@ namespace RalteTec.GISControl.IATool
             }
 
             Free();
+            m_pnts = null;
 
             if (m_pen2 != null)
             {
@@ -849,7 +850,7 @@ namespace RalteTec.GISControl.IATool
                 }
 
                 // The old font, colour and flag are captured before ResetParam. This lets the
-                // previous snap hint be redrawn with the settings it was first drawn with.
+                // snap hint be drawn with the settings in effect before the reset.
                 Font prevfont = m_font;
                 Color oldcolor = m_color;
                 bool bdraw = m_drawsnapinfo;
@@ -886,9 +887,9 @@ namespace RalteTec.GISControl.IATool
                         m_drawcross.SetDrawFlag(false);
                     }
 
-                    if (m_drawsnapinfo == true && prevtype > 0)
+                    if (m_drawsnapinfo == true && m_snapType > 0)
                     {
-                        CommCls.DrawSnapedInfo(m_control, prevpnt, prevtype, prevfont, oldcolor,
+                        CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, prevfont, oldcolor,
                             bdraw);
                     }
                 }
