@@ -665,6 +665,7 @@ namespace RalteTec.GISControl.IATool
             }
 
             this.Free();
+            m_pnts = null;
 
             if (null != m_snaptool)
             {
@@ -844,7 +845,7 @@ namespace RalteTec.GISControl.IATool
 
         /// <summary>
         /// This runs whenever the snap tool finds or loses a target. The previous type and point
-        /// are kept first so the old marker can be redrawn after the preview is refreshed.
+        /// are kept first so the preview is redrawn only when the snap changes.
         /// </summary>
         void tool_Snapted(object sender, SnapEventArgs e)
         {
@@ -943,9 +944,9 @@ namespace RalteTec.GISControl.IATool
                             if (m_control.BigCrossCursor)
                             { m_drawcross.SetDrawFlag(false); m_drawcross.Draw(m_end); }
                         }
-                        if (xsn > (int)eSketchSnapType.enumSketchNoSnap)
+                        if (m_snapType > (int)eSketchSnapType.enumSketchNoSnap)
                         {
-                            CommCls.DrawSnapedInfo(m_control, oldsnapdot, xsn, sfont, fontcolor, snapinfo);
+                            CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, sfont, fontcolor, snapinfo);
                         }
                     }
                 }
