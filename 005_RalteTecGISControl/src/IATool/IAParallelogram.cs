@@ -693,8 +693,8 @@ namespace RalteTec.GISControl.IATool
             Dot mouse_dot = null;
             double angle, len;
             if (m_graphi == null || m_memgraphi == null) return;
-            // The previous snap point and type are kept so the old snap label can be drawn again
-            // after the preview overwrites the buffer.
+            // The previous snap point and type are kept so the preview is redrawn only when the
+            // snap changes; the current snap label is drawn after the preview overwrites the buffer.
             int oldsnaptype = m_snapType;
             Point oldsnapdot = m_snapdot;
             m_snapType = e.SnapType;
@@ -718,7 +718,7 @@ namespace RalteTec.GISControl.IATool
                     // changed, which avoids a full redraw on every snap event.
                     if (oldsnapdot != m_snapdot || oldsnaptype != m_snapType)
                     {
-                        // The font, colour and flag are copied before ResetParam, so the old snap
+                        // The font, colour and flag are copied before ResetParam, so the snap
                         // label is drawn with the values that were in effect.
                         snapfont = m_font;
                         Color clr = m_color;
@@ -786,9 +786,9 @@ namespace RalteTec.GISControl.IATool
                         {
                             m_drawcross.SetDrawFlag(false);
                         }
-                        if (oldsnaptype > 0)
+                        if (m_snapType > 0)
                         {
-                            CommCls.DrawSnapedInfo(m_control, oldsnapdot, oldsnaptype, snapfont,clr,dr);
+                            CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, snapfont,clr,dr);
                         }
                     }
                 }
