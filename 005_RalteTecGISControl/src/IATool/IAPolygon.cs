@@ -116,8 +116,8 @@ namespace RalteTec.GISControl.IATool
             if (m_graphi == null || m_memgraphi == null)
                 return;
 
-            // The previous snap point and type are saved before being overwritten, so the old snap
-            // hint can be drawn again at its former location.
+            // The previous snap point and type are saved before being overwritten, so the preview
+            // is redrawn only when the snap changes.
             int oldsnaptype = m_snapType;
             Point oldsnapdot = m_snapdot;
             Font oldfont = null;
@@ -143,8 +143,8 @@ namespace RalteTec.GISControl.IATool
                 {
                     if (oldsnapdot != m_snapdot || oldsnaptype != m_snapType)
                     {
-                        // The font, colour and flag are captured before ResetParam, so the old
-                        // hint is drawn with the settings that were in effect when it was shown.
+                        // The font, colour and flag are captured before ResetParam, so the hint
+                        // is drawn with the settings that were in effect.
                         oldfont = m_font;
                         Color oldcolor = m_color;
                         bool drawsnapinfo = m_drawsnapinfo;
@@ -164,9 +164,9 @@ namespace RalteTec.GISControl.IATool
                             // drawn again.
                             m_drawcross.SetDrawFlag(false);
                         }
-                        if (m_drawsnapinfo == true && oldsnaptype > 0)
+                        if (m_drawsnapinfo == true && m_snapType > 0)
                         {
-                            CommCls.DrawSnapedInfo(m_control, oldsnapdot, oldsnaptype,
+                            CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType,
                               oldfont, oldcolor, drawsnapinfo);
                         }
                     }
