@@ -833,7 +833,7 @@ namespace RalteTec.GISControl.IATool
                     if (oldsnapdot != m_snapdot || oldtype != m_snapType)
                     {
                         // The old font, colour and flag are captured before redrawing so that the
-                        // previous snap marker is drawn with the settings it was first drawn with.
+                        // snap marker is drawn with the settings in effect before the reset.
                         oldfont = m_font;
                         Color oldcolor = m_color;
                         bool oldbsnapinfo = m_drawsnapinfo;
@@ -899,9 +899,9 @@ namespace RalteTec.GISControl.IATool
                         }
 
                         //设置捕捉点的信息
-                        if (oldtype > 0)
+                        if (m_snapType > 0)
                         {
-                            CommCls.DrawSnapedInfo(m_control, oldsnapdot, oldtype, oldfont, oldcolor, oldbsnapinfo);
+                            CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, oldfont, oldcolor, oldbsnapinfo);
                         }
                     }
                 }
