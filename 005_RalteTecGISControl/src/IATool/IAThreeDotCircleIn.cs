@@ -773,8 +773,8 @@ namespace RalteTec.GISControl.IATool
             // Snap events arriving before the drawing surfaces exist are ignored.
             if (m_graphi == null || m_memgraphi == null) return;
 
-            // The previous snap type and point are kept so their marker can be redrawn after the
-            // preview replaces the frame.
+            // The previous snap type and point are kept so the preview is redrawn only when the
+            // snap changes; the current marker is drawn after the preview replaces the frame.
             snaptype = m_snapType;
             Point old_snap = m_snapdot;
 
@@ -867,9 +867,9 @@ namespace RalteTec.GISControl.IATool
                         {
                             m_drawcross.SetDrawFlag(false);
                         }
-                        if (snaptype > 0)
+                        if (m_snapType > 0)
                         {
-                            CommCls.DrawSnapedInfo(m_control, old_snap, snaptype, font, color, drawsnap);
+                            CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, font, color, drawsnap);
 
                         }
                     }
