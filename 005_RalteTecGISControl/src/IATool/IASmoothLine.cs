@@ -457,6 +457,7 @@ namespace RalteTec.GISControl.IATool
             // The teardown matches brk; the handlers must be removed before disposing, so that no
             // Snapted or SizeChanged event arrives during cleanup.
             Free();
+            m_pnts.Clear();
             if (m_snaptool != null)
             {
                 m_snaptool.Snapted -= new RalteTec.GeoMap.SnapEventHandler(tool_Snapted);
