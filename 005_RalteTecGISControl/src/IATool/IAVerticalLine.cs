@@ -626,6 +626,7 @@ namespace RalteTec.GISControl.IATool
                 m_node = null;
             }
             Free();
+            m_pnts = null;
             if (m_snaptool != null)
             {
                 m_snaptool.Snapted -= new SnapEventHandler(tool_Snapted);
