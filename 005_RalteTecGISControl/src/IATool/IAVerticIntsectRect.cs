@@ -639,6 +639,7 @@ namespace RalteTec.GISControl.IATool
                     m_node = null;
                 }
                 Free();
+                m_pnts = null;
                 if (m_snaptool != null)
                 {
                     m_snaptool.Snapted -= new SnapEventHandler(tool_Snapted);
@@ -1203,7 +1204,7 @@ namespace RalteTec.GISControl.IATool
                 // never copied into the result.
                 templist.Add(templist[0]);
 
-                int count8; int num9 = 0;
+                double count8; double num9 = 0;
                 if (m_node != null)
                 {
                     dot4 = new Dot3D();
@@ -1212,20 +1213,19 @@ namespace RalteTec.GISControl.IATool
                     dot4.Z = (0.0);
                     m_node.AppendDot(dot4);
                 }               
-                // Distances are truncated to whole units, so they are compared as integers.
-                count8 = (int)CommCls.Distence(rect[0], templist[index]);
+                count8 = CommCls.Distence(rect[0], templist[index]);
                 // The distances from rect[1] and rect[3] to the edge decide which of them lies
                 // along the chosen edge. That corner is replaced by rect[2] projected onto the
                 // edge, so that side of the rectangle lies exactly on the outline.
                 num2 = CommCls.DisOf2Pnts(templist[index], templist[index + 1], rect[1]);
                 num3 = CommCls.DisOf2Pnts(templist[index], templist[index + 1], rect[3]);
                 m_tempbeg = CommCls.GetAVectDot(templist[index], templist[index + 1], rect[2]);
-                int num7;
+                double num7;
                 if (num2 < num3)
                 {
                     rect[1] = new Dot(m_tempbeg.X, m_tempbeg.Y);
-                    num9 = (int)CommCls.Distence(rect[1], templist[index]);
-                    num7 = (int)CommCls.Distence(rect[1], rect[0]);
+                    num9 = CommCls.Distence(rect[1], templist[index]);
+                    num7 = CommCls.Distence(rect[1], rect[0]);
                     double limitvalue = tolerance;
 
                     // If the projected corner lies within tolerance of rect[0], the rectangle has
@@ -1323,8 +1323,8 @@ namespace RalteTec.GISControl.IATool
                 else
                 {
                     rect[3] = new Dot(m_tempbeg.X, m_tempbeg.Y);
-                    num9 = ((int)CommCls.Distence(rect[3], templist[index]));
-                    num7 = (int)CommCls.Distence(rect[3], rect[0]);
+                    num9 = (CommCls.Distence(rect[3], templist[index]));
+                    num7 = CommCls.Distence(rect[3], rect[0]);
                     if (num7 < tolerance)
                     {
                         templist.RemoveAt(templist.Count - 1);
