@@ -155,10 +155,8 @@ namespace RalteTec.GISControl
 	    /// <returns>System.Int32.</returns>
 	    private int OnMouseMove(int button, int shift, int x, int y)
 		{
-			// Moves are always reported as Left, whatever button is held; handlers cannot tell
-			// which button is down from this event.
 			if (MouseMove != null)
-				MouseMove(this, new MouseEventArgs(MouseButtons.Left, shift, x, y, 0));
+				MouseMove(this, new MouseEventArgs(Control.MouseButtons, shift, x, y, 0));
 			return 1;
 		}
 
