@@ -212,6 +212,51 @@ namespace RalteTec.Tests
         }
 
         [Fact]
+        public void AMapControlNotYetShownHasNoDisplay()
+        {
+            using (var control = new MapControl())
+                Assert.Null(control.Display);
+        }
+
+        [Fact]
+        public void TheLayoutControlReportsTheToolThatWasReplaced()
+        {
+            Shown(new LayoutControl(), l =>
+            {
+                var changes = new List<BasToolChangedEventArgs>();
+                l.BasToolChanged += (s, e) => changes.Add(e);
+                ToolA a = new ToolA();
+                ToolB b = new ToolB();
+                l.SetBasTool(a);
+                l.SetBasTool(b);
+                Assert.Same(b, changes[1].NewTool);
+                Assert.Same(a, changes[1].OldTool);
+            });
+        }
+
+        [Fact]
+        public void ALineToolReportsTheLengthDrawnSinceItsLastStart() => InShownForm(c =>
+        {
+            var snap = new RalteTec.GeoMap.EditUtility.SnapDefParam { FontFamilyName = "DejaVu Sans", FontSize = 12 };
+            Assert.True(c.GisEnvironment.SetSnapParam(snap));
+            var tool = new RalteTec.GISControl.IATool.IALine(c, null, true, c.Transformation, c.SketchList, false);
+            double total = -1;
+            tool.RealTimeInfo += (s, e) => total = e.TotalLength;
+            MouseEventArgs At(int x, int y) => new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            tool.Start();
+            tool.OnMouseDown(c, At(10, 10));
+            tool.OnMouseDown(c, At(40, 50));
+            tool.OnMouseMove(c, At(40, 80));
+            Assert.Equal(80, total);               // 50 to the second vertex, 30 on to the cursor
+
+            tool.Cancel();
+            tool.Start();
+            tool.OnMouseDown(c, At(0, 0));
+            tool.OnMouseMove(c, At(0, 20));
+            Assert.Equal(20, total);               // the cancelled line's vertices are gone
+        });
+
+        [Fact]
         public void ACircleToolFinishesOnTheRightClickAfterItsCentreAndEscapeDropsTheCircleBeingDrawn() => InShownForm(c =>
         {
             // The snap text's font comes from the control's environment, which the kernel would fill.
