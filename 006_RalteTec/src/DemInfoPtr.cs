@@ -23,6 +23,7 @@ internal class DemInfoPtr : IDisposable
         if (this._bFree != 0 && this._ptr != null)
         {
             Module1.delete((void*)this._ptr);
+            this._ptr = null;
         }
     }
 
