@@ -21,6 +21,7 @@ internal class KringParmPtr : IDisposable
         if (this._bFree != 0 && this._ptr != null)
         {
             Module1.delete((void*)this._ptr);
+            this._ptr = null;
         }
     }
 
