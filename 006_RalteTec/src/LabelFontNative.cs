@@ -15,6 +15,7 @@ internal unsafe class LabelFontNative : IDisposable
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete((void*)_ptr);
+            _ptr = null;
         }
     }
 
