@@ -16,6 +16,7 @@ internal unsafe class LabelFormatNative : IDisposable
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete((void*)_ptr);
+            _ptr = null;
         }
     }
 
