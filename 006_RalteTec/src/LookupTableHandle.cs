@@ -18,6 +18,7 @@ internal unsafe class LookupTableHandle : IDisposable
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete(_ptr);
+            _ptr = null;
         }
     }
 
