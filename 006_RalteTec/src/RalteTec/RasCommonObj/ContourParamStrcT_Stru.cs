@@ -44,6 +44,7 @@ namespace RalteTec.RasCommonObj
 					Module1.bvf((void*)*(int*)this.m_native);
 				}
 				Module1.delete(this.m_native);
+				this.m_native = null;
 			}
 		}
 
