@@ -19,6 +19,7 @@ namespace RalteTec.RasEdit {
       // Only the disposing path frees the native block and no finalizer is declared, so a wrapper
       // that is never disposed leaks it.
       Module1.@delete((void*) this.m_native);
+      this.m_native = null;
     }
 
     public unsafe IntPtr Handle {
