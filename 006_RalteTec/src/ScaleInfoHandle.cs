@@ -13,6 +13,7 @@ internal class ScaleInfoHandle : IDisposable
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete(_ptr);
+            _ptr = null;
         }
     }
 
