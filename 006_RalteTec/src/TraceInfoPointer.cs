@@ -11,10 +11,11 @@ internal class TraceInfoPointer:IDisposable
 	private int _bFree;
 	private unsafe void FreePointer()
 	{
-		// Freeing leaves the pointer set, so disposing twice frees twice.
+		// Freeing clears the pointer, so disposing twice frees once.
 		if (this._bFree != 0 && this._ptr != null)
 		{
 			Module1.delete((void*)this._ptr);
+			this._ptr = null;
 		}
 	}
 	private void ReleaseManaged()
