@@ -15,6 +15,7 @@ internal class TraceSectionHandle : IDisposable
         if (_bFree != 0 && _ptr != null)
         {
             Module1.delete(_ptr);
+            _ptr = null;
         }
     }
     private void DisposeManaged()
