@@ -16,6 +16,7 @@ internal class VecToRasParamPtr : IDisposable
 		if (this._bFree != 0 && this._ptr != null)
 		{
 			Module1.delete(this._ptr);
+			this._ptr = null;
 		}
 	}
 
