@@ -22,6 +22,7 @@ internal class ViewLineParamPtr : IDisposable
         if (this._bFree != 0 && this._ptr != null)
         {
             Module1.delete((void*)this._ptr);
+            this._ptr = null;
         }
     }
 
