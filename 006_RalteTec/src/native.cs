@@ -19,7 +19,10 @@ class StatShapeHandle:IDisposable
         // Deletes only when it owns the block and a block is attached; after SetFreeFlag(0) the
         // caller keeps ownership.
         if (_bFree != 0 && _ptr != null)
+        {
             Module1.delete(_ptr);
+            _ptr = null;
+        }
     }
     void CheckForClose()
     {
@@ -117,7 +120,10 @@ class ClassStatisticHandle:IDisposable
     unsafe void CLose()
     {
         if (_bFree != 0 && _ptr != null)
+        {
             Module1.delete(_ptr);
+            _ptr = null;
+        }
     }
     void CheckForClose()
     {
