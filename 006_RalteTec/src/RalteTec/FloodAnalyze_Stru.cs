@@ -193,11 +193,11 @@ namespace RalteTec
                     System.IntPtr VarStr = Marshal.StringToHGlobalAnsi(value);
                     // strcpy does no length check, so the target field must be large enough for
                     // the whole path plus its terminator.
-                    Module1.strcpy(((tagFloodAnalyzeStrcT*)m_native)->DikFileName, (sbyte*)VarStr);
                     // The temporary buffer is freed only after the copy, and only when one was
                     // allocated.
                     if (VarStr != System.IntPtr.Zero)
                     {
+                        Module1.strcpy(((tagFloodAnalyzeStrcT*)m_native)->DikFileName, (sbyte*)VarStr);
                         Marshal.FreeHGlobal(VarStr);
                     }
                 }
