@@ -125,7 +125,8 @@ namespace RalteTec.RasCommonObj
                     // Copies into the buffer at 20 after the text is cut to 255 bytes; the next
                     // field starts at 276, so the text plus its terminator must fit in 256 bytes
                     // or it overwrites lRegColorNo.
-                    Module1.strcpy((sbyte*)((byte*)t + 20), ptr);
+                    if (ptr != null)
+                        Module1.strcpy((sbyte*)((byte*)t + 20), ptr);
                     // The converted copy is freed only when conversion produced one.
                     if (ptr != null)
                         Module1.bvf(ptr);
