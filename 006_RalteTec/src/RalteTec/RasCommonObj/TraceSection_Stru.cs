@@ -267,9 +267,9 @@ namespace RalteTec.RasCommonObj
                     // fixed field. The temporary buffer is then freed, but only when the
                     // conversion returned one.
                     var pString = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strcpy(((tagTraceSectionStrcT*)m_native)->m_FileName, (sbyte*)pString);
                     if (pString != null)
                     {
+                        Module1.strcpy(((tagTraceSectionStrcT*)m_native)->m_FileName, (sbyte*)pString);
                         Module1.FreeString(pString);
                     }
                 }
