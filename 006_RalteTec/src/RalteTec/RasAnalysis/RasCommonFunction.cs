@@ -88,8 +88,10 @@ namespace RalteTec.RasAnalysis
 					PointList[i].y = Polygon[i].Y;
 				}
 		
+				int iRet = Module1.dtmIsPolygonCrossRect(PointList, iCount, recStr2);
+				Module1.bvf(PointList);
 				// Only a strictly positive native result counts as an overlap.
-				if(Module1.dtmIsPolygonCrossRect(PointList, iCount, recStr2) <= 0)
+				if(iRet <= 0)
 					return false;
 				else
 					return true;
