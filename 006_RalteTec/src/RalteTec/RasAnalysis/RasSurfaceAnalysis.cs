@@ -109,9 +109,11 @@ namespace RalteTec.RasAnalysis
 
 				// The band number is narrowed to short for the native signature. Only a native
 				// result of exactly 1 counts as success.
-				if(Module1.RasGetDefalutTraceSectionParams(
+				int iRet = Module1.RasGetDefalutTraceSectionParams(
 					hRaster, (short)m_nBandNo, PointList, iCount,
-					pstTraceSection, 1) != 1)
+					pstTraceSection, 1);
+				Module1.bvf(PointList);
+				if(iRet != 1)
 				{
 					return 0;
 				}
