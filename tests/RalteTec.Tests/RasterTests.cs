@@ -92,5 +92,21 @@ namespace RalteTec.Tests
             Assert.Equal(1, edit.Save());
             Assert.Equal("lake", data.GetAOIs()[0].AoiName);
         }
+
+        [Fact]
+        public void AnAoiPolygonIsDeletedByTheAoiNumberItIsCountedBy()
+        {
+            var block = System.Runtime.InteropServices.Marshal.AllocHGlobal(16);
+            System.Runtime.InteropServices.Marshal.Copy(new byte[16], 0, block, 16);
+            var data = new RasterDataSet(block);
+            data.SetAOIs(new[] { new AOIPloygon { AoiNo = 3, PolygonNums = 2 } });
+            var edit = new RasAoiEdit();
+            int count = 0;
+
+            edit.SetData(data);
+            Assert.Equal(1, edit.GetAoiPloygonNum(3, ref count));
+            Assert.Equal(2, count);
+            Assert.Equal(1, edit.DelAoiPloygon(3, 1));
+        }
     }
 }
