@@ -108,5 +108,16 @@ namespace RalteTec.Tests
             Assert.Equal(2, count);
             Assert.Equal(1, edit.DelAoiPloygon(3, 1));
         }
+
+        [Fact]
+        public void ALabelPrefixSetToNullReadsBackEmpty()
+        {
+            using (var format = new LabelFormat_Stru())
+            {
+                format.Prefix = "km";
+                format.Prefix = null;
+                Assert.Equal("", format.Prefix);
+            }
+        }
     }
 }
