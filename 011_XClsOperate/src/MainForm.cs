@@ -633,7 +633,7 @@ namespace XClsOperate
 
         private void 删除_对象类ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (listView2.SelectedItems.Count <= 0)
+            if (listView1.SelectedItems.Count <= 0 || listView2.SelectedItems.Count <= 0)
             {
                 MessageBox.Show("请选择需要删除的对象类");
                 return;
@@ -781,7 +781,7 @@ namespace XClsOperate
 
         private void 删除_注记类ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            if (listView2.SelectedItems.Count <= 0)
+            if (listView1.SelectedItems.Count <= 0 || listView2.SelectedItems.Count <= 0)
             {
                 MessageBox.Show("请选择需要删除的注记类");
                 return;
@@ -969,7 +969,7 @@ namespace XClsOperate
         private void 删除网络类ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //删除选中的网络类
-            if (listView2.SelectedItems.Count <= 0)
+            if (listView1.SelectedItems.Count <= 0 || listView2.SelectedItems.Count <= 0)
             {
                 MessageBox.Show("请选择需要删除的网络类");
                 return;
@@ -1021,7 +1021,7 @@ namespace XClsOperate
 
         private void 删除_要素数据集ToolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            if (listView2.SelectedItems.Count <= 0)
+            if (listView1.SelectedItems.Count <= 0 || listView2.SelectedItems.Count <= 0)
             {
                 MessageBox.Show("请选择一个要素数据集");
                 return;
