@@ -227,7 +227,7 @@ namespace RalteTec.Tests
                 Choose(form, "city", "roads");
                 Assert.Equal(new[] { "请先设置中心点" }, Click(form, "BtnNetAnlyse"));
 
-                // One centre; the stand-in allocation fails for either direction, so the totals stay 0.
+                // One centre; the stand-in allocation fails for either direction, so the totals stay 0 and its polygon is empty.
                 Field<ListView>(form, "listView1").Items.Add(new ListViewItem(new[] { "C1", "300", "300", "300" }));
                 Field<List<NetElement>>(form, "lstElement").Add(new NetElement { Type = ElemType.NodeElem, ElemID = 1 });
                 foreach (string direction in new[] { "RBtnAllocSource", "RBtnAllocSink" })
@@ -236,7 +236,7 @@ namespace RalteTec.Tests
                     Assert.Empty(Click(form, "BtnNetAnlyse"));
                     Assert.Equal("0", Field<TextBox>(form, "TxtAllArea").Text);
                     Assert.Equal("0", Field<TextBox>(form, "TxtAllLen").Text);
-                    Assert.Equal(0, Field<GeoPolygons>(form, "Polys").Count);
+                    Assert.Equal(1, Field<GeoPolygons>(form, "Polys").Count);
                 }
             }
         }
