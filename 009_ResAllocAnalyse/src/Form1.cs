@@ -481,6 +481,8 @@ namespace ResAllocAnalyse
                     this.flag = false;
                     continue;
                 }
+                else
+                    Polys.Append(new GeoPolygon());
             }
         }
 
