@@ -57,8 +57,8 @@ internal class AutoCPPPointer : IDisposable
     }
 
     /// <summary>
-    /// Replacing with a different non-null pointer releases the old one first, whatever the free
-    /// flag says; null detaches without releasing, and the same pointer is a no-op.
+    /// Replacing with a different non-null pointer releases the old one first, if the free flag
+    /// is set; null detaches without releasing, and the same pointer is a no-op.
     /// </summary>
     public unsafe void Attach(CGisEnvironment* t)
     {
@@ -67,7 +67,7 @@ internal class AutoCPPPointer : IDisposable
             if (_ptr != t)
             {
                 // Guards the release call so an empty wrapper can take its first pointer.
-                if (_ptr != null)
+                if (_bFree && _ptr != null)
                 {
                     Module1.cvy(_ptr, 1u);
                 }
