@@ -57,7 +57,7 @@ internal class AutoCSharpPointer : IDisposable
     }
 
     /// <summary>
-    /// A different non-null pointer deletes the current one first, without checking the free flag;
+    /// A different non-null pointer deletes the current one first, if the free flag is set;
     /// passing null only forgets the current pointer and leaves it undeleted.
     /// </summary>
     public unsafe void Attach(GSnapDefParam* t)
@@ -66,7 +66,8 @@ internal class AutoCSharpPointer : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
