@@ -67,7 +67,7 @@ internal class BaseLegendItemEnumPointer : IDisposable
     }
 
     /// <summary>
-    /// Attaching a different pointer deletes the old one first, whatever the free flag says.
+    /// Attaching a different pointer deletes the old one first, if the free flag is set.
     /// Attaching the same pointer again does nothing, and attaching null detaches without deleting.
     /// </summary>
     unsafe public void Attach(CGBaseLegendItemEnum* t)
@@ -77,7 +77,7 @@ internal class BaseLegendItemEnumPointer : IDisposable
             if (_ptr != t)
             {
                 CGBaseLegendItemEnum* pNative = _ptr;
-                if (pNative != null)
+                if (_bFree && pNative != null)
                 {
                     Module1.Delete(pNative);
                 }
