@@ -67,7 +67,7 @@ internal class
             if (_ptr != t)
             {
                 var temp = _ptr;
-                if (temp != null)
+                if (_bFree && temp != null)
                     Module1.DeletingDestructor(temp, 1);
                 _ptr = t;
             }
