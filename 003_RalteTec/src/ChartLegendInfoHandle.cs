@@ -70,8 +70,8 @@ internal class ChartLegendInfoHandle : IDisposable
     }
 
     /// <summary>
-    /// A new non-null pointer replaces the old one after deleting the old, even when _bFree is
-    /// false; the same pointer is ignored; null only detaches.
+    /// A new non-null pointer replaces the old one after deleting the old, only when _bFree is
+    /// true; the same pointer is ignored; null only detaches.
     /// </summary>
     public unsafe void Attach(SGChartLegendInfo* t)
     {
@@ -79,7 +79,8 @@ internal class ChartLegendInfoHandle : IDisposable
         {
             if (this._ptr != t)
             {
-                Module1.delete((void*) this._ptr);
+                if (this._bFree)
+                    Module1.delete((void*) this._ptr);
                 this._ptr = t;
             }
         }
