@@ -94,9 +94,10 @@ internal class ChartThemeRepresentInfoHandle : IDisposable
 			// pointer.
 			if (this._ptr != t)
 			{
-				// The old pointer is deleted here whatever _bFree says, so a non-owning handle
-				// still frees it on reassignment.
-				Module1.delete(this._ptr);
+				// The old pointer is deleted here only when _bFree is set, so a non-owning handle
+				// does not free it on reassignment.
+				if (this._bFree)
+					Module1.delete(this._ptr);
 			}
 			this._ptr = t;
 			return;
