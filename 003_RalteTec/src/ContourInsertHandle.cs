@@ -45,8 +45,8 @@ internal class ContourInsertHandle : IDisposable
     [System.Runtime.CompilerServices.SpecialName]
     public unsafe ContourInsertHandle op_Assign(CGContourInerInsert* t)
     {
-        // Assigning a pointer deletes the previously held object when it differs, regardless of
-        // _bFree.
+        // Assigning a pointer deletes the previously held object when it differs, if
+        // _bFree is set.
         Attach(t);
         return this;
     }
@@ -84,7 +84,7 @@ internal class ContourInsertHandle : IDisposable
             {
                 // A null argument detaches without deleting, so the old object is not freed here.
                 CGContourInerInsert* p = _ptr;
-                if (p != null)
+                if (_bFree && p != null)
                 {
                     CGContourInerInsert* tempVar = p;
                     Module1.DeleteContourInerInsert(tempVar, 1u);
