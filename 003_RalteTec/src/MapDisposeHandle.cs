@@ -104,9 +104,9 @@ using System;
                     CGMapDispose* old;
                     void* result;
                     old = _ptr;
-                    if (old != null)
+                    if (_bFree && old != null)
                     {
-                        // Replacing a pointer deletes the old one regardless of _bFree, while
+                        // Replacing a pointer deletes the old one only when _bFree is set, while
                         // attaching the same pointer again is a no-op.
                         result = (void*)Module1.Delete(old, 1u);
                     }
