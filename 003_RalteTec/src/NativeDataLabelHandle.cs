@@ -67,9 +67,10 @@ internal unsafe class NativeDataLabelHandle : IDisposable
 		{
 			if (_ptr != t)
 			{
-				// The previous structure is deleted whatever the free flag says, so do not attach
-				// over a pointer owned elsewhere.
-				Module1.delete((void*)_ptr);
+				// The previous structure is deleted only when the free flag is set, so a pointer
+				// owned elsewhere is not freed here.
+				if (_bFree)
+					Module1.delete((void*)_ptr);
 				_ptr = t;
 			}
 		}
