@@ -70,9 +70,9 @@ internal unsafe class NativeElementEnum : IDisposable
             if (_ptr != t)
             {
                 CGElementEnum* pEnum = _ptr;
-                if (pEnum != null)
+                if (_bFree && pEnum != null)
                 {
-                    // The old enumerator is freed whatever the free flag says.
+                    // The old enumerator is freed only when the free flag is set.
                     pEnum->DeletingDestructor(1u);
                 }
                 _ptr = t;
