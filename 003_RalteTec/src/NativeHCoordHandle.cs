@@ -67,9 +67,10 @@ internal unsafe class NativeHCoordHandle : IDisposable
 		{
 			if (_ptr != t)
 			{
-				// Deletes the previous structure regardless of the free flag; a null pointer is a
+				// Deletes the previous structure unless the free flag is cleared; a null pointer is a
 				// no-op delete.
-				Module1.delete((void*)_ptr);
+				if (_bFree)
+					Module1.delete((void*)_ptr);
 				_ptr = t;
 			}
 		}
