@@ -68,7 +68,7 @@ internal class NativeLegendItemPtr : IDisposable
     }
 
     /// <summary>
-    /// Replacing the pointer deletes the old record even when the free flag is clear, whereas
+    /// Replacing the pointer deletes the old record only when the free flag is set, whereas
     /// attaching the same pointer again keeps it; a null argument detaches without freeing.
     /// </summary>
     public unsafe void Attach(GLegItemInfo* t)
@@ -77,7 +77,8 @@ internal class NativeLegendItemPtr : IDisposable
         {
             if ((IntPtr)_ptr != (IntPtr)t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
             }
             _ptr = t;
         }
