@@ -51,10 +51,11 @@ internal unsafe class NativeLegendLayerInfo : IDisposable
         if (t != null)
         {
             // Re-attaching the same pointer changes nothing. A different pointer causes the
-            // current one to be deleted regardless of the flag.
+            // current one to be deleted when the flag is set.
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
