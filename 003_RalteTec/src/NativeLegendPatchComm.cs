@@ -65,12 +65,13 @@ internal unsafe class NativeLegendPatchComm : IDisposable
     public void Attach(GLegPatchCommInfo* t)
     {
         // A different non-null pointer replaces the current one, and the old one is deleted
-        // whatever _bFree says. Null detaches without deleting.
+        // when _bFree is set. Null detaches without deleting.
         if (t != null)
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree)
+                    Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
