@@ -65,11 +65,12 @@ internal unsafe class NativeLevelInfo : IDisposable
     {
         if (t != (GLevelInfo*)null)
         {
-            // Attaching a new pointer deletes the old one even when the free flag is off;
+            // Attaching a new pointer deletes the old one only when the free flag is on;
             // reattaching the same pointer is a no-op.
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree)
+                    Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
