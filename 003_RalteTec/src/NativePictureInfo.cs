@@ -66,9 +66,10 @@ internal unsafe class NativePictureInfo : IDisposable
         {
             if (_ptr != t)
             {
-                // The old pointer is deleted whatever _bFree says, so a borrowed pointer must be
-                // detached before a new one is attached.
-                Module1.delete((void*)_ptr);
+                // The old pointer is deleted only when _bFree is set, so a borrowed pointer is
+                // left to its owner.
+                if (_bFree)
+                    Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
