@@ -81,7 +81,7 @@ internal class NativeSketchList : IDisposable
 
     /// <summary>
     /// A null argument only detaches and leaves the old list undeleted, while a different non-null
-    /// pointer deletes the old list first. Attach deletes regardless of _bFree.
+    /// pointer deletes the old list first. Attach deletes only when _bFree is set.
     /// </summary>
     public unsafe void Attach(CGGisSketchList* t)
     {
@@ -95,7 +95,7 @@ internal class NativeSketchList : IDisposable
         if (this._ptr != t)
         {
             CGGisSketchList* ptr2 = this._ptr;
-            if (ptr2 != null)
+            if (this._bFree && ptr2 != null)
             {
                 CGGisSketchList.Internal_Delete(ptr2, 1u);
             }
