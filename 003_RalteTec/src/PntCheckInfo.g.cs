@@ -69,7 +69,8 @@ internal class
             if (_ptr != t)
             {
                 {
-                    Module1.delete(_ptr);
+                    if (_bFree)
+                        Module1.delete(_ptr);
                     _ptr = t;
                 }
             }
