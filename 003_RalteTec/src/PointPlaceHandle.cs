@@ -81,8 +81,8 @@ internal class PointPlaceHandle : IDisposable
     }
 
     /// <summary>
-    /// The old pointer is deleted without checking the free flag, so attaching to a borrowed
-    /// pointer frees memory this handle does not own. Passing null detaches the old pointer and
+    /// The old pointer is deleted only when the free flag is set, so attaching to a borrowed
+    /// pointer frees no memory this handle does not own. Passing null detaches the old pointer and
     /// does not delete it.
     /// </summary>
     public unsafe void Attach(CGPointPlaceInfo* t)
@@ -91,7 +91,8 @@ internal class PointPlaceHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
