@@ -71,12 +71,12 @@ internal class NativeStatDataPtr : IDisposable
     {
         if (t != null)
         {
-            // Assigning a different pointer frees the old one through ctj, regardless of the free
-            // flag.
+            // Assigning a different pointer frees the old one through ctj, when the free
+            // flag is set.
             if (this._ptr != t)
             {
                 CGStatData* ptr = this._ptr;
-                if (ptr != null)
+                if (this._bFree && ptr != null)
                 {
                     global::Module1.ctj(ptr, 1u);
                 }
