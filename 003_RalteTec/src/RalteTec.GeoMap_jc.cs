@@ -25,7 +25,7 @@ internal class NativeBreakLinePtr : IDisposable
     [global::System.Runtime.CompilerServices.SpecialName]
     public unsafe NativeBreakLinePtr op_Assign(SGBreakLineTeamInfo* t)
     {
-        // Assigning a new pointer deletes the one held before, whatever the free flag says.
+        // Assigning a new pointer deletes the one held before, if the free flag is set.
         this.Attach(t);
         return this;
     }
@@ -76,7 +76,8 @@ internal class NativeBreakLinePtr : IDisposable
             // about to be stored.
             if (this._ptr != t)
             {
-                global::Module1.delete(this._ptr);
+                if (this._bFree)
+                    global::Module1.delete(this._ptr);
                 this._ptr = t;
             }
         }
