@@ -25,7 +25,7 @@ internal class NativePieTeamInfoPtr : IDisposable
     [global::System.Runtime.CompilerServices.SpecialName]
     public unsafe NativePieTeamInfoPtr op_Assign(SGPieTeamInfo* t)
     {
-        // Replaces the held pointer; the previous block is deleted regardless of the free flag.
+        // Replaces the held pointer; the previous block is deleted if the free flag is set.
         this.Attach(t);
         return this;
     }
@@ -73,7 +73,8 @@ internal class NativePieTeamInfoPtr : IDisposable
         {
             if (this._ptr != t)
             {
-                global::Module1.delete(this._ptr);
+                if (this._bFree)
+                    global::Module1.delete(this._ptr);
                 this._ptr = t;
             }
         }
