@@ -81,7 +81,7 @@ internal class RegionPlaceHandle : IDisposable
     }
 
     /// <summary>
-    /// The old pointer is deleted without checking the free flag. Passing null detaches the old
+    /// The old pointer is deleted only when the free flag is set. Passing null detaches the old
     /// pointer and does not delete it.
     /// </summary>
     public unsafe void Attach(CGRegionPlaceInfo* t)
@@ -90,7 +90,8 @@ internal class RegionPlaceHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
