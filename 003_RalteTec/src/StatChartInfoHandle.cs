@@ -60,7 +60,7 @@ internal class StatChartInfoHandle : IDisposable
     }
 
     /// <summary>
-    /// A different non-null pointer causes the current one to be deleted regardless of _bFree; null
+    /// A different non-null pointer causes the current one to be deleted if _bFree is set; null
     /// just detaches without deleting.
     /// </summary>
     public unsafe void Attach(GStatChartInfo* t)
@@ -69,7 +69,8 @@ internal class StatChartInfoHandle : IDisposable
         {
             if (this._ptr != t)
             {
-                Module1.delete((void*) this._ptr);
+                if (this._bFree)
+                    Module1.delete((void*) this._ptr);
                 this._ptr = t;
             }
         }
