@@ -67,9 +67,9 @@ internal class TransformationPtr
     {
       if (_ptr != t)
       {
-        if (_ptr != null)
+        if (_bFree && _ptr != null)
         {
-          // The previous pointer is deleted even when the free flag is false.
+          // The previous pointer is deleted only when the free flag is true.
           Module1.DeleteTransformation(_ptr, 1u);
         }
         _ptr = t;
