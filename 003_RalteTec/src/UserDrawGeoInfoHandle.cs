@@ -84,7 +84,7 @@ internal class UserDrawGeoInfoHandle : IDisposable
     }
 
     /// <summary>
-    /// A different non-null pointer replaces the old one and deletes it even when _bFree is false;
+    /// A different non-null pointer replaces the old one and deletes it only when _bFree is true;
     /// a null pointer only detaches.
     /// </summary>
     public unsafe void Attach(CGUserDrawGeoInfo* t)
@@ -94,7 +94,7 @@ internal class UserDrawGeoInfoHandle : IDisposable
             if (_ptr != t)
             {
                 CGUserDrawGeoInfo* p = _ptr;
-                if (p != null)
+                if (_bFree && p != null)
                 {
                     CGUserDrawGeoInfo* tempVar = p;
                     Module1.DeleteUserDrawGeoInfo(tempVar, 1u);
