@@ -37,5 +37,14 @@ namespace RalteTec.Tests
             Assert.True(themes.Clear());
             Assert.Equal(0, themes.Count);
         }
+
+        [Fact]
+        public void AMultiClassThemeGivesNoClassValueWhereItsExpressionHasNone()
+        {
+            var theme = new MultiClassTheme3D();
+            Assert.True(theme.AddExpression("LANDUSE", RalteTec.GeoMap.ClassItemType.UniqueTheme) >= 0);
+            Assert.Equal(0, theme.GetSubItemCount("LANDUSE"));
+            Assert.Null(theme.GetSubItemValue("LANDUSE", 0));
+        }
     }
 }
