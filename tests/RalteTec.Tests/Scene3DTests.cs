@@ -46,5 +46,14 @@ namespace RalteTec.Tests
             Assert.Equal(0, theme.GetSubItemCount("LANDUSE"));
             Assert.Null(theme.GetSubItemValue("LANDUSE", 0));
         }
+
+        [Fact]
+        public void ALocalDriverIsReleasedOnceAndThenHasNoHandle()
+        {
+            var driver = new LocalSDDriver(KernelObject());
+            Assert.True(driver.Free());
+            Assert.False(driver.Free());
+            Assert.Equal(IntPtr.Zero, driver.Handle);
+        }
     }
 }
