@@ -79,7 +79,7 @@ internal class ClassInfoPointer : IDisposable
         return result;
     }
     /// <summary>
-    /// A new non-null pointer replaces the old block, which is deleted whatever _bFree says; the
+    /// A new non-null pointer replaces the old block, which is deleted when _bFree is set; the
     /// same pointer again is a no-op so a block is never deleted while still held.
     /// </summary>
     public unsafe void Attach(CLASS_INFO* t)
@@ -88,7 +88,8 @@ internal class ClassInfoPointer : IDisposable
         {
             if (this._ptr != t)
             {
-                Module1.delete((void*)this._ptr);
+                if (this._bFree)
+                    Module1.delete((void*)this._ptr);
                 this._ptr = t;
             }
         }
