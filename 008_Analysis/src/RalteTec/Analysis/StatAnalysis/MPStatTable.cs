@@ -88,7 +88,7 @@ internal class SubTablePointer : IDisposable
     }
 
     /// <summary>
-    /// Attaching a new table frees the old one whatever _bFree says; attaching null only detaches,
+    /// Attaching a new table frees the old one if _bFree is set; attaching null only detaches,
     /// without freeing.
     /// </summary>
     public unsafe void Attach(MPStatSubTable* t)
@@ -99,7 +99,7 @@ internal class SubTablePointer : IDisposable
             {
                 MPStatSubTable* ptr = this._ptr;
                 void* freed;
-                if (ptr != null)
+                if (this._bFree && ptr != null)
                 {
                     freed = Module1.ReleaseSubTable(ptr, 1u);
                 }
