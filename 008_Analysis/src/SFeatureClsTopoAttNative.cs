@@ -66,8 +66,8 @@ internal class SFeatureClsTopoAttNative : IDisposable
 	}
 
 	/// <summary>
-	/// Releases the old block through ReleaseTopoAttribute before storing t, and does not check the
-	/// free flag. Null only detaches.
+	/// Releases the old block through ReleaseTopoAttribute before storing t, if the free flag is
+	/// set. Null only detaches.
 	/// </summary>
 	public unsafe void Attach(sfcls_Topo_Att* t)
 	{
@@ -76,7 +76,7 @@ internal class SFeatureClsTopoAttNative : IDisposable
 			if (_ptr != t)
 			{
 				sfcls_Topo_Att* ptr = _ptr;
-				if (ptr != null)
+				if (_bFree && ptr != null)
 				{
 					Module1.ReleaseTopoAttribute(ptr, 1u);
 				}
