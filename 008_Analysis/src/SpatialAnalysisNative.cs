@@ -64,7 +64,7 @@ internal class SpatialAnalysisNative : IDisposable
 	}
 
 	/// <summary>
-	/// Replaces the held object and frees the old one even when the free flag is off. Null detaches
+	/// Replaces the held object and frees the old one only when the free flag is on. Null detaches
 	/// the object without freeing it.
 	/// </summary>
 	public unsafe void Attach(SpatialAnalysis2* t)
@@ -73,7 +73,8 @@ internal class SpatialAnalysisNative : IDisposable
 		{
 			if (_ptr != t)
 			{
-				Module1.delete((void*)_ptr);
+				if (_bFree)
+					Module1.delete((void*)_ptr);
 				_ptr = t;
 			}
 		}
