@@ -77,7 +77,7 @@ internal class TablePointer : IDisposable
     }
 
     /// <summary>
-    /// Attaching a different table frees the current one whatever _bFree says; null only detaches,
+    /// Attaching a different table frees the current one if _bFree is set; null only detaches,
     /// leaving the old table to its caller.
     /// </summary>
     public unsafe void Attach(CMPStatTable* t)
@@ -88,7 +88,7 @@ internal class TablePointer : IDisposable
             {
                 CMPStatTable* ptr = this._ptr;
                 void* freed;
-                if (ptr != null)
+                if (this._bFree && ptr != null)
                 {
                     freed = Module1.ReleaseStatTable(ptr, 1u);
                 }
