@@ -64,8 +64,7 @@ internal class TopoOptionItemNative : IDisposable
 	}
 
 	/// <summary>
-	/// Frees the current item before attaching t; null only detaches. The free flag is not checked
-	/// here.
+	/// Frees the current item before attaching t, if the free flag is set; null only detaches.
 	/// </summary>
 	public unsafe void Attach(tagTopoOpItem* t)
 	{
@@ -73,7 +72,8 @@ internal class TopoOptionItemNative : IDisposable
 		{
 			if (_ptr != t)
 			{
-				Module1.delete((void*)_ptr);
+				if (_bFree)
+					Module1.delete((void*)_ptr);
 				_ptr = t;
 			}
 		}
