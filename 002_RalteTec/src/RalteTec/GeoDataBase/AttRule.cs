@@ -53,9 +53,9 @@ namespace RalteTec.GeoDataBase
 				{
 					return;
 				}
-				// Copies strlen plus one bytes, so the terminator is included. Nothing here limits
-				// the length to the room the native buffer has at this offset.
-				Module1.lstrcpynA((sbyte*)((long)AttRuleNative.op_MemberSelection(this.m_native) + 36), ptr, (int)Module1.strlen(ptr) + 1);
+				// Copies strlen plus one bytes, so the terminator is included, but no more than the
+				// room the native rule has after this offset.
+				Module1.lstrcpynA((sbyte*)((long)AttRuleNative.op_MemberSelection(this.m_native) + 36), ptr, Math.Min((int)Module1.strlen(ptr) + 1, sizeof(CAttRule) - 36));
 				Module1.dyb((void*)ptr);
 			}
 		}
