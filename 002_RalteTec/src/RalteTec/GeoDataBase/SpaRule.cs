@@ -55,7 +55,7 @@ namespace RalteTec.GeoDataBase
                     value1 = Module1.ManagedString2UnmanagedStringA(value);
                     if (value1 != null)
                     {
-                        Module1.lstrcpynA((sbyte*)(CSpaRule*)this.m_native + 32 / sizeof(sbyte), value1, (int)Module1.strlen(value1) + 1);
+                        Module1.lstrcpynA((sbyte*)(CSpaRule*)this.m_native + 32 / sizeof(sbyte), value1, Math.Min((int)Module1.strlen(value1) + 1, sizeof(CSpaRule) - 32));
                         Module1.dyb(value1);
                     }
                 }
