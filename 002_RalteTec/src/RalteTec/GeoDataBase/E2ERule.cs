@@ -49,7 +49,7 @@ namespace RalteTec.GeoDataBase
 				{
 					return;
 				}
-				Module1.lstrcpynA((sbyte*)((long)E2ERuleNative.op_MemberSelection(this.m_native) + 24), ptr, (int)Module1.strlen(ptr) + 1);
+				Module1.lstrcpynA((sbyte*)((long)E2ERuleNative.op_MemberSelection(this.m_native) + 24), ptr, Math.Min((int)Module1.strlen(ptr) + 1, sizeof(CE2eRule) - 24));
 				Module1.dyb((void*)ptr);
 			}
 		}
