@@ -51,7 +51,7 @@ namespace RalteTec.GeoDataBase
 				{
 					return;
 				}
-				Module1.lstrcpynA((sbyte*)((long)E2NRuleNative.op_MemberSelection(this.m_native) + 41), ptr, (int)Module1.strlen(ptr) + 1);
+				Module1.lstrcpynA((sbyte*)((long)E2NRuleNative.op_MemberSelection(this.m_native) + 41), ptr, Math.Min((int)Module1.strlen(ptr) + 1, sizeof(CE2jRule) - 41));
 				Module1.dyb((void*)ptr);
 			}
 		}
