@@ -141,7 +141,7 @@ namespace RalteTec.GeoDataBase
 					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 4), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 4), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 128));
 						Module1.Free((void*)ptr);
 					}
 				}
@@ -166,7 +166,7 @@ namespace RalteTec.GeoDataBase
 					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 132), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 132), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 30));
 						Module1.Free((void*)ptr);
 					}
 				}
@@ -624,7 +624,7 @@ namespace RalteTec.GeoDataBase
 					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 4), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 4), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 128));
 						Module1.Free((void*)ptr);
 					}
 				}
@@ -649,7 +649,7 @@ namespace RalteTec.GeoDataBase
 					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 132), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 132), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 30));
 						Module1.Free((void*)ptr);
 					}
 				}
