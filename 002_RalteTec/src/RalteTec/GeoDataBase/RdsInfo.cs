@@ -77,7 +77,7 @@ namespace RalteTec.GeoDataBase
 					szValue = Module1.ManagedString2UnmanagedStringA(value);
 					if (szValue != default(sbyte*))
 					{
-						Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).name), szValue, (int)Module1.strlen(szValue) + 1);
+						Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).name), szValue, Math.Min((int)Module1.strlen(szValue) + 1, 128));
 						Module1.Free(szValue);
 					}
 				}
@@ -109,7 +109,7 @@ namespace RalteTec.GeoDataBase
 					szValue = Module1.ManagedString2UnmanagedStringA(value);
 					if (szValue != default(sbyte*))
 					{
-						Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).owner), szValue, (int)Module1.strlen(szValue) + 1);
+						Module1.lstrcpynA((sbyte*)(&(*RdsNativeHandle.op_MemberSelection(m_native)).owner), szValue, Math.Min((int)Module1.strlen(szValue) + 1, 30));
 						Module1.Free(szValue);
 					}
 				}
