@@ -74,7 +74,7 @@ namespace RalteTec.GeoDataBase
 
 					if (szValue != default(sbyte*))
 					{
-						Module1.lstrcpynA((sbyte*)(&(*MapSetInfoHandle.op_MemberSelection(m_native)).name), szValue, (int)Module1.strlen(szValue) + 1);
+						Module1.lstrcpynA((sbyte*)(&(*MapSetInfoHandle.op_MemberSelection(m_native)).name), szValue, Math.Min((int)Module1.strlen(szValue) + 1, 128));
 						Module1.Free(szValue);
 					}
 				}
