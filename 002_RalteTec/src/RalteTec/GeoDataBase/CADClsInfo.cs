@@ -71,9 +71,9 @@ namespace RalteTec.GeoDataBase
                     if (retVal == null)
                         return;
                     CadClsStruct* pTemp = m_native;
-                    // The copy length is the source length plus its terminator. For "abc" that is
-                    // 4 bytes, so the terminator is copied along with the text.
-                    Module1.lstrcpyn(pTemp->m_chClsName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    // The copy length is the source length plus its terminator, at most the 128-byte
+                    // field. For "abc" that is 4 bytes, so the terminator is copied along with the text.
+                    Module1.lstrcpyn(pTemp->m_chClsName, retVal, Math.Min((int)(Module1.strlen(retVal) + 1), 128));
                     Module1.free(retVal);
                 }
             }
@@ -104,7 +104,7 @@ namespace RalteTec.GeoDataBase
                     if (retVal == null)
                         return;
                     CadClsStruct* pTemp = m_native;
-                    Module1.lstrcpyn(pTemp->m_chUserName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.lstrcpyn(pTemp->m_chUserName, retVal, Math.Min((int)(Module1.strlen(retVal) + 1), 30));
                     Module1.free(retVal);
                 }
             }
