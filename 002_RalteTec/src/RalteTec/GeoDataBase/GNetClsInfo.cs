@@ -163,7 +163,7 @@ namespace RalteTec.GeoDataBase
                     if (retVal == null)
                         return;
                     X_CLS_GNET* pTemp = m_native;
-                    Module1.lstrcpyn(pTemp->m_chClsName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.lstrcpyn(pTemp->m_chClsName, retVal, Math.Min((int)(Module1.strlen(retVal) + 1), 128));
                     Module1.free(retVal);
                 }
             }
@@ -193,7 +193,7 @@ namespace RalteTec.GeoDataBase
                     if (retVal == null)
                         return;
                     X_CLS_GNET* pTemp = m_native;
-                    Module1.lstrcpyn(pTemp->m_chUserName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.lstrcpyn(pTemp->m_chUserName, retVal, Math.Min((int)(Module1.strlen(retVal) + 1), 30));
                     Module1.free(retVal);
                 }
             }
