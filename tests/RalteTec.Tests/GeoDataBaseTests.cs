@@ -80,5 +80,18 @@ namespace RalteTec.Tests
             Assert.Equal(9, copy.NetClsID);
             Assert.False(copy.Load(new byte[138]));
         }
+
+        [Fact]
+        public void ADatasetRecordKeepsItsOwnerAndSpatialReferenceWhenGivenAnOverlongName()
+        {
+            var info = new FDsInfo { Owner = "admin", SrID = 7 };
+
+            info.Name = new string('n', 160);
+
+            Assert.Equal(new string('n', 127), info.Name);
+            Assert.Equal("admin", info.Owner);
+            Assert.Equal(7, info.SrID);
+        }
+
     }
 }
