@@ -93,5 +93,15 @@ namespace RalteTec.Tests
             Assert.Equal(7, info.SrID);
         }
 
+        [Fact]
+        public void AStandardNameRecordReadsAnOverlongElementNameBackWithoutTheLanguageSegment()
+        {
+            var seg = new StandardLangeSeg { LangeSeg = "en" };
+
+            seg.ElemName = new string('e', 70);
+
+            Assert.Equal(new string('e', 64), seg.ElemName);
+            Assert.Equal("en", seg.LangeSeg);
+        }
     }
 }
