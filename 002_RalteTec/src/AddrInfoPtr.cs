@@ -58,7 +58,7 @@ internal class AddrInfoPtr : IDisposable
 		{
 			if (this._ptr != t)
 			{
-				Module1.delete((void*)this._ptr);
+				if (_bFree) Module1.delete((void*)this._ptr);
 				this._ptr = t;
 			}
 		}
