@@ -78,9 +78,9 @@ internal class ColorEntryPointer : System.IDisposable
             // still attached.
             if (_ptr != t)
             {
-                // This runs without checking _bFree, so an entry marked as not owned is still
+                // This runs only while _bFree is set, so an entry marked as not owned is not
                 // deleted when it is replaced.
-                Module1.delete((void*)_ptr);
+                if (_bFree) Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
