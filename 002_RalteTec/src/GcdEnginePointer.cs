@@ -75,8 +75,8 @@ internal unsafe class GcdEnginePointer : IDisposable
          // to be stored.
          if ((IntPtr)_ptr != (IntPtr)t)
          {
-            // The old pointer is deleted here even when _bFree is false.
-            Module1.delete(_ptr);
+            // The old pointer is deleted here only when _bFree is set.
+            if (_bFree) Module1.delete(_ptr);
             _ptr = t;
          }
       }
