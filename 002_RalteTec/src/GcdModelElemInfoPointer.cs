@@ -73,8 +73,8 @@ internal unsafe class GcdModelElemInfoPointer : IDisposable
          // Attaching the pointer already held does nothing; this prevents a self-delete.
          if ((IntPtr)_ptr != (IntPtr)t)
          {
-            // Any previous pointer is deleted regardless of _bFree.
-            Module1.delete(_ptr);
+            // Any previous pointer is deleted when _bFree is set.
+            if (_bFree) Module1.delete(_ptr);
             _ptr = t;
          }
       }
