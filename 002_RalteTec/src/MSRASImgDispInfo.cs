@@ -97,13 +97,13 @@ class MSRASImgDispInfo : IDisposable
     /// </summary>
     public unsafe void Attach(RASImgDispInfo* t)
     {
-        // A new non-null pointer replaces and deletes the old one even when this holder does not
-        // own it; null detaches without deleting.
+        // A new non-null pointer replaces the old one, deleting it only when this holder owns
+        // it; null detaches without deleting.
         if (t != null)
         {
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree) Module1.delete(_ptr);
                 _ptr = t;
             }
         }
