@@ -3,8 +3,8 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// Same ownership rules as MapSetFrmHandle. Attach deletes the previous pointer regardless of
-/// _bFree, and release frees only when _bFree is set.
+/// Same ownership rules as MapSetFrmHandle. Attach deletes the previous pointer only when
+/// _bFree is set, and release frees only when _bFree is set.
 /// </summary>
 internal class MapSetFclsHandle : IDisposable
 {
@@ -72,7 +72,7 @@ internal class MapSetFclsHandle : IDisposable
          bool flag2 = this._ptr != t;
          if (flag2)
          {
-               Module1.delete(this._ptr);
+               if (_bFree) Module1.delete(this._ptr);
                this._ptr = t;
          }
       }
