@@ -56,12 +56,12 @@ internal class MapSetFrmHandle : IDisposable
       bool flag = t != null;
       if (flag)
       {
-         // Attaching a new pointer deletes the old one even when _bFree is false; attaching the
+         // Attaching a new pointer deletes the old one only when _bFree is set; attaching the
          // pointer already held does nothing.
          bool flag2 = this._ptr != t;
          if (flag2)
          {
-               Module1.delete(this._ptr);
+               if (_bFree) Module1.delete(this._ptr);
                this._ptr = t;
          }
       }
