@@ -47,7 +47,7 @@ class MapSetInfoHandle : IDisposable
     public unsafe void Attach(MAPSET_INFO* t)
     {
         if (t != default(MAPSET_INFO*))
-        { if (_ptr != t) { Module1.@delete(_ptr); _ptr = t; } }
+        { if (_ptr != t) { if (_bFree) Module1.@delete(_ptr); _ptr = t; } }
         else
         { Detach(); }
     }
