@@ -70,7 +70,7 @@ internal class MetaDsPtr : IDisposable
 		{
 			if (this._ptr != t)
 			{
-				Module1.delete((void*)this._ptr);
+				if (_bFree) Module1.delete((void*)this._ptr);
 				this._ptr = t;
 			}
 		}
