@@ -47,7 +47,7 @@ class MetaLibHandle:IDisposable
     public unsafe void Attach(X_CLS_METALIB* t)
     {
         if (t != default(X_CLS_METALIB*))
-        { if (_ptr != t) { Module1.@delete(_ptr); _ptr = t; } }
+        { if (_ptr != t) { if (_bFree) Module1.@delete(_ptr); _ptr = t; } }
         else
         { Detach(); }
     }
