@@ -73,9 +73,9 @@ internal class NativeConfigOptionHandle:IDisposable
         {
             if (this._ptr != t)
             {
-                // Replacing the pointer deletes the previous one even when _bFree is false or it
+                // Replacing the pointer deletes the previous one when _bFree is set, even when it
                 // is null.
-                Module1.delete(this._ptr);
+                if (_bFree) Module1.delete(this._ptr);
                 this._ptr = t;
             }
         }
