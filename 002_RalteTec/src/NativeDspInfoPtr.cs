@@ -62,10 +62,10 @@ class NativeDspInfoPtr : IDisposable
     {
         if (t != null)
         {
-            // Attaching a new record deletes the previous one without checking the free flag, and
+            // Attaching a new record deletes the previous one only while the free flag is set, and
             // reattaching the same pointer deletes nothing.
             if (_ptr != t)
-                Module1.delete(_ptr);
+                if (_bFree) Module1.delete(_ptr);
             _ptr = t;
         }
         else
