@@ -58,8 +58,8 @@ internal unsafe class NativeFeatureClassHandle : IDisposable
     }
 
     /// <summary>
-    /// Replacing the pointer with a different non-null one deletes the old pointer whatever the
-    /// free flag is; null only detaches.
+    /// Replacing the pointer with a different non-null one deletes the old pointer only while the
+    /// free flag is set; null only detaches.
     /// </summary>
     public void Attach(NET_FEATURECLS_stru* t)
     {
@@ -67,7 +67,7 @@ internal unsafe class NativeFeatureClassHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree) Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
