@@ -58,8 +58,8 @@ internal unsafe class NativeFeatureExtHandle : IDisposable
     }
 
     /// <summary>
-    /// Attaching a different non-null pointer deletes the current one no matter what the free flag
-    /// says; null behaves like Detach and leaks nothing here.
+    /// Attaching a different non-null pointer deletes the current one only when the free flag
+    /// is set; null behaves like Detach and leaks nothing here.
     /// </summary>
     public void Attach(NET_FCLS_EXT_stru* t)
     {
@@ -67,7 +67,7 @@ internal unsafe class NativeFeatureExtHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree) Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
