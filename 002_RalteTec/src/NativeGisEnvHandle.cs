@@ -73,9 +73,9 @@ internal class NativeGisEnvHandle : IDisposable
         {
             if (this._ptr != t)
             {
-                // The old pointer is deleted whether or not _bFree is set, and even when it is
+                // The old pointer is deleted only when _bFree is set, and then even when it is
                 // null.
-                Module1.delete(this._ptr);
+                if (_bFree) Module1.delete(this._ptr);
                 this._ptr = t;
             }
         }
