@@ -58,7 +58,7 @@ internal unsafe class NativeLayerHandle : IDisposable
     }
 
     /// <summary>
-    /// A new non-null pointer replaces and deletes the old one without checking the free flag; null
+    /// A new non-null pointer replaces the old one, deleting it while the free flag is set; null
     /// only detaches and does not delete.
     /// </summary>
     public void Attach(NET_LAYER_stru* t)
@@ -67,7 +67,7 @@ internal unsafe class NativeLayerHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree) Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
