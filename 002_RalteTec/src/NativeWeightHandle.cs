@@ -62,7 +62,7 @@ internal class NativeWeightHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree) Module1.delete(_ptr);
                 _ptr = t;
             }
         }
