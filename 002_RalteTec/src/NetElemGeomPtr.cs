@@ -12,8 +12,8 @@ internal class NetElemGeomPtr : IDisposable
     private bool _bFree;
 
     /// <summary>
-    /// A null argument detaches without freeing. Replacing the pointer deletes the old one even
-    /// when the free flag is false. Attaching the pointer already held does nothing, so the held
+    /// A null argument detaches without freeing. Replacing the pointer deletes the old one only
+    /// when the free flag is set. Attaching the pointer already held does nothing, so the held
     /// pointer is never deleted.
     /// </summary>
     public unsafe void Attach(NetElem_Geom_stru* t)
@@ -25,7 +25,7 @@ internal class NetElemGeomPtr : IDisposable
         }
         if (this._ptr != t)
         {
-            Module1.delete((void*) this._ptr);
+            if (_bFree) Module1.delete((void*) this._ptr);
             this._ptr = t;
         }
     }
