@@ -11,8 +11,8 @@ internal class NetFlagPtr : IDisposable
     private bool _bFree;
 
     /// <summary>
-    /// Null detaches without freeing. A different pointer deletes the old one even when the free
-    /// flag is false. The same pointer is kept as is.
+    /// Null detaches without freeing. A different pointer deletes the old one only when the free
+    /// flag is set. The same pointer is kept as is.
     /// </summary>
     public unsafe void Attach(NET_FLGstruct* t)
     {
@@ -23,7 +23,7 @@ internal class NetFlagPtr : IDisposable
         }
         if (this._ptr != t)
         {
-            Module1.delete((void*) this._ptr);
+            if (_bFree) Module1.delete((void*) this._ptr);
             this._ptr = t;
         }
     }
