@@ -835,9 +835,9 @@ unsafe internal class NativeFieldInfoHandle : IDisposable
             // is still in use.
             if (_ptr != t)
             {
-                // The previous pointer is deleted here no matter what _bFree says, so attaching a
-                // new pointer always frees the old one.
-                Module1.operator_delete_scalar(_ptr);
+                // The previous pointer is deleted here only when _bFree is set, so attaching a
+                // new pointer frees the old one only when this handle owns it.
+                if (_bFree) Module1.operator_delete_scalar(_ptr);
                 _ptr = t;
             }
         }
@@ -1225,11 +1225,11 @@ unsafe internal class NativeTableInfoHandle : IDisposable
         {
             if (_ptr != t)
             {
-                // As with the field handle, the table that was replaced is deleted no matter what
-                // _bFree says.
+                // As with the field handle, the table that was replaced is deleted only when
+                // _bFree is set.
                 MPDCTableInfo* struPtr = _ptr;
                 if (struPtr != null)
-                    Module1.__Delete_TableInfo(struPtr);
+                    if (_bFree) Module1.__Delete_TableInfo(struPtr);
                 _ptr = t;
             }
         }
