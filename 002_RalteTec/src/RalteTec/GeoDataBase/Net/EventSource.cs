@@ -56,7 +56,7 @@ internal unsafe class NativeEventSourceInf : IDisposable
     }
 
     /// <summary>
-    /// Replacing the pointer deletes the old one regardless of _bFree. Attaching the same pointer
+    /// Replacing the pointer deletes the old one when _bFree is set. Attaching the same pointer
     /// is a no-op, and attaching null detaches without freeing.
     /// </summary>
     public void Attach(EventSourceInf* t)
@@ -65,7 +65,7 @@ internal unsafe class NativeEventSourceInf : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree) Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
