@@ -61,8 +61,8 @@ internal unsafe class StandardLangeSegHandle : IDisposable
     }
 
     /// <summary>
-    /// A new non-null pointer replaces the old one after deleting it, even when the free flag is
-    /// false; attaching the same pointer again is a no-op; null only detaches without deleting.
+    /// A new non-null pointer replaces the old one after deleting it, only when the free flag is
+    /// set; attaching the same pointer again is a no-op; null only detaches without deleting.
     /// </summary>
     public void Attach(LANGESEGSTANDStru* t)
     {
@@ -70,7 +70,7 @@ internal unsafe class StandardLangeSegHandle : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree) Module1.delete(_ptr);
                 _ptr = t;
             }
         }
