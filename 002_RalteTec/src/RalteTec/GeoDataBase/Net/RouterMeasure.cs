@@ -70,8 +70,8 @@ internal unsafe class NativeRouteMeasureLocation : IDisposable
     }
 
     /// <summary>
-    /// Attaching a different non-null pointer deletes the current one first, even when _bFree is
-    /// false. Attaching the same pointer again leaves it alone, which avoids deleting the object
+    /// Attaching a different non-null pointer deletes the current one first, when _bFree is
+    /// set. Attaching the same pointer again leaves it alone, which avoids deleting the object
     /// being kept. Attaching null detaches without freeing.
     /// </summary>
     public void Attach(RouteMeasureLocation* t)
@@ -80,7 +80,7 @@ internal unsafe class NativeRouteMeasureLocation : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree) Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
