@@ -53,7 +53,7 @@ internal class StopInfoPtr : IDisposable
     }
 
     /// <summary>
-    /// Attaching a new non-null pointer deletes the old one even when the free flag is off;
+    /// Attaching a new non-null pointer deletes the old one while the free flag is on;
     /// attaching null only detaches, so the old pointer is kept, not freed.
     /// </summary>
     public unsafe void Attach(ResStopInf_stru* t)
@@ -62,7 +62,7 @@ internal class StopInfoPtr : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree) Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
