@@ -65,8 +65,8 @@ internal unsafe class SvcInfoHandle : IDisposable
             // twice.
             if (_ptr != t)
             {
-                // The old pointer is deleted here even when the free flag is cleared.
-                Module1.delete((void*)_ptr);
+                // The old pointer is deleted here only while the free flag is set.
+                if (_bFree) Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
