@@ -61,7 +61,7 @@ internal unsafe class VersionInfoHandle : IDisposable
     }
 
     /// <summary>
-    /// A new pointer replaces the old one after deleting it, regardless of the free flag. Passing
+    /// A new pointer replaces the old one after deleting it when the free flag is set. Passing
     /// null detaches without deleting.
     /// </summary>
     public void Attach(VERSION_INFO* t)
@@ -70,7 +70,7 @@ internal unsafe class VersionInfoHandle : IDisposable
         {
             if (this._ptr != t)
             {
-                Module1.delete(this._ptr);
+                if (_bFree) Module1.delete(this._ptr);
                 this._ptr = t;
             }
         }
