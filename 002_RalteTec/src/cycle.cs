@@ -124,7 +124,7 @@ unsafe internal class NativeAddrBaseGradePtr : IDisposable
         return t;
     }
     /// <summary>
-    /// Replacing the pointer deletes the previous record regardless of _bFree; attaching the same
+    /// Replacing the pointer deletes the previous record when _bFree is set; attaching the same
     /// pointer again is a no-op and attaching null only detaches.
     /// </summary>
     unsafe public void Attach(AddrBase_Grade* t)
@@ -133,7 +133,7 @@ unsafe internal class NativeAddrBaseGradePtr : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree) Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
@@ -220,7 +220,7 @@ unsafe internal class NativeAddrBaseXClsPtr : IDisposable
         return t;
     }
     /// <summary>
-    /// Replacing the pointer deletes the old record even when _bFree is false; null only detaches.
+    /// Replacing the pointer deletes the old record only when _bFree is set; null only detaches.
     /// </summary>
     unsafe public void Attach(AddrBase_XCls* t)
     {
@@ -228,7 +228,7 @@ unsafe internal class NativeAddrBaseXClsPtr : IDisposable
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree) Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
