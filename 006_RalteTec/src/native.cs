@@ -19,7 +19,10 @@ class StatShapeHandle:IDisposable
         // Deletes only when it owns the block and a block is attached; after SetFreeFlag(0) the
         // caller keeps ownership.
         if (_bFree != 0 && _ptr != null)
+        {
             Module1.delete(_ptr);
+            _ptr = null;
+        }
     }
     void CheckForClose()
     {
@@ -93,9 +96,9 @@ class StatShapeHandle:IDisposable
        {
           if (_ptr != t)
           {
-             // The old block is deleted before the swap; re-attaching the same pointer is skipped
+             // The old block is deleted before the swap when owned; re-attaching the same pointer is skipped
              // so it is not deleted while still held.
-             Module1.delete(_ptr);
+             CLose();
              _ptr = t;
           }
        }
@@ -117,7 +120,10 @@ class ClassStatisticHandle:IDisposable
     unsafe void CLose()
     {
         if (_bFree != 0 && _ptr != null)
+        {
             Module1.delete(_ptr);
+            _ptr = null;
+        }
     }
     void CheckForClose()
     {
@@ -179,7 +185,7 @@ class ClassStatisticHandle:IDisposable
        {
           if (_ptr != t)
           {
-             Module1.delete(_ptr);
+             CLose();
              _ptr = t;
           }
        }

@@ -80,5 +80,28 @@ namespace RalteTec.Tests
             Assert.Equal(9, copy.NetClsID);
             Assert.False(copy.Load(new byte[138]));
         }
+
+        [Fact]
+        public void ADatasetRecordKeepsItsOwnerAndSpatialReferenceWhenGivenAnOverlongName()
+        {
+            var info = new FDsInfo { Owner = "admin", SrID = 7 };
+
+            info.Name = new string('n', 160);
+
+            Assert.Equal(new string('n', 127), info.Name);
+            Assert.Equal("admin", info.Owner);
+            Assert.Equal(7, info.SrID);
+        }
+
+        [Fact]
+        public void AStandardNameRecordReadsAnOverlongElementNameBackWithoutTheLanguageSegment()
+        {
+            var seg = new StandardLangeSeg { LangeSeg = "en" };
+
+            seg.ElemName = new string('e', 70);
+
+            Assert.Equal(new string('e', 64), seg.ElemName);
+            Assert.Equal("en", seg.LangeSeg);
+        }
     }
 }

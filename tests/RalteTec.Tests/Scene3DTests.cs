@@ -37,5 +37,23 @@ namespace RalteTec.Tests
             Assert.True(themes.Clear());
             Assert.Equal(0, themes.Count);
         }
+
+        [Fact]
+        public void AMultiClassThemeGivesNoClassValueWhereItsExpressionHasNone()
+        {
+            var theme = new MultiClassTheme3D();
+            Assert.True(theme.AddExpression("LANDUSE", RalteTec.GeoMap.ClassItemType.UniqueTheme) >= 0);
+            Assert.Equal(0, theme.GetSubItemCount("LANDUSE"));
+            Assert.Null(theme.GetSubItemValue("LANDUSE", 0));
+        }
+
+        [Fact]
+        public void ALocalDriverIsReleasedOnceAndThenHasNoHandle()
+        {
+            var driver = new LocalSDDriver(KernelObject());
+            Assert.True(driver.Free());
+            Assert.False(driver.Free());
+            Assert.Equal(IntPtr.Zero, driver.Handle);
+        }
     }
 }

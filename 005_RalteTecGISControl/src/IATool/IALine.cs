@@ -665,6 +665,7 @@ namespace RalteTec.GISControl.IATool
             }
 
             this.Free();
+            m_pnts = null;
 
             if (null != m_snaptool)
             {
@@ -800,6 +801,11 @@ namespace RalteTec.GISControl.IATool
                                     p = new Point(X, Y);
                                     m_pnts.Add(p);
                                 }
+                                if (m_pnts.Count > 0)
+                                {
+                                    m_begin = m_pnts[m_pnts.Count - 1];
+                                    m_end = m_begin;
+                                }
                                 // While drawing is in progress, the cursor segment to m_end is
                                 // added back onto the recomputed vertices.
                                 if (m_bDraw == ToolState.Running)
@@ -839,7 +845,7 @@ namespace RalteTec.GISControl.IATool
 
         /// <summary>
         /// This runs whenever the snap tool finds or loses a target. The previous type and point
-        /// are kept first so the old marker can be redrawn after the preview is refreshed.
+        /// are kept first so the preview is redrawn only when the snap changes.
         /// </summary>
         void tool_Snapted(object sender, SnapEventArgs e)
         {
@@ -938,9 +944,9 @@ namespace RalteTec.GISControl.IATool
                             if (m_control.BigCrossCursor)
                             { m_drawcross.SetDrawFlag(false); m_drawcross.Draw(m_end); }
                         }
-                        if (xsn > (int)eSketchSnapType.enumSketchNoSnap)
+                        if (m_snapType > (int)eSketchSnapType.enumSketchNoSnap)
                         {
-                            CommCls.DrawSnapedInfo(m_control, oldsnapdot, xsn, sfont, fontcolor, snapinfo);
+                            CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, sfont, fontcolor, snapinfo);
                         }
                     }
                 }
@@ -1067,7 +1073,7 @@ namespace RalteTec.GISControl.IATool
             }
 
             IALineEventArgs realTime = null;
-            realTime = new IALineEventArgs(angle, len, m_totallen + len);
+            realTime = new IALineEventArgs(angle, len, m_totallen);
             raise_RealTimeInfo(this, realTime);
             m_graphi.DrawImage(m_membitmap, 0, 0);
         }

@@ -32,7 +32,7 @@ namespace RalteTec.GISControl.IATool
         private bool m_clockwise;
 
         public IAThreeDotArc(MapControl control,SketchNode node, bool erasewhenfinish, Transformation trans,GisSketchList sketchlist, bool canSnap)
-            : base(control, node, erasewhenfinish, trans, null, canSnap)
+            : base(control, node, erasewhenfinish, trans, sketchlist, canSnap)
         {
             m_dotcnt = 0;
             m_oldang = 0;
@@ -833,7 +833,7 @@ namespace RalteTec.GISControl.IATool
                     if (oldsnapdot != m_snapdot || oldtype != m_snapType)
                     {
                         // The old font, colour and flag are captured before redrawing so that the
-                        // previous snap marker is drawn with the settings it was first drawn with.
+                        // snap marker is drawn with the settings in effect before the reset.
                         oldfont = m_font;
                         Color oldcolor = m_color;
                         bool oldbsnapinfo = m_drawsnapinfo;
@@ -899,9 +899,9 @@ namespace RalteTec.GISControl.IATool
                         }
 
                         //设置捕捉点的信息
-                        if (oldtype > 0)
+                        if (m_snapType > 0)
                         {
-                            CommCls.DrawSnapedInfo(m_control, oldsnapdot, oldtype, oldfont, oldcolor, oldbsnapinfo);
+                            CommCls.DrawSnapedInfo(m_control, m_snapdot, m_snapType, oldfont, oldcolor, oldbsnapinfo);
                         }
                     }
                 }
@@ -1062,12 +1062,19 @@ namespace RalteTec.GISControl.IATool
 
                 // DrawArc takes degrees and a sweep, not an end angle. The sweep is wrapped into
                 // 0..360, so sa = 350° and ea = 10° give a sweep of -340 + 360 = 20°. The
-                // direction from CalArcParam is not used here.
+                // direction from CalArcParam is not used here; instead the sweep is reversed
+                // when the through point does not lie on it.
                 float fbang = (float)(sa * 180.0 / System.Math.PI);
                 float fang = (float)((ea - sa) * 180.0 / System.Math.PI);
                 if (fang < 0)
                 {
                     fang = fang + 360f;
+                }
+                float fmid = (float)((System.Math.Atan2(pt2.Y - dot.Y, pt2.X - dot.X) - sa) * 180.0 / System.Math.PI);
+                fmid = ((fmid % 360f) + 360f) % 360f;
+                if (fmid > fang)
+                {
+                    fang = fang - 360f;
                 }
 
                 Rectangle rect = new Rectangle(x - ir, y - ir, ir * 2, ir * 2);

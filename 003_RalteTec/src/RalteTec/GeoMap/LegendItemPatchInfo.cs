@@ -85,8 +85,9 @@ namespace RalteTec.GeoMap
                     return;
                 System.SByte* pSrcA = Module1.ManagedString2UnmanagedStringA(value);
                 if (pSrcA == null) return;
-                // At most 64 bytes are copied into the native buffer.
-                Module1.strncpy(((GLegItemPatchInfo*)m_native)->Reserved, pSrcA, 64);
+                // At most 63 bytes are copied into the 64-byte native buffer, which keeps a
+                // terminator.
+                Module1.strncpy(((GLegItemPatchInfo*)m_native)->Reserved, pSrcA, 63);
                 Module1.DeleteArray(pSrcA);
                 pSrcA = null;
             }
@@ -168,8 +169,9 @@ internal unsafe class NativeLegendItemPatchInfo : IDisposable
         {
             if (_ptr != t)
             {
-                // The previous pointer is deleted whatever the free flag says.
-                Module1.delete(_ptr);
+                // The previous pointer is deleted only while the free flag is set.
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }

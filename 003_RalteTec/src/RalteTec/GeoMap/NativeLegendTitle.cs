@@ -70,14 +70,15 @@ internal unsafe class NativeLegendTitle : IDisposable
 
     public void Attach(GLegTitleInfo* t)
     {
-        // Attaching a different pointer deletes the one currently held, and _bFree is not
-        // consulted on this path. Re-attaching the same pointer does nothing, and null acts as
+        // Attaching a different pointer deletes the one currently held while _bFree is set.
+        // Re-attaching the same pointer does nothing, and null acts as
         // Detach.
         if (t != null)
         {
             if (_ptr != t)
             {
-                Module1.delete((void*)_ptr);
+                if (_bFree)
+                    Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
@@ -310,8 +311,8 @@ namespace RalteTec.GeoMap
             }
             set
             {
-                // Null or empty values are ignored. At most 64 bytes are copied, with no
-                // terminator added when the source fills them.
+                // Null or empty values are ignored. At most 63 bytes are copied, so the 64-byte
+                // field keeps a terminator.
                 if ((GLegTitleInfo*)m_native == null || string.IsNullOrEmpty(value))
                 {
                     return;
@@ -321,7 +322,7 @@ namespace RalteTec.GeoMap
                 {
                     return;
                 }
-                Module1.strncpy((sbyte*)((GLegTitleInfo*)m_native) + 156, pValue, 64);
+                Module1.strncpy((sbyte*)((GLegTitleInfo*)m_native) + 156, pValue, 63);
                 if (pValue != null)
                 {
                     Module1.Free(pValue);

@@ -576,7 +576,8 @@ internal class CircleInfoHandle : IDisposable
             // while it is still in use.
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
@@ -1171,7 +1172,8 @@ internal class ImageInfoHandle : IDisposable
             // Re-attaching the same pointer is a no-op, so the held record is not deleted.
             if (_ptr != t)
             {
-                Module1.delete(_ptr);
+                if (_bFree)
+                    Module1.delete(_ptr);
                 _ptr = t;
             }
         }
@@ -2261,7 +2263,7 @@ namespace RalteTec.GeoObjects.Geometry
             {
                 return false;
             }
-            return Module1._IsCrosses2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 1;
+            return Module1._IsDisjoint2((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom), tolerance) == 0;
         }
 
         public virtual unsafe bool Intersects(IGeometry geom)
@@ -2270,7 +2272,7 @@ namespace RalteTec.GeoObjects.Geometry
             {
                 return false;
             }
-            return Module1._IsCrosses((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 1;
+            return Module1._IsDisjoint((CGeomBase*)(CAnnDat*)m_native, Module1.gm_GetGeomBase(geom)) == 0;
         }
 
         /// <summary>
