@@ -1,30 +1,28 @@
 using System;
-
 using RalteTec.GeoObjects.Geometry;
 
-/// <summary>
-/// Owns a native EventSourceInf pointer and deletes it on dispose while _bFree is true. It starts
-/// as null until Attach or Assign supplies a pointer.
-/// </summary>
-internal unsafe class NativeEventSourceInf : IDisposable
+internal unsafe partial class NativeEventSource : IDisposable
 {
-    private EventSourceInf* _ptr;
+    /// <summary>
+    /// Wraps a native CEventSource pointer. FreePointer and Attach are declared in another part of
+    /// this partial class.
+    /// </summary>
+    private CEventSource* _ptr;
     private bool _bFree;
 
-    public NativeEventSourceInf()
+    /// <summary>
+    /// Takes ownership of t, which is freed on dispose unless the free flag is cleared.
+    /// </summary>
+    public NativeEventSource(CEventSource* t)
     {
-        _ptr = null;
+        _ptr = t;
         _bFree = true;
     }
 
-    private void FreePointer()
+    public NativeEventSource()
     {
-        // Nulling the pointer after the delete makes repeated disposal harmless.
-        if (_bFree && _ptr != null)
-        {
-            Module1.delete((void*)_ptr);
-            _ptr = null;
-        }
+        _ptr = null;
+        _bFree = true;
     }
 
     private void ReleaseAll()
@@ -32,58 +30,38 @@ internal unsafe class NativeEventSourceInf : IDisposable
         FreePointer();
     }
 
-    public NativeEventSourceInf Assign(EventSourceInf* t)
+    public NativeEventSource Assign(CEventSource* t)
     {
         Attach(t);
         return this;
     }
 
-    public static EventSourceInf* GetPointer(NativeEventSourceInf an)
+    /// <summary>
+    /// Exposes the raw pointer without transferring ownership.
+    /// </summary>
+    public static implicit operator CEventSource*(NativeEventSource an)
     {
         return an._ptr;
     }
 
-    public static implicit operator EventSourceInf*(NativeEventSourceInf an)
+    /// <summary>
+    /// Releases ownership without freeing.
+    /// </summary>
+    public CEventSource* Detach()
     {
-        return an._ptr;
-    }
-
-    public EventSourceInf* Detach()
-    {
-        EventSourceInf* c = _ptr;
+        CEventSource* c = _ptr;
         _ptr = null;
         return c;
     }
 
-    /// <summary>
-    /// Replacing the pointer deletes the old one when _bFree is set. Attaching the same pointer
-    /// is a no-op, and attaching null detaches without freeing.
-    /// </summary>
-    public void Attach(EventSourceInf* t)
-    {
-        if (t != null)
-        {
-            if (_ptr != t)
-            {
-                if (_bFree) Module1.delete((void*)_ptr);
-                _ptr = t;
-            }
-        }
-        else
-        {
-            Detach();
-        }
-    }
-
-    /// <summary>
-    /// Call with false when native code keeps ownership, so that dispose does not delete the
-    /// struct.
-    /// </summary>
     public void SetFreeFlag(bool bfree)
     {
         _bFree = bfree;
     }
 
+    /// <summary>
+    /// Both paths free through FreePointer.
+    /// </summary>
     protected virtual void Dispose(bool b)
     {
         if (b)
@@ -101,366 +79,185 @@ internal unsafe class NativeEventSourceInf : IDisposable
         Dispose(true);
         GC.SuppressFinalize(this);
     }
+
+    public static CEventSource* GetPointer(NativeEventSource an)
+    {
+        return an._ptr;
+    }
 }
 
 namespace RalteTec.GeoDataBase.Net
 {
     /// <summary>
-    /// 事件定义信息
+    /// 事件源类
     /// </summary>
-    public class EvtSrcInf : IDisposable
+    public class EventSource : IDisposable
     {
-        private readonly NativeEventSourceInf m_pEventSrcInf;
+        private readonly NativeEventSource m_pEventSource;
 
         /// <summary>
-        /// Creates a new zeroed 108-byte record, owned by this object and freed on dispose.
+        /// Creates the native event source, owned by this object and freed on dispose.
         /// </summary>
-        public unsafe EvtSrcInf()
+        public unsafe EventSource()
         {
-            m_pEventSrcInf = new NativeEventSourceInf();
-            m_pEventSrcInf.Assign((EventSourceInf*)Module1.@new((uint)sizeof(EventSourceInf)));
+            m_pEventSource = new NativeEventSource((CEventSource*)Module1.@new((uint)sizeof(CEventSource)));
         }
 
         /// <summary>
-        /// EventSourceInf指针
+        /// CEventSource指针
         /// </summary>
         public unsafe IntPtr Handle
         {
             get
             {
-                // Raw native handle. EventSource.GetEventSourceInf passes it to native code to be
-                // filled in.
-                var ptrSet = new IntPtr((void*)(EventSourceInf*)m_pEventSrcInf);
+                // Raw native handle, valid only while this object is not disposed.
+                var ptrSet = new IntPtr((void*)(CEventSource*)m_pEventSource);
 
                 return ptrSet;
             }
         }
-        public unsafe RouteType Type
+
+
+        /// <summary>
+        /// 查询源信息
+        /// </summary>
+        public unsafe EvtSrcInf GetEventSourceInf()
         {
-            // Byte 0 of the native struct holds the kind, where 0 means a point and 1 means a
-            // line. Null or any other value reads as a point.
-            get
+            // With no native source there is nothing to query, so this returns null.
+            if ((CEventSource*)m_pEventSource == null)
+                return null;
+
+            var retValue = 0;
+            var ptrSet = new EvtSrcInf();
+
+            // The native call writes directly into the struct behind the new wrapper's handle.
+            EventSourceInf* ptr = (EventSourceInf*)ptrSet.Handle.ToPointer();
+            retValue = Module1.EventSourceGetInf(m_pEventSource, ptr);
+            // A native result below 1 is treated as failure, and null is returned. In that case
+            // the new EvtSrcInf is dropped without being disposed.
+            if (retValue < 1)
             {
-                if ((EventSourceInf*)m_pEventSrcInf == null)
-                {
-                    return RouteType.MValPnt;
-                }
-                EventSourceInf* RMLoc = m_pEventSrcInf;
-                switch (*((sbyte*)RMLoc))
-                {
-                    case 0:
-                        return RouteType.MValPnt;
-                    case 1:
-                        return RouteType.MValLin;
-                    default:
-                        return RouteType.MValPnt;
-                }
+                return null;
             }
-            set
+            else
             {
-                // Other enum values are ignored. This setter has no null check before writing.
-                switch (value)
-                {
-                    case RouteType.MValPnt:
-                        *((sbyte*)(EventSourceInf*)m_pEventSrcInf) = 0;
-                        break;
-                    case RouteType.MValLin:
-                        *((sbyte*)(EventSourceInf*)m_pEventSrcInf) = 1;
-                        break;
-                }
+                return ptrSet;
             }
+
         }
 
 
         /// <summary>
-        /// 测量单位:eMUndef=0,eMM=1,eMCM=2,eMDM=3,eMM1=10,eMKM=11,eMINCH=20,eMFOOT=21,eMYARD=22,eMMILE=23
+        /// 得到指定对象的定位信息
         /// </summary>
-        public unsafe Int32 Units
+        /// <param name="oID"></param>
+        /// <returns></returns>
+        public unsafe RouteMeasureLoc GetLocation(Int32 oID)
         {
-            // Units is an Int16 at offset 2, so larger values are truncated when set.
-            get
-            {
-                if ((EventSourceInf*)m_pEventSrcInf == null)
-                {
-                    return 0;
-                }
-                EventSourceInf* PRMLoc = m_pEventSrcInf;
-                return *((Int16*)((sbyte*)PRMLoc + 2));
-            }
-            set
-            {
-                if ((EventSourceInf*)m_pEventSrcInf == null)
-                {
-                    return;
-                }
-                EventSourceInf* PRMLoc = m_pEventSrcInf;
-                *((Int16*)((sbyte*)PRMLoc + 2)) = (Int16)value;
-            }
-        }
+            if ((CEventSource*)m_pEventSource == null)
+                return null;
 
+            // The native call fills the RouteMeasureLocation that sits behind this wrapper's
+            // handle.
+            var ptrSet = new RouteMeasureLoc();
 
-        /// <summary>
-        /// The route ID field name is a null-terminated ANSI string at offset 4, with a 20-byte
-        /// slot ending where LatOffFldName starts at 24.
-        /// </summary>
-        public string RtIDFldName
-        {
-            get
+            RouteMeasureLocation* ptr = (RouteMeasureLocation*)ptrSet.Handle.ToPointer();
+            var retValue = Module1.EventSourceGetLocation(m_pEventSource, oID, ptr);
+            // A native result below 1 means oID could not be located, and null is returned.
+            if (retValue < 1)
             {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null)
-                    {
-                        return string.Empty;
-                    }
-                    return new string((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 4);
-                }
+                return null;
             }
-            set
+            else
             {
-                unsafe
-                {
-                    // A null pointer or an empty string leaves the stored name unchanged, so the
-                    // empty string cannot be used to clear it.
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null || string.Empty == value)
-                    {
-                        return;
-                    }
-                    // The string is converted to an unmanaged ANSI copy, at most 20 bytes are
-                    // copied in, and the temporary copy is then freed. strncpy adds no terminator
-                    // when the source is 20 bytes or longer.
-                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 4, ptr1, 20U);
-                    if ((void*)ptr1 != null)
-                    {
-                        Module1.FreeUnmanagedString((void*)ptr1);
-                    }
-                }
-            }
-        }
-
-
-
-        /// <summary>
-        /// The direction flag is an Int32 at offset 64, where nonzero reads as true and setting it
-        /// writes 1 or 0.
-        /// </summary>
-        public bool MDirectionOffsetting
-        {
-            get
-            {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null)
-                    {
-                        return false;
-                    }
-                    bool ret;
-                    ret = *((int*)((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 64)) != 0;
-                    return ret;
-                }
-            }
-            set
-            {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null)
-                    {
-                        return;
-                    }
-                    *((int*)((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 64)) = value ? 1 : 0;
-                }
-            }
-        }
-
-
-        /// <summary>
-        /// The lateral offset field name uses the 20-byte slot at offset 24, which is followed by
-        /// ErrFldName at 44.
-        /// </summary>
-        public string LatOffFldName
-        {
-            get
-            {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null)
-                    {
-                        return string.Empty;
-                    }
-                    return new string((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 24);
-                }
-            }
-            set
-            {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null || string.Empty == value)
-                    {
-                        return;
-                    }
-                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 24, ptr1, 20U);
-                    if ((void*)ptr1 != null)
-                    {
-                        Module1.FreeUnmanagedString((void*)ptr1);
-                    }
-                }
+                return ptrSet;
             }
         }
 
         /// <summary>
-        /// The error field name uses the 20-byte slot at offset 44, just before the direction flag
-        /// at 64.
+        /// 定位得到指定对象
         /// </summary>
-        public string ErrFldName
+        /// <param name="type"></param>
+        /// <param name="oID"></param>
+        /// <returns></returns>
+        public unsafe IGeometry LocateEvent(RouteType type, Int32 oID)
         {
-            get
-            {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null)
-                    {
-                        return string.Empty;
-                    }
-                    return new string((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 44);
-                }
-            }
-            set
-            {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null || string.Empty == value)
-                    {
-                        return;
-                    }
-                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 44, ptr1, 20U);
-                    if ((void*)ptr1 != null)
-                    {
-                        Module1.FreeUnmanagedString((void*)ptr1);
-                    }
-                }
-            }
-        }
+            // A point type returns a GeoPoints filled by native code, and a line type returns a
+            // GeoLines. Any other type, or a null source, returns null.
+            if ((CEventSource*)m_pEventSource == null)
+                return null;
 
-        /// <summary>
-        /// 点事件测量值名字
-        /// </summary>
-        public string PntMidName
-        {
-            // PntMidName and LinFromName both use offset 68, so writing either one changes the
-            // other.
-            get
+            var retValue = 0;
+            IGeometry geo = null;
+
+            GeoPoints pnts = null;
+            GeoLines lins = null;
+
+            switch (type)
             {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null)
+
+                case RouteType.MValPnt:
+                    pnts = new GeoPoints();
+                    CPoints* ptrSetPnts = (CPoints*)pnts.Handle.ToPointer();
+                    // The same native entry takes either geometry through its CGeomBase base
+                    // pointer, and the caller's type decides which container is passed.
+                    retValue = Module1.EventSourceLocateEvent(m_pEventSource, oID, (CGeomBase*)ptrSetPnts);
+                    // A native result below 1 means the event could not be located, and null is
+                    // returned.
+                    if (retValue < 1)
                     {
-                        return string.Empty;
+                        return null;
                     }
-                    return new string((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 68);
-                }
+                    geo = pnts;
+                    break;
+                case RouteType.MValLin:
+                    lins = new GeoLines();
+                    CMultiLine* ptrSetLins = (CMultiLine*)lins.Handle.ToPointer();
+                    retValue = Module1.EventSourceLocateEvent(m_pEventSource, oID, (CGeomBase*)ptrSetLins);
+                    if (retValue < 1)
+                    {
+                        return null;
+                    }
+                    geo = lins;
+                    break;
+                default:
+                    break;
             }
-            set
-            {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null || string.Empty == value)
-                    {
-                        return;
-                    }
-                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 68, ptr1, 20U);
-                    if ((void*)ptr1 != null)
-                    {
-                        Module1.FreeUnmanagedString((void*)ptr1);
-                    }
-                }
-            }
+
+            return geo;
         }
 
 
         /// <summary>
-        /// 线事件起始位置的测量值名字
+        /// 是否已经准备好了
         /// </summary>
-        public string LinFromName
+        /// <returns></returns>
+        public unsafe bool IsReady()
         {
-            // Same slot as PntMidName at offset 68.
-            get
-            {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null)
-                    {
-                        return string.Empty;
-                    }
-                    return new string((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 68);
-                }
-            }
-            set
-            {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null || string.Empty == value)
-                    {
-                        return;
-                    }
-                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 68, ptr1, 20U);
-                    if ((void*)ptr1 != null)
-                    {
-                        Module1.FreeUnmanagedString((void*)ptr1);
-                    }
-                }
-            }
+            if ((CEventSource*)m_pEventSource == null)
+                return false;
+
+            bool ret;
+
+            // Only a positive native result counts as ready, and a null source is never ready.
+            var retValue = Module1.EventSourceIsReady(m_pEventSource);
+            ret = retValue > 0 ? true : false;
+            return ret;
+
         }
 
-
-        /// <summary>
-        /// 线事件终止位置的测量值名字
-        /// </summary>
-        public string LinToName
-        {
-            // The line end field name uses the 20-byte slot at offset 88.
-            get
-            {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null)
-                    {
-                        return string.Empty;
-                    }
-                    return new string((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 88);
-                }
-            }
-            set
-            {
-                unsafe
-                {
-                    if ((EventSourceInf*)this.m_pEventSrcInf == null || string.Empty == value)
-                    {
-                        return;
-                    }
-                    sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strncpy((sbyte*)(EventSourceInf*)this.m_pEventSrcInf + 88, ptr1, 20U);
-                    if ((void*)ptr1 != null)
-                    {
-                        Module1.FreeUnmanagedString((void*)ptr1);
-                    }
-                }
-            }
-        }
 
         /// <summary>
         /// 释放托管资源
         /// </summary>
-        public void ReleaseManagedInfo()
+        public void ReleaseManagedSource()
         {
         }
 
+
         /// <summary>
-        /// The finally block ensures the native struct is released even if managed cleanup throws.
+        /// The finally block ensures the native event source is released even if managed cleanup
+        /// throws.
         /// </summary>
         protected virtual void Dispose(bool b)
         {
@@ -468,11 +265,11 @@ namespace RalteTec.GeoDataBase.Net
             {
                 try
                 {
-                    ReleaseManagedInfo();
+                    ReleaseManagedSource();
                 }
                 finally
                 {
-                    m_pEventSrcInf.Dispose();
+                    m_pEventSource.Dispose();
                 }
             }
         }
