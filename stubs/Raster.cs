@@ -629,10 +629,10 @@ internal unsafe partial class Module1
     internal static void bvh(ATL.NativeRecordOps* record) { }
 
     // The std allocators are stateless: assigning one to another copies nothing.
-    internal static void bez(std.NativeBlockA2* a, std.NativeBlockA2* b) { }
-    internal static void bfi(std.NativeBlockB2* a, std.NativeBlockB2* b) { }
-    internal static void bkw(std.NativeBlockC2* a, std.NativeBlockC2* b) { }
-    internal static void blf(std.NativeBlockD* a, std.NativeBlockD* b) { }
+    internal static void bez(std.ElementHandleAllocator* a, std.ElementHandleAllocator* b) { }
+    internal static void bfi(std.Dot3DAllocator* a, std.Dot3DAllocator* b) { }
+    internal static void bkw(std.PointerAllocator* a, std.PointerAllocator* b) { }
+    internal static void blf(std.ShortAllocator* a, std.ShortAllocator* b) { }
 
     // --- analysis the kernel computes: neutral results ---
 
@@ -891,11 +891,11 @@ internal unsafe partial class Module1
         return dest;
     }
 
-    internal static D_3DOT* UninitCopyValues(D_3DOT* first, D_3DOT* last, D_3DOT* dest, std.NativeBlockB2* allocator) => CopyPointerRange(first, last, dest);
+    internal static D_3DOT* UninitCopyValues(D_3DOT* first, D_3DOT* last, D_3DOT* dest, std.Dot3DAllocator* allocator) => CopyPointerRange(first, last, dest);
 
     internal static void DestroyElementRange(std.ElementHandle* v, D_3DOT* first, D_3DOT* last) { }
 
-    internal static void FreeElementBlock(std.NativeBlockB2* allocator, D_3DOT* p, uint count) => @delete(p);
+    internal static void FreeElementBlock(std.Dot3DAllocator* allocator, D_3DOT* p, uint count) => @delete(p);
 
     internal static void ConstructValueInPlace(D_3DOT* p, D_3DOT* value) => *p = *value;
 
@@ -919,23 +919,23 @@ internal unsafe partial class Module1
     }
 
     // vector<void*> and vector<short>
-    internal static void** UninitCopyPointers(void** first, void** last, void** dest, std.NativeBlockC2* allocator)
+    internal static void** UninitCopyPointers(void** first, void** last, void** dest, std.PointerAllocator* allocator)
     {
         for (; first != last; first++, dest++)
             *dest = *first;
         return dest;
     }
 
-    internal static void** UninitMoveElements(void** first, void** last, void** dest, std.NativeBlockC2* allocator) => UninitCopyPointers(first, last, dest, allocator);
+    internal static void** UninitMoveElements(void** first, void** last, void** dest, std.PointerAllocator* allocator) => UninitCopyPointers(first, last, dest, allocator);
 
-    internal static short* UninitCopyShortPointers(short* first, short* last, short* dest, std.NativeBlockD* allocator)
+    internal static short* UninitCopyShortPointers(short* first, short* last, short* dest, std.ShortAllocator* allocator)
     {
         for (; first != last; first++, dest++)
             *dest = *first;
         return dest;
     }
 
-    internal static short* UninitMoveShorts(short* first, short* last, short* dest, std.NativeBlockD* allocator) => UninitCopyShortPointers(first, last, dest, allocator);
+    internal static short* UninitMoveShorts(short* first, short* last, short* dest, std.ShortAllocator* allocator) => UninitCopyShortPointers(first, last, dest, allocator);
 
     internal static void FillElementsN(void** first, uint count, void** value)
     {
@@ -949,9 +949,9 @@ internal unsafe partial class Module1
             *first = *value;
     }
 
-    internal static void UninitFillElements(void** first, uint count, void** value, std.NativeBlockC2* allocator) => FillElementsN(first, count, value);
+    internal static void UninitFillElements(void** first, uint count, void** value, std.PointerAllocator* allocator) => FillElementsN(first, count, value);
 
-    internal static void UninitFillShorts(short* first, uint count, short* value, std.NativeBlockD* allocator) => FillShortsN(first, count, value);
+    internal static void UninitFillShorts(short* first, uint count, short* value, std.ShortAllocator* allocator) => FillShortsN(first, count, value);
 
     internal static void UninitFillFields(std.FieldElement* first, uint count, std.FieldElement* value, std.NativeCopyOne* allocator)
     {
@@ -959,8 +959,8 @@ internal unsafe partial class Module1
             memcpy(first, value, 28);
     }
 
-    internal static void DestroyElements(void** first, void** last, std.NativeBlockC2* allocator) { }
-    internal static void DestroyShorts(short* first, short* last, std.NativeBlockD* allocator) { }
+    internal static void DestroyElements(void** first, void** last, std.PointerAllocator* allocator) { }
+    internal static void DestroyShorts(short* first, short* last, std.ShortAllocator* allocator) { }
     internal static void DestroyFieldElements(std.FieldElement* first, std.FieldElement* last, std.NativeCopyOne* allocator) { }
 
     // checked iterators: owning container at +0, element address at +4

@@ -24,7 +24,7 @@ internal partial class Module1
     /// The allocator argument is never read; construction goes straight to ConstructInPlace on the
     /// target slot.
     /// </summary>
-    internal static unsafe void ConstructElement(std.NativeBlockA2* allocator, std.ElementHandle* _Ptr, std.ElementHandle* _Val)
+    internal static unsafe void ConstructElement(std.ElementHandleAllocator* allocator, std.ElementHandle* _Ptr, std.ElementHandle* _Val)
     {
         ConstructInPlace(_Ptr, _Val);
     }
@@ -33,7 +33,7 @@ internal partial class Module1
     /// Destroys the element in place without freeing its storage; ReleaseBuffer passes flag 0 so no
     /// delete happens.
     /// </summary>
-    internal static unsafe void DestroyElement(std.NativeBlockA2* allocator, std.ElementHandle* _Ptr)
+    internal static unsafe void DestroyElement(std.ElementHandleAllocator* allocator, std.ElementHandle* _Ptr)
     {
         ReleaseBuffer(_Ptr);
     }
@@ -87,7 +87,7 @@ internal partial class Module1
                     DestroyElementRange(target, *(D_3DOT**)((nint)target + 4), *(D_3DOT**)((nint)target + 8));
                     // The block pointers are not reset here, so AllocateElements is relied on to
                     // overwrite them.
-                    FreeElementBlock((std.NativeBlockB2*)target, *(D_3DOT**)((nint)target + 4), (uint)((*(int*)((nint)target + 12) - *(int*)((nint)target + 4)) / 24));
+                    FreeElementBlock((std.Dot3DAllocator*)target, *(D_3DOT**)((nint)target + 4), (uint)((*(int*)((nint)target + 12) - *(int*)((nint)target + 4)) / 24));
                 }
                 // A false result leaves the target with no elements copied; the copy runs only
                 // when a block was obtained.
@@ -104,7 +104,7 @@ internal partial class Module1
     /// <summary>
     /// The allocator argument is never read; construction is delegated to ConstructValueInPlace.
     /// </summary>
-    internal static unsafe void ConstructValue(std.NativeBlockB2* allocator, D_3DOT* _Ptr, D_3DOT* _Val)
+    internal static unsafe void ConstructValue(std.Dot3DAllocator* allocator, D_3DOT* _Ptr, D_3DOT* _Val)
     {
         ConstructValueInPlace(_Ptr, _Val);
     }
@@ -112,7 +112,7 @@ internal partial class Module1
     /// <summary>
     /// D_3DOT values need no teardown, so destruction is a no-op.
     /// </summary>
-    internal static unsafe void DestroyValue(std.NativeBlockB2* allocator, D_3DOT* _Ptr)
+    internal static unsafe void DestroyValue(std.Dot3DAllocator* allocator, D_3DOT* _Ptr)
     {
         DestroyNoOp(_Ptr);
     }
@@ -171,7 +171,7 @@ internal partial class Module1
     /// <summary>
     /// The move and check tags are ignored; this is a plain uninitialised copy.
     /// </summary>
-    internal static unsafe D_3DOT* CopyRangeUnchecked(D_3DOT* _First, D_3DOT* _Last, D_3DOT* _Dest, std.NativeBlockB2* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag checkedTag)
+    internal static unsafe D_3DOT* CopyRangeUnchecked(D_3DOT* _First, D_3DOT* _Last, D_3DOT* _Dest, std.Dot3DAllocator* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag checkedTag)
     {
         return UninitCopyValues(_First, _Last, _Dest, _Al);
     }
@@ -211,7 +211,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe D_3DOT* CopyRange(std.ElementHandle* vector, D_3DOT* _First, D_3DOT* _Last, D_3DOT* _Ptr)
     {
-        return UninitCopyValues(_First, _Last, _Ptr, (std.NativeBlockB2*)vector);
+        return UninitCopyValues(_First, _Last, _Ptr, (std.Dot3DAllocator*)vector);
     }
 
     internal static unsafe void DestroyNoOp(D_3DOT* _Ptr)
@@ -252,7 +252,7 @@ internal partial class Module1
     /// by either one.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool IsAlwaysEqual(std.NativeBlockB2* left, std.NativeBlockB2* right)
+    internal static unsafe bool IsAlwaysEqual(std.Dot3DAllocator* left, std.Dot3DAllocator* right)
     {
         return true;
     }
@@ -477,7 +477,7 @@ internal partial class Module1
             }
             else
             {
-                *(void***)((nint)vector + 4) = AllocateBlock((std.NativeBlockC2*)vector, _Capacity);
+                *(void***)((nint)vector + 4) = AllocateBlock((std.PointerAllocator*)vector, _Capacity);
                 *(int*)((nint)vector + 8) = *(int*)((nint)vector + 4);
                 *(int*)((nint)vector + 12) = *(int*)((nint)vector + 4) + (int)_Capacity * 4;
             }
@@ -497,7 +497,7 @@ internal partial class Module1
             DestroyRange(vector, *(void***)((nint)vector + 4), *(void***)((nint)vector + 8));
             // The count passed is capacity ((end of storage - first) / 4); FreeBlock ignores it
             // and calls delete.
-            FreeBlock((std.NativeBlockC2*)vector, *(void***)((nint)vector + 4), (uint)(*(int*)((nint)vector + 12) - *(int*)((nint)vector + 4) >> 2));
+            FreeBlock((std.PointerAllocator*)vector, *(void***)((nint)vector + 4), (uint)(*(int*)((nint)vector + 12) - *(int*)((nint)vector + 4) >> 2));
         }
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
@@ -510,13 +510,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void** UninitCopyElements(std.IntVector* vector, void** _Ptr, uint _Count, void** _Val)
     {
-        UninitFillElements(_Ptr, _Count, _Val, (std.NativeBlockC2*)vector);
+        UninitFillElements(_Ptr, _Count, _Val, (std.PointerAllocator*)vector);
         return (void**)((nint)_Ptr + (int)(_Count * 4u));
     }
 
-    internal static unsafe std.IntVectorBase* AssignAllocator(std.IntVectorBase* vectorBase, std.NativeBlockC2* _Al)
+    internal static unsafe std.IntVectorBase* AssignAllocator(std.IntVectorBase* vectorBase, std.PointerAllocator* _Al)
     {
-        CopyAllocator((std.NativeBlockC2*)vectorBase, _Al);
+        CopyAllocator((std.PointerAllocator*)vectorBase, _Al);
         return vectorBase;
     }
 
@@ -524,12 +524,12 @@ internal partial class Module1
     /// Stateless allocator: there is nothing to initialise or copy, so the same pointer is
     /// returned.
     /// </summary>
-    internal static unsafe std.NativeBlockC2* InitAllocator(std.NativeBlockC2* allocator)
+    internal static unsafe std.PointerAllocator* InitAllocator(std.PointerAllocator* allocator)
     {
         return allocator;
     }
 
-    internal static unsafe std.NativeBlockC2* CopyAllocator(std.NativeBlockC2* allocator, std.NativeBlockC2* other)
+    internal static unsafe std.PointerAllocator* CopyAllocator(std.PointerAllocator* allocator, std.PointerAllocator* other)
     {
         return allocator;
     }
@@ -599,7 +599,7 @@ internal partial class Module1
             }
             else
             {
-                *(short**)((nint)vector + 4) = AllocateShortBlock((std.NativeBlockD*)vector, _Capacity);
+                *(short**)((nint)vector + 4) = AllocateShortBlock((std.ShortAllocator*)vector, _Capacity);
                 *(int*)((nint)vector + 8) = *(int*)((nint)vector + 4);
                 *(int*)((nint)vector + 12) = *(int*)((nint)vector + 4) + (int)_Capacity * 2;
             }
@@ -616,7 +616,7 @@ internal partial class Module1
         if (*(int*)((nint)vector + 4) != 0)
         {
             DestroyShortRange(vector, *(short**)((nint)vector + 4), *(short**)((nint)vector + 8));
-            FreeShortBlock((std.NativeBlockD*)vector, *(short**)((nint)vector + 4), (uint)(*(int*)((nint)vector + 12) - *(int*)((nint)vector + 4) >> 1));
+            FreeShortBlock((std.ShortAllocator*)vector, *(short**)((nint)vector + 4), (uint)(*(int*)((nint)vector + 12) - *(int*)((nint)vector + 4) >> 1));
         }
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
@@ -629,22 +629,22 @@ internal partial class Module1
     /// </summary>
     internal static unsafe short* UninitCopyShorts(std.ShortVector* vector, short* _Ptr, uint _Count, short* _Val)
     {
-        UninitFillShorts(_Ptr, _Count, _Val, (std.NativeBlockD*)vector);
+        UninitFillShorts(_Ptr, _Count, _Val, (std.ShortAllocator*)vector);
         return (short*)((nint)_Ptr + (int)(_Count * 2u));
     }
 
-    internal static unsafe std.ShortVectorBase* AssignShortAllocator(std.ShortVectorBase* vectorBase, std.NativeBlockD* _Al)
+    internal static unsafe std.ShortVectorBase* AssignShortAllocator(std.ShortVectorBase* vectorBase, std.ShortAllocator* _Al)
     {
-        CopyShortAllocator((std.NativeBlockD*)vectorBase, _Al);
+        CopyShortAllocator((std.ShortAllocator*)vectorBase, _Al);
         return vectorBase;
     }
 
-    internal static unsafe std.NativeBlockD* InitShortAllocator(std.NativeBlockD* allocator)
+    internal static unsafe std.ShortAllocator* InitShortAllocator(std.ShortAllocator* allocator)
     {
         return allocator;
     }
 
-    internal static unsafe std.NativeBlockD* CopyShortAllocator(std.NativeBlockD* allocator, std.NativeBlockD* other)
+    internal static unsafe std.ShortAllocator* CopyShortAllocator(std.ShortAllocator* allocator, std.ShortAllocator* other)
     {
         return allocator;
     }
@@ -660,20 +660,20 @@ internal partial class Module1
 
     internal static unsafe uint GetMaxSize(std.IntVector* vector)
     {
-        return GetMaxElementCount((std.NativeBlockC2*)vector);
+        return GetMaxElementCount((std.PointerAllocator*)vector);
     }
 
     internal static unsafe void DestroyRange(std.IntVector* vector, void** _First, void** _Last)
     {
-        DestroyElements(_First, _Last, (std.NativeBlockC2*)vector);
+        DestroyElements(_First, _Last, (std.PointerAllocator*)vector);
     }
 
-    internal static unsafe void FreeBlock(std.NativeBlockC2* allocator, void** _Ptr, uint count)
+    internal static unsafe void FreeBlock(std.PointerAllocator* allocator, void** _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void** AllocateBlock(std.NativeBlockC2* allocator, uint _Count)
+    internal static unsafe void** AllocateBlock(std.PointerAllocator* allocator, uint _Count)
     {
         return AllocateArray(_Count, null);
     }
@@ -689,20 +689,20 @@ internal partial class Module1
 
     internal static unsafe uint GetMaxShortSize(std.ShortVector* vector)
     {
-        return GetMaxShortCount((std.NativeBlockD*)vector);
+        return GetMaxShortCount((std.ShortAllocator*)vector);
     }
 
     internal static unsafe void DestroyShortRange(std.ShortVector* vector, short* _First, short* _Last)
     {
-        DestroyShorts(_First, _Last, (std.NativeBlockD*)vector);
+        DestroyShorts(_First, _Last, (std.ShortAllocator*)vector);
     }
 
-    internal static unsafe void FreeShortBlock(std.NativeBlockD* allocator, short* _Ptr, uint count)
+    internal static unsafe void FreeShortBlock(std.ShortAllocator* allocator, short* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe short* AllocateShortBlock(std.NativeBlockD* allocator, uint _Count)
+    internal static unsafe short* AllocateShortBlock(std.ShortAllocator* allocator, uint _Count)
     {
         return AllocateShortArray(_Count, null);
     }
@@ -732,13 +732,13 @@ internal partial class Module1
     /// <summary>
     /// The maximum is a constant; the guard against 0 exists only to keep the result at least 1.
     /// </summary>
-    internal static unsafe uint GetMaxElementCount(std.NativeBlockC2* allocator)
+    internal static unsafe uint GetMaxElementCount(std.PointerAllocator* allocator)
     {
         uint maxCount = 1073741823u;
         return 0u < maxCount ? maxCount : 1u;
     }
 
-    internal static unsafe uint GetMaxShortCount(std.NativeBlockD* allocator)
+    internal static unsafe uint GetMaxShortCount(std.ShortAllocator* allocator)
     {
         uint maxCount = 2147483647u;
         return 0u < maxCount ? maxCount : 1u;
@@ -828,12 +828,12 @@ internal partial class Module1
 
     internal static unsafe void** CopyElementsUnchecked(std.IntVector* vector, void** _First, void** _Last, void** _Ptr)
     {
-        return UninitCopyPointers(_First, _Last, _Ptr, (std.NativeBlockC2*)vector);
+        return UninitCopyPointers(_First, _Last, _Ptr, (std.PointerAllocator*)vector);
     }
 
     internal static unsafe short* CopyShortsUnchecked(std.ShortVector* vector, short* _First, short* _Last, short* _Ptr)
     {
-        return UninitCopyShortPointers(_First, _Last, _Ptr, (std.NativeBlockD*)vector);
+        return UninitCopyShortPointers(_First, _Last, _Ptr, (std.ShortAllocator*)vector);
     }
 
     internal static unsafe std._Scalar_ptr_iterator_tag SelectScalarTag(void*** first, void*** second)
@@ -841,7 +841,7 @@ internal partial class Module1
         return default(std._Scalar_ptr_iterator_tag);
     }
 
-    internal static unsafe void FillElements(void** _First, uint _Count, void** _Val, std.NativeBlockC2* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
+    internal static unsafe void FillElements(void** _First, uint _Count, void** _Val, std.PointerAllocator* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
     {
         FillElementsN(_First, _Count, _Val);
     }
@@ -851,7 +851,7 @@ internal partial class Module1
         return default(std._Scalar_ptr_iterator_tag);
     }
 
-    internal static unsafe void FillShorts(short* _First, uint _Count, short* _Val, std.NativeBlockD* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
+    internal static unsafe void FillShorts(short* _First, uint _Count, short* _Val, std.ShortAllocator* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
     {
         FillShortsN(_First, _Count, _Val);
     }
@@ -859,7 +859,7 @@ internal partial class Module1
     /// <summary>
     /// Pointers have trivial destructors, so destroying the range does nothing.
     /// </summary>
-    internal static unsafe void DestroyElementsNoOp(void** _First, void** _Last, std.NativeBlockC2* _Al, std._Scalar_ptr_iterator_tag scalarTag)
+    internal static unsafe void DestroyElementsNoOp(void** _First, void** _Last, std.PointerAllocator* _Al, std._Scalar_ptr_iterator_tag scalarTag)
     {
     }
 
@@ -889,7 +889,7 @@ internal partial class Module1
         return default(std._Undefined_move_tag);
     }
 
-    internal static unsafe void DestroyShortsNoOp(short* _First, short* _Last, std.NativeBlockD* _Al, std._Scalar_ptr_iterator_tag scalarTag)
+    internal static unsafe void DestroyShortsNoOp(short* _First, short* _Last, std.ShortAllocator* _Al, std._Scalar_ptr_iterator_tag scalarTag)
     {
     }
 
@@ -916,7 +916,7 @@ internal partial class Module1
         return default(std._Undefined_move_tag);
     }
 
-    internal static unsafe void** MoveElementsUnchecked(void** _First, void** _Last, void** _Dest, std.NativeBlockC2* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag checkedTag)
+    internal static unsafe void** MoveElementsUnchecked(void** _First, void** _Last, void** _Dest, std.PointerAllocator* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag checkedTag)
     {
         return UninitMoveElements(_First, _Last, _Dest, _Al);
     }
@@ -941,7 +941,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe short* MoveShortsUnchecked(short* _First, short* _Last, short* _Dest, std.NativeBlockD* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag checkedTag)
+    internal static unsafe short* MoveShortsUnchecked(short* _First, short* _Last, short* _Dest, std.ShortAllocator* _Al, std._Undefined_move_tag moveTag, std._Range_checked_iterator_tag checkedTag)
     {
         return UninitMoveShorts(_First, _Last, _Dest, _Al);
     }
@@ -998,7 +998,7 @@ internal partial class Module1
     /// Forward block copy of pointers with memmove_s, so overlapping ranges are allowed; returns
     /// _Dest advanced by count.
     /// </summary>
-    internal static unsafe void** MoveElementsForward(void** _First, void** _Last, void** _Dest, std.NativeBlockC2* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
+    internal static unsafe void** MoveElementsForward(void** _First, void** _Last, void** _Dest, std.PointerAllocator* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
     {
         uint count = (uint)(int)((nint)_Last - (nint)_First >> 2);
         void** result = (void**)((nint)_Dest + (int)(count * 4u));
@@ -1009,7 +1009,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe short* MoveShortsForward(short* _First, short* _Last, short* _Dest, std.NativeBlockD* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
+    internal static unsafe short* MoveShortsForward(short* _First, short* _Last, short* _Dest, std.ShortAllocator* allocator, std._Scalar_ptr_iterator_tag scalarTag, std._Range_checked_iterator_tag checkedTag)
     {
         uint count = (uint)(int)((nint)_Last - (nint)_First >> 1);
         short* result = (short*)((nint)_Dest + (int)(count * 2u));

@@ -1,16 +1,16 @@
 namespace std {
   [System.Runtime.CompilerServices.NativeCppClass]
   [Microsoft.VisualC.DebugInfoInPDB, Microsoft.VisualC.MiscellaneousBits(64)]
-  internal struct NativeBlockA2 {
+  internal struct ElementHandleAllocator {
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe void AssignA(std.NativeBlockA2* a, std.NativeBlockA2* b) => Module1.bez(a, b);
+    public static unsafe void AssignA(std.ElementHandleAllocator* a, std.ElementHandleAllocator* b) => Module1.bez(a, b);
   }
 
   [Microsoft.VisualC.DebugInfoInPDB, Microsoft.VisualC.MiscellaneousBits(64)]
   [System.Runtime.CompilerServices.NativeCppClass]
-  internal struct NativeBlockB2 {
+  internal struct Dot3DAllocator {
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe void AssignB(std.NativeBlockB2* a, std.NativeBlockB2* b) => Module1.bfi(a, b);
+    public static unsafe void AssignB(std.Dot3DAllocator* a, std.Dot3DAllocator* b) => Module1.bfi(a, b);
   }
 }
 

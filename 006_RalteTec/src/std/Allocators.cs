@@ -5,15 +5,15 @@ namespace std {
   /// </summary>
   [Microsoft.VisualC.DebugInfoInPDB, Microsoft.VisualC.MiscellaneousBits(64)]
   [System.Runtime.CompilerServices.NativeCppClass]
-  internal struct NativeBlockC2 {
+  internal struct PointerAllocator {
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe void AssignC(std.NativeBlockC2* a, std.NativeBlockC2* b) => Module1.bkw(a, b);
+    public static unsafe void AssignC(std.PointerAllocator* a, std.PointerAllocator* b) => Module1.bkw(a, b);
   }
 
   [Microsoft.VisualC.DebugInfoInPDB, Microsoft.VisualC.MiscellaneousBits(64)]
   [System.Runtime.CompilerServices.NativeCppClass]
-  internal struct NativeBlockD {
+  internal struct ShortAllocator {
     [System.Runtime.CompilerServices.SpecialName]
-    public static unsafe void AssignD(std.NativeBlockD* a, std.NativeBlockD* b) => Module1.blf(a, b);
+    public static unsafe void AssignD(std.ShortAllocator* a, std.ShortAllocator* b) => Module1.blf(a, b);
   }
 }
