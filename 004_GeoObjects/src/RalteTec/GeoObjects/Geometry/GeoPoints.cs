@@ -352,8 +352,7 @@ namespace RalteTec.GeoObjects.Geometry
 		}
 
 		/// <summary>
-		/// This overload is true when any of the crosses, touches, contains, within, overlaps or
-		/// equals engine tests with a tolerance is true.
+		/// This overload is the negation of the engine's disjoint test with a tolerance.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual unsafe bool Intersects(IGeometry geom, double tolerance)
@@ -366,12 +365,7 @@ namespace RalteTec.GeoObjects.Geometry
 				CGeomBase* geomBase = null;
 				num = 0;
 				geomBase = Module1.gm_GetGeomBase(geom);
-				num = (Module1._IsCrosses2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1
-					|| Module1._IsTouches2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1
-					|| Module1._IsContains2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1
-					|| Module1._IsWithin2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1
-					|| Module1._IsOverlaps2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1
-					|| Module1._IsEquals2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 1) ? 1 : 0;
+				num = (Module1._IsDisjoint2((CGeomBase*)(CPoints*)m_native, geomBase, tolerance) == 0) ? 1 : 0;
 				if (num == 1)
 				{
 					flag = true;
@@ -390,8 +384,7 @@ namespace RalteTec.GeoObjects.Geometry
 		}
 
 		/// <summary>
-		/// This overload is true when any of the crosses, touches, contains, within, overlaps or
-		/// equals engine tests is true.
+		/// This overload is the negation of the engine's disjoint test.
 		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
 		public virtual unsafe bool Intersects(IGeometry geom)
@@ -404,12 +397,7 @@ namespace RalteTec.GeoObjects.Geometry
 				CGeomBase* geomBase = null;
 				num = 0;
 				geomBase = Module1.gm_GetGeomBase(geom);
-				num = (Module1._IsCrosses((CGeomBase*)(CPoints*)m_native, geomBase) == 1
-					|| Module1._IsTouches((CGeomBase*)(CPoints*)m_native, geomBase) == 1
-					|| Module1._IsContains((CGeomBase*)(CPoints*)m_native, geomBase) == 1
-					|| Module1._IsWithin((CGeomBase*)(CPoints*)m_native, geomBase) == 1
-					|| Module1._IsOverlaps((CGeomBase*)(CPoints*)m_native, geomBase) == 1
-					|| Module1._IsEquals((CGeomBase*)(CPoints*)m_native, geomBase) == 1) ? 1 : 0;
+				num = (Module1._IsDisjoint((CGeomBase*)(CPoints*)m_native, geomBase) == 0) ? 1 : 0;
 				if (num == 1)
 				{
 					flag = true;

@@ -343,10 +343,8 @@ namespace RalteTec.GeoObjects.Geometry
 			CGeomBase* pcGeom = null;
 			int num = 0;
 			pcGeom = Module1.gm_GetGeomBase(geom);
-			// Intersects combines the native crosses, overlaps, contains, within, touches and
-			// equals tests; any one of them holding means the geometries intersect.
-			CGeomBase* pcSelf = (CGeomBase*)(CMultiPolygon*)m_native;
-			num = (Module1._IsCrosses2(pcSelf, pcGeom, tolerance) == 1 || Module1._IsOverlaps2(pcSelf, pcGeom, tolerance) == 1 || Module1._IsContains2(pcSelf, pcGeom, tolerance) == 1 || Module1._IsWithin2(pcSelf, pcGeom, tolerance) == 1 || Module1._IsTouches2(pcSelf, pcGeom, tolerance) == 1 || Module1._IsEquals2(pcSelf, pcGeom, tolerance) == 1) ? 1 : 0;
+			// Intersects is the negation of the native disjoint test.
+			num = (Module1._IsDisjoint2((CGeomBase*)(CMultiPolygon*)m_native, pcGeom, tolerance) == 0) ? 1 : 0;
 			bool result2;
 			if (num == 1)
 			{
@@ -371,9 +369,8 @@ namespace RalteTec.GeoObjects.Geometry
 			CGeomBase* pcGeom = null;
 			int num = 0;
 			pcGeom = Module1.gm_GetGeomBase(geom);
-			// Like the tolerance overload, this combines the individual relation tests.
-			CGeomBase* pcSelf = (CGeomBase*)(CMultiPolygon*)m_native;
-			num = (Module1._IsCrosses(pcSelf, pcGeom) == 1 || Module1._IsOverlaps(pcSelf, pcGeom) == 1 || Module1._IsContains(pcSelf, pcGeom) == 1 || Module1._IsWithin(pcSelf, pcGeom) == 1 || Module1._IsTouches(pcSelf, pcGeom) == 1 || Module1._IsEquals(pcSelf, pcGeom) == 1) ? 1 : 0;
+			// Like the tolerance overload, this negates the native disjoint test.
+			num = (Module1._IsDisjoint((CGeomBase*)(CMultiPolygon*)m_native, pcGeom) == 0) ? 1 : 0;
 			bool result2;
 			if (num == 1)
 			{
