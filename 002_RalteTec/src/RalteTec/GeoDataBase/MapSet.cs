@@ -477,15 +477,14 @@ namespace RalteTec.GeoDataBase
             List<int> pLayIDs = null;
             if ((CMapSet*)m_native == null)
                 return false;
-            // The ids are used here only for their count. The loop runs once for each layer found,
-            // and a null list means nothing to delete and success.
+            // Each layer found is deleted by its own id; a null list means nothing to delete and success.
             pLayIDs = GetAllLayIDList(false);
             if (pLayIDs != null)
             {
                 i = pLayIDs.Count;
                 while (--i >= 0)
                 {
-                    if (!DeleteLay(1))
+                    if (!DeleteLay(pLayIDs[i]))
                         return false;
                 }
             }
