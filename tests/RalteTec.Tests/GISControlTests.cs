@@ -281,5 +281,25 @@ namespace RalteTec.Tests
             Assert.IsType<RalteTec.GeoObjects.Geometry.GeoCir>(Assert.Single(finished));
             Assert.Equal(0, tool.OnKeyDown(c, new KeyEventArgs(Keys.Escape)));
         });
+
+        [Fact]
+        public void ABezierToolKeepsEachClickedPointApartFromTheCursor() => InShownForm(c =>
+        {
+            var snap = new RalteTec.GeoMap.EditUtility.SnapDefParam { FontFamilyName = "DejaVu Sans", FontSize = 12 };
+            Assert.True(c.GisEnvironment.SetSnapParam(snap));
+            var tool = new RalteTec.GISControl.IATool.IABezier(c, null, true, c.Transformation, c.SketchList, false);
+            MouseEventArgs At(int x, int y) => new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            tool.Start();
+            tool.OnMouseDown(c, At(10, 10));
+            tool.OnMouseDown(c, At(40, 50));
+            tool.OnMouseMove(c, At(70, 20));
+            // Map coordinates are the kernel's, so the points are told apart as objects: the cursor point
+            // must not be one of the placed points, nor the placed points one another.
+            var pnts = Field<List<RalteTec.GeoObjects.Geometry.Dot>>(tool, "m_pnts");
+            var end = Field<RalteTec.GeoObjects.Geometry.Dot>(tool, "m_end");
+            Assert.Equal(2, pnts.Count);
+            Assert.NotSame(pnts[0], pnts[1]);
+            Assert.DoesNotContain(pnts, p => ReferenceEquals(p, end));
+        });
     }
 }

@@ -174,8 +174,7 @@ namespace RalteTec.GISControl.IATool
                     CommCls.WpToMp(m_trans, e.X, e.Y, ref x0, ref y0);
                     snapdot = new Dot(x0, y0);
                 }
-                // m_end is reused for every click and added by reference, so later moves that
-                // write into m_end also change the stored point.
+                // m_end keeps the cursor point; the stored point is a copy, so later moves leave it.
                 m_end.X = snapdot.X;
                 m_end.Y = snapdot.Y;
 
@@ -198,7 +197,7 @@ namespace RalteTec.GISControl.IATool
                 {
                     m_pnts = new List<Dot>();
                 }
-                m_pnts.Add(m_end);
+                m_pnts.Add(new Dot(m_end.X, m_end.Y));
 
                 if (m_node != null)
                 {
@@ -251,8 +250,8 @@ namespace RalteTec.GISControl.IATool
                 ResetParam();
 
                 Point wp = e.Location;
-                // The mouse position is written into m_end, which is also the last entry of
-                // m_pnts. The point just placed therefore follows the cursor until the next click.
+                // The mouse position is written into m_end; the points already placed stay where
+                // they were clicked.
                 CommCls.WpToMp(m_trans, wp, ref m_end);
 
                 if (m_snapType <= 0)
