@@ -258,7 +258,7 @@ namespace RalteTec.GeoDataBase
                     if (retVal == null)
                         return;
                     CadClsStruct* pTemp = m_native;
-                    Module1.lstrcpyn(pTemp->m_chAliasName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.lstrcpyn(pTemp->m_chAliasName, retVal, Math.Min((int)(Module1.strlen(retVal) + 1), 128));
                     Module1.free(retVal);
                 }
             }
@@ -289,7 +289,7 @@ namespace RalteTec.GeoDataBase
                     if (retVal == null)
                         return;
                     CadClsStruct* pTemp = m_native;
-                    Module1.lstrcpyn(pTemp->m_chModelName, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.lstrcpyn(pTemp->m_chModelName, retVal, Math.Min((int)(Module1.strlen(retVal) + 1), 64));
                     Module1.free(retVal);
                 }
             }
@@ -432,7 +432,7 @@ namespace RalteTec.GeoDataBase
                     if (retVal == null)
                         return;
                     CadClsStruct* pTemp = m_native;
-                    Module1.lstrcpyn(pTemp->m_chSubTypeField, retVal, (int)(Module1.strlen(retVal) + 1));
+                    Module1.lstrcpyn(pTemp->m_chSubTypeField, retVal, Math.Min((int)(Module1.strlen(retVal) + 1), 32));
                     Module1.free(retVal);
                 }
             }
