@@ -98,8 +98,10 @@ namespace RalteTec.GeoDataBase.Net
 
                     sbyte* pName = Module1.ManagedString2UnmanagedStringA(value);
                     if (pName == null) return;
-                    // At most 64 bytes are copied from the converted ANSI string into szName.
+                    // At most 64 bytes are copied from the converted ANSI string into szName; its
+                    // last byte is then zeroed, so a name of 64 or more bytes is cut to 63.
                     Module1.strncpy(Native->szName, pName, 64u);
+                    Native->szName[63] = 0;
                     Module1.free(pName);
                 }
             }
