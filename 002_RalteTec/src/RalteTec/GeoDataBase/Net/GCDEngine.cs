@@ -295,9 +295,10 @@ namespace RalteTec.GeoDataBase.Net
                return;
             }
 
-            // Copies at most 128 bytes; a 128-byte source leaves no terminator, so the read runs
-            // on into Owner.
+            // Copies at most 128 bytes and zeroes the field's last byte, so a longer name is cut
+            // to 127 and the read stops before Owner.
             Module1.strncpy((sbyte*)((GCD_ENGINEStru*)m_native) + 4, pstr, 128u);
+            ((sbyte*)((GCD_ENGINEStru*)m_native))[131] = 0;
             Module1.DeleteArray(pstr);
             pstr = null;
          }
@@ -337,6 +338,7 @@ namespace RalteTec.GeoDataBase.Net
 
             // The 30-byte limit ends at offset 162, short of Cross at 192.
             Module1.strncpy((sbyte*)((GCD_ENGINEStru*)m_native) + 132, pstr, 30u);
+            ((sbyte*)((GCD_ENGINEStru*)m_native))[161] = 0;
             Module1.DeleteArray(pstr);
             pstr = null;
          }
@@ -352,8 +354,8 @@ namespace RalteTec.GeoDataBase.Net
             {
                return string.Empty;
             }
-            // Cross begins at offset 192 and holds up to 64 bytes, so it ends exactly at the
-            // 256-byte struct size.
+            // Cross begins at offset 192 and holds up to 63 bytes and a terminator, so it ends
+            // exactly at the 256-byte struct size.
             retStr = new string((sbyte*)((GCD_ENGINEStru*)m_native) + 192);
             if (retStr == null)
             {
@@ -376,6 +378,7 @@ namespace RalteTec.GeoDataBase.Net
             }
 
             Module1.strncpy((sbyte*)((GCD_ENGINEStru*)m_native) + 192, pstr, 64u);
+            ((sbyte*)((GCD_ENGINEStru*)m_native))[255] = 0;
             Module1.DeleteArray(pstr);
             pstr = null;
          }
