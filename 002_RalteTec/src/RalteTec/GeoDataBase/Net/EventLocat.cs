@@ -210,16 +210,17 @@ namespace RalteTec.GeoDataBase.Net
             {
                 unsafe
                 {
-                    // A null pointer or an empty string leaves the name unchanged. At most 20
-                    // bytes are copied, and a 20-byte or longer value gets no terminator.
+                    // A null record, a null value or an empty string leaves the name unchanged. At
+                    // most 19 bytes are kept, and the slot's last byte is always the terminator.
                     if ((EventSrcResInf*)this.m_pEventSrcResInf == null || string.Empty == value)
                     {
                         return;
                     }
                     sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 116, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
+                        Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 116, ptr1, 20U);
+                        ((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 116)[19] = 0;
                         Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
@@ -254,9 +255,10 @@ namespace RalteTec.GeoDataBase.Net
                         return;
                     }
                     sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 136, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
+                        Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 136, ptr1, 20U);
+                        ((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 136)[19] = 0;
                         Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
@@ -290,9 +292,10 @@ namespace RalteTec.GeoDataBase.Net
                         return;
                     }
                     sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 156, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
+                        Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 156, ptr1, 20U);
+                        ((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 156)[19] = 0;
                         Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
@@ -328,9 +331,10 @@ namespace RalteTec.GeoDataBase.Net
                         return;
                     }
                     sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 176, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
+                        Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 176, ptr1, 20U);
+                        ((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 176)[19] = 0;
                         Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
@@ -364,9 +368,10 @@ namespace RalteTec.GeoDataBase.Net
                         return;
                     }
                     sbyte* ptr1 = Module1.ManagedString2UnmanagedStringA(value);
-                    Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 196, ptr1, 20U);
                     if ((void*)ptr1 != null)
                     {
+                        Module1.strncpy((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 196, ptr1, 20U);
+                        ((sbyte*)(EventSrcResInf*)this.m_pEventSrcResInf + 196)[19] = 0;
                         Module1.FreeUnmanagedString((void*)ptr1);
                     }
                 }
