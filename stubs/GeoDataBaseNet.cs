@@ -221,7 +221,7 @@ internal unsafe struct NativeAoi
     public byte B;
     public int dwAttri;
     public fixed sbyte acAttDes[128];
-    public fixed sbyte acReserved[128];
+    public fixed sbyte acReserved[384];
 }
 
 // ---- conversion ----

@@ -182,11 +182,10 @@ namespace RalteTec.GeoDataBase.GeoRaster
                         pName = Module1.ManagedString2UnmanagedStringA(value);
                         if (pName != null)
                         {
-                            // Copies at most 128 bytes and does not copy a terminator. A name
-                            // shorter than the previous one keeps the old trailing bytes, e.g.
-                            // "ab" written over "abcd" reads back as "abcd".
-                            nsize = ((int)Module1.strlen(pName)) > 128 ? 128 : ((int)Module1.strlen(pName));
+                            // Copies at most 127 bytes and a terminator after them.
+                            nsize = ((int)Module1.strlen(pName)) > 127 ? 127 : ((int)Module1.strlen(pName));
                             Module1.memcpy((void*)(m_native->acAOIName), (void*)pName, (uint)nsize);
+                            m_native->acAOIName[nsize] = 0;
                             Module1.Free((void*)pName);
                         }
                     }
@@ -352,10 +351,10 @@ namespace RalteTec.GeoDataBase.GeoRaster
                         pDes = Module1.ManagedString2UnmanagedStringA(value);
                         if (pDes != null)
                         {
-                            // Same 128-byte limit and no terminator as AoiName, so shorter values
-                            // leave old bytes in place.
-                            nsize = ((int)Module1.strlen(pDes)) > 128 ? 128 : ((int)Module1.strlen(pDes));
+                            // Same 127-byte limit and terminator as AoiName.
+                            nsize = ((int)Module1.strlen(pDes)) > 127 ? 127 : ((int)Module1.strlen(pDes));
                             Module1.memcpy((void*)(m_native->acAttDes), (void*)pDes, (uint)nsize);
+                            m_native->acAttDes[nsize] = 0;
                             Module1.Free((void*)pDes);
                         }
                     }
@@ -394,19 +393,14 @@ namespace RalteTec.GeoDataBase.GeoRaster
                         
                         int nsize;
                         sbyte* pReserved = null;
-                        // The 384 cap is counted in UTF-16 characters, not in the bytes of the
-                        // converted string, so it differs from the byte count whenever a character
-                        // converts to more than one byte.
-                        if (value.Length > 384)
-                        {
-                            nsize = 384;
-                        }
-                        else
-                            nsize = value.Length;
                        pReserved = Module1.ManagedString2UnmanagedStringA(value);
                         if (pReserved != null)
                         {
+                            // The cap is counted in bytes of the converted string: at most 383
+                            // bytes and a terminator after them.
+                            nsize = ((int)Module1.strlen(pReserved)) > 383 ? 383 : ((int)Module1.strlen(pReserved));
                             Module1.memcpy((void*)(m_native->acReserved), (void*)pReserved, (uint)nsize);
+                            m_native->acReserved[nsize] = 0;
                             Module1.Free((void*)pReserved);
                         }
                     }
