@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using RalteTec.GeoDataBase;
+using RalteTec.GeoDataBase.GeoRaster;
 using RalteTec.GeoDataBase.Net;
 using Xunit;
 
@@ -102,6 +103,49 @@ namespace RalteTec.Tests
 
             Assert.Equal(new string('e', 64), seg.ElemName);
             Assert.Equal("en", seg.LangeSeg);
+        }
+
+        [Fact]
+        public void ADrawingClassRecordCutsOverlongAliasModelAndSubtypeFieldNamesToTheirFields()
+        {
+            var info = new CADClsInfo { SubTypeField = new string('s', 40) };
+            info.ModelName = new string('m', 70);
+            info.AliasName = new string('a', 140);
+
+            Assert.Equal(new string('a', 127), info.AliasName);
+            Assert.Equal(new string('m', 63), info.ModelName);
+            Assert.Equal(new string('s', 31), info.SubTypeField);
+        }
+
+        [Fact]
+        public void FixedTextFieldsEndWhereTheFieldEndsAndAShorterValueLeavesNoOldTail()
+        {
+            var grade = new AddrBaseGrade { Name = new string('g', 64) };
+            var engine = new GCDEngine { Name = new string('n', 130), Owner = new string('o', 30), RefTbID = 7, Cross = new string('c', 64) };
+            var res = new EvtSrcResInf { RIDName = "rid", OclsName = new string('e', 25) };
+            var aoi = new AOIPloygon { AoiName = "abcd", AttDes = "abcd", Reserved = "abcd" };
+            aoi.AoiName = "ab";
+            aoi.AttDes = "ab";
+            aoi.Reserved = "\u00e9";
+
+            Assert.Equal(new string('g', 63), grade.Name);
+            Assert.Equal(new string('n', 127), engine.Name);
+            Assert.Equal(new string('o', 29), engine.Owner);
+            Assert.Equal(new string('c', 63), engine.Cross);
+            Assert.Equal(new string('e', 19), res.OclsName);
+            Assert.Equal("ab", aoi.AoiName);
+            Assert.Equal("ab", aoi.AttDes);
+            Assert.Equal("\u00e9", aoi.Reserved);
+        }
+
+        [Fact]
+        public void AnEventSourceResourceKeepsItsClassNameWhenGivenNull()
+        {
+            var res = new EvtSrcResInf { OclsName = "roads" };
+
+            res.OclsName = null;
+
+            Assert.Equal("roads", res.OclsName);
         }
     }
 }
