@@ -85,5 +85,17 @@ namespace RalteTec.Tests
             Assert.Equal(-12, label.XOffset);
             Assert.Equal(-4, label.YOffset);
         }
+
+        [Fact]
+        public void ClonedFontsHoldANativeFontOfTheirOwn()
+        {
+            var vector = new VectorFont();
+            var trueType = new TrueTypeFont();
+
+            Assert.NotEqual(IntPtr.Zero, vector.Clone().Handle);
+            Assert.NotEqual(vector.Handle, vector.Clone().Handle);
+            Assert.NotEqual(IntPtr.Zero, trueType.Clone().Handle);
+            Assert.NotEqual(trueType.Handle, trueType.Clone().Handle);
+        }
     }
 }

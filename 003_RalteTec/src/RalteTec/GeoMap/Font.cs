@@ -104,6 +104,15 @@ namespace RalteTec.GeoMap
             }
         }
         private unsafe CGVectorFont* m_extnative;
+
+        /// <summary>
+        /// A new, empty font owned by this wrapper.
+        /// </summary>
+        public unsafe VectorFont()
+        {
+            m_extnative = (CGVectorFont*) Module1.@new((uint) sizeof(CGVectorFont));
+            m_native = (GFont*) m_extnative;
+        }
     }
 
     /// <summary>
@@ -119,5 +128,14 @@ namespace RalteTec.GeoMap
             return DestFont;
         }
         private unsafe CGTrueTypeFont* m_extnative;
+
+        /// <summary>
+        /// A new, empty font owned by this wrapper.
+        /// </summary>
+        public unsafe TrueTypeFont()
+        {
+            m_extnative = (CGTrueTypeFont*) Module1.@new((uint) sizeof(CGTrueTypeFont));
+            m_native = (GFont*) m_extnative;
+        }
     }
 }
