@@ -97,5 +97,23 @@ namespace RalteTec.Tests
             Assert.NotEqual(IntPtr.Zero, trueType.Clone().Handle);
             Assert.NotEqual(trueType.Handle, trueType.Clone().Handle);
         }
+
+        /// <summary>A map element whose listener the kernel can mark as no longer working.</summary>
+        private class StoppableMapElement : MapElement
+        {
+            public StoppableMapElement() : base(KernelObject(), null) { }
+            public unsafe void Stop() => m_listener->Dead = 1;
+        }
+
+        [Fact]
+        public void AMapElementWhoseListenerStoppedGivesNoGrid()
+        {
+            var element = new StoppableMapElement();
+            Assert.NotNull(element.GetGrid());
+
+            element.Stop();
+
+            Assert.Null(element.GetGrid());
+        }
     }
 }

@@ -213,12 +213,14 @@ namespace RalteTec.GeoMap
                 {
                     return null;
                 }
+                if (!m_listener->IsWorking())
+                {
+                    return null;
+                }
 
                 // The grid style is allocated natively and handed to GridStyle, which then holds
                 // it.
                 CGGridStyle* pGridStyle = Module1.Jmem_CreateGridStyle();
-                // Only the pointer and listener are checked here, not whether the listener is
-                // working.
                 m_ptNative->GetGridStyle(pGridStyle);
 
                 return new GridStyle((IntPtr)pGridStyle);
