@@ -87,5 +87,16 @@ namespace RalteTec.Tests
             Assert.Equal("core metadata", doc.StandName);
             Assert.Equal("zh", doc.Language);
         }
+
+        [Fact]
+        public void SwitchingTheTextBackgroundOnKeepsItsExpansionAndColour()
+        {
+            var info = new GeoObjects.Info.TextAnnInfo { BackExp = 2.5f, BackClr = 0xFF0000 };
+            info.Back = true;
+
+            Assert.True(info.Back);
+            Assert.Equal(2.5f, info.BackExp);
+            Assert.Equal(0xFF0000, info.BackClr);
+        }
     }
 }

@@ -796,10 +796,10 @@ namespace RalteTec.GeoObjects.Info
                     }
                     else
                     {
-                        // OutLine is cleared first; when it sees Back still off it zeroes BackExp
-                        // and BackClr, and then byte 31 is set.
-                        OutLine = false;
+                        // Byte 31 is set first, so OutLine, cleared next, sees Back on and keeps
+                        // BackExp and BackClr.
                         *(31 + NativeBytes) = 1;
+                        OutLine = false;
                     }
                 }
             }
