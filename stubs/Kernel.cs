@@ -112,8 +112,8 @@ internal unsafe partial class Module1
     internal static RalteTec.GeoObjects.Geometry.IGeometry gm_Smooth(CGeomBase* native, int type, double step) => default;
     internal static void gm_SpaOprator(int arg0, CGeomBase* native, RalteTec.GeoObjects.Geometry.IGeometry geom, ref RalteTec.GeoObjects.Geometry.IGeometry outGeom) { }
     internal static void gm_Split(CGeomBase* native, RalteTec.GeoObjects.Geometry.IGeoLine line, ref RalteTec.GeoObjects.Geometry.IGeometry firstPart, ref RalteTec.GeoObjects.Geometry.IGeometry secondPart) { }
-    internal static void gma_TransSRS(RalteTec.GeoObjects.Geometry.Dot pdFrom, CAnnDat* native, RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref, RalteTec.GeoObjects.AnnType hTML, RalteTec.GeoObjects.Geometry.IGeometry p) { }
-    internal static void gma_TransSRS(RalteTec.GeoObjects.Geometry.Dot pdFrom, CAnnDat* native, RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref, RalteTec.GeoObjects.SpatialRef.ElpTransParam param, RalteTec.GeoObjects.AnnType hTML, RalteTec.GeoObjects.Geometry.IGeometry p) { }
+    internal static void gma_TransSRS(RalteTec.GeoObjects.Geometry.Dot pdFrom, CAnnDat* native, RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref, RalteTec.GeoObjects.AnnType hTML, ref RalteTec.GeoObjects.Geometry.IGeometry p) { }
+    internal static void gma_TransSRS(RalteTec.GeoObjects.Geometry.Dot pdFrom, CAnnDat* native, RalteTec.GeoObjects.SpatialRef.SRefData srsSref, RalteTec.GeoObjects.SpatialRef.SRefData desSref, RalteTec.GeoObjects.SpatialRef.ElpTransParam param, RalteTec.GeoObjects.AnnType hTML, ref RalteTec.GeoObjects.Geometry.IGeometry p) { }
     internal static void gsv_CopyAnnDat(CAnnDat* native, CAnnDat* native2) { }
     internal static ANN_CIRCLE_INFO* gsv_GetANNINF(CAnnDat* arg0) => default;
     internal static void gsv_SetANNINF(CAnnDat* arg0, sbyte* pInfo) { }

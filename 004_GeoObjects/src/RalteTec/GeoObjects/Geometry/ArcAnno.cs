@@ -341,7 +341,7 @@ namespace RalteTec.GeoObjects.Geometry
 				return null;
 			// The transformed geometry is expected in pAncb; the Arc type tells the native call
 			// how to read the info block.
-			Module1.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, param, RalteTec.GeoObjects.AnnType.Arc, pAncb);
+			Module1.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, param, RalteTec.GeoObjects.AnnType.Arc, ref pAncb);
 			return pAncb;
 		}
 
@@ -362,7 +362,7 @@ namespace RalteTec.GeoObjects.Geometry
 			RalteTec.GeoObjects.Geometry.Dot pAnchorDot = pThis.AnchorDot;
 			if (pAnchorDot == null)
 				return null;
-			Module1.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, RalteTec.GeoObjects.AnnType.Arc, pAncb);
+			Module1.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, RalteTec.GeoObjects.AnnType.Arc, ref pAncb);
 			return pAncb;
 		}
 	};

@@ -326,7 +326,7 @@ namespace RalteTec.GeoObjects.Geometry
 				return null;
 			// The transformed geometry is expected in pAncb; the CirCle type tells the native call
 			// how to read the info block.
-			Module1.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, param, RalteTec.GeoObjects.AnnType.CirCle, pAncb);
+			Module1.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, param, RalteTec.GeoObjects.AnnType.CirCle, ref pAncb);
 
 			return pAncb;
 		}
@@ -347,7 +347,7 @@ namespace RalteTec.GeoObjects.Geometry
 			RalteTec.GeoObjects.Geometry.Dot pAnchorDot = pThis.AnchorDot;
 			if (pAnchorDot == null)
 				return null;
-			Module1.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, RalteTec.GeoObjects.AnnType.CirCle, pAncb);
+			Module1.gma_TransSRS(pAnchorDot, (CAnnDat*)m_native, srsSref, desSref, RalteTec.GeoObjects.AnnType.CirCle, ref pAncb);
 
 			return pAncb;
 		}

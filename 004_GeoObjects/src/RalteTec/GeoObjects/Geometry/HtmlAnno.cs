@@ -263,7 +263,7 @@ namespace RalteTec.GeoObjects.Geometry
 
         /// <summary>
         /// Returns null when either reference is null or there is no anchor; otherwise the result
-        /// is p, which is never assigned here after the call.
+        /// is p, which the transform fills by reference.
         /// </summary>
         public override unsafe IGeometry TransSRS(SRefData srsSref, SRefData desSref, ElpTransParam param)
         {
@@ -288,7 +288,7 @@ namespace RalteTec.GeoObjects.Geometry
                 else
                 {
                     Module1.gma_TransSRS(pdFrom, (CAnnDat*)this.m_native, srsSref,
-                        desSref, param, AnnType.HTML, p);
+                        desSref, param, AnnType.HTML, ref p);
                     result = p;
                 }
             }
@@ -318,7 +318,7 @@ namespace RalteTec.GeoObjects.Geometry
                 else
                 {
                     Module1.gma_TransSRS(pdFrom, (CAnnDat*)this.m_native, srsSref,
-                        desSref, AnnType.HTML, p);
+                        desSref, AnnType.HTML, ref p);
                     result = p;
                 }
             }

@@ -355,7 +355,7 @@ namespace RalteTec.GeoObjects.Geometry
 
 		/// <summary>
 		/// Returns null when either reference is null or there is no anchor; otherwise the result
-		/// is p, which is never assigned here after the call.
+		/// is p, which the transform fills by reference.
 		/// </summary>
 		public override unsafe IGeometry TransSRS(SRefData srsSref, SRefData desSref, ElpTransParam param)
 		{
@@ -379,7 +379,7 @@ namespace RalteTec.GeoObjects.Geometry
 				}
 				else
 				{
-					Module1.gma_TransSRS(pdFrom, (CAnnDat*)this.m_native, srsSref, desSref, param, AnnType.Image, p);
+					Module1.gma_TransSRS(pdFrom, (CAnnDat*)this.m_native, srsSref, desSref, param, AnnType.Image, ref p);
 					result = p;
 				}
 			}
@@ -408,7 +408,7 @@ namespace RalteTec.GeoObjects.Geometry
 				}
 				else
 				{
-					Module1.gma_TransSRS(pdFrom, (CAnnDat*)this.m_native, srsSref, desSref, AnnType.Image, p);
+					Module1.gma_TransSRS(pdFrom, (CAnnDat*)this.m_native, srsSref, desSref, AnnType.Image, ref p);
 					result = p;
 				}
 			}

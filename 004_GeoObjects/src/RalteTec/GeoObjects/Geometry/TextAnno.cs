@@ -270,7 +270,7 @@ namespace RalteTec.GeoObjects.Geometry
             Dot anchorDot = annoGeo.AnchorDot;
             // Passes the anchor together with the native record, tagged as text, to the shared
             // transform routine.
-            Module1.gma_TransSRS(anchorDot, (CAnnDat*)(this.m_native), srsSref, desSref, param, AnnType.Text, geo);
+            Module1.gma_TransSRS(anchorDot, (CAnnDat*)(this.m_native), srsSref, desSref, param, AnnType.Text, ref geo);
             return geo;
         }
 
@@ -290,7 +290,7 @@ namespace RalteTec.GeoObjects.Geometry
             geo = null;
             GeoAnno annoGeo = this;
             Dot anchorDot = annoGeo.AnchorDot;
-            Module1.gma_TransSRS(anchorDot,(CAnnDat*)(m_native), srsSref, desSref, AnnType.Text, geo);
+            Module1.gma_TransSRS(anchorDot,(CAnnDat*)(m_native), srsSref, desSref, AnnType.Text, ref geo);
             return geo;
         }
     }
