@@ -99,13 +99,21 @@ namespace RalteTec.Tests
             };
         }
 
-        /// <summary>Types a path into the file dialog's name box and presses its Open button.</summary>
+        /// <summary>Opens the file's folder in the file dialog, then types the path into its name box and presses Open.</summary>
         private static Action<Form> PickFile(string path)
         {
             return f =>
             {
-                All<ComboBox>(f).First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-                f.AcceptButton.PerformClick();
+                // The dialog starts in the folder it last used and refuses every name while that folder is gone.
+                // Clicked outside the timer's tick, so that a message box it shows is answered too.
+                ComboBox name = All<ComboBox>(f).First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                f.BeginInvoke((Action)(() =>
+                {
+                    name.Text = Path.GetDirectoryName(path);
+                    f.AcceptButton.PerformClick();
+                    name.Text = path;
+                    f.AcceptButton.PerformClick();
+                }));
             };
         }
 
