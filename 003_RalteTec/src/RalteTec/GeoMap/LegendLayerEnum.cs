@@ -85,8 +85,11 @@ namespace RalteTec.GeoMap
             CGLegendLayer* pLayerItem = null;
             pLayerItem = Module1.Next(LegendLayerEnumPointer.MemberSelection(this.m_native));
 
-            // Unlike BaseLegendItemEnum.Next, a null result is still wrapped, so running past the
-            // end gives a wrapper around a null pointer instead of null.
+            if (pLayerItem == null)
+            {
+                return null;
+            }
+
             IntPtr ptr = new IntPtr(pLayerItem);
             return new LegendLayer(ptr);
         }
@@ -103,6 +106,11 @@ namespace RalteTec.GeoMap
 
             CGLegendLayer* pLayerItem = null;
             pLayerItem = Module1.Prev(LegendLayerEnumPointer.MemberSelection(this.m_native));
+
+            if (pLayerItem == null)
+            {
+                return null;
+            }
 
             IntPtr ptr = new IntPtr(pLayerItem);
             return new LegendLayer(ptr);
