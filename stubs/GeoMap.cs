@@ -1403,6 +1403,7 @@ internal unsafe partial class Module1
     internal static int DataCheck_CheckOverlapReg(CGDataCheck* native, CSFeatureCls* pSFcls, ObjectIdsNative* idParts, ObjectIdsNative* ret) => default;
     internal static int DataCheck_CheckPartOverlapLine(CGDataCheck* native, CSFeatureCls* pSFcls, ObjectIdsNative* idParts, ObjectIdsNative* ret) => default;
     internal static int DataCheck_CheckPntLineRelation(CGDataCheck* native, CSFeatureCls* pSFclsPnt, CSFeatureCls* pSFclsLine, ObjectIdsNative* ret, int nStyle) => default;
+    internal static int DataCheck_CheckPntRegRelation(CGDataCheck* native, CSFeatureCls* pSFclsPnt, CSFeatureCls* pSFclsReg, ObjectIdsNative* ret, int nStyle) => default;
     internal static int DataCheck_CheckRegGap(CGDataCheck* native, CSFeatureCls* pSFcls, CMultiPolygon* pMulP) => default;
     internal static int DataCheck_CheckRegLineRelation(CGDataCheck* native, CSFeatureCls* pSFclsReg, CSFeatureCls* pSFclsLine, ObjectIdsNative* ret, int nStyle) => default;
     internal static int DataCheck_CheckRegPntRelation(CGDataCheck* native, CSFeatureCls* pSFclsReg, CSFeatureCls* pSFclsPnt, ObjectIdsNative* ret, int nStyle) => default;

@@ -491,8 +491,7 @@ namespace RalteTec.GeoMap
             return (r > 0 ? true : false);
         }
         /// <summary>
-        /// Point/area check. Note that the native call made here is the point/line entry point,
-        /// with the area class passed as its second class.
+        /// Point/area check.
         /// </summary>
         [return: MarshalAs(UnmanagedType.U1)]
         unsafe public bool CheckPntRegRelation(SFeatureCls sFclsPnt, SFeatureCls sFclsReg, out ObjectIDs iDList, int nStyle)
@@ -510,7 +509,7 @@ namespace RalteTec.GeoMap
             pSFclsReg = (sFclsReg == null ? null : (CSFeatureCls*)sFclsReg.Handle.ToPointer());
             pSFclsPnt = (sFclsPnt == null ? null : (CSFeatureCls*)sFclsPnt.Handle.ToPointer());
 
-            int r = Module1.DataCheck_CheckPntLineRelation(m_native, pSFclsPnt, pSFclsReg, ret, nStyle);
+            int r = Module1.DataCheck_CheckPntRegRelation(m_native, pSFclsPnt, pSFclsReg, ret, nStyle);
 
             return (r > 0 ? true : false);
         }
