@@ -239,7 +239,7 @@ internal struct CGHistoryEventArgs { }
 internal struct CGJoinEdge { }
 internal struct CGLabelStyle { }
 internal struct CGLace { }
-internal struct CGLaceInfo
+internal unsafe struct CGLaceInfo
 {
     public bool bCornerSub;
     public sbyte byAdjustMode;
@@ -251,7 +251,7 @@ internal struct CGLaceInfo
     public double fGapTop;
     public int stBottomSub;
     public int stCloseSub;
-    public int stCornerSub;
+    public void* stCornerSub;
     public int stLeftSub;
     public int stLine;
     public int stRightSub;

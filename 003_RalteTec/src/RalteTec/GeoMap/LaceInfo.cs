@@ -133,9 +133,8 @@ namespace RalteTec.GeoMap
                     continue;
                 
                 // Each corner entry takes 72 bytes; for example corner 2 starts 144 bytes after
-                // stCornerSub. The int cast cuts the address to 32 bits, which only holds in a
-                // 32-bit process.
-                System.IntPtr ptr = new IntPtr((int)m_native->stCornerSub + i* 72); // sizeof(LACE_CONERSUB_INFO)            
+                // stCornerSub.
+                System.IntPtr ptr = new IntPtr((byte*)m_native->stCornerSub + i* 72); // sizeof(LACE_CONERSUB_INFO)            
                 info[i].StructureToPtr(ptr);
             }
         }
@@ -156,8 +155,8 @@ namespace RalteTec.GeoMap
                 for(int i=0; i<4; i++)
                 {
                     _info[i] = new LaceCornerSubInfo();
-                    // Uses the same 72-byte stride and 32-bit address cast as SetCornerSub.
-                    System.IntPtr ptr = new IntPtr((int)m_native->stCornerSub + i* 72); // sizeof(LACE_CONERSUB_INFO)
+                    // Uses the same 72-byte stride as SetCornerSub.
+                    System.IntPtr ptr = new IntPtr((byte*)m_native->stCornerSub + i* 72); // sizeof(LACE_CONERSUB_INFO)
                     _info[i].PtrToStructure(ptr);
                 }
             }
