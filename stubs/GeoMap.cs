@@ -1551,9 +1551,9 @@ internal unsafe partial class Module1
     internal static int ECntDecorationTitleClearRule(CGDecorationTitle* nativeex) => default;
     internal static int ECntDecorationTitleRemoveRule(CGDecorationTitle* nativeex, int num) => default;
     internal static int ECntDecorationTitleSetRule(CGDecorationTitle* nativeex, int num, float value, sbyte type) => default;
-    internal static int ECntGeoGTKeepAt(int* arg0, int i) => default;
+    internal static void* ECntGeoGTKeepAt(int* arg0, int i) => default;
     internal static int ECntGeoGTKeepSize(int* arg0) => default;
-    internal static int ECntGtKeepAt(int* arg0, int i) => default;
+    internal static void* ECntGtKeepAt(int* arg0, int i) => default;
     internal static int ECntGtKeepSize(int* arg0) => default;
     internal static CGLace* ECntLaceClone(CGLace* native) => default;
     internal static int ECntLaceGetInfo(CGLace* native, CGLaceInfo* pInfo) => default;

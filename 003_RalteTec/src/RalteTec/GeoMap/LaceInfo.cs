@@ -184,7 +184,7 @@ namespace RalteTec.GeoMap
                     _info.Add(new LaceLineInfo());
                     // The index i lines up with the list position because exactly one item is
                     // added before each read.
-                    System.IntPtr ptr = new IntPtr( (int)Module1.ECntGeoGTKeepAt(&m_native->stLine, i ));
+                    System.IntPtr ptr = new IntPtr( Module1.ECntGeoGTKeepAt(&m_native->stLine, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }
@@ -208,7 +208,7 @@ namespace RalteTec.GeoMap
                 for( int i=0; i<Module1.ECntGtKeepSize(&m_native->stLeftSub); i++ )
                 {
                     _info.Add(new LaceBorderSubInfo());
-                    System.IntPtr ptr = new IntPtr((int)Module1.ECntGtKeepAt(&m_native->stLeftSub, i ));
+                    System.IntPtr ptr = new IntPtr(Module1.ECntGtKeepAt(&m_native->stLeftSub, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }
@@ -228,7 +228,7 @@ namespace RalteTec.GeoMap
                 for( int i=0; i<Module1.ECntGtKeepSize(&m_native->stTopSub); i++ )
                 {
                     _info.Add(new LaceBorderSubInfo());
-                    System.IntPtr ptr = new IntPtr((int)Module1.ECntGtKeepAt(&m_native->stTopSub, i ));
+                    System.IntPtr ptr = new IntPtr(Module1.ECntGtKeepAt(&m_native->stTopSub, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }
@@ -248,7 +248,7 @@ namespace RalteTec.GeoMap
                 for( int i=0; i<Module1.ECntGtKeepSize(&m_native->stRightSub); i++ )
                 {
                     _info.Add(new LaceBorderSubInfo());
-                    System.IntPtr ptr = new IntPtr((int)Module1.ECntGtKeepAt(&m_native->stRightSub, i ));
+                    System.IntPtr ptr = new IntPtr(Module1.ECntGtKeepAt(&m_native->stRightSub, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }
@@ -268,7 +268,7 @@ namespace RalteTec.GeoMap
                 for( int i=0; i<Module1.ECntGtKeepSize(&m_native->stBottomSub); i++ )
                 {
                     _info.Add(new LaceBorderSubInfo());
-                    System.IntPtr ptr = new IntPtr((int)Module1.ECntGtKeepAt(&m_native->stBottomSub, i ));
+                    System.IntPtr ptr = new IntPtr(Module1.ECntGtKeepAt(&m_native->stBottomSub, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }
@@ -289,7 +289,7 @@ namespace RalteTec.GeoMap
                 for( int i=0; i<Module1.ECntGtKeepSize(&m_native->stCloseSub); i++ )
                 {
                     _info.Add(new LaceBorderSubInfo());
-                    System.IntPtr ptr = new IntPtr((int)Module1.ECntGtKeepAt(&m_native->stCloseSub, i ));
+                    System.IntPtr ptr = new IntPtr(Module1.ECntGtKeepAt(&m_native->stCloseSub, i ));
                     _info[i].PtrToStructure(ptr);
                 }
             }
