@@ -49,6 +49,9 @@ namespace RalteTec.Tests
             Assert.True(fields.DeleteField("NAME"));
             Assert.Equal("CODE", fields[0].FieldName);
 
+            var longName = new Field { FieldType = FieldType.FldLong, FieldName = "OWNER_OF_THE_PARCEL_NAME" };
+            Assert.Equal("OWNER_OF_THE_PARCEL", longName.FieldName);
+
             var record = new Record { Fields = fields };
             Assert.True(record.SetAllFldNULL());
             Assert.True(record.get_IsFldNULL("CODE"));

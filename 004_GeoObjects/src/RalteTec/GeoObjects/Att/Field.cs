@@ -71,9 +71,10 @@ namespace RalteTec.GeoObjects.Att
 					if ((CFIELD_HEAD*)m_native == null || String.IsNullOrEmpty(value))
 						return;
 					sbyte* _value = Module1.ManagedString2UnmanagedStringA(value);
-					// At most 20 bytes are copied into the name slot, so longer names are cut and
-					// may be left unterminated.
+					// At most 20 bytes are copied into the name slot, and its last byte stays the
+					// terminator, so longer names are cut to 19 characters.
 					Module1.strncpy((sbyte*)((long)(CFIELD_HEAD*)m_native + 4), _value, 20);
+					((sbyte*)((long)(CFIELD_HEAD*)m_native + 4))[19] = 0;
 					/*
 					 * 此处需要释放堆上资源
 					 */
