@@ -841,6 +841,18 @@ namespace RalteTec.GISControl.IATool
 
             if (m_snapType > 0 && m_trans != null)
             {
+                int wx = 0;
+                int wy = 0;
+                double x = 0;
+                double y = 0;
+
+                // Map coordinates go through logical coordinates to window pixels, because snap
+                // hints and the cross cursor are drawn in window space.
+                m_trans.MpToLp(p0.X, p0.Y, ref x, ref y);
+                m_trans.LpToWp(x, y, ref wx, ref wy);
+                m_snapdot.X = wx;
+                m_snapdot.Y = wy;
+
                 // If the snap target and its type have not changed, nothing is redrawn, which
                 // avoids flicker on every mouse move over the same feature.
                 if (m_snapdot == prevpnt && prevtype == m_snapType)
@@ -855,18 +867,6 @@ namespace RalteTec.GISControl.IATool
                 bool bdraw = m_drawsnapinfo;
 
                 ResetParam();
-
-                int wx = 0;
-                int wy = 0;
-                double x = 0;
-                double y = 0;
-
-                // Map coordinates go through logical coordinates to window pixels, because snap
-                // hints and the cross cursor are drawn in window space.
-                m_trans.MpToLp(p0.X, p0.Y, ref x, ref y);
-                m_trans.LpToWp(x, y, ref wx, ref wy);
-                m_snapdot.X = wx;
-                m_snapdot.Y = wy;
 
                 if (m_bDraw == ToolState.Running && m_pnts != null && m_pnts.Count > 0)
                 {
