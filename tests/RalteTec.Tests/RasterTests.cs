@@ -110,13 +110,17 @@ namespace RalteTec.Tests
         }
 
         [Fact]
-        public void ALabelPrefixSetToNullReadsBackEmpty()
+        public void ALabelPrefixReadsBackEmptyWhenNullAndCutWhenLong()
         {
             using (var format = new LabelFormat_Stru())
             {
                 format.Prefix = "km";
                 format.Prefix = null;
                 Assert.Equal("", format.Prefix);
+                format.Suffix = "m";
+                format.Prefix = "abcdefghijkl";
+                Assert.Equal("abcdefgh", format.Prefix);
+                Assert.Equal("m", format.Suffix);
             }
         }
     }

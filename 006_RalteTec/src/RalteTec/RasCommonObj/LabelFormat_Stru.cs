@@ -125,7 +125,8 @@ namespace RalteTec.RasCommonObj
                     // keep a reference to the temporary buffer.
                     if (psbyt != null)
                     {
-                        Module1.strcpy(((tagLabelFormat*)m_native)->Prefix, psbyt);
+                        Module1.strncpy(((tagLabelFormat*)m_native)->Prefix, psbyt, 8);
+                        ((tagLabelFormat*)m_native)->Prefix[8] = 0;
                     }
                     else
                     {
@@ -169,7 +170,8 @@ namespace RalteTec.RasCommonObj
                     sbyte* psbyt = Module1.ManagedString2UnmanagedStringA(value);
                     if (psbyt != null)
                     {
-                        Module1.strcpy(((tagLabelFormat*)m_native)->Suffix, psbyt);
+                        Module1.strncpy(((tagLabelFormat*)m_native)->Suffix, psbyt, 8);
+                        ((tagLabelFormat*)m_native)->Suffix[8] = 0;
                     }
                     else
                     {
