@@ -269,7 +269,8 @@ namespace RalteTec.RasCommonObj
                     var pString = Module1.ManagedString2UnmanagedStringA(value);
                     if (pString != null)
                     {
-                        Module1.strcpy(((tagTraceSectionStrcT*)m_native)->m_FileName, (sbyte*)pString);
+                        Module1.strncpy(((tagTraceSectionStrcT*)m_native)->m_FileName, (sbyte*)pString, 259);
+                        ((tagTraceSectionStrcT*)m_native)->m_FileName[259] = 0;
                         Module1.FreeString(pString);
                     }
                 }
