@@ -432,7 +432,7 @@ namespace RalteTec.RasAnalysis
                 void* pDataSet = null;
 
                 nSrcNum = Module1.msGetSrcImageListSize(m_ImgMosaicEngine);
-                if (pos > nSrcNum)
+                if (pos >= nSrcNum)
                     return 0;
 
                 nSrcimg = Module1.msGetSrcImageFromList(m_ImgMosaicEngine, pos);
