@@ -147,5 +147,16 @@ namespace RalteTec.Tests
 
             Assert.Equal("roads", res.OclsName);
         }
+
+        [Fact]
+        public void ARouteMeasureLocationIgnoresATypeSetAfterDispose()
+        {
+            var loc = new RouteMeasureLoc();
+            loc.Dispose();
+
+            loc.Type = RouteType.MValLin;
+
+            Assert.Equal(RouteType.MValPnt, loc.Type);
+        }
     }
 }

@@ -177,8 +177,11 @@ namespace RalteTec.GeoDataBase.Net
             }
             set
             {
-                // Values outside MValPnt and MValLin are ignored. Unlike the other setters this
-                // one has no null check, so it writes straight through the pointer.
+                // Values outside MValPnt and MValLin are ignored.
+                if ((RouteMeasureLocation*)m_pRMLoc == null)
+                {
+                    return;
+                }
                 switch (value)
                 {
                     case RouteType.MValPnt:
