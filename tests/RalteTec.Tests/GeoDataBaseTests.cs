@@ -124,6 +124,8 @@ namespace RalteTec.Tests
             var engine = new GCDEngine { Name = new string('n', 130), Owner = new string('o', 30), RefTbID = 7, Cross = new string('c', 64) };
             var res = new EvtSrcResInf { RIDName = "rid", OclsName = new string('e', 25) };
             var aoi = new AOIPloygon { AoiName = "abcd", AttDes = "abcd", Reserved = "abcd" };
+            var sfcls = new SFClsInfo { AliasName = new string('a', 140), SubTypeField = new string('s', 30) };
+            var ocls = new OClsInfo { AliasName = new string('a', 140), SubTypeField = new string('s', 30) };
             aoi.AoiName = "ab";
             aoi.AttDes = "ab";
             aoi.Reserved = "\u00e9";
@@ -136,6 +138,10 @@ namespace RalteTec.Tests
             Assert.Equal("ab", aoi.AoiName);
             Assert.Equal("ab", aoi.AttDes);
             Assert.Equal("\u00e9", aoi.Reserved);
+            Assert.Equal(new string('a', 127), sfcls.AliasName);
+            Assert.Equal(new string('s', 21), sfcls.SubTypeField);
+            Assert.Equal(new string('a', 127), ocls.AliasName);
+            Assert.Equal(new string('s', 19), ocls.SubTypeField);
         }
 
         [Fact]

@@ -290,7 +290,7 @@ namespace RalteTec.GeoDataBase
 					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 174), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 174), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 128));
 						Module1.Free((void*)ptr);
 					}
 				}
@@ -422,7 +422,7 @@ namespace RalteTec.GeoDataBase
 					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 446), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.lstrcpynA((sbyte*)((nint)(FClsRecord*)m_native + 446), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 22));
 						Module1.Free((void*)ptr);
 					}
 				}
@@ -754,7 +754,7 @@ namespace RalteTec.GeoDataBase
 					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 166), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 166), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 128));
 						Module1.Free((void*)ptr);
 					}
 				}
@@ -848,7 +848,7 @@ namespace RalteTec.GeoDataBase
 					ptr = Module1.ManagedString2UnmanagedStringA(value);
 					if (ptr != null)
 					{
-						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 438), ptr, (int)Module1.strlen(ptr) + 1);
+						Module1.lstrcpynA((sbyte*)((nint)(X_CLS_OCLS*)m_native + 438), ptr, Math.Min((int)Module1.strlen(ptr) + 1, 20));
 						Module1.Free((void*)ptr);
 					}
 				}
