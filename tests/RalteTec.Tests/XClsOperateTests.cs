@@ -381,6 +381,8 @@ namespace RalteTec.Tests
                 var moved = new ObjectCls(folder.Open());
                 Assert.True(moved.Open("owners2", 0));
                 Assert.Equal("mpLayer", moved.Fields[0].FieldName);
+                moved.Close();
+                Assert.True(moved.Open("owners2", 0));
             }
         }
 

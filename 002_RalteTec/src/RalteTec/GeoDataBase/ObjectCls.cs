@@ -241,11 +241,11 @@ namespace RalteTec.GeoDataBase
             else
             {
                 num = Module1.ObjectPool_Close((void*)((CObjectCls*)m_native), true);
+                // Dropping the pooled pointer here keeps a later dispose from touching the closed
+                // native object.
+                this.m_native.op_Assign(null);
             }
             this.m_bIsByURL = false;
-            // Dropping the pointer here keeps a later dispose from touching the closed native
-            // object.
-            this.m_native.op_Assign(null);
             if (num <= 0)
             {
                 return false;
