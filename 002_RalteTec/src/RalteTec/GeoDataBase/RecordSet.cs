@@ -139,7 +139,7 @@ namespace RalteTec.GeoDataBase
         /// <param name="att"> 属性对象</param>
         /// <param name="info">附加信息</param>
         /// <returns></returns>
-        public bool Get(out IGeometry geom, out Record att, [Out] GeomInfo info)
+        public bool Get(out IGeometry geom, out Record att, out GeomInfo info)
         {
             // Reads the current row through the Geometry, Att and Info members; the result is
             // always true whether or not those return data.
