@@ -28,6 +28,7 @@ namespace RalteTec.GISControl.IATool
         private Dot m_center;                       //矩形角点2后面鼠标动态的点的对象
         private double m_ang;                       //角点1，2连线与X轴得夹角
         private double m_tolerence;                 //捕捉容差
+        private int m_captureRadius;                //屏幕像素捕捉容限，选边时用
         /// <summary>
         /// Edge number within m_pnts, where edge i runs from m_pnts[i] to m_pnts[i + 1] and the
         /// last edge wraps back to m_pnts[0]. It is -1 while no edge has been picked.
@@ -231,7 +232,7 @@ namespace RalteTec.GISControl.IATool
                     { m_begin.X = pDot.X; m_begin.Y = pDot.Y; }
                     System.Drawing.Point tempDot = CommCls.MpToWp(m_trans, m_begin);
                     //获取点m_begin落在哪个边上
-                    index = CommCls.IsPntOnRect(tempDot, CommCls.MpToWp(m_trans, m_pnts), m_tolerence);
+                    index = CommCls.IsPntOnRect(tempDot, CommCls.MpToWp(m_trans, m_pnts), m_captureRadius);
                     // Pulls the clicked point onto the hit edge. The wrap case uses m_pnts[0] as
                     // the end of the closing edge.
                     if (index >= 0)
@@ -548,6 +549,7 @@ namespace RalteTec.GISControl.IATool
                     gisEnvironment.GetEditParam(ref editDefParam);
                     snapdefparam = new RalteTec.GeoMap.EditUtility.SnapDefParam();
                     gisEnvironment.GetSnapParam(ref snapdefparam);
+                    m_captureRadius = snapdefparam.CaptureRadius;
                     // Fallback preview colour used when no colour library or colour number is
                     // found. GetRGB fills these in blue, green, red order.
                     byte b = 9;
