@@ -106,9 +106,9 @@ internal class MeshingParamHolder : IDisposable
         {
             if (_ptr != t)
             {
-                // The previous block is deleted here whatever the free flag says. Only a block
-                // held with the flag at 0 must be detached first.
-                Module1.delete((void*)_ptr);
+                // The previous block is deleted only while the holder owns it.
+                if (_bFree != 0)
+                    Module1.delete((void*)_ptr);
                 _ptr = t;
             }
         }
