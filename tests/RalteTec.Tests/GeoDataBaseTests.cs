@@ -155,6 +155,13 @@ namespace RalteTec.Tests
         }
 
         [Fact]
+        public void AMapSetReportsASheetUpdateThatTheKernelRefuses()
+        {
+            using (var mapSet = new MapSet())
+                Assert.False(mapSet.UpdateFrmData(1, new List<string> { "url" }));
+        }
+
+        [Fact]
         public void ARouteMeasureLocationIgnoresATypeSetAfterDispose()
         {
             var loc = new RouteMeasureLoc();

@@ -344,14 +344,16 @@ namespace RalteTec.GeoDataBase
 
             for (int i = 0; i < clsUrlLst.Count; ++i)
             {
-                // A URL that cannot be converted stops the loop. URLs already handled stay
-                // updated, so a false result can mean partial work.
+                // A URL that cannot be converted or updated stops the loop. URLs already handled
+                // stay updated, so a false result can mean partial work.
                 sbyte* str = Module1.ManagedString2UnmanagedStringA(clsUrlLst[i]);
                 if (str == null)
                     return false;
-                ((CMapSet*)m_native)->UpdateAssociate2Frm(frmID, str);
+                int iret = ((CMapSet*)m_native)->UpdateAssociate2Frm(frmID, str);
                 Module1.deallocate(str);
                 str = null;
+                if (iret <= 0)
+                    return false;
             }
 
             return true;
