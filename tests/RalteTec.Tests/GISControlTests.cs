@@ -301,5 +301,21 @@ namespace RalteTec.Tests
             Assert.NotSame(pnts[0], pnts[1]);
             Assert.DoesNotContain(pnts, p => ReferenceEquals(p, end));
         });
+
+        [Fact]
+        public void ARectangleToolDropsAFirstRectangleWhoseCornersAllMeet() => InShownForm(c =>
+        {
+            var snap = new RalteTec.GeoMap.EditUtility.SnapDefParam { FontFamilyName = "DejaVu Sans", FontSize = 12 };
+            Assert.True(c.GisEnvironment.SetSnapParam(snap));
+            var tool = new RalteTec.GISControl.IATool.IAVerticIntsectRect(c, null, true, c.Transformation, c.SketchList, false);
+            MouseEventArgs At(int x, int y) => new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            tool.Start();
+            // The stand-in's view puts every click at the map origin, so the rectangle has no size.
+            tool.OnMouseDown(c, At(10, 10));
+            tool.OnMouseDown(c, At(60, 10));
+            tool.OnMouseMove(c, At(60, 40));
+            Assert.Equal(1, tool.OnMouseDown(c, At(60, 40)));
+            Assert.Empty(Field<List<RalteTec.GeoObjects.Geometry.Dot>>(tool, "m_pnts"));
+        });
     }
 }

@@ -1411,11 +1411,13 @@ namespace RalteTec.GISControl.IATool
                 }
             }
             // Collects every pair of neighbouring points that lie within tolerance of each other.
-            // Such a pair is where a rectangle side runs back over an existing edge.
+            // Such a pair is where a rectangle side runs back over an existing edge. A pair that
+            // shares its first point with the pair before it is skipped, as that point goes with
+            // the earlier pair.
             for (int j = 0; j < list.Count - 1; j++)
             {
                 var num10 = (int)CommCls.Distence(list[j], list[j + 1]);
-                if (num10 <= tolerance)
+                if (num10 <= tolerance && (list2.Count == 0 || list2[list2.Count - 1] != j - 1))
                 {
                     list2.Add(j);
                 }
