@@ -38,6 +38,12 @@ namespace RalteTec.Tests
 
         static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Hidden).GetValue(owner);
 
+        /// <summary>The snap text's font comes from the control's environment, which the kernel would fill.</summary>
+        static void GiveTheSnapTextAFont(MapControl c) => Assert.True(c.GisEnvironment.SetSnapParam(
+            new RalteTec.GeoMap.EditUtility.SnapDefParam { FontFamilyName = "DejaVu Sans", FontSize = 12 }));
+
+        static MouseEventArgs At(int x, int y) => new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+
         class ToolA : GISBasTool
         {
             public readonly List<string> Log = new List<string>();
@@ -237,12 +243,10 @@ namespace RalteTec.Tests
         [Fact]
         public void ALineToolReportsTheLengthDrawnSinceItsLastStart() => InShownForm(c =>
         {
-            var snap = new RalteTec.GeoMap.EditUtility.SnapDefParam { FontFamilyName = "DejaVu Sans", FontSize = 12 };
-            Assert.True(c.GisEnvironment.SetSnapParam(snap));
+            GiveTheSnapTextAFont(c);
             var tool = new RalteTec.GISControl.IATool.IALine(c, null, true, c.Transformation, c.SketchList, false);
             double total = -1;
             tool.RealTimeInfo += (s, e) => total = e.TotalLength;
-            MouseEventArgs At(int x, int y) => new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
             tool.Start();
             tool.OnMouseDown(c, At(10, 10));
             tool.OnMouseDown(c, At(40, 50));
@@ -259,24 +263,21 @@ namespace RalteTec.Tests
         [Fact]
         public void ACircleToolFinishesOnTheRightClickAfterItsCentreAndEscapeDropsTheCircleBeingDrawn() => InShownForm(c =>
         {
-            // The snap text's font comes from the control's environment, which the kernel would fill.
-            var snap = new RalteTec.GeoMap.EditUtility.SnapDefParam { FontFamilyName = "DejaVu Sans", FontSize = 12 };
-            Assert.True(c.GisEnvironment.SetSnapParam(snap));
+            GiveTheSnapTextAFont(c);
             var tool = new RalteTec.GISControl.IATool.IACircle(c, null, false, true, c.Transformation, c.SketchList, false);
             var finished = new List<RalteTec.GeoObjects.Geometry.IGeometry>();
             tool.Finish += (s, e) => finished.Add(e.Geom);
             tool.Start();
-            MouseEventArgs Left(int x) => new MouseEventArgs(MouseButtons.Left, 1, x, 10, 0);
             var right = new MouseEventArgs(MouseButtons.Right, 1, 30, 10, 0);
 
             Assert.Equal(0, tool.OnMouseUp(c, right));
-            tool.OnMouseDown(c, Left(10));
+            tool.OnMouseDown(c, At(10, 10));
             Assert.Equal(1, tool.OnKeyDown(c, new KeyEventArgs(Keys.Escape)));
             Assert.Equal(0, tool.OnMouseUp(c, right));
             Assert.Empty(finished);
 
-            tool.OnMouseDown(c, Left(10));
-            tool.OnMouseDown(c, Left(20));
+            tool.OnMouseDown(c, At(10, 10));
+            tool.OnMouseDown(c, At(20, 10));
             Assert.Equal(1, tool.OnMouseUp(c, right));
             Assert.IsType<RalteTec.GeoObjects.Geometry.GeoCir>(Assert.Single(finished));
             Assert.Equal(0, tool.OnKeyDown(c, new KeyEventArgs(Keys.Escape)));
@@ -285,10 +286,8 @@ namespace RalteTec.Tests
         [Fact]
         public void ABezierToolKeepsEachClickedPointApartFromTheCursor() => InShownForm(c =>
         {
-            var snap = new RalteTec.GeoMap.EditUtility.SnapDefParam { FontFamilyName = "DejaVu Sans", FontSize = 12 };
-            Assert.True(c.GisEnvironment.SetSnapParam(snap));
+            GiveTheSnapTextAFont(c);
             var tool = new RalteTec.GISControl.IATool.IABezier(c, null, true, c.Transformation, c.SketchList, false);
-            MouseEventArgs At(int x, int y) => new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
             tool.Start();
             tool.OnMouseDown(c, At(10, 10));
             tool.OnMouseDown(c, At(40, 50));
@@ -305,10 +304,8 @@ namespace RalteTec.Tests
         [Fact]
         public void ARectangleToolDropsAFirstRectangleWhoseCornersAllMeet() => InShownForm(c =>
         {
-            var snap = new RalteTec.GeoMap.EditUtility.SnapDefParam { FontFamilyName = "DejaVu Sans", FontSize = 12 };
-            Assert.True(c.GisEnvironment.SetSnapParam(snap));
+            GiveTheSnapTextAFont(c);
             var tool = new RalteTec.GISControl.IATool.IAVerticIntsectRect(c, null, true, c.Transformation, c.SketchList, false);
-            MouseEventArgs At(int x, int y) => new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
             tool.Start();
             // The stand-in's view puts every click at the map origin, so the rectangle has no size.
             tool.OnMouseDown(c, At(10, 10));
